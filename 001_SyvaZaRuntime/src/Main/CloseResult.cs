@@ -1,0 +1,9 @@
+namespace SyvaZa.Runtime.Main
+{
+    /// <summary>
+    /// Result of closing the connection.
+    /// </summary>
+    public class CloseResult : BaseResult
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SyvaZa.Runtime.Main
+{
+    /// <summary>
+    /// Request to open the connection.
+    /// </summary>
+    public class OpenInformation : BaseInformation
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SyvaZa.Runtime.Main
+{
+    /// <summary>
+    /// Result of opening the connection.
+    /// </summary>
+    public class OpenResult : BaseResult
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SyvaZa.Runtime.Main
+{
+    /// <summary>
+    /// Result of a file upload.
+    /// </summary>
+    public class SendFileResult : BaseResult
+    {
+    }
+}

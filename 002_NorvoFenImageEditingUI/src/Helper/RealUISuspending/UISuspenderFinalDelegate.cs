@@ -1,0 +1,6 @@
+namespace NorvoFen.ImageEditing.UI.Helper.RealUISuspending;
+
+/// <summary>
+/// Runs once the UI suspension ends.
+/// </summary>
+public delegate void UISuspenderFinalDelegate();

@@ -1,0 +1,48 @@
+namespace NorvoFen.AutomationServer.ProjectRead;
+
+/// <summary>
+/// Zusammenfassung zu einer importierbaren Thema-/Branch-ContentMaster-Datei.
+/// </summary>
+public sealed record BranchContentPackageInfo(
+    [property: System.Text.Json.Serialization.JsonPropertyName("source_path")]
+    string SourcePath,
+    [property: System.Text.Json.Serialization.JsonPropertyName("xml_file_path")]
+    string XmlFilePath,
+    [property: System.Text.Json.Serialization.JsonPropertyName("package_kind")]
+    string PackageKind,
+    [property: System.Text.Json.Serialization.JsonPropertyName("branch_name")]
+    string BranchName,
+    [property: System.Text.Json.Serialization.JsonPropertyName("branch_version")]
+    string BranchVersion,
+    [property: System.Text.Json.Serialization.JsonPropertyName("page_count")]
+    int PageCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("project_folder_count")]
+    int ProjectFolderCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("normal_page_count")]
+    int NormalPageCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("page_item_count")]
+    int PageItemCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("container_count")]
+    int ContainerCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("paragraph_count")]
+    int ParagraphCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("paragraph_column_count")]
+    int ParagraphColumnCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("global_attribute_count")]
+    int GlobalAttributeCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("image_asset_count")]
+    int ImageAssetCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("file_asset_count")]
+    int FileAssetCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("image_category_count")]
+    int ImageCategoryCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("has_logo")]
+    bool HasLogo,
+    [property: System.Text.Json.Serialization.JsonPropertyName("contains_embedded_media_data")]
+    bool ContainsEmbeddedMediaData,
+    [property: System.Text.Json.Serialization.JsonPropertyName("external_media_file_count")]
+    int? ExternalMediaFileCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("file_count")]
+    int FileCount,
+    [property: System.Text.Json.Serialization.JsonPropertyName("size_bytes")]
+    long SizeBytes);

@@ -1,0 +1,5 @@
+namespace NorvoFen.AutomationServer.ProjectRead;
+
+public sealed partial class ProjectReadService
+{
+}

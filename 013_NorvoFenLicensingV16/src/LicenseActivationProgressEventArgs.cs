@@ -1,0 +1,9 @@
+using System;
+
+namespace NorvoFen.LicensingV16
+{
+    public class LicenseActivationProgressEventArgs : EventArgs
+    {
+        public string Status { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace NorvoFen.Main.Layout.LayoutDesigner.Main.StateMachine {
+
+	/// <summary>
+	/// Named result instead of a bool for readability.
+	/// </summary>
+	internal enum DidSelectVariantResult {
+		Yes,
+		No
+	}
+
+}

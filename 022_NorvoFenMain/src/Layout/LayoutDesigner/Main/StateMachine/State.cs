@@ -1,0 +1,14 @@
+namespace NorvoFen.Main.Layout.LayoutDesigner.Main.StateMachine {
+
+	/// <summary>
+	/// States of the layout designer state machine.
+	/// </summary>
+	internal enum State {
+		Initial,
+		ModifiedSimpleOrFullEditorValue,
+		EnsuringAutomaticVariantPresent,
+		OKButtonClickInMainForm,
+		CancelButtonClickInMainForm
+	}
+
+}

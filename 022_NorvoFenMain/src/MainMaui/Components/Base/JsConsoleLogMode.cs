@@ -1,0 +1,14 @@
+namespace NorvoFen.Main.MainMaui.Components.Base {
+
+	/// <summary>
+	/// Matches the JavaScript console method names log, info, warn, error, debug.
+	/// </summary>
+	public enum JsConsoleLogMode {
+		Log,
+		Info,
+		Warn,
+		Error,
+		Debug
+	}
+
+}

@@ -1,0 +1,13 @@
+namespace NorvoFen.Main.MainMaui.Components.Display {
+
+	/// <summary>
+	/// Kinds of extra fields added beside the regular display settings.
+	/// </summary>
+	public enum DisplaySettingsArtificialFieldType {
+		None,
+		CssClass,
+		InlineCss,
+		BeginNewContainer
+	}
+
+}

@@ -1,0 +1,15 @@
+namespace NorvoFen.Main.MainMaui.Components.HyperLinkChecking {
+
+	/// <summary>
+	/// FinishedResults and FinishedSuccess are separate end states.
+	/// </summary>
+	public enum CheckHyperLinksWizardComponentStateMachineState {
+		WelcomePage,
+		Processing,
+		FinishedResults,
+		FinishedSuccess,
+		FinishedError,
+		UserCancelled
+	}
+
+}

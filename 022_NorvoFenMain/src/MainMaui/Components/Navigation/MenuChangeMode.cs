@@ -1,0 +1,11 @@
+namespace NorvoFen.Main.MainMaui.Components.Navigation {
+
+	/// <summary>
+	/// Tells whether a menu change came from code or from a user click.
+	/// </summary>
+	public enum MenuChangeMode {
+		Programmatically,
+		UserClick
+	}
+
+}

@@ -1,0 +1,10 @@
+namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing.Content;
+
+/// <summary>
+/// Selects which length limits the text indicator counts against.
+/// </summary>
+public enum TextLengthIndicatorCountingType
+{
+    Title,
+    MetaDescription
+}

@@ -1,0 +1,9 @@
+namespace NorvoFen.Main.MainMaui.Components.Pages.SeoCheck.BusinessLogic;
+
+/// <summary>
+/// Implemented by whoever hosts an SEO check run, to show its progress.
+/// </summary>
+public interface ISeoCheckProcessorOwner
+{
+    Task UpdateProgressText(string text);
+}

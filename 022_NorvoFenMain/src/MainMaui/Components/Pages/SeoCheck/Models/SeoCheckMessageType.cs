@@ -1,0 +1,11 @@
+namespace NorvoFen.Main.MainMaui.Components.Pages.SeoCheck.Models;
+
+/// <summary>
+/// Severity of one SEO check message.
+/// </summary>
+public enum SeoCheckMessageType
+{
+    Error,
+    Warning,
+    Success
+}

@@ -1,0 +1,15 @@
+namespace NorvoFen.Main.MainMaui.Components.Preview.InlineEditing.OnPageEditing;
+
+/// <summary>
+/// Mirrors SelectionType member for member; keep both lists in the same order if values are cast
+/// between them.
+/// </summary>
+public enum ScopeType
+{
+    None,
+    Article,
+    Column,
+    Paragraph,
+    Container,
+    Page
+}

@@ -1,0 +1,14 @@
+namespace NorvoFen.Main.MainMaui.Components.Preview.InlineEditing.OnPageEditing;
+
+/// <summary>
+/// None means nothing is selected in the preview.
+/// </summary>
+public enum SelectionType
+{
+    None,
+    Article,
+    Column,
+    Paragraph,
+    Container,
+    Page
+}

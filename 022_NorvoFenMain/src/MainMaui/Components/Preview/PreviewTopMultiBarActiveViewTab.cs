@@ -1,0 +1,11 @@
+namespace NorvoFen.Main.MainMaui.Components.Preview;
+
+/// <summary>
+/// The tab currently active in the preview's top bar.
+/// </summary>
+public enum PreviewTopMultiBarActiveViewTab
+{
+    InlineEditing,
+    Wireframe,
+    DarstellungDesign
+}

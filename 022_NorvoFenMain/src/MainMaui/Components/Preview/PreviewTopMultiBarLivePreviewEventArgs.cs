@@ -1,0 +1,9 @@
+namespace NorvoFen.Main.MainMaui.Components.Preview
+{
+    /// <summary>
+    /// Carries no data; only the fact that the live preview action was triggered is passed on.
+    /// </summary>
+    public sealed class PreviewTopMultiBarLivePreviewEventArgs : EventArgs
+    {
+    }
+}

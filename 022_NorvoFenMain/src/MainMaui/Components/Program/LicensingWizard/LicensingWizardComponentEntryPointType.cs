@@ -1,0 +1,10 @@
+namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard;
+
+/// <summary>
+/// Selects the first step the licensing wizard shows.
+/// </summary>
+public enum LicensingWizardComponentEntryPointType
+{
+    Licensing,
+    Activation
+}

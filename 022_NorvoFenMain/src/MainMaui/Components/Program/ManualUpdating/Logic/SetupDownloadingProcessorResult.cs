@@ -1,0 +1,6 @@
+namespace NorvoFen.Main.MainMaui.Components.Program.ManualUpdating.Logic;
+
+internal sealed class SetupDownloadingProcessorResult
+{
+    public Exception? Exception { get; set; }
+}

@@ -1,0 +1,12 @@
+namespace NorvoFen.Main.MainMaui.MainWindow.WebView.ShortcutManagement;
+
+/// <summary>
+/// Where a keyboard shortcut may be handled.
+/// </summary>
+public enum ShortcutProcessingMode
+{
+    OnlyAllowedInMainView,
+    ForbiddenEverywhere,
+    AllowedEverywhere,
+    OnlyAllowedInDialogs
+}

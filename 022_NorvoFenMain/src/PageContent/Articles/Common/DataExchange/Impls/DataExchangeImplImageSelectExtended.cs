@@ -1,0 +1,88 @@
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+
+using Ralvenor.VoyagerLibrary.Core.Common;
+using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+
+using DevExpress.LookAndFeel;
+using DevExpress.XtraEditors;
+
+using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Fonts;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Others;
+
+using NorvoFen.Main.PageContent.Articles.Common.DataExchange;
+
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
+using NorvoFen.Main.PageContent.Articles.Common.Main;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.DateTime;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Checkbox.WithExtendedDateTimePart;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Common;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Multiple;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ImageSelect;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontSelect;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Options;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Other;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding4;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Lr;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Tb;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Main;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Headline;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.DoubleHeadline;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Notes;
+using NorvoFen.Main.Gui.Misc;
+using NorvoFen.Main.Gui.SurfaceControls;
+using NorvoFen.Main.Gui.SurfaceControls.Impl;
+using NorvoFen.Main.Misc;
+
+namespace NorvoFen.Main.PageContent.Articles.Common.DataExchange.Impls
+{
+	/// <summary>
+	/// Extended image selection. It adds width and height lookup identifiers on top of the generic
+	/// value exchange.
+	/// </summary>
+	public class DataExchangeImplImageSelectExtended : DataExchangeImplBase
+	{
+		public DataExchangeImplImageSelectExtended(WebStyleFieldDefinitionBase fieldDefinition)
+			: base(fieldDefinition)
+		{
+		}
+
+		public override ExchangeResult ExchangeControlsData(DataExchangeDirection exchangeDirection, Control control, bool onlyArticleStyle, ExchangeContext exchangeContext, bool wantValidate, ISimpleLiveNameValueStorage liveOtherValues, AdditionalExchangeOptions options)
+		{
+			ExchangeResult result = new ();
+
+			IImageEnterExtendedUserControl imageSelect = (IImageEnterExtendedUserControl)control;
+			WebStyleFieldDefinitionImageSelectExtended fieldDefinition = (WebStyleFieldDefinitionImageSelectExtended)this.FieldDefinition;
+
+			// The lookup IDs are pushed into the control only on the first exchange, before the
+			// controls are marked initialized. Later exchanges reuse them.
+			if (!exchangeContext.ControlsInitialized)
+			{
+				imageSelect.WidthLookupUniqueID = fieldDefinition.WidthLookupUniqueID;
+				imageSelect.HeightLookupUniqueID = fieldDefinition.HeightLookupUniqueID;
+			}
+
+			// The value exchange itself is done by the generic exchanger. Its result is dropped,
+			// so nothing it reports reaches the caller.
+			DataExchangeImplGenericGetSetValue temp = new DataExchangeImplGenericGetSetValue(this.FieldDefinition);
+			ExchangeResult temp2 = temp.ExchangeControlsData(exchangeDirection, control, onlyArticleStyle, exchangeContext, wantValidate, liveOtherValues, options);
+
+			return result;
+		}
+
+		/// <summary>
+		/// Always reports no value by key.
+		/// </summary>
+		public override bool ReadControlData(string key, out string value, Control control, bool onlyArticleStyle, ExchangeContext exchangeContext, bool wantValidate, AdditionalExchangeOptions options)
+		{
+			value = null;
+			return false;
+		}
+	}
+}

@@ -1,0 +1,71 @@
+using System.Windows.Forms;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+
+using Ralvenor.VoyagerLibrary.Core.Common;
+using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+
+using DevExpress.LookAndFeel;
+using DevExpress.XtraEditors;
+
+using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Fonts;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Others;
+
+using NorvoFen.Main.PageContent.Articles.Common.DataExchange;
+
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
+using NorvoFen.Main.PageContent.Articles.Common.Main;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.DateTime;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Checkbox.WithExtendedDateTimePart;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Common;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Multiple;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ImageSelect;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontSelect;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Options;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Other;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding4;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Lr;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Tb;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Main;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Headline;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.DoubleHeadline;
+using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Notes;
+using NorvoFen.Main.Gui.Misc;
+using NorvoFen.Main.Gui.SurfaceControls;
+using NorvoFen.Main.Gui.SurfaceControls.Impl;
+
+namespace NorvoFen.Main.PageContent.Articles.Common.DataExchange.Impls
+{
+	/// <summary>
+	/// Table panel field. It carries no value, so the exchange in either direction changes nothing
+	/// and returns an empty result.
+	/// </summary>
+	public sealed class DataExchangeImplTablePanel : DataExchangeImplBase
+	{
+		public DataExchangeImplTablePanel(WebStyleFieldDefinitionBase fieldDefinition)
+			: base(fieldDefinition)
+		{
+		}
+
+		public override ExchangeResult ExchangeControlsData(DataExchangeDirection exchangeDirection, Control control, bool onlyArticleStyle, ExchangeContext exchangeContext, bool wantValidate, ISimpleLiveNameValueStorage liveOtherValues, AdditionalExchangeOptions options)
+		{
+			ExchangeResult result = new ();
+
+			return result;
+		}
+
+		/// <summary>
+		/// A table panel has no value to read.
+		/// </summary>
+		public override bool ReadControlData(string key, out string value, Control control, bool onlyArticleStyle, ExchangeContext exchangeContext, bool wantValidate, AdditionalExchangeOptions options)
+		{
+			value = null;
+			return false;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
+
+namespace NorvoFen.Main.PageContent.UI.Articles.Common.Creation.Impls
+{
+    /// <summary>
+    /// Creation helper for article select fields; the field definition is kept by the base class
+    /// unchanged.
+    /// </summary>
+    public sealed class ArticleSelectComponentCreationImpl : ComponentCreationImplBase
+    {
+        public ArticleSelectComponentCreationImpl(WebStyleFieldDefinitionBase fieldDefinition) : base(fieldDefinition)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
+
+namespace NorvoFen.Main.PageContent.UI.Articles.Common.Creation.Impls
+{
+    /// <summary>
+    /// Creation helper for link fields; the field definition is kept by the base class unchanged.
+    /// </summary>
+    public sealed class LinkComponentCreationImpl : ComponentCreationImplBase
+    {
+        public LinkComponentCreationImpl(WebStyleFieldDefinitionBase fieldDefinition) : base(fieldDefinition)
+        {
+        }
+    }
+}

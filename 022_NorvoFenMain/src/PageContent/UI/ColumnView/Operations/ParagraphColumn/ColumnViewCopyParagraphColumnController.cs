@@ -1,0 +1,18 @@
+using NorvoFen.Main.PageContent.UI.ColumnView.Content;
+
+namespace NorvoFen.Main.PageContent.UI.ColumnView.Operations.ParagraphColumn
+{
+
+  /// <summary>
+  /// The constructor takes the column and model but does nothing with them.
+  /// </summary>
+  internal sealed class ColumnViewCopyParagraphColumnController
+  {
+    public ColumnViewCopyParagraphColumnController(PageContentOneColumnComponentModel columnInfo, PageContentColumnViewComponentModel model)
+    {
+
+    }
+  }
+
+
+}

@@ -1,0 +1,16 @@
+namespace NorvoFen.Main.Properties {
+    
+    
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.2.6.0")]
+    internal sealed class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+    }
+}

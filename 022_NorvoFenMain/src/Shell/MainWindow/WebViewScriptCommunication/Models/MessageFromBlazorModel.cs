@@ -1,0 +1,12 @@
+namespace NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication.Models
+{
+	/// <summary>
+	/// Message sent from the Blazor side to the host.
+	/// </summary>
+	public sealed class MessageFromBlazorModel : MessageBaseModel
+	{
+		public MessageFromBlazorModel()
+		{
+		}
+	}
+}

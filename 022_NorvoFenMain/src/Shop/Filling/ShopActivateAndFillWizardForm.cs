@@ -1,0 +1,7 @@
+using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
+
+namespace NorvoFen.Main.Shop.Filling;
+
+public partial class ShopActivateAndFillWizardForm : DevExpressXtraFormBase
+{
+}

@@ -1,0 +1,7 @@
+namespace NorvoFen.Main.Shop.UI.OptionValues;
+
+
+public sealed class ShopOptionValuesComponentResult
+{
+    public bool SavedChanges { get; init; }
+}

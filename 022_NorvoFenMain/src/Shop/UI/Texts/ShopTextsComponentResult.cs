@@ -1,0 +1,9 @@
+namespace NorvoFen.Main.Shop.UI.Texts;
+
+public sealed class ShopTextsComponentResult
+{
+	/// <summary>
+	/// True only when the dialog reported saved edits.
+	/// </summary>
+	public bool SavedChanges { get; init; }
+}

@@ -1,0 +1,54 @@
+namespace NorvoFen.Main.Updating.Widget;
+
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Downloading;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesReading;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StyleCompatibilityAdapters;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.Main.AppHost;
+using NorvoFen.Main.WebAccess;
+using System.Linq;
+
+/// <summary>
+/// Builds the catalogue of locally stored widgets whose versions are sent for the update check.
+/// </summary>
+internal static class WidgetUpdateChecker
+{
+    internal static OnlineWidgetLibraryIsUpdatePresentInformation GetUpdateCheckInfoAll(WebProject? project)
+    {
+        ReadArticleStyleInformation styles;
+        // The pattern also covers a null project, which falls to the empty catalogue below.
+        if (project?.IsLoaded == true)
+        {
+            // Stale reference styles are cleaned up and user styles lacking their required layouts
+            // are not read.
+            styles = new ScopedStylesReadController(
+                    project.Context.GetFolderScopeSearchContext(project),
+                    new WidgetDownloadUIController())
+                .ReadAllArticleStyles(
+                    proceedOnUserStylesWithoutRequiredLayouts: false,
+                    cleanupNotExistingReferenceStyles: true,
+                    deepElevatedStyleSearchWithinScopesFoundAtRuntime: true,
+                    useLegacyInMemoryAdapters: LegacyInMemoryAdapterBehavior.None);
+        }
+        else
+        {
+            // No project loaded: nothing to check, so submit an empty catalogue.
+            styles = new ReadArticleStyleInformation();
+        }
+
+        var returnValue = new OnlineWidgetLibraryIsUpdatePresentInformation()
+        {
+            EnvironmentInfo = WebServiceHelper.GetEnvironmentInfo9(),
+            WidgetInfos = styles.AllStyles?.Where(s => s.Scope == FolderScope.Local).Select(style => new OnlineWidgetLibrarySingleWidgetInfo()
+            {
+                HaveWidgetVersionNumber = style.Style.Version.ToString(),
+                IsIncomplete = false,
+                WidgetFolderName = ZetaShortPaths.ZspPathHelper.GetDirectoryNameOnlyFromFilePath(style.Style!.LoadedFromJsonFolderPath),
+                WidgetID = string.Empty
+            }).ToArray() ?? []
+        };
+
+        return returnValue;
+    }
+}

@@ -1,0 +1,47 @@
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Skins;
+using DevExpress.Utils.Drawing;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Drawing;
+using DevExpress.XtraEditors.ViewInfo;
+using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
+
+namespace NorvoFen.ExtendedControls.Core.Skinning.CustomButton.FooterCheck
+{
+  public class MyFormFooterCheckButtonViewInfo : SimpleButtonViewInfo
+  {
+    private MyFormFooterCheckButton _owner;
+
+    protected override SkinElement GetSkinElement(string commonElement)
+    {
+      // At runtime commonElement is ignored and the face always comes from "ButtonZetaFooter".
+      if (DesignModeHelper.IsDesignMode)
+      {
+        return base.GetSkinElement(commonElement);
+      }
+      else
+      {
+        var skin = CommonSkins.GetSkin(UserLookAndFeel.Default.ActiveLookAndFeel);
+        return skin["ButtonZetaFooter"];
+      }
+    }
+
+    /// <summary>
+    /// In the designer the base painter is used. At runtime a new footer check painter is made per
+    /// call with a null skin provider.
+    /// </summary>
+    protected override EditorButtonPainter GetButtonPainter()
+    {
+      if (DesignModeHelper.IsDesignMode)
+      {
+        return base.GetButtonPainter();
+      }
+      else
+      {
+        return new MyFormFooterCheckButtonSkinEditorButtonPainter(null, this._owner);
+      }
+    }
+  }
+}

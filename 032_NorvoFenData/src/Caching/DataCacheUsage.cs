@@ -1,0 +1,12 @@
+namespace NorvoFen.Data.Caching
+{
+  /// <summary>
+  /// Lets each call choose the default caching, skip the cache, or use it.
+  /// </summary>
+  public enum DataCacheUsage
+  {
+    Default,
+    BypassCache,
+    UseCache
+  }
+}
