@@ -40,7 +40,31 @@ public sealed class LicenseActivationFailedException : Exception
         /// <summary>
         /// Too many activations on different machines already.
         /// </summary>
-        TooManyDifferentActivations
+        TooManyDifferentActivations,
+        /// <summary>
+        /// No error (success marker).
+        /// </summary>
+        NoError,
+        LicenseDeactivated,
+        LicenseExpired,
+        GeneralWebserviceError,
+        WrongWebserviceOutput,
+        WebserviceError,
+        CommunicationError,
+        NoInternetConnection,
+        NotBound,
+        NoDataProduced,
+        ActivationCodeWasSentAlreadyPerEMail,
+        LicenseDataWasAlreadyUsed,
+        CannotBindLicenseKeyToTheWantedProduct,
+        CannotBindLicenseKeyToTheWantedProductVersion,
+        // Other names the callers use for the codes above.
+        None = NoError,
+        Ok = NoError,
+        UnknownError = Unknown,
+        KeyInvalid = InvalidKey,
+        NoMoreActivationsPossible = TooManyActivations,
+        NoMoreDifferentActivationsPossible = TooManyDifferentActivations
     }
 
     /// <summary>
