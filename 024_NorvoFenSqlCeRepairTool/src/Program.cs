@@ -124,7 +124,7 @@ internal static class Program
         Console.WriteLine("  --verbose                     Technische Details bei Fehlern ausgeben.");
         Console.WriteLine("  --help                        Diese Hilfe anzeigen.");
         Console.WriteLine();
-        Console.WriteLine($"Ohne Reparatur-Option wird {SqlCeRepairMode.RepairOnly} verwendet.");
+        Console.WriteLine($"Ohne Reparatur-Option wird {SqlCeRepairMode.RecoverAllPossibleRows} verwendet.");
     }
 
     /// <summary>
@@ -151,7 +151,7 @@ internal static class Program
         SqlCeRepairMode RepairMode)
     {
         /// <summary>
-        /// RepairOnly is the default mode when neither repair option is given, matching the note
+        /// RecoverAllPossibleRows is the default mode when neither repair option is given, matching the note
         /// printed by PrintHelp.
         /// </summary>
         public static CommandLineOptions Parse(string[] args)
@@ -162,7 +162,7 @@ internal static class Program
             bool skipCompact = false;
             bool showHelp = false;
             bool verbose = false;
-            SqlCeRepairMode mode = SqlCeRepairMode.RepairOnly;
+            SqlCeRepairMode mode = SqlCeRepairMode.RecoverAllPossibleRows;
 
             foreach (string argument in args)
             {

@@ -1928,6 +1928,14 @@ public abstract class BaseQuerier<TCommand, TConnection, TDataAdapter, TParamete
 
     #region ExecuteTable
     /// <summary>
+    /// Executes the specified SQL query on the given connection, unpaged and without cache information.
+    /// </summary>
+    protected DataTable ExecuteTable(TConnection connection, string sql)
+    {
+        return ExecuteTable(connection, sql, -1, -1, null);
+    }
+
+    /// <summary>
     /// Executes the specified function if the data is not cached and stores the result in the cache.
     /// </summary>
     private DataTable ExecuteTable(TConnection connection, string sql, int startIndex, int maxCount, DataCacheInformation dataCacheInformation)
@@ -2141,6 +2149,14 @@ public abstract class BaseQuerier<TCommand, TConnection, TDataAdapter, TParamete
     #endregion
 
     #region ExecuteNonQuery
+    /// <summary>
+    /// Executes the given SQL query without cache information.
+    /// </summary>
+    protected void ExecuteNonQuery(TConnection connection, string sql)
+    {
+        ExecuteNonQuery(connection, sql, (DataCacheInformation)null);
+    }
+
     /// <summary>
     /// Executes the given SQL query.
     /// </summary>

@@ -6,6 +6,7 @@ using NorvoFen.Data.Abstract;
 using NorvoFen.Data.Base;
 using NorvoFen.Data.Caching;
 using NorvoFen.Data.Common;
+using IDataParameterCollection = NorvoFen.Data.Abstract.IDataParameterCollection;
 
 namespace NorvoFen.Data.Sql
 {
