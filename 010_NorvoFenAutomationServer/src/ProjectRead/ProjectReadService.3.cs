@@ -16,7 +16,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Site;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Templates;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Variables;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 public sealed partial class ProjectReadService

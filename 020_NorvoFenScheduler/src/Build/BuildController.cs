@@ -3,7 +3,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.RuntimeBase.Caching;
 using NorvoFen.RuntimeBase.Logging;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish;

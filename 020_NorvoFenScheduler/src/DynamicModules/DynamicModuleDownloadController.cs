@@ -1,4 +1,4 @@
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.RuntimeBusinessLogic.DynamicModules;
 
 namespace NorvoFen.Scheduler.DynamicModules

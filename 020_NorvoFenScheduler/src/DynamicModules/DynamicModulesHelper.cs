@@ -7,9 +7,9 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.DynamicModules;
 
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Scheduler.DynamicModules
 {

@@ -9,12 +9,12 @@ using NorvoFen.Scheduler.Logic;
 using NorvoFen.Scheduler.AppHost;
 using NorvoFen.LicensingV17;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
-using Ralvenor.VoyagerLibrary.Core.Common.IO.Compression;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO.Compression;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Scheduler.DynamicModules
 {

@@ -4,10 +4,10 @@ using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.Scheduler.AppHost;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Logging;
 
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Scheduler.Logging
 {

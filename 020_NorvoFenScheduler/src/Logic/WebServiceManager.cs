@@ -4,9 +4,9 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBase.Http;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Scheduler.Logic
 {

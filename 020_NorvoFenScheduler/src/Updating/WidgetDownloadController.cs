@@ -5,8 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using MoreLinq;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.LicensingV17;
 using NorvoFen.RuntimeApp.AppHost;
@@ -23,7 +23,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.Scheduler.AppHost;
 using NorvoFen.Scheduler.App;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 #nullable enable
 

@@ -7,8 +7,8 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Fle
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding2Tb;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding4;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using RalvenorShortPaths;
+using Zeta.VoyagerLibrary.Core.Common;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.Display;
 

@@ -14,8 +14,8 @@ using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.Shell.UI.Navigation;
 using NorvoFen.Main.UI.Base;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.Display;
 
@@ -44,8 +44,8 @@ public class DisplaySidebar : MainComponentChildPanelsBase
 		didEverHandleEditDarstellung = true;
 
 		string sKontext = parameters?.GetValue("Context");
-		DarstellungEditScope? editScope = Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToEnumNullable<DarstellungEditScope>(sKontext);
-		int id = Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToInt32(parameters?.GetValue("ID"));
+		DarstellungEditScope? editScope = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToEnumNullable<DarstellungEditScope>(sKontext);
+		int id = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToInt32(parameters?.GetValue("ID"));
 
 		LogAndTraceHelper.LogInfo($"HandleEditDarstellung mit Kontext '{editScope}', ID {id}.");
 
@@ -258,7 +258,7 @@ public class DisplaySidebar : MainComponentChildPanelsBase
 
 	private StringStringDictionary _parameters = null;
 
-	private bool showDebuggingInfos => Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(PersistanceHelper.RestoreValue("blazor.displaySettings.debugging"));
+	private bool showDebuggingInfos => Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(PersistanceHelper.RestoreValue("blazor.displaySettings.debugging"));
 
 	[Parameter]
 	public EventCallback NeedCloseDisplaySidebar { get; set; }

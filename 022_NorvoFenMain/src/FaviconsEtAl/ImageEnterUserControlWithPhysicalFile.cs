@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.BaseImaging;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
@@ -24,7 +24,7 @@ using NorvoFen.Main.Properties;
 using NorvoFen.Main.Tools;
 using NorvoFen.Main.Tools.ImagesListViewingForShop;
 using NorvoFen.RuntimeGui.MiscControls;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 using Size = System.Drawing.Size;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.Editors.SingleEditors;
@@ -152,7 +152,7 @@ namespace NorvoFen.Main.FaviconsEtAl
 			buttonEditImage.SetVisible ( !string.IsNullOrEmpty ( _imageFilePath ) );
 			buttonImportImage.Caption = string.IsNullOrEmpty ( _imageFilePath ) ? "Auswählen" : "Anderes Bild";
 			// On image edit only support non svg files
-			buttonEditImage.Enabled = !Ralvenor.VoyagerLibrary.Core.Tools.Imaging.SvgHelper.IsSvgImage ( _imageFilePath );
+			buttonEditImage.Enabled = !Zeta.VoyagerLibrary.Core.Tools.Imaging.SvgHelper.IsSvgImage ( _imageFilePath );
 		}
 
 		private void refreshGuiFields()
@@ -265,10 +265,10 @@ namespace NorvoFen.Main.FaviconsEtAl
 				var result = genericImageSelectionForm.GetResult();
 				var selectedFilePath = result.Result?.SelectedFilePath;
 				// SVG files are never cropped; only raster files go through the size check.
-				if ( !Ralvenor.VoyagerLibrary.Core.Tools.Imaging.SvgHelper.IsSvgImage ( selectedFilePath ) )
+				if ( !Zeta.VoyagerLibrary.Core.Tools.Imaging.SvgHelper.IsSvgImage ( selectedFilePath ) )
 				{
 					var maxSize = new Size ( 512, 512 );
-					var imageDimensions = Ralvenor.VoyagerLibrary.Core.Tools.Imaging.ImageHelper.GetImageDimensions ( selectedFilePath );
+					var imageDimensions = Zeta.VoyagerLibrary.Core.Tools.Imaging.ImageHelper.GetImageDimensions ( selectedFilePath );
 					// A 600 x 400 image needs cropping because its width is over 512; a 512 x 512
 					// image is used as it is.
 					if ( imageDimensions.Width > maxSize.Width || imageDimensions.Height > maxSize.Height )

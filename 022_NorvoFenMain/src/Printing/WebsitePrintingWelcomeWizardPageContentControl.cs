@@ -15,7 +15,7 @@ using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Printing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Printing
 	{

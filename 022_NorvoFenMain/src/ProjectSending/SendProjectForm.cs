@@ -23,11 +23,11 @@ using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
 using NorvoFen.RuntimeGui.Progress;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Logging;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 namespace NorvoFen.Main.ProjectSending
 {

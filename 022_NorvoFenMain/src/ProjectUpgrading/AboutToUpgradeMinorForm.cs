@@ -2,8 +2,8 @@ using System;
 using System.Configuration;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.Main.Tools.Splash;
 

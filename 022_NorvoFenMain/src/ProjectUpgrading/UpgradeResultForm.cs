@@ -7,7 +7,7 @@ using NorvoFen.Main.ErrorHandling;
 using NorvoFen.Main.ProjectSending;
 using NorvoFen.Main.Properties;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Main.ProjectUpgrading;
 

@@ -13,7 +13,7 @@ using NorvoFen.ImageEditing.UI.Helper.RealUISuspending;
 using NorvoFen.ImageEditing.UI.HeaderContainers;
 using NorvoFen.ImageEditing.UI.HeaderEditControls.Base;
 using NorvoFen.ImageEditing.UI.UIImageOperations;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.ImageEditing.UI.HeaderEditControls.Crop
 {

@@ -8,7 +8,7 @@ using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;
 using NorvoFen.ImageEditing.Core.MemoryLeaks;
 using NorvoFen.ImageEditing.UI.Canvas;
 using NorvoFen.ImageEditing.UI.HeaderEditControls.Crop;
-using DraveTor;
+using ZetaShortPaths;
 
 namespace NorvoFen.ImageEditing.UI.HeaderEditControls.FocusPoint
 {

@@ -72,7 +72,7 @@ namespace NorvoFen.ImageEditing.UI.HeaderEditControls.Home
         private void buttonReset_Click(object sender, EventArgs e)
         {
             InitialInformation.UIController.ResetImage();
-            DraveTor.ZspSimpleFileAccessProtector.DoGarbageCollect(true, true);
+            ZetaShortPaths.ZspSimpleFileAccessProtector.DoGarbageCollect(true, true);
         }
     }
 }

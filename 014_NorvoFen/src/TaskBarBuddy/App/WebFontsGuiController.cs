@@ -71,7 +71,7 @@ internal sealed class WebFontsGuiController : IBackendServerCaller, IWebFontsPro
         // The client is disposed when the method returns, after the download has completed.
         using var wc = WebAccess.WebServiceManager.Current.NewWebClient();
 
-        Ralvenor.VoyagerLibrary.Core.Logging.LogCentral.SafeLogInfo("Downloading from URL „" + url + "“.");
+        Zeta.VoyagerLibrary.Core.Logging.LogCentral.SafeLogInfo("Downloading from URL „" + url + "“.");
         // The user agent is set per request because a new client is created on every call.
         wc.Headers.Add("user-agent", userAgent);
         // The call blocks until all bytes are read; network failures propagate to the caller as

@@ -18,7 +18,7 @@ using NorvoFen.Main.PageContent.Articles.Common.LiveChanging;
 using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Persistance;
+using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 
 namespace NorvoFen.Main.Attributes.SimpleEditing
 {

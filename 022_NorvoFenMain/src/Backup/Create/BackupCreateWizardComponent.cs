@@ -11,7 +11,7 @@ using Microsoft.AspNetCore.Components.Web;
 
 using DevExpress.Blazor;
 
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.UI.Helper;

@@ -1,6 +1,6 @@
 using System.Threading.Tasks;
 using DevExpress.Utils;
-using Ralvenor.VoyagerLibrary.Core.WinForms;
+using Zeta.VoyagerLibrary.Core.WinForms;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
@@ -18,7 +18,7 @@ using NorvoFen.RuntimeBusinessLogic.Snapshots.Manage;
 using NorvoFen.RuntimeGui.ExtendedControls;
 
 #endregion
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.RuntimeBase.Files;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;

@@ -3,8 +3,8 @@
 using System.Linq;
 using System.Collections.Generic;
 using System.Globalization;
-using Ralvenor.VoyagerLibrary.Core.Logging;
-using Ralvenor.VoyagerLibrary.Core.Types;
+using Zeta.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Types;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
 using DevExpress.Utils;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Persistance;
+using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;

@@ -1,4 +1,4 @@
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.CommandRouting;
 using NorvoFen.Main.CommandRouting.Core;

@@ -7,8 +7,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.Logging;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.TextMeasurement;
@@ -42,7 +42,7 @@ using NorvoFen.Main.Properties;
 using NorvoFen.Main.Tools;
 using NorvoFen.Main.Tools.Splash;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Scripting.ErrorHandling;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.BuildPublish.UserInformation
 {

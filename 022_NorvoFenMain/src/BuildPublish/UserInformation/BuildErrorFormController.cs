@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBase.Configuration;

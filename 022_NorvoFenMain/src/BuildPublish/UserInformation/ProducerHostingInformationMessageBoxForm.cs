@@ -1,8 +1,8 @@
 using System;
 using System.Configuration;
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Project.PublishingSettings;

@@ -15,7 +15,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Newtonsoft.Json.Linq;
 using NorvoFen.Main.UI.Base;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Display.Editors;
 

@@ -9,7 +9,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Display.Editors;

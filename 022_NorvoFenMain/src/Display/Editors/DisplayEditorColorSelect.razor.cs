@@ -1,6 +1,6 @@
 using System.Drawing;
 using Blazored.Modal;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.Main.ApplicationWindow;
 using NorvoFen.Main.ColorSelection;
 using NorvoFen.Main.Display.Base;

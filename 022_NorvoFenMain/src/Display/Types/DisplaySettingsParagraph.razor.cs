@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using Ralvenor.VoyagerLibrary.Core.Tools.DataDefintion;
+using Zeta.VoyagerLibrary.Core.Tools.DataDefintion;
 
 namespace NorvoFen.Main.Display.Types;
 

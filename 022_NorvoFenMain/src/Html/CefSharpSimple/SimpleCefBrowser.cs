@@ -106,7 +106,7 @@ public class SimpleCefBrowser : HtmlEditorHolderPanel
 
     public void Navigate(string url)
     {
-        Ralvenor.VoyagerLibrary.Core.Logging.LogCentral.SafeLogInfo($"Starte Navigation zu '{url}',");
+        Zeta.VoyagerLibrary.Core.Logging.LogCentral.SafeLogInfo($"Starte Navigation zu '{url}',");
         // Both flags are needed: the control can be initialized while the engine is still
         // starting, and only the engine flag allows a real navigation.
         if (_isInitialized)
@@ -120,13 +120,13 @@ public class SimpleCefBrowser : HtmlEditorHolderPanel
                     url = "about:blank";
                 }
 
-                Ralvenor.VoyagerLibrary.Core.Logging.LogCentral.SafeLogInfo($"Navigiere JETZT zu '{url}',");
+                Zeta.VoyagerLibrary.Core.Logging.LogCentral.SafeLogInfo($"Navigiere JETZT zu '{url}',");
                 BrowserInfo.Browser?.CoreWebView2?.Navigate(url.Trim());
                 return;
             }
         }
 
-        Ralvenor.VoyagerLibrary.Core.Logging.LogCentral.SafeLogInfo($"Merke mir Navigation für später zu '{url}',");
+        Zeta.VoyagerLibrary.Core.Logging.LogCentral.SafeLogInfo($"Merke mir Navigation für später zu '{url}',");
         // Only the latest call is kept; a null url is stored as empty and then skipped on replay.
         _preInitNavigateTo = url ?? string.Empty;
     }

@@ -1,6 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Macros;

@@ -20,7 +20,7 @@ using NorvoFen.RuntimeGui.ExtendedControls;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Tools;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 namespace NorvoFen.Main.Pages.Edit
 {

@@ -17,7 +17,7 @@ using NorvoFen.Main.Pages.Counting;
 using NorvoFen.LicensingV16;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Sitemaps;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl.DevExpressXtraUserControlBase;
@@ -27,10 +27,10 @@ using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.Main.Main.MainWindow.Core;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomComboBoxEdit;
 using NorvoFen.Main.Tools;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Pages.Edit;
 

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.Pages.UI
 	using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 	using NorvoFen.Main.Shell.MainWindow.Context;
 	using System.Windows.Forms;
-	using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+	using Zeta.VoyagerLibrary.Core.WinForms.Common;
 	using CommandRouting.Core;
 	using MouseEventArgs = Microsoft.AspNetCore.Components.Web.MouseEventArgs;
 	

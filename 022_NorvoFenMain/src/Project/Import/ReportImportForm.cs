@@ -10,8 +10,8 @@ namespace NorvoFen.Main.Project.Import
     using NorvoFen.Main.Tools;
     using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
     using NorvoFen.RuntimeGui.Progress;
-    using Ralvenor.VoyagerLibrary.Core.Common;
-    using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+    using Zeta.VoyagerLibrary.Core.Common;
+    using Zeta.VoyagerLibrary.Core.Tools.Text;
 
     public partial class ReportImportForm : NorvoFen.ExtendedControls.Core.Skinning.CustomForm.DevExpressXtraFormBase
     {
@@ -55,7 +55,7 @@ namespace NorvoFen.Main.Project.Import
 
         private void buttonOK_Click(object sender, EventArgs e)
         {
-            using (new Ralvenor.VoyagerLibrary.Core.WinForms.Common.WaitCursor(this))
+            using (new Zeta.VoyagerLibrary.Core.WinForms.Common.WaitCursor(this))
             {
                 var ws = WebAccess.WebServiceManager.Current.MiscHelperWS;
                 // A ping through the proxy guard runs first on the UI thread, with the active form
@@ -134,7 +134,7 @@ namespace NorvoFen.Main.Project.Import
             this.CenterToParent();
             // The stored key names a different form, so the address is shared with that form's
             // saved value.
-            this.emailAddressTextBox.Text = Ralvenor.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.RestoreValue("ReportIssueForm.emailAddressTextBox.Text") as string;
+            this.emailAddressTextBox.Text = Zeta.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.RestoreValue("ReportIssueForm.emailAddressTextBox.Text") as string;
             this.PerformUpdateUI(null);
         }
 
@@ -145,7 +145,7 @@ namespace NorvoFen.Main.Project.Import
 
         private void ReportImportForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Ralvenor.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.SaveValue("ReportIssueForm.emailAddressTextBox.Text", this.emailAddressTextBox.Text.Trim());
+            Zeta.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.SaveValue("ReportIssueForm.emailAddressTextBox.Text", this.emailAddressTextBox.Text.Trim());
         }
 
         private void otherDetailsTextEdit_KeyDown(object sender, KeyEventArgs e)

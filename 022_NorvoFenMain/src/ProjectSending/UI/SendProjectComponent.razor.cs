@@ -16,9 +16,9 @@ using NorvoFen.Main.UI.Shared;
 using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
-using RalvenorShortPaths;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.ProjectSending.UI
 {

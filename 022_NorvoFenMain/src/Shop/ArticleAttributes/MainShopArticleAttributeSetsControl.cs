@@ -188,7 +188,7 @@ public partial class MainShopArticleAttributeSetsControl : DevExpressXtraUserCon
 
         if (dialogResult == DialogResult.Yes)
             {
-            using (new Ralvenor.VoyagerLibrary.Core.WinForms.Common.WaitCursor(this))
+            using (new Zeta.VoyagerLibrary.Core.WinForms.Common.WaitCursor(this))
             {
                 ShopArticleAttributeSetController c = new(MainHost.Instance.ShopContext);
                 // Every selected set is deleted, not only the focused one.

@@ -4,7 +4,7 @@ using System.Linq;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Views.Base;
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomBar;

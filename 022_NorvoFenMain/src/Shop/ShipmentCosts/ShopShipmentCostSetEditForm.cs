@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Persistance;
+using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.AppHost;

@@ -12,8 +12,8 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Persistance;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 using NorvoFen.ExtendedControls.Core;
 
 namespace NorvoFen.Main.Shop.Texts

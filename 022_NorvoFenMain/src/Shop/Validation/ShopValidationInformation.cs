@@ -1,5 +1,5 @@
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
 namespace NorvoFen.Main.Shop.Validation;
 

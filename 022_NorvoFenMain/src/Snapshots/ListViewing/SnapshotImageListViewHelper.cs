@@ -1,6 +1,6 @@
 using NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList;
 using NorvoFen.Main.Snapshots.Restore;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Main.Snapshots.ListViewing {
     static class SnapshotImageListViewHelper {

@@ -4,7 +4,7 @@ using System.Drawing;
 using Manina.Windows.Forms;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 using System.Linq;
 
 namespace NorvoFen.Main.Snapshots.ListViewing {

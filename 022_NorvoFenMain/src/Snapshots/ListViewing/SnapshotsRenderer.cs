@@ -1,6 +1,6 @@
 using Manina.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.Snapshots.ListViewing {
     /// <summary>

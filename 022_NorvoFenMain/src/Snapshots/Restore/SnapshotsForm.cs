@@ -5,7 +5,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.Tools;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.Snapshots.Restore {
     public partial class SnapshotsForm : DevExpressXtraFormBase {

@@ -19,7 +19,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.LinkChecking;
 using NorvoFen.RuntimeBusinessLogic.Webbing.LinkChecking.Persisting;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeGui.MiscControls;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.CommonInterfaces;
 
 namespace NorvoFen.Main.Tools.HyperLinkChecking

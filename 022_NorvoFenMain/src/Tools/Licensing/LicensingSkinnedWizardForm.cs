@@ -23,8 +23,8 @@ using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeGui.MiscControls;
-using Ralvenor.VoyagerLibrary.Core.Logging;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 namespace NorvoFen.Main.Tools.Licensing
 {

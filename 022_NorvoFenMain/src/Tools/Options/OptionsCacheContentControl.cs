@@ -9,7 +9,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.Main.AppHost;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 using System.Windows.Forms;
 

@@ -57,8 +57,8 @@ using NorvoFen.LicensingV16;
 
 using NorvoFen.RuntimeApp.AppHost;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 

@@ -1,5 +1,5 @@
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;

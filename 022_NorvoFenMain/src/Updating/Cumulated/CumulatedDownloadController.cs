@@ -6,8 +6,8 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Logging;
 using NorvoFen.RuntimeBase.ThreadPooling;
 
 namespace NorvoFen.Main.Updating.Cumulated
@@ -63,7 +63,7 @@ namespace NorvoFen.Main.Updating.Cumulated
     {
         public Cancelable Cancelable { get; set; }
         public bool ForceUpdateCheck { get; set; }
-        public RalvenorShortPaths.ZspFileOrDirectoryInfo WebProjectFileOrFolderPath { get; set; }
+        public ZetaShortPaths.ZspFileOrDirectoryInfo WebProjectFileOrFolderPath { get; set; }
         public Action<FinishedCumulatedUpdateInfo> ActionAfterFinished { get; set; }
     }
 }

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraTab;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.WinForms.ButtonTools;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Dialogs;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.ButtonTools;
+using Zeta.VoyagerLibrary.Core.WinForms.Dialogs;
 
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;

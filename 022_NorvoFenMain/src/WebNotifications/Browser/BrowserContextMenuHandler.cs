@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Html;
 using NorvoFen.Main.Html.WebView2;
 using Helper = NorvoFen.Main.Main.RightPreviewing.Helper;

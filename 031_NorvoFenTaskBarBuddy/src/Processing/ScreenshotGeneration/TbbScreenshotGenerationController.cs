@@ -12,7 +12,7 @@ using NorvoFen.TaskBarBuddy.PreviewingWebServer.ApacheWebServer;
 using NorvoFen.TaskBarBuddy.Processing.HyperLinkChecking;
 using NorvoFen.TaskBarBuddy.WebAccess;
 
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
 namespace NorvoFen.TaskBarBuddy.Processing.ScreenshotGeneration
 {
@@ -45,7 +45,7 @@ namespace NorvoFen.TaskBarBuddy.Processing.ScreenshotGeneration
                 TaskBarBuddyHost.Current.Project = project;
                 try
                 {
-                    project.Load(new RalvenorShortPaths.ZspFileOrDirectoryInfo(projectBaseFolderPath));
+                    project.Load(new ZetaShortPaths.ZspFileOrDirectoryInfo(projectBaseFolderPath));
 
                     // could happen as exception from above ..
                     project.CheckThrowTbbProjectMonitoringPaused();

@@ -18,8 +18,8 @@ using NorvoFen.TaskBarBuddy.DesktopNotifications;
 using NorvoFen.TaskBarBuddy.WebAccess;
 using NorvoFen.TaskBarBuddy.WebAccess.Models;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
 namespace NorvoFen.TaskBarBuddy.Processing.TimePlanning
 {
@@ -77,7 +77,7 @@ namespace NorvoFen.TaskBarBuddy.Processing.TimePlanning
             // 10:15 at the earliest. The stored "tbb.forceTimePlanningCheck" value skips this
             // wait.
             if ((_lastScanFinished.AddSeconds(_pollIntervalSeconds!.Value) > DateTime.Now) &&
-                    !ConvertHelper.ToBoolean(Ralvenor.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.RestoreValue("tbb.forceTimePlanningCheck")))
+                    !ConvertHelper.ToBoolean(Zeta.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.RestoreValue("tbb.forceTimePlanningCheck")))
             {
                 LogAndTraceHelper.LogInfo($"[TBB Time Planning] Last time planning scan at „{_lastScanFinished:g}“ too young for poll interval of {_pollIntervalSeconds} seconds. Leaving.");
                 return;

@@ -25,7 +25,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Persistance;
+using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 
 namespace NorvoFen.Main.Assets.Files.Usage
 {

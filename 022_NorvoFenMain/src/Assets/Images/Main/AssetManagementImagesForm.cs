@@ -4,14 +4,14 @@ namespace NorvoFen.Main.Assets.Images.Main
     using DevExpress.Utils.Svg;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
-    using Ralvenor.VoyagerLibrary.Core.Tools;
-    using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+    using Zeta.VoyagerLibrary.Core.Tools;
+    using Zeta.VoyagerLibrary.Core.Tools.Storage;
     using System;
     using System.ComponentModel;
     using System.IO;
     using System.Linq;
     using System.Windows.Forms;
-    using Ralvenor.VoyagerLibrary.Core.Common;
+    using Zeta.VoyagerLibrary.Core.Common;
     using AppHost;
     using App;
     using Tools;

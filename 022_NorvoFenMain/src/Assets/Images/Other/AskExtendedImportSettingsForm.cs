@@ -30,7 +30,7 @@ using NorvoFen.Main.Properties;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBase.Configuration;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using AutoWidthHyperLinkEdit = NorvoFen.ExtendedControls.Core.Skinning.CustomHyperLinkEdit.AutoWidthHyperLinkEdit;
 using MyHyperLinkEdit = NorvoFen.ExtendedControls.Core.Skinning.CustomHyperLinkEdit.MyHyperLinkEdit;
 

@@ -24,10 +24,10 @@ using NorvoFen.RuntimeBase.Localization;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 #endregion
 

@@ -11,10 +11,10 @@ using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBase.Localization;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Parts.Main;
 
 namespace NorvoFen.Main.BuildPublish.Extended.DirtyItems

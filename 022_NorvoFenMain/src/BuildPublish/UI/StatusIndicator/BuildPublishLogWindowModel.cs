@@ -1,6 +1,6 @@
 using System.Text;
 using NorvoFen.CommonInterfaces;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.BuildPublish.UI.StatusIndicator;
 

@@ -4,7 +4,7 @@ using System;
 using System.Linq;
 using Microsoft.Web.WebView2.Core;
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Main.RightPreviewing.Helper;
 using PreviewContextMenuHandler = NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.BrowserContextMenuHandler;
 

@@ -2,8 +2,8 @@
 using System;
 using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Html.CefSharp;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.Main.Html.CefSharpSimple;
@@ -44,7 +44,7 @@ internal static class BrowserHelper
                     result.IsBrowserInitialized = true;
 
                     if (ConvertHelper.ToBoolean(
-                            Ralvenor.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.RestoreValue(
+                            Zeta.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.RestoreValue(
                                 $"devTools.visible.{DevToolsKey}")))
                     {
                         // JETZT mit Zeitverzögerung die Entwicklertools anzeigen;
@@ -80,7 +80,7 @@ internal static class BrowserHelper
             // State is saved on every close of the form, overwriting the value restored at
             // startup.
             var isVisible = DevToolsUIController.IsDeveloperToolsVisible(result.Browser);
-            Ralvenor.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.SaveValue($"devTools.visible.{DevToolsKey}", isVisible);
+            Zeta.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.SaveValue($"devTools.visible.{DevToolsKey}", isVisible);
         };
 
         return result;

@@ -1,5 +1,5 @@
 using Microsoft.Web.WebView2.Core;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Html;
 using NorvoFen.Main.Html.WebView2;
 using PreviewContextMenuHelper = NorvoFen.Main.Main.RightPreviewing.Helper.BrowserContextMenuHandler;

@@ -12,10 +12,10 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Screenshots;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.InlineEditing;
 using NorvoFen.RuntimeGui.Progress;
 using NorvoFenSetupHelper.Work;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Logging;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Persistance;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 using NorvoFen.LicensingV16;
 using NorvoFen.Main.App;
 using NorvoFen.Main.App.AdditionalClientSettings;
@@ -35,7 +35,7 @@ using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.Main.MainWindow.Core
 {

@@ -26,11 +26,11 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction
     using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.SyntaxColoringEditor.EditorBrowserScriptCommunication;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
-    using Ralvenor.VoyagerLibrary.Core.Logging;
-    using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
-    using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+    using Zeta.VoyagerLibrary.Core.Logging;
+    using Zeta.VoyagerLibrary.Core.WinForms.Common;
+    using Zeta.VoyagerLibrary.Core.Tools.Storage;
     using NorvoFen.Main.Main.RightPreviewing.Helper;
-    using Ralvenor.VoyagerLibrary.Core.Common;
+    using Zeta.VoyagerLibrary.Core.Common;
 
     /// <summary>
     /// Modal dialog that hosts the online first-start introduction page in an embedded browser and

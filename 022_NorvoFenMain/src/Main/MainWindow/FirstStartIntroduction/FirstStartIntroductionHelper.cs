@@ -6,8 +6,8 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction
     using NorvoFen.Main.WebAccess;
     using NorvoFen.RuntimeApp.AppHost;
     using NorvoFen.RuntimeBase.Configuration;
-    using Ralvenor.VoyagerLibrary.Core.Common;
-    using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+    using Zeta.VoyagerLibrary.Core.Common;
+    using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
     /// <summary>
     /// Decides whether to show the first-start introduction and builds the URL it loads.

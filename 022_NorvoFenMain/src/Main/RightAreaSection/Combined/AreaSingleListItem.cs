@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using RalvenorAsync;
+using ZetaAsync;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended;
 using NorvoFen.Main.Main.ContentOperations.Article.Move;
 using NorvoFen.Main.Main.ContentOperations.Paragraph.Move;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeGui;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 namespace NorvoFen.Main.Main.RightPreviewing.Helper;
 

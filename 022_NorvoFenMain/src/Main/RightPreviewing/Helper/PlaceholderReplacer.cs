@@ -8,8 +8,8 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.BackendRuntime.Code;
 using NorvoFen.Main.Properties;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.Main.RightPreviewing.Helper;
 

@@ -22,7 +22,7 @@ using NorvoFen.Main.Clipboard;
 using NorvoFen.LicensingV17;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using static NorvoFen.RuntimeBusinessLogic.Modfications.Producing.Files.WriterConfigurationSetting;

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeGui.Progress;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
 namespace NorvoFen.Main.MainMaui.ContentOperations.General;
 

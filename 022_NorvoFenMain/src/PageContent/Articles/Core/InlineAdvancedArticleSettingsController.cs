@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using RalvenorAsync;
+using ZetaAsync;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Properties;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
@@ -111,7 +111,7 @@ internal sealed class InlineAdvancedArticleSettingsController
         if (_articleSettingsHolder.Article is { IsEmpty: true })
         {
             string s = _articleSettingsHolder.Article.Page?.GetInheritedAttributeValue("rss_article_default_checked");
-            _articleSettingsHolder.RssCheckEdit.Checked = Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(s);
+            _articleSettingsHolder.RssCheckEdit.Checked = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(s);
         }
         else
         {
@@ -138,7 +138,7 @@ internal sealed class InlineAdvancedArticleSettingsController
         if (_articleSettingsHolder.AreaInfo == null || _articleSettingsHolder.AreaInfo.AllowRssFeedFromArticles)
         {
             string s = _articleSettingsHolder.Article?.Page?.GetInheritedAttributeValue("rss_allow");
-            if (string.IsNullOrEmpty(s) || Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(s))
+            if (string.IsNullOrEmpty(s) || Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(s))
             {
                 // Unknown project options throw rather than leave the checkbox in an undefined
                 // state.

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using MoreLinq;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Persistance;
+using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
@@ -28,7 +28,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBase.Images;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.Articles.Selection;
 

@@ -10,7 +10,7 @@ using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.CommandRouting;
 using NorvoFen.Main.CommandRouting.Core;
@@ -237,9 +237,9 @@ namespace NorvoFen.Main.Pages.UI.SearchAndReplace
 			Model.SearchIn = Convert.ToString(storage?.RetrieveValue(SearchInStorageKey)) ?? SearchAndReplaceScope.Globally.ToString();
 			Model.SearchWhat = Convert.ToString(storage?.RetrieveValue(SearchWhatStorageKey)) ?? SearchAndReplaceTarget.ArticlesAndPages.ToString();
 			Model.MatchMode = Convert.ToString(storage?.RetrieveValue(MatchModeStorageKey)) ?? SearchAndReplaceMatchMode.Substring.ToString();
-			Model.SearchCaseSensitive = Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(storage?.RetrieveValue(SearchCaseSensitiveStorageKey));
-			Model.SearchWholeWords = Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(storage?.RetrieveValue(SearchWholeWordsStorageKey));
-			Model.SearchMoreFields = Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(storage?.RetrieveValue(SearchMoreFieldsStorageKey));
+			Model.SearchCaseSensitive = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(storage?.RetrieveValue(SearchCaseSensitiveStorageKey));
+			Model.SearchWholeWords = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(storage?.RetrieveValue(SearchWholeWordsStorageKey));
+			Model.SearchMoreFields = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(storage?.RetrieveValue(SearchMoreFieldsStorageKey));
 
 			searchTextHistoryItems = loadHistoryItems(storage, SearchTextHistoryStorageKey);
 			replaceTextHistoryItems = loadHistoryItems(storage, ReplaceTextHistoryStorageKey);
@@ -268,7 +268,7 @@ namespace NorvoFen.Main.Pages.UI.SearchAndReplace
 		/// Drops blank entries and keeps only the first of any entries that differ in case alone,
 		/// so a hand-edited stored value cannot show duplicates.
 		/// </summary>
-		private static List<string> loadHistoryItems(Ralvenor.VoyagerLibrary.Core.Tools.Storage.IPersistentPairStorage? storage, string key)
+		private static List<string> loadHistoryItems(Zeta.VoyagerLibrary.Core.Tools.Storage.IPersistentPairStorage? storage, string key)
 		{
 			string? value = Convert.ToString(storage?.RetrieveValue(key));
 			if (string.IsNullOrWhiteSpace(value))
@@ -282,7 +282,7 @@ namespace NorvoFen.Main.Pages.UI.SearchAndReplace
 				.ToList();
 		}
 
-		private static void saveHistoryItems(Ralvenor.VoyagerLibrary.Core.Tools.Storage.IPersistentPairStorage? storage, string key, IReadOnlyCollection<string> items)
+		private static void saveHistoryItems(Zeta.VoyagerLibrary.Core.Tools.Storage.IPersistentPairStorage? storage, string key, IReadOnlyCollection<string> items)
 		{
 			if (storage == null)
 				return;

@@ -5,7 +5,7 @@ using Blazored.Toast.Configuration;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Shell.MainWindow.Context;

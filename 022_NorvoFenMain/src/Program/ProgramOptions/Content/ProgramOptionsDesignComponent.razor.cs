@@ -7,7 +7,7 @@ using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Shell.MainWindow.Context;

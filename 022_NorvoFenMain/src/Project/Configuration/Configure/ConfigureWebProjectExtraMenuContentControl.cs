@@ -11,7 +11,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ExtraMenu;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Project.Configuration.Items;
 using NorvoFen.Main.Tools;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 
 

@@ -6,7 +6,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Texturizing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.Main.AppHost;
 using NorvoFen.LicensingV16;
 

@@ -24,7 +24,7 @@ using NorvoFen.RuntimeBusinessLogic.Publishing.FileUploading.Ftp;
 using NorvoFen.RuntimeBusinessLogic.Publishing.ProducerHosting;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using TordaLor.ClientRuntime;
 
 namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUCs;

@@ -5,7 +5,7 @@ using DevExpress.Data;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Tools;

@@ -8,8 +8,8 @@ using NorvoFen.Main.Project.UI;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.LicensingV17;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using System.Runtime.CompilerServices;
 
 namespace NorvoFen.Main.Shell.UI.Navigation;

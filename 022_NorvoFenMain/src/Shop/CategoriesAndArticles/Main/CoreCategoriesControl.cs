@@ -7,7 +7,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;

@@ -4,7 +4,7 @@ using System.Drawing;
 using NorvoFen.RuntimeBase.Model;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using RalvenorAsync;
+using ZetaAsync;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
 namespace NorvoFen.Main.Shop.CategoriesAndArticles.Main;

@@ -143,7 +143,7 @@ namespace NorvoFen.Main.Shop.PaymentMethods.ViaPayPal
 
             // fill
             _model.Type = ShopPaymentMethod.ViaPayPal;
-            _model.Name = Ralvenor.VoyagerLibrary.Core.Tools.Text.StringHelper.GetEnumDescription(_model.Type, true);
+            _model.Name = Zeta.VoyagerLibrary.Core.Tools.Text.StringHelper.GetEnumDescription(_model.Type, true);
             _model.Amount = amountControl.Value;
             // Any index other than 0, including -1 when nothing is selected, is stored as
             // Percentage.

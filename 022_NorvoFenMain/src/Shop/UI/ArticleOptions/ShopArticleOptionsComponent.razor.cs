@@ -18,7 +18,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
 // Alias to avoid the default Blazored.Modal.BlazoredModalExtensions class
 using BlazoredModalExtensions = NorvoFen.Main.UI.Helper.BlazoredModalExtensions;
 using NorvoFen.Main.UI.Shared;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.Shop.UI.ArticleOptions
 {

@@ -6,7 +6,7 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;

@@ -6,7 +6,7 @@ using Blazored.Modal;
 using Blazored.Modal.Services;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
-using Ralvenor.VoyagerLibrary.Core.Tools;
+using Zeta.VoyagerLibrary.Core.Tools;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;

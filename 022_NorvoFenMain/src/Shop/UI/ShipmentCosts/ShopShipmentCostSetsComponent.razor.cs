@@ -7,7 +7,7 @@ using Blazored.Modal.Services;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Shop.UI.Common;
 using NorvoFen.Main.UI.Base;

@@ -9,7 +9,7 @@ using DevExpress.Utils;
 using DevExpress.Utils.Layout;
 using DevExpress.Utils.Svg;
 using DevExpress.XtraEditors;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
@@ -22,7 +22,7 @@ using NorvoFen.Main.PageContent.Articles.Common.Creation.Impls;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
 using NorvoFen.Main.Tools;
 using NorvoFen.Main.Tools.ImagesListViewingForShop;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.Assets.Images.GenericSelection.FromComputerSimple
 {

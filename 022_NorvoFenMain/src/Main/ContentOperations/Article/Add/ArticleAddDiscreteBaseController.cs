@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RalvenorAsync;
+using ZetaAsync;
 using NorvoFen.Main.App;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBase.Collections.Tuple;

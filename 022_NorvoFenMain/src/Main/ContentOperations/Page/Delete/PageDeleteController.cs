@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.AccessControl;

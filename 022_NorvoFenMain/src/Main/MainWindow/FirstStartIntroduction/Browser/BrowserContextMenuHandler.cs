@@ -3,10 +3,10 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction.Browser
     using Microsoft.Web.WebView2.Core;
     using System.Linq;
     using System.Windows.Forms;
-    using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+    using Zeta.VoyagerLibrary.Core.WinForms.Common;
     using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
     using NorvoFen.Main.Html.CefSharp;
-    using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+    using Zeta.VoyagerLibrary.Core.Tools.Storage;
     using NorvoFen.Main.WebAccess;
     using NorvoFen.Main.Main.RightPreviewing.Helper;
     using PreviewContextMenuHandler = NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.BrowserContextMenuHandler;

@@ -6,10 +6,10 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction.Browser
     using System.Windows.Forms;
     using NorvoFen.Main.WebAccess;
     using NorvoFen.Main.Html.CefSharp;
-    using Ralvenor.VoyagerLibrary.Core.Common;
-    using Ralvenor.VoyagerLibrary.Core.Logging;
-    using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
-    using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+    using Zeta.VoyagerLibrary.Core.Common;
+    using Zeta.VoyagerLibrary.Core.Logging;
+    using Zeta.VoyagerLibrary.Core.Tools.Storage;
+    using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
     /// <summary>
     /// Creates the dialog's browser, saves whether developer tools were open, and binds keys that

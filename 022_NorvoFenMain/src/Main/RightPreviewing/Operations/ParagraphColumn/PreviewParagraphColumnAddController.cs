@@ -5,7 +5,7 @@ using NorvoFen.Main.Main.ContentOperations.Article.Add;
 using NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Paste;
 using NorvoFen.Main.Main.MainWindow.Core;
 using NorvoFen.Main.Main.RightPreviewing.Operations.Paragraph;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Main.RightPreviewing.Operations.ParagraphColumn;
 

@@ -18,8 +18,8 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
 using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup.Targets;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Logging;
 
 #endregion
 

@@ -27,11 +27,11 @@ namespace NorvoFen.Main.MainMaui.Components.Backup.Restore
                     bool rr = false;
                     // The upgrade check runs on the form's UI thread; the result is carried out
                     // through the captured local because the delegate returns nothing.
-                    await Ralvenor.VoyagerLibrary.Core.WinForms.Common.FormHelper.InvokeOnUiThread(form,
+                    await Zeta.VoyagerLibrary.Core.WinForms.Common.FormHelper.InvokeOnUiThread(form,
                         async () =>
                         {
                             Tuple<NorvoFen.Main.ProjectUpgrading.HighLevelUpgradeResult,
-                                RalvenorShortPaths.ZspFileOrDirectoryInfo> t2 = await NorvoFen.Main.ProjectUpgrading
+                                ZetaShortPaths.ZspFileOrDirectoryInfo> t2 = await NorvoFen.Main.ProjectUpgrading
                                 .HighLevelUpgradeController.CheckUpgradeProjectAndDependencies(
                                     form,
                                     fileOrFolderPath,

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.MainMaui.MainWindow.Context;

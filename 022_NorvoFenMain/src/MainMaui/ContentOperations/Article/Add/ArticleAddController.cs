@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Blazored.Modal;
 using Blazored.Modal.Services;
-using Ralvenor.VoyagerLibrary.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.App;
 using NorvoFen.Main.AppHost;

@@ -9,9 +9,9 @@ using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ArticleOverview
 {

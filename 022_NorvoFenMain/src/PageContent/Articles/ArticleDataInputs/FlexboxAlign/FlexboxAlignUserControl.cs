@@ -18,7 +18,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.FlexboxAlign;
 using NorvoFen.RuntimeGui.MiscControls;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FlexboxAlign;
 

@@ -10,8 +10,8 @@ using DevExpress.XtraEditors.Controls;
 
 using MoreLinq;
 
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 using NorvoFen.ExtendedControls.Core.Skinning.CustomComboBoxEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;

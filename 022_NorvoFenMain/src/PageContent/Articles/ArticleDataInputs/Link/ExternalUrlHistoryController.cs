@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link
 {

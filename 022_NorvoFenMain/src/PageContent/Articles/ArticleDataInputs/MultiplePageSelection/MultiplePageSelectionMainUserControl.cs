@@ -12,7 +12,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Footer;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;

@@ -24,7 +24,7 @@ using NorvoFen.Main.PageContent.Articles.Helper;
 using NorvoFen.Main.PageContent.Symlink;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.GenericHtmlArticleEditor;
 

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using MoreLinq;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General;

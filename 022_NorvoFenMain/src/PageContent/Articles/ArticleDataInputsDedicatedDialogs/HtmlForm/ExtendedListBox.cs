@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using RalvenorAsync;
+using ZetaAsync;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.Normal;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.HtmlForm

@@ -12,7 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.Definitions.DefinitionTypes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.ImageAlbum
 {

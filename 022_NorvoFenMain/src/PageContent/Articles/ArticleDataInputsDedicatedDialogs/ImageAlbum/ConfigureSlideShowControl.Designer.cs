@@ -84,7 +84,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.I
             var wa = (NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.WebArticleStyle)_article.ArticleStyle;
 
             this.templateComboBox.SelectByPairValue(_article.Values.GetValueOrDefault("slideshowtemplate", wa));
-            this.durationSpinEdit.Value = Ralvenor.VoyagerLibrary.Core.Common.ConvertHelper.ToInt32(_article.Values.GetValueOrDefault("slideshowinterval", wa));
+            this.durationSpinEdit.Value = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToInt32(_article.Values.GetValueOrDefault("slideshowinterval", wa));
         }
 
         public override void FillControlsToItem()

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using DevExpress.XtraEditors.DXErrorProvider;
 using MoreLinq;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomScrollable;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPictureBox;
@@ -56,7 +56,7 @@ using NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.Fron
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link;
 using NorvoFen.Main.Properties;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using DevExpress.Utils.Layout;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.PageHeader

@@ -8,7 +8,7 @@ using NorvoFen.Main.PageContent.Articles.Common.Creation.Impls;
 using NorvoFen.Main.PageContent.Articles.NonVisuals;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
-using RalvenorShortPaths;
+using ZetaShortPaths;
 #pragma warning disable UDO0001 // Unused delegate
 #pragma warning disable CS8602 // Dereference of a possibly null reference.
 

@@ -56,9 +56,9 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeGui.MiscControls;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Contracts;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Winforms.EditForms.PreviewerControls.MediaControls;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Contracts;
+using Zeta.VoyagerLibrary.Core.WinForms.Winforms.EditForms.PreviewerControls.MediaControls;
 
 namespace NorvoFen.Main.PageContent.Articles.Common.Main
 {

@@ -17,7 +17,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Implementation.CoreList
     using NorvoFen.RuntimeBusinessLogic.Rendering.Rss;
     using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
     using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
-    using Ralvenor.VoyagerLibrary.Core.Common;
+    using Zeta.VoyagerLibrary.Core.Common;
     using NorvoFen.RuntimeBase.Sys;
 
     /// <summary>

@@ -27,7 +27,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Deletion;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Deletion;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 namespace NorvoFen.Main.PageContent.ColumnView.Implementation.CoreList
 	{

@@ -29,7 +29,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Operations.Article
         {
             // The wait cursor is shown for the whole copy and goes back when the using block
             // disposes it, even if the copy throws.
-            using (new Ralvenor.VoyagerLibrary.Core.WinForms.Common.WaitCursor(_owner))
+            using (new Zeta.VoyagerLibrary.Core.WinForms.Common.WaitCursor(_owner))
             {
                 var controller = new ArticleCopyController();
                 // The sequence is materialized once so the copy controller receives a fixed array

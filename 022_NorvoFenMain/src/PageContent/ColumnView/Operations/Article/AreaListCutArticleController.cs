@@ -29,7 +29,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Operations.Article
         {
             // The wait cursor is restored when the using block ends, including when the cut
             // throws.
-            using (new Ralvenor.VoyagerLibrary.Core.WinForms.Common.WaitCursor(_owner))
+            using (new Zeta.VoyagerLibrary.Core.WinForms.Common.WaitCursor(_owner))
             {
                 // The articles are materialized before cutting so the cut works on a fixed set
                 // even if the source sequence is based on the list it changes.

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using JetBrains.Annotations;
 
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 using NorvoFen.Main.MainMaui.ContentOperations.ParagraphColumn.Copy;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;

@@ -22,7 +22,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Base.WysiwygHtmlTexts;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core.ContentParts;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Files;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Core
 {

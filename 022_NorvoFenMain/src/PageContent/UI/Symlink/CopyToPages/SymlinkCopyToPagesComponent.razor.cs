@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Blazored.Modal;
 using Blazored.Modal.Services;
 using Microsoft.AspNetCore.Components;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ContentOperations.Symlink.Show;
 using NorvoFen.Main.Pages.Models;

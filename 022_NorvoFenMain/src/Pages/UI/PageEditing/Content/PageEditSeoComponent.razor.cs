@@ -15,7 +15,7 @@ using NorvoFen.Main.UI.Helper;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Sitemaps;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBase.Sys;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 

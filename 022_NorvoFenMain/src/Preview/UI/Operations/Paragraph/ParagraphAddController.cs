@@ -6,7 +6,7 @@ using NorvoFen.Main.ContentOperations.Article.Add;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.CommonInterfaces;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.RuntimeBase.Main.Preview.UI.Operations;
 
 namespace NorvoFen.Main.Preview.UI.Operations.Paragraph

@@ -4,7 +4,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.Symlink;
 using NorvoFen.Main.PageContent.UI.ColumnView;
 using NorvoFen.CommonInterfaces;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Preview.UI.Operations.Symlink
 {

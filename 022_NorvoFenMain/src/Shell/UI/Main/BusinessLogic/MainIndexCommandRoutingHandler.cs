@@ -80,9 +80,9 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Tools;
 using NorvoFen.Main.Shell.UI.Main.DragAndDrop;
 using NorvoFen.Main.Pages.UI.PageAttributesOneTime;
-using Ralvenor.VoyagerLibrary.Core.Common.File;
-using Ralvenor.VoyagerLibrary.Core.Tools;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Common.File;
+using Zeta.VoyagerLibrary.Core.Tools;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.PageContent.UI.ColumnView.Api;
 
 namespace NorvoFen.Main.Shell.UI.Main.BusinessLogic;

@@ -13,7 +13,7 @@ using NorvoFen.Main.UI.MessageBoxes;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Texturizing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using Microsoft.AspNetCore.Components.Rendering;
 
 namespace NorvoFen.Main.Websites.UI.Configuration.Content;

@@ -12,7 +12,7 @@ using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Tools.AI;
 using NorvoFen.Main.UI.Base;

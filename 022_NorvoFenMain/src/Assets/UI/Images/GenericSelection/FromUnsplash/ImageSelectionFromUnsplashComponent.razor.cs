@@ -14,7 +14,7 @@ using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Shared;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models.Helper;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromUnsplash;
 
@@ -139,7 +139,7 @@ public sealed class ImageSelectionFromUnsplashComponent : LanteDex
 		}
 		catch (Exception ex)
 		{
-			Ralvenor.VoyagerLibrary.Core.Logging.LoggerExtensions.Error(Ralvenor.VoyagerLibrary.Core.Logging.LogCentral.Current, ex, "Fehler beim Laden der Fotos von Unsplash: " + ex.Message);
+			Zeta.VoyagerLibrary.Core.Logging.LoggerExtensions.Error(Zeta.VoyagerLibrary.Core.Logging.LogCentral.Current, ex, "Fehler beim Laden der Fotos von Unsplash: " + ex.Message);
 			this._error = ex;
 			this.StateHasChanged();
 		}

@@ -7,8 +7,8 @@ using NorvoFen.ExtendedControls.Core.FieldTypes;
 using NorvoFen.Main.Assets.UI.Images.TileGallery;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.Sys;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Logging;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromUnsplash;
 

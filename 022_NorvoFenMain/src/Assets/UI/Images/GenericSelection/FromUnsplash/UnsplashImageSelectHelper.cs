@@ -1,5 +1,5 @@
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromUnsplash;
 

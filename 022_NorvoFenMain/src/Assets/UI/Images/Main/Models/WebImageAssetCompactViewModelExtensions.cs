@@ -5,8 +5,8 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.Assets.UI.Images.Main.Models;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
-using StringHelper = Ralvenor.VoyagerLibrary.Core.Tools.Text.StringHelper;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
+using StringHelper = Zeta.VoyagerLibrary.Core.Tools.Text.StringHelper;
 
 namespace NorvoFen.Main.Assets.UI.Images.Main.Models;
 

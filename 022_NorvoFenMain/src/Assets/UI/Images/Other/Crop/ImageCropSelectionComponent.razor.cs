@@ -8,7 +8,7 @@ using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using Microsoft.JSInterop;
 
 namespace NorvoFen.Main.Assets.UI.Images.Other.Crop

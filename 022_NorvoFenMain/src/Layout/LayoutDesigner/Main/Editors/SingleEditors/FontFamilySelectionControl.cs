@@ -11,7 +11,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Google;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Usage;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Editors.SingleEditors
 {

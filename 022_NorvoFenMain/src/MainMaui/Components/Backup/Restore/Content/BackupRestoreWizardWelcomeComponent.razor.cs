@@ -12,7 +12,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 using NorvoFen.Main.ServerBackend;
 using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Restore;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 
 #pragma warning disable IDE0005 // Using-Direktive nicht erforderlich

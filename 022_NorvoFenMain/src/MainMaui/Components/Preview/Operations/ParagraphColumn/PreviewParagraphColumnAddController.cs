@@ -1,4 +1,4 @@
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.MainMaui.ContentOperations.Article.Add;
 using NorvoFen.Main.MainMaui.ContentOperations.ParagraphColumn.Paste;

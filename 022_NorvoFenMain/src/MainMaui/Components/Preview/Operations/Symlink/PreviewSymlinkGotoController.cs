@@ -3,7 +3,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.MainMaui.ContentOperations.Symlink.Goto;
 using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.MainMaui.Components.Preview.Operations.Symlink;
 

@@ -4,7 +4,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.MainMaui.ContentOperations.Symlink.Show;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
 using NorvoFen.Main.PageContent.Symlink;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.MainMaui.Components.Preview.Operations.Symlink;
 

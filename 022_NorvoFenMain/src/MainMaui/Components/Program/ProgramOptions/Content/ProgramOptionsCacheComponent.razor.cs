@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Microsoft.AspNetCore.Components;
 
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;

@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 
 using Microsoft.AspNetCore.Components;
 
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.Main.AppHost;

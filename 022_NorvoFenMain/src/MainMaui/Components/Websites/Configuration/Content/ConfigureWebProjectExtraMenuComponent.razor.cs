@@ -6,7 +6,7 @@ using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ExtraMenu;
-using Ralvenor.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Common;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ArticleSelect;
 using NorvoFen.Main.PageContent.Articles.Common.CombinedInformation;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;

@@ -26,7 +26,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Creation.Impls
             // empty string.
             if (isCreated)
             {
-                var ev = (Ralvenor.VoyagerLibrary.Core.WinForms.Common.IGetSetValue)control;
+                var ev = (Zeta.VoyagerLibrary.Core.WinForms.Common.IGetSetValue)control;
                 object? val = ev?.ControlValue;
                 string s = this.FieldDefinition.FormatString(val, provider.Article?.WebProject);
                 return s;

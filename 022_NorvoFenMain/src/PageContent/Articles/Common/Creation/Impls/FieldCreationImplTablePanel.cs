@@ -3,8 +3,8 @@
 using DevExpress.Utils;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;
 using NorvoFen.Main.PageContent.Articles.Common.CombinedInformation;
 using NorvoFen.Main.PageContent.Articles.Common.Main;

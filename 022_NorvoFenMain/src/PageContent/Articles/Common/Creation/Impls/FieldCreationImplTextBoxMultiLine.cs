@@ -1,7 +1,7 @@
 #region
 
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.MiscControls;
 using NorvoFen.Main.PageContent.Articles.Common.CombinedInformation;
 using NorvoFen.Main.PageContent.Articles.Common.DataExchange;

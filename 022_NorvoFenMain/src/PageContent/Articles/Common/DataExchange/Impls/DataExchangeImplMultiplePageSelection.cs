@@ -2,8 +2,8 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using System.Xml.Serialization;
 
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.WinForms.Common;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;

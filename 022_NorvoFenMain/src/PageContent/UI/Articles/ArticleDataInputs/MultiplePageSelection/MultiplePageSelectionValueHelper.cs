@@ -9,7 +9,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSe
 
 	using CommonInterfaces;
 
-	using Ralvenor.VoyagerLibrary.Core.Common;
+	using Zeta.VoyagerLibrary.Core.Common;
 
 	using RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
 	using RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;

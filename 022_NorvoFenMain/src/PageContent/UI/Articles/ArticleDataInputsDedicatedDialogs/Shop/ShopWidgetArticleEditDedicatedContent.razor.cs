@@ -9,7 +9,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialog
     using global::Blazored.Modal.Services;
     using global::Microsoft.AspNetCore.Components;
     using global::Microsoft.AspNetCore.Components.Web;
-    using global::Ralvenor.VoyagerLibrary.Core.Common;
+    using global::Zeta.VoyagerLibrary.Core.Common;
     using global::NorvoFen.Main.AppHost;
     using global::NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Modal.Content;
     using global::NorvoFen.Main.Shop.UI.Articles;

@@ -13,7 +13,7 @@ using NorvoFen.Main.PageContent.UI.Articles.Styles.Storing;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 public sealed partial class SelectStoreLocationComponent : LanteDex, IAsyncDisposable
 {

@@ -11,7 +11,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Normal;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.TabularData;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 #endregion
 

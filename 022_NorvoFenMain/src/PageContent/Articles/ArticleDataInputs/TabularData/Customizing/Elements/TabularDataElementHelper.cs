@@ -6,7 +6,7 @@ using MoreLinq;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.TabularData;
-using Ralvenor.VoyagerLibrary.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Customizing.Elements;
 

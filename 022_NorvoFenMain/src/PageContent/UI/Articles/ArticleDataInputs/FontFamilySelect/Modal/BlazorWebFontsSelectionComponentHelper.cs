@@ -14,8 +14,8 @@ using NorvoFen.Main.UI.Modals;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Google;
-using Ralvenor.VoyagerLibrary.Core.Common;
-using Ralvenor.VoyagerLibrary.Core.Tools.Storage;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.FontFamilySelect.Modal;
 

@@ -1,0 +1,30 @@
+// Imports a website folder through the client library, which starts zetahtmlimporter.exe from the
+// given tool folder and receives its messages over IPC (the tool is not part of this tree).
+// Usage: mono NorvoFen.HtmlImporter.Example.exe <tool folder> <source folder>
+
+using System;
+using System.IO;
+using NorvoFen.HtmlImporter.ClientLibrary;
+
+var info = new HtmlImporterProcessInformation
+{
+    ExecutableFolderPath = args.Length > 0 ? args[0] : AppDomain.CurrentDomain.BaseDirectory,
+    SourceFolderPath = args.Length > 1 ? args[1] : Environment.CurrentDirectory,
+    LogFolderLocation = Path.GetTempPath(),
+    ProgressAction = values => Console.WriteLine($"Progress: {string.Join(", ", values)}"),
+    NeedDownload = (url, folder) => Console.WriteLine($"Tool asks to download {url} to {folder}."),
+    FinishedImporting = json => Console.WriteLine($"Import result: {json}"),
+    NotifyAboutException = exception => Console.WriteLine($"Error in a message: {exception.Message}"),
+};
+
+try
+{
+    HtmlImporterManager.Process(info);
+    Console.WriteLine("Importer finished.");
+    return 0;
+}
+catch (Exception exception)
+{
+    Console.WriteLine($"Failed: {exception.Message}");
+    return 1;
+}
