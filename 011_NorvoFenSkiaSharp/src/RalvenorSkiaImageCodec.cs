@@ -127,6 +127,7 @@ public static class RalvenorSkiaImageCodec
 		prepareDestinationFile(filePath);
 		using FileStream outputStream = new FileStream(filePath.FullName, FileMode.CreateNew, FileAccess.Write);
 		encodedData.SaveTo(outputStream);
+		outputStream.Flush();
 		filePath.Refresh();
 
 		return filePath;

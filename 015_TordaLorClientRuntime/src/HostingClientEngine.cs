@@ -781,7 +781,7 @@ namespace TordaLor.ClientRuntime
         {
             int chunkSize = getChunkSizeBytes();
 
-            await using FileStream fs = new FileStream(localFilePath, FileMode.Open, FileAccess.Read, FileShare.Read, chunkSize, FileOptions.SequentialScan | FileOptions.Asynchronous);
+            using FileStream fs = new FileStream(localFilePath, FileMode.Open, FileAccess.Read, FileShare.Read, chunkSize, FileOptions.SequentialScan | FileOptions.Asynchronous);
             byte[] buffer = new byte[chunkSize];
 
             int currentPacketNumber = 0;
@@ -909,11 +909,11 @@ namespace TordaLor.ClientRuntime
                                                                      });
 
                     // A ZipArchive in Create mode allows only one entry stream to be open at a
-                    // time. The await-using declarations dispose the streams at the end of each
+                    // time. The using declarations dispose the streams at the end of each
                     // loop pass, before the next CreateEntry call.
                     ZipArchiveEntry entry = archive.CreateEntry(entryName, CompressionLevel.Fastest);
-                    await using FileStream sourceStream = new FileStream(localFilePath, FileMode.Open, FileAccess.Read, FileShare.Read, 1024 * 1024, FileOptions.SequentialScan | FileOptions.Asynchronous);
-                    await using Stream targetStream = entry.Open();
+                    using FileStream sourceStream = new FileStream(localFilePath, FileMode.Open, FileAccess.Read, FileShare.Read, 1024 * 1024, FileOptions.SequentialScan | FileOptions.Asynchronous);
+                    using Stream targetStream = entry.Open();
                     await copyToWithProgressAsync(sourceStream, targetStream, copiedBytes =>
                     {
                         processedBytes += copiedBytes;
@@ -926,8 +926,8 @@ namespace TordaLor.ClientRuntime
                 }
 
                 ZipArchiveEntry manifestEntry = archive.CreateEntry(PackageManifestEntryName, CompressionLevel.Fastest);
-                await using Stream manifestStream = manifestEntry.Open();
-                await using StreamWriter writer = new StreamWriter(manifestStream, new UTF8Encoding(false));
+                using Stream manifestStream = manifestEntry.Open();
+                using StreamWriter writer = new StreamWriter(manifestStream, new UTF8Encoding(false));
                 await writer.WriteAsync(JsonSerializer.Serialize(new PackageUploadManifest { Files = manifestFiles.ToArray() })).ConfigureAwait(false);
             }
 
@@ -1160,7 +1160,7 @@ namespace TordaLor.ClientRuntime
                 return hostingServiceException.StatusCode == null ||
                        hostingServiceException.StatusCode == HttpStatusCode.NotFound ||
                        hostingServiceException.StatusCode == HttpStatusCode.RequestTimeout ||
-                       hostingServiceException.StatusCode == HttpStatusCode.TooManyRequests ||
+                       hostingServiceException.StatusCode == (HttpStatusCode)429 ||
                        hostingServiceException.StatusCode >= HttpStatusCode.InternalServerError;
             }
 

@@ -234,7 +234,7 @@ internal sealed class HostingRestClient : IDisposable
         return statusCode is
             HttpStatusCode.NotFound or       // 404
             HttpStatusCode.RequestTimeout or  // 408
-            HttpStatusCode.TooManyRequests or // 429
+            (HttpStatusCode)429 or         // 429
             >= HttpStatusCode.InternalServerError; // 500+
     }
 
@@ -359,7 +359,7 @@ internal sealed class HostingRestClient : IDisposable
             throw new HostingServiceException(
                 "Antwort konnte nicht gelesen werden.",
                 response.StatusCode,
-                inner: ex);
+                innerException: ex);
         }
     }
 
@@ -382,7 +382,7 @@ internal sealed class HostingRestClient : IDisposable
         throw new HostingServiceException(
             message,
             response.StatusCode,
-            code: code);
+            errorCode: code);
     }
 
     private static string? ExtractErrorCode(string responseText)
