@@ -18,9 +18,9 @@ public static class ZspPathHelper
         foreach (var part in paths)
         {
             if (string.IsNullOrEmpty(part)) continue;
-            if (result.Length == 0) { result = part!; continue; }
+            if (result.Length == 0) { result = ToPlatform(part!); continue; }
 
-            var right = part!.TrimStart('\\', '/');
+            var right = ToPlatform(part!).TrimStart('\\', '/');
             result = result.EndsWith("\\") || result.EndsWith("/")
                 ? result + right
                 : result + Path.DirectorySeparatorChar + right;

@@ -470,10 +470,10 @@ namespace NorvoFen.AdHocWebserver.BL
 
         private static string ResolveUri(string baseFolderPath, string uri)
         {
-            // Slashes become backslashes and are trimmed before decoding, and trimmed again after
-            // it. This keeps the part from looking rooted, since Path.Combine would otherwise drop
-            // the base folder.
-            uri = uri.Replace('/', '\\').Trim('\\');
+            // Slashes become the system's separator (backslashes on Windows) and are trimmed before
+            // decoding, and trimmed again after it. This keeps the part from looking rooted, since
+            // Path.Combine would otherwise drop the base folder.
+            uri = uri.Replace('/', Path.DirectorySeparatorChar).Trim(Path.DirectorySeparatorChar);
             uri = WebUtility.UrlDecode(uri).Trim('\\', '/');
 			var combined = Path.Combine(baseFolderPath ?? string.Empty, uri);
             // A null result means the decoded path escapes the base folder, for example through

@@ -17,7 +17,7 @@ public class MainForm : Form
     /// HWND_MESSAGE parent gives the browser a message-only window, so nothing is drawn on screen
     /// while the form stays invisible.
     /// </summary>
-    static readonly nint HWND_MESSAGE = new(-3);
+    static readonly nint HWND_MESSAGE = -3;
     /// <summary>
     /// Released once by the capture handler; max count 1, so a second Release without a wait in
     /// between throws SemaphoreFullException.
