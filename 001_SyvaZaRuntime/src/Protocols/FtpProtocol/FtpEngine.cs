@@ -388,7 +388,7 @@ namespace SyvaZa.Runtime.Protocols.FtpProtocol {
                         // The remote name is built with a forward slash after trimming trailing
                         // slashes. For example, "/web/" with "a.html" gives "/web/a.html".
                         // remoteFilePath is built separately and only used for reporting.
-                        await using (var sourceStream = new FileStream(singleSendFileInformation.LocalFilePath, FileMode.Open, FileAccess.Read)) {
+                        using (var sourceStream = new FileStream(singleSendFileInformation.LocalFilePath, FileMode.Open, FileAccess.Read)) {
                             await _ftp.PutFileAsync(sourceStream,
                                 singleSendFileInformation.RemoteFolderPath.TrimEnd('/') + "/" +
                                 ZspPathHelper.GetFileNameFromFilePath(singleSendFileInformation.LocalFilePath), cancellationToken).ConfigureAwait(false);

@@ -1,0 +1,11 @@
+namespace SyvaZa.Runtime.Main
+{
+    /// <summary>
+    /// Severity of a logged message.
+    /// </summary>
+    public enum LoggingLevel
+    {
+        Info,
+        Error
+    }
+}

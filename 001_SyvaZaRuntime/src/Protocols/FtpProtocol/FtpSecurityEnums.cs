@@ -1,0 +1,34 @@
+using System;
+
+namespace SyvaZa.Runtime.Protocols.FtpProtocol
+{
+    /// <summary>
+    /// How the FTP connection is secured.
+    /// </summary>
+    public enum FtpSecurity
+    {
+        Unsecure,
+        Implicit,
+        Explicit
+    }
+
+    public enum TlsCipherSuite
+    {
+        Secure,
+        All
+    }
+
+    /// <summary>
+    /// Allowed protocol versions; Any allows every TLS version but not SSL 3.0.
+    /// </summary>
+    [Flags]
+    public enum TlsVersion
+    {
+        SSL30 = 1,
+        TLS10 = 2,
+        TLS11 = 4,
+        TLS12 = 8,
+        TLS13 = 16,
+        Any = TLS10 | TLS11 | TLS12 | TLS13
+    }
+}
