@@ -12,7 +12,7 @@ public sealed class ZetaImagingLoaderSaver
 	{
 		// WebP is detected only by the ".webp" extension, ignoring case; file content is not
 		// inspected. The whole load runs inside the retrying file-access protector.
-		return ZspSimpleFileAccessProtector.Protect(() => isWebPFile(filePath) ? ZetaSkiaImageCodec.LoadWebPImage(filePath) : ImageHelper.LoadImage(filePath, useEmbeddedColorManagement, information), ImplHelper.ProtectorInfo);
+		return ZspSimpleFileAccessProtector.Protect(() => isWebPFile(filePath) ? RalvenorSkiaImageCodec.LoadWebPImage(filePath) : ImageHelper.LoadImage(filePath, useEmbeddedColorManagement, information), ImplHelper.ProtectorInfo);
 	}
 
 	public FileInfo SaveImage(FileInfo filePath, Image image)
@@ -24,7 +24,7 @@ public sealed class ZetaImagingLoaderSaver
 	{
 		// Lossless mode passes quality 100 with the lossless flag; lossy uses quality 90. Non-WebP
 		// files ignore the mode.
-		return ZspSimpleFileAccessProtector.Protect(() => !isWebPFile(filePath) ? ImageHelper.SaveImage(image, filePath) : ZetaSkiaImageCodec.SaveWebPImage(filePath, image, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless ? 100L : 90L, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless), ImplHelper.ProtectorInfo);
+		return ZspSimpleFileAccessProtector.Protect(() => !isWebPFile(filePath) ? ImageHelper.SaveImage(image, filePath) : RalvenorSkiaImageCodec.SaveWebPImage(filePath, image, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless ? 100L : 90L, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless), ImplHelper.ProtectorInfo);
 	}
 
 	public FileInfo SaveImage(FileInfo filePath, Image image, long jpegQuality)
@@ -35,7 +35,7 @@ public sealed class ZetaImagingLoaderSaver
 	public FileInfo SaveImage(FileInfo filePath, Image image, long jpegQuality, ZetaImagingWebPCompressionMode webPCompressionMode)
 	{
 		// jpegQuality doubles as the lossy WebP quality; lossless overrides it with 100.
-		return ZspSimpleFileAccessProtector.Protect(() => !isWebPFile(filePath) ? new FileInfo(ImageHelper.SaveImage(image, filePath.FullName, jpegQuality)) : ZetaSkiaImageCodec.SaveWebPImage(filePath, image, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless ? 100L : jpegQuality, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless), ImplHelper.ProtectorInfo);
+		return ZspSimpleFileAccessProtector.Protect(() => !isWebPFile(filePath) ? new FileInfo(ImageHelper.SaveImage(image, filePath.FullName, jpegQuality)) : RalvenorSkiaImageCodec.SaveWebPImage(filePath, image, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless ? 100L : jpegQuality, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless), ImplHelper.ProtectorInfo);
 	}
 
 	public FileInfo SaveResizedImage(FileInfo filePath, Image image, ZetaImagingWebPCompressionMode webPCompressionMode, FileInfo? sourceFilePath)
@@ -46,7 +46,7 @@ public sealed class ZetaImagingLoaderSaver
 		{
 			return SaveImage(filePath, image, webPCompressionMode);
 		}
-		return ZspSimpleFileAccessProtector.Protect(() => ZetaSkiaImageCodec.SaveResizedWebPImage(filePath, image, sourceFilePath, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless ? 100L : 90L, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless), ImplHelper.ProtectorInfo);
+		return ZspSimpleFileAccessProtector.Protect(() => RalvenorSkiaImageCodec.SaveResizedWebPImage(filePath, image, sourceFilePath, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless ? 100L : 90L, webPCompressionMode == ZetaImagingWebPCompressionMode.Lossless), ImplHelper.ProtectorInfo);
 	}
 
 	private static bool isWebPFile(FileInfo? filePath)

@@ -34,6 +34,8 @@ internal sealed class BitmapFileReader : IImageFileReader
     public BitmapFileReader(Bitmap bitmap)
     {
         _bitmap = bitmap;
+        // libgdiplus (Linux) gives bitmaps drawn in memory 0 DPI, which GenerateBitmap cannot copy.
+        if (_bitmap.HorizontalResolution <= 0 || _bitmap.VerticalResolution <= 0) _bitmap.SetResolution(96f, 96f);
     }
 
     /// <summary>

@@ -89,9 +89,9 @@ namespace NorvoFen.Scheduler.Logic
 		/// <summary>
 		/// Download Temporary File.
 		/// </summary>
-		public RalvenorTemporaryFileCreator DownloadTemporaryFile(string url, Cancelable? cancelable = null)
+		public ZetaTemporaryFileCreator DownloadTemporaryFile(string url, Cancelable? cancelable = null)
 		{
-			var tfc = new RalvenorTemporaryFileCreator();
+			var tfc = new ZetaTemporaryFileCreator();
 			try
 			{
 				FromUrlDownloader.DownloadToFile(url, tfc.FilePath, cancelable, WebProxy);

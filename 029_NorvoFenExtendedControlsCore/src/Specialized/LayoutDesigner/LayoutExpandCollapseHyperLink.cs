@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Ralvenor.VoyagerLibrary.Core.Tools.Imaging;
+using Zeta.VoyagerLibrary.Core.Tools.Imaging;
 using NorvoFen.ExtendedControls.Core.Properties;
 using NorvoFen.ExtendedControls.Core.General;
 using DevExpress.XtraEditors.Controls;

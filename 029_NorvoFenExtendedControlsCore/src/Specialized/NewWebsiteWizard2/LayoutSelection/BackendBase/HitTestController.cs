@@ -1,5 +1,5 @@
 using Ralvenor.Latest.VoyagerLibrary.Core.WinForms.GdiPlus;
-using Ralvenor.VoyagerLibrary.Core.Tools;
+using Zeta.VoyagerLibrary.Core.Tools;
 using NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection.BackendDimensions;
 using NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection.BackendInfos;
 using NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection.BackendViewInfos;
