@@ -1,0 +1,116 @@
+// Stand-in for DevExpress.Utils.ToolTipController and super tips: shows a control's tool tip text
+// through a System.Windows.Forms.ToolTip, with DevExpress-style appearances and delays.
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils.Drawing;
+
+namespace DevExpress.Utils
+{
+    public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
+    public enum ToolTipType { Default, Standard, SuperTip, Flyout }
+    public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
+
+    public class ToolTipItem { public string Text { get; set; } public Image Image { get; set; } public AppearanceObject Appearance { get; } = new(); }
+    public class ToolTipTitleItem : ToolTipItem { }
+    public class ToolTipSeparatorItem : ToolTipItem { }
+
+    public class SuperToolTip
+    {
+        public List<ToolTipItem> Items { get; } = new();
+        public int MaxWidth { get; set; }
+        public bool AllowHtmlText { get; set; }
+        public override string ToString() => string.Join(Environment.NewLine, Items.Select(i => i.Text).Where(t => !string.IsNullOrEmpty(t)));
+    }
+
+    public class ToolTipControllerShowEventArgs : EventArgs
+    {
+        public string ToolTip { get; set; }
+        public string Title { get; set; }
+        public SuperToolTip SuperTip { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+        public ToolTipIconType IconType { get; set; }
+        public object SelectedObject { get; set; }
+        public Control SelectedControl { get; set; }
+        public bool AllowHtmlText { get; set; }
+    }
+
+    public enum ToolTipStyle { Default, Windows7, Office2003 }
+
+    /// <summary>Shows tool tips for controls with the configured delays.</summary>
+    public class ToolTipController : Component
+    {
+        private readonly System.Windows.Forms.ToolTip _toolTip = new();
+
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) { container?.Add(this); }
+
+        public static ToolTipController DefaultController { get; } = new ToolTipController();
+
+        public AppearanceObject Appearance { get; } = new();
+        public AppearanceObject AppearanceTitle { get; } = new();
+        public AppearanceObject Style { get; } = new();
+        public ToolTipStyle ToolTipStyle { get; set; }
+        public int AutoPopDelay { get => _toolTip.AutoPopDelay; set => _toolTip.AutoPopDelay = value; }
+        public int InitialDelay { get => _toolTip.InitialDelay; set => _toolTip.InitialDelay = value; }
+        public int ReshowDelay { get => _toolTip.ReshowDelay; set => _toolTip.ReshowDelay = value; }
+        public bool Active { get => _toolTip.Active; set => _toolTip.Active = value; }
+        public bool AllowHtmlText { get; set; }
+        public bool Rounded { get; set; }
+        public bool ShowBeak { get; set; }
+        public ToolTipType ToolTipType { get; set; }
+        public ToolTipLocation ToolTipLocation { get; set; }
+        public int KeepWhileHovered { get; set; }
+        public event EventHandler<ToolTipControllerShowEventArgs> BeforeShow;
+
+        public void SetToolTip(Control control, string text) => _toolTip.SetToolTip(control, text);
+        public void SetTitle(Control control, string title) { }
+        public void SetSuperTip(Control control, SuperToolTip tip) => _toolTip.SetToolTip(control, tip?.ToString());
+        public string GetToolTip(Control control) => _toolTip.GetToolTip(control);
+
+        public void ShowHint(ToolTipControllerShowEventArgs args, Control control, Point location)
+        {
+            BeforeShow?.Invoke(this, args);
+            _toolTip.Show(args.ToolTip ?? args.SuperTip?.ToString() ?? string.Empty, control, control.PointToClient(location));
+        }
+
+        public void ShowHint(string text, Point screenLocation) { }
+        public void HideHint() { foreach (Form f in Application.OpenForms) _toolTip.Hide(f); }
+
+        protected virtual ToolTipViewInfoBase CreateViewInfo() => new DevExpress.Utils.ToolTip.ViewInfo.ToolTipViewInfo(this);
+
+        protected virtual void DrawString(GraphicsCache cache, string text, AppearanceObject appearance, Rectangle bounds) =>
+            appearance.DrawString(cache, text, bounds);
+
+        protected override void Dispose(bool disposing) { if (disposing) _toolTip.Dispose(); base.Dispose(disposing); }
+    }
+
+    public class ToolTipViewInfoBase
+    {
+        public ToolTipViewInfoBase() { }
+        public ToolTipViewInfoBase(ToolTipController controller) { Controller = controller; }
+        public ToolTipController Controller { get; }
+        protected virtual Size CalcToolTipSize() => Size.Empty;
+        protected virtual Size CalcTextSize(string text, AppearanceObject appearance)
+        {
+            using var bmp = new Bitmap(1, 1);
+            using var g = Graphics.FromImage(bmp);
+            return Size.Ceiling(appearance.CalcTextSize(g, text, 0));
+        }
+    }
+}
+
+namespace DevExpress.Utils.ToolTip.ViewInfo
+{
+    public class ToolTipViewInfo : ToolTipViewInfoBase
+    {
+        public ToolTipViewInfo() { }
+        public ToolTipViewInfo(ToolTipController controller) : base(controller) { }
+    }
+
+    public class ToolTipViewInfoSuperTip : ToolTipViewInfoBase
+    {
+        public ToolTipViewInfoSuperTip(ToolTipController controller) : base(controller) { }
+    }
+}
