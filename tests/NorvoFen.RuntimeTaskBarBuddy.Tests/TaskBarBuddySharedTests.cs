@@ -9,7 +9,8 @@ public sealed class TaskBarBuddySharedTests : IDisposable
 {
     // A title of its own, so the tests keep to their own folder below the documents folder.
     private readonly string _title = "NorvoFen.RuntimeTaskBarBuddy.Tests-" + Guid.NewGuid().ToString("N");
-    private readonly string _work = Path.Combine(AppContext.BaseDirectory, "work-" + Guid.NewGuid().ToString("N"));
+    // Project folders below the temporary folder are not monitored, so the work folder is in the user's profile.
+    private readonly string _work = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "tbb-work-" + Guid.NewGuid().ToString("N"));
 
     public TaskBarBuddySharedTests() => Directory.CreateDirectory(_work);
 
