@@ -202,15 +202,4 @@ namespace DevExpress.Utils
         public HorzAlignment HAlignment { get; set; }
         public VertAlignment VAlignment { get; set; }
     }
-
-    public class StateAppearances
-    {
-        public StateAppearances() { }
-        public StateAppearances(IAppearanceOwner owner) { }
-        public AppearanceObject Normal { get; } = new();
-        public AppearanceObject Hovered { get; } = new();
-        public AppearanceObject Pressed { get; } = new();
-        public AppearanceObject Disabled { get; } = new();
-        public AppearanceObject Selected { get; } = new();
-    }
 }

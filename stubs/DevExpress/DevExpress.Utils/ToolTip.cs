@@ -34,6 +34,7 @@ namespace DevExpress.Utils
         public object SelectedObject { get; set; }
         public Control SelectedControl { get; set; }
         public bool AllowHtmlText { get; set; }
+        public bool Show { get; set; } = true;
     }
 
     public enum ToolTipStyle { Default, Windows7, Office2003 }
@@ -72,6 +73,7 @@ namespace DevExpress.Utils
         public void ShowHint(ToolTipControllerShowEventArgs args, Control control, Point location)
         {
             BeforeShow?.Invoke(this, args);
+            if (!args.Show) return;
             _toolTip.Show(args.ToolTip ?? args.SuperTip?.ToString() ?? string.Empty, control, control.PointToClient(location));
         }
 
