@@ -41,6 +41,15 @@ namespace DevExpress.Utils
         public List<Image> Images { get; } = new();
         public Size ImageSize { get; set; } = new Size(16, 16);
         public void AddImage(Image image) => Images.Add(image);
+
+        /// <summary>Whether the image list (an ImageList, ImageCollection or SvgImageCollection) has an image at the index.</summary>
+        public static bool IsImageListImageExists(object images, int index) => index >= 0 && images switch
+        {
+            ImageCollection collection => index < collection.Images.Count,
+            SvgImageCollection svgImages => index < svgImages.Count,
+            System.Windows.Forms.ImageList imageList => index < imageList.Images.Count,
+            _ => false,
+        };
     }
 }
 

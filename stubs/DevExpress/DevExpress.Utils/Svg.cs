@@ -128,6 +128,12 @@ namespace DevExpress.Utils.Svg
         public void Dispose() { }
     }
 
+}
+
+namespace DevExpress.Utils
+{
+    using DevExpress.Utils.Svg;
+
     /// <summary>SVG images by index or by name.</summary>
     public class SvgImageCollection : System.ComponentModel.Component
     {
