@@ -51,6 +51,54 @@ namespace NorvoFen.ExtendedControls.Core.General
             // SetValue throw.
             fieldInfo?.SetValue(value, fieldValue);
         }
+
+        public static T GetField<T>(this object value, string fieldName)
+        {
+            if (value == null)
+            {
+                return default(T);
+            }
+
+            var fields = getAllFields(value.GetType());
+            var fieldInfo = fields.FirstOrDefault(f => string.Equals(f.Name, fieldName, StringComparison.InvariantCultureIgnoreCase));
+            // An unknown field name yields default(T), like GetProperty.
+            return fieldInfo != null ? (T)fieldInfo.GetValue(value) : default(T);
+        }
+
+        public static void CallMethod(this object value, string methodName, params object[] parameters)
+        {
+            CallMethod<object>(value, methodName, parameters);
+        }
+
+        /// <summary>
+        /// Calls the first method of that name (any visibility, also on base classes) that takes
+        /// as many parameters as given; an unknown name does nothing and yields default(T).
+        /// </summary>
+        public static T CallMethod<T>(this object value, string methodName, params object[] parameters)
+        {
+            if (value == null)
+            {
+                return default(T);
+            }
+
+            parameters ??= Array.Empty<object>();
+            for (var type = value.GetType(); type != null; type = type.BaseType)
+            {
+                var method = type.GetMethods(System.Reflection.BindingFlags.DeclaredOnly |
+                                             System.Reflection.BindingFlags.Instance |
+                                             System.Reflection.BindingFlags.Static |
+                                             System.Reflection.BindingFlags.Public |
+                                             System.Reflection.BindingFlags.NonPublic)
+                    .FirstOrDefault(m => string.Equals(m.Name, methodName, StringComparison.InvariantCultureIgnoreCase) &&
+                                         m.GetParameters().Length == parameters.Length);
+                if (method != null)
+                {
+                    return (T)method.Invoke(value, parameters);
+                }
+            }
+
+            return default(T);
+        }
         
         /// <summary>
         /// DeclaredOnly keeps each field listed once per declaring type. The recursion ends when

@@ -10,6 +10,19 @@ public class MyDateTimeMaskManagerCore : DateTimeMaskManagerCore
 {
   private readonly CultureInfo _culture;
 
+  public MyDateTimeMaskManagerCore(
+    DateTimeMaskValueKind maskValueKind,
+    string mask,
+    bool isOperatorMask,
+    CultureInfo culture,
+    bool allowNull,
+    bool spinWithCarry)
+    : base(maskValueKind, mask, isOperatorMask, culture, allowNull, spinWithCarry)
+  {
+    // Kept for parsing the initial edit text in the mask's culture.
+    _culture = culture ?? CultureInfo.CurrentCulture;
+  }
+
   public override void SetInitialEditText(string initialEditText)
   {
     // The current element editor is closed through reflection before the new value is set.

@@ -16,6 +16,13 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm
         public Color DialogButtonFocusRectangleNormalColor { get; set; }
 
         public ColorSet FooterButtonColors { get; set; }
+
+        /// <summary>Text colour per state of the in-dialog buttons.</summary>
+        public ColorSet InDialogButtonTextColors { get; set; }
+
+        public Color DialogButtonTextColor { get; set; }
+
+        public Color ButtonFocusRectangleColor { get; set; }
     }
 
     [PublicAPI]
@@ -53,5 +60,40 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm
         public Color LinkColor { get; set; }
 
         public Color IconNormalColor { get; set; }
+
+        /// <summary>Class-typed like ButtonAppearanceInfos: null until assigned.</summary>
+        public MyTextBoxAppearanceInfos TextBoxAppearanceInfos { get; set; }
+
+        public Color DialogFooterBackgroundColor { get; set; }
+
+        public Color DialogInputElementBackgroundColor { get; set; }
+
+        public Color FormElementThinBorderColor { get; set; }
+
+        public Color SingleSeparatorLineInDialogs { get; set; }
+
+        public Color AssetManagementImagesDialogSeparatorColor { get; set; }
+
+        public Color SelectedItemBackgroundColor { get; set; }
+
+        public Color SelectedItemTextColor { get; set; }
+
+        public Color AlertWindowLinkColor { get; set; }
+
+        public Color ToolTipBackgroundColor { get; set; }
+
+        public Color ToolTipBorderColor { get; set; }
+
+        public Color ToolTipTextColor { get; set; }
+
+        public Color HtmlToolbarIconNormalColor { get; set; }
+
+        public Color DateEditCalendarTodayTextColor { get; set; }
+
+        public Color DateEditCalendarTodayBgColor { get; set; }
+
+        public Color DateEditCalendarHoverOrSelectedTextColor { get; set; }
+
+        public Color DateEditCalendarHoverOrSelectedBgColor { get; set; }
     }
 }

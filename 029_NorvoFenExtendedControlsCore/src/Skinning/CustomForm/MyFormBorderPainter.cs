@@ -12,6 +12,11 @@ public sealed partial class MyFormBorderPainter : FormPainter
 {
     private Control _ownerControl;
 
+    public MyFormBorderPainter(Control owner, ISkinProvider provider) : base(owner, provider)
+    {
+        _ownerControl = owner;
+    }
+
     /// <summary>
     /// Caption text uses the skin's window caption font and active or inactive caption colour
     /// instead of the default appearance.

@@ -103,7 +103,7 @@ public class MySkinnedPictureBox : PictureBox
                 {
                     // The result is written through base.Image, so the Image setter above does not
                     // run again.
-                    base.Image = Skinning.ImageColorizingHelper.ColorizeImage(this.Image, this.ImageColor, null);
+                    base.Image = ImageColorizingHelper.ColorizeImage(this.Image, this.ImageColor, null);
                 }
             }
         }

@@ -105,7 +105,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.Custom
 			}
 			set
 			{
-				base.ForeColor = ProducerSkinManager.Instance.CurrentSkin.MainFormTabsAppearanceInfos.BackgroundColor;
+				base.BackColor = ProducerSkinManager.Instance.CurrentSkin.MainFormTabsAppearanceInfos.BackgroundColor;
 			}
 		}
 

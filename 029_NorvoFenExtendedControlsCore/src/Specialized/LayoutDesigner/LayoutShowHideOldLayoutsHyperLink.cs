@@ -14,7 +14,6 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner
 	using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;
 	using NorvoFen.ExtendedControls.Core.Skinning.CustomHyperLinkEdit;
 	using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
-	using NorvoFen.Usable.CodeWinForms;
 
 	/// <summary>
 	/// This hyperlink shows and hides the list of old layout revisions.

@@ -3,7 +3,6 @@ using DevExpress.XtraGrid.Views.Base;
 using System.Windows.Forms.VisualStyles;
 using DevExpress.Skins;
 using DevExpress.XtraEditors;
-using NorvoFen.BaseImaging.DictionaryTools;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomSvgElements;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using System.Drawing.Drawing2D;

@@ -14,6 +14,13 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Footer
   {
     private MyFormFooterSimpleButton _owner;
 
+    public MyFormFooterSimpleButtonViewInfo(MyFormFooterSimpleButton owner) : base(owner)
+    {
+      _owner = owner;
+      // Painters are built after _owner is set, so the painter gets the owner.
+      UpdatePainters();
+    }
+
     protected override SkinElement GetSkinElement(string commonElement)
     {
       // At runtime commonElement is ignored and the face always comes from "ButtonZetaFooter".

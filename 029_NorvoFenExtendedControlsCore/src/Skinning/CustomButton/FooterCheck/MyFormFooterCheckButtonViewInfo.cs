@@ -14,6 +14,13 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomButton.FooterCheck
   {
     private MyFormFooterCheckButton _owner;
 
+    public MyFormFooterCheckButtonViewInfo(MyFormFooterCheckButton owner) : base(owner)
+    {
+      _owner = owner;
+      // Painters are built after _owner is set, so the painter gets the owner.
+      UpdatePainters();
+    }
+
     protected override SkinElement GetSkinElement(string commonElement)
     {
       // At runtime commonElement is ignored and the face always comes from "ButtonZetaFooter".

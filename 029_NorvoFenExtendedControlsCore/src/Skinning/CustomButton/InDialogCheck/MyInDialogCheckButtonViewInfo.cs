@@ -13,6 +13,13 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomButton.InDialogCheck
   public class MyInDialogCheckButtonViewInfo : SimpleButtonViewInfo
   {
     private MyInDialogCheckButton _owner;
+
+    public MyInDialogCheckButtonViewInfo(MyInDialogCheckButton owner) : base(owner)
+    {
+      _owner = owner;
+      // Painters are built after _owner is set, so the painter gets the owner.
+      UpdatePainters();
+    }
     /// <summary>
     /// At runtime commonElement is ignored and the face always comes from "ButtonZetaInDialog".
     /// </summary>

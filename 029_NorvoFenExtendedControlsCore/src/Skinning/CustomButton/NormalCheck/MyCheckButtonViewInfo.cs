@@ -15,6 +15,13 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomButton.NormalCheck
     {
         private MyCheckButton _owner;
 
+        public MyCheckButtonViewInfo(MyCheckButton owner) : base(owner)
+        {
+            _owner = owner;
+            // Painters are built after _owner is set, so GetButtonPainter hands the owner on.
+            UpdatePainters();
+        }
+
         /// <summary>
         /// Creates a new painter on every call, handing it a null skin provider and the owner held
         /// by this view info.

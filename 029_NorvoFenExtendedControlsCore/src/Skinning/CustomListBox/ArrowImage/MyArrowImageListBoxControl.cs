@@ -27,8 +27,8 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.ArrowImage
   /// </summary>
   public class MyArrowImageListBoxControl : ListBoxControl
   {
-    private readonly Image _cacheForSelectedItemImage;
-    private readonly Image _cacheForHoverItemImage;
+    private readonly System.Drawing.Image _cacheForSelectedItemImage;
+    private readonly System.Drawing.Image _cacheForHoverItemImage;
     /// <summary>
     /// Set while this control changes its own items or selection, so SelectedIndexChanged does not
     /// push the change back to the tab control.

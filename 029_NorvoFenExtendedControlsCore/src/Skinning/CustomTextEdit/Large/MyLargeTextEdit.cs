@@ -1,3 +1,5 @@
+using NorvoFen.ExtendedControls.Core.General;
+
 namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Large;
 
 /// <summary>

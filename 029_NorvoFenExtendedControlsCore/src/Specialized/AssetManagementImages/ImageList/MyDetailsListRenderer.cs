@@ -11,6 +11,7 @@ using System.Drawing.Drawing2D;
 using DevExpress.Utils.Drawing;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using View = Manina.Windows.Forms.View;
+using SortOrder = Manina.Windows.Forms.SortOrder;
 
 namespace NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList
 {

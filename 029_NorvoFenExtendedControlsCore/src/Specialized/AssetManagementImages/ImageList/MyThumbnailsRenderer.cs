@@ -1,3 +1,7 @@
+using Manina.Windows.Forms;
+using LayoutEventArgs = Manina.Windows.Forms.LayoutEventArgs;
+using View = Manina.Windows.Forms.View;
+using NorvoFen.ExtendedControls.Core.General;
 using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 

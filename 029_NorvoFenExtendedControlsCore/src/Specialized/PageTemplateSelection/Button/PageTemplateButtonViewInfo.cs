@@ -10,10 +10,16 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.PageTemplateSelection.Butto
   public partial class PageTemplateButtonViewInfo : SimpleButtonViewInfo
   {
     /// <summary>
-    /// Never assigned in this class, so the non-design paths depend on it being set elsewhere
-    /// before use.
+    /// The button this view info belongs to.
     /// </summary>
     private PageTemplateButton ft;
+
+    public PageTemplateButtonViewInfo(PageTemplateButton owner) : base(owner)
+    {
+      ft = owner;
+      // Painters are built after ft is set, so the painter gets the owner.
+      UpdatePainters();
+    }
 
     public override bool AllowAnimation
     {

@@ -10,6 +10,11 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TextTabs.Button
     {
         private TextTabButton _owner;
 
+        public TextTabButtonViewInfo(TextTabButton owner) : base(owner)
+        {
+            _owner = owner;
+        }
+
         public override bool AllowAnimation
         {
             get
@@ -26,8 +31,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TextTabs.Button
                 return base.GetSkinElement(commonElement);
             }
 
-            // The owner field is never assigned in the code shown, so this path runs only if it is
-            // set elsewhere.
+            // The owning button's tab strip names the skin element of its buttons.
             return CommonSkins.GetSkin(DevExpress.LookAndFeel.UserLookAndFeel.Default.ActiveLookAndFeel)[_owner.Owner.Dimensions.SkinElementName];
         }
 

@@ -103,6 +103,12 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.WidgetSelection.BackendAcce
 
         private WidgetSelectRootControl _parentControl;
 
+        public WidgetSelectRootControlAccessibleObject(WidgetSelectRootControl parentControl)
+            : base(parentControl)
+        {
+            this._parentControl = parentControl;
+        }
+
         #endregion
 
         #region Accessible Overrides

@@ -401,7 +401,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.
                     // The indicator sits just left of the target block, or just past its right
                     // edge. With no target item it falls back to index 0.
                     var indicatorX = HitTestHelper.GetCombinedItemStartX(this, _dragAndDropController.DragIndicatorInformation.ShowIndicatorBesideItem?.Index ?? default);
-                    if (_dragAndDropController.DragIndicatorInformation.IndicatorLocation == IndicatorLocation.Left)
+                    if (_dragAndDropController.DragIndicatorInformation.IndicatorLocation == DragIndicatorLocation.Left)
                     {
                         indicatorX -= dimensionInfosScaled.DragIndicatorWidth - 1;
                     }
@@ -512,7 +512,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.
             var hitTestResult = OneCombinedItemViewInfo.HitTest(this, e.Location, _infos, ClientSize);
             // The plus hover state is set again on every move. The tooltip, hand cursor and
             // repaint happen only when the pointer first enters the plus.
-            _plusState = hitTestResult.OverPlus ? ItemState.MouseOver : ItemState.None;
+            _plusState = hitTestResult.OverPlus ? ItemState.Hover : ItemState.None;
             if (hitTestResult.OverPlus && !_hoverAdd && !string.IsNullOrEmpty(AddIconToolTipText))
             {
                 _toolTip?.ShowHint(AddIconToolTipText, calcToolTipLocation(e.Location));

@@ -425,7 +425,7 @@ public class TopSelectionRootControl : Control
                     _dragAndDropController.DragIndicatorInformation.ShowIndicatorBesideItem?.Index ?? 0 );
 
                 if( _dragAndDropController.DragIndicatorInformation.IndicatorLocation ==
-                    DragPosition.BeforeCurrentItem )
+                    DragIndicatorLocation.Left )
                     x -= dimensionInfosScaled.DragIndicatorWidth - 1;
                 else
                     x += dimensionInfosScaled.OneLayoutBlockWidth - 1;
@@ -552,7 +552,7 @@ public class TopSelectionRootControl : Control
             ClientSize, ShowPlus );
 
         _plusState = hitTestResult.OverPlus
-            ? ItemState.Hovering
+            ? ItemState.Hover
             : ItemState.None;
 
         // The tooltip is shown once when entering the plus area; _hoverAdd blocks repeated showing

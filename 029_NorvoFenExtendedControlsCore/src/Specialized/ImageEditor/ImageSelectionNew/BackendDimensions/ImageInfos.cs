@@ -15,6 +15,15 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.ImageEditor.ImageSelectionN
         /// </summary>
         private static readonly Padding LayoutInhaltPaddingUnscaled = new(4, 4, 4, 4);
 
+        /// <summary>
+        /// Size of the picture inside the frame: the frame less the content padding on each side.
+        /// </summary>
+        public static Size LayoutInhaltSize(Control control)
+        {
+            var padding = LayoutInhaltPadding(control);
+            return new Size(LayoutRahmenWidth(control) - padding.Horizontal, LayoutRahmenHeight(control) - padding.Vertical);
+        }
+
         public static Padding LayoutInhaltPadding(Control control) => HighDpiFormCalculationHelper.CalculateDpiAwareSize(control, LayoutInhaltPaddingUnscaled);
 
         /// <summary>

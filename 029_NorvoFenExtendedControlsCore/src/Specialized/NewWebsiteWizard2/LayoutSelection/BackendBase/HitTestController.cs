@@ -1,4 +1,4 @@
-using Ralvenor.Latest.VoyagerLibrary.Core.WinForms.GdiPlus;
+using Zeta.VoyagerLibrary.Core.WinForms.GdiPlus;
 using Zeta.VoyagerLibrary.Core.Tools;
 using NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection.BackendDimensions;
 using NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection.BackendInfos;
@@ -209,12 +209,12 @@ internal sealed class HitTestController
                     // visible.
                     if (layoutIndex <= 0)
                     {
-                        _owner.SetYScrollPosition(0, invalidate: true);
+                        _owner.SetYScrollPosition(0, animate: true);
                         return;
                     }
                     else
                     {
-                        _owner.SetYScrollPosition(rect.Top - dimensionInfosScaled.InnerControlPaddingTop, invalidate: true);
+                        _owner.SetYScrollPosition(rect.Top - dimensionInfosScaled.InnerControlPaddingTop, animate: true);
                         return;
                     }
                 }
@@ -223,7 +223,7 @@ internal sealed class HitTestController
                     // Scrolling down moves the tile's bottom plus the bottom padding to the view's
                     // bottom, plus the extra offset.
                     int move = rect.Bottom - visible.Bottom + dimensionInfosScaled.InnerControlPaddingBottom;
-                    _owner.SetYScrollPosition(_owner.GetYScrollPosition() + move + additionalScrollOffset, invalidate: true);
+                    _owner.SetYScrollPosition(_owner.GetYScrollPosition() + move + additionalScrollOffset, animate: true);
                 }
             }
         }

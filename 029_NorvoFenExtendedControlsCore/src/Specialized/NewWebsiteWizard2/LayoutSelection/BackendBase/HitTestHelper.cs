@@ -1,5 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using Ralvenor.Latest.VoyagerLibrary.Core.WinForms.GdiPlus;
+using Zeta.VoyagerLibrary.Core.WinForms.GdiPlus;
 using NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection.BackendDimensions;
 
 namespace NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection.BackendBase;

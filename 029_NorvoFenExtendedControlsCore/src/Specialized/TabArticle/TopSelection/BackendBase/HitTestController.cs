@@ -134,7 +134,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 					{
 						this.fp.SetXScrollPosition(
 							layoutBounds.Left - this.dimensionInfosScaled.InnerControlPaddingLeft,
-							gotoLast: true
+							animate: true
 						);
 					}
 					else
@@ -146,7 +146,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 							+ this.dimensionInfosScaled.InnerControlPaddingRight;
 						this.fp.SetXScrollPosition(
 							this.fp.GetXScrollPosition() + offsetLeft + addOffset,
-							gotoLast: true
+							animate: true
 						);
 					}
 				}

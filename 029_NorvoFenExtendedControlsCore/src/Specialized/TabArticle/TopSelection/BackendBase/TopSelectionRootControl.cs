@@ -472,7 +472,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
                         HitTestHelper.GetCombinedItemStartX(dimensionInfosScaled,
                             _dragAndDropController.DragIndicatorInformation.ShowIndicatorBesideItem?.Index ?? 0);
                     if (_dragAndDropController.DragIndicatorInformation.IndicatorLocation ==
-                        DragIndicatorInformation.DragIndicatorInformationPosition.Left)
+                        DragIndicatorLocation.Left)
                         aktX -= dimensionInfosScaled.DragIndicatorWidth - 1;
                     else
                         aktX += dimensionInfosScaled.OneLayoutBlockWidth - 1;
@@ -629,7 +629,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 
                 // Only the plus button state is stored here; this method does not itself trigger a
                 // repaint.
-                _plusState = hit.OverPlus ? ItemState.Hot : ItemState.None;
+                _plusState = hit.OverPlus ? ItemState.Hover : ItemState.None;
 
                 _hitTestController?.NotifyMouseMove(hit);
                 _dragAndDropController?.NotifyMouseMove(e);

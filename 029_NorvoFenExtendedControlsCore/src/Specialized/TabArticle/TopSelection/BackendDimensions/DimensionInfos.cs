@@ -172,6 +172,15 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
         /// </summary>
         static readonly Padding LayoutInhaltPaddingUnscaled = new Padding(8, 0, 8, 0);
 
+        /// <summary>
+        /// Size of the picture inside the frame: the frame less the content padding on each side.
+        /// </summary>
+        public static Size LayoutInhaltSize(Control control)
+        {
+            var padding = LayoutInhaltPadding(control);
+            return new Size(LayoutRahmenWidth(control) - padding.Horizontal, LayoutRahmenHeight(control) - padding.Vertical);
+        }
+
         public static Padding LayoutInhaltPadding(Control control)
         {
             return HighDpiFormCalculationHelper.CalculateDpiAwareSize(control, LayoutInhaltPaddingUnscaled);

@@ -1,0 +1,14 @@
+namespace NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection.BackendViewInfos;
+
+/// <summary>
+/// Mouse and selection state of one item; states combine (e.g. selected and hovered).
+/// </summary>
+[Flags]
+public enum ItemState
+{
+    None = 0,
+    Hover = 1,
+    Selected = 2,
+    HoverPreviewButton = 4,
+    PressedPreviewButton = 8
+}
