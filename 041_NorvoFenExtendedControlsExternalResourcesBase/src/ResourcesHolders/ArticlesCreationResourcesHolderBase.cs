@@ -1,0 +1,10 @@
+namespace NorvoFen.ExtendedControls.ExternalResourcesBase.ResourcesHolders;
+
+/// <summary>
+/// The ArticlesCreation area's images and resources as one skin hands them out: each skin's holder overrides
+/// every member with its own resource.
+/// </summary>
+public abstract class ArticlesCreationResourcesHolderBase
+{
+    public abstract byte[] InformationSvgImageSmallWhite { get; }
+}

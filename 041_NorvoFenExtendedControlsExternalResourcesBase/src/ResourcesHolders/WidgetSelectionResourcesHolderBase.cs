@@ -1,0 +1,12 @@
+using System.Drawing;
+
+namespace NorvoFen.ExtendedControls.ExternalResourcesBase.ResourcesHolders;
+
+/// <summary>
+/// The WidgetSelection area's images and resources as one skin hands them out: each skin's holder overrides
+/// every member with its own resource.
+/// </summary>
+public abstract class WidgetSelectionResourcesHolderBase
+{
+    public abstract Image DefaultWidgetImagePlaceholder { get; }
+}
