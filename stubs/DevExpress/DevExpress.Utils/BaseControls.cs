@@ -132,6 +132,9 @@ namespace DevExpress.XtraEditors
         public DefaultBoolean AllowFormSkin { get; set; } = DefaultBoolean.Default;
         public DefaultBoolean AllowMdiBar { get; set; }
         public DefaultBoolean FormBorderEffectEnabled { get; set; }
+        /// <summary>Colours of the glow border effect while the form is active / inactive.</summary>
+        public Color ActiveGlowColor { get; set; }
+        public Color InactiveGlowColor { get; set; }
         public bool ShowMdiChildCaptionInParentTitle { get; set; }
         public Image IconOptionsImage { get; set; }
         public FormIconOptions IconOptions { get; } = new FormIconOptions();
@@ -263,12 +266,12 @@ namespace DevExpress.XtraEditors.ViewInfo
         public Graphics Graphics { get; private set; }
         public GraphicsCache Cache { get; private set; }
 
-        public Graphics AddGraphics(Graphics g)
+        public Graphics AddGraphics(Graphics graphics)
         {
-            if (g == null) { _bmp ??= new Bitmap(1, 1); g = Graphics.FromImage(_bmp); }
-            Graphics = g;
-            Cache = new GraphicsCache(g);
-            return g;
+            if (graphics == null) { _bmp ??= new Bitmap(1, 1); graphics = Graphics.FromImage(_bmp); }
+            Graphics = graphics;
+            Cache = new GraphicsCache(graphics);
+            return graphics;
         }
 
         public void ReleaseGraphics() { Cache?.Dispose(); Cache = null; Graphics = null; }

@@ -153,21 +153,22 @@ namespace DevExpress.Utils.Drawing
     /// <summary>Group painter of a skin: frame and caption come from the group panel skin elements.</summary>
     public class SkinGroupObjectPainter : GroupObjectPainter
     {
-        private readonly string _groupPanelSkinElementName;
 
         public SkinGroupObjectPainter(IPanelControlOwner owner, ISkinProvider provider) : this(owner, provider, CommonSkins.SkinGroupPanel) { }
         public SkinGroupObjectPainter(IPanelControlOwner owner, ISkinProvider provider, string groupPanelSkinElementName)
         {
-            Owner = owner; Provider = provider; _groupPanelSkinElementName = groupPanelSkinElementName ?? CommonSkins.SkinGroupPanel;
+            Owner = owner; Provider = provider; GroupPanelSkinElementName = groupPanelSkinElementName ?? CommonSkins.SkinGroupPanel;
         }
 
         public IPanelControlOwner Owner { get; }
         public ISkinProvider Provider { get; }
+        /// <summary>Skin element of the panel's frame when it shows a caption.</summary>
+        public string GroupPanelSkinElementName { get; }
         public virtual AppearanceDefault DefaultAppearanceCaption => GetSkin()[CommonSkins.SkinGroupPanelCaptionTop].Apply(new AppearanceDefault());
         public Skin GetSkin() => CommonSkins.GetSkin(Provider);
 
         protected internal virtual SkinElement GetPanelSkinElement(GroupObjectInfoArgs info) =>
-            GetSkin()[info.ShowCaption ? _groupPanelSkinElementName : CommonSkins.SkinGroupPanelNoBorder];
+            GetSkin()[info.ShowCaption ? GroupPanelSkinElementName : CommonSkins.SkinGroupPanelNoBorder];
 
         protected virtual SkinElement GetPanelCaptionSkinElement(GroupObjectInfoArgs info) => GetSkin()[CommonSkins.SkinGroupPanelCaptionTop];
 

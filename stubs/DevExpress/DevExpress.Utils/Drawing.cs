@@ -24,6 +24,8 @@ namespace DevExpress.Utils.Drawing
         public PaintEventArgs PaintArgs { get; }
         public XPaint Paint { get; } = new XPaint();
         public DevExpress.Utils.DPI.DpiScaleInfo ScaleDPI => new((int)Math.Round(Graphics.DpiX));
+        /// <summary>Scale of the graphics against 96 DPI.</summary>
+        public float ScaleFactor => ScaleDPI.ScaleFactorHorz;
         public Rectangle ClipBounds => Rectangle.Round(Graphics.ClipBounds);
         public SmoothingMode SmoothingMode { get => Graphics.SmoothingMode; set => Graphics.SmoothingMode = value; }
         public TextRenderingHint TextRenderingHint { get => (TextRenderingHint)Graphics.TextRenderingHint; set => Graphics.TextRenderingHint = (System.Drawing.Text.TextRenderingHint)value; }
@@ -258,10 +260,13 @@ namespace DevExpress.Utils.Paint
     {
         public static XPaint Graphics { get; } = new XPaint();
 
+        /// <summary>Scale the focus frame is drawn at; SafeForcedXPaintDpiChange sets it for a scope.</summary>
+        internal float DpiScale { get; set; } = 1f;
+
         public virtual void DrawFocusRectangle(System.Drawing.Graphics g, Rectangle r, Color foreColor, Color backColor)
         {
             if (r.Width <= 0 || r.Height <= 0) return;
-            using var pen = new Pen(foreColor.IsEmpty ? SystemColors.ControlText : foreColor) { DashStyle = DashStyle.Dot };
+            using var pen = new Pen(foreColor.IsEmpty ? SystemColors.ControlText : foreColor, Math.Max(1, (int)Math.Round(DpiScale))) { DashStyle = DashStyle.Dot };
             g.DrawRectangle(pen, r.X, r.Y, r.Width - 1, r.Height - 1);
         }
 

@@ -6,6 +6,9 @@ namespace DevExpress.LookAndFeel
 {
     public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
 
+    /// <summary>The style in effect (Style of the active look-and-feel).</summary>
+    public enum ActiveLookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, WindowsXP, Skin }
+
     public class UserLookAndFeel : ISkinProvider, IDisposable
     {
         private string _skinName;
@@ -31,7 +34,7 @@ namespace DevExpress.LookAndFeel
         public string ActiveSkinName => ActiveLookAndFeel.SkinName;
         public string ActiveSvgPaletteName => ActiveLookAndFeel._paletteName ?? string.Empty;
         public LookAndFeelStyle Style { get => _style; set { _style = value; UseDefaultLookAndFeel = false; OnStyleChanged(); } }
-        public LookAndFeelStyle ActiveStyle => ActiveLookAndFeel.Style;
+        public ActiveLookAndFeelStyle ActiveStyle => (ActiveLookAndFeelStyle)ActiveLookAndFeel.Style;
 
         public void SetSkinStyle(string skinName) => SetSkinStyle(skinName, null);
 

@@ -77,7 +77,16 @@ namespace DevExpress.Skins
         public SkinProperties Properties { get; } = new SkinProperties();
         public SkinOffset Offset { get; } = new SkinOffset();
         public SkinPaddingEdges ContentMargins { get; set; } = new SkinPaddingEdges(2);
-        public Size Size => Image?.GetImageSize() ?? new Size(16, 16);
+        /// <summary>Scale the element is drawn at; SafeForcedSkinElementDpiChange sets it for a scope.</summary>
+        public float ScaleFactor { get; set; } = 1f;
+        public Size Size
+        {
+            get
+            {
+                var size = Image?.GetImageSize() ?? new Size(16, 16);
+                return new Size((int)Math.Round(size.Width * ScaleFactor), (int)Math.Round(size.Height * ScaleFactor));
+            }
+        }
         public AppearanceDefault GetAppearanceDefault() => new AppearanceDefault(Color.ForeColor, Color.BackColor);
         public void ApplyForeColorAndFont(AppearanceObject appearance) => appearance.ForeColor = Color.ForeColor;
         public bool IsColorized => false;

@@ -25,6 +25,15 @@ namespace DevExpress.Utils.Svg
 
         public static implicit operator SvgImage(byte[] data) => data == null ? null : new SvgImage(new MemoryStream(data));
 
+        /// <summary>The image's SVG document as bytes (for renderers that take SVG data).</summary>
+        public static implicit operator byte[](SvgImage image)
+        {
+            if (image == null) return null;
+            using var stream = new MemoryStream();
+            image.Save(stream);
+            return stream.ToArray();
+        }
+
         public double Width { get; private set; } = 16;
         public double Height { get; private set; } = 16;
         public double OffsetX { get; private set; }

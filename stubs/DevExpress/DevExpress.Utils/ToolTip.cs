@@ -63,7 +63,16 @@ namespace DevExpress.Utils
         public ToolTipType ToolTipType { get; set; }
         public ToolTipLocation ToolTipLocation { get; set; }
         public int KeepWhileHovered { get; set; }
+        /// <summary>Whether a click on the control hides the shown hint (unless False).</summary>
+        public DefaultBoolean CloseOnClick { get; set; } = DefaultBoolean.Default;
         public event EventHandler<ToolTipControllerShowEventArgs> BeforeShow;
+
+        /// <summary>The control the current hint is shown for.</summary>
+        protected Control ActiveControl { get; private set; }
+        /// <summary>Kind of the current hint: SuperTip when it shows a super tool tip.</summary>
+        protected ToolTipType CurrentToolTipType { get; private set; }
+        /// <summary>The super tool tip of the current hint, or null.</summary>
+        protected SuperToolTip SuperTooltip { get; private set; }
 
         public void SetToolTip(Control control, string text) => _toolTip.SetToolTip(control, text);
         public void SetTitle(Control control, string title) { }
@@ -74,11 +83,22 @@ namespace DevExpress.Utils
         {
             BeforeShow?.Invoke(this, args);
             if (!args.Show) return;
+            if (ActiveControl != null) ActiveControl.MouseDown -= activeControl_MouseDown;
+            ActiveControl = control;
+            SuperTooltip = args.SuperTip;
+            CurrentToolTipType = args.ToolTipType == ToolTipType.Default && args.SuperTip != null ? ToolTipType.SuperTip : args.ToolTipType;
+            control.MouseDown += activeControl_MouseDown;
             _toolTip.Show(args.ToolTip ?? args.SuperTip?.ToString() ?? string.Empty, control, control.PointToClient(location));
         }
 
         public void ShowHint(string text, Point screenLocation) { }
         public void HideHint() { foreach (Form f in Application.OpenForms) _toolTip.Hide(f); }
+
+        private void activeControl_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (CloseOnClick == DefaultBoolean.False) return;
+            _toolTip.Hide((Control)sender);
+        }
 
         protected virtual ToolTipViewInfoBase CreateViewInfo() => new DevExpress.Utils.ToolTip.ViewInfo.ToolTipViewInfo(this);
 
@@ -114,5 +134,7 @@ namespace DevExpress.Utils.ToolTip.ViewInfo
     public class ToolTipViewInfoSuperTip : ToolTipViewInfoBase
     {
         public ToolTipViewInfoSuperTip(ToolTipController controller) : base(controller) { }
+        public ToolTipViewInfoSuperTip(SuperToolTip superTip) { SuperTip = superTip; }
+        public SuperToolTip SuperTip { get; }
     }
 }

@@ -29,6 +29,9 @@ namespace DevExpress.XtraEditors
 
         public virtual bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
         public DialogResult DialogResult { get; set; }
+        /// <summary>Appearance while the button is disabled / under the mouse; set options override the normal appearance.</summary>
+        public AppearanceObject AppearanceDisabled { get; } = new();
+        public AppearanceObject AppearanceHovered { get; } = new();
         /// <summary>Whether state changes may animate; the stand-in repaints at once.</summary>
         protected virtual bool CanAnimateCore => false;
         public bool IsDefault => _isDefault;
@@ -133,7 +136,7 @@ namespace DevExpress.XtraEditors
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         public object DropDownControl { get; set; }
         public bool ActAsDropDown { get; set; }
-        public ButtonStyles ButtonStyle { get; set; }
+        public BorderStyles ButtonStyle { get; set; }
         public event EventHandler ShowDropDownControl;
         public event EventHandler ArrowButtonClick;
 
@@ -159,8 +162,6 @@ namespace DevExpress.XtraEditors
             base.OnClick(e);
         }
     }
-
-    public enum ButtonStyles { Default, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003, Skin }
 
     public interface IDXDropDownControl
     {
@@ -190,6 +191,16 @@ namespace DevExpress.XtraEditors.ViewInfo
         protected override void UpdatePainters() { _buttonPainter = null; base.UpdatePainters(); }
 
         protected override BorderStyles OwnerBorderStyle => BorderStyles.NoBorder;
+        public override AppearanceObject AppearanceDisabled => OwnerControl.AppearanceDisabled;
+
+        public override void UpdatePaintAppearance()
+        {
+            base.UpdatePaintAppearance();
+            if (!State.HasFlag(ObjectState.Hot) || State.HasFlag(ObjectState.Disabled)) return;
+            var hovered = OwnerControl.AppearanceHovered;
+            if (hovered.Options.UseForeColor) PaintAppearance.ForeColor = hovered.ForeColor;
+            if (hovered.Options.UseBackColor) PaintAppearance.BackColor = hovered.BackColor;
+        }
 
         public override void CalcViewInfo(Graphics g, Rectangle bounds)
         {
@@ -218,6 +229,7 @@ namespace DevExpress.XtraEditors.ViewInfo
     public class DropDownButtonViewInfo : SimpleButtonViewInfo
     {
         public DropDownButtonViewInfo(DropDownButton owner) : base(owner) { }
+        public new DropDownButton OwnerControl => (DropDownButton)base.OwnerControl;
         public Rectangle DropDownButtonBounds => new Rectangle(Bounds.Right - 16, Bounds.Y, 16, Bounds.Height);
 
     }

@@ -63,15 +63,14 @@ namespace DevExpress.XtraEditors.Controls
         public bool IsDefaultButton { get; set; }
     }
 
-    public enum ImageLocation { Default, MiddleLeft, MiddleCenter, MiddleRight, TopCenter, BottomCenter }
-
     public class ImageOptions
     {
         public Image Image { get; set; }
         public DevExpress.Utils.Svg.SvgImage SvgImage { get; set; }
         public Size SvgImageSize { get; set; }
         public ImageLocation Location { get; set; }
-        public bool AllowGlyphSkinning { get; set; }
+        public DefaultBoolean AllowGlyphSkinning { get; set; }
+        public SvgImageColorizationMode SvgImageColorizationMode { get; set; }
         public ImageAlignToText ImageToTextAlignment { get; set; }
         public int ImageToTextIndent { get; set; } = -1;
         public ImageList Images { get; set; }
@@ -242,4 +241,9 @@ namespace DevExpress.XtraEditors.Calendar
         public AppearanceObject Style { get; } = new();
         public bool Handled { get; set; }
     }
+}
+
+namespace DevExpress.XtraEditors
+{
+    public enum ImageLocation { Default, MiddleLeft, MiddleCenter, MiddleRight, TopCenter, BottomCenter }
 }

@@ -72,6 +72,16 @@ namespace DevExpress.XtraEditors
         public override BaseControlViewInfo GetViewInfo() => ViewInfo;
         protected void UpdateViewInfo() { _viewInfo = null; _painter = null; }
 
+        /// <summary>Smallest height that shows one line of text: the font height plus what border and margins take.</summary>
+        public virtual int CalcMinHeight()
+        {
+            const int probeHeight = 100;
+            ViewInfo.CalcViewInfo(null, new Rectangle(0, 0, Math.Max(1, Width), probeHeight));
+            var result = ViewInfo.PaintAppearance.GetFont().Height + probeHeight - ViewInfo.ContentRect.Height;
+            ViewInfo.CalcViewInfo(null, ClientRectangle);
+            return result;
+        }
+
         public event EventHandler EditValueChanged;
         public event ChangingEventHandler EditValueChanging;
 
@@ -219,6 +229,31 @@ namespace DevExpress.XtraEditors
         public void Undo() => MaskBox.Undo();
         public bool CanUndo => MaskBox.CanUndo;
         public void ScrollToCaret() => MaskBox.ScrollToCaret();
+
+        /// <summary>Hides the blinking caret of the mask box (it comes back when the box takes the focus again).</summary>
+        protected void HideCaret() => SetCaretVisible(false);
+
+        protected void ShowCaret() => SetCaretVisible(true);
+
+        /// <summary>Win32's HideCaret/ShowCaret on Windows; Mono's WinForms draws its own caret through XplatUI.</summary>
+        private void SetCaretVisible(bool visible)
+        {
+            if (!MaskBox.IsHandleCreated) return;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                if (visible) NativeCaret.ShowCaret(MaskBox.Handle); else NativeCaret.HideCaret(MaskBox.Handle);
+                return;
+            }
+            var xplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+            xplatUI?.GetMethod("CaretVisible", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                ?.Invoke(null, new object[] { MaskBox.Handle, visible });
+        }
+
+        private static class NativeCaret
+        {
+            [System.Runtime.InteropServices.DllImport("user32.dll")] public static extern bool HideCaret(IntPtr hWnd);
+            [System.Runtime.InteropServices.DllImport("user32.dll")] public static extern bool ShowCaret(IntPtr hWnd);
+        }
 
         /// <summary>The mask manager made from Properties.Mask, or none.</summary>
         protected virtual MaskManager CreateMaskManager(MaskProperties mask) => mask.CreateDefaultMaskManager();

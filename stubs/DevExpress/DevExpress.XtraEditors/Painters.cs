@@ -236,6 +236,9 @@ namespace DevExpress.XtraEditors.Drawing
             return state.HasFlag(ObjectState.Selected) ? 3 : 0;
         }
 
+        /// <summary>The arrow glyph strip of the skin's drop-down button; null when the skin has none.</summary>
+        protected virtual SkinGlyph GetDropDownArrowGlyph() => CommonSkins.GetSkin(Provider)[CommonSkins.SkinDropDownButton2]?.Glyph;
+
         /// <summary>Index of the drop-down arrow glyph for a state (same order as the button images).</summary>
         protected virtual int CalcDropDownArrowGlyphIndex(ObjectState state) => CalcImageIndexCore(state);
 

@@ -223,6 +223,24 @@ namespace DevExpress.XtraEditors
         }
 
         protected virtual void ForceUpdate() { AdjustFormScrollbars(AutoScroll); Invalidate(true); }
+
+        /// <summary>Brings range, page and position of the shown scroll bars in line with the display rectangle.</summary>
+        protected void SyncScrollbars()
+        {
+            if (!IsHandleCreated) return;
+            var client = ClientRectangle;
+            if (HScrollVisible) syncScrollbar(HorizontalScroll, displayRect.Width, client.Width, -displayRect.X);
+            if (VScrollVisible) syncScrollbar(VerticalScroll, displayRect.Height, client.Height, -displayRect.Y);
+        }
+
+        private static void syncScrollbar(ScrollProperties scroll, int displaySize, int clientSize, int offset)
+        {
+            scroll.Minimum = 0;
+            scroll.Maximum = Math.Max(0, displaySize - 1);
+            scroll.LargeChange = Math.Max(1, clientSize);
+            scroll.SmallChange = 5;
+            scroll.Value = Math.Max(0, Math.Min(offset, Math.Max(0, displaySize - clientSize)));
+        }
         internal bool MouseWheelScrollEnabled { get; set; } = true;
         protected override void OnMouseWheel(MouseEventArgs e) { if (MouseWheelScrollEnabled) base.OnMouseWheel(e); }
         protected void InitScrollsRects() { }

@@ -171,15 +171,12 @@ namespace DevExpress.XtraEditors.Repository
         public DateTime MaxValue { get; set; } = DateTime.MaxValue;
         public DefaultBoolean ShowToday { get; set; }
         public DefaultBoolean ShowClear { get; set; }
-        public DateEditCalendarViewType CalendarView { get; set; }
         public DisplayFormat DisplayFormat { get; } = new DisplayFormat();
         public DisplayFormat EditFormatSettings { get; } = new DisplayFormat();
         public new DisplayFormat EditFormat => EditFormatSettings;
         public event DevExpress.XtraEditors.Calendar.CustomDrawDayNumberCellEventHandler DrawItem;
         protected internal void RaiseDrawItem(DevExpress.XtraEditors.Calendar.CustomDrawDayNumberCellEventArgs e) => DrawItem?.Invoke(OwnerEdit, e);
     }
-
-    public enum DateEditCalendarViewType { Default, Classic, Vista, TouchUI }
 
     public class DisplayFormat
     {

@@ -31,6 +31,21 @@ namespace DevExpress.XtraEditors.ViewInfo
             if (Focused && Item.AppearanceFocused.Options.UseBackColor) PaintAppearance.BackColor = Item.AppearanceFocused.BackColor;
             if (Item.ReadOnly && Item.AppearanceReadOnly.Options.UseBackColor) PaintAppearance.BackColor = Item.AppearanceReadOnly.BackColor;
         }
+
+        /// <summary>What of the editor lies at a point: a button, the text area or nothing.</summary>
+        public new virtual EditHitInfo CalcHitInfo(Point p)
+        {
+            if (!fBounds.Contains(p)) return new EditHitInfo(p, false, EditHitTest.None);
+            return new EditHitInfo(p, true, fContentRect.Contains(p) ? EditHitTest.Text : EditHitTest.None);
+        }
+    }
+
+    public enum EditHitTest { None, Text, Button }
+
+    public class EditHitInfo : BaseControlHitInfo
+    {
+        public EditHitInfo(Point point, bool inControl, EditHitTest hitTest) : base(point, inControl) { HitTest = hitTest; }
+        public EditHitTest HitTest { get; }
     }
 
     /// <summary>Text editor layout: the mask box sits in the content rectangle, vertically centred.</summary>
@@ -108,6 +123,9 @@ namespace DevExpress.XtraEditors.ViewInfo
         }
 
         public EditorButtonObjectInfoArgs ButtonInfoByPoint(Point p) => ButtonInfos.FirstOrDefault(b => b.Bounds.Contains(p));
+
+        public override EditHitInfo CalcHitInfo(Point p) =>
+            ButtonInfoByPoint(p) != null ? new EditHitInfo(p, true, EditHitTest.Button) : base.CalcHitInfo(p);
     }
 
     public class PopupBaseEditViewInfo : ButtonEditViewInfo { public PopupBaseEditViewInfo(RepositoryItem item) : base(item) { } }

@@ -33,9 +33,15 @@ public static class ImageScaler
     /// The largest size of the same aspect ratio within maxSize, never larger than size itself
     /// (each side at least 1). Example: 1000 × 500 within 400 × 400 gives 400 × 200.
     /// </summary>
-    public static Size CalculateNewSize(Size size, Size maxSize)
+    public static Size CalculateNewSize(Size size, Size maxSize) => CalculateNewSize(size, maxSize, false);
+
+    /// <summary>
+    /// As above; with allowEnlarge a smaller size grows to fill maxSize too (100 × 50 within
+    /// 400 × 400 gives 400 × 200).
+    /// </summary>
+    public static Size CalculateNewSize(Size size, Size maxSize, bool allowEnlarge)
     {
-        if (size.Width <= maxSize.Width && size.Height <= maxSize.Height) return size;
+        if (!allowEnlarge && size.Width <= maxSize.Width && size.Height <= maxSize.Height) return size;
 
         var factor = Math.Min(maxSize.Width / (double)size.Width, maxSize.Height / (double)size.Height);
         return new Size(Math.Max(1, (int)Math.Round(size.Width * factor)), Math.Max(1, (int)Math.Round(size.Height * factor)));

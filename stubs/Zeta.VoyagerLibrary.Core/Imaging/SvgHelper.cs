@@ -49,6 +49,15 @@ public static class SvgHelper
     public static Image RenderSvgToImage(FileInfo file, SvgHelperRenderInformation? information = null)
         => RenderSvgToImage(file.FullName, information);
 
+    /// <summary>
+    /// Renders SVG data held in memory (e.g. an embedded resource).
+    /// </summary>
+    public static Image RenderSvgToImage(byte[] svgData, SvgHelperRenderInformation? information = null)
+    {
+        using var stream = new MemoryStream(svgData);
+        return RenderSvgToImage(SvgDocument.Open<SvgDocument>(stream), information);
+    }
+
     public static Image RenderSvgToImage(SvgDocument document, SvgHelperRenderInformation? information = null)
     {
         information ??= new SvgHelperRenderInformation();

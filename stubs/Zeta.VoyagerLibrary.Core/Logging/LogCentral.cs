@@ -152,6 +152,8 @@ public sealed class LogCentral
 
     public static void SafeLogInfo(string? message) => safe(() => Current.Info(message ?? string.Empty));
 
+    public static void SafeLogInfo(string message, params object?[] args) => safe(() => Current.Info(message, args));
+
     public static void SafeLogWarn(string? message) => safe(() => Current.Warn(message ?? string.Empty));
 
     public static void SafeLogWarn(Exception? exception, string? message = null) => safe(() => Current.Warn(exception, message ?? exception?.Message ?? string.Empty));
