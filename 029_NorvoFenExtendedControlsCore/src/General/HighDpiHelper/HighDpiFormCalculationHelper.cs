@@ -11,7 +11,7 @@ namespace NorvoFen.ExtendedControls.Core.General.HighDpiHelper
                 return 1f;
             }
             // 96 DPI is the 100% baseline, so 144 DPI gives 1.5 and 120 DPI gives 1.25.
-            return control.DeviceDpi / 96f;
+            return control.GetDeviceDpi() / 96f;
         }
 
         private static Lazy<float> GetDpiScale(Control control)
@@ -57,6 +57,13 @@ namespace NorvoFen.ExtendedControls.Core.General.HighDpiHelper
         /// </summary>
         public static int CalculateDpiAwareSizeF(this Control control, double size, float addForHighDpiOnly = 0)
             => (int)CalculateDpiAwareSizeF(control, (float)size, addForHighDpiOnly);
+
+        /// <summary>
+        /// One logical pixel at the control's DPI (e.g. a thin line width).
+        /// </summary>
+        public static float CalculateDpiAwareSizeF(this Control control)
+            => CalculateDpiAwareSizeF(control, 1f);
+
         public static SizeF CalculateDpiAwareSizeF(this Control control, SizeF size, SizeF? addForHighDpiOnly = null)
             => new(
                 CalculateDpiAwareSizeF(control, size.Width, addForHighDpiOnly?.Width ?? 0),

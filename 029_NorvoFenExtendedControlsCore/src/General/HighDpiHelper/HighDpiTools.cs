@@ -102,10 +102,10 @@ namespace NorvoFen.ExtendedControls.Core.General.HighDpiHelper
                 return calculatedSize;
             }
             // Only DpiX is compared, and the same factor scales both width and height.
-            if (Math.Abs(graphics.DpiX - owner.DeviceDpi) > float.Epsilon)
+            if (Math.Abs(graphics.DpiX - owner.GetDeviceDpi()) > float.Epsilon)
             {
                 // With DeviceDpi 96 and DpiX 144 the factor is about 0.667, so 30 becomes 20.
-                float factor = (float)(owner.DeviceDpi / graphics.DpiX);
+                float factor = (float)(owner.GetDeviceDpi() / graphics.DpiX);
                 return new SizeF
                 {
                     Width = calculatedSize.Width * factor,
@@ -123,9 +123,9 @@ namespace NorvoFen.ExtendedControls.Core.General.HighDpiHelper
             {
                 return calculatedSize;
             }
-            if (Math.Abs(graphics.Graphics.DpiX - owner.DeviceDpi) > float.Epsilon)
+            if (Math.Abs(graphics.Graphics.DpiX - owner.GetDeviceDpi()) > float.Epsilon)
             {
-                float factor = (float)(owner.DeviceDpi / graphics.Graphics.DpiX);
+                float factor = (float)(owner.GetDeviceDpi() / graphics.Graphics.DpiX);
                 return new SizeF
                 {
                     Width = calculatedSize.Width * factor,

@@ -30,7 +30,7 @@ namespace NorvoFen.ExtendedControls.Core.General.HighDpiHelper
             sb.AppendLine($"        Location: {form.Location}");
             sb.AppendLine($"        ClientLocation: {form.ClientRectangle.Location}");
             sb.AppendLine($"        AutoScaleMode: {form.AutoScaleMode}");
-            sb.AppendLine($"        DeviceDpi: {form.DeviceDpi}");
+            sb.AppendLine($"        DeviceDpi: {form.GetDeviceDpi()}");
             sb.AppendLine($"        DX ScaleDpi ScaleDpi: {form.GetScaleDPI_ScaleDpi()}");
             sb.AppendLine($"        DX ScaleDpi ScaleFactor: {form.GetScaleDPI_ScaleFactor()}");
             // This value is DeviceDpi / 96 from DpiScaleFactor.

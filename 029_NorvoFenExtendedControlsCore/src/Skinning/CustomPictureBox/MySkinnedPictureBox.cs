@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 
 namespace NorvoFen.ExtendedControls.Core.Skinning.CustomPictureBox;

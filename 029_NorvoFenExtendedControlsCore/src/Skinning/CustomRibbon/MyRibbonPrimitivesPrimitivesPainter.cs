@@ -1,3 +1,4 @@
+using DevExpress.Utils.Svg;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomBar;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;

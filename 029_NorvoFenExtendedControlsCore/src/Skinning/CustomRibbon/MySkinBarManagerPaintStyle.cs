@@ -1,3 +1,5 @@
+using DevExpress.XtraBars.Forms;
+
 namespace NorvoFen.ExtendedControls.Core.Skinning.CustomRibbon;
 
 /// <summary>

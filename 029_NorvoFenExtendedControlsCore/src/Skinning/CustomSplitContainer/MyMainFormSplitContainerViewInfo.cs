@@ -36,7 +36,7 @@ public class MyMainFormSplitContainerViewInfo : SplitContainerViewInfo
         GInfo.AddGraphics(graphics: null);
         try
         {
-            return HighDpiFormCalculationHelper.CalculateDpiAwareSize(Container, dpiFactor: 1f);
+            return HighDpiFormCalculationHelper.CalculateDpiAwareSize(Container, size: 1f);
         }
         finally
         {

@@ -24,7 +24,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.Custom
 			{ return true; }
 		}
 
-		public static Image ZoomImage(Image image, float factor, InterpolationMode interpolationMode = InterpolationMode.NearestNeighbor)
+		public static Image ZoomImage(this Image image, float factor, InterpolationMode interpolationMode = InterpolationMode.NearestNeighbor)
 		{
 			// Size is truncated: a 10x10 image at factor 1.55 gives 15x15; a factor that rounds a
 			// side to zero makes the Bitmap constructor throw.

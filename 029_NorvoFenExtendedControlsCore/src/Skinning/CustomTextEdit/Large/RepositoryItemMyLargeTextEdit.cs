@@ -1,3 +1,5 @@
+using DevExpress.XtraEditors.Drawing;
+
 namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Large;
 
 [UserRepositoryItem("Register")]

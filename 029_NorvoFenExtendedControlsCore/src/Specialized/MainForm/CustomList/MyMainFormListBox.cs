@@ -62,7 +62,7 @@ public class MyMainFormListBox : ListBoxWithoutFocusRectangle
     {
         // Selected is a flag combined with other states, so it is tested with a bitwise AND
         // instead of equality.
-        if ((e.State & DevExpress.Utils.Drawing.ObjectState.Selected) != 0)
+        if ((e.State & DrawItemState.Selected) != 0)
         {
             e.Appearance.BackColor = ProducerSkinManager.Instance.CurrentSkin.MainFormTreeListAppearanceInfos.SelectedItemBackgroundColor;
         }

@@ -1,3 +1,4 @@
+using System.Drawing.Drawing2D;
 using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;
 using NorvoFen.ExtendedControls.Core.Specialized.Custom;
 

@@ -1,0 +1,60 @@
+using System.Windows.Forms;
+using NorvoFen.ExtendedControls.Core;
+using NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.CombinedLargeLayoutSelection.Configuration;
+using NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.CombinedLargeLayoutSelection.Frontend;
+
+namespace NorvoFen.ExtendedControls.Core.Tests;
+
+public class LayoutSelectionTests
+{
+    private static CombinedLargeLayoutSelectionControl createWithLayouts(Form form, int count)
+    {
+        // As the program does at start: outside the designer.
+        DesignModeHelper.TurnOffDesignMode();
+        var control = new CombinedLargeLayoutSelectionControl { Width = 400 };
+        form.Controls.Add(control);
+        var infos = Enumerable.Range(1, count).Select(i => new BaseLayoutInfo { UniqueID = 100 + i, Text = $"L{i}" }).ToArray();
+        control.AddLayouts(infos, false);
+        return control;
+    }
+
+    [Fact]
+    public void Selecting_a_layout_raises_the_events_and_reports_the_selection()
+    {
+        using var form = new Form();
+        var control = createWithLayouts(form, 3);
+        var changed = new List<int>();
+        control.SelectedLayoutChanged += (_, e) => changed.Add(e.Index);
+
+        Assert.Equal(3, control.ElementCount);
+        Assert.Equal(-1, control.SelectedIndex);
+
+        control.SelectLayoutByUniqueID(102, animate: false);
+
+        Assert.Equal(1, control.SelectedIndex);
+        Assert.Equal("L2", control.GetSelectedLayout()?.Text);
+        Assert.Equal([1], changed);
+
+        control.RemoveSelection();
+        Assert.Equal(-1, control.SelectedIndex);
+    }
+
+    [Fact]
+    public void A_cancelled_change_and_paused_events_leave_no_trace()
+    {
+        using var form = new Form();
+        var control = createWithLayouts(form, 3);
+        control.SelectLayoutByIndex(0, false);
+
+        control.SelectedLayoutChanging += (_, e) => e.Cancel = e.Index == 2;
+        control.SelectLayoutByIndex(2, false);
+        Assert.Equal(0, control.SelectedIndex);
+
+        var raised = 0;
+        control.SelectedLayoutChanged += (_, _) => raised++;
+        control.EventsPaused = true;
+        control.SelectLayoutByIndex(1, false);
+        Assert.Equal(1, control.SelectedIndex);
+        Assert.Equal(0, raised);
+    }
+}
