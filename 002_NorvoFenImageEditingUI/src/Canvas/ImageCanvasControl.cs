@@ -3,6 +3,7 @@ using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using DevExpress.Utils;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
+using FormHelper = Zeta.VoyagerLibrary.Core.WinForms.Common.FormHelper;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;

@@ -45,8 +45,11 @@ namespace DevExpress.Utils.Layout
     }
 
     /// <summary>Panel with a grid of rows and columns; each child sits in the cell set by SetRow/SetColumn.</summary>
-    public class TablePanel : Panel, ISupportLookAndFeel
+    public class TablePanel : Panel, ISupportLookAndFeel, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() => SuspendLayout();
+        void ISupportInitialize.EndInit() => ResumeLayout(true);
+
         private readonly Dictionary<Control, (int row, int column, int rowSpan, int columnSpan)> _cells = new();
         private UserLookAndFeel _lookAndFeel;
 

@@ -18,8 +18,11 @@ namespace DevExpress.XtraEditors
 {
     /// <summary>An editor: settings in Properties, a value in EditValue, drawn by its view info and painter.</summary>
     [ToolboxItem(false)]
-    public class BaseEdit : BaseControl
+    public class BaseEdit : BaseControl, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() => SuspendLayout();
+        void ISupportInitialize.EndInit() => ResumeLayout(true);
+
         private RepositoryItem _properties;
         private BaseEditViewInfo _viewInfo;
         private BaseEditPainter _painter;

@@ -82,8 +82,11 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Panel whose frame (and caption, when shown) is drawn by a group painter.</summary>
-    public class PanelControl : XtraPanel, IPanelControlOwner
+    public class PanelControl : XtraPanel, IPanelControlOwner, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() => SuspendLayout();
+        void ISupportInitialize.EndInit() => ResumeLayout(true);
+
         private ObjectPainter _painter;
         private BorderStyles _borderStyle = BorderStyles.Default;
         private bool _showCaption;

@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>Settings of an editor; creates the editor's view info and painter.</summary>
-    public class RepositoryItem : Component
+    public class RepositoryItem : Component, ISupportInitialize
     {
         private BorderStyles _borderStyle;
         private bool _autoHeight = true;

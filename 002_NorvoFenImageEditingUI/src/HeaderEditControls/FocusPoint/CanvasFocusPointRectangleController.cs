@@ -220,7 +220,7 @@ namespace NorvoFen.ImageEditing.UI.HeaderEditControls.FocusPoint
                 checkHandleRealFocusPointChanged();
                 var text = $"{Math.Round(rm.X)} % / {Math.Round(rm.Y)} %";
 
-                var font = SkinningConfiguration.ProducerSkinManager.Instance.Common.DialogSmallControlFont;
+                var font = ExtendedControls.Core.SkinningConfiguration.ProducerSkinManager.Instance.Common.DialogSmallControlFont;
                 var size = graphics.MeasureString(text, font);
 
                 float half = size.Height / 2;

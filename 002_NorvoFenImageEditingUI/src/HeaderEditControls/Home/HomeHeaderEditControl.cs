@@ -5,7 +5,7 @@ using NorvoFen.ImageEditing.UI.HeaderEditControls.Base;
 
 namespace NorvoFen.ImageEditing.UI.HeaderEditControls.Home
 {
-    public partial class HomeHeaderEditControl : BaseHeaderEditControl
+    public partial class HomeHeaderEditControl : BaseHeaderEditControl, IBaseHeaderEditControl
     {
         /// <summary>
         /// Set while the slider is moved to follow a zoom made elsewhere, so its change handler

@@ -1,0 +1,27 @@
+using NorvoFen.ExtendedControls.Core.General.UIUpdating;
+
+namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
+
+/// <summary>
+/// Base of the dialog forms: a skinned form with the UI update cycle (<see cref="IUpdateUI"/>).
+/// The main program's forms use it too.
+/// </summary>
+public class DevExpressXtraFormBase : MyXtraForm, IUpdateUI
+{
+    private UpdateUIController _uuiController;
+
+    protected UpdateUIController UuiController => _uuiController ??= new UpdateUIController(this);
+
+    /// <summary>Brings enabled states, texts etc. up to date.</summary>
+    public virtual void DoUpdateUI(UpdateUIInformation information)
+    {
+    }
+
+    public void PerformUpdateUI(object userState = null)
+    {
+        if (!DesignModeHelper.IsDesignMode)
+        {
+            UuiController.PerformUpdateUI(this, userState);
+        }
+    }
+}
