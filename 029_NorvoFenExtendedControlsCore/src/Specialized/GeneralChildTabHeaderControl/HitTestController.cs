@@ -86,6 +86,10 @@ internal sealed class HitTestController
 
         _currentSelectedLayout = hitInfo.Layout;
 
+        // The new tab is marked before the event, so its handlers read the new selection; selecting
+        // the same tab again repaints it too (SelectItemAt clears the other states first).
+        handleSelectedChanged();
+
         if (!isEqual(_previousSelectedLayout, _currentSelectedLayout))
         {
             SelectedLayoutChanged?.Invoke(this, new SelectedHeaderItemChangedEventArgs(
@@ -96,9 +100,6 @@ internal sealed class HitTestController
                 buttons,
                 pos));
         }
-
-        // Selecting the same tab again repaints it too (SelectItemAt clears the other states first).
-        handleSelectedChanged();
     }
 
     private void handleHoverChanged()
