@@ -1,11 +1,24 @@
 namespace NorvoFen.RuntimeBase.Configuration
 {
-    public class RuntimeBaseConfiguration
+    public static class RuntimeBaseConfiguration
     {
+        /// <summary>
+        /// The placeholder that texts hold where the product's title belongs.
+        /// </summary>
+        private const string ApplicationTitlePlaceholder = @"{ApplicationTitle}";
+
         /// <summary>
         /// The product's title, shown as caption and used as the name of the per-user folder below
         /// the documents folder that the main program, the taskbar buddy and the other programs share.
         /// </summary>
         public static string ApplicationTitle => @"NorvoFen Desktop";
+
+        /// <summary>
+        /// The text with the product's title in place of its title placeholder.
+        /// </summary>
+        public static string ReplaceApplicationTitle(this string text)
+        {
+            return text?.Replace(ApplicationTitlePlaceholder, ApplicationTitle);
+        }
     }
 }

@@ -1,0 +1,25 @@
+using System;
+
+namespace NorvoFen.RuntimeBase.App
+{
+    /// <summary>
+    /// Thrown when what the user entered is not valid; the message tells the user what to correct.
+    /// </summary>
+    [Serializable]
+    public class ValidationException : Exception
+    {
+        public ValidationException()
+        {
+        }
+
+        public ValidationException(string message)
+            : base(message)
+        {
+        }
+
+        public ValidationException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+    }
+}
