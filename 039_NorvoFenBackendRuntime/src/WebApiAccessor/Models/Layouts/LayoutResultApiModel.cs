@@ -1,0 +1,24 @@
+namespace NorvoFen.BackendRuntime.WebApiAccessor.Models.Layouts
+{
+    /// <summary>
+    /// The answer for one layout: its newer content, or that the client's version is up to date.
+    /// </summary>
+    public sealed class LayoutResultApiModel
+    {
+        public LayoutInfoValueApiModel[] AdditionalInfos { get; set; }
+
+        public byte[] ContentBytes { get; set; }
+
+        public string ContentFolderName { get; set; }
+
+        public string DirectDownloadFromUrl { get; set; }
+
+        public string IsVersionNumber { get; set; }
+
+        public string LayoutID { get; set; }
+
+        public bool NotAllowedToSelectLayout { get; set; }
+
+        public bool YourVersionIsUpToDate { get; set; }
+    }
+}
