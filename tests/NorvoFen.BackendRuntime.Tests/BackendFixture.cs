@@ -1,14 +1,15 @@
+using System.Diagnostics;
 using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
-using Microsoft.AspNetCore.Builder;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models;
-using NorvoFenBackend;
 
 namespace NorvoFen.BackendRuntime.Tests;
 
 /// <summary>
-/// A data folder with a few elements in several versions, served by the backend stand-in on a
-/// free 127.0.0.1 port for all tests of the class.
+/// A data folder with a few elements in several versions, served by the backend stand-in
+/// (stubs/NorvoFenBackend, started as a process) on a free 127.0.0.1 port for all tests of the class.
 /// </summary>
 public sealed class BackendFixture : IAsyncLifetime
 {
@@ -16,7 +17,7 @@ public sealed class BackendFixture : IAsyncLifetime
 
     public string BaseUrl { get; private set; } = "";
 
-    private WebApplication? _app;
+    private Process? _server;
 
     public ServerInformation Si() => new() { BaseUrl = BaseUrl };
 
@@ -50,15 +51,59 @@ public sealed class BackendFixture : IAsyncLifetime
         write("stock-images/animals/dog.png", "png");
         write("stock-images/city/bridge.jpg", "jpg");
 
-        _app = BackendStandIn.Build(DataFolder, "http://127.0.0.1:0");
-        await _app.StartAsync();
-        BaseUrl = _app.Urls.Single();
+        var port = FreePort();
+        BaseUrl = $"http://127.0.0.1:{port}";
+        // bin/<configuration>/<target> of this project -> the stand-in's net10.0 output of the same configuration.
+        var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", "NorvoFenBackend", "bin", output.Parent!.Name, "net10.0", "NorvoFenBackend.dll"));
+        _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{DataFolder}\" --url {BaseUrl}")
+        {
+            UseShellExecute = false,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true
+        })!;
+        _server.OutputDataReceived += (_, _) => { };
+        _server.ErrorDataReceived += (_, _) => { };
+        _server.BeginOutputReadLine();
+        _server.BeginErrorReadLine();
+
+        for (var start = DateTime.UtcNow; ; await Task.Delay(100))
+        {
+            try
+            {
+                using var client = new TcpClient();
+                await client.ConnectAsync(IPAddress.Loopback, port);
+                return;
+            }
+            catch (SocketException) when (DateTime.UtcNow - start < TimeSpan.FromSeconds(30) && !_server.HasExited)
+            {
+            }
+        }
     }
 
-    public async Task DisposeAsync()
+    public Task DisposeAsync()
     {
-        if (_app != null) await _app.DisposeAsync();
+        if (_server is { HasExited: false })
+        {
+            _server.Kill();
+            _server.WaitForExit(5000);
+        }
+
+        _server?.Dispose();
         Directory.Delete(DataFolder, true);
+        return Task.CompletedTask;
+    }
+
+    /// <summary>
+    /// A loopback port that was free a moment ago.
+    /// </summary>
+    public static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
     }
 
     private void write(string relativePath, string text)

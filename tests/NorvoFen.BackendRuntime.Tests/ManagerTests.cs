@@ -1,5 +1,5 @@
 using System.Net;
-using System.Net.Sockets;
+using System.Net.Http;
 using System.Text;
 using NorvoFen.BackendRuntime.WebApiAccessor;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models;
@@ -199,12 +199,8 @@ public sealed class ManagerTests : IClassFixture<BackendFixture>
     [Fact]
     public void A_backend_that_is_not_there_gives_a_connect_failure_and_the_sink_hears_of_it()
     {
-        // A port that was free a moment ago: nothing listens on it.
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-
+        // Nothing listens on a port that was free a moment ago.
+        var port = BackendFixture.FreePort();
         var sink = new RecordingSink();
         var x = Assert.Throws<WebApiCallException>(() => new LayoutsRestApiManager(new ServerInformation { BaseUrl = $"http://127.0.0.1:{port}/", LoggingSink = sink })
             .CheckDownloadLayoutSync(new LayoutDownloadRequestApiModel()));
