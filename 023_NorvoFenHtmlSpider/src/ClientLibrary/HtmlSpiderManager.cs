@@ -86,8 +86,8 @@ namespace NorvoFen.HtmlSpider.ClientLibrary {
 					if (processExitCode != 0 || !string.IsNullOrWhiteSpace(standardError)) {
 						Trace.TraceError(standardError);
 						Trace.TraceError(standardOutput);
-						// -2 is treated as the tool's cancel code.
-						if (processExitCode == -2) {
+						// -2 is treated as the tool's cancel code (Unix hands it on as 254).
+						if (processExitCode == -2 || processExitCode == 254) {
 							throw new OperationCanceledException();
 						}
 						var ex = new HtmlSpiderException(processExitCode, standardError) { Data = { ["error"] = standardError, ["output"] = standardOutput } };

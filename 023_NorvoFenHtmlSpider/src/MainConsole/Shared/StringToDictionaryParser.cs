@@ -22,9 +22,9 @@ namespace NorvoFen.HtmlSpider.MainConsole.Shared {
 					continue;
 				}
 
-				// A value that itself contains '=' splits into more than two parts and lands in
-				// the fallback branch; empty parts are dropped, so "key=" does too.
-				var splitted = rawLine.Trim().Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
+				// The line is split at the first '=' only, so values such as URLs may contain '=';
+				// empty parts are dropped, so "key=" lands in the fallback branch.
+				var splitted = rawLine.Trim().Split(new[] { '=' }, 2, StringSplitOptions.RemoveEmptyEntries);
 				if (splitted.Length == 2) {
 					// Portions of text are expected to be escaped.
 					retVal[splitted[0].Trim().ToLowerInvariant()] = SimpleMessageHelper.DecodeMultiLine(splitted[1].Trim());
