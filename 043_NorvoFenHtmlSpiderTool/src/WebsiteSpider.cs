@@ -46,10 +46,10 @@ namespace NorvoFen.HtmlSpider.MainConsole {
 
 		public void Run(string downloadUrl, string destinationFolderPath) {
 			if (!Uri.TryCreate(downloadUrl, UriKind.Absolute, out var startUrl) || !isHttp(startUrl)) {
-				throw new ArgumentException($"The download URL '{downloadUrl}' is not an absolute http or https URL.");
+				throw new ArgumentException($"The download URL '{downloadUrl}' is not an absolute http or https URL");
 			}
 			if (string.IsNullOrEmpty(destinationFolderPath)) {
-				throw new ArgumentException("No destination folder given.");
+				throw new ArgumentException("No destination folder given");
 			}
 			Directory.CreateDirectory(destinationFolderPath);
 

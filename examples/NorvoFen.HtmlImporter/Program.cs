@@ -1,18 +1,25 @@
-// Imports a website folder through the client library, which starts zetahtmlimporter.exe from the
-// given tool folder and receives its messages over IPC (the tool is not part of this tree).
+// Imports a website folder through the client library, which starts zetahtmlimporter.exe (042) from
+// the given tool folder and receives its messages over IPC; files on other servers that the tool asks
+// for are downloaded here.
 // Usage: mono NorvoFen.HtmlImporter.Example.exe <tool folder> <source folder>
 
 using System;
 using System.IO;
+using System.Net;
 using NorvoFen.HtmlImporter.ClientLibrary;
 
 var info = new HtmlImporterProcessInformation
 {
-    ExecutableFolderPath = args.Length > 0 ? args[0] : AppDomain.CurrentDomain.BaseDirectory,
+    ExecutableFolderPath = args.Length > 0 ? Path.GetFullPath(args[0]) : AppDomain.CurrentDomain.BaseDirectory,
     SourceFolderPath = args.Length > 1 ? args[1] : Environment.CurrentDirectory,
     LogFolderLocation = Path.GetTempPath(),
     ProgressAction = values => Console.WriteLine($"Progress: {string.Join(", ", values)}"),
-    NeedDownload = (url, folder) => Console.WriteLine($"Tool asks to download {url} to {folder}."),
+    NeedDownload = (url, folder) =>
+    {
+        Console.WriteLine($"Tool asks to download {url} to {folder}.");
+        using var client = new WebClient();
+        client.DownloadFile(url, Path.Combine(folder, Path.GetFileName(new Uri(url).AbsolutePath)));
+    },
     FinishedImporting = json => Console.WriteLine($"Import result: {json}"),
     NotifyAboutException = exception => Console.WriteLine($"Error in a message: {exception.Message}"),
 };

@@ -1,5 +1,5 @@
-// Downloads a website through the client library, which starts obrizo.exe from the given tool
-// folder and receives its messages over IPC (the tool is not part of this tree).
+// Downloads a website through the client library, which starts obrizo.exe (043) from the given tool
+// folder and receives its messages over IPC.
 // Usage: mono NorvoFen.HtmlSpider.Example.exe <tool folder> <url> <destination folder>
 
 using System;
