@@ -4,7 +4,7 @@ using System.Net;
 using System.ServiceModel;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
 using Zeta.VoyagerLibrary.Core.Logging;
-using NorvoFen.BackendRuntime.Code;
+using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.RuntimeBase.Http;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeTaskBarBuddy;

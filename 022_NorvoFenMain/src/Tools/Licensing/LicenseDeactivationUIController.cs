@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using NorvoFen.BackendRuntime.Code;
+using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.LicensingV16;
 using NorvoFen.Main.AppHost;

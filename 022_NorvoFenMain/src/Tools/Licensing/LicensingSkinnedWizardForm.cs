@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraTab;
-using NorvoFen.BackendRuntime.Code;
+using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;

@@ -7,6 +7,7 @@ using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.BackendRuntime.Code;
+using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.Main.Properties;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 using Zeta.VoyagerLibrary.Core.Logging;

@@ -1,6 +1,7 @@
 namespace NorvoFen.Main.Assets.Images.GenericSelection.FromUnsplash;
 
 using NorvoFen.BackendRuntime.Code;
+using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.RuntimeBase.Sys;
 using Zeta.VoyagerLibrary.Core.Common;

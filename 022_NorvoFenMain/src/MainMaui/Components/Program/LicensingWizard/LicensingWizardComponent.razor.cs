@@ -8,7 +8,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
-using NorvoFen.BackendRuntime.Code;
+using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
