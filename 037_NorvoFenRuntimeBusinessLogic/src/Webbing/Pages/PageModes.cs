@@ -1,0 +1,39 @@
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+
+/// <summary>Which pages a query returns by their active flag.</summary>
+public enum PageActiveMode
+{
+    All = 0,
+    Any = All,
+    DontCare = All,
+    ActiveAndInactive = All,
+    ActiveOrInactive = All,
+    ActiveAndNonActive = All,
+
+    Active = 1,
+    ActiveOnly = Active,
+    OnlyActive = Active,
+}
+
+/// <summary>Which pages a query returns by their visible flag.</summary>
+public enum PageVisibleMode
+{
+    All = 0,
+    Any = All,
+    AllPages = All,
+    DontCare = All,
+    VisibleAndHidden = All,
+    VisibleOrInvisible = All,
+
+    Visible = 1,
+    VisibleOnly = Visible,
+    OnlyVisible = Visible,
+}
+
+/// <summary>The build state of a page's output (column BuildState / PreviewBuildState).</summary>
+public enum PageBuildState
+{
+    Unknown = 0,
+    Dirty = 1,
+    Built = 2,
+}

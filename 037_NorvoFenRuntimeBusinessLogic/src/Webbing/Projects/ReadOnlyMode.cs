@@ -1,0 +1,34 @@
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+
+/// <summary>
+/// How a website project is opened. The callers name the writable and the read-only mode under
+/// several names; those are one value each.
+/// </summary>
+public enum ReadOnlyMode
+{
+    /// <summary>Opened for changing: everything is read and written.</summary>
+    Off = 0,
+    None = Off,
+    False = Off,
+    No = Off,
+    Writable = Off,
+    Writeable = Off,
+    ReadWrite = Off,
+    AllowWrite = Off,
+    OpenForChanging = Off,
+    OpenForWrite = Off,
+
+    /// <summary>Only read; every Store and Delete is refused.</summary>
+    ReadOnly = 1,
+    Readable = ReadOnly,
+    Yes = ReadOnly,
+
+    /// <summary>
+    /// Read-only for the content; only the settings, the digest files and the build states of the
+    /// pages are written (a loading for an upgrade or a background build).
+    /// </summary>
+    WRITE_SETTINGS_DIGEST_FILES_AND_PAGESTATES_ONLY = 2,
+
+    /// <summary>Read-only, and files are read from disk each time instead of being cached.</summary>
+    READ_SINGLE_FILES_FROM_DISK = 3,
+}

@@ -1,0 +1,19 @@
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
+
+/// <summary>
+/// Free name/value settings of a website project that any part may keep
+/// (settings/dynamic.xml); read and written through PersistanceHelper.
+/// </summary>
+public sealed class WebProjectSettingsDynamic : PersistentXmlFilePairStorage
+{
+    public const string DefaultFileName = @"dynamic.xml";
+
+    internal WebProjectSettingsDynamic(DirectoryInfo projectFolder)
+    {
+        var folder = Path.Combine(projectFolder.FullName, WebProjectSettingsBase.SettingsFolderName);
+        Directory.CreateDirectory(folder);
+        FilePath = Path.Combine(folder, DefaultFileName);
+    }
+}

@@ -1,0 +1,41 @@
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
+
+/// <summary>The general settings of a website project (settings/general.xml).</summary>
+public sealed class WebProjectSettingsGeneral : WebProjectSettingsBase
+{
+    public WebProjectSettingsGeneral(WebProject webProject) : base(webProject, @"general.xml")
+    {
+    }
+
+    /// <summary>The name of the website, shown to the user; the folder name when none is set.</summary>
+    public string? WebName { get; set; }
+
+    /// <summary>The project folder.</summary>
+    public DirectoryInfo? BaseFolder => WebProject.BaseFolderPath;
+
+    /// <summary>Switches off the user management (logins and protected pages) of the website.</summary>
+    public bool UserManagementDisabled { get; set; }
+
+    /// <summary>The user that is logged in automatically when the project is opened.</summary>
+    public string? CurrentUserSamName { get; set; }
+
+    public bool WantGenerateRobotsTxt { get; set; } = true;
+
+    protected override void Read(IPersistentPairStorage storage)
+    {
+        WebName = ReadString(storage, nameof(WebName));
+        UserManagementDisabled = ReadBool(storage, nameof(UserManagementDisabled), false);
+        CurrentUserSamName = ReadString(storage, nameof(CurrentUserSamName));
+        WantGenerateRobotsTxt = ReadBool(storage, nameof(WantGenerateRobotsTxt), true);
+    }
+
+    protected override void Write(IPersistentPairStorage storage)
+    {
+        storage.PersistValue(nameof(WebName), WebName);
+        storage.PersistValue(nameof(UserManagementDisabled), UserManagementDisabled);
+        storage.PersistValue(nameof(CurrentUserSamName), CurrentUserSamName);
+        storage.PersistValue(nameof(WantGenerateRobotsTxt), WantGenerateRobotsTxt);
+    }
+}

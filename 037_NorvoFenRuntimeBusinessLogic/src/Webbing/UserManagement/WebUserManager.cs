@@ -1,0 +1,128 @@
+using System.Data;
+using NorvoFen.Data.Abstract;
+using NorvoFen.Data.Caching;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
+
+/// <summary>
+/// The users, user groups, memberships ([UserMembership]) and page permissions
+/// ([PagePermission]) of a website project.
+/// </summary>
+public class WebUserManager
+{
+    public const string DefaultCategoryName = @"Standard";
+    public const string MembershipTableName = @"UserMembership";
+
+    public WebUserManager(WebProject webProject)
+    {
+        WebProject = webProject ?? throw new ArgumentNullException(nameof(webProject));
+    }
+
+    public WebProject WebProject { get; }
+
+    private IDataQuerier querier => WebProject.DataQuerier ?? throw new InvalidOperationException("Das Webprojekt ist nicht geladen.");
+
+    private List<T> read<T>(string sql, Func<T> factory, string table, params (string Name, object Value)[] parameters) where T : WebObjectBase
+    {
+        var q = querier;
+        var result = q.ExecuteTable(sql,
+            q.CreateParameterCollection(parameters.Select(p => q.CreateParameter(p.Name, p.Value)).ToArray()),
+            new DataCacheInformation(table));
+        var list = new List<T>();
+        foreach (DataRow row in result.Rows)
+        {
+            var item = factory();
+            item.LoadFrom(row);
+            list.Add(item);
+        }
+
+        return list;
+    }
+
+    public List<WebUser> GetAllUsers(UserRetrieveActiveMode activeMode) =>
+        read(activeMode == UserRetrieveActiveMode.OnlyActive
+                ? "SELECT * FROM [User] WHERE [Active] = 1 ORDER BY [SamName]"
+                : "SELECT * FROM [User] ORDER BY [SamName]",
+            () => new WebUser(WebProject), WebUser.UserTableName);
+
+    public WebUser? GetUserByID(int userID) =>
+        read("SELECT * FROM [User] WHERE [ID] = @ID", () => new WebUser(WebProject), WebUser.UserTableName, ("@ID", userID)).FirstOrDefault();
+
+    /// <summary>The user with this login name (case-insensitive); null when there is none.</summary>
+    public WebUser? GetUserBySamName(string? samName, UserRetrieveActiveMode activeMode = UserRetrieveActiveMode.AllUsers)
+    {
+        if (string.IsNullOrWhiteSpace(samName)) return null;
+        return GetAllUsers(activeMode).FirstOrDefault(u => string.Equals(u.SamName, samName!.Trim(), StringComparison.OrdinalIgnoreCase));
+    }
+
+    public List<WebUserGroup> GetAllUserGroups() =>
+        read("SELECT * FROM [UserGroup] ORDER BY [Name]", () => new WebUserGroup(WebProject), WebUserGroup.UserGroupTableName);
+
+    public WebUserGroup? GetUserGroupByID(int userGroupID) =>
+        read("SELECT * FROM [UserGroup] WHERE [ID] = @ID", () => new WebUserGroup(WebProject), WebUserGroup.UserGroupTableName, ("@ID", userGroupID)).FirstOrDefault();
+
+    public List<string> GetAllDistinctUserCategoryNames() =>
+        GetAllUsers(UserRetrieveActiveMode.AllUsers).Select(u => u.CategoryName).Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(n => n).ToList();
+
+    public List<string> GetAllDistinctUserGroupCategoryNames() =>
+        GetAllUserGroups().Select(g => g.CategoryName).Distinct(StringComparer.OrdinalIgnoreCase).OrderBy(n => n).ToList();
+
+    internal List<WebUserGroup> GetUserGroupsOfUser(WebUser user) =>
+        user.IsNew
+            ? new List<WebUserGroup>()
+            : read("SELECT [UserGroup].* FROM [UserGroup] INNER JOIN [UserMembership] ON [UserMembership].[UserGroupID] = [UserGroup].[ID] WHERE [UserMembership].[UserID] = @UserID ORDER BY [UserGroup].[Name]",
+                () => new WebUserGroup(WebProject), MembershipTableName, ("@UserID", user.ID));
+
+    internal List<WebUser> GetUsersOfUserGroup(WebUserGroup group) =>
+        group.IsNew
+            ? new List<WebUser>()
+            : read("SELECT [User].* FROM [User] INNER JOIN [UserMembership] ON [UserMembership].[UserID] = [User].[ID] WHERE [UserMembership].[UserGroupID] = @UserGroupID ORDER BY [User].[SamName]",
+                () => new WebUser(WebProject), MembershipTableName, ("@UserGroupID", group.ID));
+
+    internal void AddMembership(WebUser user, WebUserGroup group)
+    {
+        WebProject.CheckThrowCanStoreContent();
+        if (user.IsNew || group.IsNew) throw new InvalidOperationException("Benutzer und Benutzergruppe müssen gespeichert sein, bevor eine Mitgliedschaft entsteht.");
+        if (GetUserGroupsOfUser(user).Any(g => g.ID == group.ID)) return;
+
+        var q = querier;
+        q.ExecuteNonQuery("INSERT INTO [UserMembership] ([UserID], [UserGroupID]) VALUES (@UserID, @UserGroupID)",
+            q.CreateParameterCollection(q.CreateParameter("@UserID", user.ID), q.CreateParameter("@UserGroupID", group.ID)),
+            new DataCacheInformation(MembershipTableName));
+    }
+
+    internal void RemoveMembership(WebUser user, WebUserGroup group)
+    {
+        WebProject.CheckThrowCanStoreContent();
+        if (user.IsNew || group.IsNew) return;
+        var q = querier;
+        q.ExecuteNonQuery("DELETE FROM [UserMembership] WHERE [UserID] = @UserID AND [UserGroupID] = @UserGroupID",
+            q.CreateParameterCollection(q.CreateParameter("@UserID", user.ID), q.CreateParameter("@UserGroupID", group.ID)),
+            new DataCacheInformation(MembershipTableName));
+    }
+
+    internal List<WebPagePermission> GetPagePermissions(WebPage page) =>
+        page.IsNew
+            ? new List<WebPagePermission>()
+            : read("SELECT * FROM [PagePermission] WHERE [PageID] = @PageID ORDER BY [ID]",
+                () => new WebPagePermission(page), WebPagePermission.PermissionTableName, ("@PageID", page.ID));
+
+    internal List<WebPagePermission> GetPermissionsOfUserGroup(WebUserGroup group)
+    {
+        if (group.IsNew) return new List<WebPagePermission>();
+        var permissions = new List<WebPagePermission>();
+        var table = querier.ExecuteTable("SELECT [PageID] FROM [PagePermission] WHERE [UserGroupID] = @UserGroupID",
+            querier.CreateParameterCollection(querier.CreateParameter("@UserGroupID", group.ID)),
+            new DataCacheInformation(WebPagePermission.PermissionTableName));
+        foreach (var pageID in table.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).Distinct())
+        {
+            var page = WebProject.PageManager.GetPageByID(pageID);
+            if (page != null) permissions.AddRange(GetPagePermissions(page).Where(p => p.UserGroupID == group.ID));
+        }
+
+        return permissions;
+    }
+}
