@@ -15,7 +15,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 /// (settings/*.xml) and its files. A program's host makes one instance with its context, loads a
 /// project folder into it, works on it through the managers and closes it again.
 /// </summary>
-public class WebProject : IDisposable
+public partial class WebProject : IDisposable
 {
     private IDataQuerier? _dataQuerier;
     private WebPageManager? _pageManager;
