@@ -7,8 +7,8 @@ using Zeta.VoyagerLibrary.Core.Logging;
 namespace NorvoFen.RuntimeBase.ThreadPooling
 {
     /// <summary>
-    /// The programs' background work queue: work items are queued with a description and run one
-    /// after the other on a few worker threads, in the order they were queued. An error of a work item
+    /// The programs' background work queue: work items are queued with a description and taken up in
+    /// the order they were queued by a few worker threads (up to four at a time). An error of a work item
     /// is logged and handed to the environment; it does not end the pool. Items queued before Start
     /// wait until the pool is started.
     /// </summary>
