@@ -32,17 +32,6 @@ namespace NorvoFen.CommonInterfaces
             }
         }
 
-        /// <summary>
-        /// A cancelable that says cancel once the background worker was asked to cancel.
-        /// </summary>
-        public static Cancelable GetCancelable(this BackgroundWorker backgroundWorker)
-        {
-            return new Cancelable(_ =>
-                backgroundWorker is { WorkerSupportsCancellation: true, CancellationPending: true }
-                    ? CancelMode.Cancel
-                    : CancelMode.Continue);
-        }
-
         public static Cancelable ToCancelable(this CancellationToken cancellationToken)
         {
             return new Cancelable(cancellationToken);
