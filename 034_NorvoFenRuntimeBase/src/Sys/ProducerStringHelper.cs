@@ -42,13 +42,13 @@ namespace NorvoFen.RuntimeBase.Sys
         /// </summary>
         public static string Trim(string text) => text?.Trim();
 
-        public static string DefaultIfEmpty(this string text, string defaultText) =>
+        public static string DefaultIfEmpty(string text, string defaultText) =>
             string.IsNullOrEmpty(text) ? defaultText : text;
 
         /// <summary>
         /// Date and time in the user's short format.
         /// </summary>
-        public static string FormatDateAndTime(this DateTime date) => date.ToString(@"g", CultureInfo.CurrentCulture);
+        public static string FormatDateAndTime(DateTime date) => date.ToString(@"g", CultureInfo.CurrentCulture);
 
         /// <summary>
         /// The text without any white space (e.g. a licence key typed with blanks).
@@ -59,7 +59,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// <summary>
         /// The text with the characters that a file name may not hold replaced by "_"; null stays null.
         /// </summary>
-        public static string MakeValidFileName(this string text)
+        public static string MakeValidFileName(string text)
         {
             if (text == null) return null;
 
