@@ -1,6 +1,7 @@
 using System.IO;
 using NorvoFen.RuntimeBase.Http;
 using NorvoFen.RuntimeBase.Sys;
+using NorvoFen.RuntimeBase.Sys.Json;
 using System.Net;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
 
@@ -54,5 +55,18 @@ public class SysTests
         var credential = Assert.IsType<NetworkCredential>(restored.Credentials);
         Assert.Equal(("user", "secret", "domain"), (credential.UserName, credential.Password, credential.Domain));
         Assert.Equal(new System.Uri("http://proxy.local:3128/"), ((WebProxy)restored).Address);
+    }
+
+    [Fact]
+    public void ScriptValuesAreReadByNameWithDefaultsForMissingOnes()
+    {
+        var json = "{ \"ArticleID\": \"17\", \"startArticleIDs\": [3, \"4\"], \"force\": true, \"name\": null }".GetJObject();
+
+        Assert.Equal(17, json.GetInt32("articleID"));
+        Assert.Equal(0, json.GetInt32("pageID"));
+        Assert.Equal(new[] { 3, 4 }, json.GetInt32Array("StartArticleIDs"));
+        Assert.Empty(json.GetInt32Array("updateArticleIDs"));
+        Assert.True(json.GetBool("FORCE"));
+        Assert.Null(json.GetString("name"));
     }
 }
