@@ -78,3 +78,16 @@ CREATE TABLE [PagePermission] (
     [Entail] BIT NOT NULL DEFAULT 0,
     CONSTRAINT [PK_PagePermission] PRIMARY KEY ([ID])
 )
+GO
+CREATE TABLE [Attribute] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [PageID] INT NOT NULL DEFAULT 0,
+    [Name] NVARCHAR(255) NOT NULL,
+    [Value] NTEXT NULL,
+    [Entail] BIT NOT NULL DEFAULT 1,
+    [CategoryName] NVARCHAR(255) NULL,
+    [UIName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [IsTemplateAttribute] BIT NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_Attribute] PRIMARY KEY ([ID])
+)

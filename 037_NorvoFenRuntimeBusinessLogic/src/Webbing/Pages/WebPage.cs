@@ -1,6 +1,7 @@
 using System.Data;
 using NorvoFen.Data.Caching;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -90,6 +91,24 @@ public class WebPage : WebEntityBase
             if (value != null) ProjectFolderID = value.IsProjectFolder ? value.ID : value.ProjectFolderID;
         }
     }
+
+    /// <summary>The parent page; for a page directly in a project folder that folder.</summary>
+    public WebPage? ParentPageOrProjectFolder => ParentPage;
+
+    /// <summary>The project folder the page belongs to (a project folder itself for a project folder).</summary>
+    public WebProjectFolder? ProjectFolder => WebProject.PageManager.GetProjectFolderByID(IsProjectFolder && ID > 0 ? ID : ProjectFolderID);
+
+    /// <summary>The value of the attribute set on this page; null when it has none.</summary>
+    public string? GetAttributeValue(string name) =>
+        WebProject.AttributeManager.GetAttributeByName(this, name, AttributeSearchMode.Page_Attribute, false)?.Value;
+
+    /// <summary>The value that holds for this page: its own, an ancestor's entailed one, or the global one.</summary>
+    public string? GetInheritedAttributeValue(string name) =>
+        WebProject.AttributeManager.GetAttributeByName(this, name, AttributeSearchMode.FirstParent, true)?.Value;
+
+    /// <summary>Sets the attribute on this page; an empty value removes it.</summary>
+    public void SetAttribute(string name, string? value, StoreInformation? storeInformation) =>
+        WebProject.AttributeManager.SetPageAttribute(this, name, value, storeInformation);
 
     public WebPageCollection ChildPages => WebProject.PageManager.GetPageChildPages(this);
 
@@ -205,6 +224,10 @@ public class WebPage : WebEntityBase
         querier.ExecuteNonQuery("DELETE FROM [PageUrlRewriteInfo] WHERE [PageID] = @PageID",
             querier.CreateParameterCollection(querier.CreateParameter("@PageID", ID)),
             new DataCacheInformation("PageUrlRewriteInfo"));
+        querier.ExecuteNonQuery("DELETE FROM [Attribute] WHERE [PageID] = @PageID",
+            querier.CreateParameterCollection(querier.CreateParameter("@PageID", ID)),
+            new DataCacheInformation(WebAttribute.AttributeTableName));
+        WebProject.AttributeManager.ClearCache();
     }
 
     protected internal override void LoadFrom(DataRow row)

@@ -2,6 +2,7 @@ using NorvoFen.Data.Abstract;
 using NorvoFen.Data.Caching;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Database;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
@@ -20,6 +21,7 @@ public class WebProject : IDisposable
     private IDataQuerier? _dataQuerier;
     private WebPageManager? _pageManager;
     private WebUserManager? _userManager;
+    private WebAttributeManager? _attributeManager;
     private WebProjectSettingsGeneral? _settingsGeneral;
     private WebProjectSettingsOutput? _settingsOutput;
     private WebProjectSettingsDynamic? _settingsDynamic;
@@ -56,6 +58,8 @@ public class WebProject : IDisposable
     public WebPageManager PageManager => _pageManager ??= new WebPageManager(this);
 
     public WebUserManager UserManager => _userManager ??= new WebUserManager(this);
+
+    public WebAttributeManager AttributeManager => _attributeManager ??= new WebAttributeManager(this);
 
     public WebProjectSettingsGeneral SettingsGeneral => _settingsGeneral ?? throw notLoaded();
 
@@ -144,6 +148,7 @@ public class WebProject : IDisposable
         _dataQuerier = null;
         _pageManager = null;
         _userManager = null;
+        _attributeManager = null;
         _settingsGeneral = null;
         _settingsOutput = null;
         _settingsDynamic = null;
@@ -158,6 +163,7 @@ public class WebProject : IDisposable
     {
         _dataQuerier?.InvalidateData();
         _pageManager?.ClearCache();
+        _attributeManager?.ClearCache();
     }
 
     public void Dispose()
