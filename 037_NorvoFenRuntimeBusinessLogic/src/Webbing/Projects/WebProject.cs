@@ -21,7 +21,7 @@ public partial class WebProject : IDisposable
     private IDataQuerier? _dataQuerier;
     private WebPageManager? _pageManager;
     private WebUserManager? _userManager;
-    private WebAttributeManager? _attributeManager;
+    private readonly Dictionary<Type, object> _areaStates = new();
     private WebProjectSettingsGeneral? _settingsGeneral;
     private WebProjectSettingsOutput? _settingsOutput;
     private WebProjectSettingsDynamic? _settingsDynamic;
@@ -59,7 +59,23 @@ public partial class WebProject : IDisposable
 
     public WebUserManager UserManager => _userManager ??= new WebUserManager(this);
 
-    public WebAttributeManager AttributeManager => _attributeManager ??= new WebAttributeManager(this);
+    public WebAttributeManager AttributeManager => AreaState(() => new WebAttributeManager(this));
+
+    /// <summary>
+    /// The object of one area that lives as long as the loaded project (a manager, a settings
+    /// group): made on first use, forgotten by Clear. Each area's part of this partial class
+    /// exposes its objects through this, e.g. <c>public X XManager => AreaState(() => new X(this));</c>.
+    /// </summary>
+    internal T AreaState<T>(Func<T> create) where T : class
+    {
+        lock (_areaStates)
+        {
+            if (_areaStates.TryGetValue(typeof(T), out var existing)) return (T)existing;
+            var created = create();
+            _areaStates[typeof(T)] = created;
+            return created;
+        }
+    }
 
     public WebProjectSettingsGeneral SettingsGeneral => _settingsGeneral ?? throw notLoaded();
 
@@ -148,7 +164,7 @@ public partial class WebProject : IDisposable
         _dataQuerier = null;
         _pageManager = null;
         _userManager = null;
-        _attributeManager = null;
+        lock (_areaStates) _areaStates.Clear();
         _settingsGeneral = null;
         _settingsOutput = null;
         _settingsDynamic = null;
@@ -163,7 +179,9 @@ public partial class WebProject : IDisposable
     {
         _dataQuerier?.InvalidateData();
         _pageManager?.ClearCache();
-        _attributeManager?.ClearCache();
+        object[] states;
+        lock (_areaStates) states = _areaStates.Values.ToArray();
+        foreach (var cache in states.OfType<IWebProjectAreaCache>()) cache.ClearCache();
     }
 
     public void Dispose()
