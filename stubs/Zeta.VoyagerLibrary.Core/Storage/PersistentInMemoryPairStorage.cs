@@ -20,12 +20,19 @@ public class PersistentInMemoryPairStorage : IPersistentPairStorage
 
     public object? RetrieveValue(string name) => RetrieveValue(name, null);
 
+    /// <summary>
+    /// Asked for a value that the storage does not hold, before the default is taken.
+    /// </summary>
+    public ExternalValueRetriever? ExternalValueRetriever { get; set; }
+
     public virtual object? RetrieveValue(string name, object? defaultValue)
     {
         lock (_values)
         {
-            return _values.TryGetValue(name, out var value) && value != null ? value : defaultValue;
+            if (_values.TryGetValue(name, out var value) && value != null) return value;
         }
+
+        return ExternalValueRetriever != null && ExternalValueRetriever(name, out var external) && external != null ? external : defaultValue;
     }
 
     public virtual void DeleteValue(string name)

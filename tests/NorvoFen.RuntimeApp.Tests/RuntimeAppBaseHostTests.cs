@@ -1,0 +1,108 @@
+using NorvoFen.RuntimeApp.AppHost;
+using NorvoFen.RuntimeBusinessLogic.FolderStorages;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
+
+namespace NorvoFen.RuntimeApp.Tests;
+
+public sealed class RuntimeAppBaseHostTests : IDisposable
+{
+    private readonly string _folder = Path.Combine(Path.GetTempPath(), "nf-host-" + Guid.NewGuid().ToString("N"));
+    private readonly string? _oldConfigHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+    public RuntimeAppBaseHostTests()
+    {
+        // The per-user settings go below the application data folder, here one of the test's own.
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(_folder, "config"));
+    }
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfigHome);
+        Directory.Delete(_folder, true);
+    }
+
+    [Fact]
+    public void Start_and_end_run_in_order_as_a_derived_host_sees_them()
+    {
+        var host = new TestHost(Path.Combine(_folder, "settings"));
+        host.Start();
+
+        Assert.Equal(["initialize", "thread pool (settings ready)", "licensing (settings ready)", "initialized"], host.Steps);
+        Assert.True(host.IsInitialized);
+        Assert.False(host.GlobalSettingsFilePathExistsOnStartup);
+        Assert.Same(host.UserPersistentStorage, PersistanceHelper.Storage);
+        Assert.Equal(Path.Combine(_folder, "settings"), ((IGlobalFolderEnvironment)host).FolderStorageManager.MiscSettingsFolderPath.FullName);
+
+        // As the hosts do after the base: values not stored come from the command line.
+        host.GlobalPersistentStorage!.ExternalValueRetriever = (string key, out object? value) =>
+        {
+            value = key == "from-command-line" ? "yes" : null;
+            return value != null;
+        };
+        Assert.Equal("yes", host.GlobalPersistentStorage.RetrieveValue("from-command-line"));
+        Assert.Equal("default", host.GlobalPersistentStorage.RetrieveValue("unknown", "default"));
+
+        host.GlobalPersistentStorage.PersistValue("shared", "value");
+        Assert.False(host.IsExiting);
+
+        host.End();
+
+        Assert.Equal("exiting (notified)", host.Steps.Last());
+        Assert.True(host.IsExiting);
+        Assert.True(host.IsExitingToken.IsCancellationRequested);
+
+        // The next start finds the settings the first one wrote.
+        var next = new TestHost(Path.Combine(_folder, "settings"));
+        next.Start();
+        Assert.True(next.GlobalSettingsFilePathExistsOnStartup);
+        Assert.Equal("value", next.GlobalPersistentStorage!.RetrieveValue("shared"));
+        next.End();
+    }
+
+    private sealed class TestHost : RuntimeAppBaseHost
+    {
+        private readonly string _settingsFolder;
+
+        public TestHost(string settingsFolder)
+        {
+            _settingsFolder = settingsFolder;
+        }
+
+        public List<string> Steps { get; } = [];
+
+        public void Start() => InitializeInstance();
+
+        public void End() => ExitInstance();
+
+        protected override void InitializeInstance()
+        {
+            Steps.Add("initialize");
+            base.InitializeInstance();
+            Steps.Add("initialized");
+        }
+
+        protected override void ExitInstance()
+        {
+            base.ExitInstance();
+            Steps.Add(IsExiting ? "exiting (notified)" : "exiting (not notified)");
+        }
+
+        protected override void InitializeThreadPool() => Steps.Add("thread pool" + settingsState());
+
+        protected override void InitializeLicensing() => Steps.Add("licensing" + settingsState());
+
+        private string settingsState() =>
+            GlobalPersistentStorage != null && UserPersistentStorage != null ? " (settings ready)" : " (no settings)";
+
+        public override void ShellExecute(string url) => throw new NotSupportedException();
+
+        public override string HighLevelExpandParameters(string url) => ExpandCommonUrlParameters(url);
+
+        public override string ExpandCommonUrlParameters(string url) => url;
+
+        public override DirectoryInfo? GetAlternativeFolderPath(FolderStorageKind kind) =>
+            kind == FolderStorageKind.MiscSettings ? new DirectoryInfo(_settingsFolder) : null;
+
+        public override void NotifyAboutException(Exception x) => throw x;
+    }
+}
