@@ -9,7 +9,6 @@ var source = args.Length > 0 ? new FileInfo(args[0]) : new FileInfo(Path.Combine
 if (args.Length == 0)
 {
     using var drawn = new Bitmap(800, 400);
-    drawn.SetResolution(96, 96);
     using (var graphics = Graphics.FromImage(drawn))
     {
         graphics.Clear(Color.White);

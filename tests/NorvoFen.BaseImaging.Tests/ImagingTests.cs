@@ -77,6 +77,19 @@ public class ImagingTests : IDisposable
     }
 
     [Fact]
+    public void AnSvgSourceIsZoomedAndCropped()
+    {
+        File.WriteAllText(file("a.svg").FullName, "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='50'><rect width='50' height='50' fill='red'/><rect x='50' width='50' height='50' fill='blue'/></svg>");
+        var info = new ZetaImagingFuncUsageInformation { Usage = ZetaImagingInternalExternalUsage.Internal };
+
+        using var source = _loaderSaver.LoadImage(file("a.svg"), false);
+        using var cropped = (Bitmap)_scaler.ZoomAndCropAndSizeImage(source, 2f, ZetaImagingZoomBorderProtection.None, new Rectangle(110, 10, 60, 40), info, false);
+
+        Assert.Equal(new Size(60, 40), cropped.Size);
+        Assert.Equal(Color.Blue.ToArgb(), cropped.GetPixel(30, 20).ToArgb());
+    }
+
+    [Fact]
     public void CopyAndScaleReducesWideImagesAndCopiesNarrowOnesExactly()
     {
         var info = new ZetaImagingFuncUsageInformation { Usage = ZetaImagingInternalExternalUsage.Internal };

@@ -76,6 +76,9 @@ public static class SvgHelper
         var size = information.Size ?? new Size((int)Math.Round(ownSize.Width), (int)Math.Round(ownSize.Height));
         var width = Math.Max(1, (int)Math.Round(size.Width * information.ScaleFactor));
         var height = Math.Max(1, (int)Math.Round(size.Height * information.ScaleFactor));
-        return document.Draw(width, height);
+        var bitmap = document.Draw(width, height);
+        // 96 DPI, as GDI+ gives a new bitmap on Windows (libgdiplus leaves the rendered one at 0).
+        bitmap.SetResolution(96, 96);
+        return bitmap;
     }
 }
