@@ -395,11 +395,11 @@ namespace TordaLor.ClientRuntime
                         throw new InvalidOperationException("Dateiinhalt fehlt.");
                     }
 
-                    // Forward slashes from the server are turned into backslashes before
-                    // Path.GetFileName. Only the file name is kept, so the server's folder
-                    // structure is flattened into localFolderPath and any existing file with that
-                    // name is replaced.
-                    string normalizedRelativeFilePath = result.RelativeFilePath.Replace('/', '\\');
+                    // Backslashes from the server are turned into forward slashes, which
+                    // Path.GetFileName splits on everywhere. Only the file name is kept, so the
+                    // server's folder structure is flattened into localFolderPath and any existing
+                    // file with that name is replaced.
+                    string normalizedRelativeFilePath = result.RelativeFilePath.Replace('\\', '/');
                     string fileName = Path.GetFileName(normalizedRelativeFilePath);
                     string filePath = Path.Combine(localFolderPath, fileName);
 
@@ -570,8 +570,7 @@ namespace TordaLor.ClientRuntime
         }
 
         /// <summary>
-        /// An empty file alone still goes into a package. Through the single-file path it would be
-        /// announced as one packet, but the chunk loop reads nothing and sends no chunk at all.
+        /// An empty file alone still goes into a package.
         /// </summary>
         private static bool shouldUploadBatchAsPackage(HostingClientFilePathInfo[] files)
         {
@@ -798,7 +797,8 @@ namespace TordaLor.ClientRuntime
                 }
 
                 int readCount = await fs.ReadAsync(buffer, cancellationToken).ConfigureAwait(false);
-                if (readCount <= 0)
+                // An empty file is announced as one packet, which is then sent empty.
+                if (readCount <= 0 && currentPacketNumber > 0)
                 {
                     break;
                 }

@@ -57,6 +57,17 @@ public class HostingClientEngineTests : IDisposable
     }
 
     [Fact]
+    public async Task A_downloaded_file_lands_in_the_folder_under_its_name()
+    {
+        using var server = new LoopbackHostingServer(_ => (200, "{\"RelativeFilePath\":\"css/site.css\",\"FileContent\":\"" + Convert.ToBase64String(Encoding.UTF8.GetBytes("body{}")) + "\"}"));
+
+        var filePath = await CreateEngine(server).DownloadFileAsync("css/site.css", _folder.FullName);
+
+        Assert.Equal(Path.Combine(_folder.FullName, "site.css"), filePath);
+        Assert.Equal("body{}", File.ReadAllText(filePath));
+    }
+
+    [Fact]
     public async Task Busy_answers_are_retried_and_errors_carry_the_server_message()
     {
         var answers = new Queue<(int, string)>(new[]
@@ -112,16 +123,20 @@ public class HostingClientEngineTests : IDisposable
         });
         var first = MakeFile("a.html", 2500);
         var second = MakeFile("b.html", 10);
+        var empty = MakeFile("empty.txt", 0);
 
         await CreateEngine(server).SendFilesAsync(new[]
         {
             new HostingClientFilePathInfo { LocalFilePath = first, RemoteFilePath = "index.html" },
-            new HostingClientFilePathInfo { LocalFilePath = second, RemoteFilePath = "b.html" }
+            new HostingClientFilePathInfo { LocalFilePath = second, RemoteFilePath = "b.html" },
+            new HostingClientFilePathInfo { LocalFilePath = empty, RemoteFilePath = "empty.txt" }
         });
 
         Assert.Equal(File.ReadAllBytes(first), Reassemble(server, "send-file-transfer-stream", "file-0"));
         Assert.Equal(File.ReadAllBytes(second), Reassemble(server, "send-file-transfer-stream", "file-1"));
-        Assert.Equal(4, server.Calls.Count(c => c.Endpoint == "send-file-transfer-stream"));
+        // The empty file is announced as one packet and sent as one empty chunk.
+        Assert.Empty(Assert.Single(server.Calls, c => c.Endpoint == "send-file-transfer-stream" && c.Part("uniqueToken") == "file-2").Parts["chunk"]);
+        Assert.Equal(5, server.Calls.Count(c => c.Endpoint == "send-file-transfer-stream"));
     }
 
     private int _fileTokens;
