@@ -63,7 +63,7 @@ namespace DevExpress.Utils.Layout
         public TablePanelEntityCollection<TablePanelColumn> Columns { get; }
         public AppearanceObject Appearance { get; } = new();
         public bool UseSkinIndents { get; set; } = true;
-        public bool ShowGrid { get; set; }
+        public DefaultBoolean ShowGrid { get; set; } = DefaultBoolean.Default;
         public UserLookAndFeel LookAndFeel => _lookAndFeel ??= new ControlUserLookAndFeel(this);
         bool ISupportLookAndFeel.IgnoreChildren => false;
 

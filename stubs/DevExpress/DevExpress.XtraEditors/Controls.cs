@@ -18,9 +18,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum ProgressViewStyle { Broken, Solid }
     public enum ProgressKind { Horizontal, Vertical }
     public enum PopupCloseMode { Normal, Immediate, ButtonClick, CloseUpKey, Cancel }
-    /// <summary>When an editor shows its NullValuePrompt.</summary>
-    [Flags]
-    public enum ShowNullValuePromptOptions { Default = 0, NullValue = 1, EmptyValue = 2, EditorFocused = 4, EditorReadOnly = 8 }
 
     public enum TokenEditMode { Default, Manual, TokenList }
     public enum TokenEditValueType { Default, String, List }
@@ -245,5 +242,8 @@ namespace DevExpress.XtraEditors.Calendar
 
 namespace DevExpress.XtraEditors
 {
+    /// <summary>When an editor shows its NullValuePrompt.</summary>
+    [Flags]
+    public enum ShowNullValuePromptOptions { Default = 0, NullValue = 1, EmptyValue = 2, EditorFocused = 4, EditorReadOnly = 8 }
     public enum ImageLocation { Default, MiddleLeft, MiddleCenter, MiddleRight, TopCenter, BottomCenter }
 }

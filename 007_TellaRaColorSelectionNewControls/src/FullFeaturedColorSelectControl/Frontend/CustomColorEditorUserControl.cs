@@ -66,7 +66,7 @@ public partial class CustomColorEditorUserControl : DevExpressXtraUserControlBas
 	[DefaultValue(typeof(DefaultBoolean), nameof(DefaultBoolean.Default))]
 	public DefaultBoolean ShowGrid
 	{
-		get => this.myNormalTablePanel1.ShowGrid ? DefaultBoolean.True : DefaultBoolean.False;
+		get => this.myNormalTablePanel1.ShowGrid;
 		set
 		{
 			myNormalTablePanel1.ShowGrid = 
@@ -74,7 +74,7 @@ public partial class CustomColorEditorUserControl : DevExpressXtraUserControlBas
 					myNormalTablePanel3.ShowGrid = 
 						myFooterTablePanel1.ShowGrid = 
 							tablePanel1.ShowGrid = 
-								value == DefaultBoolean.True;
+								value;
 		}
 	}
 
