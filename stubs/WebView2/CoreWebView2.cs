@@ -1,6 +1,7 @@
 // Stand-in for WebView2's CoreWebView2 (Microsoft.Web.WebView2.Core): Navigate checks that the
 // address answers and raises NavigationCompleted on the caller's thread; CapturePreviewAsync has
-// Debian's headless Chromium load the page and take the picture. Scripts are not run: the
+// Debian's headless Chromium load the page and take the picture; where the address did not answer,
+// the picture is of the error page the browser control shows then. Scripts are not run: the
 // headless browser keeps no page open between calls (its screenshots draw no scrollbars).
 
 using System;
@@ -32,6 +33,7 @@ public sealed class CoreWebView2
 
     private readonly CoreWebView2Environment _environment;
     private Process _browser;
+    private CoreWebView2WebErrorStatus? _navigationError;
 
     internal CoreWebView2(CoreWebView2Environment environment)
     {
@@ -54,6 +56,7 @@ public sealed class CoreWebView2
         Task.Run(() =>
         {
             var status = probe(address);
+            _navigationError = status;
             var args = new CoreWebView2NavigationCompletedEventArgs(status == null, status ?? CoreWebView2WebErrorStatus.Unknown);
             if (context != null)
                 context.Post(_ => NavigationCompleted?.Invoke(this, args), null);
@@ -113,35 +116,19 @@ public sealed class CoreWebView2
         Directory.CreateDirectory(profileFolder);
         try
         {
-            var startInfo = new ProcessStartInfo
+            var failure = await capture(Source, profileFolder, pngPath, bounds);
+            if (failure != null && _navigationError is { } navigationError)
             {
-                FileName = _environment.BrowserExecutablePath,
-                Arguments = "--headless --no-sandbox --disable-gpu --disable-quic --no-first-run " +
-                            "--disable-background-networking --disable-component-update --disable-sync " +
-                            $"--user-data-dir=\"{profileFolder}\" --screenshot=\"{pngPath}\" " +
-                            $"--window-size={Math.Max(1, bounds.Width)},{Math.Max(1, bounds.Height)} \"{Source}\"",
-                UseShellExecute = false,
-                CreateNoWindow = true,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true
-            };
-
-            using (var browser = new Process { StartInfo = startInfo })
-            {
-                _browser = browser;
-                browser.Start();
-                var output = browser.StandardOutput.ReadToEndAsync();
-                var error = browser.StandardError.ReadToEndAsync();
-                var exited = await Task.Run(() => browser.WaitForExit(CaptureTimeoutMilliseconds));
-                _browser = null;
-                if (!exited)
-                {
-                    browser.Kill();
-                    throw new TimeoutException($"The browser took longer than {CaptureTimeoutMilliseconds} ms for '{Source}'.");
-                }
-                if (!File.Exists(pngPath))
-                    throw new InvalidOperationException($"The browser wrote no capture for '{Source}' (exit code {browser.ExitCode}): {await error}{await output}");
+                // Where the address did not answer, the browser control shows its error page.
+                var errorPagePath = Path.Combine(folder, "error.html");
+                File.WriteAllText(errorPagePath,
+                    "<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>Error</title></head>" +
+                    "<body style=\"font-family:sans-serif;margin:48px;color:#333\"><h1>This page can't be reached</h1>" +
+                    $"<p>{WebUtility.HtmlEncode(Source)}</p><p>{navigationError}</p></body></html>");
+                failure = await capture(new Uri(errorPagePath).AbsoluteUri, profileFolder, pngPath, bounds);
             }
+            if (failure != null)
+                throw new InvalidOperationException(failure);
 
             using var file = File.OpenRead(pngPath);
             await file.CopyToAsync(imageStream);
@@ -159,6 +146,41 @@ public sealed class CoreWebView2
             {
             }
         }
+    }
+
+    /// <summary>
+    /// Has the browser write the picture of the address; null when it did, otherwise why not.
+    /// </summary>
+    private async Task<string> capture(string address, string profileFolder, string pngPath, System.Drawing.Rectangle bounds)
+    {
+        var startInfo = new ProcessStartInfo
+        {
+            FileName = _environment.BrowserExecutablePath,
+            Arguments = "--headless --no-sandbox --disable-gpu --disable-quic --no-first-run " +
+                        "--disable-background-networking --disable-component-update --disable-sync " +
+                        $"--user-data-dir=\"{profileFolder}\" --screenshot=\"{pngPath}\" " +
+                        $"--window-size={Math.Max(1, bounds.Width)},{Math.Max(1, bounds.Height)} \"{address}\"",
+            UseShellExecute = false,
+            CreateNoWindow = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true
+        };
+
+        using var browser = new Process { StartInfo = startInfo };
+        _browser = browser;
+        browser.Start();
+        var output = browser.StandardOutput.ReadToEndAsync();
+        var error = browser.StandardError.ReadToEndAsync();
+        var exited = await Task.Run(() => browser.WaitForExit(CaptureTimeoutMilliseconds));
+        _browser = null;
+        if (!exited)
+        {
+            browser.Kill();
+            throw new TimeoutException($"The browser took longer than {CaptureTimeoutMilliseconds} ms for '{address}'.");
+        }
+        return File.Exists(pngPath)
+            ? null
+            : $"The browser wrote no capture for '{address}' (exit code {browser.ExitCode}): {await error}{await output}";
     }
 
     internal void Close()

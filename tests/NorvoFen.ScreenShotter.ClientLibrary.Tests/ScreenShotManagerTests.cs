@@ -62,6 +62,35 @@ public class ScreenShotManagerTests
     }
 
     [Fact]
+    public void GenerateScreenShot_of_unreachable_page_writes_png_of_error_page()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+
+        var result = ScreenShotManager.GenerateScreenShot(new ScreenShotInformation
+        {
+            Url = $"http://127.0.0.1:{port}/",
+            Width = 320,
+            Height = 240,
+            SleepSeconds = 0,
+            ExternalProcessMaxWaitMilliseconds = 60000,
+            ExecutableFolderPath = ExecutableFolderPath,
+        }, null);
+
+        try
+        {
+            using var image = new Bitmap(result.TemporaryImageFilePath);
+            Assert.Equal(new Size(319, 239), image.Size);
+        }
+        finally
+        {
+            File.Delete(result.TemporaryImageFilePath);
+        }
+    }
+
+    [Fact]
     public void GenerateScreenShot_without_executable_throws()
     {
         var info = new ScreenShotInformation { Url = "http://127.0.0.1/", ExecutableFolderPath = Path.GetTempPath() };
