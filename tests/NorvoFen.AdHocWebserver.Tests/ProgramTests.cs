@@ -1,0 +1,48 @@
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+
+namespace NorvoFen.AdHocWebserver.Tests;
+
+public sealed class ProgramTests : IDisposable
+{
+    private readonly string _root = Directory.CreateTempSubdirectory("zp-ahw-program-").FullName;
+
+    public void Dispose() => Directory.Delete(_root, true);
+
+    /// <summary>The Apache/PHP stand-in of the packaging folder, in the source tree.</summary>
+    private static string packagingStandIn([CallerFilePath] string path = "") =>
+        Path.GetFullPath(Path.Combine(Path.GetDirectoryName(path)!, "..", "..", "stubs", "Packaging"));
+
+    [Fact]
+    public void The_program_is_run_against_the_served_folder_and_its_exit_code_handed_back()
+    {
+        // The program in a folder six levels below the one whose Bin/Packaging holds Apache and PHP.
+        var programFolder = Directory.CreateDirectory(Path.Combine(_root, "1", "2", "3", "4", "5", "6")).FullName;
+        foreach (var file in Directory.GetFiles(AppContext.BaseDirectory))
+            File.Copy(file, Path.Combine(programFolder, Path.GetFileName(file)));
+        var packaging = Path.Combine(Directory.CreateDirectory(Path.Combine(_root, "Bin")).FullName, "Packaging");
+        Directory.CreateSymbolicLink(packaging, packagingStandIn());
+        var site = Directory.CreateDirectory(Path.Combine(_root, "site")).FullName;
+        File.WriteAllText(Path.Combine(site, "sum.php"), "<?php echo 2 + 3;");
+        // The program it runs: ends with 3 when the PHP page answers 5.
+        var check = Path.Combine(_root, "check.php");
+        File.WriteAllText(check, "<?php exit(file_get_contents($argv[1]) === '5' ? 3 : 4);");
+        var php = Environment.GetEnvironmentVariable("PATH")!.Split(':').Select(folder => Path.Combine(folder, "php")).First(File.Exists);
+
+        try
+        {
+            var start = new ProcessStartInfo(Environment.ProcessPath!) { RedirectStandardOutput = true };
+            foreach (var argument in new[] { Path.Combine(programFolder, "zp-ahw.dll"), site, php, check, "#BASEURL#/sum.php" })
+                start.ArgumentList.Add(argument);
+            using var program = Process.Start(start)!;
+            var output = program.StandardOutput.ReadToEndAsync();
+
+            Assert.True(program.WaitForExit(60000), "The program did not end.");
+            Assert.True(program.ExitCode == 3, output.Result);
+        }
+        finally
+        {
+            Directory.Delete(packaging);
+        }
+    }
+}
