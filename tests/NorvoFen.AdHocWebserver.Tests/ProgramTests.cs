@@ -24,9 +24,10 @@ public sealed class ProgramTests : IDisposable
         Directory.CreateSymbolicLink(packaging, packagingStandIn());
         var site = Directory.CreateDirectory(Path.Combine(_root, "site")).FullName;
         File.WriteAllText(Path.Combine(site, "sum.php"), "<?php echo 2 + 3;");
-        // The program it runs: ends with 3 when the PHP page answers 5.
+        // The program it runs: ends with 3 when the PHP page answers 5 (the PHP stand-in listens a
+        // moment after its start, so it asks again for a few seconds).
         var check = Path.Combine(_root, "check.php");
-        File.WriteAllText(check, "<?php exit(file_get_contents($argv[1]) === '5' ? 3 : 4);");
+        File.WriteAllText(check, "<?php for ($i = 0; $i < 50; $i++) { if (@file_get_contents($argv[1]) === '5') exit(3); usleep(200000); } exit(4);");
         var php = Environment.GetEnvironmentVariable("PATH")!.Split(':').Select(folder => Path.Combine(folder, "php")).First(File.Exists);
 
         try

@@ -81,24 +81,8 @@ public sealed class ApacheWebServerProcessController
 
             string arguments = buildArguments();
             startApache(arguments);
-            waitListening();
 
             Log.Instance.Info("[Web server Apache] Started local web server for URL '" + CoreBaseFullAbsoluteUrl + "'.");
-        }
-    }
-
-    /// <summary>
-    /// Apache opens its port a moment after its start; the program's requests go to it only once
-    /// it listens (at most ten seconds, or until it has exited).
-    /// </summary>
-    private void waitListening() {
-        for (int attempt = 0; attempt < 100 && !_didExit; attempt++) {
-            try {
-                using TcpClient client = new(ListenAddress, Port);
-                return;
-            } catch (SocketException) {
-                Thread.Sleep(100);
-            }
         }
     }
 
