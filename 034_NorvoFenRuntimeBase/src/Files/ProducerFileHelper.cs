@@ -80,5 +80,40 @@ namespace NorvoFen.RuntimeBase.Files
 
             return path;
         }
+
+        /// <summary>
+        /// Copies the folder with all its sub folders and files into the destination folder
+        /// (created where missing; existing files are overwritten). The events sink, where it decides
+        /// (ICopyFileEventsSink2), can skip folders and files, and hears the progress
+        /// (ICopyFileEventsSink).
+        /// </summary>
+        public static void CopyFolderTree(string sourceFolderPath, string destinationFolderPath, object eventsSink = null)
+        {
+            var totalBytes = 0L;
+            copyFolder(new DirectoryInfo(sourceFolderPath), new DirectoryInfo(destinationFolderPath), eventsSink, ref totalBytes);
+        }
+
+        private static void copyFolder(DirectoryInfo source, DirectoryInfo destination, object eventsSink, ref long totalBytes)
+        {
+            if (eventsSink is ICopyFileEventsSink2 decider && !decider.OnProgressFolder(source, destination)) return;
+
+            destination.Create();
+
+            foreach (var file in source.GetFiles())
+            {
+                var target = new FileInfo(Path.Combine(destination.FullName, file.Name));
+                if (eventsSink is ICopyFileEventsSink2 fileDecider && !fileDecider.OnProgressFile(file, target)) continue;
+
+                file.CopyTo(target.FullName, true);
+                totalBytes += file.Length;
+
+                (eventsSink as ICopyFileEventsSink)?.OnProgress(file.FullName, (int)Math.Min(int.MaxValue, totalBytes));
+            }
+
+            foreach (var folder in source.GetDirectories())
+            {
+                copyFolder(folder, new DirectoryInfo(Path.Combine(destination.FullName, folder.Name)), eventsSink, ref totalBytes);
+            }
+        }
     }
 }
