@@ -1,4 +1,5 @@
 using NorvoFen.RuntimeApp.AppHost;
+using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
@@ -45,11 +46,14 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
         host.GlobalPersistentStorage.PersistValue("shared", "value");
         Assert.False(host.IsExiting);
 
+        Assert.False(ThreadPoolManager.Instance.WantShutDown);
+
         host.End();
 
         Assert.Equal("exiting (notified)", host.Steps.Last());
         Assert.True(host.IsExiting);
         Assert.True(host.IsExitingToken.IsCancellationRequested);
+        Assert.True(ThreadPoolManager.Instance.WantShutDown);
 
         // The next start finds the settings the first one wrote.
         var next = new TestHost(Path.Combine(_folder, "settings"));
@@ -87,7 +91,13 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
             Steps.Add(IsExiting ? "exiting (notified)" : "exiting (not notified)");
         }
 
-        protected override void InitializeThreadPool() => Steps.Add("thread pool" + settingsState());
+        protected override void InitializeThreadPool()
+        {
+            // As the programs' hosts do.
+            ThreadPoolManager.Instance.SetEnvironment(this);
+            ThreadPoolManager.Instance.Start();
+            Steps.Add("thread pool" + settingsState());
+        }
 
         protected override void InitializeLicensing() => Steps.Add("licensing" + settingsState());
 

@@ -3,6 +3,7 @@ using System.Text;
 using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBase.Configuration;
+using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
@@ -15,7 +16,7 @@ namespace NorvoFen.RuntimeApp.AppHost
     /// fills in the steps that only it knows: the thread pool, the licensing, the folders, the
     /// expansion of URLs and the handling of errors.
     /// </summary>
-    public abstract class RuntimeAppBaseHost : IFolderStorageEnvironment, IGlobalFolderEnvironment
+    public abstract class RuntimeAppBaseHost : IFolderStorageEnvironment, IGlobalFolderEnvironment, IThreadPoolEnvironment
     {
         /// <summary>
         /// The name of the file of the settings that a program keeps for the current user alone,
@@ -119,13 +120,15 @@ namespace NorvoFen.RuntimeApp.AppHost
         }
 
         /// <summary>
-        /// Ends the program's host: tells all that the program ends (<see cref="NotifyIsExiting"/>)
-        /// and writes out the settings. A host that overrides this first stops its own parts, then
-        /// calls the base.
+        /// Ends the program's host: tells all that the program ends (<see cref="NotifyIsExiting"/>),
+        /// ends the thread pool (work still queued is dropped) and writes out the settings. A host
+        /// that overrides this first stops its own parts, then calls the base.
         /// </summary>
         protected virtual void ExitInstance()
         {
             NotifyIsExiting();
+
+            ThreadPoolManager.Instance.Finish(WaitFinishedInfo.None);
 
             GlobalPersistentStorage?.Flush();
             UserPersistentStorage?.Flush();
