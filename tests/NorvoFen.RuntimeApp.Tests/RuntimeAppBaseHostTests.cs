@@ -1,4 +1,5 @@
 using NorvoFen.RuntimeApp.AppHost;
+using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
@@ -19,7 +20,7 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
     public void Dispose()
     {
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfigHome);
-        Directory.Delete(_folder, true);
+        if (Directory.Exists(_folder)) Directory.Delete(_folder, true);
     }
 
     [Fact]
@@ -63,6 +64,38 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
         next.End();
     }
 
+    [Fact]
+    public void An_error_goes_to_the_handlers_and_says_whether_one_dealt_with_it()
+    {
+        var host = new TestHost(Path.Combine(_folder, "settings"));
+        var sink = new ErrorSink();
+
+        Assert.Equal(ExceptionOccurredEventArgs.HandlerRoutingResult.NoHandlers, host.Report(new Exception("a")));
+
+        host.ExceptionOccurred.Add(sink.Handle, true);
+        Assert.Equal(ExceptionOccurredEventArgs.HandlerRoutingResult.Called, host.Report(new Exception("b")));
+
+        sink.DealWithIt = true;
+        Assert.Equal(ExceptionOccurredEventArgs.HandlerRoutingResult.OkayContinueAppStart, host.Report(new Exception("c")));
+        Assert.Equal(["b", "c"], sink.Seen);
+
+        host.ExceptionOccurred.Remove(sink.Handle);
+        Assert.Equal(ExceptionOccurredEventArgs.HandlerRoutingResult.NoHandlers, host.Report(new Exception("d")));
+    }
+
+    private sealed class ErrorSink
+    {
+        public bool DealWithIt { get; set; }
+
+        public List<string> Seen { get; } = [];
+
+        public void Handle(object? sender, ExceptionOccurredEventArgs e)
+        {
+            Seen.Add(e.Exception.Message);
+            if (DealWithIt) e.RoutingResult = ExceptionOccurredEventArgs.HandlerRoutingResult.OkayContinueAppStart;
+        }
+    }
+
     private sealed class TestHost : RuntimeAppBaseHost
     {
         private readonly string _settingsFolder;
@@ -77,6 +110,13 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
         public void Start() => InitializeInstance();
 
         public void End() => ExitInstance();
+
+        public ExceptionOccurredEventArgs.HandlerRoutingResult Report(Exception exception)
+        {
+            var args = new ExceptionOccurredEventArgs(exception);
+            OnExceptionOccurred(args);
+            return args.RoutingResult;
+        }
 
         protected override void InitializeInstance()
         {

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Text;
 using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.CommonInterfaces;
+using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
@@ -85,6 +86,11 @@ namespace NorvoFen.RuntimeApp.AppHost
         /// </summary>
         public string UsedUILanguage2 => (_uiCulture ?? CultureInfo.CurrentUICulture).TwoLetterISOLanguageName;
 
+        /// <summary>
+        /// Raised for an error that reached the host (see <see cref="OnExceptionOccurred"/>).
+        /// </summary>
+        public FastSmartWeakEvent<EventHandler<ExceptionOccurredEventArgs>> ExceptionOccurred { get; } = new FastSmartWeakEvent<EventHandler<ExceptionOccurredEventArgs>>();
+
         FolderStorageManager IGlobalFolderEnvironment.FolderStorageManager =>
             _folderStorageManager ?? throw new InvalidOperationException("The application host is not initialized.");
 
@@ -146,6 +152,20 @@ namespace NorvoFen.RuntimeApp.AppHost
 
             LogAndTraceHelper.LogInfo("Application is exiting.");
             _exitingTokenSource.Cancel();
+        }
+
+        /// <summary>
+        /// Hands an error to the handlers of <see cref="ExceptionOccurred"/>. Afterwards the routing
+        /// result says whether there was none, whether they were called, or whether one of them
+        /// dealt with the error.
+        /// </summary>
+        protected virtual void OnExceptionOccurred(ExceptionOccurredEventArgs e)
+        {
+            e.RoutingResult = ExceptionOccurredEventArgs.HandlerRoutingResult.Called;
+            if (!ExceptionOccurred.Raise(this, e))
+            {
+                e.RoutingResult = ExceptionOccurredEventArgs.HandlerRoutingResult.NoHandlers;
+            }
         }
 
         /// <summary>
