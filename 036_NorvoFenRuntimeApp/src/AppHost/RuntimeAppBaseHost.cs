@@ -91,8 +91,12 @@ namespace NorvoFen.RuntimeApp.AppHost
         /// </summary>
         public FastSmartWeakEvent<EventHandler<ExceptionOccurredEventArgs>> ExceptionOccurred { get; } = new FastSmartWeakEvent<EventHandler<ExceptionOccurredEventArgs>>();
 
+        /// <summary>
+        /// The global folders; they ask only this host, so they are there before the host is
+        /// initialized, too (a program looks for its log configuration first).
+        /// </summary>
         FolderStorageManager IGlobalFolderEnvironment.FolderStorageManager =>
-            _folderStorageManager ?? throw new InvalidOperationException("The application host is not initialized.");
+            _folderStorageManager ??= new FolderStorageManager(this);
 
         /// <summary>
         /// Starts the program's host, in this order: the global folders, the settings (global and
@@ -105,8 +109,6 @@ namespace NorvoFen.RuntimeApp.AppHost
 
             _culture = CultureInfo.CurrentCulture;
             _uiCulture = CultureInfo.CurrentUICulture;
-
-            _folderStorageManager = new FolderStorageManager(this);
 
             var globalSettingsFolder = ((IGlobalFolderEnvironment)this).FolderStorageManager.MiscSettingsFolderPath;
             Directory.CreateDirectory(globalSettingsFolder.FullName);
