@@ -65,6 +65,22 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
     }
 
     [Fact]
+    public void Before_exiting_the_shared_settings_are_read_again_and_a_broken_file_is_reported()
+    {
+        var folder = Path.Combine(_folder, "shared");
+        var host = new TestHost(folder);
+        host.Start();
+        var other = new PersistentXmlFilePairStorage { FilePath = folder };
+        other.PersistValue("written-by-the-buddy", "yes");
+
+        Assert.True(SharedSettingsExitRefresh.TryRefresh(host.GlobalPersistentStorage, host.UserPersistentStorage));
+        Assert.Equal("yes", host.GlobalPersistentStorage!.RetrieveValue("written-by-the-buddy"));
+
+        File.WriteAllText(Path.Combine(folder, PersistentXmlFilePairStorage.FileNameInFolder), "<pairs><pair");
+        Assert.False(SharedSettingsExitRefresh.TryRefresh(host.GlobalPersistentStorage, host.UserPersistentStorage));
+    }
+
+    [Fact]
     public void An_error_goes_to_the_handlers_and_says_whether_one_dealt_with_it()
     {
         var host = new TestHost(Path.Combine(_folder, "settings"));
