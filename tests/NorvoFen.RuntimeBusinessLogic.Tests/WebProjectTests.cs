@@ -73,4 +73,14 @@ public sealed class WebProjectTests : IDisposable
         Assert.Throws<InvalidOperationException>(() => page.Store(StoreInformation.All));
         Assert.Throws<InvalidOperationException>(() => project.SettingsGeneral.Store());
     }
+
+    [Fact]
+    public void APausedProjectIsReportedToTheTaskBarBuddysWork()
+    {
+        using var project = _fixture.Open(ReadOnlyMode.ReadOnly);
+        project.CheckThrowTbbProjectMonitoringPaused();
+        NorvoFen.RuntimeTaskBarBuddy.TbbWebProjectHelper.PauseProjectMonitoring(project.BaseFolderPath!.FullName);
+        Assert.Throws<NorvoFen.RuntimeBase.App.TbbWantPauseException>(() => project.CheckThrowTbbProjectMonitoringPaused());
+        Assert.True(new WebProjectHelper().IsValidWebPath(new ZspFileOrDirectoryInfo(project.BaseFolderPath)));
+    }
 }

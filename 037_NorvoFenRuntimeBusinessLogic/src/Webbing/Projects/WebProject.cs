@@ -190,6 +190,28 @@ public partial class WebProject : IDisposable
         GC.SuppressFinalize(this);
     }
 
+    /// <summary>
+    /// Another instance on the same project folder, with the same context and mode, opened
+    /// through QuickLoad: to work on without touching this one's state.
+    /// </summary>
+    public WebProject SimpleDuplicate()
+    {
+        if (!IsLoaded) throw notLoaded();
+        var duplicate = new WebProject(Context, ReadOnlyMode);
+        duplicate.QuickLoad(new ZspFileOrDirectoryInfo(BaseFolderPath!));
+        return duplicate;
+    }
+
+    /// <summary>
+    /// Throws TbbWantPauseException while the taskbar buddy's work on this project is paused
+    /// (the marker file of RuntimeTaskBarBuddy in the project's content folder).
+    /// </summary>
+    public void CheckThrowTbbProjectMonitoringPaused()
+    {
+        if (!IsLoaded) throw notLoaded();
+        NorvoFen.RuntimeTaskBarBuddy.TbbWebProjectHelper.CheckThrowProjectMonitoringPaused(BaseFolderPath!.FullName);
+    }
+
     /// <summary>Refuses a change of the content (pages, users ...) in the read-only modes.</summary>
     public void CheckThrowCanStoreContent()
     {
