@@ -37,3 +37,15 @@ public enum PageBuildState
     Dirty = 1,
     Built = 2,
 }
+
+/// <summary>Whether a row of [Page] is a page or a project folder.</summary>
+public enum PageType
+{
+    Page = 0,
+    Default = Page,
+    Standard = Page,
+    WebPage = Page,
+    Seite = Page,
+
+    ProjectFolder = 1,
+}

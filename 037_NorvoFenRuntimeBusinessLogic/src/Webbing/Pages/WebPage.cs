@@ -34,6 +34,10 @@ public class WebPage : WebEntityBase
 
     public virtual bool IsProjectFolder => false;
 
+    public PageType Type => IsProjectFolder ? PageType.ProjectFolder : PageType.Page;
+
+    public int Id => ID;
+
     public string Name { get; set; } = string.Empty;
 
     public string? Title { get; set; }
@@ -52,6 +56,26 @@ public class WebPage : WebEntityBase
 
     /// <summary>Set for a page that only links to another address.</summary>
     public string? TargetUrl { get; set; }
+
+    /// <summary>The target window of the link to a page with TargetUrl (e.g. "_blank").</summary>
+    public string? TargetTarget { get; set; }
+
+    public bool TargetNoFollow { get; set; }
+
+    public string? SeoKeywords { get; set; }
+
+    /// <summary>The keywords of the page's meta tag; null when none are set.</summary>
+    public string[]? MetaKeywords { get; set; }
+
+    /// <summary>Whether the page is listed in the sitemap.</summary>
+    public bool SitemapFlag { get; set; } = true;
+
+    /// <summary>Whether the page is built each time, also when it is not dirty.</summary>
+    public bool AlwaysBuild { get; set; }
+
+    public string? CssClass { get; set; }
+
+    public string? InlineCss { get; set; }
 
     public bool IsActive { get; set; } = true;
 
@@ -78,6 +102,18 @@ public class WebPage : WebEntityBase
     /// <summary>The name under which the page's output is reached: folder and file name.</summary>
     public string UrlName =>
         string.Join("/", new[] { FolderName, FileName }.Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s!.Trim()));
+
+    /// <summary>The names from the project folder down to this page, e.g. "Website/Produkte/Schuhe".</summary>
+    public string TreePath
+    {
+        get
+        {
+            var names = new List<string>();
+            var seen = new HashSet<int>();
+            for (WebPage? p = this; p != null && seen.Add(p.ID); p = p.ParentPage) names.Insert(0, p.Name);
+            return string.Join("/", names);
+        }
+    }
 
     public void SetParentPageId(int parentPageID) => ParentPageID = parentPageID;
 
@@ -243,6 +279,14 @@ public class WebPage : WebEntityBase
         FolderName = GetString(row, "FolderName");
         FileType = GetString(row, "FileType");
         TargetUrl = GetString(row, "TargetUrl");
+        TargetTarget = GetString(row, "TargetTarget");
+        TargetNoFollow = GetBool(row, "TargetNoFollow");
+        SeoKeywords = GetString(row, "SeoKeywords");
+        MetaKeywords = GetString(row, "MetaKeywords")?.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        SitemapFlag = GetBool(row, "SitemapFlag");
+        AlwaysBuild = GetBool(row, "AlwaysBuild");
+        CssClass = GetString(row, "CssClass");
+        InlineCss = GetString(row, "InlineCss");
         IsActive = GetBool(row, "Active");
         IsVisible = GetBool(row, "Visible");
         HideInTree = GetBool(row, "HideInTree");
@@ -269,6 +313,14 @@ public class WebPage : WebEntityBase
         row["FolderName"] = ToDb(FolderName);
         row["FileType"] = ToDb(FileType);
         row["TargetUrl"] = ToDb(TargetUrl);
+        row["TargetTarget"] = ToDb(TargetTarget);
+        row["TargetNoFollow"] = TargetNoFollow;
+        row["SeoKeywords"] = ToDb(SeoKeywords);
+        row["MetaKeywords"] = MetaKeywords == null ? DBNull.Value : string.Join("\n", MetaKeywords);
+        row["SitemapFlag"] = SitemapFlag;
+        row["AlwaysBuild"] = AlwaysBuild;
+        row["CssClass"] = ToDb(CssClass);
+        row["InlineCss"] = ToDb(InlineCss);
         row["Active"] = IsActive;
         row["Visible"] = IsVisible;
         row["HideInTree"] = HideInTree;
@@ -294,6 +346,14 @@ public class WebPage : WebEntityBase
         FolderName = source.FolderName;
         FileType = source.FileType;
         TargetUrl = source.TargetUrl;
+        TargetTarget = source.TargetTarget;
+        TargetNoFollow = source.TargetNoFollow;
+        SeoKeywords = source.SeoKeywords;
+        MetaKeywords = source.MetaKeywords?.ToArray();
+        SitemapFlag = source.SitemapFlag;
+        AlwaysBuild = source.AlwaysBuild;
+        CssClass = source.CssClass;
+        InlineCss = source.InlineCss;
         IsActive = source.IsActive;
         IsVisible = source.IsVisible;
         HideInTree = source.HideInTree;
