@@ -47,6 +47,11 @@ public abstract class WebObjectBase
     /// <summary>Forgets the ID, so that the next Store inserts a new row.</summary>
     public void ResetID() => ID = 0;
 
+    /// <summary>Stores for all output flavours.</summary>
+    public void Store() => Store(StoreInformation.All);
+
+    public void Delete() => Delete(StoreInformation.All);
+
     public virtual void Store(StoreInformation storeInformation)
     {
         Validate(true);

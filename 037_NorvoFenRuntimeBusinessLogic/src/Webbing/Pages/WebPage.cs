@@ -97,7 +97,8 @@ public class WebPage : WebEntityBase
 
     public DateTime? ModifyDate { get; private set; }
 
-    public bool IsEmpty => IsNew && string.IsNullOrEmpty(Name);
+    /// <summary>True as long as the object was never stored.</summary>
+    public bool IsEmpty => IsNew;
 
     /// <summary>The name under which the page's output is reached: folder and file name.</summary>
     public string UrlName =>

@@ -49,7 +49,8 @@ public class WebUser : WebEntityBase
 
     public bool IsShopMaster { get; set; }
 
-    public bool IsEmpty => IsNew && string.IsNullOrEmpty(SamName);
+    /// <summary>True as long as the object was never stored.</summary>
+    public bool IsEmpty => IsNew;
 
     /// <summary>The groups the user is a member of.</summary>
     public IReadOnlyList<WebUserGroup> Groups => WebProject.UserManager.GetUserGroupsOfUser(this);

@@ -35,7 +35,8 @@ public class WebUserGroup : WebEntityBase
 
     public bool IsActiveDirectoryGroup { get; set; }
 
-    public bool IsEmpty => IsNew && string.IsNullOrEmpty(Name);
+    /// <summary>True as long as the object was never stored.</summary>
+    public bool IsEmpty => IsNew;
 
     public IReadOnlyList<WebUser> Users => WebProject.UserManager.GetUsersOfUserGroup(this);
 
