@@ -78,3 +78,111 @@ CREATE TABLE [PagePermission] (
     [Entail] BIT NOT NULL DEFAULT 0,
     CONSTRAINT [PK_PagePermission] PRIMARY KEY ([ID])
 )
+GO
+-- Page content and assets (Webbing.PageContent, Webbing.Assets): a page holds containers, a container
+-- paragraphs, a paragraph columns, a column articles; assets are the project's images and files in
+-- categories.
+CREATE TABLE [Container] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [PageID] INT NOT NULL,
+    [AreaName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [CssClass] NVARCHAR(500) NULL,
+    [InlineCss] NTEXT NULL,
+    CONSTRAINT [PK_Container] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_Container_PageID] ON [Container] ([PageID])
+GO
+CREATE TABLE [Paragraph] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [PageID] INT NOT NULL,
+    [ContainerID] INT NOT NULL,
+    [AreaName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [CssClass] NVARCHAR(500) NULL,
+    [InlineCss] NTEXT NULL,
+    CONSTRAINT [PK_Paragraph] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_Paragraph_PageID] ON [Paragraph] ([PageID])
+GO
+CREATE TABLE [ParagraphColumn] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [PageID] INT NOT NULL,
+    [ContainerID] INT NOT NULL,
+    [ParagraphID] INT NOT NULL,
+    [AreaName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [CssClass] NVARCHAR(500) NULL,
+    [InlineCss] NTEXT NULL,
+    CONSTRAINT [PK_ParagraphColumn] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_ParagraphColumn_PageID] ON [ParagraphColumn] ([PageID])
+GO
+CREATE TABLE [Article] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [PageID] INT NOT NULL,
+    [ContainerID] INT NOT NULL,
+    [ParagraphID] INT NOT NULL,
+    [ParagraphColumnID] INT NOT NULL,
+    [AreaName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [CssClass] NVARCHAR(500) NULL,
+    [InlineCss] NTEXT NULL,
+    [Name] NVARCHAR(500) NULL,
+    [StyleName] NVARCHAR(255) NULL,
+    [EditorType] INT NOT NULL DEFAULT 0,
+    [ItemTemplateName] NVARCHAR(255) NULL,
+    [Active] BIT NOT NULL DEFAULT 1,
+    [AlwaysBuild] BIT NOT NULL DEFAULT 0,
+    [ActiveBegin] DATETIME NULL,
+    [ActiveEnd] DATETIME NULL,
+    [RssFlag] BIT NOT NULL DEFAULT 0,
+    [Excerpt] NTEXT NULL,
+    [TargetArticleID] INT NOT NULL DEFAULT 0,
+    [FieldValues] NTEXT NULL,
+    [CreateDate] DATETIME NULL,
+    [ModifyDate] DATETIME NULL,
+    CONSTRAINT [PK_Article] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_Article_PageID] ON [Article] ([PageID])
+GO
+CREATE TABLE [AssetCategory] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Type] INT NOT NULL,
+    [Name] NVARCHAR(255) NOT NULL,
+    [UIName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_AssetCategory] PRIMARY KEY ([ID])
+)
+GO
+CREATE TABLE [Asset] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(255) NULL,
+    [Type] INT NOT NULL,
+    [CategoryID] INT NOT NULL DEFAULT 0,
+    [Name] NVARCHAR(500) NULL,
+    [Description] NTEXT NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [Compression] INT NOT NULL DEFAULT 0,
+    [SourceFileName] NVARCHAR(500) NULL,
+    [WorkingCopyFileName] NVARCHAR(500) NULL,
+    [VisualOutputFileName] NVARCHAR(500) NULL,
+    [AlternativeVirtualRelativeOutputFolder] NVARCHAR(500) NULL,
+    [LastImportedFilePath] NVARCHAR(1000) NULL,
+    [Width] INT NOT NULL DEFAULT 0,
+    [Height] INT NOT NULL DEFAULT 0,
+    [IsNotDeletable] BIT NOT NULL DEFAULT 0,
+    [CreateDate] DATETIME NULL,
+    [ModifyDate] DATETIME NULL,
+    CONSTRAINT [PK_Asset] PRIMARY KEY ([ID])
+)

@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 /// The page tree of a website project: reads the pages from [Page] (once, until a change clears
 /// the cache), answers the tree's questions and makes new pages.
 /// </summary>
-public class WebPageManager
+public partial class WebPageManager
 {
     private readonly object _lock = new();
     private Dictionary<int, WebPage>? _pages;
