@@ -59,11 +59,16 @@ public class WebFileAsset : WebAsset
     }
 
     /// <summary>The address of the file in the output, from the site's root: "/media/files/&lt;folder&gt;/&lt;name&gt;".</summary>
-    public string CalculateRelativeVirtualOutputFilePath()
+    public string CalculateRelativeVirtualOutputFilePath() => OutputFolder + (VisualOutputFileName ?? SourceFileName);
+
+    /// <summary>The output folder of the file, from the site's root, ending in "/".</summary>
+    internal string OutputFolder
     {
-        var folder = string.IsNullOrWhiteSpace(AlternativeVirtualRelativeOutputFolder) ? RelativeFolder : AlternativeVirtualRelativeOutputFolder!.Replace('\\', '/').Trim('/');
-        var parts = new[] { @"media", @"files", folder, VisualOutputFileName ?? SourceFileName }.Where(p => !string.IsNullOrEmpty(p));
-        return @"/" + string.Join(@"/", parts);
+        get
+        {
+            var folder = string.IsNullOrWhiteSpace(AlternativeVirtualRelativeOutputFolder) ? RelativeFolder : AlternativeVirtualRelativeOutputFolder!.Replace('\\', '/').Trim('/');
+            return @"/media/files/" + (folder.Length == 0 ? string.Empty : folder + @"/");
+        }
     }
 
     protected override void DeleteFiles()

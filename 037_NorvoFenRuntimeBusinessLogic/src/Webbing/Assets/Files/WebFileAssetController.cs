@@ -17,18 +17,12 @@ public class WebFileAssetController
     public string LookupUniqueDestinationFileName(string fileName)
     {
         var valid = WebAssetManager.MakeValidFileName(fileName);
-        var folder = outputFolder(FileAsset);
+        var folder = FileAsset.OutputFolder;
         var taken = new HashSet<string>(
             FileAsset.WebProject.AssetManager.GetAllFileAssets()
-                .Where(a => a.ID != FileAsset.ID && outputFolder(a).Equals(folder, StringComparison.OrdinalIgnoreCase))
+                .Where(a => a.ID != FileAsset.ID && a.OutputFolder.Equals(folder, StringComparison.OrdinalIgnoreCase))
                 .Select(a => a.VisualOutputFileName ?? a.SourceFileName ?? string.Empty),
             StringComparer.OrdinalIgnoreCase);
         return WebAssetManager.MakeUniqueName(valid, taken.Contains);
-    }
-
-    private static string outputFolder(WebFileAsset asset)
-    {
-        var path = asset.CalculateRelativeVirtualOutputFilePath();
-        return path.Substring(0, path.LastIndexOf('/') + 1);
     }
 }
