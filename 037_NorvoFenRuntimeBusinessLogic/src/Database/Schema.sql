@@ -79,8 +79,21 @@ CREATE TABLE [PagePermission] (
     CONSTRAINT [PK_PagePermission] PRIMARY KEY ([ID])
 )
 GO
+CREATE TABLE [Attribute] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [PageID] INT NOT NULL DEFAULT 0,
+    [Name] NVARCHAR(255) NOT NULL,
+    [Value] NTEXT NULL,
+    [Entail] BIT NOT NULL DEFAULT 1,
+    [CategoryName] NVARCHAR(255) NULL,
+    [UIName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [IsTemplateAttribute] BIT NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_Attribute] PRIMARY KEY ([ID])
+)
+GO
 -- Page content and assets (Webbing.PageContent, Webbing.Assets): a page holds containers, a container
--- paragraphs, a paragraph columns, a column articles; assets are the project's images and files in
+-- paragraphs, a paragraph columns, a column articles ([PageItem]); assets are the project's images and files in
 -- categories.
 CREATE TABLE [Container] (
     [ID] INT IDENTITY(1,1) NOT NULL,
@@ -124,7 +137,7 @@ CREATE TABLE [ParagraphColumn] (
 GO
 CREATE INDEX [IX_ParagraphColumn_PageID] ON [ParagraphColumn] ([PageID])
 GO
-CREATE TABLE [Article] (
+CREATE TABLE [PageItem] (
     [ID] INT IDENTITY(1,1) NOT NULL,
     [ObjectID] NVARCHAR(64) NULL,
     [PageID] INT NOT NULL,
@@ -136,6 +149,7 @@ CREATE TABLE [Article] (
     [CssClass] NVARCHAR(500) NULL,
     [InlineCss] NTEXT NULL,
     [Name] NVARCHAR(500) NULL,
+    [Index] NVARCHAR(500) NULL,
     [StyleName] NVARCHAR(255) NULL,
     [EditorType] INT NOT NULL DEFAULT 0,
     [ItemTemplateName] NVARCHAR(255) NULL,
@@ -149,10 +163,10 @@ CREATE TABLE [Article] (
     [FieldValues] NTEXT NULL,
     [CreateDate] DATETIME NULL,
     [ModifyDate] DATETIME NULL,
-    CONSTRAINT [PK_Article] PRIMARY KEY ([ID])
+    CONSTRAINT [PK_PageItem] PRIMARY KEY ([ID])
 )
 GO
-CREATE INDEX [IX_Article_PageID] ON [Article] ([PageID])
+CREATE INDEX [IX_PageItem_PageID] ON [PageItem] ([PageID])
 GO
 CREATE TABLE [AssetCategory] (
     [ID] INT IDENTITY(1,1) NOT NULL,

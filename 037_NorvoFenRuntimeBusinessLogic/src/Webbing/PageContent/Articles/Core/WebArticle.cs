@@ -14,7 +14,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 
 /// <summary>
-/// An article (a widget placed on a page), one row of [Article]. It lies in a paragraph column and
+/// An article (a widget placed on a page), one row of [PageItem] (<see cref="PageItem.RealTableName"/>). It lies in a paragraph column and
 /// is rendered by its article style (StyleName, ItemTemplateName) from its field values. The field
 /// values are kept as name/text pairs in the column [FieldValues] as
 /// <c>&lt;fieldValues&gt;&lt;field name="..."&gt;text&lt;/field&gt;...&lt;/fieldValues&gt;</c>.
@@ -23,7 +23,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 /// </summary>
 public class WebArticle : PageContentEntityBase
 {
-    public const string ArticleTableName = @"Article";
+    public const string ArticleTableName = PageItem.RealTableName;
 
     /// <summary>Field names that every article has, whatever its style.</summary>
     public static readonly IReadOnlyCollection<string> PrimaryFieldNames =
@@ -53,6 +53,9 @@ public class WebArticle : PageContentEntityBase
 
     /// <summary>The name to show: the name, else the style name.</summary>
     public string NameIntelligent => string.IsNullOrWhiteSpace(Name) ? StyleName ?? $@"#{ID}" : Name!;
+
+    /// <summary>Words under which the article is found (search index).</summary>
+    public string? Index { get; set; }
 
     public string? StyleName { get; set; }
 
@@ -167,7 +170,7 @@ public class WebArticle : PageContentEntityBase
         WebProject.CheckThrowCanStoreContent();
         if (IsNew) throw new InvalidOperationException("Ein neuer Artikel hat noch keine Position zum Speichern.");
         var querier = Querier;
-        querier.ExecuteNonQuery("UPDATE [Article] SET [OrderPosition] = @OrderPosition WHERE [ID] = @ID",
+        querier.ExecuteNonQuery("UPDATE [PageItem] SET [OrderPosition] = @OrderPosition WHERE [ID] = @ID",
             querier.CreateParameterCollection(querier.CreateParameter("@OrderPosition", OrderPosition), querier.CreateParameter("@ID", ID)),
             new DataCacheInformation(ArticleTableName));
     }
@@ -205,7 +208,7 @@ public class WebArticle : PageContentEntityBase
         {
             // A symbolic link edits its target's values.
             var querier = Querier;
-            querier.ExecuteNonQuery("UPDATE [Article] SET [FieldValues] = @FieldValues, [ModifyDate] = @ModifyDate WHERE [ID] = @ID",
+            querier.ExecuteNonQuery("UPDATE [PageItem] SET [FieldValues] = @FieldValues, [ModifyDate] = @ModifyDate WHERE [ID] = @ID",
                 querier.CreateParameterCollection(
                     querier.CreateParameter("@FieldValues", xml),
                     querier.CreateParameter("@ModifyDate", now),
@@ -224,7 +227,7 @@ public class WebArticle : PageContentEntityBase
     {
         if (IsSymlink) return;
         var querier = Querier;
-        querier.ExecuteNonQuery("UPDATE [Article] SET [TargetArticleID] = 0, [FieldValues] = @FieldValues WHERE [TargetArticleID] = @ID",
+        querier.ExecuteNonQuery("UPDATE [PageItem] SET [TargetArticleID] = 0, [FieldValues] = @FieldValues WHERE [TargetArticleID] = @ID",
             querier.CreateParameterCollection(querier.CreateParameter("@FieldValues", ToXml(_fieldValues)), querier.CreateParameter("@ID", ID)),
             new DataCacheInformation(ArticleTableName));
     }
@@ -236,6 +239,7 @@ public class WebArticle : PageContentEntityBase
         ParagraphID = GetInt(row, "ParagraphID");
         ParagraphColumnID = GetInt(row, "ParagraphColumnID");
         Name = GetString(row, "Name");
+        Index = GetString(row, "Index");
         StyleName = GetString(row, "StyleName");
         EditorType = (ArticleEditorType)GetInt(row, "EditorType");
         ItemTemplateName = GetString(row, "ItemTemplateName");
@@ -257,7 +261,7 @@ public class WebArticle : PageContentEntityBase
     private string? readTargetFieldValues()
     {
         var querier = Querier;
-        var value = querier.ExecuteValue("SELECT [FieldValues] FROM [Article] WHERE [ID] = @ID",
+        var value = querier.ExecuteValue("SELECT [FieldValues] FROM [PageItem] WHERE [ID] = @ID",
             querier.CreateParameterCollection(querier.CreateParameter("@ID", TargetArticleID)),
             new DataCacheInformation(ArticleTableName));
         return value == null || value == DBNull.Value ? null : Convert.ToString(value);
@@ -270,6 +274,7 @@ public class WebArticle : PageContentEntityBase
         row["ParagraphID"] = ParagraphID;
         row["ParagraphColumnID"] = ParagraphColumnID;
         row["Name"] = ToDb(Name);
+        row["Index"] = ToDb(Index);
         row["StyleName"] = ToDb(StyleName);
         row["EditorType"] = (int)EditorType;
         row["ItemTemplateName"] = ToDb(ItemTemplateName);
@@ -293,6 +298,7 @@ public class WebArticle : PageContentEntityBase
         ParagraphID = source.ParagraphID;
         ParagraphColumnID = source.ParagraphColumnID;
         Name = source.Name;
+        Index = source.Index;
         StyleName = source.StyleName;
         EditorType = source.EditorType;
         ItemTemplateName = source.ItemTemplateName;

@@ -24,7 +24,7 @@ public class WebArticleManager
     public static bool IsItemActive(WebArticle? article) => article != null && article.IsActiveNow;
 
     /// <summary>Sets the given values on a new article (a null value removes the field).</summary>
-    public static void FillInitialValues(WebArticle article, IDictionary<string, object?>? values)
+    public static void FillInitialValues(WebArticle article, IEnumerable<KeyValuePair<string, string>>? values)
     {
         if (article == null) throw new ArgumentNullException(nameof(article));
         if (values == null) return;
