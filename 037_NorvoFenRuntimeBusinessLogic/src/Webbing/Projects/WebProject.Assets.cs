@@ -5,7 +5,5 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 // The project's images and files (Webbing.Assets).
 public partial class WebProject
 {
-    private WebAssetManager? _assetManager;
-
-    public WebAssetManager AssetManager => _assetManager ??= new WebAssetManager(this);
+    public WebAssetManager AssetManager => AreaState(() => new WebAssetManager(this));
 }

@@ -8,16 +8,11 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 // What a page holds: containers, paragraphs, paragraph columns and articles (Webbing.PageContent).
 public partial class WebProject
 {
-    private WebArticleManager? _articleManager;
-    private WebContainerManager? _containerManager;
-    private WebParagraphManager? _paragraphManager;
-    private WebParagraphColumnManager? _paragraphColumnManager;
+    public WebArticleManager ArticleManager => AreaState(() => new WebArticleManager(this));
 
-    public WebArticleManager ArticleManager => _articleManager ??= new WebArticleManager(this);
+    public WebContainerManager ContainerManager => AreaState(() => new WebContainerManager(this));
 
-    public WebContainerManager ContainerManager => _containerManager ??= new WebContainerManager(this);
+    public WebParagraphManager ParagraphManager => AreaState(() => new WebParagraphManager(this));
 
-    public WebParagraphManager ParagraphManager => _paragraphManager ??= new WebParagraphManager(this);
-
-    public WebParagraphColumnManager ParagraphColumnManager => _paragraphColumnManager ??= new WebParagraphColumnManager(this);
+    public WebParagraphColumnManager ParagraphColumnManager => AreaState(() => new WebParagraphColumnManager(this));
 }

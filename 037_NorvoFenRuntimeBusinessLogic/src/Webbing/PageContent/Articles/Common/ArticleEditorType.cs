@@ -1,7 +1,7 @@
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 
 /// <summary>
-/// Which editor the program opens for an article (stored in [Article].[EditorType]); an article
+/// Which editor the program opens for an article (stored in [PageItem].[EditorType]); an article
 /// style names it. The values are the kinds of editor that the callers name.
 /// </summary>
 public enum ArticleEditorType
