@@ -5,6 +5,8 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -128,6 +130,29 @@ public sealed class PageContentTests : IDisposable
         var kept = _project.ArticleManager.GetArticleByID(link.ID)!;
         Assert.False(kept.IsSymlink);
         Assert.Equal("Hauptstraße 2", kept.Values["text"]);
+    }
+
+    [Fact]
+    public void LinksToAnArticleArePutOnManyPagesAndTakenOffAgain()
+    {
+        var home = AddPage(_project, "Start");
+        var news = AddPage(_project, "Neues");
+        var contact = AddPage(_project, "Kontakt");
+        var original = AddArticle(_project, AddColumn(_project, home), "Hinweis");
+        var newsColumn = AddColumn(_project, news);
+        AddArticle(_project, newsColumn, "Meldung");
+        var controller = new EntitySymlinkCopyController(_project);
+
+        var result = controller.MassCopyToPages(StoreInformation.All, original, new[] { home.ID, news.ID, contact.ID }, true);
+
+        Assert.Equal(2, result.AddedCount);
+        Assert.Equal(new[] { home.ID }, result.NotCopiedInfos.Select(i => i.PageID));
+        Assert.Equal(new[] { "Hinweis", "Meldung" }, newsColumn.GetArticles().Select(a => a.Name));
+        Assert.True(_project.ArticleManager.GetArticleByID(original.ID)!.IsTarget);
+
+        Assert.Equal(1, controller.MassRemoveFromPages(StoreInformation.All, original.ID, SymlinkElementType.Article, new[] { contact.ID }));
+        Assert.Empty(_project.ContainerManager.GetContainersForPage(contact));
+        Assert.Equal(2, _project.ArticleManager.GetArticles(news, false).Count);
     }
 
     [Fact]

@@ -8,6 +8,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -21,7 +22,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 /// A symbolic link (TargetArticleID &gt; 0) has no values of its own: it shows and edits the
 /// values of its target article.
 /// </summary>
-public class WebArticle : PageContentEntityBase
+public class WebArticle : PageContentEntityBase, ISymlinkableEntity
 {
     public const string ArticleTableName = PageItem.RealTableName;
 
@@ -81,6 +82,20 @@ public class WebArticle : PageContentEntityBase
     public int TargetArticleID { get; set; }
 
     public bool IsSymlink => TargetArticleID > 0;
+
+    /// <summary>True when other articles link to this one.</summary>
+    public bool IsTarget =>
+        !IsNew && PageContentQuery.Count(WebProject, ArticleTableName, "[TargetArticleID] = @ID", ("@ID", ID)) > 0;
+
+    public bool IsSymlinkIntelligent() => IsSymlink && WebProject.ArticleManager.GetArticleByID(TargetArticleID) != null;
+
+    public bool IsTargetIntelligent() => !IsSymlink && IsTarget;
+
+    public bool IsStandaloneSymlink() => IsSymlink && WebProject.ArticleManager.GetArticleByID(TargetArticleID) == null;
+
+    SymlinkElementType ISymlinkableEntity.SymlinkElementType => SymlinkElementType.Article;
+
+    int ISymlinkableEntity.SymlinkOriginalID => IsSymlink ? TargetArticleID : ID;
 
     public bool IsEmpty => IsNew && string.IsNullOrEmpty(StyleName) && _fieldValues.Count == 0;
 
