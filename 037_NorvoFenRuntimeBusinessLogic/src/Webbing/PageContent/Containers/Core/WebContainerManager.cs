@@ -24,8 +24,10 @@ public class WebContainerManager
         new(PageContentQuery.Read(WebProject, WebContainer.ContainerTableName, "[PageID] = @PageID", () => new WebContainer(WebProject), ("@PageID", pageID)));
 
     /// <summary>The containers in one area of a page, in their order.</summary>
-    public WebContainerCollection GetContainersForPageAndArea(WebPage page, string? areaName) =>
-        new(GetContainersForPage(page).Where(c => string.Equals(c.AreaName ?? string.Empty, areaName ?? string.Empty, StringComparison.OrdinalIgnoreCase)));
+    public WebContainerCollection GetContainersForPageAndArea(WebPage page, string? areaName) => GetContainersForPageAndArea(page?.ID ?? 0, areaName);
+
+    public WebContainerCollection GetContainersForPageAndArea(int pageID, string? areaName) =>
+        new(GetContainersForPage(pageID).Where(c => string.Equals(c.AreaName ?? string.Empty, areaName ?? string.Empty, StringComparison.OrdinalIgnoreCase)));
 
     public WebParagraphCollection GetParagraphsForContainer(WebContainer container) => GetParagraphsForContainer(container?.ID ?? 0);
 
