@@ -175,6 +175,12 @@ public sealed class PageContentTests : IDisposable
         Assert.Null(_project.ParagraphColumnManager.GetParagraphColumnByID(column.ID));
         Assert.Empty(_project.ContainerManager.GetContainersForPage(home));
 
+        // Deleting a page deletes its content.
+        var otherArticle = AddArticle(_project, AddColumn(_project, other), "Weg");
+        other.Delete(StoreInformation.All);
+        Assert.Null(_project.ArticleManager.GetArticleByID(otherArticle.ID));
+        Assert.Empty(_project.ContainerManager.GetContainersForPage(other.ID));
+
         _project.Close(WaitFinishedInfo.None, true);
         _project = _fixture.Open(ReadOnlyMode.ReadOnly);
         Assert.Throws<InvalidOperationException>(() => new WebContainer(_project) { Page = _project.PageManager.GetPageByID(home.ID), AreaName = "content" }.Store());

@@ -203,7 +203,7 @@ public class WebPage : WebEntityBase
         WebProject.PageManager.ClearCache();
     }
 
-    /// <summary>Deletes the page with all its sub-pages, their permissions and rewrite infos.</summary>
+    /// <summary>Deletes the page with all its sub-pages, their content, permissions and rewrite infos.</summary>
     public override void Delete(StoreInformation storeInformation)
     {
         base.Delete(storeInformation);
@@ -216,6 +216,8 @@ public class WebPage : WebEntityBase
         {
             child.Delete(storeInformation);
         }
+
+        foreach (var container in WebProject.ContainerManager.GetContainersForPage(ID)) container.Delete(storeInformation);
 
         var querier = Querier;
         var parameters = querier.CreateParameterCollection(querier.CreateParameter("@PageID", ID));
