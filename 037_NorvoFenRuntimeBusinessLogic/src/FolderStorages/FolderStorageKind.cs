@@ -9,4 +9,7 @@ public enum FolderStorageKind
     MiscSettings,
     Packaging,
     RootInstallationFolder,
+    GlobalLayouts,
+    Widgets,
+    GlobalProjectTemplates,
 }

@@ -32,6 +32,17 @@ public sealed class FolderStorageManager
     public DirectoryInfo MiscSettingsFolderPath =>
         get(FolderStorageKind.MiscSettings, null, @"Settings");
 
+    /// <summary>The layouts the user downloaded, one sub-folder each (see CORE.md, "Layouts").</summary>
+    public DirectoryInfo GlobalLayoutsFolder =>
+        get(FolderStorageKind.GlobalLayouts, null, @"Layouts");
+
+    /// <summary>The article styles (widgets) the user downloaded, one sub-folder each.</summary>
+    public DirectoryInfo WidgetsFolder =>
+        get(FolderStorageKind.Widgets, null, @"Widgets");
+
+    public DirectoryInfo GlobalProjectTemplatesFolder =>
+        get(FolderStorageKind.GlobalProjectTemplates, null, @"ProjectTemplates");
+
     /// <summary>The packaging folder of the installation; null when none is known.</summary>
     public DirectoryInfo? PackagingFolder
     {

@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 /// persistence and environment. (Part 1 of the core holds the environments it uses; the preview,
 /// layout, font and widget environments join with their areas.)
 /// </summary>
-public sealed class WebProjectContext
+public sealed partial class WebProjectContext
 {
     public ICachingEnvironment? CachingEnvironment { get; set; }
 

@@ -1,0 +1,31 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesReading;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
+
+/// <summary>
+/// The article styles a project's articles are rendered with (<c>project.StyleManager</c>): those of
+/// the project, the user's widgets and the project's layout, read once until <see cref="ClearCache"/>.
+/// </summary>
+public sealed class WebStyleManager
+{
+    private readonly WebProject _project;
+    private ScopedArticleStyles? _styles;
+
+    public WebStyleManager(WebProject project)
+    {
+        _project = project ?? throw new ArgumentNullException(nameof(project));
+    }
+
+    public IReadOnlyList<WebArticleStyle> GetAllArticleStyles() => styles.AllStyles.Select(s => s.Style).ToArray();
+
+    /// <summary>The style of that name (case-insensitive); null when there is none.</summary>
+    public WebArticleStyle? GetArticleStyleByName(string? name) => styles.GetStyleByName(name);
+
+    public void ClearCache() => _styles = null;
+
+    private ScopedArticleStyles styles =>
+        _styles ??= new ScopedStylesReadController(_project.Context.GetFolderScopeSearchContext(_project), _project.Context.WidgetDownloader)
+            .ReadAllArticleStyles();
+}

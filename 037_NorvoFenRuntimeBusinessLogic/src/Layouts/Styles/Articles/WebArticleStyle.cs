@@ -1,0 +1,129 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
+
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
+
+/// <summary>
+/// An article style (widget): how articles of one kind are rendered. A folder with widget.json
+/// and one HTML file per item template:
+/// <code>
+/// { "name": "text", "uiName": "Text", "version": "1.0", "description": "...",
+///   "defaultItemTemplateName": "standard", "allowedAreaNames": [ "content" ], "isDeprecated": false,
+///   "itemTemplates": [ { "fileNameNoExt": "standard", "uiName": "Standard", "requiredPageFileType": ".html" } ] }
+/// </code>
+/// Without "itemTemplates" every *.html file of the folder is one (named by its file name).
+/// </summary>
+public sealed class WebArticleStyle
+{
+    public const string JsonFileName = @"widget.json";
+
+    public string? Name { get; set; }
+
+    public string? UIName { get; set; }
+
+    /// <summary>The name to show: the UI name, else the name.</summary>
+    public string? UINameIntelligent => string.IsNullOrWhiteSpace(UIName) ? Name : UIName;
+
+    public string? Description { get; set; }
+
+    public Version Version { get; set; } = new(1, 0);
+
+    public string? DefaultItemTemplateName { get; set; }
+
+    public string[] AllowedAreaNames { get; set; } = Array.Empty<string>();
+
+    public bool IsDeprecated { get; set; }
+
+    public List<ItemTemplate> ItemTemplates { get; } = new();
+
+    public string? LoadedFromJsonFilePath { get; set; }
+
+    public string? LoadedFromJsonFolderPath => LoadedFromJsonFilePath == null ? null : Path.GetDirectoryName(LoadedFromJsonFilePath);
+
+    public FolderScope LoadedFromScope { get; set; }
+
+    /// <summary>The template with that name; the default one (else the first) when the name is empty or unknown.</summary>
+    public ItemTemplate? GetItemTemplate(string? fileNameNoExt) =>
+        ItemTemplates.FirstOrDefault(t => t.FileNameNoExt.Equals(fileNameNoExt ?? string.Empty, StringComparison.OrdinalIgnoreCase)) ??
+        ItemTemplates.FirstOrDefault(t => t.FileNameNoExt.Equals(DefaultItemTemplateName ?? string.Empty, StringComparison.OrdinalIgnoreCase)) ??
+        ItemTemplates.FirstOrDefault();
+
+    public static WebArticleStyle LoadFromJsonFile(string filePath, FolderScope scope)
+    {
+        var json = JObject.Parse(File.ReadAllText(filePath));
+        var folder = Path.GetDirectoryName(filePath)!;
+        var style = new WebArticleStyle
+        {
+            Name = (string?)json["name"] ?? new DirectoryInfo(folder).Name,
+            UIName = (string?)json["uiName"],
+            Description = (string?)json["description"],
+            Version = Version.TryParse((string?)json["version"], out var v) ? v : new Version(1, 0),
+            DefaultItemTemplateName = (string?)json["defaultItemTemplateName"],
+            AllowedAreaNames = (json["allowedAreaNames"] as JArray)?.Select(a => (string?)a ?? string.Empty).ToArray() ?? Array.Empty<string>(),
+            IsDeprecated = (bool?)json["isDeprecated"] ?? false,
+            LoadedFromJsonFilePath = filePath,
+            LoadedFromScope = scope,
+        };
+
+        var declared = (json["itemTemplates"] as JArray)?.OfType<JObject>()
+            .Select(t => (name: (string?)t["fileNameNoExt"] ?? string.Empty, ui: (string?)t["uiName"], type: (string?)t["requiredPageFileType"] ?? @".html"))
+            .ToArray();
+        var templates = declared ?? Directory.GetFiles(folder, "*.html").OrderBy(f => f, StringComparer.OrdinalIgnoreCase)
+            .Select(f => (name: Path.GetFileNameWithoutExtension(f), ui: (string?)null, type: @".html")).ToArray();
+
+        foreach (var (name, ui, type) in templates)
+        {
+            var templateFile = Path.Combine(folder, name + type);
+            style.ItemTemplates.Add(new ItemTemplate
+            {
+                ArticleStyleName = style.Name!,
+                FileNameNoExt = name,
+                UIName = ui ?? name,
+                RequiredPageFileType = type,
+                ReadFromFilePath = templateFile,
+                TextCode = File.Exists(templateFile) ? File.ReadAllText(templateFile) : string.Empty,
+            });
+        }
+
+        return style;
+    }
+
+    /// <summary>Writes widget.json (and, with <paramref name="onlyJson"/> false, the item templates' files beside it).</summary>
+    public void StoreToJsonFile(string filePath, bool onlyJson)
+    {
+        var folder = Path.GetDirectoryName(filePath)!;
+        Directory.CreateDirectory(folder);
+        var json = new JObject
+        {
+            ["name"] = Name,
+            ["uiName"] = UIName,
+            ["version"] = Version.ToString(),
+            ["description"] = Description,
+            ["defaultItemTemplateName"] = DefaultItemTemplateName,
+            ["allowedAreaNames"] = new JArray(AllowedAreaNames.Cast<object>().ToArray()),
+            ["isDeprecated"] = IsDeprecated,
+            ["itemTemplates"] = new JArray(ItemTemplates.Select(t => new JObject
+            {
+                ["fileNameNoExt"] = t.FileNameNoExt,
+                ["uiName"] = t.UIName,
+                ["requiredPageFileType"] = t.RequiredPageFileType,
+            })),
+        };
+        File.WriteAllText(filePath, json.ToString(Formatting.Indented));
+        if (!onlyJson)
+        {
+            foreach (var template in ItemTemplates)
+            {
+                var templateFile = Path.Combine(folder, template.FileNameNoExt + template.RequiredPageFileType);
+                File.WriteAllText(templateFile, template.TextCode);
+                template.ReadFromFilePath = templateFile;
+            }
+        }
+
+        LoadedFromJsonFilePath = filePath;
+    }
+
+    public override string ToString() => $"{Name} {Version} ({LoadedFromScope})";
+}

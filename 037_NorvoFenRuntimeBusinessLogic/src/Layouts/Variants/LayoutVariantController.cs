@@ -1,0 +1,50 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
+
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
+
+/// <summary>Operations on the variants of a layout.</summary>
+public static class LayoutVariantController
+{
+    /// <summary>
+    /// Copies a variant the user may not change into a new automatic variant in the given folder
+    /// (the project's "layouts" folder) and returns the copy's folder. Load the variant from there
+    /// and point the project's settings at it.
+    /// </summary>
+    public static DirectoryInfo RecordAutomaticVariant(Layout layout, LayoutVariant variant, DirectoryInfo parentFolderPath)
+    {
+        if (layout == null) throw new ArgumentNullException(nameof(layout));
+        if (variant == null) throw new ArgumentNullException(nameof(variant));
+        if (parentFolderPath == null) throw new ArgumentNullException(nameof(parentFolderPath));
+
+        var baseName = $"{layout.FolderNameIntelligent}-{variant.FolderNameIntelligent}-auto";
+        var target = new DirectoryInfo(Path.Combine(parentFolderPath.FullName, baseName));
+        for (var index = 2; target.Exists; index++)
+        {
+            target = new DirectoryInfo(Path.Combine(parentFolderPath.FullName, $"{baseName}-{index}"));
+        }
+
+        copyFolder(variant.BaseFolderPath, target);
+
+        var copy = new LayoutVariant(target);
+        foreach (var value in variant.Values)
+        {
+            var copied = copy.GetValue(new LayoutVariantGetValueInfo { ItemUniqueID = value.ItemUniqueID });
+            copied.Value = value.Value;
+            copied.ManuallyModified = value.ManuallyModified;
+        }
+
+        copy.IsAutomatic = true;
+        copy.IsProtected = false;
+        copy.LayoutFolderName = layout.FolderNameIntelligent;
+        copy.Store();
+        return target;
+    }
+
+    private static void copyFolder(DirectoryInfo source, DirectoryInfo target)
+    {
+        target.Create();
+        if (!source.Exists) return;
+        foreach (var file in source.GetFiles()) file.CopyTo(Path.Combine(target.FullName, file.Name), true);
+        foreach (var folder in source.GetDirectories()) copyFolder(folder, new DirectoryInfo(Path.Combine(target.FullName, folder.Name)));
+    }
+}
