@@ -92,11 +92,12 @@ public partial class WebProject
     }
 
     /// <summary>
-    /// The variant of the project's layout (SettingsLayout.VariantFolderName); null when there is
-    /// no layout or the selected variant is not found. When no variant is selected, the layout's
-    /// first variant (<paramref name="fallbackToFirstVariant"/>) or null.
+    /// The variant of the project's layout: the one SettingsLayout.VariantFolderName selects, the
+    /// layout's first one when none is selected; null when there is no layout (or variant). A
+    /// selected variant that is not found gives null with <paramref name="returnNullIfSelectedNotFound"/>,
+    /// else the layout's first variant.
     /// </summary>
-    public LayoutVariant? GetVariant(bool fallbackToFirstVariant = true)
+    public LayoutVariant? GetVariant(bool returnNullIfSelectedNotFound = true)
     {
         var layout = GetLayout(false);
         if (layout == null) return null;
@@ -104,10 +105,9 @@ public partial class WebProject
         var folderName = SettingsLayout.VariantFolderName?.Trim();
         if (!string.IsNullOrEmpty(folderName))
         {
-            return LayoutAndVariantLocator.FindVariant(layout, folderName);
+            var selected = LayoutAndVariantLocator.FindVariant(layout, folderName);
+            if (selected != null || returnNullIfSelectedNotFound) return selected;
         }
-
-        if (!fallbackToFirstVariant) return null;
 
         var folders = new FolderScopeSearchHelper(Context.GetFolderScopeSearchContext(this, layout))
             .GetFolders(FolderKind.LayoutVariants, FolderSortOrder.OfDisplay);

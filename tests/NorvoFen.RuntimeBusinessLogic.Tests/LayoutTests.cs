@@ -1,0 +1,246 @@
+using System.Diagnostics;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using NorvoFen.BackendRuntime.WebApiAccessor;
+using NorvoFen.BackendRuntime.WebApiAccessor.Models;
+using NorvoFen.BackendRuntime.WebApiAccessor.Models.Layouts;
+using NorvoFen.RuntimeBusinessLogic.FolderStorages;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using Zeta.VoyagerLibrary.Core.Common.IO.Compression;
+using ZetaShortPaths;
+
+namespace NorvoFen.RuntimeBusinessLogic.Tests;
+
+public sealed class LayoutTests : IDisposable
+{
+    private readonly ProjectFixture _fixture = new();
+    private readonly LayoutFolderEnvironment _environment;
+
+    public LayoutTests() => _environment = new LayoutFolderEnvironment(_fixture.Root);
+
+    public void Dispose() => _fixture.Dispose();
+
+    [Fact]
+    public void ANewProjectIsRenderedWithTheShippedLayoutItsConfigurationAndArticleStyles()
+    {
+        using var project = open();
+        var layout = project.GetLayout(throwOnNotExist: true)!;
+        Assert.Equal("plain", layout.FolderNameIntelligent);
+        Assert.Equal(FolderScope.Application, layout.Scope);
+        Assert.False(layout.IsLayoutIncomplete());
+        Assert.Contains("{{content}}", File.ReadAllText(layout.PageTemplateFilePath.FullName));
+        Assert.Equal(new Version(1, 0), layout.Configuration.Version);
+        var color = layout.Configuration.GetItemByUniqueID("main-color")!;
+        Assert.Equal("#225588", color.DefaultValue);
+        Assert.Equal("Breit", layout.Configuration.GetItemByUniqueID("content-width")!.TranslateListEntryFromValueToName("1200px"));
+
+        var variant = project.GetVariant(true)!;
+        Assert.Equal("standard", variant.FolderNameIntelligent);
+        Assert.False(variant.CanNormalUserEdit(layout));
+        Assert.Equal("#225588", variant.GetValue(new LayoutVariantGetValueInfo { ItemUniqueID = "main-color", Layout = layout }).Value);
+
+        var text = project.StyleManager.GetArticleStyleByName("TEXT")!;
+        Assert.Equal(FolderScope.Layout, text.LoadedFromScope);
+        Assert.Contains("{{field:text}}", text.GetItemTemplate(null)!.TextCode);
+        Assert.Equal(new[] { "image", "text" }, project.StyleManager.GetAllArticleStyles().Select(s => s.Name).OrderBy(n => n));
+    }
+
+    [Fact]
+    public void AChangedConfigurationValueGoesIntoAnAutomaticVariantAndIsReadBack()
+    {
+        using (var project = open())
+        {
+            var layout = project.GetLayout()!;
+            var variant = project.GetVariant(false)!;
+            Assert.Throws<InvalidOperationException>(() => variant.CheckThrowCanNormalUserEdit(layout));
+
+            // As the automation server's logo import does: a protected variant is copied into the project first.
+            var automatic = LayoutVariantController.RecordAutomaticVariant(layout, variant,
+                new DirectoryInfo(Path.Combine(project.BaseFolderPath!.FullName, "layouts")));
+            variant.Load(automatic);
+            var value = variant.GetValue(new LayoutVariantGetValueInfo { ItemUniqueID = "main-color", Layout = layout });
+            value.Value = "#aa0000";
+            value.ManuallyModified = true;
+            variant.CheckThrowCanNormalUserEdit(layout);
+            variant.Store();
+            project.SettingsLayout.VariantFolderName = automatic.Name;
+            project.SettingsLayout.Store();
+        }
+
+        using var again = open();
+        var layoutAgain = again.GetLayout()!;
+        var variantAgain = again.GetVariant(true)!;
+        Assert.Equal(FolderScope.Project, variantAgain.Scope);
+        Assert.True(variantAgain.IsAutomatic);
+        var read = variantAgain.GetValue(new LayoutVariantGetValueInfo { ItemUniqueID = "main-color", Layout = layoutAgain });
+        Assert.Equal("#aa0000", read.Value);
+        Assert.True(read.ManuallyModified);
+        Assert.Equal("#ffffff", variantAgain.GetValue(new LayoutVariantGetValueInfo { ItemUniqueID = "background-color", Layout = layoutAgain }).Value);
+        Assert.NotNull(again.LayoutAndVariantLocator.GetVariantByFolderName("plain", variantAgain.FolderNameIntelligent));
+        // The shipped variant stays as it was.
+        Assert.Equal("#225588", again.LayoutAndVariantLocator.FindVariant(layoutAgain, "standard")!
+            .GetValue(new LayoutVariantGetValueInfo { ItemUniqueID = "main-color", Layout = layoutAgain }).Value);
+    }
+
+    [Fact]
+    public async Task ANewerLayoutIsDownloadedFromTheBackendAndTheProjectUsesIt()
+    {
+        var data = Path.Combine(_fixture.Root.FullName, "backend");
+        writeLayoutZip(Path.Combine(data, "layouts", "plain", "2.0.zip"), "2.0");
+        using var server = await BackendProcess.StartAsync(data);
+        using var project = open();
+
+        // The steps of the programs' layout download (scheduler, automation server).
+        var first = checkDownload(server.BaseUrl, project.GetLayout(throwOnNotExist: true)!);
+        var result = Assert.Single(first.LayoutResults);
+        Assert.False(result.YourVersionIsUpToDate);
+        DecompressionHelper.DecompressFiles(result.ContentBytes,
+            Path.Combine(_environment.FolderStorageManager.GlobalLayoutsFolder.FullName, result.ContentFolderName));
+
+        var installed = project.GetLayout(throwOnNotExist: true)!;
+        Assert.Equal(FolderScope.GlobalOnly, installed.Scope);
+        Assert.Equal(new Version(2, 0), installed.Configuration.Version);
+        Assert.True(Assert.Single(checkDownload(server.BaseUrl, installed).LayoutResults).YourVersionIsUpToDate);
+    }
+
+    [Fact]
+    public void AProjectWithoutItsLayoutFailsWhereTheCallersCheck()
+    {
+        using var project = open();
+        project.SettingsLayout.LayoutFolderName = string.Empty;
+        project.SettingsLayout.Store();
+        Assert.Null(project.GetLayout(false));
+        Assert.Null(project.GetVariant(true));
+        Assert.Throws<InvalidOperationException>(() => project.GetLayout(throwOnNotExist: true));
+
+        project.SettingsLayout.LayoutFolderName = "corporate";
+        Assert.Null(project.GetLayout());
+        Assert.Null(project.LayoutAndVariantLocator.GetVariantByFolderName("corporate", "standard"));
+        Assert.Throws<InvalidOperationException>(() => project.GetLayout(throwOnNotExist: true));
+
+        // The upgrade makes an empty folder for the missing layout, so the download asks for all of it.
+        var created = project.GetLayout(attemptToCreateIfNotExists: true)!;
+        Assert.True(created.IsLayoutIncomplete());
+        Assert.Throws<FileNotFoundException>(() => created.Configuration);
+        var request = Assert.Single(LayoutDownloadRequestFactory.Create(created, null).LayoutInfos!);
+        Assert.True(request.IsIncomplete);
+        Assert.Equal("corporate", request.LayoutID);
+        // An incomplete folder is no layout to render with.
+        Assert.Null(project.GetLayout());
+    }
+
+    private WebProject open()
+    {
+        var project = new WebProject(new WebProjectContext { GlobalFolderEnvironment = _environment }, ReadOnlyMode.Off);
+        project.Load(new ZspFileOrDirectoryInfo(_fixture.ProjectFolder));
+        return project;
+    }
+
+    private static LayoutDownloadResponseApiModel checkDownload(string baseUrl, Layouts.Core.Layout layout)
+    {
+        var information = LayoutDownloadRequestFactory.Create(layout, new SafeApplicationEnvironmentInformation { VersionNo = "17.2" });
+        return new LayoutsRestApiManager(new ServerInformation { BaseUrl = baseUrl }).CheckDownloadLayoutSync(new LayoutDownloadRequestApiModel
+        {
+            DownloadOnlyRequestedLayouts = information.DownloadOnlyRequestedLayouts,
+            EnvironmentInfo = new LayoutEnvironmentInfoApiModel { VersionNo = information.EnvironmentInfo!.VersionNo },
+            LayoutInfos = information.LayoutInfos!.Select(i => new LayoutInfoApiModel
+            {
+                LayoutID = i.LayoutID,
+                LayoutFolderName = i.LayoutFolderName,
+                HaveLayoutVersionNumber = i.HaveLayoutVersionNumber,
+                IsIncomplete = i.IsIncomplete,
+            }).ToArray(),
+        });
+    }
+
+    private static void writeLayoutZip(string path, string version)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(path)!);
+        using var zip = ZipFile.Open(path, ZipArchiveMode.Create);
+        void add(string name, string text)
+        {
+            using var writer = new StreamWriter(zip.CreateEntry(name).Open());
+            writer.Write(text);
+        }
+
+        add("layout.json", $$"""{ "id": "plain", "name": "Schlicht", "version": "{{version}}", "items": [] }""");
+        add("templates/page.html", "<html><body>{{content}}</body></html>");
+    }
+
+    /// <summary>The global folders of a test: below the test's temporary folder.</summary>
+    private sealed class LayoutFolderEnvironment : IGlobalFolderEnvironment, IFolderStorageEnvironment
+    {
+        private readonly DirectoryInfo _root;
+
+        public LayoutFolderEnvironment(DirectoryInfo root)
+        {
+            _root = root;
+            FolderStorageManager = new FolderStorageManager(this);
+        }
+
+        public FolderStorageManager FolderStorageManager { get; }
+
+        public DirectoryInfo? GetAlternativeFolderPath(FolderStorageKind kind) => new(Path.Combine(_root.FullName, "global", kind.ToString()));
+
+        public string ExpandCommonUrlParameters(string url) => url;
+    }
+
+    /// <summary>The backend stand-in (stubs/NorvoFenBackend) on a free loopback port.</summary>
+    private sealed class BackendProcess : IDisposable
+    {
+        private Process _process = null!;
+
+        public string BaseUrl { get; private set; } = "";
+
+        public static async Task<BackendProcess> StartAsync(string dataFolder)
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", "NorvoFenBackend", "bin", output.Parent!.Name, "net10.0", "NorvoFenBackend.dll"));
+            var backend = new BackendProcess { BaseUrl = $"http://127.0.0.1:{port}" };
+            backend._process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{dataFolder}\" --url {backend.BaseUrl}")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            })!;
+            backend._process.OutputDataReceived += (_, _) => { };
+            backend._process.ErrorDataReceived += (_, _) => { };
+            backend._process.BeginOutputReadLine();
+            backend._process.BeginErrorReadLine();
+
+            for (var start = DateTime.UtcNow; ; await Task.Delay(100))
+            {
+                try
+                {
+                    using var client = new TcpClient();
+                    await client.ConnectAsync(IPAddress.Loopback, port);
+                    return backend;
+                }
+                catch (SocketException) when (DateTime.UtcNow - start < TimeSpan.FromSeconds(30) && !backend._process.HasExited)
+                {
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!_process.HasExited)
+            {
+                _process.Kill();
+                _process.WaitForExit(5000);
+            }
+
+            _process.Dispose();
+        }
+    }
+}
