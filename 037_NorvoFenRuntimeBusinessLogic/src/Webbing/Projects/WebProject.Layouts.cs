@@ -10,25 +10,8 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 /// <summary>The layout and variant of a website project (see CORE.md, "Layouts").</summary>
 public partial class WebProject
 {
-    private WebProjectSettingsLayout? _settingsLayout;
-    private string? _settingsLayoutFolder;
-    private WebStyleManager? _styleManager;
-    private string? _styleManagerFolder;
-
     /// <summary>The article styles of the project (project, widgets, layout), read once per loaded project.</summary>
-    public WebStyleManager StyleManager
-    {
-        get
-        {
-            if (_styleManager == null || _styleManagerFolder != BaseFolderPath?.FullName)
-            {
-                _styleManager = new WebStyleManager(this);
-                _styleManagerFolder = BaseFolderPath?.FullName;
-            }
-
-            return _styleManager;
-        }
-    }
+    public WebStyleManager StyleManager => AreaState(() => new WebStyleManager(this));
 
     /// <summary>The layout settings (settings/layout.xml), read when first asked for after a load.</summary>
     public WebProjectSettingsLayout SettingsLayout
@@ -36,15 +19,12 @@ public partial class WebProject
         get
         {
             if (!IsLoaded) throw notLoaded();
-            if (_settingsLayout == null || _settingsLayoutFolder != BaseFolderPath!.FullName)
+            return AreaState(() =>
             {
                 var settings = new WebProjectSettingsLayout(this);
                 settings.Load();
-                _settingsLayout = settings;
-                _settingsLayoutFolder = BaseFolderPath!.FullName;
-            }
-
-            return _settingsLayout;
+                return settings;
+            });
         }
     }
 

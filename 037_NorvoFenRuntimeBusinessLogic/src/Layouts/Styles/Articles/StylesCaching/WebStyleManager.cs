@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
 /// The article styles a project's articles are rendered with (<c>project.StyleManager</c>): those of
 /// the project, the user's widgets and the project's layout, read once until <see cref="ClearCache"/>.
 /// </summary>
-public sealed class WebStyleManager
+public sealed class WebStyleManager : IWebProjectAreaCache
 {
     private readonly WebProject _project;
     private ScopedArticleStyles? _styles;
