@@ -6,7 +6,7 @@ using NorvoFen.BackendRuntime.WebApiAccessor;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models.Layouts;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
@@ -118,8 +118,10 @@ public sealed class LayoutTests : IDisposable
         Assert.Null(project.GetVariant(true));
         Assert.Throws<InvalidOperationException>(() => project.GetLayout(throwOnNotExist: true));
 
+        Assert.False(IncompleteLayoutHelper.IsLayoutIncomplete(project));
         project.SettingsLayout.LayoutFolderName = "corporate";
         Assert.Null(project.GetLayout());
+        Assert.True(IncompleteLayoutHelper.IsLayoutIncomplete(project));
         Assert.Null(project.LayoutAndVariantLocator.GetVariantByFolderName("corporate", "standard"));
         Assert.Throws<InvalidOperationException>(() => project.GetLayout(throwOnNotExist: true));
 
@@ -141,7 +143,7 @@ public sealed class LayoutTests : IDisposable
         return project;
     }
 
-    private static LayoutDownloadResponseApiModel checkDownload(string baseUrl, Layouts.Core.Layout layout)
+    private static LayoutDownloadResponseApiModel checkDownload(string baseUrl, Layout layout)
     {
         var information = LayoutDownloadRequestFactory.Create(layout, new SafeApplicationEnvironmentInformation { VersionNo = "17.2" });
         return new LayoutsRestApiManager(new ServerInformation { BaseUrl = baseUrl }).CheckDownloadLayoutSync(new LayoutDownloadRequestApiModel
