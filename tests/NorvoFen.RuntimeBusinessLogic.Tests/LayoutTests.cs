@@ -191,58 +191,64 @@ public sealed class LayoutTests : IDisposable
 
         public string ExpandCommonUrlParameters(string url) => url;
     }
+}
 
-    /// <summary>The backend stand-in (stubs/NorvoFenBackend) on a free loopback port.</summary>
-    private sealed class BackendProcess : IDisposable
+/// <summary>The backend stand-in (stubs/NorvoFenBackend) on a free loopback port.</summary>
+internal sealed class BackendProcess : IDisposable
+{
+    private Process _process = null!;
+
+    public string BaseUrl { get; private set; } = "";
+
+    public static int FreePort()
     {
-        private Process _process = null!;
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
 
-        public string BaseUrl { get; private set; } = "";
+    public static async Task<BackendProcess> StartAsync(string dataFolder)
+    {
+        var port = FreePort();
 
-        public static async Task<BackendProcess> StartAsync(string dataFolder)
+        var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", "NorvoFenBackend", "bin", output.Parent!.Name, "net10.0", "NorvoFenBackend.dll"));
+        var backend = new BackendProcess { BaseUrl = $"http://127.0.0.1:{port}" };
+        backend._process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{dataFolder}\" --url {backend.BaseUrl}")
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            UseShellExecute = false,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+        })!;
+        backend._process.OutputDataReceived += (_, _) => { };
+        backend._process.ErrorDataReceived += (_, _) => { };
+        backend._process.BeginOutputReadLine();
+        backend._process.BeginErrorReadLine();
 
-            var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-            var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", "NorvoFenBackend", "bin", output.Parent!.Name, "net10.0", "NorvoFenBackend.dll"));
-            var backend = new BackendProcess { BaseUrl = $"http://127.0.0.1:{port}" };
-            backend._process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{dataFolder}\" --url {backend.BaseUrl}")
+        for (var start = DateTime.UtcNow; ; await Task.Delay(100))
+        {
+            try
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            })!;
-            backend._process.OutputDataReceived += (_, _) => { };
-            backend._process.ErrorDataReceived += (_, _) => { };
-            backend._process.BeginOutputReadLine();
-            backend._process.BeginErrorReadLine();
-
-            for (var start = DateTime.UtcNow; ; await Task.Delay(100))
+                using var client = new TcpClient();
+                await client.ConnectAsync(IPAddress.Loopback, port);
+                return backend;
+            }
+            catch (SocketException) when (DateTime.UtcNow - start < TimeSpan.FromSeconds(30) && !backend._process.HasExited)
             {
-                try
-                {
-                    using var client = new TcpClient();
-                    await client.ConnectAsync(IPAddress.Loopback, port);
-                    return backend;
-                }
-                catch (SocketException) when (DateTime.UtcNow - start < TimeSpan.FromSeconds(30) && !backend._process.HasExited)
-                {
-                }
             }
         }
+    }
 
-        public void Dispose()
+    public void Dispose()
+    {
+        if (!_process.HasExited)
         {
-            if (!_process.HasExited)
-            {
-                _process.Kill();
-                _process.WaitForExit(5000);
-            }
-
-            _process.Dispose();
+            _process.Kill();
+            _process.WaitForExit(5000);
         }
+
+        _process.Dispose();
     }
 }
