@@ -8,7 +8,9 @@ using NorvoFen.BackendRuntime.WebApiAccessor.Models.Layouts;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Logo;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using Zeta.VoyagerLibrary.Core.Common.IO.Compression;
@@ -88,6 +90,41 @@ public sealed class LayoutTests : IDisposable
     }
 
     [Fact]
+    public void ALogoImportedIntoTheProjectIsShownInItsSizeFromItsOwnVariant()
+    {
+        var source = new FileInfo(Path.Combine(_fixture.Root.FullName, "firmenlogo.png"));
+        File.WriteAllBytes(source.FullName, new byte[] { 0x89, 0x50, 0x4E, 0x47 });
+        using (var project = open())
+        {
+            var layout = project.GetLayout()!;
+            Assert.Null(LayoutLogoController.GetLogo(layout, project.GetVariant(), "logo"));
+            var logoItem = LayoutReadWriteImageHelper.DetectItem(layout, "logo", false)!;
+
+            // As the automation server's logo import does.
+            var import = LayoutController.HighLevelImportLogo(project, null, layout, source, null);
+            Assert.Equal(LayoutFileOperationResultType.CopySucceed, import.ResultType);
+            Assert.True(LayoutController.HighLevelSetImageDimensionToAdditionalPropertyFile(project, null, layout,
+                LayoutReadWriteImageHelper.FindUniqueIdForDimension(layout, "logo", "width"),
+                logoItem.GetAdditionalPropertyByName("heightUniqueID"), 240, 80).DidSucceed);
+            Assert.Equal(LayoutFileOperationResultType.CopySucceed, LayoutController.HighLevelSetShowLogo(project, null, layout, true).ResultType);
+            Assert.Equal(LayoutFileOperationResultType.NothingChanged, LayoutController.HighLevelSetShowLogo(project, null, layout, true).ResultType);
+        }
+
+        using var again = open();
+        var variant = again.GetVariant(true)!;
+        Assert.True(variant.IsAutomatic);
+        var logo = LayoutLogoController.GetLogo(again.GetLayout(), variant, "logo")!;
+        Assert.Equal("firmenlogo.png", logo.FilePath.Name);
+        Assert.StartsWith(variant.BaseFolderPath.FullName, logo.FilePath.FullName);
+        Assert.Equal((240, 80), (logo.Width, logo.Height));
+        Assert.Equal(new System.Drawing.Size(240, 80), LayoutReadWriteImageHelper.LookupImageDimensions(again, "logo-width", "logo-height"));
+        Assert.Equal("true", new LayoutItemReadWriterHelperController(again.GetLayout(), variant).GetItemFromLayout("show-logo"));
+        // A second import in the read-only mode is refused, not thrown.
+        using var readOnly = open(ReadOnlyMode.ReadOnly);
+        Assert.False(LayoutController.HighLevelImportLogo(readOnly, null, readOnly.GetLayout()!, source, "logo").DidSucceed);
+    }
+
+    [Fact]
     public async Task ANewerLayoutIsDownloadedFromTheBackendAndTheProjectUsesIt()
     {
         var data = Path.Combine(_fixture.Root.FullName, "backend");
@@ -136,9 +173,9 @@ public sealed class LayoutTests : IDisposable
         Assert.Null(project.GetLayout());
     }
 
-    private WebProject open()
+    private WebProject open(ReadOnlyMode mode = ReadOnlyMode.Off)
     {
-        var project = new WebProject(new WebProjectContext { GlobalFolderEnvironment = _environment }, ReadOnlyMode.Off);
+        var project = new WebProject(new WebProjectContext { GlobalFolderEnvironment = _environment }, mode);
         project.Load(new ZspFileOrDirectoryInfo(_fixture.ProjectFolder));
         return project;
     }
