@@ -5,11 +5,14 @@ using System.Net.Sockets;
 using NorvoFen.BackendRuntime.WebApiAccessor;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models.Layouts;
+using NorvoFen.BackendRuntime.WebApiAccessor.Models.Widgets;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Logo;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using WidgetPackageStorageCoordinator = NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Downloading.WidgetPackageStorageCoordinator;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StyleCompatibilityAdapters;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -146,6 +149,49 @@ public sealed class LayoutTests : IDisposable
     }
 
     [Fact]
+    public async Task ANewerWidgetIsDownloadedAndReplacesTheInstalledOne()
+    {
+        var data = Path.Combine(_fixture.Root.FullName, "backend");
+        writeZip(Path.Combine(data, "widgets", "text", "2.0.zip"),
+            ("widget.json", """{ "name": "text", "version": "2.0" }"""), ("standard.html", "<p>{{field:text}}</p>"));
+        // The widget as installed by an earlier download: version 1.0, in the global widgets folder.
+        var installedFolder = new DirectoryInfo(Path.Combine(_environment.FolderStorageManager.WidgetsFolder.FullName, "text"));
+        installedFolder.Create();
+        File.WriteAllText(Path.Combine(installedFolder.FullName, "widget.json"), """{ "name": "text", "version": "1.0" }""");
+        File.WriteAllText(Path.Combine(installedFolder.FullName, "standard.html"), "<div>{{field:text}}</div>");
+        using var server = await BackendProcess.StartAsync(data);
+
+        using (var project = open())
+        {
+            // The steps of the programs' widget download: the global styles with their versions, then install.
+            var styles = new ScopedStylesReadController(project.Context.GetFolderScopeSearchContext(project), project.Context.WidgetDownloader)
+                .ReadAllArticleStyles(false, true, true, LegacyInMemoryAdapterBehavior.CacheOnly, true);
+            var infos = styles.AllStyles.Where(st => st.Scope == FolderScope.PureLocal).Select(st => new WidgetInfoApiModel
+            {
+                HaveWidgetVersionNumber = st.Style.Version.ToString(),
+                WidgetFolderName = Path.GetFileName(st.Style.LoadedFromJsonFolderPath),
+                WidgetID = string.Empty,
+            }).ToArray();
+            var result = Assert.Single(new WidgetsRestApiManager(new ServerInformation { BaseUrl = server.BaseUrl })
+                .CheckDownloadWidgetsSync(new WidgetDownloadRequestApiModel { WidgetInfos = infos }).WidgetResults);
+            Assert.False(result.YourVersionIsUpToDate);
+
+            var broken = new MemoryStream();
+            using (var zip = new ZipArchive(broken, ZipArchiveMode.Create, true)) zip.CreateEntry("readme.txt");
+            Assert.Throws<InvalidOperationException>(() => WidgetPackageStorageCoordinator.Install(broken.ToArray(), installedFolder));
+            Assert.Equal(new Version(1, 0), project.StyleManager.GetArticleStyleByName("text")!.Version);
+
+            WidgetPackageStorageCoordinator.Install(result.ContentBytes, new DirectoryInfo(Path.Combine(installedFolder.Parent!.FullName, result.ContentFolderName)));
+        }
+
+        using var again = open();
+        var text = again.StyleManager.GetArticleStyleByName("text")!;
+        Assert.Equal(new Version(2, 0), text.Version);
+        Assert.Equal(FolderScope.GlobalOnly, text.LoadedFromScope);
+        Assert.Equal("<p>{{field:text}}</p>", text.GetItemTemplate("standard")!.TextCode);
+    }
+
+    [Fact]
     public void AProjectWithoutItsLayoutFailsWhereTheCallersCheck()
     {
         using var project = open();
@@ -197,18 +243,20 @@ public sealed class LayoutTests : IDisposable
         });
     }
 
-    private static void writeLayoutZip(string path, string version)
+    private static void writeLayoutZip(string path, string version) =>
+        writeZip(path,
+            ("layout.json", $$"""{ "id": "plain", "name": "Schlicht", "version": "{{version}}", "items": [] }"""),
+            ("templates/page.html", "<html><body>{{content}}</body></html>"));
+
+    private static void writeZip(string path, params (string name, string text)[] entries)
     {
         Directory.CreateDirectory(Path.GetDirectoryName(path)!);
         using var zip = ZipFile.Open(path, ZipArchiveMode.Create);
-        void add(string name, string text)
+        foreach (var (name, text) in entries)
         {
             using var writer = new StreamWriter(zip.CreateEntry(name).Open());
             writer.Write(text);
         }
-
-        add("layout.json", $$"""{ "id": "plain", "name": "Schlicht", "version": "{{version}}", "items": [] }""");
-        add("templates/page.html", "<html><body>{{content}}</body></html>");
     }
 
     /// <summary>The global folders of a test: below the test's temporary folder.</summary>

@@ -35,7 +35,8 @@ internal static class ElementCheck
         {
             if (request.UseOnlyWhileCheckingForNew) continue;
 
-            var newest = store.Newest(request.Id);
+            // The widget checks of the programs name a widget by its folder only (empty ID).
+            var newest = store.Newest(string.IsNullOrWhiteSpace(request.Id) ? request.FolderName : request.Id);
             if (newest == null) continue;
 
             var upToDate = !request.IsIncomplete && VersionComparer.Instance.Compare(request.HaveVersion, newest.Version) >= 0;

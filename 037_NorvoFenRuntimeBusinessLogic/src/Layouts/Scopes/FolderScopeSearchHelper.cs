@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 /// Precedence (first wins when two have the same folder name): the project, the global folders of
 /// the user, the layout's own folder, the program's folder. The places:
 /// <list type="bullet">
-/// <item>layouts: <c>&lt;project&gt;/layouts/*</c> holding layout.json, <c>GlobalLayoutsFolder/*</c>,
+/// <item>layouts (folders holding layout.json): <c>&lt;project&gt;/layouts/*</c>, <c>GlobalLayoutsFolder/*</c>,
 /// <c>&lt;program&gt;/Layouts/*</c>;</item>
 /// <item>variants of the context's layout: <c>&lt;project&gt;/layouts/*</c> holding variants.json (automatic
 /// variants of the user), <c>&lt;layout&gt;/variants/*</c>;</item>
@@ -50,8 +50,9 @@ public sealed class FolderScopeSearchHelper
         {
             case FolderKind.Layouts:
                 roots.Add((FolderScope.Project, combine(project, ProjectLayoutsFolderName), Layout.IsLayoutFolder));
-                roots.Add((FolderScope.GlobalOnly, storage?.GlobalLayoutsFolder, any));
-                roots.Add((FolderScope.Application, ApplicationLayoutsFolder, any));
+                // Only folders with a layout.json: an incomplete download doesn't hide the shipped copy.
+                roots.Add((FolderScope.GlobalOnly, storage?.GlobalLayoutsFolder, Layout.IsLayoutFolder));
+                roots.Add((FolderScope.Application, ApplicationLayoutsFolder, Layout.IsLayoutFolder));
                 break;
             case FolderKind.LayoutVariants:
                 roots.Add((FolderScope.Project, combine(project, ProjectLayoutsFolderName),
