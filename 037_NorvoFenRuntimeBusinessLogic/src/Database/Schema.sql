@@ -91,3 +91,101 @@ CREATE TABLE [Attribute] (
     [IsTemplateAttribute] BIT NOT NULL DEFAULT 0,
     CONSTRAINT [PK_Attribute] PRIMARY KEY ([ID])
 )
+GO
+-- Shop (037 part 5): one table per kind of shop object; [ParentID] is the object it belongs to
+-- (0 for none), [Data] its values as JSON, written and read by Shop.Infrastructure.ShopStorage.
+-- the shop's own settings (one row)
+CREATE TABLE [ShopSettings] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopSettings] PRIMARY KEY ([ID])
+)
+GO
+-- legal entities: sellers with language, currency, VAT rates
+CREATE TABLE [ShopLegalEntity] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopLegalEntity] PRIMARY KEY ([ID])
+)
+GO
+-- payment methods of a legal entity (ParentID)
+CREATE TABLE [ShopPaymentMethod] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopPaymentMethod] PRIMARY KEY ([ID])
+)
+GO
+-- shipment cost sets of a legal entity (ParentID)
+CREATE TABLE [ShopShipmentCostSet] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopShipmentCostSet] PRIMARY KEY ([ID])
+)
+GO
+-- shipment costs of a set (ParentID)
+CREATE TABLE [ShopShipmentCost] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopShipmentCost] PRIMARY KEY ([ID])
+)
+GO
+-- categories (ParentID = parent category, 0 at the top)
+CREATE TABLE [ShopCategory] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopCategory] PRIMARY KEY ([ID])
+)
+GO
+-- articles (products) with their language/currency entries
+CREATE TABLE [ShopArticle] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticle] PRIMARY KEY ([ID])
+)
+GO
+-- links of articles (ParentID) to categories
+CREATE TABLE [ShopArticlesCategories] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticlesCategories] PRIMARY KEY ([ID])
+)
+GO
+-- options of an article (ParentID)
+CREATE TABLE [ShopArticleOption] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleOption] PRIMARY KEY ([ID])
+)
+GO
+-- values of an option (ParentID)
+CREATE TABLE [ShopArticleOptionValue] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleOptionValue] PRIMARY KEY ([ID])
+)
+GO
+-- discount vouchers with their amounts per currency
+CREATE TABLE [ShopDiscount] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopDiscount] PRIMARY KEY ([ID])
+)
+GO
+-- articles and categories a discount (ParentID) is restricted to
+CREATE TABLE [ShopDiscountRestriction] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopDiscountRestriction] PRIMARY KEY ([ID])
+)

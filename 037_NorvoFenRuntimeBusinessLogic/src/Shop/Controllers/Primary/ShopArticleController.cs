@@ -1,0 +1,131 @@
+using System.Globalization;
+using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
+
+namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
+
+/// <summary>The shop's articles, read with their options (and the options' values).</summary>
+public class ShopArticleController : ShopControllerBase<ShopArticleModel>
+{
+    public ShopArticleController(ShopContext context) : base(context)
+    {
+    }
+
+    protected override string TableName => ShopTables.Article;
+
+    protected override ShopArticleModel Complete(ShopArticleModel item)
+    {
+        item.Options = new ShopArticleOptionController(Context).GetOptionsOfArticle(item);
+        return item;
+    }
+
+    /// <summary>The article; null when there is none (any more) with this ID.</summary>
+    public ShopArticleModel? GetArticleById(int id) => GetById(id);
+
+    public int CountAllArticles() => Storage.Count(TableName);
+
+    /// <summary>The next article number: one above the highest number that is a whole number (1 for the first).</summary>
+    public string CreateNextArticleNumber()
+    {
+        var highest = Storage.ReadAll<ShopArticleModel>(TableName)
+            .Select(a => long.TryParse(a.Number?.Trim(), NumberStyles.None, CultureInfo.InvariantCulture, out var n) ? n : 0)
+            .DefaultIfEmpty(0).Max();
+        return (highest + 1).ToString(CultureInfo.InvariantCulture);
+    }
+
+    /// <summary>The category's articles in their order in it.</summary>
+    public ShopArticleModel[] GetArticlesForCategory(int categoryId)
+    {
+        var category = new ShopCategoryModel { Id = categoryId };
+        return new ShopArticlesCategoriesController(Context).GetFor(category)
+            .Select(l => GetArticleById(l.ArticleId)).OfType<ShopArticleModel>().ToArray();
+    }
+
+    public ShopCategoryModel[] GetCategoriesForArticle(ShopArticleModel article)
+    {
+        var categories = new ShopCategoryController(Context);
+        return new ShopArticlesCategoriesController(Context).GetAll()
+            .Where(l => l.ArticleId == Normalize(article?.Id))
+            .Select(l => categories.GetCategoryById(l.CategoryId)).OfType<ShopCategoryModel>().ToArray();
+    }
+
+    /// <summary>Puts exactly these articles into the category, in this order.</summary>
+    public void SetArticlesForCategory(ShopCategoryModel? category, int[] articleIds)
+    {
+        if (category == null) throw new ArgumentNullException(nameof(category));
+        var links = new ShopArticlesCategoriesController(Context);
+        WrapInTransaction(() =>
+        {
+            foreach (var link in links.GetFor(category).Where(l => !articleIds.Contains(l.ArticleId))) links.Delete(link);
+            for (var index = 0; index < articleIds.Length; index++)
+            {
+                var link = links.GetFor(new ShopArticleModel { Id = articleIds[index] }, category)
+                           ?? new ShopArticlesCategoriesModel { ArticleId = articleIds[index], CategoryId = Normalize(category.Id) };
+                link.OrderPosition = index + 1;
+                links.Store(link);
+            }
+        });
+    }
+
+    /// <summary>Puts the article into exactly these categories (at the end of each it was not in yet).</summary>
+    public void SetCategoriesForArticle(ShopArticleModel? article, IEnumerable<int> categoryIds, bool keepOrderPositions = true)
+    {
+        if (article == null) throw new ArgumentNullException(nameof(article));
+        var wanted = categoryIds.Distinct().ToList();
+        var links = new ShopArticlesCategoriesController(Context);
+        WrapInTransaction(() =>
+        {
+            var current = links.GetAll().Where(l => l.ArticleId == Normalize(article.Id)).ToList();
+            foreach (var link in current.Where(l => !wanted.Contains(l.CategoryId))) links.Delete(link);
+            foreach (var categoryId in wanted.Where(id => current.All(l => l.CategoryId != id)))
+            {
+                var category = new ShopCategoryModel { Id = categoryId };
+                links.Store(new ShopArticlesCategoriesModel
+                {
+                    ArticleId = Normalize(article.Id),
+                    CategoryId = categoryId,
+                    OrderPosition = links.GetHighestArticleOrderPositionInCategory(category) + 1,
+                });
+            }
+        });
+    }
+
+    public void ToggleActive(int id)
+    {
+        var article = GetArticleById(id) ?? throw gone(id);
+        article.IsActive = !article.IsActive;
+        Store(article);
+    }
+
+    public void DeleteArticleById(int id) => Delete(GetArticleById(id) ?? throw gone(id));
+
+    protected override void Validate(ShopArticleModel item)
+    {
+        if ((item.Id ?? 0) > 0 && !Storage.Exists(TableName, item.Id!.Value)) throw gone(item.Id.Value);
+        if (item.Languages == null || item.Languages.All(l => string.IsNullOrWhiteSpace(l.Name)))
+        {
+            throw new InvalidOperationException("Bitte geben Sie einen Namen für den Shop-Artikel ein.");
+        }
+
+        foreach (var language in item.Languages)
+        {
+            if (language.Price < 0) throw new InvalidOperationException($"Der Preis des Shop-Artikels ({language.LanguageCode}) darf nicht negativ sein.");
+            if (language.NonReducedPrice < 0) throw new InvalidOperationException($"Der Streichpreis des Shop-Artikels ({language.LanguageCode}) darf nicht negativ sein.");
+        }
+
+        if (item.Weight < 0) throw new InvalidOperationException("Das Gewicht des Shop-Artikels darf nicht negativ sein.");
+        if (item.VatFactorToUse < 0) throw new InvalidOperationException("Der MwSt.-Satz-Index darf nicht negativ sein.");
+        if (string.IsNullOrWhiteSpace(item.Number)) item.Number = CreateNextArticleNumber();
+    }
+
+    protected override void OnDeleting(ShopArticleModel item)
+    {
+        var id = item.Id!.Value;
+        var options = new ShopArticleOptionController(Context);
+        foreach (var option in options.GetOptionsOfArticle(item)) options.Delete(option);
+        Storage.DeleteByParent(ShopTables.ArticlesCategories, id);
+        ShopDiscountController.RemoveRestrictionsTo(Context, ShopDiscountController.RestrictionToArticle, id);
+    }
+
+    private static InvalidOperationException gone(int id) => new($"Der Shop-Artikel mit ID {id} wurde nicht gefunden.");
+}

@@ -1,0 +1,18 @@
+namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
+
+/// <summary>The shop's tables in the project database (the shop block of Schema.sql).</summary>
+internal static class ShopTables
+{
+    public const string Settings = @"ShopSettings";
+    public const string LegalEntity = @"ShopLegalEntity";
+    public const string PaymentMethod = @"ShopPaymentMethod";
+    public const string ShipmentCostSet = @"ShopShipmentCostSet";
+    public const string ShipmentCost = @"ShopShipmentCost";
+    public const string Category = @"ShopCategory";
+    public const string Article = @"ShopArticle";
+    public const string ArticlesCategories = @"ShopArticlesCategories";
+    public const string ArticleOption = @"ShopArticleOption";
+    public const string ArticleOptionValue = @"ShopArticleOptionValue";
+    public const string Discount = @"ShopDiscount";
+    public const string DiscountRestriction = @"ShopDiscountRestriction";
+}

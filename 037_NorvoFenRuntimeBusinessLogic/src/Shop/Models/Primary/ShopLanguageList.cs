@@ -1,0 +1,24 @@
+namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
+
+/// <summary>An entry of a shop object that holds its texts or prices for one language (or currency) code.</summary>
+public interface IShopLanguageEntry
+{
+    string LanguageCode { get; set; }
+}
+
+internal static class ShopLanguageList
+{
+    /// <summary>
+    /// The entry for the code (case-insensitive); a new one is added when there is none, so that
+    /// the caller can fill it.
+    /// </summary>
+    public static T Get<T>(List<T> languages, string? languageCode) where T : class, IShopLanguageEntry, new()
+    {
+        var code = (languageCode ?? string.Empty).Trim().ToUpperInvariant();
+        var entry = languages.FirstOrDefault(l => string.Equals(l.LanguageCode, code, StringComparison.OrdinalIgnoreCase));
+        if (entry != null) return entry;
+        entry = new T { LanguageCode = code };
+        languages.Add(entry);
+        return entry;
+    }
+}
