@@ -1,0 +1,158 @@
+using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
+using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
+using NorvoFen.RuntimeBase.ThreadPooling;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using Xunit;
+
+namespace NorvoFen.RuntimeBusinessLogic.Tests;
+
+public class ShopTests : IDisposable
+{
+    private readonly ProjectFixture _fixture = new();
+
+    public void Dispose() => _fixture.Dispose();
+
+    private static ShopArticleModel newArticle(ShopContext shop, string name, decimal price)
+    {
+        var article = new ShopArticleModel().Initialize(shop);
+        var language = article.GetLanguage("DE", shop);
+        language.Name = name;
+        language.Price = price;
+        return article;
+    }
+
+    private static ShopCategoryModel newCategory(ShopContext shop, string name)
+    {
+        var category = new ShopCategoryModel().Initialize(shop, 0);
+        category.GetLanguage("DE", shop).Name = name;
+        new ShopCategoryController(shop).Store(category);
+        return category;
+    }
+
+    [Fact]
+    public void ProductWithCategoryOptionAndDiscountIsKeptAcrossReopening()
+    {
+        int articleId, categoryId, discountId;
+        using (var project = _fixture.Open())
+        {
+            var shop = project.CreateShopContext();
+            new ShopSettingsController(shop).WantOnlineShop = true;
+            new ShopLegalEntityController(shop).EnsureLegalEntitesSetUp();
+            var category = newCategory(shop, "Hemden");
+            var article = newArticle(shop, "Leinenhemd", 49.90m);
+            new ShopArticleController(shop).Store(article);
+            new ShopArticleController(shop).SetCategoriesForArticle(article, new[] { category.Id!.Value });
+
+            var option = new ShopArticleOptionModel().Initialize(article, shop);
+            option.GetLanguage("DE", shop).Name = "Größe";
+            new ShopArticleOptionController(shop).Store(option);
+            var value = new ShopArticleOptionValueModel().Initialize(option, shop);
+            value.GetLanguage("DE", shop).Value = "XL";
+            new ShopArticleOptionValueController(shop).Store(value);
+
+            var discount = new ShopDiscountModel { Code = "SOMMER", AmountMode = ShopAmountMode.Percentage, Languages = { new ShopDiscountLanguageModel { LanguageCode = "EUR", Amount = 10 } } };
+            var discounts = new ShopDiscountController(shop);
+            discounts.Store(discount);
+            discounts.StoreRestrictionsForAutomation(discount.Id!.Value, Array.Empty<int>(), new[] { category.Id.Value });
+            (articleId, categoryId, discountId) = (article.Id!.Value, category.Id.Value, discount.Id.Value);
+            project.Close(WaitFinishedInfo.None, false);
+        }
+
+        using (var project = _fixture.Open())
+        {
+            var shop = project.CreateShopContext();
+            Assert.True(new ShopSettingsController(shop).WantOnlineShop);
+            var articles = new ShopArticleController(shop);
+            var article = articles.GetArticleById(articleId)!;
+            Assert.Equal("1", article.Number);
+            Assert.Equal(49.90m, article.GetLanguage("DE", shop).Price);
+            Assert.Equal(new[] { categoryId }, articles.GetCategoriesForArticle(article).Select(c => c.Id!.Value));
+            var option = Assert.Single(article.Options!);
+            Assert.Equal("Größe", option.GetLanguage("DE", shop).Name);
+            Assert.Equal("XL", Assert.Single(option.Values!).GetLanguage("DE", shop).Value);
+            Assert.Equal(new[] { categoryId }, new ShopDiscountController(shop).GetCategoryRestrictionIdsForAutomation(discountId));
+
+            article.GetLanguage("DE", shop).Price = 39.90m;
+            articles.Store(article);
+            option.GetLanguage("DE", shop).Name = "Kragenweite";
+            new ShopArticleOptionController(shop).Store(option);
+            project.Close(WaitFinishedInfo.None, false);
+        }
+
+        using (var project = _fixture.Open(ReadOnlyMode.ReadOnly))
+        {
+            var shop = project.CreateShopContext();
+            var article = new ShopArticleController(shop).GetArticleById(articleId)!;
+            Assert.Equal(39.90m, article.GetLanguage("DE", shop).Price);
+            Assert.Equal("Kragenweite", Assert.Single(article.Options!).GetLanguage("DE", shop).Name);
+        }
+    }
+
+    [Fact]
+    public void DiscountHoldsOnlyWithinItsRestrictionsDatesAndUses()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var articles = new ShopArticleController(shop);
+        var shirts = newCategory(shop, "Hemden");
+        var inCategory = newArticle(shop, "Hemd", 20m);
+        var other = newArticle(shop, "Hose", 3m);
+        articles.Store(inCategory);
+        articles.Store(other);
+        articles.SetArticlesForCategory(shirts, new[] { inCategory.Id!.Value });
+
+        var discounts = new ShopDiscountController(shop);
+        var percent = new ShopDiscountModel { Code = "P10", AmountMode = ShopAmountMode.Percentage, Languages = { new ShopDiscountLanguageModel { LanguageCode = "EUR", Amount = 10 } } };
+        discounts.Store(percent);
+        discounts.StoreRestrictionsForAutomation(percent.Id!.Value, Array.Empty<int>(), new[] { shirts.Id!.Value });
+        var today = DateTime.Today;
+        Assert.Equal(18m, discounts.ApplyToPrice(percent, inCategory, "EUR", 20m, today));
+        Assert.Equal(3m, discounts.ApplyToPrice(percent, other, "EUR", 3m, today));
+        Assert.Equal(20m, discounts.ApplyToPrice(percent, inCategory, "CHF", 20m, today));
+
+        var absolute = new ShopDiscountModel
+        {
+            Code = "MINUS5", AmountMode = ShopAmountMode.Absolute, LimitValidUntil = true, ValidUntil = today,
+            LimitCount = true, UsageCount = 1, Languages = { new ShopDiscountLanguageModel { LanguageCode = "EUR", Amount = 5 } },
+        };
+        discounts.Store(absolute);
+        discounts.StoreRestrictionsForAutomation(absolute.Id!.Value, new[] { other.Id!.Value }, Array.Empty<int>());
+        Assert.Equal(0m, discounts.ApplyToPrice(absolute, other, "EUR", 3m, today));
+        Assert.Equal(20m, discounts.ApplyToPrice(absolute, inCategory, "EUR", 20m, today));
+        Assert.Equal(3m, discounts.ApplyToPrice(absolute, other, "EUR", 3m, today.AddDays(1)));
+        absolute.UsageCount = 0;
+        Assert.Equal(3m, discounts.ApplyToPrice(absolute, other, "EUR", 3m, today));
+
+        articles.Delete(other);
+        Assert.Empty(discounts.GetArticleRestrictionIdsForAutomation(absolute.Id.Value));
+        absolute.UsageCount = 1;
+        Assert.Equal(15m, discounts.ApplyToPrice(absolute, inCategory, "EUR", 20m, today));
+    }
+
+    [Fact]
+    public void ControllersRefuseAGoneProductAndAnInvalidPrice()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var articles = new ShopArticleController(shop);
+        var article = newArticle(shop, "Hemd", -1m);
+        var error = Assert.Throws<InvalidOperationException>(() => articles.Store(article));
+        Assert.Contains("Preis", error.Message);
+        Assert.Null(article.Id);
+
+        article.GetLanguage("DE", shop).Price = 10m;
+        articles.Store(article);
+        var id = article.Id!.Value;
+        var stale = articles.GetArticleById(id)!;
+        articles.DeleteArticleById(id);
+
+        Assert.Null(articles.GetArticleById(id));
+        Assert.Throws<InvalidOperationException>(() => articles.Store(stale));
+        Assert.Throws<InvalidOperationException>(() => articles.ToggleActive(id));
+        var option = new ShopArticleOptionModel { ArticleId = id };
+        option.GetLanguage("DE", shop).Name = "Größe";
+        Assert.Throws<InvalidOperationException>(() => new ShopArticleOptionController(shop).Store(option));
+    }
+}
