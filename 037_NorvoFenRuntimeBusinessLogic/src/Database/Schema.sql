@@ -207,7 +207,8 @@ CREATE TABLE [Asset] (
     [CreateDate] DATETIME NULL,
     [ModifyDate] DATETIME NULL,
     CONSTRAINT [PK_Asset] PRIMARY KEY ([ID])
-
+)
+GO
 -- Shop (037 part 5): one table per kind of shop object; [ParentID] is the object it belongs to
 -- (0 for none), [Data] its values as JSON, written and read by Shop.Infrastructure.ShopStorage.
 -- the shop's own settings (one row)
