@@ -1,4 +1,3 @@
-using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
@@ -223,5 +222,7 @@ public sealed class PageHtmlRenderer
         return items[0];
     }
 
-    private static string encode(string? text) => WebUtility.HtmlEncode(text ?? string.Empty);
+    /// <summary>Text into HTML: the markup characters encoded, all others (umlauts) kept, as the page is UTF-8.</summary>
+    private static string encode(string? text) =>
+        (text ?? string.Empty).Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;");
 }

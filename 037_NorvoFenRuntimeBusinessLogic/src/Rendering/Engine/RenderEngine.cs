@@ -210,8 +210,7 @@ public sealed class RenderEngine
     {
         var sb = new StringBuilder(siteDigest).Append('\n');
         sb.Append(relativePath).Append('|').Append(page.Name).Append('|').Append(page.Title).Append('|').Append(page.Description)
-            .Append('|').Append(page.Language2).Append('|').Append(page.CssClass).Append('|').Append(page.InlineCss)
-            .Append('|').Append(page.ModifyDate?.Ticks).Append('\n');
+            .Append('|').Append(page.Language2).Append('|').Append(page.CssClass).Append('|').Append(page.InlineCss).Append('\n');
         foreach (var article in project.PageManager.GetArticles(page, PageActiveMode.Active))
         {
             sb.Append(article.ID).Append('|').Append(article.ObjectID).Append('|').Append(article.StyleName).Append('|')
