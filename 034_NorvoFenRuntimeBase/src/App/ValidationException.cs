@@ -21,5 +21,16 @@ namespace NorvoFen.RuntimeBase.App
             : base(message, innerException)
         {
         }
+
+        /// <summary>
+        /// With the control (or view) that holds the invalid value, so that it can be focused.
+        /// </summary>
+        public ValidationException(string message, object invalidControl)
+            : base(message)
+        {
+            InvalidControl = invalidControl;
+        }
+
+        public object InvalidControl { get; }
     }
 }
