@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Zeta.VoyagerLibrary.Core.Logging;
+using ZetaAsync;
 
 namespace NorvoFen.RuntimeBase.ThreadPooling
 {
@@ -112,6 +113,34 @@ namespace NorvoFen.RuntimeBase.ThreadPooling
                 _queue.Enqueue(new workItem(parameters, callback));
                 addToLog($@"Queued: {description}");
                 Monitor.PulseAll(_lock);
+            }
+
+            return parameters;
+        }
+
+        /// <summary>
+        /// Queues the work item, or runs it right away on the calling thread when the mode is
+        /// synchronous (an error is then logged and reported as for a queued item).
+        /// </summary>
+        public ThreadQueueWorkItemCallbackParameters QueueWorkItem(
+            string description,
+            AsynchronousMode mode,
+            Action<ThreadQueueWorkItemCallbackParameters> callback)
+        {
+            if (mode != AsynchronousMode.Synchronous) return QueueWorkItem(description, callback);
+            if (callback == null) throw new ArgumentNullException(nameof(callback));
+
+            var parameters = new ThreadQueueWorkItemCallbackParameters(description);
+            IThreadPoolEnvironment environment;
+            lock (_lock) environment = _environment;
+
+            try
+            {
+                callback(parameters);
+            }
+            catch (Exception x)
+            {
+                report(environment, parameters, x);
             }
 
             return parameters;
@@ -230,16 +259,7 @@ namespace NorvoFen.RuntimeBase.ThreadPooling
                 }
                 catch (Exception x)
                 {
-                    LogCentral.SafeLogError(x, $@"Error in work item „{item.Parameters.Description}“.");
-
-                    try
-                    {
-                        environment?.NotifyAboutException(x);
-                    }
-                    catch (Exception y)
-                    {
-                        LogCentral.SafeLogError(y, @"Error while reporting the error of a work item.");
-                    }
+                    report(environment, item.Parameters, x);
                 }
                 finally
                 {
@@ -250,6 +270,20 @@ namespace NorvoFen.RuntimeBase.ThreadPooling
                         Monitor.PulseAll(_lock);
                     }
                 }
+            }
+        }
+
+        private static void report(IThreadPoolEnvironment environment, ThreadQueueWorkItemCallbackParameters parameters, Exception x)
+        {
+            LogCentral.SafeLogError(x, $@"Error in work item „{parameters.Description}“.");
+
+            try
+            {
+                environment?.NotifyAboutException(x);
+            }
+            catch (Exception y)
+            {
+                LogCentral.SafeLogError(y, @"Error while reporting the error of a work item.");
             }
         }
 
