@@ -2,32 +2,32 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 
 namespace NorvoFen.CommonInterfaces
 {
     /// <summary>
-    /// An event that holds its handlers' objects only weakly: a window or component that forgets to
-    /// remove its handler can still be collected, and its handler is then dropped. Handlers are
-    /// called in the order they were added; with unique, a handler is added only once.
+    /// An event whose handlers do not keep their objects alive: a handler of an object that is no
+    /// longer used elsewhere is dropped. Handlers of lambdas (whose object nobody else holds) are
+    /// kept as they are. A handler added with <c>waitForFinishedHandlers</c> runs inside
+    /// <see cref="Raise"/>; one added without runs on a pool thread, and Raise does not wait for it.
     /// </summary>
     public sealed class FastSmartWeakEvent<T> where T : Delegate
     {
-        private readonly List<entry> _entries = new();
-        private readonly object _lock = new();
+        private readonly List<entry> _entries = new List<entry>();
+        private readonly object _lock = new object();
 
-        public void Add(T handler, bool unique = false)
+        public void Add(T handler, bool waitForFinishedHandlers = true)
         {
             if (handler == null) return;
 
             lock (_lock)
             {
-                removeDead();
-
-                foreach (var part in handler.GetInvocationList())
+                foreach (var single in handler.GetInvocationList())
                 {
-                    if (unique && _entries.Any(e => e.Matches(part))) continue;
-
-                    _entries.Add(new entry(part));
+                    _entries.Add(new entry(single, waitForFinishedHandlers));
                 }
             }
         }
@@ -38,71 +38,89 @@ namespace NorvoFen.CommonInterfaces
 
             lock (_lock)
             {
-                foreach (var part in handler.GetInvocationList())
+                foreach (var single in handler.GetInvocationList())
                 {
-                    var index = _entries.FindIndex(e => e.Matches(part));
+                    var index = _entries.FindIndex(e => e.Is(single));
                     if (index >= 0) _entries.RemoveAt(index);
                 }
-
-                removeDead();
             }
         }
 
         /// <summary>
-        /// Calls the handlers whose objects are still alive.
+        /// Calls the handlers whose objects still live, in the order they were added; false when
+        /// there was none.
         /// </summary>
-        public void Raise(object sender, EventArgs e)
+        public bool Raise(object sender, EventArgs e)
         {
-            entry[] entries;
+            List<(Delegate handler, bool wait)> handlers;
             lock (_lock)
             {
-                removeDead();
-                entries = _entries.ToArray();
+                _entries.RemoveAll(entry => !entry.IsAlive);
+                handlers = _entries.Select(entry => (entry.Get(), entry.WaitForFinished)).Where(h => h.Item1 != null).ToList();
             }
 
-            foreach (var entry in entries)
+            foreach (var (handler, wait) in handlers)
             {
-                entry.Invoke(sender, e);
+                if (wait)
+                {
+                    invoke(handler, sender, e);
+                }
+                else
+                {
+                    ThreadPool.QueueUserWorkItem(_ => invoke(handler, sender, e));
+                }
             }
+
+            return handlers.Count > 0;
         }
 
-        private void removeDead()
+        private static void invoke(Delegate handler, object sender, EventArgs e)
         {
-            _entries.RemoveAll(e => !e.IsAlive);
+            try
+            {
+                handler.DynamicInvoke(sender, e);
+            }
+            catch (TargetInvocationException x) when (x.InnerException != null)
+            {
+                ExceptionDispatchInfo.Capture(x.InnerException).Throw();
+            }
         }
 
         private sealed class entry
         {
-            private readonly WeakReference _target;
+            private readonly Delegate? _strong;
+            private readonly WeakReference? _target;
             private readonly MethodInfo _method;
 
-            public entry(Delegate handler)
+            public entry(Delegate handler, bool waitForFinished)
             {
+                WaitForFinished = waitForFinished;
                 _method = handler.Method;
-                _target = handler.Target == null ? null : new WeakReference(handler.Target);
+
+                // Static handlers and lambdas' closures (nobody else holds those) are kept as they are.
+                if (handler.Target == null || handler.Target.GetType().IsDefined(typeof(CompilerGeneratedAttribute), false))
+                {
+                    _strong = handler;
+                }
+                else
+                {
+                    _target = new WeakReference(handler.Target);
+                }
             }
 
-            public bool IsAlive => _target == null || _target.IsAlive;
+            public bool WaitForFinished { get; }
 
-            public bool Matches(Delegate handler)
+            public bool IsAlive => _strong != null || _target!.IsAlive;
+
+            public bool Is(Delegate handler) =>
+                _method == handler.Method && (_strong != null ? Equals(_strong.Target, handler.Target) : ReferenceEquals(_target!.Target, handler.Target));
+
+            public Delegate? Get()
             {
-                return handler.Method == _method &&
-                       (_target == null ? handler.Target == null : ReferenceEquals(_target.Target, handler.Target));
-            }
+                if (_strong != null) return _strong;
 
-            public void Invoke(object sender, EventArgs e)
-            {
-                var target = _target?.Target;
-                if (_target != null && target == null) return;
-
-                try
-                {
-                    _method.Invoke(target, new[] { sender, e });
-                }
-                catch (TargetInvocationException x) when (x.InnerException != null)
-                {
-                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(x.InnerException).Throw();
-                }
+                var target = _target!.Target;
+                return target == null ? null : Delegate.CreateDelegate(typeof(T), target, _method);
             }
         }
     }

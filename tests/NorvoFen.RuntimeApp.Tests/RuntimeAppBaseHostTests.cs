@@ -1,4 +1,6 @@
 using NorvoFen.RuntimeApp.AppHost;
+using NorvoFen.RuntimeBase.App;
+using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
@@ -18,7 +20,7 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
     public void Dispose()
     {
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfigHome);
-        Directory.Delete(_folder, true);
+        if (Directory.Exists(_folder)) Directory.Delete(_folder, true);
     }
 
     [Fact]
@@ -45,11 +47,14 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
         host.GlobalPersistentStorage.PersistValue("shared", "value");
         Assert.False(host.IsExiting);
 
+        Assert.False(ThreadPoolManager.Instance.WantShutDown);
+
         host.End();
 
         Assert.Equal("exiting (notified)", host.Steps.Last());
         Assert.True(host.IsExiting);
         Assert.True(host.IsExitingToken.IsCancellationRequested);
+        Assert.True(ThreadPoolManager.Instance.WantShutDown);
 
         // The next start finds the settings the first one wrote.
         var next = new TestHost(Path.Combine(_folder, "settings"));
@@ -57,6 +62,54 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
         Assert.True(next.GlobalSettingsFilePathExistsOnStartup);
         Assert.Equal("value", next.GlobalPersistentStorage!.RetrieveValue("shared"));
         next.End();
+    }
+
+    [Fact]
+    public void Before_exiting_the_shared_settings_are_read_again_and_a_broken_file_is_reported()
+    {
+        var folder = Path.Combine(_folder, "shared");
+        var host = new TestHost(folder);
+        host.Start();
+        var other = new PersistentXmlFilePairStorage { FilePath = folder };
+        other.PersistValue("written-by-the-buddy", "yes");
+
+        Assert.True(SharedSettingsExitRefresh.TryRefresh(host.GlobalPersistentStorage, host.UserPersistentStorage));
+        Assert.Equal("yes", host.GlobalPersistentStorage!.RetrieveValue("written-by-the-buddy"));
+
+        File.WriteAllText(Path.Combine(folder, PersistentXmlFilePairStorage.FileNameInFolder), "<pairs><pair");
+        Assert.False(SharedSettingsExitRefresh.TryRefresh(host.GlobalPersistentStorage, host.UserPersistentStorage));
+    }
+
+    [Fact]
+    public void An_error_goes_to_the_handlers_and_says_whether_one_dealt_with_it()
+    {
+        var host = new TestHost(Path.Combine(_folder, "settings"));
+        var sink = new ErrorSink();
+
+        Assert.Equal(ExceptionOccurredEventArgs.HandlerRoutingResult.NoHandlers, host.Report(new Exception("a")));
+
+        host.ExceptionOccurred.Add(sink.Handle, true);
+        Assert.Equal(ExceptionOccurredEventArgs.HandlerRoutingResult.Called, host.Report(new Exception("b")));
+
+        sink.DealWithIt = true;
+        Assert.Equal(ExceptionOccurredEventArgs.HandlerRoutingResult.OkayContinueAppStart, host.Report(new Exception("c")));
+        Assert.Equal(["b", "c"], sink.Seen);
+
+        host.ExceptionOccurred.Remove(sink.Handle);
+        Assert.Equal(ExceptionOccurredEventArgs.HandlerRoutingResult.NoHandlers, host.Report(new Exception("d")));
+    }
+
+    private sealed class ErrorSink
+    {
+        public bool DealWithIt { get; set; }
+
+        public List<string> Seen { get; } = [];
+
+        public void Handle(object? sender, ExceptionOccurredEventArgs e)
+        {
+            Seen.Add(e.Exception.Message);
+            if (DealWithIt) e.RoutingResult = ExceptionOccurredEventArgs.HandlerRoutingResult.OkayContinueAppStart;
+        }
     }
 
     private sealed class TestHost : RuntimeAppBaseHost
@@ -74,6 +127,13 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
 
         public void End() => ExitInstance();
 
+        public ExceptionOccurredEventArgs.HandlerRoutingResult Report(Exception exception)
+        {
+            var args = new ExceptionOccurredEventArgs(exception);
+            OnExceptionOccurred(args);
+            return args.RoutingResult;
+        }
+
         protected override void InitializeInstance()
         {
             Steps.Add("initialize");
@@ -87,7 +147,13 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
             Steps.Add(IsExiting ? "exiting (notified)" : "exiting (not notified)");
         }
 
-        protected override void InitializeThreadPool() => Steps.Add("thread pool" + settingsState());
+        protected override void InitializeThreadPool()
+        {
+            // As the programs' hosts do.
+            ThreadPoolManager.Instance.SetEnvironment(this);
+            ThreadPoolManager.Instance.Start();
+            Steps.Add("thread pool" + settingsState());
+        }
 
         protected override void InitializeLicensing() => Steps.Add("licensing" + settingsState());
 
