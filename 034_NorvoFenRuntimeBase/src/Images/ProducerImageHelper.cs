@@ -115,5 +115,77 @@ namespace NorvoFen.RuntimeBase.Images
         {
             return new string(bytes.Skip(offset).Take(4).Select(b => (char)b).ToArray());
         }
-    }
+    
+        /// <summary>
+        /// The width and height of an image file: WebP from its header, others as the image states
+        /// them; empty when the file is no readable image.
+        /// </summary>
+        public static Size GetImageDimensionsIntelli(FileInfo file)
+        {
+            if (file == null || !file.Exists) return Size.Empty;
+            if (IsWebPImageFilePath(file.FullName)) return TryGetWebPImageDimensions(file, out var webPSize) ? webPSize : Size.Empty;
+
+            try
+            {
+                return Zeta.VoyagerLibrary.Core.Tools.Imaging.ImageHelper.GetImageDimensions(file);
+            }
+            catch (Exception x) when (x is ArgumentException or IOException or OutOfMemoryException)
+            {
+                return Size.Empty;
+            }
+        }
+
+        /// <summary>
+        /// The web image type (file extension) a file of the given type is best stored as: JPEG and
+        /// PNG, GIF and WebP stay, photos in other formats (TIFF) become JPEG, everything else PNG.
+        /// </summary>
+        public static string GetBestWebTypeForFileType(string extension)
+        {
+            var normalized = (extension ?? string.Empty).Trim().ToLowerInvariant();
+            if (normalized.Length > 0 && normalized[0] != '.') normalized = @"." + normalized;
+
+            switch (normalized)
+            {
+                case @".jpg":
+                case @".jpeg":
+                case @".jpe":
+                case @".png":
+                case @".gif":
+                case @".webp":
+                    return normalized;
+                case @".tif":
+                case @".tiff":
+                case @".jfif":
+                    return @".jpg";
+                default:
+                    return @".png";
+            }
+        }
+
+        /// <summary>
+        /// True when the image has to be stored as PNG to keep its transparency: the output is
+        /// asked to be transparent, or the preferred type can't hold transparency (JPEG) while the
+        /// image has transparent pixels.
+        /// </summary>
+        public static bool ShouldUsePngForTransparency(Image image, string preferredExtension, bool forceTransparentOutput)
+        {
+            if (forceTransparentOutput) return true;
+            if (image == null) return false;
+
+            var extension = (preferredExtension ?? string.Empty).ToLowerInvariant();
+            if (extension is @".png" or @".gif" or @".webp") return false;
+            if (!Image.IsAlphaPixelFormat(image.PixelFormat)) return false;
+
+            using var bitmap = new Bitmap(image);
+            for (var y = 0; y < bitmap.Height; y++)
+            {
+                for (var x = 0; x < bitmap.Width; x++)
+                {
+                    if (bitmap.GetPixel(x, y).A < 255) return true;
+                }
+            }
+
+            return false;
+        }
+}
 }

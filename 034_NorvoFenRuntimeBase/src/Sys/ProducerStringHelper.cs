@@ -7,6 +7,7 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Text;
+using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
 namespace NorvoFen.RuntimeBase.Sys
@@ -185,5 +186,111 @@ namespace NorvoFen.RuntimeBase.Sys
                 c >= 'A' && c <= 'Z' ? (char)('A' + (c - 'A' + 13) % 26) :
                 c).ToArray());
         }
-    }
+    
+        /// <summary>
+        /// Applies ROT13 again, which gives the text back (see Rot13Verschluesseln).
+        /// </summary>
+        public static string Rot13Entschluesseln(this string text) => Rot13Verschluesseln(text);
+
+        /// <summary>
+        /// A folder name from the text: the characters a folder name may not hold replaced by "_";
+        /// the default name when nothing is left.
+        /// </summary>
+        public static string MakeValidFolderName(string text, string defaultName = null)
+        {
+            var result = MakeValidFileName(text)?.Trim();
+            return string.IsNullOrEmpty(result) ? defaultName : result;
+        }
+
+        /// <summary>
+        /// True for a non-empty text of letters, digits, "-" and "_" only (see MakeValidObjectID).
+        /// </summary>
+        public static bool IsValidObjectID(string text)
+        {
+            return !string.IsNullOrEmpty(text) && Regex.IsMatch(text, @"^[a-zA-Z0-9_\-]+$");
+        }
+
+        /// <summary>
+        /// The words of the text as one camel-case name ("Text box" gives "textBox").
+        /// </summary>
+        public static string MakeCamelCase(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return text;
+
+            var words = Regex.Split(text, @"[^\p{L}\p{Nd}]+").Where(w => w.Length > 0).ToList();
+            var sb = new StringBuilder();
+            foreach (var word in words)
+            {
+                sb.Append(sb.Length == 0
+                    ? char.ToLowerInvariant(word[0]) + word.Substring(1)
+                    : char.ToUpperInvariant(word[0]) + word.Substring(1));
+            }
+
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// The text on one line: line breaks and runs of white space become one blank.
+        /// </summary>
+        public static string MakeSingleLine(string text)
+        {
+            return text == null ? null : Regex.Replace(text, @"\s+", " ").Trim();
+        }
+
+        /// <summary>
+        /// The plain text of an HTML fragment on one line, as excerpts show it.
+        /// </summary>
+        public static string MakePureTextFromHtmlForExcerpts(string html)
+        {
+            return MakeSingleLine(StripHtmlTagsIntelliNew(html));
+        }
+
+        /// <summary>
+        /// A URL as shown to a reader (e.g. in a search result preview): without its scheme, without
+        /// a trailing "/".
+        /// </summary>
+        public static string PrettyPrintUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return url;
+
+            return Regex.Replace(url.Trim(), @"^[a-zA-Z][a-zA-Z0-9+.\-]*://", string.Empty).TrimEnd('/');
+        }
+
+        /// <summary>
+        /// A hash code of the text that is the same in every run and on every platform (unlike
+        /// string.GetHashCode): 32-bit FNV-1a over its UTF-16 characters.
+        /// </summary>
+        public static int ComputeStableHashCode(string text)
+        {
+            unchecked
+            {
+                var hash = 2166136261u;
+                foreach (var c in text ?? string.Empty)
+                {
+                    hash = (hash ^ c) * 16777619u;
+                }
+
+                return (int)hash;
+            }
+        }
+
+        /// <summary>
+        /// The groups of a match that took part in it: the whole match first, then the groups that
+        /// matched, in their order (so that with alternatives "(a)|(b)" the found group is always
+        /// at index 1).
+        /// </summary>
+        public static IReadOnlyList<Group> GetEffectiveMatchGroups(this Match match)
+        {
+            var result = new List<Group>();
+            if (match == null) return result;
+
+            result.Add(match.Groups[0]);
+            for (var i = 1; i < match.Groups.Count; i++)
+            {
+                if (match.Groups[i].Success) result.Add(match.Groups[i]);
+            }
+
+            return result;
+        }
+}
 }
