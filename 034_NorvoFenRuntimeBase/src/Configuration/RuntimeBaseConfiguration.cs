@@ -1,11 +1,11 @@
 namespace NorvoFen.RuntimeBase.Configuration
 {
-    public static class RuntimeBaseConfiguration
+    public class RuntimeBaseConfiguration
     {
         /// <summary>
         /// The placeholder that texts hold where the product's title belongs.
         /// </summary>
-        private const string ApplicationTitlePlaceholder = @"{ApplicationTitle}";
+        internal const string ApplicationTitlePlaceholder = @"{ApplicationTitle}";
 
         /// <summary>
         /// The product's title, shown as caption and used as the name of the per-user folder below
@@ -14,9 +14,14 @@ namespace NorvoFen.RuntimeBase.Configuration
         public static string ApplicationTitle => @"NorvoFen Desktop";
 
         /// <summary>
+        /// What the main program shows when it starts without a project named on its command line.
+        /// </summary>
+        public StartupBehaviour StartupBehaviour { get; set; } = StartupBehaviour.LoadLastWebProject;
+
+        /// <summary>
         /// The text with the product's title in place of its title placeholder.
         /// </summary>
-        public static string ReplaceApplicationTitle(this string text)
+        public static string ReplaceApplicationTitle(string text)
         {
             return text?.Replace(ApplicationTitlePlaceholder, ApplicationTitle);
         }
