@@ -1,4 +1,5 @@
-using System.Reflection;
+using System.Text.RegularExpressions;
+using NorvoFen.Data.Abstract;
 
 namespace NorvoFen.RuntimeBusinessLogic.Database;
 
@@ -37,6 +38,48 @@ public static class ProjectDatabaseSchema
             var text = current.ToString().Trim();
             if (text.Length > 0) statements.Add(text);
             current.Clear();
+        }
+    }
+
+    private static readonly Regex CreateTable = new(@"^CREATE\s+TABLE\s+\[(?<table>[^\]]+)\]", RegexOptions.IgnoreCase);
+    private static readonly Regex CreateIndex = new(@"^CREATE\s+INDEX\s+\[[^\]]+\]\s+ON\s+\[(?<table>[^\]]+)\]", RegexOptions.IgnoreCase);
+    private static readonly Regex ColumnLine = new(@"^\s*\[(?<column>[^\]]+)\]\s+(?<definition>.+?),?\s*$");
+
+    /// <summary>
+    /// Brings the database of a project made by an earlier version up to the script: creates the
+    /// tables (with their indexes) that it lacks and adds the columns that its tables lack.
+    /// </summary>
+    public static void Update(IDataQuerier querier)
+    {
+        var createdTables = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        foreach (var statement in GetStatements())
+        {
+            var table = CreateTable.Match(statement);
+            if (table.Success)
+            {
+                var name = table.Groups["table"].Value;
+                if (!querier.ContainsTable(name))
+                {
+                    querier.ExecuteNonQuery(statement);
+                    createdTables.Add(name);
+                    continue;
+                }
+
+                foreach (var line in statement.Split('\n').Skip(1))
+                {
+                    var column = ColumnLine.Match(line.TrimEnd('\r'));
+                    if (!column.Success || querier.ContainsTableColumn(name, column.Groups["column"].Value)) continue;
+                    querier.ExecuteNonQuery($"ALTER TABLE [{name}] ADD [{column.Groups["column"].Value}] {column.Groups["definition"].Value}");
+                }
+
+                continue;
+            }
+
+            var index = CreateIndex.Match(statement);
+            if (index.Success && createdTables.Contains(index.Groups["table"].Value))
+            {
+                querier.ExecuteNonQuery(statement);
+            }
         }
     }
 }

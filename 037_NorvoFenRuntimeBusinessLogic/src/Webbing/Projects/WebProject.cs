@@ -116,6 +116,7 @@ public partial class WebProject : IDisposable
         var database = new ProjectDatabaseInformationSqlCe(folder);
         var isReadOnly = ReadOnlyMode is ReadOnlyMode.ReadOnly or ReadOnlyMode.READ_SINGLE_FILES_FROM_DISK;
         var querier = database.CreateQuerier(Context.CachingEnvironment?.SqlCacheManager, isReadOnly);
+        if (!isReadOnly) ProjectDatabaseSchema.Update(querier);
 
         BaseFolderPath = folder;
         DatabaseInformation = database;
