@@ -32,7 +32,39 @@ public sealed class FolderStorageManager
     public DirectoryInfo MiscSettingsFolderPath =>
         get(FolderStorageKind.MiscSettings, null, @"Settings");
 
-    /// <summary>The packaging folder of the installation; null when none is known.</summary>
+    /// <summary>Downloaded widgets.</summary>
+    public DirectoryInfo WidgetsFolder => get(null, null, @"Widgets");
+
+    /// <summary>Downloaded layouts that all projects share.</summary>
+    public DirectoryInfo GlobalLayoutsFolder => get(null, null, @"Layouts");
+
+    public DirectoryInfo ArticleGroupsFolder => get(null, null, @"ArticleGroups");
+
+    public DirectoryInfo GlobalProjectTemplatesFolder => get(null, null, @"ProjectTemplates");
+
+    public DirectoryInfo GlobalBranchesFolder => get(null, null, @"Branches");
+
+    /// <summary>Downloaded dynamic modules (upgrade and other code), one sub-folder each.</summary>
+    public DirectoryInfo DownloadedDynamicCodeBaseFolderPath => get(null, null, @"DynamicModules");
+
+    public DirectoryInfo ShopFilesFolder => get(null, null, @"ShopFiles");
+
+    public DirectoryInfo ImageCompressionFolder => get(null, null, @"ImageCompression");
+
+    public DirectoryInfo ServerBackendFilesFolder => get(null, null, @"ServerBackendFiles");
+
+    /// <summary>Working copies while a page is edited in the preview.</summary>
+    public DirectoryInfo InlineEditingFolder => get(null, null, Path.Combine(@"Working", @"InlineEditing"));
+
+    public DirectoryInfo LayoutEditingFolder => get(null, null, Path.Combine(@"Working", @"LayoutEditing"));
+
+    public DirectoryInfo BlazorHtmlEditingFolder => get(null, null, Path.Combine(@"Working", @"BlazorHtmlEditing"));
+
+    /// <summary>
+    /// The packaging folder of the installation (Apache, PHP ...): the host's, the persisted
+    /// one, else "Packaging" or "Bin/Packaging" in the program's folder or one above it; null
+    /// when there is none.
+    /// </summary>
     public DirectoryInfo? PackagingFolder
     {
         get
@@ -40,13 +72,39 @@ public sealed class FolderStorageManager
             var alternative = _environment.GetAlternativeFolderPath(FolderStorageKind.Packaging);
             if (alternative != null) return alternative;
             var persisted = PersistanceHelper.RestoreValue("alternativePackagingFolderPath") as string;
-            return string.IsNullOrWhiteSpace(persisted) ? null : new DirectoryInfo(persisted);
+            if (!string.IsNullOrWhiteSpace(persisted)) return new DirectoryInfo(persisted);
+
+            for (var folder = new DirectoryInfo(AppContext.BaseDirectory); folder != null; folder = folder.Parent)
+            {
+                foreach (var candidate in new[] { Path.Combine(folder.FullName, @"Packaging"), Path.Combine(folder.FullName, @"Bin", @"Packaging") })
+                {
+                    if (Directory.Exists(candidate)) return new DirectoryInfo(candidate);
+                }
+            }
+
+            return null;
         }
     }
 
-    private DirectoryInfo get(FolderStorageKind kind, string? persistedName, string defaultFolderName)
+    /// <summary>The installation folder: the host's, else the one above the packaging folder.</summary>
+    public DirectoryInfo? RootInstallationFolder =>
+        _environment.GetAlternativeFolderPath(FolderStorageKind.RootInstallationFolder) ?? PackagingFolder?.Parent;
+
+    /// <summary>The Apache web server of the installation (Packaging/ApacheWebserver).</summary>
+    public DirectoryInfo? ApacheWebServerFolder => packaging(@"ApacheWebserver");
+
+    /// <summary>The PHP interpreter of the installation (Packaging/PhpInterpreter).</summary>
+    public DirectoryInfo? PhpInterpreterFolder => packaging(@"PhpInterpreter");
+
+    private DirectoryInfo? packaging(string name)
     {
-        var alternative = _environment.GetAlternativeFolderPath(kind);
+        var folder = PackagingFolder;
+        return folder == null ? null : new DirectoryInfo(Path.Combine(folder.FullName, name));
+    }
+
+    private DirectoryInfo get(FolderStorageKind? kind, string? persistedName, string defaultFolderName)
+    {
+        var alternative = kind == null ? null : _environment.GetAlternativeFolderPath(kind.Value);
         if (alternative != null) return alternative;
 
         if (persistedName != null && PersistanceHelper.RestoreValue(persistedName) is string persisted &&
