@@ -1,14 +1,15 @@
 using NorvoFen.RuntimeBase.Caching;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Persistance;
+using NorvoFen.RuntimeBusinessLogic.Preview;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 /// <summary>
 /// What a program's host hands to each website project it opens: its caches, global folders,
-/// persistence and environment. (Part 1 of the core holds the environments it uses; the preview,
-/// layout, font and widget environments join with their areas.)
+/// persistence and environment. (Part 1 of the core holds the environments it uses and the preview
+/// addresses; the layout, font and widget environments join with their areas.)
 /// </summary>
 public sealed class WebProjectContext
 {
@@ -17,6 +18,8 @@ public sealed class WebProjectContext
     public IGlobalFolderEnvironment? GlobalFolderEnvironment { get; set; }
 
     public IPersistanceEnvironment? PersistanceEnvironment { get; set; }
+
+    public IPreviewOutputWebServerEnvironment? PreviewOutputWebServerEnvironment { get; set; }
 
     public IWebEnvironment? WebEnvironment { get; set; }
 
