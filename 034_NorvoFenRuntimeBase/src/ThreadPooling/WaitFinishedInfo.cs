@@ -1,12 +1,17 @@
-namespace NorvoFen.RuntimeBase.ThreadPooling;
-
-/// <summary>
-/// For which background work a caller waits before it goes on (e.g. before a project is closed):
-/// none, the main group of the thread pool, or all of it.
-/// </summary>
-public enum WaitFinishedInfo
+namespace NorvoFen.RuntimeBase.ThreadPooling
 {
-    None,
-    MainGroup,
-    All,
+    /// <summary>
+    /// What to wait for before going on (closing a project, ending the pool).
+    /// </summary>
+    public enum WaitFinishedInfo
+    {
+        /// <summary>Do not wait.</summary>
+        None,
+
+        /// <summary>Wait until the queued and running work items of the program are done.</summary>
+        MainGroup,
+
+        /// <summary>Wait until all queued and running work items are done.</summary>
+        All,
+    }
 }

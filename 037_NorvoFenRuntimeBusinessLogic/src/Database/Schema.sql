@@ -99,3 +99,210 @@ CREATE TABLE [Attribute] (
     [IsTemplateAttribute] BIT NOT NULL DEFAULT 0,
     CONSTRAINT [PK_Attribute] PRIMARY KEY ([ID])
 )
+GO
+-- Page content and assets (Webbing.PageContent, Webbing.Assets): a page holds containers, a container
+-- paragraphs, a paragraph columns, a column articles ([PageItem]); assets are the project's images and files in
+-- categories.
+CREATE TABLE [Container] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [PageID] INT NOT NULL,
+    [AreaName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [CssClass] NVARCHAR(500) NULL,
+    [InlineCss] NTEXT NULL,
+    CONSTRAINT [PK_Container] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_Container_PageID] ON [Container] ([PageID])
+GO
+CREATE TABLE [Paragraph] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [PageID] INT NOT NULL,
+    [ContainerID] INT NOT NULL,
+    [AreaName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [CssClass] NVARCHAR(500) NULL,
+    [InlineCss] NTEXT NULL,
+    CONSTRAINT [PK_Paragraph] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_Paragraph_PageID] ON [Paragraph] ([PageID])
+GO
+CREATE TABLE [ParagraphColumn] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [PageID] INT NOT NULL,
+    [ContainerID] INT NOT NULL,
+    [ParagraphID] INT NOT NULL,
+    [AreaName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [CssClass] NVARCHAR(500) NULL,
+    [InlineCss] NTEXT NULL,
+    CONSTRAINT [PK_ParagraphColumn] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_ParagraphColumn_PageID] ON [ParagraphColumn] ([PageID])
+GO
+CREATE TABLE [PageItem] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [PageID] INT NOT NULL,
+    [ContainerID] INT NOT NULL,
+    [ParagraphID] INT NOT NULL,
+    [ParagraphColumnID] INT NOT NULL,
+    [AreaName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [CssClass] NVARCHAR(500) NULL,
+    [InlineCss] NTEXT NULL,
+    [Name] NVARCHAR(500) NULL,
+    [Index] NVARCHAR(500) NULL,
+    [StyleName] NVARCHAR(255) NULL,
+    [EditorType] INT NOT NULL DEFAULT 0,
+    [ItemTemplateName] NVARCHAR(255) NULL,
+    [Active] BIT NOT NULL DEFAULT 1,
+    [AlwaysBuild] BIT NOT NULL DEFAULT 0,
+    [ActiveBegin] DATETIME NULL,
+    [ActiveEnd] DATETIME NULL,
+    [RssFlag] BIT NOT NULL DEFAULT 0,
+    [Excerpt] NTEXT NULL,
+    [TargetArticleID] INT NOT NULL DEFAULT 0,
+    [FieldValues] NTEXT NULL,
+    [CreateDate] DATETIME NULL,
+    [ModifyDate] DATETIME NULL,
+    CONSTRAINT [PK_PageItem] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_PageItem_PageID] ON [PageItem] ([PageID])
+GO
+CREATE TABLE [AssetCategory] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(64) NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Type] INT NOT NULL,
+    [Name] NVARCHAR(255) NOT NULL,
+    [UIName] NVARCHAR(255) NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_AssetCategory] PRIMARY KEY ([ID])
+)
+GO
+CREATE TABLE [Asset] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ObjectID] NVARCHAR(255) NULL,
+    [Type] INT NOT NULL,
+    [CategoryID] INT NOT NULL DEFAULT 0,
+    [Name] NVARCHAR(500) NULL,
+    [Description] NTEXT NULL,
+    [OrderPosition] INT NOT NULL DEFAULT 0,
+    [Compression] INT NOT NULL DEFAULT 0,
+    [SourceFileName] NVARCHAR(500) NULL,
+    [WorkingCopyFileName] NVARCHAR(500) NULL,
+    [VisualOutputFileName] NVARCHAR(500) NULL,
+    [AlternativeVirtualRelativeOutputFolder] NVARCHAR(500) NULL,
+    [LastImportedFilePath] NVARCHAR(1000) NULL,
+    [Width] INT NOT NULL DEFAULT 0,
+    [Height] INT NOT NULL DEFAULT 0,
+    [IsNotDeletable] BIT NOT NULL DEFAULT 0,
+    [CreateDate] DATETIME NULL,
+    [ModifyDate] DATETIME NULL,
+    CONSTRAINT [PK_Asset] PRIMARY KEY ([ID])
+)
+GO
+-- Shop (037 part 5): one table per kind of shop object; [ParentID] is the object it belongs to
+-- (0 for none), [Data] its values as JSON, written and read by Shop.Infrastructure.ShopStorage.
+-- the shop's own settings (one row)
+CREATE TABLE [ShopSettings] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopSettings] PRIMARY KEY ([ID])
+)
+GO
+-- legal entities: sellers with language, currency, VAT rates
+CREATE TABLE [ShopLegalEntity] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopLegalEntity] PRIMARY KEY ([ID])
+)
+GO
+-- payment methods of a legal entity (ParentID)
+CREATE TABLE [ShopPaymentMethod] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopPaymentMethod] PRIMARY KEY ([ID])
+)
+GO
+-- shipment cost sets of a legal entity (ParentID)
+CREATE TABLE [ShopShipmentCostSet] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopShipmentCostSet] PRIMARY KEY ([ID])
+)
+GO
+-- shipment costs of a set (ParentID)
+CREATE TABLE [ShopShipmentCost] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopShipmentCost] PRIMARY KEY ([ID])
+)
+GO
+-- categories (ParentID = parent category, 0 at the top)
+CREATE TABLE [ShopCategory] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopCategory] PRIMARY KEY ([ID])
+)
+GO
+-- articles (products) with their language/currency entries
+CREATE TABLE [ShopArticle] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticle] PRIMARY KEY ([ID])
+)
+GO
+-- links of articles (ParentID) to categories
+CREATE TABLE [ShopArticlesCategories] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticlesCategories] PRIMARY KEY ([ID])
+)
+GO
+-- options of an article (ParentID)
+CREATE TABLE [ShopArticleOption] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleOption] PRIMARY KEY ([ID])
+)
+GO
+-- values of an option (ParentID)
+CREATE TABLE [ShopArticleOptionValue] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleOptionValue] PRIMARY KEY ([ID])
+)
+GO
+-- discount vouchers with their amounts per currency
+CREATE TABLE [ShopDiscount] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopDiscount] PRIMARY KEY ([ID])
+)
+GO
+-- articles and categories a discount (ParentID) is restricted to
+CREATE TABLE [ShopDiscountRestriction] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopDiscountRestriction] PRIMARY KEY ([ID])
+)

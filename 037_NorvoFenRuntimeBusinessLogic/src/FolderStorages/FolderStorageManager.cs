@@ -32,15 +32,18 @@ public sealed class FolderStorageManager
     public DirectoryInfo MiscSettingsFolderPath =>
         get(FolderStorageKind.MiscSettings, null, @"Settings");
 
-    /// <summary>Downloaded widgets.</summary>
-    public DirectoryInfo WidgetsFolder => get(null, null, @"Widgets");
+    /// <summary>The layouts the user downloaded, one sub-folder each (see CORE.md, "Layouts").</summary>
+    public DirectoryInfo GlobalLayoutsFolder =>
+        get(FolderStorageKind.GlobalLayouts, null, @"Layouts");
 
-    /// <summary>Downloaded layouts that all projects share.</summary>
-    public DirectoryInfo GlobalLayoutsFolder => get(null, null, @"Layouts");
+    /// <summary>The article styles (widgets) the user downloaded, one sub-folder each.</summary>
+    public DirectoryInfo WidgetsFolder =>
+        get(FolderStorageKind.Widgets, null, @"Widgets");
+
+    public DirectoryInfo GlobalProjectTemplatesFolder =>
+        get(FolderStorageKind.GlobalProjectTemplates, null, @"ProjectTemplates");
 
     public DirectoryInfo ArticleGroupsFolder => get(null, null, @"ArticleGroups");
-
-    public DirectoryInfo GlobalProjectTemplatesFolder => get(null, null, @"ProjectTemplates");
 
     public DirectoryInfo GlobalBranchesFolder => get(null, null, @"Branches");
 

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 /// persistence and environment. (Part 1 of the core holds the environments it uses and the preview
 /// addresses; the layout, font and widget environments join with their areas.)
 /// </summary>
-public sealed class WebProjectContext
+public sealed partial class WebProjectContext
 {
     public ICachingEnvironment? CachingEnvironment { get; set; }
 
