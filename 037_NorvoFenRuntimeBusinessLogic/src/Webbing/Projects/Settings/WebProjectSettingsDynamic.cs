@@ -12,8 +12,9 @@ public sealed class WebProjectSettingsDynamic : PersistentXmlFilePairStorage
 
     internal WebProjectSettingsDynamic(DirectoryInfo projectFolder)
     {
-        var folder = Path.Combine(projectFolder.FullName, WebProjectSettingsBase.SettingsFolderName);
-        Directory.CreateDirectory(folder);
-        FilePath = Path.Combine(folder, DefaultFileName);
+        FilePath = Path.Combine(projectFolder.FullName, WebProjectSettingsBase.SettingsFolderName, DefaultFileName);
     }
+
+    /// <summary>Reads the file again (another program may have written it).</summary>
+    public void Reload() => RefreshFromFile();
 }
