@@ -1,6 +1,7 @@
 using System.Data;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -20,6 +21,10 @@ public class WebContainer : PageContentEntityBase
 
     /// <summary>The container's paragraphs in their order.</summary>
     public WebParagraphCollection Paragraphs => WebProject.ContainerManager.GetParagraphsForContainer(this);
+
+    /// <summary>All articles of the container, paragraph by paragraph, column by column.</summary>
+    public List<WebArticle> GetArticles() =>
+        Paragraphs.SelectMany(p => p.Columns).SelectMany(c => c.GetArticles()).ToList();
 
     /// <summary>Deletes the container with its paragraphs, their columns and articles.</summary>
     protected override void OnDeleting(StoreInformation storeInformation)

@@ -1,0 +1,75 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ExportImport;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+
+namespace NorvoFen.RuntimeBusinessLogic.Tests;
+
+public sealed class ArticleGroupTests : IDisposable
+{
+    private readonly ProjectFixture _sourceFixture = new();
+    private readonly ProjectFixture _targetFixture = new();
+    private readonly WebProject _source;
+    private readonly WebProject _target;
+
+    public ArticleGroupTests()
+    {
+        _source = _sourceFixture.Open();
+        _target = _targetFixture.Open();
+    }
+
+    public void Dispose()
+    {
+        _source.Dispose();
+        _target.Dispose();
+        _sourceFixture.Dispose();
+        _targetFixture.Dispose();
+    }
+
+    [Fact]
+    public void ArticlesSavedAsAGroupAreInsertedIntoAnotherProjectWithTheirImage()
+    {
+        var picture = Path.Combine(_sourceFixture.Root.FullName, "team.png");
+        using (var bitmap = new Bitmap(40, 30)) bitmap.Save(picture, ImageFormat.Png);
+        var image = new WebImageAsset(_source);
+        WebImageAssetImportController.SafeImport(StoreInformation.All, image, picture, "team.png", null);
+
+        var page = PageContentTests.AddPage(_source, "Team");
+        var column = PageContentTests.AddColumn(_source, page);
+        var photo = PageContentTests.AddArticle(_source, column, "Foto");
+        photo.Values["image"] = image.ObjectID;
+        photo.Store();
+        var text = PageContentTests.AddArticle(_source, column, "Text", 1);
+        PageContentTests.AddArticle(_source, column, "Nicht dabei", 2);
+
+        var export = ArticleGroupExporter.Export(new ArticleGroupExportInformation
+        {
+            Project = _source, PageID = page.ID, ArticleIDs = new[] { photo.ID, text.ID }, Name = "Team-Block",
+        });
+
+        var group = ArticleGroup.LoadFromJsonFolder(new DirectoryInfo(export.SavedAsFolderPath!));
+        Assert.False(group.IsArticleGroupIncomplete());
+        Assert.False(((IOnPageInsertable)group).IsAllowedForArea("footer"));
+
+        var targetPage = PageContentTests.AddPage(_target, "Über uns");
+        PageContentTests.AddArticle(_target, PageContentTests.AddColumn(_target, targetPage), "Vorher");
+        var result = ArticleGroupImporter.Import(new ArticleGroupImportInformation { ArticleGroup = group, Project = _target, Page = targetPage, AreaName = "content" });
+
+        var imported = Assert.Single(result.ImportedContainers);
+        Assert.Equal(1, imported.OrderPosition);
+        Assert.Equal(new[] { "Foto", "Text" }, imported.GetArticles().Select(a => a.Name));
+        var newImage = Assert.Single(result.ImportedImages);
+        Assert.Equal(newImage.ObjectID, imported.GetArticles()[0].Values["image"]);
+        Assert.True(File.Exists(newImage.GetFilePath(ImageFileVersion1.WorkingCopy)));
+
+        // The area rule and an incomplete group (content not downloaded) are refused.
+        Assert.Throws<InvalidOperationException>(() => ArticleGroupImporter.Import(new ArticleGroupImportInformation { ArticleGroup = group, Project = _target, Page = targetPage, AreaName = "footer" }));
+        File.Delete(Path.Combine(export.SavedAsFolderPath!, ArticleGroup.ContentFileName));
+        group.ReloadContent(targetPage);
+        Assert.Throws<InvalidOperationException>(() => ArticleGroupImporter.Import(new ArticleGroupImportInformation { ArticleGroup = group, Project = _target, Page = targetPage, AreaName = "content" }));
+        Assert.Equal(2, _target.ContainerManager.GetContainersForPageAndArea(targetPage, "content").Count);
+    }
+}
