@@ -66,14 +66,14 @@ public sealed class PageContentTests : IDisposable
         article.Values["gone"] = "x";
         article.Store();
         article.Values["gone"] = null;
-        article.Values["text"] = "<p>Neu</p>";
+        article.Values["text"] = "<p>Neu \u0001😀</p>";
         article.Store();
 
         _project.Close(WaitFinishedInfo.None, true);
         _project = _fixture.Open();
 
         var read = _project.ArticleManager.GetArticleByID(article.ID)!;
-        Assert.Equal("<p>Neu</p>", read.Values["text"]);
+        Assert.Equal("<p>Neu 😀</p>", read.Values["text"]);
         Assert.Equal("3", read.Values.GetValue("tab-count"));
         Assert.Equal("true", read.RawFieldValues["SHOW_ICONS"]);
         Assert.False(read.Values.ContainsKey("gone"));

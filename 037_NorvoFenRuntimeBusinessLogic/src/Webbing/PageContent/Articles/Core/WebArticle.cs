@@ -1,4 +1,5 @@
 using System.Data;
+using System.Xml;
 using System.Xml.Linq;
 using NorvoFen.Data.Caching;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
@@ -333,7 +334,20 @@ public class WebArticle : PageContentEntityBase, ISymlinkableEntity
     internal static string ToXml(IDictionary<string, string> values) =>
         new XElement(@"fieldValues",
             values.OrderBy(p => p.Key, StringComparer.OrdinalIgnoreCase)
-                .Select(p => new XElement(@"field", new XAttribute(@"name", p.Key), p.Value))).ToString(SaveOptions.DisableFormatting);
+                .Select(p => new XElement(@"field", new XAttribute(@"name", xmlText(p.Key)), xmlText(p.Value)))).ToString(SaveOptions.DisableFormatting);
+
+    /// <summary>The text without the characters that XML can't hold (control characters other than tab and line breaks).</summary>
+    private static string xmlText(string text)
+    {
+        var builder = new System.Text.StringBuilder(text.Length);
+        for (var i = 0; i < text.Length; i++)
+        {
+            if (XmlConvert.IsXmlChar(text[i])) builder.Append(text[i]);
+            else if (i + 1 < text.Length && XmlConvert.IsXmlSurrogatePair(text[i + 1], text[i])) builder.Append(text, i++, 2);
+        }
+
+        return builder.ToString();
+    }
 
     internal static Dictionary<string, string> FromXml(string? xml)
     {
