@@ -3,7 +3,9 @@ using System.Drawing.Imaging;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ExportImport;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.Reading;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.RuntimeBusinessLogic.Tests;
@@ -50,7 +52,11 @@ public sealed class ArticleGroupTests : IDisposable
             Project = _source, PageID = page.ID, ArticleIDs = new[] { photo.ID, text.ID }, Name = "Team-Block",
         });
 
-        var group = ArticleGroup.LoadFromJsonFolder(new DirectoryInfo(export.SavedAsFolderPath!));
+        Directory.CreateDirectory(Path.Combine(export.SavedAsFolderPath!, "..", "halb-geladen"));
+        var read = new ScopedArticleGroupsReadController(_source.Context.GetFolderScopeSearchContext(_source)).ReadAllArticleGroups(false, false, false, false);
+        var found = Assert.Single(read.UniqueArticleGroups);
+        Assert.Equal(("Team-Block", FolderScope.Project), (found.ArticleGroup.Name, found.Scope));
+        var group = found.ArticleGroup;
         Assert.False(group.IsArticleGroupIncomplete());
         Assert.False(((IOnPageInsertable)group).IsAllowedForArea("footer"));
 

@@ -12,4 +12,5 @@ public enum FolderStorageKind
     GlobalLayouts,
     Widgets,
     GlobalProjectTemplates,
+    ArticleGroups,
 }

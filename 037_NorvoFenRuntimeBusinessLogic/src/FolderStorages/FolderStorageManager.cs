@@ -40,6 +40,10 @@ public sealed class FolderStorageManager
     public DirectoryInfo WidgetsFolder =>
         get(FolderStorageKind.Widgets, null, @"Widgets");
 
+    /// <summary>The article groups the user downloaded, one sub-folder each (see CORE.md, "Page content").</summary>
+    public DirectoryInfo ArticleGroupsFolder =>
+        get(FolderStorageKind.ArticleGroups, null, @"ArticleGroups");
+
     public DirectoryInfo GlobalProjectTemplatesFolder =>
         get(FolderStorageKind.GlobalProjectTemplates, null, @"ProjectTemplates");
 

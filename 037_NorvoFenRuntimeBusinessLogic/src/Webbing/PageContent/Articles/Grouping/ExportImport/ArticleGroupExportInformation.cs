@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 
@@ -23,4 +24,7 @@ public class ArticleGroupExportInformation
     public FileInfo? PreviewImageFilePath { get; set; }
 
     public Cancelable? Cancelable { get; set; }
+
+    /// <summary>Where the group is saved: in the project (also for Undefined) or in the user's global folder.</summary>
+    public FolderScope Scope { get; set; } = FolderScope.Project;
 }

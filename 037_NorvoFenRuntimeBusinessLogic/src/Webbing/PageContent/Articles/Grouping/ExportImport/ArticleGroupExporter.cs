@@ -3,14 +3,17 @@ using Newtonsoft.Json.Linq;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.Reading;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ExportImport;
 
 /// <summary>
 /// Saves articles of a page as an article group (see <see cref="ArticleGroup"/> for the folder) in
-/// the project's folder <c>article-groups/&lt;name&gt;</c>; a group of that name is replaced.
+/// the folder of its scope (the project's <c>article-groups/&lt;name&gt;</c>, or the user's global
+/// article groups folder); a group of that name there is replaced.
 /// </summary>
 public static class ArticleGroupExporter
 {
@@ -25,7 +28,11 @@ public static class ArticleGroupExporter
         var articles = project.ArticleManager.GetArticles(page, false).Where(a => ids.Contains(a.ID)).ToList();
         if (articles.Count == 0) throw new InvalidOperationException("Es sind keine Artikel dieser Seite zum Speichern gewählt.");
 
-        var folder = new DirectoryInfo(Path.Combine(project.BaseFolderPath!.FullName, ProjectArticleGroupsFolderName, WebAssetManager.MakeValidFileName(information.Name!)));
+        var scope = information.Scope == FolderScope.Undefined ? FolderScope.Project : information.Scope;
+        var root = new ScopedArticleGroupsReadController(project.Context.GetFolderScopeSearchContext(project)).GetRootFolders()
+            .Where(r => r.scope == scope && r.scope != FolderScope.Layout).Select(r => r.folder).FirstOrDefault()
+            ?? throw new InvalidOperationException($"In „{scope}“ kann keine Artikelgruppe gespeichert werden.");
+        var folder = new DirectoryInfo(Path.Combine(root.FullName, WebAssetManager.MakeValidFileName(information.Name!)));
         if (folder.Exists) folder.Delete(true);
         var assetsFolder = new DirectoryInfo(Path.Combine(folder.FullName, ArticleGroup.AssetsFolderName));
         assetsFolder.Create();
