@@ -82,6 +82,25 @@ public sealed class PageContentTests : IDisposable
     }
 
     [Fact]
+    public void AnArticleMadeFromAStyleGetsItsItemTemplateAndItsFields()
+    {
+        var style = _project.StyleManager.GetArticleStyleByName("text")!;
+        var article = new WebArticle(_project) { ParagraphColumn = AddColumn(_project, AddPage(_project, "Start")), StyleName = "text" };
+        article.Values["title"] = "Willkommen";
+
+        article.SetDefaultItemTemplate();
+        article.FillThingsFromStyle(style);
+        WebArticleManager.FillDefaultValuesFromStyle(article, style);
+        article.Store();
+
+        var read = _project.ArticleManager.GetArticleByID(article.ID)!;
+        Assert.Equal("standard", read.ItemTemplateName);
+        Assert.Equal(new[] { "text", "title" }, read.RawFieldValues.Keys.OrderBy(k => k));
+        Assert.Equal("Willkommen", read.Values["title"]);
+        Assert.Same(style, read.GetStyle());
+    }
+
+    [Fact]
     public void AnArticleIsMovedAndCopiedBetweenPages()
     {
         var home = AddPage(_project, "Start");

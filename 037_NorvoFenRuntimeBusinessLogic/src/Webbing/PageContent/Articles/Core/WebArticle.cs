@@ -2,6 +2,7 @@ using System.Data;
 using System.Xml;
 using System.Xml.Linq;
 using NorvoFen.Data.Caching;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
@@ -162,6 +163,17 @@ public class WebArticle : PageContentEntityBase, ISymlinkableEntity
 
     /// <summary>The article this symbolic link points to; null for a normal article.</summary>
     public WebArticle? TargetArticle => IsSymlink ? WebProject.ArticleManager.GetArticleByID(TargetArticleID) : null;
+
+    /// <summary>The article's style (widget), found by its StyleName; null when the project has none of that name.</summary>
+    public WebArticleStyle? GetStyle() => string.IsNullOrWhiteSpace(StyleName) ? null : WebProject.StyleManager.GetArticleStyleByName(StyleName);
+
+    /// <summary>Takes the style's name and an item template of it: the one set when the style has it, else the style's default.</summary>
+    public void FillThingsFromStyle(WebArticleStyle? style)
+    {
+        if (style == null) return;
+        StyleName = style.Name;
+        ItemTemplateName = style.GetItemTemplate(ItemTemplateName)?.FileNameNoExt ?? ItemTemplateName;
+    }
 
     /// <summary>Sets the item template to "Standard" when none is set.</summary>
     public void SetDefaultItemTemplate()

@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
@@ -30,6 +32,25 @@ public class WebArticleManager
         if (values == null) return;
         foreach (var pair in values) article.Values[pair.Key] = pair.Value;
     }
+
+    /// <summary>
+    /// Gives the article every field that its item template of <paramref name="style"/> shows
+    /// (<c>{{field:&lt;name&gt;}}</c>) and that it has no value for yet, as an empty value.
+    /// </summary>
+    public static void FillDefaultValuesFromStyle(WebArticle article, WebArticleStyle? style)
+    {
+        if (article == null) throw new ArgumentNullException(nameof(article));
+        var template = style?.GetItemTemplate(article.ItemTemplateName);
+        if (template == null) return;
+        foreach (Match match in FieldPlaceholder.Matches(template.TextCode ?? string.Empty))
+        {
+            var name = match.Groups[1].Value.Trim();
+            if (!article.RawFieldValues.ContainsKey(name)) article.RawFieldValues[name] = string.Empty;
+        }
+    }
+
+    /// <summary>A field of the article in an item template: {{field:name}}.</summary>
+    public static readonly Regex FieldPlaceholder = new(@"\{\{\s*field:([^}]+?)\s*\}\}", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
     public WebArticle? GetArticleByID(int articleID) =>
         PageContentQuery.ReadByID(WebProject, WebArticle.ArticleTableName, articleID, factor);
