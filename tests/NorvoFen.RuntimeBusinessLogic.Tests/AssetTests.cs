@@ -111,6 +111,21 @@ public sealed class AssetTests : IDisposable
     }
 
     [Fact]
+    public void WithoutAnImportFormatAnImageIsReducedToTheProjectsStoredMaximumWidth()
+    {
+        _project.SettingsImages.MaxOriginalImageWidth = 100;
+        _project.SettingsImages.Store();
+        _project.Close(NorvoFen.RuntimeBase.ThreadPooling.WaitFinishedInfo.None, true);
+        using var reopened = _fixture.Open();
+
+        var image = new WebImageAsset(reopened);
+        WebImageAssetImportController.SafeImport(StoreInformation.All, image, drawPicture("gross.png", 800, 600), null, null);
+
+        Assert.Equal((100, 75), (image.Width, image.Height));
+        Assert.Equal(100, reopened.SettingsImages.MaxOriginalImageWidth);
+    }
+
+    [Fact]
     public void AFileThatIsNoImageIsRefusedAndLeavesNothingBehind()
     {
         var text = new FileInfo(Path.Combine(_fixture.Root.FullName, "notiz.png"));

@@ -1,4 +1,5 @@
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -6,4 +7,11 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 public partial class WebProject
 {
     public WebAssetManager AssetManager => AreaState(() => new WebAssetManager(this));
+
+    public WebProjectSettingsImages SettingsImages => AreaState(() =>
+    {
+        var settings = new WebProjectSettingsImages(this);
+        settings.Load();
+        return settings;
+    });
 }

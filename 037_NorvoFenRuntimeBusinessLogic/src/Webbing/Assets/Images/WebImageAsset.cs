@@ -70,7 +70,7 @@ public class WebImageAsset : WebAsset
     {
         var path = GetFilePath(version);
         if (path == null || !File.Exists(path)) throw new FileNotFoundException($"Das Bild „{Name}“ hat keine Datei für „{version}“.", path);
-        return new ZetaImagingLoaderSaver().LoadImage(new FileInfo(path), false);
+        return new ZetaImagingLoaderSaver().LoadImage(new FileInfo(path), WebProject.SettingsImages.LoadImagesWithColorProfile);
     }
 
     /// <summary>Deletes the thumbnails made of the image; they are made again when asked for.</summary>
@@ -106,8 +106,9 @@ public class WebImageAsset : WebAsset
 
         folder.Create();
         var loaderSaver = new ZetaImagingLoaderSaver();
-        using var image = loaderSaver.LoadImage(new FileInfo(source), false);
-        using var thumbnail = new ZetaImagingScaler().ReduceSizeProportionally(image, size, size, ZetaImagingFuncUsageInformation.Default, false);
+        var colorProfile = WebProject.SettingsImages.LoadImagesWithColorProfile;
+        using var image = loaderSaver.LoadImage(new FileInfo(source), colorProfile);
+        using var thumbnail = new ZetaImagingScaler().ReduceSizeProportionally(image, size, size, ZetaImagingFuncUsageInformation.Default, colorProfile);
         loaderSaver.SaveImage(new FileInfo(path), thumbnail);
         return path;
     }

@@ -16,17 +16,21 @@ public static class WebImageAssetImportController
     /// <summary>
     /// Imports <paramref name="sourceFile"/> into <paramref name="asset"/> (a new asset) under a file
     /// name made from <paramref name="suggestedFileName"/>, and stores it. When it fails, the files
-    /// it wrote are removed again and the asset is left unstored.
+    /// it wrote are removed again and the asset is left unstored. Without a format the image is
+    /// reduced to the project's MaxOriginalImageWidth.
     /// </summary>
     public static void SafeImport(StoreInformation storeInformation, WebImageAsset asset, FileInfo sourceFile, string? suggestedFileName, WebImageImportFormat? format) =>
-        import(storeInformation, asset, sourceFile, suggestedFileName, format ?? new WebImageImportFormat());
+        import(storeInformation, asset, sourceFile, suggestedFileName, format ?? projectFormat(asset));
 
     public static void SafeImport(StoreInformation storeInformation, WebImageAsset asset, string sourceFilePath, string? suggestedFileName, WebImageImportFormat? format) =>
         SafeImport(storeInformation, asset, new FileInfo(sourceFilePath), suggestedFileName, format);
 
     /// <summary>Replaces the image of a stored asset by another file; name, object ID and category stay.</summary>
     public static void ReImport(StoreInformation storeInformation, WebImageAsset asset, FileInfo sourceFile) =>
-        import(storeInformation, asset, sourceFile, sourceFile.Name, new WebImageImportFormat());
+        import(storeInformation, asset, sourceFile, sourceFile.Name, projectFormat(asset));
+
+    private static WebImageImportFormat projectFormat(WebImageAsset asset) =>
+        new() { MaxWidth = asset.WebProject.SettingsImages.MaxOriginalImageWidth };
 
     public static void ReImport(StoreInformation storeInformation, WebImageAsset asset, string sourceFilePath) =>
         ReImport(storeInformation, asset, new FileInfo(sourceFilePath));
@@ -44,7 +48,7 @@ public static class WebImageAssetImportController
         Image image;
         try
         {
-            image = loaderSaver.LoadImage(sourceFile, false);
+            image = loaderSaver.LoadImage(sourceFile, asset.WebProject.SettingsImages.LoadImagesWithColorProfile);
         }
         catch (Exception x) when (x is ArgumentException or OutOfMemoryException or ExternalException or InvalidOperationException or NotSupportedException)
         {
@@ -86,7 +90,7 @@ public static class WebImageAssetImportController
                 else
                 {
                     using var working = needReduce
-                        ? scaler.ReduceSizeProportionally(image, format.MaxWidth, format.MaxHeight, ZetaImagingFuncUsageInformation.Default, false)
+                        ? scaler.ReduceSizeProportionally(image, format.MaxWidth, format.MaxHeight, ZetaImagingFuncUsageInformation.Default, asset.WebProject.SettingsImages.LoadImagesWithColorProfile)
                         : new Bitmap(image);
                     loaderSaver.SaveImage(new FileInfo(workingPath), working);
                     written.Add(workingPath);

@@ -127,7 +127,7 @@ public static class ArticleGroupImporter
 
             var target = category((string?)entry["category"], AssetType.Image);
             var image = new WebImageAsset(project) { Name = (string?)entry["name"], Description = (string?)entry["description"], CategoryID = target?.ID ?? 0 };
-            WebImageAssetImportController.SafeImport(si, image, file, image.Name is { Length: > 0 } n ? n + file.Extension : file.Name, new WebImageImportFormat());
+            WebImageAssetImportController.SafeImport(si, image, file, image.Name is { Length: > 0 } n ? n + file.Extension : file.Name, null);
             image.ObjectID = project.AssetManager.MakeValidAssetObjectID(objectID, image.ID);
             image.Store(si);
             map[objectID!] = image.ObjectID;
