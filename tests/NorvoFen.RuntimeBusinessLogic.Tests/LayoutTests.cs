@@ -52,6 +52,8 @@ public sealed class LayoutTests : IDisposable
         var text = project.StyleManager.GetArticleStyleByName("TEXT")!;
         Assert.Equal(FolderScope.Layout, text.LoadedFromScope);
         Assert.Contains("{{field:text}}", text.GetItemTemplate(null)!.TextCode);
+        Assert.Equal(new[] { "title", "text" }, text.GetFieldDefinitionsDeepFlat().Select(f => f.Name));
+        Assert.True(text.GetFieldDefinitionsDeepFlat().Single(f => f.Name == "text").IsHtmlFieldType);
         Assert.Equal(new[] { "image", "text" }, project.StyleManager.GetAllArticleStyles().Select(s => s.Name).OrderBy(n => n));
     }
 

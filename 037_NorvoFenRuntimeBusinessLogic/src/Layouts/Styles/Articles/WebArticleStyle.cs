@@ -1,6 +1,8 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
@@ -11,8 +13,10 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 /// <code>
 /// { "name": "text", "uiName": "Text", "version": "1.0", "description": "...",
 ///   "defaultItemTemplateName": "standard", "allowedAreaNames": [ "content" ], "isDeprecated": false,
-///   "itemTemplates": [ { "fileNameNoExt": "standard", "uiName": "Standard", "requiredPageFileType": ".html" } ] }
+///   "itemTemplates": [ { "fileNameNoExt": "standard", "uiName": "Standard", "requiredPageFileType": ".html" } ],
+///   "fields": [ { "name": "text", "type": "HtmlWysiwygEditor", "label": "Text" } ] }
 /// </code>
+/// (the fields: <see cref="WebStyleFieldDefinitionBase"/>).
 /// Without "itemTemplates" every *.html file of the folder is one (named by its file name).
 /// </summary>
 public sealed class WebArticleStyle
@@ -37,6 +41,19 @@ public sealed class WebArticleStyle
     public bool IsDeprecated { get; set; }
 
     public List<ItemTemplate> ItemTemplates { get; } = new();
+
+    /// <summary>The fields as declared (groups hold their fields as children).</summary>
+    public List<WebStyleFieldDefinitionBase> FieldDefinitions { get; } = new();
+
+    /// <summary>All fields, groups included, depth-first in declaration order.</summary>
+    public IEnumerable<WebStyleFieldDefinitionBase> GetFieldDefinitionsAllFlat() => flatten(FieldDefinitions);
+
+    /// <summary>The fields that hold values (no groups), depth-first in declaration order.</summary>
+    public IEnumerable<WebStyleFieldDefinitionBase> GetFieldDefinitionsDeepFlat() =>
+        GetFieldDefinitionsAllFlat().Where(f => f is not WebStyleFieldDefinitionContainerBase);
+
+    private static IEnumerable<WebStyleFieldDefinitionBase> flatten(IEnumerable<WebStyleFieldDefinitionBase> fields) =>
+        fields.SelectMany(f => new[] { f }.Concat(f is WebStyleFieldDefinitionContainerBase c ? flatten(c.Children) : Enumerable.Empty<WebStyleFieldDefinitionBase>()));
 
     public string? LoadedFromJsonFilePath { get; set; }
 
@@ -66,6 +83,11 @@ public sealed class WebArticleStyle
             LoadedFromJsonFilePath = filePath,
             LoadedFromScope = scope,
         };
+
+        foreach (var field in (json["fields"] as JArray ?? new JArray()).OfType<JObject>())
+        {
+            style.FieldDefinitions.Add(WebStyleFieldDefinitionBase.FromJson(field));
+        }
 
         var declared = (json["itemTemplates"] as JArray)?.OfType<JObject>()
             .Select(t => (name: (string?)t["fileNameNoExt"] ?? string.Empty, ui: (string?)t["uiName"], type: (string?)t["requiredPageFileType"] ?? @".html"))
@@ -110,6 +132,7 @@ public sealed class WebArticleStyle
                 ["uiName"] = t.UIName,
                 ["requiredPageFileType"] = t.RequiredPageFileType,
             })),
+            ["fields"] = new JArray(FieldDefinitions.Select(f => f.ToJson())),
         };
         File.WriteAllText(filePath, json.ToString(Formatting.Indented));
         if (!onlyJson)

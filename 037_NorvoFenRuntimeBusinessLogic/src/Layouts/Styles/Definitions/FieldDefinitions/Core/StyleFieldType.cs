@@ -1,0 +1,35 @@
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
+
+/// <summary>The kinds of fields an article style declares (widget.json "fields": "type").</summary>
+public enum StyleFieldType
+{
+    TextBoxSingleLine,
+    TextBoxMultiLine,
+    HtmlWysiwygEditor,
+    HtmlSourceCodeEditor,
+    ImageSelect,
+    ImageSelectExtended,
+    FileSelect,
+    UrlSelect,
+    CheckBox,
+    DropDownList,
+    ColorSelect,
+    DateTime,
+    Label,
+    Line,
+    InfoIcon,
+    StyleGroup,
+    TabularData,
+    TokenEdit,
+    MultiplePageSelection,
+    ItemTemplateSelect,
+    PictureBox,
+    WebBrowser,
+    WebArticleOverview,
+    TablePanel,
+    Padding2Tb,
+    Padding4,
+    FlexboxAlign,
+    CssGradientSelect,
+    CssBackgroundImageSelectSimple,
+}
