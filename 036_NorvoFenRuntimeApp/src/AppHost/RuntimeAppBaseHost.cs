@@ -2,7 +2,9 @@ using System.Globalization;
 using System.Text;
 using NorvoFen.BackendRuntime.Helper;
 using NorvoFen.CommonInterfaces;
+using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBase.Configuration;
+using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
@@ -15,7 +17,7 @@ namespace NorvoFen.RuntimeApp.AppHost
     /// fills in the steps that only it knows: the thread pool, the licensing, the folders, the
     /// expansion of URLs and the handling of errors.
     /// </summary>
-    public abstract class RuntimeAppBaseHost : IFolderStorageEnvironment, IGlobalFolderEnvironment
+    public abstract class RuntimeAppBaseHost : IFolderStorageEnvironment, IGlobalFolderEnvironment, IThreadPoolEnvironment
     {
         /// <summary>
         /// The name of the file of the settings that a program keeps for the current user alone,
@@ -84,8 +86,17 @@ namespace NorvoFen.RuntimeApp.AppHost
         /// </summary>
         public string UsedUILanguage2 => (_uiCulture ?? CultureInfo.CurrentUICulture).TwoLetterISOLanguageName;
 
+        /// <summary>
+        /// Raised for an error that reached the host (see <see cref="OnExceptionOccurred"/>).
+        /// </summary>
+        public FastSmartWeakEvent<EventHandler<ExceptionOccurredEventArgs>> ExceptionOccurred { get; } = new FastSmartWeakEvent<EventHandler<ExceptionOccurredEventArgs>>();
+
+        /// <summary>
+        /// The global folders; they ask only this host, so they are there before the host is
+        /// initialized, too (a program looks for its log configuration first).
+        /// </summary>
         FolderStorageManager IGlobalFolderEnvironment.FolderStorageManager =>
-            _folderStorageManager ?? throw new InvalidOperationException("The application host is not initialized.");
+            _folderStorageManager ??= new FolderStorageManager(this);
 
         /// <summary>
         /// Starts the program's host, in this order: the global folders, the settings (global and
@@ -98,8 +109,6 @@ namespace NorvoFen.RuntimeApp.AppHost
 
             _culture = CultureInfo.CurrentCulture;
             _uiCulture = CultureInfo.CurrentUICulture;
-
-            _folderStorageManager = new FolderStorageManager(this);
 
             var globalSettingsFolder = ((IGlobalFolderEnvironment)this).FolderStorageManager.MiscSettingsFolderPath;
             Directory.CreateDirectory(globalSettingsFolder.FullName);
@@ -119,13 +128,15 @@ namespace NorvoFen.RuntimeApp.AppHost
         }
 
         /// <summary>
-        /// Ends the program's host: tells all that the program ends (<see cref="NotifyIsExiting"/>)
-        /// and writes out the settings. A host that overrides this first stops its own parts, then
-        /// calls the base.
+        /// Ends the program's host: tells all that the program ends (<see cref="NotifyIsExiting"/>),
+        /// ends the thread pool (work still queued is dropped) and writes out the settings. A host
+        /// that overrides this first stops its own parts, then calls the base.
         /// </summary>
         protected virtual void ExitInstance()
         {
             NotifyIsExiting();
+
+            ThreadPoolManager.Instance.Finish(WaitFinishedInfo.None);
 
             GlobalPersistentStorage?.Flush();
             UserPersistentStorage?.Flush();
@@ -143,6 +154,20 @@ namespace NorvoFen.RuntimeApp.AppHost
 
             LogAndTraceHelper.LogInfo("Application is exiting.");
             _exitingTokenSource.Cancel();
+        }
+
+        /// <summary>
+        /// Hands an error to the handlers of <see cref="ExceptionOccurred"/>. Afterwards the routing
+        /// result says whether there was none, whether they were called, or whether one of them
+        /// dealt with the error.
+        /// </summary>
+        protected virtual void OnExceptionOccurred(ExceptionOccurredEventArgs e)
+        {
+            e.RoutingResult = ExceptionOccurredEventArgs.HandlerRoutingResult.Called;
+            if (!ExceptionOccurred.Raise(this, e))
+            {
+                e.RoutingResult = ExceptionOccurredEventArgs.HandlerRoutingResult.NoHandlers;
+            }
         }
 
         /// <summary>
