@@ -55,6 +55,9 @@ public sealed class LayoutTests : IDisposable
         Assert.Equal(new[] { "title", "text" }, text.GetFieldDefinitionsDeepFlat().Select(f => f.Name));
         Assert.True(text.GetFieldDefinitionsDeepFlat().Single(f => f.Name == "text").IsHtmlFieldType);
         Assert.Equal(new[] { "image", "text" }, project.StyleManager.GetAllArticleStyles().Select(s => s.Name).OrderBy(n => n));
+        PageContentTests.AddArticle(project, PageContentTests.AddColumn(project, PageContentTests.AddPage(project, "Über uns")), "Willkommen");
+        Assert.True(project.StyleManager.IsArticleStyleUsed("text"));
+        Assert.False(project.StyleManager.IsArticleStyleUsed("image"));
     }
 
     [Fact]

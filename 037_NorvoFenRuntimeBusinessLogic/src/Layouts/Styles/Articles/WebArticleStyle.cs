@@ -4,6 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 
@@ -39,6 +40,9 @@ public sealed class WebArticleStyle
     public string[] AllowedAreaNames { get; set; } = Array.Empty<string>();
 
     public bool IsDeprecated { get; set; }
+
+    /// <summary>How articles of the style are edited (widget.json "editorType"; Normal when none is given).</summary>
+    public ArticleEditorType EditorType { get; set; } = ArticleEditorType.Normal;
 
     public List<ItemTemplate> ItemTemplates { get; } = new();
 
@@ -80,6 +84,7 @@ public sealed class WebArticleStyle
             DefaultItemTemplateName = (string?)json["defaultItemTemplateName"],
             AllowedAreaNames = (json["allowedAreaNames"] as JArray)?.Select(a => (string?)a ?? string.Empty).ToArray() ?? Array.Empty<string>(),
             IsDeprecated = (bool?)json["isDeprecated"] ?? false,
+            EditorType = Enum.TryParse<ArticleEditorType>((string?)json["editorType"], true, out var editorType) ? editorType : ArticleEditorType.Normal,
             LoadedFromJsonFilePath = filePath,
             LoadedFromScope = scope,
         };
@@ -126,6 +131,7 @@ public sealed class WebArticleStyle
             ["defaultItemTemplateName"] = DefaultItemTemplateName,
             ["allowedAreaNames"] = new JArray(AllowedAreaNames.Cast<object>().ToArray()),
             ["isDeprecated"] = IsDeprecated,
+            ["editorType"] = EditorType.ToString(),
             ["itemTemplates"] = new JArray(ItemTemplates.Select(t => new JObject
             {
                 ["fileNameNoExt"] = t.FileNameNoExt,

@@ -23,6 +23,13 @@ public sealed class WebStyleManager : IWebProjectAreaCache
     /// <summary>The style of that name (case-insensitive); null when there is none.</summary>
     public WebArticleStyle? GetArticleStyleByName(string? name) => styles.GetStyleByName(name);
 
+    /// <summary>The same as <see cref="GetArticleStyleByName"/> (the styles are read once anyway).</summary>
+    public WebArticleStyle? GetArticleStyleByNameCached(string? name) => GetArticleStyleByName(name);
+
+    /// <summary>Whether an article of the project uses the style.</summary>
+    public bool IsArticleStyleUsed(string? name) =>
+        !string.IsNullOrWhiteSpace(name) && _project.ArticleManager.GetArticlesByArticleStyleName(name!).Any();
+
     public void ClearCache() => _styles = null;
 
     private ScopedArticleStyles styles =>
