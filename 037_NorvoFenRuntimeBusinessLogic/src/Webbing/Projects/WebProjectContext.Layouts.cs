@@ -1,14 +1,18 @@
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Downloading;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Locator;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
-/// <summary>The layout side of the context: the locator and the widget download of the host.</summary>
+/// <summary>The layout side of the context: the locator, the web fonts and the widget download of the host.</summary>
 public sealed partial class WebProjectContext
 {
     public LayoutAndVariantLocatorBase? LayoutAndVariantLocator { get; set; }
+
+    /// <summary>The web fonts the host offers (its catalogue of <c>WebFontsBusinessController</c>); null: none.</summary>
+    public IWebFontsProvider? WebFontsProvider { get; set; }
 
     /// <summary>Downloads newer article styles (widgets) for the scoped style reading; null: none.</summary>
     public IWidgetDownloadProcessImplementer? WidgetDownloader { get; set; }
