@@ -13,6 +13,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Logo;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using WidgetPackageStorageCoordinator = NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Downloading.WidgetPackageStorageCoordinator;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StyleCompatibilityAdapters;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -38,7 +39,9 @@ public sealed class LayoutTests : IDisposable
         Assert.Equal("plain", layout.FolderNameIntelligent);
         Assert.Equal(FolderScope.Application, layout.Scope);
         Assert.False(layout.IsLayoutIncomplete());
-        Assert.Contains("{{content}}", File.ReadAllText(layout.PageTemplateFilePath.FullName));
+        var areas = PageTemplateFileManager.GetPageTemplateInfo(project.PageManager.GetPageChildPages(project.PageManager.RootProjectFolder!).First())!.AreaInfos;
+        Assert.Equal(new[] { "content", "sidebar" }, areas.Select(a => a.Name));
+        Assert.Equal(new[] { "text", "image" }, areas[1].ValidArticleStyles);
         Assert.Equal(new Version(1, 0), layout.Configuration.Version);
         var color = layout.Configuration.GetItemByUniqueID("main-color")!;
         Assert.Equal("#225588", color.DefaultValue);
@@ -150,6 +153,7 @@ public sealed class LayoutTests : IDisposable
         var installed = project.GetLayout(throwOnNotExist: true)!;
         Assert.Equal(FolderScope.GlobalOnly, installed.Scope);
         Assert.Equal(new Version(2, 0), installed.Configuration.Version);
+        Assert.Equal("main", Assert.Single(PageTemplateFileManager.GetPageTemplateInfo(installed).AreaInfos).Name);
         Assert.True(Assert.Single(checkDownload(server.BaseUrl, installed).LayoutResults).YourVersionIsUpToDate);
     }
 
@@ -251,7 +255,7 @@ public sealed class LayoutTests : IDisposable
     private static void writeLayoutZip(string path, string version) =>
         writeZip(path,
             ("layout.json", $$"""{ "id": "plain", "name": "Schlicht", "version": "{{version}}", "items": [] }"""),
-            ("templates/page.html", "<html><body>{{content}}</body></html>"));
+            ("templates/page.html", "<html><body>{{area:main}}</body></html>"));
 
     private static void writeZip(string path, params (string name, string text)[] entries)
     {

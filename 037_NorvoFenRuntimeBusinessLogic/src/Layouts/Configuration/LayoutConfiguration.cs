@@ -1,4 +1,5 @@
 using Newtonsoft.Json.Linq;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 
@@ -10,7 +11,8 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 ///   "items": [ { "uniqueID": "main-color", "name": "Hauptfarbe", "group": "Farben",
 ///                "editor": "zeta.colorselection", "defaultValue": "#225588", "canBeEmpty": false,
 ///                "readOnly": false, "listEntries": [ { "name": "Links", "value": "left" } ],
-///                "additionalProperties": { "allowSvg": "true" } } ] }
+///                "additionalProperties": { "allowSvg": "true" } } ],
+///   "areas": [ { "name": "content", "uiName": "Inhalt", "maxColumns": 4, "validArticleStyles": [ "*" ] } ] }
 /// </code>
 /// </summary>
 public sealed class LayoutConfiguration
@@ -27,6 +29,9 @@ public sealed class LayoutConfiguration
     public Version Version { get; private set; } = new(0, 0);
 
     public IReadOnlyList<LayoutConfigurationItem> Items { get; private set; } = Array.Empty<LayoutConfigurationItem>();
+
+    /// <summary>The article areas of the page template (see <see cref="PageTemplateFileManager"/>).</summary>
+    public IReadOnlyList<PageTemplateAreaInfo> Areas { get; private set; } = Array.Empty<PageTemplateAreaInfo>();
 
     public LayoutConfigurationItem? GetItemByUniqueID(string? uniqueID) =>
         string.IsNullOrEmpty(uniqueID)
@@ -61,6 +66,10 @@ public sealed class LayoutConfiguration
         configuration.Items = (json["items"] as JArray ?? new JArray())
             .OfType<JObject>()
             .Select(LayoutConfigurationItem.FromJson)
+            .ToArray();
+        configuration.Areas = (json["areas"] as JArray ?? new JArray())
+            .OfType<JObject>()
+            .Select(PageTemplateAreaInfo.FromJson)
             .ToArray();
         return configuration;
     }

@@ -1,0 +1,20 @@
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
+
+/// <summary>A page template of a layout (templates/page.html) with its article areas.</summary>
+public sealed class PageTemplateInfo
+{
+    public PageTemplateInfo(FileInfo filePath, IReadOnlyList<PageTemplateAreaInfo> areaInfos)
+    {
+        FilePath = filePath;
+        AreaInfos = areaInfos.ToArray();
+    }
+
+    public FileInfo FilePath { get; }
+
+    public string FileName => FilePath.Name;
+
+    public string UIName => Path.GetFileNameWithoutExtension(FilePath.Name);
+
+    /// <summary>The areas in the order of the template.</summary>
+    public PageTemplateAreaInfo[] AreaInfos { get; }
+}
