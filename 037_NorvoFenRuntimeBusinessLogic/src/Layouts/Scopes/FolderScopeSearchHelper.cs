@@ -36,7 +36,9 @@ public sealed class FolderScopeSearchHelper
         new(Path.Combine(applicationFolder, ApplicationLayoutsFolderName));
 
     private static string applicationFolder =>
-        Path.GetDirectoryName(typeof(FolderScopeSearchHelper).Assembly.Location) ?? AppContext.BaseDirectory;
+        string.IsNullOrEmpty(typeof(FolderScopeSearchHelper).Assembly.Location)
+            ? AppContext.BaseDirectory
+            : Path.GetDirectoryName(typeof(FolderScopeSearchHelper).Assembly.Location)!;
 
     public FolderScopeSearchFolders GetFolders(FolderKind kind, FolderSortOrder sortOrder, params string[]? extraFolders)
     {
