@@ -67,6 +67,8 @@ public static class BackendStandIn
         var modules = new ElementStore(data, "dynamic-modules");
         var packaging = new ElementStore(data, "packaging");
 
+        app.MapShopApi(data);
+
         // The sign-in the clients send before proxy-protected calls: any user is let in.
         app.MapPost(Api + "user/authenticate", () => Results.Json(new { succeeded = true }));
 
