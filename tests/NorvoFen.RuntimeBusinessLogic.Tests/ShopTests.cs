@@ -155,4 +155,41 @@ public class ShopTests : IDisposable
         option.GetLanguage("DE", shop).Name = "Größe";
         Assert.Throws<InvalidOperationException>(() => new ShopArticleOptionController(shop).Store(option));
     }
+
+    [Fact]
+    public void AVariantTakesOnlyItsArticlesOptionValuesAndKeepsThemInUse()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var articles = new ShopArticleController(shop);
+        var shirt = newArticle(shop, "Hemd", 20m);
+        var trousers = newArticle(shop, "Hose", 30m);
+        articles.Store(shirt);
+        articles.Store(trousers);
+        ShopArticleOptionValueModel valueOf(ShopArticleModel article, string name)
+        {
+            var option = new ShopArticleOptionModel().Initialize(article, shop);
+            option.GetLanguage("DE", shop).Name = "Größe";
+            new ShopArticleOptionController(shop).Store(option);
+            var value = new ShopArticleOptionValueModel().Initialize(option, shop);
+            value.GetLanguage("DE", shop).Value = name;
+            new ShopArticleOptionValueController(shop).Store(value);
+            return value;
+        }
+
+        var xl = valueOf(shirt, "XL");
+        var foreign = valueOf(trousers, "52");
+        var variants = new ShopArticleVariantController(shop);
+        var wrong = new ShopArticleVariantModel { OptionValues = { foreign } }.Initialize(shirt, shop);
+        Assert.Throws<InvalidOperationException>(() => variants.Store(wrong));
+
+        var variant = new ShopArticleVariantModel { Number = "1-XL", OptionValues = { xl } }.Initialize(shirt, shop);
+        variant.GetLanguage("DE", shop).Price = 22m;
+        variants.Store(variant);
+        var read = articles.GetArticleById(shirt.Id!.Value)!;
+        Assert.Equal("XL", Assert.Single(Assert.Single(read.Variants!).OptionValues).GetLanguage("DE", shop).Value);
+        Assert.True(new ShopArticleOptionController(shop).IsOptionInUse(read.Options![0]));
+        Assert.True(new ShopArticleOptionValueController(shop).IsOptionValueInUse(xl));
+        Assert.False(new ShopArticleOptionValueController(shop).IsOptionValueInUse(foreign));
+    }
 }

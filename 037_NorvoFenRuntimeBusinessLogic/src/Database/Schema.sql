@@ -306,3 +306,19 @@ CREATE TABLE [ShopDiscountRestriction] (
     [Data] NTEXT NULL,
     CONSTRAINT [PK_ShopDiscountRestriction] PRIMARY KEY ([ID])
 )
+GO
+-- pictures of an article (ParentID), image assets named by OID
+CREATE TABLE [ShopArticleImage] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleImage] PRIMARY KEY ([ID])
+)
+GO
+-- variants of an article (ParentID): a combination of option values with its own number and prices
+CREATE TABLE [ShopArticleVariant] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleVariant] PRIMARY KEY ([ID])
+)

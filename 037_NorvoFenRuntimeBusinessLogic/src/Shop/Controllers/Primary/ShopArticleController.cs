@@ -1,10 +1,11 @@
 using System.Globalization;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
-/// <summary>The shop's articles, read with their options (and the options' values).</summary>
+/// <summary>The shop's articles, read with their options (and the options' values), variants and pictures.</summary>
 public class ShopArticleController : ShopControllerBase<ShopArticleModel>
 {
     public ShopArticleController(ShopContext context) : base(context)
@@ -16,6 +17,10 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
     protected override ShopArticleModel Complete(ShopArticleModel item)
     {
         item.Options = new ShopArticleOptionController(Context).GetOptionsOfArticle(item);
+        item.Variants = new ShopArticleVariantController(Context).GetVariantsOfArticle(item);
+        item.Images = Storage.ReadByParent<ShopArticleImageModel>(ShopTables.ArticleImage, item.Id ?? 0)
+            .OrderBy(i => i.OrderPosition).ThenBy(i => i.Id).ToList();
+        foreach (var image in item.Images) image.Article = item;
         return item;
     }
 
@@ -123,6 +128,8 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
         var id = item.Id!.Value;
         var options = new ShopArticleOptionController(Context);
         foreach (var option in options.GetOptionsOfArticle(item)) options.Delete(option);
+        Storage.DeleteByParent(ShopTables.ArticleVariant, id);
+        Storage.DeleteByParent(ShopTables.ArticleImage, id);
         Storage.DeleteByParent(ShopTables.ArticlesCategories, id);
         ShopDiscountController.RemoveRestrictionsTo(Context, ShopDiscountController.RestrictionToArticle, id);
     }

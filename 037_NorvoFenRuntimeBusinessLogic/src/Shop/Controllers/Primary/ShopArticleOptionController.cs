@@ -24,6 +24,13 @@ public class ShopArticleOptionController : ShopControllerBase<ShopArticleOptionM
 
     public ShopArticleOptionModel? GetArticleOptionById(int id) => GetById(id);
 
+    /// <summary>True when a variant of the article is made with one of the option's values.</summary>
+    public bool IsOptionInUse(ShopArticleOptionModel option)
+    {
+        var valueIds = Storage.ReadByParent<ShopArticleOptionValueModel>(ShopTables.ArticleOptionValue, Normalize(option?.Id)).Select(v => Normalize(v.Id)).ToList();
+        return Storage.ReadAll<ShopArticleVariantModel>(ShopTables.ArticleVariant).Any(v => (v.OptionValueIds ?? new()).Any(valueIds.Contains));
+    }
+
     internal List<ShopArticleOptionModel> GetOptionsOfArticle(ShopArticleModel article) =>
         Storage.ReadByParent<ShopArticleOptionModel>(TableName, Normalize(article.Id)).Select(o =>
         {
@@ -53,6 +60,10 @@ public class ShopArticleOptionValueController : ShopControllerBase<ShopArticleOp
     protected override string TableName => ShopTables.ArticleOptionValue;
 
     protected override int GetParentId(ShopArticleOptionValueModel item) => Normalize(item.ArticleOptionId ?? item.ArticleOption?.Id);
+
+    /// <summary>True when a variant is made with the value.</summary>
+    public bool IsOptionValueInUse(ShopArticleOptionValueModel value) =>
+        Storage.ReadAll<ShopArticleVariantModel>(ShopTables.ArticleVariant).Any(v => (v.OptionValueIds ?? new()).Contains(Normalize(value?.Id)));
 
     protected override void Validate(ShopArticleOptionValueModel item)
     {

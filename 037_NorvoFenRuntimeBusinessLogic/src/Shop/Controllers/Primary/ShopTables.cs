@@ -13,6 +13,8 @@ internal static class ShopTables
     public const string ArticlesCategories = @"ShopArticlesCategories";
     public const string ArticleOption = @"ShopArticleOption";
     public const string ArticleOptionValue = @"ShopArticleOptionValue";
+    public const string ArticleImage = @"ShopArticleImage";
+    public const string ArticleVariant = @"ShopArticleVariant";
     public const string Discount = @"ShopDiscount";
     public const string DiscountRestriction = @"ShopDiscountRestriction";
 }

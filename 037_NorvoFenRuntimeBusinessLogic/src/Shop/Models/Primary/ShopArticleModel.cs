@@ -1,14 +1,15 @@
 using Newtonsoft.Json;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany;
 
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 /// <summary>
 /// An article (product) of the shop ([ShopArticle]). Its names, texts and prices are kept per
 /// language code of the legal entities (<see cref="Languages"/>); <see cref="VatFactorToUse"/>
-/// is the index of the VAT rate of the legal entity that applies. Options are rows of their own
-/// table, read by their controllers.
+/// is the index of the VAT rate of the legal entity that applies. Options, variants and pictures
+/// are rows of their own tables, read with it.
 /// </summary>
 public class ShopArticleModel : IShopEntity
 {
@@ -42,6 +43,12 @@ public class ShopArticleModel : IShopEntity
     /// <summary>The article's options, when read through <see cref="ShopArticleOptionController"/> or set by the caller.</summary>
     [JsonIgnore]
     public List<ShopArticleOptionModel>? Options { get; set; }
+
+    [JsonIgnore]
+    public List<ShopArticleImageModel>? Images { get; set; }
+
+    [JsonIgnore]
+    public List<ShopArticleVariantModel>? Variants { get; set; }
 
     /// <summary>A new article with the next free number and an entry for the default language.</summary>
     public ShopArticleModel Initialize(ShopContext context)
