@@ -192,4 +192,23 @@ public class ShopTests : IDisposable
         Assert.True(new ShopArticleOptionValueController(shop).IsOptionValueInUse(xl));
         Assert.False(new ShopArticleOptionValueController(shop).IsOptionValueInUse(foreign));
     }
+
+    [Fact]
+    public void TheLocalExcelExportHoldsTheShopAndLeavesOutWhatItCannotFetch()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        new ShopArticleController(shop).Store(newArticle(shop, "Hemd", 20m));
+        var file = new FileInfo(Path.Combine(_fixture.Root.FullName, "export", "shop.xlsx"));
+
+        var skipped = NorvoFen.RuntimeBusinessLogic.Shop.Export.Excel.ShopLocalDataExportController.Export(
+            new NorvoFen.RuntimeBusinessLogic.Shop.Export.Excel.ShopLocalDataExportInformation { DestinationFilePath = file, Project = project });
+
+        Assert.Equal(2, skipped.Length);
+        using var package = new OfficeOpenXml.ExcelPackage(file);
+        var articles = package.Workbook.Worksheets["Artikel"];
+        Assert.Equal("Hemd", articles.Cells[2, 3].Value);
+        Assert.Equal(20m, Convert.ToDecimal(articles.Cells[2, 4].Value));
+        Assert.Null(package.Workbook.Worksheets["Bestellungen"]);
+    }
 }

@@ -67,6 +67,8 @@ internal sealed class ShopStorage
         return row == null ? null : materialize<T>(row);
     }
 
+    public IReadOnlyList<Row> ReadRows(string table) => rows(table);
+
     public int Count(string table) => rows(table).Count;
 
     public bool Exists(string table, int id) => rows(table).Any(r => r.ID == id);

@@ -17,4 +17,10 @@ internal static class ShopTables
     public const string ArticleVariant = @"ShopArticleVariant";
     public const string Discount = @"ShopDiscount";
     public const string DiscountRestriction = @"ShopDiscountRestriction";
+
+    public static readonly string[] All =
+    {
+        Settings, LegalEntity, PaymentMethod, ShipmentCostSet, ShipmentCost, Category, Article, ArticlesCategories,
+        ArticleOption, ArticleOptionValue, ArticleImage, ArticleVariant, Discount, DiscountRestriction,
+    };
 }
