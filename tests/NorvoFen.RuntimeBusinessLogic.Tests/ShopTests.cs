@@ -211,4 +211,39 @@ public class ShopTests : IDisposable
         Assert.Equal(20m, Convert.ToDecimal(articles.Cells[2, 4].Value));
         Assert.Null(package.Workbook.Worksheets["Bestellungen"]);
     }
+
+    [Fact]
+    public void AnArticleHoldsValuesOnlyOfItsSetsAttributesAndKeepsTheSetInUse()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var sets = new ShopArticleAttributeSetController(shop);
+        ShopArticleAttributeModel attributeOf(string setName)
+        {
+            var set = new ShopArticleAttributeSetModel { Name = setName };
+            sets.Store(set);
+            var attribute = new ShopArticleAttributeModel { Type = ShopArticleAttribute.Text }.Initialize(set, shop);
+            attribute.GetLanguage("DE", shop).Name = "Material";
+            new ShopArticleAttributeController(shop).Store(attribute);
+            return attribute;
+        }
+
+        var material = attributeOf("Textilien");
+        var other = attributeOf("Möbel");
+        var article = newArticle(shop, "Hemd", 20m);
+        article.AttributeSetId = material.ArticleAttributeSetId;
+        new ShopArticleController(shop).Store(article);
+        var values = new ShopArticleAttributeValueController(shop);
+        Assert.Throws<InvalidOperationException>(() => values.Store(new ShopArticleAttributeValueModel { ArticleId = article.Id!.Value, ArticleAttributeId = other.Id!.Value }));
+
+        var value = new ShopArticleAttributeValueModel { ArticleId = article.Id!.Value, ArticleAttributeId = material.Id!.Value };
+        value.GetLanguage("DE", shop).Value = "Leinen";
+        values.Store(value);
+        var read = new ShopArticleController(shop).GetArticleById(article.Id.Value)!;
+        Assert.Equal("Textilien", read.AttributeSet!.Name);
+        Assert.Equal("Leinen", Assert.Single(read.Attributes!).GetLanguage("DE", shop).Value);
+        Assert.Throws<InvalidOperationException>(() => sets.Delete(read.AttributeSet));
+        sets.Delete(sets.GetArticleAttributeSetById(other.ArticleAttributeSetId)!);
+        Assert.Null(new ShopArticleAttributeController(shop).GetArticleAttributeById(other.Id.Value));
+    }
 }

@@ -322,3 +322,27 @@ CREATE TABLE [ShopArticleVariant] (
     [Data] NTEXT NULL,
     CONSTRAINT [PK_ShopArticleVariant] PRIMARY KEY ([ID])
 )
+GO
+-- sets of article attributes (properties an article of the set shows)
+CREATE TABLE [ShopArticleAttributeSet] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleAttributeSet] PRIMARY KEY ([ID])
+)
+GO
+-- attributes of a set (ParentID)
+CREATE TABLE [ShopArticleAttribute] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleAttribute] PRIMARY KEY ([ID])
+)
+GO
+-- an article's (ParentID) values of its set's attributes
+CREATE TABLE [ShopArticleAttributeValue] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopArticleAttributeValue] PRIMARY KEY ([ID])
+)

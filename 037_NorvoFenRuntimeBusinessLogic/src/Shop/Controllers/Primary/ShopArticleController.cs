@@ -21,6 +21,8 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
         item.Images = Storage.ReadByParent<ShopArticleImageModel>(ShopTables.ArticleImage, item.Id ?? 0)
             .OrderBy(i => i.OrderPosition).ThenBy(i => i.Id).ToList();
         foreach (var image in item.Images) image.Article = item;
+        item.AttributeSet = item.AttributeSetId > 0 ? new ShopArticleAttributeSetController(Context).GetArticleAttributeSetById(item.AttributeSetId) : null;
+        item.Attributes = new ShopArticleAttributeValueController(Context).GetValuesOfArticle(item);
         return item;
     }
 
@@ -119,6 +121,12 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
         }
 
         if (item.Weight < 0) throw new InvalidOperationException("Das Gewicht des Shop-Artikels darf nicht negativ sein.");
+        if (item.AttributeSetId <= 0) item.AttributeSetId = Normalize(item.AttributeSet?.Id);
+        if (item.AttributeSetId > 0 && !Storage.Exists(ShopTables.ArticleAttributeSet, item.AttributeSetId))
+        {
+            throw new InvalidOperationException($"Das Attribut-Set mit ID {item.AttributeSetId} wurde nicht gefunden.");
+        }
+
         if (item.VatFactorToUse < 0) throw new InvalidOperationException("Der MwSt.-Satz-Index darf nicht negativ sein.");
         if (string.IsNullOrWhiteSpace(item.Number)) item.Number = CreateNextArticleNumber();
     }
@@ -130,6 +138,7 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
         foreach (var option in options.GetOptionsOfArticle(item)) options.Delete(option);
         Storage.DeleteByParent(ShopTables.ArticleVariant, id);
         Storage.DeleteByParent(ShopTables.ArticleImage, id);
+        Storage.DeleteByParent(ShopTables.ArticleAttributeValue, id);
         Storage.DeleteByParent(ShopTables.ArticlesCategories, id);
         ShopDiscountController.RemoveRestrictionsTo(Context, ShopDiscountController.RestrictionToArticle, id);
     }

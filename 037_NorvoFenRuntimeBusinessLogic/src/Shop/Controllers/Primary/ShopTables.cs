@@ -15,12 +15,15 @@ internal static class ShopTables
     public const string ArticleOptionValue = @"ShopArticleOptionValue";
     public const string ArticleImage = @"ShopArticleImage";
     public const string ArticleVariant = @"ShopArticleVariant";
+    public const string ArticleAttributeSet = @"ShopArticleAttributeSet";
+    public const string ArticleAttribute = @"ShopArticleAttribute";
+    public const string ArticleAttributeValue = @"ShopArticleAttributeValue";
     public const string Discount = @"ShopDiscount";
     public const string DiscountRestriction = @"ShopDiscountRestriction";
 
     public static readonly string[] All =
     {
         Settings, LegalEntity, PaymentMethod, ShipmentCostSet, ShipmentCost, Category, Article, ArticlesCategories,
-        ArticleOption, ArticleOptionValue, ArticleImage, ArticleVariant, Discount, DiscountRestriction,
+        ArticleOption, ArticleOptionValue, ArticleImage, ArticleVariant, ArticleAttributeSet, ArticleAttribute, ArticleAttributeValue, Discount, DiscountRestriction,
     };
 }

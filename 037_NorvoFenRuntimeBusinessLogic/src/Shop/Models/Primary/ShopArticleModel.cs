@@ -40,6 +40,16 @@ public class ShopArticleModel : IShopEntity
 
     public List<ShopArticleLanguageModel> Languages { get; set; } = new();
 
+    /// <summary>The attribute set whose attributes the article shows; 0 for none.</summary>
+    public int AttributeSetId { get; set; }
+
+    [JsonIgnore]
+    public ShopArticleAttributeSetModel? AttributeSet { get; set; }
+
+    /// <summary>The article's values of its set's attributes (read with it).</summary>
+    [JsonIgnore]
+    public List<ShopArticleAttributeValueModel>? Attributes { get; set; }
+
     /// <summary>The article's options, when read through <see cref="ShopArticleOptionController"/> or set by the caller.</summary>
     [JsonIgnore]
     public List<ShopArticleOptionModel>? Options { get; set; }
