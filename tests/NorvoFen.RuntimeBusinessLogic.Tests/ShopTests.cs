@@ -246,4 +246,36 @@ public class ShopTests : IDisposable
         sets.Delete(sets.GetArticleAttributeSetById(other.ArticleAttributeSetId)!);
         Assert.Null(new ShopArticleAttributeController(shop).GetArticleAttributeById(other.Id.Value));
     }
+
+    [Fact]
+    public void ACopiedArticleGetsItsOwnOptionsVariantsAndNumberInTheSameCategories()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var articles = new ShopArticleController(shop);
+        var category = newCategory(shop, "Hemden");
+        var original = newArticle(shop, "Hemd", 20m);
+        articles.Store(original);
+        articles.SetCategoriesForArticle(original, new[] { category.Id!.Value });
+        var option = new ShopArticleOptionModel().Initialize(original, shop);
+        option.GetLanguage("DE", shop).Name = "Größe";
+        new ShopArticleOptionController(shop).Store(option);
+        var xl = new ShopArticleOptionValueModel().Initialize(option, shop);
+        xl.GetLanguage("DE", shop).Value = "XL";
+        new ShopArticleOptionValueController(shop).Store(xl);
+        new ShopArticleVariantController(shop).Store(new ShopArticleVariantModel { OptionValues = { xl } }.Initialize(original, shop));
+
+        var clone = new ShopArticleCloneController(shop).CloneArticle(original, false);
+
+        Assert.NotEqual(original.Id, clone.Id);
+        Assert.Equal("2", clone.Number);
+        Assert.Equal("Hemd", clone.GetLanguage("DE", shop).Name);
+        var clonedValue = Assert.Single(Assert.Single(clone.Options!).Values!);
+        Assert.NotEqual(xl.Id, clonedValue.Id);
+        Assert.Equal(clonedValue.Id, Assert.Single(Assert.Single(clone.Variants!).OptionValues).Id);
+        Assert.Equal(new[] { original.Id, clone.Id }, articles.GetArticlesForCategory(category.Id.Value).Select(a => a.Id));
+
+        articles.SortArticlesForCategory(category, SortArticleType.Number, false);
+        Assert.Equal(new[] { clone.Id, original.Id }, articles.GetArticlesForCategory(category.Id.Value).Select(a => a.Id));
+    }
 }

@@ -97,6 +97,37 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
         });
     }
 
+    /// <summary>Orders the category's articles by name, number or price (of the default language).</summary>
+    public void SortArticlesForCategory(ShopCategoryModel? category, SortArticleType type, bool ascending)
+    {
+        if (category == null) throw new ArgumentNullException(nameof(category));
+        var language = new ShopLegalEntityController(Context).DefaultLanguageCode;
+        var articles = GetArticlesForCategory(Normalize(category.Id));
+        IEnumerable<ShopArticleModel> sorted = type switch
+        {
+            SortArticleType.Name => order(articles, a => a.GetLanguage(language, Context).Name ?? string.Empty, StringComparer.CurrentCultureIgnoreCase),
+            SortArticleType.Number => order(articles, a => a.Number ?? string.Empty, new ShopNumberComparer()),
+            _ => order(articles, a => a.GetLanguage(language, Context).Price, Comparer<decimal>.Default),
+        };
+        SetArticlesForCategory(category, sorted.Select(a => a.Id!.Value).ToArray());
+
+        IEnumerable<ShopArticleModel> order<TKey>(IEnumerable<ShopArticleModel> items, Func<ShopArticleModel, TKey> key, IComparer<TKey> comparer) =>
+            ascending ? items.OrderBy(key, comparer) : items.OrderByDescending(key, comparer);
+    }
+
+    /// <summary>Article numbers: whole numbers by value, before and apart from the others (by text).</summary>
+    private sealed class ShopNumberComparer : IComparer<string>
+    {
+        public int Compare(string? x, string? y)
+        {
+            var xn = long.TryParse(x, NumberStyles.None, CultureInfo.InvariantCulture, out var a);
+            var yn = long.TryParse(y, NumberStyles.None, CultureInfo.InvariantCulture, out var b);
+            if (xn && yn) return a.CompareTo(b);
+            if (xn != yn) return xn ? -1 : 1;
+            return StringComparer.CurrentCultureIgnoreCase.Compare(x, y);
+        }
+    }
+
     public void ToggleActive(int id)
     {
         var article = GetArticleById(id) ?? throw gone(id);

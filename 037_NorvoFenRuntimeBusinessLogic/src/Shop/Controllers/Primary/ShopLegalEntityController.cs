@@ -39,7 +39,7 @@ public class ShopLegalEntityController : ShopControllerBase<ShopLegalEntityModel
     public ShopLegalEntityModel EnsureLegalEntitesSetUp()
     {
         if (GetDefaultEntity() is { } existing) return existing;
-        var entity = new ShopLegalEntityModel { Name = new ShopSettingsController(Context).GetSettings().ShopName }.Initialize(Context);
+        var entity = new ShopLegalEntityModel { Name = new ShopSettingsController(Context).GetSettings().CoreModel.ShopName }.Initialize(Context);
         Store(entity);
         return entity;
     }

@@ -55,8 +55,18 @@ public class ShopSettingsController : ShopControllerBase<ShopSettingsModel>
         return key;
     }
 
-    /// <summary>The settings row; a new, initialized one while none is stored.</summary>
-    public ShopSettingsModel GetSettings(bool readCache = true) => GetAll(readCache).FirstOrDefault() ?? new ShopSettingsModel().Initialize();
+    /// <summary>The settings row (a new, initialized one while none is stored), with the simple shop's legal entity.</summary>
+    public ShopEnrichedSettingsModel GetSettings(bool readCache = true)
+    {
+        var simple = CalculatedUseSimpleOnlineShop;
+        var legalEntities = new ShopLegalEntityController(Context);
+        return new ShopEnrichedSettingsModel
+        {
+            CoreModel = GetAll(readCache).FirstOrDefault() ?? new ShopSettingsModel().Initialize(),
+            IsSimpleShopMode = simple,
+            SimpleModeLegalEntity = simple ? legalEntities.GetDefaultEntity() ?? new ShopLegalEntityModel().Initialize(Context) : null,
+        };
+    }
 
     /// <summary>The language codes of the legal entities, the default language first.</summary>
     public string[] GetAllLanguageCodes()
