@@ -35,11 +35,10 @@ namespace DevExpress.Utils.Layout
         public float Width { get => Size; set { Size = value; Owner?.PerformLayout(); } }
     }
 
-    public class TablePanelEntityCollection<T> : Collection<T> where T : TablePanelEntity
+    public class TablePanelEntityCollection<T> : DevExpress.Utils.Base.XtraCollection<T> where T : TablePanelEntity
     {
         private readonly TablePanel _owner;
         internal TablePanelEntityCollection(TablePanel owner) { _owner = owner; }
-        public void AddRange(T[] items) { foreach (var i in items) Add(i); }
         protected override void InsertItem(int index, T item) { item.Owner = _owner; base.InsertItem(index, item); _owner.PerformLayout(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _owner.PerformLayout(); }
     }

@@ -36,7 +36,7 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>A button inside a button editor.</summary>
-    public class EditorButton
+    public partial class EditorButton
     {
         public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }

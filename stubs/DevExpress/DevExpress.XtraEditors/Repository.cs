@@ -25,7 +25,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>Settings of an editor; creates the editor's view info and painter.</summary>
-    public class RepositoryItem : Component, ISupportInitialize
+    public partial class RepositoryItem : Component, ISupportInitialize
     {
         private BorderStyles _borderStyle;
         private bool _autoHeight = true;
@@ -92,7 +92,7 @@ namespace DevExpress.XtraEditors.Repository
         public virtual void EndUpdate() => OnPropertiesChanged();
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
-        public virtual string GetDisplayText(object editValue) => editValue?.ToString() ?? string.Empty;
+        public virtual string GetDisplayText(object editValue) => RaiseCustomDisplayText(editValue, editValue?.ToString() ?? string.Empty);
         public bool ContainsProperty(string name) => GetType().GetProperty(name) != null;
         public virtual BaseEdit CreateEditor() => (BaseEdit)Activator.CreateInstance(RegistrationInfo.EditorType);
     }
@@ -261,7 +261,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowDropDown { get; set; }
     }
 
-    public class RepositoryItemCheckEdit : RepositoryItem
+    public partial class RepositoryItemCheckEdit : RepositoryItem
     {
         private string _caption = string.Empty;
         public RepositoryItemCheckEdit() { BorderStyle = BorderStyles.NoBorder; }

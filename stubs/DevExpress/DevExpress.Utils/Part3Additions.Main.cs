@@ -1,0 +1,43 @@
+// Stand-in for members of the DevExpress WinForms utilities that 022 (the main program) uses:
+// key shortcuts of editor buttons, the appearances the designer writes, and the collection base
+// of the table panel's rows and columns.
+
+using System.Collections.ObjectModel;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    /// <summary>A key combination that triggers a button.</summary>
+    public class KeyShortcut
+    {
+        public static readonly KeyShortcut Empty = new();
+
+        public KeyShortcut() : this(Keys.None) { }
+        public KeyShortcut(Keys key) { Key = key; }
+
+        public Keys Key { get; }
+        public bool IsExist => Key != Keys.None;
+
+        public override string ToString() => IsExist ? new KeysConverter().ConvertToString(Key) : string.Empty;
+    }
+
+    /// <summary>Where a tooltip points.</summary>
+    public enum ToolTipAnchor { Default, Object, Cursor }
+
+    /// <summary>An appearance the forms designer writes into its code.</summary>
+    public class SerializableAppearanceObject : AppearanceObject
+    {
+    }
+}
+
+namespace DevExpress.Utils.Base
+{
+    /// <summary>A collection that takes several items at once.</summary>
+    public class XtraCollection<T> : Collection<T>
+    {
+        public void AddRange(T[] items)
+        {
+            foreach (var item in items) Add(item);
+        }
+    }
+}
