@@ -65,19 +65,23 @@ public class DxGrid : DxComponentBase, IGrid
     [Parameter] public Action<GridCustomizeElementEventArgs>? CustomizeElement { get; set; }
     [Parameter] public Action<GridCustomizeGroupValueDisplayTextEventArgs>? CustomizeGroupValueDisplayText { get; set; }
 
+    /// <summary>
+    /// The columns register while the grid renders them; the rows are then built again with their
+    /// sorting and grouping. Later changes of a column's parameters show with the grid's next render.
+    /// </summary>
     internal void AddColumn(DxGridColumnBase column)
     {
         _columns.Add(column);
-        ColumnChanged();
+        Reload();
     }
 
     internal void RemoveColumn(DxGridColumnBase column)
     {
-        _columns.Remove(column);
-        ColumnChanged();
+        if (_columns.Remove(column))
+        {
+            Reload();
+        }
     }
-
-    internal void ColumnChanged() => _ = InvokeStateChangedAsync();
 
     private IEnumerable<DxGridDataColumn> DataColumns => _columns.OfType<DxGridDataColumn>();
 

@@ -16,8 +16,6 @@ public abstract class DxGridColumnBase : DxComponentBase, IGridColumn, IDisposab
 
     protected override void OnInitialized() => Grid?.AddColumn(this);
 
-    protected override void OnParametersSet() => Grid?.ColumnChanged();
-
     public void Dispose() => Grid?.RemoveColumn(this);
 }
 

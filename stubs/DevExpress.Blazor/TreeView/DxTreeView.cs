@@ -57,6 +57,7 @@ public class DxTreeView : DxComponentBase
     }
 
     private DxTreeViewDataMapping? _mapping;
+    private (string?, string?, string?, string?) _mappingFields;
     private List<Node> _roots = new();
     private readonly HashSet<object> _expandedKeys = new();
     private object? _selectedKey;
@@ -78,7 +79,14 @@ public class DxTreeView : DxComponentBase
 
     internal void SetMapping(DxTreeViewDataMapping mapping)
     {
+        var fields = (mapping.Key, mapping.ParentKey, mapping.Text, mapping.IconCssClass);
+        if (_mapping == mapping && _mappingFields == fields)
+        {
+            return;
+        }
+
         _mapping = mapping;
+        _mappingFields = fields;
         _roots = buildNodes();
         _ = InvokeStateChangedAsync();
     }
