@@ -16,7 +16,7 @@ public abstract class DxEditorBase : DxComponentBase
     [Parameter] public string? InputId { get; set; }
     [Parameter] public string? InputCssClass { get; set; }
     [Parameter] public string? NullText { get; set; }
-    [Parameter] public DataEditorClearButtonDisplayMode ClearButtonDisplayMode { get; set; }
+    [Parameter] public DataEditorClearButtonDisplayMode ClearButtonDisplayMode { get; set; } = DataEditorClearButtonDisplayMode.Never;
     [Parameter] public bool? ValidationEnabled { get; set; }
     [Parameter] public BindValueMode BindValueMode { get; set; } = BindValueMode.OnLostFocus;
 
