@@ -1,5 +1,5 @@
 // Stand-in for members of the DevExpress WinForms utilities that 022 (the main program) uses:
-// key shortcuts of editor buttons, the appearances the designer writes, and the collection base
+// link clicks of HTML-formatted labels, key shortcuts of editor buttons, the appearances the designer writes, and the collection base
 // of the table panel's rows and columns.
 
 using System.Collections.ObjectModel;
@@ -20,6 +20,16 @@ namespace DevExpress.Utils
 
         public override string ToString() => IsExist ? new KeysConverter().ConvertToString(Key) : string.Empty;
     }
+
+    /// <summary>A click on a link of HTML-formatted text.</summary>
+    public class HyperlinkClickEventArgs : EventArgs
+    {
+        public string Link { get; set; }
+        public string Text { get; set; }
+        public MouseEventArgs MouseArgs { get; set; }
+    }
+
+    public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 
     /// <summary>Where a tooltip points.</summary>
     public enum ToolTipAnchor { Default, Object, Cursor }

@@ -137,7 +137,7 @@ namespace DevExpress.XtraEditors
         public object DropDownControl { get; set; }
         public bool ActAsDropDown { get; set; }
         public BorderStyles ButtonStyle { get; set; }
-        public event EventHandler ShowDropDownControl;
+        public event ShowDropDownControlEventHandler ShowDropDownControl;
         public event EventHandler ArrowButtonClick;
 
         public new DropDownButtonViewInfo ViewInfo => (DropDownButtonViewInfo)base.ViewInfo;
@@ -145,7 +145,7 @@ namespace DevExpress.XtraEditors
 
         public virtual void ShowDropDown()
         {
-            ShowDropDownControl?.Invoke(this, EventArgs.Empty);
+            ShowDropDownControl?.Invoke(this, new ShowDropDownControlEventArgs(DropDownControl));
             if (DropDownControl is ContextMenuStrip menu) menu.Show(this, new Point(0, Height));
             else if (DropDownControl is IDXDropDownControl dx) dx.Show(this, new Point(0, Height));
         }

@@ -41,7 +41,7 @@ namespace DevExpress.XtraEditors
         public ImageAlignToText ImageAlignToText { get; set; }
         public ContentAlignment ImageAlign { get; set; }
         public bool UseMnemonic { get; set; } = true;
-        public event EventHandler<HyperlinkClickEventArgs> HyperlinkClick;
+        public event HyperlinkClickEventHandler HyperlinkClick;
         protected void RaiseHyperlinkClick(HyperlinkClickEventArgs e) => HyperlinkClick?.Invoke(this, e);
 
         /// <summary>Sizes the label to its text for the auto-size modes that ask for it.</summary>
@@ -69,7 +69,6 @@ namespace DevExpress.XtraEditors
         protected override void OnPaddingChanged(EventArgs e) { base.OnPaddingChanged(e); AdjustSize(); }
     }
 
-    public class HyperlinkClickEventArgs : EventArgs { public string Link { get; set; } public string Text { get; set; } public MouseEventArgs MouseArgs { get; set; } }
 
     /// <summary>Panel with a look-and-feel, an appearance and a border.</summary>
     [ToolboxItem(false)]

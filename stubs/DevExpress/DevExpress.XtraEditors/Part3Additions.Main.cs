@@ -1,5 +1,5 @@
 // Stand-in for members of the DevExpress WinForms editors that 022 (the main program) uses: the
-// designer's full EditorButton constructor and its image options, the check style of check
+// designer's full EditorButton constructor, the drop-down button's ShowDropDownControl event and its image options, the check style of check
 // editors, the CustomDisplayText event, and the picture and image repository items.
 
 using DevExpress.Utils;
@@ -60,6 +60,18 @@ namespace DevExpress.XtraEditors.Controls
         public KeyShortcut Shortcut { get; set; } = KeyShortcut.Empty;
         public SuperToolTip SuperTip { get; set; }
     }
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>A drop-down button is about to show its drop-down control.</summary>
+    public class ShowDropDownControlEventArgs : EventArgs
+    {
+        public ShowDropDownControlEventArgs(object dropDownControl) => DropDownControl = dropDownControl;
+        public object DropDownControl { get; set; }
+    }
+
+    public delegate void ShowDropDownControlEventHandler(object sender, ShowDropDownControlEventArgs e);
 }
 
 namespace DevExpress.XtraEditors.Repository
