@@ -34,7 +34,7 @@ namespace DevExpress.Utils
 
     public enum DXToolboxItemKind { Free, Regular, Hidden }
 
-    public class ImageCollection : Component
+    public partial class ImageCollection : Component
     {
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }

@@ -1,5 +1,5 @@
 // Stand-in for members of the DevExpress WinForms utilities that 022 (the main program) uses:
-// link clicks of HTML-formatted labels, key shortcuts of editor buttons, the appearances the designer writes, and the collection base
+// link clicks of HTML-formatted labels, an image collection's stored images, key shortcuts of editor buttons, the appearances the designer writes, and the collection base
 // of the table panel's rows and columns.
 
 using System.Collections.ObjectModel;
@@ -19,6 +19,28 @@ namespace DevExpress.Utils
         public bool IsExist => Key != Keys.None;
 
         public override string ToString() => IsExist ? new KeysConverter().ConvertToString(Key) : string.Empty;
+    }
+
+    /// <summary>The images of an image collection as the forms designer stores them in its resources.</summary>
+    [Serializable]
+    public class ImageCollectionStreamer
+    {
+        public ImageCollectionStreamer(IEnumerable<System.Drawing.Image> images) => Images = images.ToList();
+        public List<System.Drawing.Image> Images { get; }
+    }
+
+    public partial class ImageCollection
+    {
+        /// <summary>The collection's images, read from and written to the designer's resources.</summary>
+        public ImageCollectionStreamer ImageStream
+        {
+            get => new(Images);
+            set
+            {
+                Images.Clear();
+                if (value != null) Images.AddRange(value.Images);
+            }
+        }
     }
 
     /// <summary>A click on a link of HTML-formatted text.</summary>

@@ -202,9 +202,9 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>List box whose items carry check boxes; a click on the glyph or Space toggles it.</summary>
-    public class CheckedListBoxControl : BaseListBoxControl
+    public class BaseCheckedListBoxControl : BaseListBoxControl
     {
-        public CheckedListBoxControl() { Items.ListChanged += (s, e) => OnItemsChanged(); }
+        public BaseCheckedListBoxControl() { Items.ListChanged += (s, e) => OnItemsChanged(); }
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
         public override IList<object> ItemList => Items.Cast<object>().ToList();
         public bool CheckOnClick { get; set; }
@@ -325,8 +325,8 @@ namespace DevExpress.XtraEditors.ViewInfo
 
     public class CheckedListBoxViewInfo : BaseListBoxViewInfo
     {
-        public CheckedListBoxViewInfo(CheckedListBoxControl owner) : base(owner) { }
-        public new CheckedListBoxControl OwnerControl => (CheckedListBoxControl)base.OwnerControl;
+        public CheckedListBoxViewInfo(BaseCheckedListBoxControl owner) : base(owner) { }
+        public new BaseCheckedListBoxControl OwnerControl => (BaseCheckedListBoxControl)base.OwnerControl;
         protected override BaseListBoxItemPainter CreateItemPainter() => new CheckedListBoxItemPainter();
         protected override void CalcItemInfo(ListBoxItemObjectInfoArgs info)
         {

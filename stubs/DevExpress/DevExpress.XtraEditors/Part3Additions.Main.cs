@@ -64,6 +64,11 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors
 {
+    /// <summary>A list of items with check boxes (the members are on its base, as callers of either type use them).</summary>
+    public class CheckedListBoxControl : BaseCheckedListBoxControl
+    {
+    }
+
     /// <summary>A drop-down button is about to show its drop-down control.</summary>
     public class ShowDropDownControlEventArgs : EventArgs
     {
