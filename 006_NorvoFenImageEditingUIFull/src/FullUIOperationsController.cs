@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using NorvoFen.ImageEditing.UIFull.Forms;
 using NorvoFen.ImageEditing.UIFull.Parameters;
+using NorvoFen.ImageEditing.UIFull.Utility;
 
 namespace NorvoFen.ImageEditing.UIFull;
 

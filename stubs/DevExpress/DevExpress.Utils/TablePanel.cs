@@ -8,7 +8,7 @@ using DevExpress.LookAndFeel;
 
 namespace DevExpress.Utils.Layout
 {
-    public enum TablePanelEntityStyle { Relative, Absolute, AutoSize, Separator }
+    public enum TablePanelEntityStyle { Relative, Absolute, AutoSize, Separator, Auto = AutoSize }
 
     public abstract class TablePanelEntity
     {
@@ -47,8 +47,8 @@ namespace DevExpress.Utils.Layout
     /// <summary>Panel with a grid of rows and columns; each child sits in the cell set by SetRow/SetColumn.</summary>
     public class TablePanel : Panel, ISupportLookAndFeel, ISupportInitialize
     {
-        void ISupportInitialize.BeginInit() => SuspendLayout();
-        void ISupportInitialize.EndInit() => ResumeLayout(true);
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout(true);
 
         private readonly Dictionary<Control, (int row, int column, int rowSpan, int columnSpan)> _cells = new();
         private UserLookAndFeel _lookAndFeel;

@@ -7,6 +7,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
+namespace DevExpress.XtraEditors
+{
+    /// <summary>When an editor shows its NullValuePrompt (most callers name it in this namespace;
+    /// EditingString and Focused are the other names the designer files give NullValue and EditorFocused).</summary>
+    [Flags]
+    public enum ShowNullValuePromptOptions { Default = 0, NullValue = 1, EmptyValue = 2, EditorFocused = 4, EditorReadOnly = 8, EditingString = NullValue, Focused = EditorFocused }
+}
+
 namespace DevExpress.XtraEditors.Controls
 {
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, Plus, Minus, Redo, Undo, OK, Delete, Separator, DropDown, Clear, Search }
@@ -18,9 +26,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum ProgressViewStyle { Broken, Solid }
     public enum ProgressKind { Horizontal, Vertical }
     public enum PopupCloseMode { Normal, Immediate, ButtonClick, CloseUpKey, Cancel }
-    /// <summary>When an editor shows its NullValuePrompt.</summary>
-    [Flags]
-    public enum ShowNullValuePromptOptions { Default = 0, NullValue = 1, EmptyValue = 2, EditorFocused = 4, EditorReadOnly = 8 }
 
     public enum TokenEditMode { Default, Manual, TokenList }
     public enum TokenEditValueType { Default, String, List }

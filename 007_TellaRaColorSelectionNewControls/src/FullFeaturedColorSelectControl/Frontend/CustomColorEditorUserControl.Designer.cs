@@ -78,7 +78,7 @@ public partial class CustomColorEditorUserControl
 		htmlTextBox.Properties.AppearanceDisabled.Options.UseForeColor = true;
 		htmlTextBox.Properties.AutoHeight = false;
 		htmlTextBox.Properties.NullValuePrompt = null;
-		htmlTextBox.Properties.ShowNullValuePrompt = DevExpress.XtraEditors.Controls.ShowNullValuePromptOptions.EmptyValue | DevExpress.XtraEditors.Controls.ShowNullValuePromptOptions.EditorFocused;
+		htmlTextBox.Properties.ShowNullValuePrompt = DevExpress.XtraEditors.ShowNullValuePromptOptions.EmptyValue | DevExpress.XtraEditors.ShowNullValuePromptOptions.EditorFocused;
 		myFooterTablePanel1.SetRow(htmlTextBox, 0);
 		htmlTextBox.Size = new System.Drawing.Size(288, 30);
 		htmlTextBox.TabIndex = 5;
