@@ -59,6 +59,14 @@ public class MyXtraForm : XtraForm
     /// </summary>
     public MyXtraForm()
     {
+        try
+        {
+            connectDpiChanged();
+        }
+        catch (Exception x) when (x is TypeLoadException or MissingMemberException)
+        {
+        }
+
         // Applied before the design mode check so the designer also shows the dialog font when the
         // skin data is available.
         Appearance.Font = SkinningConfiguration.ProducerSkinManager.Instance.Common?.DialogNormalControlFont;
@@ -88,14 +96,11 @@ public class MyXtraForm : XtraForm
     }
 
     /// <summary>
-    /// DpiChanged handle
+    /// DpiChanged handle. Connected to the event instead of overriding OnDpiChanged: a WinForms
+    /// runtime without DpiChangedEventArgs (Mono) cannot load a form class that overrides it.
     /// </summary>
-    /// <param name="e">Details</param>
-    protected override void OnDpiChanged(DpiChangedEventArgs e)
-    {
-        HighDpiLogger.LogOnDpiChanged(this, e);
-        base.OnDpiChanged(e);
-    }
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+    private void connectDpiChanged() => DpiChanged += (_, e) => HighDpiLogger.LogOnDpiChanged(this, e);
 
     public bool DesignMode => base.DesignMode || DesignModeHelper.IsDesignMode;
 
