@@ -1,7 +1,8 @@
 // Example: opens the image editing form on an image with the parameters the main program gives it
 // (paths of the original and of the working copy, no stored operations yet, resize, rotate and crop
 // allowed, the home tab first), picks the rotate tab and "90° right" in the form, clicks OK, and
-// prints what the form stored and saved. The form is drawn to a PNG before OK.
+// prints what the form stored and saved. The form is drawn to a PNG before OK. Then the crop
+// control cuts a logo out of the saved image.
 // Usage: NorvoFen.ImageEditing.UIFull.Example.exe <image> [working copy] [form.png]
 using System;
 using System.Drawing;
@@ -10,12 +11,14 @@ using System.Linq;
 using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
+using NorvoFen.ExtendedControls.Core.Skinning.CustomTrackBar;
 using NorvoFen.ExtendedControls.Core.Specialized.ImageEditor.TextSelection;
 using NorvoFen.ImageEditing.Core.Store;
 using NorvoFen.ImageEditing.UI;
 using NorvoFen.ImageEditing.UI.HeaderContainers;
 using NorvoFen.ImageEditing.UI.UIImageOperations;
 using NorvoFen.ImageEditing.UIFull;
+using NorvoFen.ImageEditing.UIFull.Forms;
 using NorvoFen.ImageEditing.UIFull.Parameters;
 
 if (args.Length == 0)
@@ -90,9 +93,27 @@ try
         return 1;
     }
 
-    using var saved = Image.FromFile(result.WorkingCopyImageFilePath!);
-    Console.WriteLine($"stored: {StoreController.SerializeToXml(result.StoreInformations)}");
-    Console.WriteLine($"saved: {result.WorkingCopyImageFilePath} ({saved.Width}x{saved.Height})");
+    using (var saved = Image.FromFile(result.WorkingCopyImageFilePath!))
+    {
+        Console.WriteLine($"stored: {StoreController.SerializeToXml(result.StoreInformations)}");
+        Console.WriteLine($"saved: {result.WorkingCopyImageFilePath} ({saved.Width}x{saved.Height})");
+    }
+
+    // The crop control as the logo selection form of the main program uses it: the edited image
+    // loaded at the logo size (120x80) with a zoom slider, the crop saved into a folder.
+    using var cropForm = new Form { Text = "Logo", ClientSize = new Size(500, 400) };
+    var crop = new ImageCropControlNew { Dock = DockStyle.Fill, Padding = new Padding(1), BackColor = Color.FromArgb(210, 210, 210) };
+    var zoom = new MyZoomTrackBarControl { Dock = DockStyle.Bottom };
+    cropForm.Controls.Add(crop);
+    cropForm.Controls.Add(zoom);
+    cropForm.Show();
+    var loaded = crop.Canvas.ComfortableLoadInMemoryContentImage(result.WorkingCopyImageFilePath!, 120, 80, zoom);
+    Application.DoEvents();
+    var logo = crop.Canvas.SaveCroppedImage(Path.GetDirectoryName(workingCopy)!, name => "logo-" + name, false);
+    using (var saved = Image.FromFile(logo))
+    {
+        Console.WriteLine($"crop: loaded {loaded.Width}x{loaded.Height}, zoom {zoom.Value}; saved: {logo} ({saved.Width}x{saved.Height})");
+    }
     return 0;
 }
 catch (Exception x)

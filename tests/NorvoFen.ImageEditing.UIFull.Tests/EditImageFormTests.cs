@@ -19,6 +19,7 @@ namespace NorvoFen.ImageEditing.UIFull.Tests;
 /// the main program fills in (original and working copy paths, no stored operations, resize,
 /// rotate and crop allowed, the home tab first).
 /// </summary>
+[Collection("Forms")] // one UI thread at a time: the tests share the open forms of the application
 public sealed class EditImageFormTests : IDisposable
 {
     private readonly string _folder = Path.Combine(Path.GetTempPath(), "uifull-tests-" + Guid.NewGuid().ToString("N"));

@@ -14,7 +14,7 @@ internal static class ImageCropHelper
 	public static Image CropImageAndSize(Image image, Rectangle sourceCropRectangle, Size destinationSize)
 	{
 		Bitmap bitmap = new Bitmap(destinationSize.Width, destinationSize.Height);
-		bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+		if (image.HorizontalResolution > 0 && image.VerticalResolution > 0) bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 		Rectangle rectangle = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
 		using Graphics graphics = Graphics.FromImage(bitmap);
 		graphics.CompositingQuality = CompositingQuality.HighQuality;

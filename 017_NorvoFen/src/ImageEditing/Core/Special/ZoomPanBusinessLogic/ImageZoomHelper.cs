@@ -42,12 +42,12 @@ internal static class ImageZoomHelper
 		Bitmap result = new Bitmap(image.Width + 2 * mirrorSize, image.Height + 2 * mirrorSize);
 		try
 		{
-			result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+			if (image.HorizontalResolution > 0 && image.VerticalResolution > 0) result.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 			using (Graphics graphics = Graphics.FromImage(result))
 			{
 				using Bitmap source = new Bitmap(image);
 				Rectangle sourceRectangle = new Rectangle(0, 0, source.Width, source.Height);
-				source.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+				if (image.HorizontalResolution > 0 && image.VerticalResolution > 0) source.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 				int width = source.Width;
 				int height = source.Height;
 
@@ -119,7 +119,7 @@ internal static class ImageZoomHelper
 			Size roundedSize = new Size((int)Math.Max(1f, image.Width * zoomFactor), (int)Math.Max(1f, image.Height * zoomFactor)).RoundTolerant(idealSizeForRounding);
 			Size destinationSize = new Size(roundedSize.Width, roundedSize.Height);
 			Bitmap bitmap = new Bitmap(destinationSize.Width, destinationSize.Height);
-			bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+			if (image.HorizontalResolution > 0 && image.VerticalResolution > 0) bitmap.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 			using Graphics graphics = Graphics.FromImage(bitmap);
 			graphics.CompositingQuality = CompositingQuality.HighQuality;
 			graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
