@@ -6,7 +6,9 @@ using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Specialized.ImageEditor.TextSelection;
+using NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Normal;
 using NorvoFen.ImageEditing.Core.ImageOperations;
+using NorvoFen.ImageEditing.Core.Store;
 using NorvoFen.ImageEditing.UI;
 using NorvoFen.ImageEditing.UI.HeaderContainers;
 using NorvoFen.ImageEditing.UI.UIImageOperations;
@@ -120,6 +122,58 @@ public sealed class EditImageFormTests : IDisposable
         using var saved = Image.FromFile(result.WorkingCopyImageFilePath!);
         Assert.Equal(ImageFormat.Jpeg.Guid, saved.RawFormat.Guid);
         Assert.Equal(new Size(40, 60), saved.Size);
+    }
+
+    [Fact]
+    public void RotateImage_AddsTheTurnToTheStoredOnes()
+    {
+        var original = drawImage("original.png", ImageFormat.Png);
+        var workingCopy = Path.Combine(_folder, "working.png");
+        var p = new RotateImageParameters
+        {
+            OriginalImageFilePath = original,
+            WorkingCopyImageFilePath = workingCopy,
+            // As the main program reads them from the image's stored transformations: one earlier
+            // turn to the right.
+            StoreInformations = StoreController.DeserializeFromXml(
+                "<imageOperations><ImageOperationStoreInformation operation=\"rotate\">" +
+                "<parameter name=\"degrees\" value=\"90\" /></ImageOperationStoreInformation></imageOperations>"),
+            Clockwise = true
+        };
+
+        var result = FullUIOperationsController.RotateImage(p);
+
+        Assert.Equal(180, RotateImageOperation.ReadDegrees(result!.StoreInformations!.Single()));
+        using var saved = new Bitmap(workingCopy);
+        Assert.Equal(new Size(60, 40), saved.Size);
+        Assert.Equal(Color.Red.ToArgb(), saved.GetPixel(55, 35).ToArgb());
+    }
+
+    [Fact]
+    public void ScaleImage_HeightFollowsTheTypedWidth()
+    {
+        var original = drawImage("original.png", ImageFormat.Png);
+        var workingCopy = Path.Combine(_folder, "working.png");
+        using var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (_, _) =>
+        {
+            var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "ScaleImageForm" && f.Visible);
+            if (form == null) return;
+            timer.Stop();
+            find<MyTextEdit>(form).Single(t => t.Name == "NewWidthControl").Text = "30";
+            Application.DoEvents();
+            find<MySimpleButton>(form).First(b => b.DialogResult == DialogResult.OK).PerformClick();
+        };
+        timer.Start();
+
+        var result = FullUIOperationsController.ScaleImage(new ScaleImageParameters
+        {
+            OriginalImageFilePath = original, WorkingCopyImageFilePath = workingCopy, AllowResize = true
+        });
+
+        Assert.NotNull(result!.StoreInformations!.Single(i => i.OperationName == "resize"));
+        using var saved = new Bitmap(workingCopy);
+        Assert.Equal(new Size(30, 20), saved.Size);
     }
 
     [Theory]

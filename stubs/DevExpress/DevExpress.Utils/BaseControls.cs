@@ -264,7 +264,15 @@ namespace DevExpress.XtraEditors.ViewInfo
 
         private Bitmap _bmp;
         public Graphics Graphics { get; private set; }
-        public GraphicsCache Cache { get; private set; }
+        private GraphicsCache _cache, _idleCache;
+
+        /// <summary>The cache over the added graphics; outside AddGraphics/ReleaseGraphics one over a
+        /// measuring graphics, for the brushes, pens and fonts a control takes from it in its OnPaint.</summary>
+        public GraphicsCache Cache
+        {
+            get => _cache ?? (_idleCache ??= new GraphicsCache(Graphics.FromImage(_bmp ??= new Bitmap(1, 1))));
+            private set => _cache = value;
+        }
 
         public Graphics AddGraphics(Graphics graphics)
         {

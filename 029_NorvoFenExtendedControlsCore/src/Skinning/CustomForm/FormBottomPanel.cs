@@ -10,7 +10,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm
     /// Footer panel whose height is locked to the skin's X01 image height, scaled for DPI, and
     /// whose padding is always one of two fixed presets.
     /// </summary>
-    public class FormBottomPanel : Custom9X9ImagePanel
+    public class FormBottomPanel : Custom9X9ImagePanel, ISupportInitialize
     {
         private static readonly Padding NormalPadding = new Padding(15, 9, 15, 9);
         /// <summary>
@@ -94,6 +94,15 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm
         {
             get => new Size(0x4000, desiredHeight);
             set => base.MaximumSize = value;
+        }
+
+        // The dialogs' designer code brackets the panel's set-up with these; there is nothing to defer.
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
         }
 
         /// <summary>
