@@ -83,7 +83,7 @@ public sealed class BuildPublishTests : IDisposable
         return manager;
     }
 
-    private WebPublishingServer ftpServer(string folder, string password = FtpPassword) => new(_project)
+    private static WebPublishingServer ftpServer(string folder, string password = FtpPassword) => new()
     {
         WebPublishingProtocol = WebPublishingProtocolType.Ftp,
         ServerName = "127.0.0.1",
@@ -148,7 +148,7 @@ public sealed class BuildPublishTests : IDisposable
     {
         build();
         var target = Path.Combine(_fixture.Root.FullName, "published");
-        var server = new WebPublishingServer(_project) { WebPublishingProtocol = WebPublishingProtocolType.FileCopy, ServerFolder = target };
+        var server = new WebPublishingServer { WebPublishingProtocol = WebPublishingProtocolType.FileCopy, ServerFolder = target };
 
         var first = await publishAsync(server);
         Assert.Contains("<p>Gegründet 1999.</p>", File.ReadAllText(Path.Combine(target, "ueber-uns.html")));

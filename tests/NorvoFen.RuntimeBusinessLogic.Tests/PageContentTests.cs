@@ -66,19 +66,38 @@ public sealed class PageContentTests : IDisposable
         article.Values["gone"] = "x";
         article.Store();
         article.Values["gone"] = null;
-        article.Values["text"] = "<p>Neu</p>";
+        article.Values["text"] = "<p>Neu \u0001😀</p>";
         article.Store();
 
         _project.Close(WaitFinishedInfo.None, true);
         _project = _fixture.Open();
 
         var read = _project.ArticleManager.GetArticleByID(article.ID)!;
-        Assert.Equal("<p>Neu</p>", read.Values["text"]);
+        Assert.Equal("<p>Neu 😀</p>", read.Values["text"]);
         Assert.Equal("3", read.Values.GetValue("tab-count"));
         Assert.Equal("true", read.RawFieldValues["SHOW_ICONS"]);
         Assert.False(read.Values.ContainsKey("gone"));
         Assert.Equal("content", read.AreaName);
         Assert.Equal(new[] { article.ID }, _project.PageManager.GetArticles(_project.PageManager.GetPageByID(page.ID)!, PageActiveMode.All).Select(a => a.ID));
+    }
+
+    [Fact]
+    public void AnArticleMadeFromAStyleGetsItsItemTemplateAndItsFields()
+    {
+        var style = _project.StyleManager.GetArticleStyleByName("text")!;
+        var article = new WebArticle(_project) { ParagraphColumn = AddColumn(_project, AddPage(_project, "Start")), StyleName = "text" };
+        article.Values["title"] = "Willkommen";
+
+        article.SetDefaultItemTemplate();
+        article.FillThingsFromStyle(style);
+        WebArticleManager.FillDefaultValuesFromStyle(article, style);
+        article.Store();
+
+        var read = _project.ArticleManager.GetArticleByID(article.ID)!;
+        Assert.Equal("standard", read.ItemTemplateName);
+        Assert.Equal(new[] { "text", "title" }, read.RawFieldValues.Keys.OrderBy(k => k));
+        Assert.Equal("Willkommen", read.Values["title"]);
+        Assert.Same(style, read.GetStyle());
     }
 
     [Fact]

@@ -1,6 +1,9 @@
 namespace NorvoFen.RuntimeBusinessLogic.Preview;
 
-/// <summary>The addresses of the program's preview web servers, under which a preview build is shown.</summary>
+/// <summary>
+/// The addresses under which the host's preview web servers (the internal one and Apache) serve
+/// the preview and the output of the loaded project.
+/// </summary>
 public interface IPreviewOutputWebServerEnvironment
 {
     string InternalPreviewBaseFullAbsoluteUrl { get; }
@@ -9,11 +12,11 @@ public interface IPreviewOutputWebServerEnvironment
 
     string ExternalPreviewBaseFullRootAbsoluteUrl { get; }
 
-    string ApacheInternalPreviewBaseFullAbsoluteUrl { get; }
-
-    string ApacheExternalPreviewBaseFullAbsoluteUrl { get; }
-
     string PreviewWebServerGetFileUrl { get; }
 
     string PreviewWebServerInlineEditingBaseUrl { get; }
+
+    string ApacheInternalPreviewBaseFullAbsoluteUrl { get; }
+
+    string ApacheExternalPreviewBaseFullAbsoluteUrl { get; }
 }

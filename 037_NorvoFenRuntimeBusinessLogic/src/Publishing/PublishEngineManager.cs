@@ -8,6 +8,7 @@ using SyvaZa.Runtime.Protocols.Base;
 using SyvaZa.Runtime.Protocols.FileProtocol;
 using SyvaZa.Runtime.Protocols.FtpProtocol;
 using SyvaZa.Runtime.Protocols.SftpProtocol;
+using SyvaZa.Runtime.Proxy;
 
 namespace NorvoFen.RuntimeBusinessLogic.Publishing;
 
@@ -122,10 +123,11 @@ public sealed class PublishEngineManager : IAsyncDisposable, IDisposable, IPubli
                     Port = server.Port > 0 ? server.Port : 21,
                     UserName = server.UserName!,
                     Password = server.Password!,
-                    PassiveMode = server.PassiveMode,
+                    PassiveMode = server.PassiveMode ? PassiveMode.Passive : PassiveMode.Active,
                     UseCompression = server.UseCompression,
                     MaxUploadSpeed = server.MaxTransferRate,
-                    TlsSettings = server.WebPublishingProtocol == WebPublishingProtocolType.Ftps ? new FtpTlsSettings() : null,
+                    Proxy = makeProxy(server),
+                    TlsSettings = server.WebPublishingProtocol == WebPublishingProtocolType.Ftps ? server.TlsSettings ?? new FtpTlsSettings() : null,
                 });
                 break;
             case WebPublishingProtocolType.Sftp:
@@ -138,7 +140,8 @@ public sealed class PublishEngineManager : IAsyncDisposable, IDisposable, IPubli
                     Password = server.Password!,
                     UseCompression = server.UseCompression,
                     MaxUploadSpeed = server.MaxTransferRate,
-                    SftpSshSettings = new SftpSshSettings(),
+                    Proxy = makeProxy(server),
+                    SftpSshSettings = server.SftpSshSettings ?? new SftpSshSettings(),
                 });
                 break;
             default:
@@ -147,6 +150,18 @@ public sealed class PublishEngineManager : IAsyncDisposable, IDisposable, IPubli
 
         return engine;
     }
+
+    private static PublishingProxy? makeProxy(WebPublishingServer server) =>
+        !server.UseProxy || string.IsNullOrWhiteSpace(server.ProxyName)
+            ? null
+            : new PublishingProxy
+            {
+                Type = server.ProxyType,
+                Host = server.ProxyName!,
+                Port = server.ProxyPort,
+                UserName = server.ProxyUserName!,
+                Password = server.ProxyPassword!,
+            };
 
     private static string combineRemote(string? baseFolder, string? relativeFolder)
     {

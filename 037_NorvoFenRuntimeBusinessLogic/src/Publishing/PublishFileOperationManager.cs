@@ -41,7 +41,7 @@ public sealed class PublishFileOperationManager : IDisposable
         if (!outputFolder.Exists) return jobs;
 
         var state = state_();
-        var sameTarget = state.TargetKey == server.TargetKey;
+        var sameTarget = state.TargetKey == MakeTargetKey(server);
         foreach (var file in outputFolder.EnumerateFiles("*", SearchOption.AllDirectories).OrderBy(f => f.FullName, StringComparer.Ordinal))
         {
             var relative = file.FullName.Substring(outputFolder.FullName.Length).TrimStart(Path.DirectorySeparatorChar, '/').Replace('\\', '/');
@@ -65,15 +65,19 @@ public sealed class PublishFileOperationManager : IDisposable
     public void MarkPublished(WebPublishingServer server, IEnumerable<PublishFileOperationJobInfo> jobs)
     {
         var state = state_();
-        if (state.TargetKey != server.TargetKey)
+        if (state.TargetKey != MakeTargetKey(server))
         {
-            state.TargetKey = server.TargetKey;
+            state.TargetKey = MakeTargetKey(server);
             state.Files.Clear();
         }
 
         foreach (var job in jobs) state.Files[job.RemoteRelativeFilePath] = job.Digest;
         store();
     }
+
+    /// <summary>Identifies a target: a publish to another one sends every file again.</summary>
+    public static string MakeTargetKey(WebPublishingServer server) =>
+        $"{server.WebPublishingProtocol}|{server.ServerName}|{server.Port}|{server.UserName}|{server.ServerFolder}";
 
     public void DeleteAll()
     {

@@ -14,7 +14,8 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 
 /// <summary>
 /// Renders one page into HTML: the layout's page template (templates/page.html) with its
-/// placeholders filled (see CORE.md, "Placeholders the rendering fills"), the page's articles each
+/// placeholders filled (see CORE.md, "Placeholders the rendering fills"), the page's articles in the
+/// place of their area (<c>{{area:&lt;name&gt;}}</c>; <c>{{content}}</c> is the area "content"), each
 /// through the item template of its article style (<c>{{field:&lt;name&gt;}}</c>). Files the page needs
 /// (the images its articles name, the logo) are collected in <see cref="FilesToCopy"/>.
 /// </summary>
@@ -26,7 +27,7 @@ public sealed class PageHtmlRenderer
     public const string ImagesOutputFolder = @"media/images";
 
     private const string FallbackPageTemplate =
-        "<!DOCTYPE html>\n<html lang=\"{{page.language}}\">\n<head>\n<meta charset=\"utf-8\">\n<title>{{page.title}} - {{website.name}}</title>\n</head>\n<body>\n<nav>{{navigation}}</nav>\n<h1>{{page.title}}</h1>\n{{content}}\n</body>\n</html>\n";
+        "<!DOCTYPE html>\n<html lang=\"{{page.language}}\">\n<head>\n<meta charset=\"utf-8\">\n<title>{{page.title}} - {{website.name}}</title>\n</head>\n<body>\n<nav>{{navigation}}</nav>\n<h1>{{page.title}}</h1>\n{{area:content}}\n</body>\n</html>\n";
 
     private static readonly Regex PlaceholderRegex = new(@"\{\{\s*([a-zA-Z0-9_.\-]+)(?::([^}]*))?\s*\}\}", RegexOptions.Compiled);
 
@@ -54,7 +55,7 @@ public sealed class PageHtmlRenderer
     public string Render(WebPage page)
     {
         var pagePath = _map.GetRelativeOutputFilePath(page) ?? throw new InvalidOperationException($"Die Seite „{page.Name}“ wird nicht erstellt.");
-        var content = renderArticles(page, pagePath);
+        var articles = _webProject.PageManager.GetArticles(page, PageActiveMode.Active);
 
         var html = PlaceholderRegex.Replace(PageTemplateText, m =>
         {
@@ -71,7 +72,8 @@ public sealed class PageHtmlRenderer
                 case "layout.baseurl": return SiteOutputMap.MakeRelativeUrl(pagePath, LayoutOutputFolderName + "/");
                 case "logo": return renderLogo(pagePath);
                 case "navigation": return renderNavigation(page, pagePath);
-                case "content": return content;
+                case "area": return renderArticles(articles.Where(a => string.Equals(a.AreaName, argument, StringComparison.OrdinalIgnoreCase)), pagePath);
+                case "content": return renderArticles(articles.Where(a => string.Equals(a.AreaName, "content", StringComparison.OrdinalIgnoreCase)), pagePath);
                 case "config": return encode(getConfigValue(argument));
                 default: return m.Value;
             }
@@ -85,10 +87,10 @@ public sealed class PageHtmlRenderer
             ? _layout?.Configuration.GetItemByUniqueID(uniqueID)?.DefaultValue
             : _variant.GetValue(new LayoutVariantGetValueInfo { ItemUniqueID = uniqueID, Layout = _layout }).Value;
 
-    private string renderArticles(WebPage page, string pagePath)
+    private string renderArticles(IEnumerable<WebArticle> articles, string pagePath)
     {
         var sb = new StringBuilder();
-        foreach (var article in _webProject.PageManager.GetArticles(page, PageActiveMode.Active))
+        foreach (var article in articles)
         {
             sb.Append(RenderArticle(article, pagePath)).Append('\n');
         }
