@@ -2,6 +2,7 @@ using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Publish;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
+using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
@@ -189,5 +190,21 @@ public sealed class BuildPublishTests : IDisposable
         var ppi = new PublishParameterInfo(_project, StoreInformation.All);
         ppi.AutoConfigureForPublish();
         Assert.Equal(2, ppi.PageJobsToCopy.Count);
+    }
+
+    [Fact]
+    public async Task TheConnectionTestReportsARefusedLoginAndLeavesNoTestFileBehind()
+    {
+        var folder = FtpHome + "/bl-test-" + Guid.NewGuid().ToString("N");
+        var good = new ConnectionTestController(null, ftpServer(folder), new SimpleWwwAddressHolder(), null);
+        var refused = new ConnectionTestController(null, ftpServer(folder, "wrong"), new SimpleWwwAddressHolder(), null);
+
+        await good.TestAsync(null, true, false);
+        await refused.TestAsync(null, true, false);
+
+        Assert.Null(good.FailedError);
+        Assert.Empty(Directory.GetFiles(folder));
+        Assert.IsType<PublishingException>(refused.FailedError);
+        Directory.Delete(folder, true);
     }
 }

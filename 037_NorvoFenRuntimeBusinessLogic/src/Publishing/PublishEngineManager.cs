@@ -60,7 +60,7 @@ public sealed class PublishEngineManager : IAsyncDisposable, IDisposable, IPubli
             }
             else
             {
-                _engine = createEngine(server);
+                _engine = PublishingEngineFactory.Create(server, this);
                 await _engine.OpenAsync(new OpenInformation(), cancellationToken).ConfigureAwait(false);
 
                 var send = new SendFileInformation();
@@ -98,72 +98,7 @@ public sealed class PublishEngineManager : IAsyncDisposable, IDisposable, IPubli
         _publishEvents?.OnPublished(new PublishedEventArgs(server, UploadedJobs.Count, null));
     }
 
-    private BasePublishingEngine createEngine(WebPublishingServer server)
-    {
-        if (server.RequiresServerName && string.IsNullOrWhiteSpace(server.ServerName))
-        {
-            throw new InvalidOperationException("Für das Veröffentlichen ist kein Server angegeben.");
-        }
-
-        BasePublishingEngine engine;
-        switch (server.WebPublishingProtocol)
-        {
-            case WebPublishingProtocolType.FileCopy:
-                if (string.IsNullOrWhiteSpace(server.ServerFolder)) throw new InvalidOperationException("Für das Veröffentlichen ist kein Zielordner angegeben.");
-                Directory.CreateDirectory(server.ServerFolder!);
-                engine = new FileEngine(this);
-                engine.Configure(new FileConfiguration { ServerFolder = server.ServerFolder!, UserName = server.UserName!, Password = server.Password!, DomainName = server.Domain });
-                break;
-            case WebPublishingProtocolType.Ftp:
-            case WebPublishingProtocolType.Ftps:
-                engine = new FtpEngine(this);
-                engine.Configure(new FtpConfiguration
-                {
-                    ServerName = server.ServerName!,
-                    Port = server.Port > 0 ? server.Port : 21,
-                    UserName = server.UserName!,
-                    Password = server.Password!,
-                    PassiveMode = server.PassiveMode ? PassiveMode.Passive : PassiveMode.Active,
-                    UseCompression = server.UseCompression,
-                    MaxUploadSpeed = server.MaxTransferRate,
-                    Proxy = makeProxy(server),
-                    TlsSettings = server.WebPublishingProtocol == WebPublishingProtocolType.Ftps ? server.TlsSettings ?? new FtpTlsSettings() : null,
-                });
-                break;
-            case WebPublishingProtocolType.Sftp:
-                engine = new SftpEngine(this);
-                engine.Configure(new SftpConfiguration
-                {
-                    ServerName = server.ServerName!,
-                    Port = server.Port > 0 ? server.Port : 22,
-                    UserName = server.UserName!,
-                    Password = server.Password!,
-                    UseCompression = server.UseCompression,
-                    MaxUploadSpeed = server.MaxTransferRate,
-                    Proxy = makeProxy(server),
-                    SftpSshSettings = server.SftpSshSettings ?? new SftpSshSettings(),
-                });
-                break;
-            default:
-                throw new NotSupportedException($"Das Veröffentlichen über „{server.WebPublishingProtocol}“ wird hier nicht unterstützt.");
-        }
-
-        return engine;
-    }
-
-    private static PublishingProxy? makeProxy(WebPublishingServer server) =>
-        !server.UseProxy || string.IsNullOrWhiteSpace(server.ProxyName)
-            ? null
-            : new PublishingProxy
-            {
-                Type = server.ProxyType,
-                Host = server.ProxyName!,
-                Port = server.ProxyPort,
-                UserName = server.ProxyUserName!,
-                Password = server.ProxyPassword!,
-            };
-
-    private static string combineRemote(string? baseFolder, string? relativeFolder)
+    internal static string combineRemote(string? baseFolder, string? relativeFolder)
     {
         var b = (baseFolder ?? string.Empty).Replace('\\', '/').TrimEnd('/');
         if (string.IsNullOrEmpty(relativeFolder)) return b.Length == 0 ? "/" : b;

@@ -1,0 +1,82 @@
+using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
+using SyvaZa.Runtime.Main;
+using SyvaZa.Runtime.Protocols.Base;
+using SyvaZa.Runtime.Protocols.FileProtocol;
+using SyvaZa.Runtime.Protocols.FtpProtocol;
+using SyvaZa.Runtime.Protocols.SftpProtocol;
+using SyvaZa.Runtime.Proxy;
+
+namespace NorvoFen.RuntimeBusinessLogic.Publishing;
+
+/// <summary>
+/// The engine of 001 SyvaZa.Runtime for a publishing target, configured from its settings: file copy,
+/// FTP, FTPS, SFTP (the maker's hosting needs its service's address and is not made here).
+/// </summary>
+public static class PublishingEngineFactory
+{
+    public static BasePublishingEngine Create(WebPublishingServer server, IPublishingEventSink? eventSink)
+    {
+        if (server.RequiresServerName && string.IsNullOrWhiteSpace(server.ServerName))
+        {
+            throw new InvalidOperationException("Für das Veröffentlichen ist kein Server angegeben.");
+        }
+
+        BasePublishingEngine engine;
+        switch (server.WebPublishingProtocol)
+        {
+            case WebPublishingProtocolType.FileCopy:
+                if (string.IsNullOrWhiteSpace(server.ServerFolder)) throw new InvalidOperationException("Für das Veröffentlichen ist kein Zielordner angegeben.");
+                Directory.CreateDirectory(server.ServerFolder!);
+                engine = new FileEngine(eventSink!);
+                engine.Configure(new FileConfiguration { ServerFolder = server.ServerFolder!, UserName = server.UserName!, Password = server.Password!, DomainName = server.Domain });
+                break;
+            case WebPublishingProtocolType.Ftp:
+            case WebPublishingProtocolType.Ftps:
+                engine = new FtpEngine(eventSink!);
+                engine.Configure(new FtpConfiguration
+                {
+                    ServerName = server.ServerName!,
+                    Port = server.Port > 0 ? server.Port : 21,
+                    UserName = server.UserName!,
+                    Password = server.Password!,
+                    PassiveMode = server.PassiveMode ? PassiveMode.Passive : PassiveMode.Active,
+                    UseCompression = server.UseCompression,
+                    MaxUploadSpeed = server.MaxTransferRate,
+                    Proxy = makeProxy(server),
+                    TlsSettings = server.WebPublishingProtocol == WebPublishingProtocolType.Ftps ? server.TlsSettings ?? new FtpTlsSettings() : null,
+                });
+                break;
+            case WebPublishingProtocolType.Sftp:
+                engine = new SftpEngine(eventSink!);
+                engine.Configure(new SftpConfiguration
+                {
+                    ServerName = server.ServerName!,
+                    Port = server.Port > 0 ? server.Port : 22,
+                    UserName = server.UserName!,
+                    Password = server.Password!,
+                    UseCompression = server.UseCompression,
+                    MaxUploadSpeed = server.MaxTransferRate,
+                    Proxy = makeProxy(server),
+                    SftpSshSettings = server.SftpSshSettings ?? new SftpSshSettings(),
+                });
+                break;
+            default:
+                throw new NotSupportedException($"Das Veröffentlichen über „{server.WebPublishingProtocol}“ wird hier nicht unterstützt.");
+        }
+
+        return engine;
+    }
+
+    private static PublishingProxy? makeProxy(WebPublishingServer server) =>
+        !server.UseProxy || string.IsNullOrWhiteSpace(server.ProxyName)
+            ? null
+            : new PublishingProxy
+            {
+                Type = server.ProxyType,
+                Host = server.ProxyName!,
+                Port = server.ProxyPort,
+                UserName = server.ProxyUserName!,
+                Password = server.ProxyPassword!,
+            };
+
+}

@@ -1,0 +1,16 @@
+namespace NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
+
+/// <summary>The address under which the published website is reached (e.g. "https://www.example.com"); null when not known.</summary>
+public sealed class SimpleWwwAddressHolder
+{
+    public SimpleWwwAddressHolder()
+    {
+    }
+
+    public SimpleWwwAddressHolder(string? wwwAddress)
+    {
+        WwwAddress = wwwAddress;
+    }
+
+    public string? WwwAddress { get; set; }
+}
