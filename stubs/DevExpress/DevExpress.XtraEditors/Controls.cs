@@ -252,6 +252,5 @@ namespace DevExpress.XtraEditors
 {
     /// <summary>When an editor shows its NullValuePrompt.</summary>
     [Flags]
-    public enum ShowNullValuePromptOptions { Default = 0, NullValue = 1, EmptyValue = 2, EditorFocused = 4, EditorReadOnly = 8 }
     public enum ImageLocation { Default, MiddleLeft, MiddleCenter, MiddleRight, TopCenter, BottomCenter }
 }
