@@ -3,6 +3,8 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Deletion;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks;
@@ -149,6 +151,37 @@ public sealed class PageContentTests : IDisposable
         var kept = _project.ArticleManager.GetArticleByID(link.ID)!;
         Assert.False(kept.IsSymlink);
         Assert.Equal("Hauptstraße 2", kept.Values["text"]);
+    }
+
+    [Fact]
+    public void AContainerIsCopiedWholeAndAMovedParagraphTakesItsColumnsAndArticlesAlong()
+    {
+        var home = AddPage(_project, "Start");
+        var other = AddPage(_project, "Andere");
+        var column = AddColumn(_project, home);
+        var article = AddArticle(_project, column, "Text");
+        article.Values["text"] = "Hallo";
+        article.Store();
+        var source = column.Container!;
+
+        var copy = new WebContainer(_project);
+        ContainerCloneController.CopyAndStoreDeepIncludingAssets(copy, source, other, "sidebar", StoreInformation.All, true);
+        var copied = Assert.Single(copy.GetArticles());
+        Assert.Equal((other.ID, "sidebar", article.ID), (copied.PageID, copied.AreaName, copied.TargetArticleID));
+        Assert.Equal("Hallo", copied.Values["text"]);
+
+        // The paragraph moves into the copy's container on the other page; its column and article follow.
+        var paragraph = column.Paragraph!;
+        paragraph.Container = copy;
+        paragraph.Store();
+        Assert.True(ParagraphSanityController.EnsureHierachy(StoreInformation.All, paragraph));
+        var moved = _project.ArticleManager.GetArticleByID(article.ID)!;
+        Assert.Equal((other.ID, copy.ID, "sidebar"), (moved.PageID, moved.ContainerID, moved.AreaName));
+        Assert.False(ParagraphSanityController.EnsureHierachy(StoreInformation.All, paragraph));
+
+        Assert.True(ContainerDeletionController.CheckDeleteEmptyContainer(source, StoreInformation.All));
+        Assert.False(ContainerDeletionController.CheckDeleteEmptyContainer(copy, StoreInformation.All));
+        Assert.Equal(2, _project.ArticleManager.GetArticles(other, false).Count);
     }
 
     [Fact]
