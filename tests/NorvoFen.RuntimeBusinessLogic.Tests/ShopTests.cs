@@ -155,4 +155,127 @@ public class ShopTests : IDisposable
         option.GetLanguage("DE", shop).Name = "Größe";
         Assert.Throws<InvalidOperationException>(() => new ShopArticleOptionController(shop).Store(option));
     }
+
+    [Fact]
+    public void AVariantTakesOnlyItsArticlesOptionValuesAndKeepsThemInUse()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var articles = new ShopArticleController(shop);
+        var shirt = newArticle(shop, "Hemd", 20m);
+        var trousers = newArticle(shop, "Hose", 30m);
+        articles.Store(shirt);
+        articles.Store(trousers);
+        ShopArticleOptionValueModel valueOf(ShopArticleModel article, string name)
+        {
+            var option = new ShopArticleOptionModel().Initialize(article, shop);
+            option.GetLanguage("DE", shop).Name = "Größe";
+            new ShopArticleOptionController(shop).Store(option);
+            var value = new ShopArticleOptionValueModel().Initialize(option, shop);
+            value.GetLanguage("DE", shop).Value = name;
+            new ShopArticleOptionValueController(shop).Store(value);
+            return value;
+        }
+
+        var xl = valueOf(shirt, "XL");
+        var foreign = valueOf(trousers, "52");
+        var variants = new ShopArticleVariantController(shop);
+        var wrong = new ShopArticleVariantModel { OptionValues = { foreign } }.Initialize(shirt, shop);
+        Assert.Throws<InvalidOperationException>(() => variants.Store(wrong));
+
+        var variant = new ShopArticleVariantModel { Number = "1-XL", OptionValues = { xl } }.Initialize(shirt, shop);
+        variant.GetLanguage("DE", shop).Price = 22m;
+        variants.Store(variant);
+        var read = articles.GetArticleById(shirt.Id!.Value)!;
+        Assert.Equal("XL", Assert.Single(Assert.Single(read.Variants!).OptionValues).GetLanguage("DE", shop).Value);
+        Assert.True(new ShopArticleOptionController(shop).IsOptionInUse(read.Options![0]));
+        Assert.True(new ShopArticleOptionValueController(shop).IsOptionValueInUse(xl));
+        Assert.False(new ShopArticleOptionValueController(shop).IsOptionValueInUse(foreign));
+    }
+
+    [Fact]
+    public void TheLocalExcelExportHoldsTheShopAndLeavesOutWhatItCannotFetch()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        new ShopArticleController(shop).Store(newArticle(shop, "Hemd", 20m));
+        var file = new FileInfo(Path.Combine(_fixture.Root.FullName, "export", "shop.xlsx"));
+
+        var skipped = NorvoFen.RuntimeBusinessLogic.Shop.Export.Excel.ShopLocalDataExportController.Export(
+            new NorvoFen.RuntimeBusinessLogic.Shop.Export.Excel.ShopLocalDataExportInformation { DestinationFilePath = file, Project = project });
+
+        Assert.Equal(2, skipped.Length);
+        using var package = new OfficeOpenXml.ExcelPackage(file);
+        var articles = package.Workbook.Worksheets["Artikel"];
+        Assert.Equal("Hemd", articles.Cells[2, 3].Value);
+        Assert.Equal(20m, Convert.ToDecimal(articles.Cells[2, 4].Value));
+        Assert.Null(package.Workbook.Worksheets["Bestellungen"]);
+    }
+
+    [Fact]
+    public void AnArticleHoldsValuesOnlyOfItsSetsAttributesAndKeepsTheSetInUse()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var sets = new ShopArticleAttributeSetController(shop);
+        ShopArticleAttributeModel attributeOf(string setName)
+        {
+            var set = new ShopArticleAttributeSetModel { Name = setName };
+            sets.Store(set);
+            var attribute = new ShopArticleAttributeModel { Type = ShopArticleAttribute.Text }.Initialize(set, shop);
+            attribute.GetLanguage("DE", shop).Name = "Material";
+            new ShopArticleAttributeController(shop).Store(attribute);
+            return attribute;
+        }
+
+        var material = attributeOf("Textilien");
+        var other = attributeOf("Möbel");
+        var article = newArticle(shop, "Hemd", 20m);
+        article.AttributeSetId = material.ArticleAttributeSetId;
+        new ShopArticleController(shop).Store(article);
+        var values = new ShopArticleAttributeValueController(shop);
+        Assert.Throws<InvalidOperationException>(() => values.Store(new ShopArticleAttributeValueModel { ArticleId = article.Id!.Value, ArticleAttributeId = other.Id!.Value }));
+
+        var value = new ShopArticleAttributeValueModel { ArticleId = article.Id!.Value, ArticleAttributeId = material.Id!.Value };
+        value.GetLanguage("DE", shop).Value = "Leinen";
+        values.Store(value);
+        var read = new ShopArticleController(shop).GetArticleById(article.Id.Value)!;
+        Assert.Equal("Textilien", read.AttributeSet!.Name);
+        Assert.Equal("Leinen", Assert.Single(read.Attributes!).GetLanguage("DE", shop).Value);
+        Assert.Throws<InvalidOperationException>(() => sets.Delete(read.AttributeSet));
+        sets.Delete(sets.GetArticleAttributeSetById(other.ArticleAttributeSetId)!);
+        Assert.Null(new ShopArticleAttributeController(shop).GetArticleAttributeById(other.Id.Value));
+    }
+
+    [Fact]
+    public void ACopiedArticleGetsItsOwnOptionsVariantsAndNumberInTheSameCategories()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var articles = new ShopArticleController(shop);
+        var category = newCategory(shop, "Hemden");
+        var original = newArticle(shop, "Hemd", 20m);
+        articles.Store(original);
+        articles.SetCategoriesForArticle(original, new[] { category.Id!.Value });
+        var option = new ShopArticleOptionModel().Initialize(original, shop);
+        option.GetLanguage("DE", shop).Name = "Größe";
+        new ShopArticleOptionController(shop).Store(option);
+        var xl = new ShopArticleOptionValueModel().Initialize(option, shop);
+        xl.GetLanguage("DE", shop).Value = "XL";
+        new ShopArticleOptionValueController(shop).Store(xl);
+        new ShopArticleVariantController(shop).Store(new ShopArticleVariantModel { OptionValues = { xl } }.Initialize(original, shop));
+
+        var clone = new ShopArticleCloneController(shop).CloneArticle(original, false);
+
+        Assert.NotEqual(original.Id, clone.Id);
+        Assert.Equal("2", clone.Number);
+        Assert.Equal("Hemd", clone.GetLanguage("DE", shop).Name);
+        var clonedValue = Assert.Single(Assert.Single(clone.Options!).Values!);
+        Assert.NotEqual(xl.Id, clonedValue.Id);
+        Assert.Equal(clonedValue.Id, Assert.Single(Assert.Single(clone.Variants!).OptionValues).Id);
+        Assert.Equal(new[] { original.Id, clone.Id }, articles.GetArticlesForCategory(category.Id.Value).Select(a => a.Id));
+
+        articles.SortArticlesForCategory(category, SortArticleType.Number, false);
+        Assert.Equal(new[] { clone.Id, original.Id }, articles.GetArticlesForCategory(category.Id.Value).Select(a => a.Id));
+    }
 }
