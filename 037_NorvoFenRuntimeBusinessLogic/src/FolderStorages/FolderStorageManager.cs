@@ -47,8 +47,6 @@ public sealed class FolderStorageManager
     public DirectoryInfo GlobalProjectTemplatesFolder =>
         get(FolderStorageKind.GlobalProjectTemplates, null, @"ProjectTemplates");
 
-    public DirectoryInfo ArticleGroupsFolder => get(null, null, @"ArticleGroups");
-
     public DirectoryInfo GlobalBranchesFolder => get(null, null, @"Branches");
 
     /// <summary>Downloaded dynamic modules (upgrade and other code), one sub-folder each.</summary>
