@@ -14,8 +14,8 @@ using SyvaZa.Runtime.Main;
 namespace NorvoFen.RuntimeBusinessLogic.Tests;
 
 /// <summary>
-/// A project of two pages built into its output folder and published. The FTP tests need the
-/// test servers of tests/SyvaZa.Runtime.Tests/servers.sh (127.0.0.1:2121, user syvazatest).
+/// A project of two pages built into its output folder and published. The FTP and SFTP tests need the
+/// test servers of tests/SyvaZa.Runtime.Tests/servers.sh (FTP 127.0.0.1:2121, SFTP :2222, user syvazatest).
 /// </summary>
 public sealed class BuildPublishTests : IDisposable
 {
@@ -166,13 +166,19 @@ public sealed class BuildPublishTests : IDisposable
         Assert.Contains("Gegründet 2001.", File.ReadAllText(Path.Combine(target, "ueber-uns.html")));
     }
 
-    [Fact]
-    public async Task TheBuiltSiteIsPublishedThroughFtp()
+    /// <summary>SFTP with the settings' default SSH settings (no host key algorithm chosen).</summary>
+    [Theory]
+    [InlineData(WebPublishingProtocolType.Ftp, 2121)]
+    [InlineData(WebPublishingProtocolType.Sftp, 2222)]
+    public async Task TheBuiltSiteIsPublishedThroughFtpAndSftp(WebPublishingProtocolType protocol, int port)
     {
         build();
         var folder = FtpHome + "/bl-" + Guid.NewGuid().ToString("N");
+        var server = ftpServer(folder);
+        server.WebPublishingProtocol = protocol;
+        server.Port = port;
 
-        await publishAsync(ftpServer(folder));
+        await publishAsync(server);
 
         Assert.Contains("<p>Gegründet 1999.</p>", File.ReadAllText(folder + "/ueber-uns.html"));
         Assert.True(File.Exists(folder + "/layout/css/site.css"));

@@ -47,6 +47,9 @@ public static class PublishingEngineFactory
                 });
                 break;
             case WebPublishingProtocolType.Sftp:
+                // No host key algorithm chosen means the server's preferred one (the engine knows no null).
+                var ssh = server.SftpSshSettings ?? new SftpSshSettings();
+                ssh.DefaultHostKeyAlgorithm ??= DefaultHostKeyAlgorithm.Default;
                 engine = new SftpEngine(eventSink!);
                 engine.Configure(new SftpConfiguration
                 {
@@ -57,7 +60,7 @@ public static class PublishingEngineFactory
                     UseCompression = server.UseCompression,
                     MaxUploadSpeed = server.MaxTransferRate,
                     Proxy = makeProxy(server),
-                    SftpSshSettings = server.SftpSshSettings ?? new SftpSshSettings(),
+                    SftpSshSettings = ssh,
                 });
                 break;
             default:
