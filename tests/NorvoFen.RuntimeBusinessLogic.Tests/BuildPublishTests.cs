@@ -5,6 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Rendering.RobotsTxt;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -145,6 +146,24 @@ public sealed class BuildPublishTests : IDisposable
     }
 
     [Fact]
+    public void RobotsTxtIsWrittenWithTheAdditionalLinesAndRemovedOnceGeneratingIsSwitchedOff()
+    {
+        new RobotsTxtController(_project).AdditionalLines = "Disallow: /intern/";
+        build();
+        Assert.Equal("User-agent: *\nAllow: /\n\nDisallow: /intern/\n", outputText("robots.txt"));
+
+        _project.SettingsGeneral.WantGenerateRobotsTxt = false;
+        _project.SettingsGeneral.Store();
+        build();
+        Assert.True(File.Exists(Path.Combine(_project.SettingsOutput.GetOutputBaseFolder().FullName, "robots.txt")));
+
+        new RobotsTxtController(_project).WantDeleteRobotsTxt = true;
+        build();
+        Assert.False(File.Exists(Path.Combine(_project.SettingsOutput.GetOutputBaseFolder().FullName, "robots.txt")));
+        Assert.False(new RobotsTxtController(_project).WantDeleteRobotsTxt);
+    }
+
+    [Fact]
     public async Task TheBuiltSiteIsPublishedThroughTheFileEngine_ThenOnlyWhatChanged()
     {
         build();
@@ -155,7 +174,7 @@ public sealed class BuildPublishTests : IDisposable
         Assert.Contains("<p>Gegründet 1999.</p>", File.ReadAllText(Path.Combine(target, "ueber-uns.html")));
         Assert.True(File.Exists(Path.Combine(target, "index.html")));
         Assert.True(File.Exists(Path.Combine(target, "layout", "css", "site.css")));
-        Assert.Equal(3, first.UploadedJobs.Count);
+        Assert.Equal(4, first.UploadedJobs.Count);
 
         _aboutArticle.Values["text"] = "<p>Gegründet 2001.</p>";
         _aboutArticle.Store();

@@ -13,7 +13,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 
 /// <summary>
 /// Builds a website project into its output folder: the copy jobs (the layout's files into
-/// <c>layout/</c>, the images the pages show into <c>media/images/</c>) and the page jobs (each page
+/// <c>layout/</c>, the images the pages show into <c>media/images/</c>, robots.txt) and the page jobs (each page
 /// rendered by <see cref="PageHtmlRenderer"/>). Incremental: a page is rendered only when something
 /// it is made from changed since the last build into that folder (<see cref="RenderState"/>), unless
 /// the parameters ask for a rebuild or name it (time-dependent content).
@@ -61,6 +61,11 @@ public sealed class RenderEngine
         if (parameterInfo.WantProcessCopyJobs && layout != null)
         {
             copyLayoutFiles(layout, outputFolder, parameterInfo.WantAllTemplateJobs || rebuild, result);
+        }
+
+        if (parameterInfo.WantProcessCopyJobs && !preview && new RobotsTxt.RobotsTxtController(project).Process(outputFolder))
+        {
+            result.CopiedFiles.Add(RobotsTxt.RobotsTxtController.FileName);
         }
 
         if (parameterInfo.WantProcessNonCopyJobs)
