@@ -22,4 +22,17 @@ public class CollectionsTests
         Assert.Equal("Pottery", Assert.Single(roots[0].Children[1].Children).Text);
         Assert.Equal("Family", Assert.Single(roots[1].Children).Text);
     }
+
+    [Fact]
+    public void ItemsGoNextToTheMarkerOrToTheEndWithoutIt()
+    {
+        var list = new System.Collections.Generic.List<string> { "a", "c" };
+
+        list.InsertBefore("c", "b");
+        list.InsertAfter("c", new[] { "d", "e" });
+        list.InsertBefore("missing", "start");
+        list.InsertAfter(null, "end");
+
+        Assert.Equal(new[] { "start", "a", "b", "c", "d", "e", "end" }, list);
+    }
 }
