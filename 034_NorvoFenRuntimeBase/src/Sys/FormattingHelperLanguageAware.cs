@@ -14,7 +14,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// How long ago the time was ("vor 5 Minuten", "5 minutes ago"); without withAgo only the
         /// span ("5 Minuten", "5 minutes").
         /// </summary>
-        public static string FormatAgo(DateTime date, bool withAgo)
+        public static string FormatAgo(this DateTime date, bool withAgo)
         {
             var span = DateTime.Now - date;
             if (span < TimeSpan.Zero) span = TimeSpan.Zero;

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// <summary>
         /// True when the text is one complete JSON value.
         /// </summary>
-        public static bool IsValidJson(string json)
+        public static bool IsValidJson(this string json)
         {
             return IsValidJson(json, out _);
         }

@@ -67,5 +67,48 @@ namespace NorvoFen.RuntimeBase.Sys
         {
             return text?.Replace(@" ", @"%20");
         }
-    }
+    
+        /// <summary>
+        /// The query of the URL (what follows "?", without it and without a "#" part); empty when
+        /// it has none.
+        /// </summary>
+        public static string ExtractQueryString(this string url)
+        {
+            if (string.IsNullOrEmpty(url)) return string.Empty;
+
+            var question = url.IndexOf('?');
+            if (question < 0) return string.Empty;
+
+            var query = url.Substring(question + 1);
+            var hash = query.IndexOf('#');
+            return hash >= 0 ? query.Substring(0, hash) : query;
+        }
+
+        /// <summary>
+        /// The URL without its query (a "#" part stays).
+        /// </summary>
+        public static string RemoveQueryString(this string url)
+        {
+            if (string.IsNullOrEmpty(url)) return url;
+
+            var question = url.IndexOf('?');
+            if (question < 0) return url;
+
+            var hash = url.IndexOf('#', question);
+            return url.Substring(0, question) + (hash >= 0 ? url.Substring(hash) : string.Empty);
+        }
+
+        /// <summary>
+        /// The URL with the query (with or without its leading "?") in place of its own; unchanged
+        /// for an empty query.
+        /// </summary>
+        public static string CheckSetQueryString(this string url, string queryString)
+        {
+            if (url == null || string.IsNullOrWhiteSpace(queryString)) return url;
+
+            var hash = url.IndexOf('#');
+            var fragment = hash >= 0 ? url.Substring(hash) : string.Empty;
+            return RemoveQueryString(hash >= 0 ? url.Substring(0, hash) : url) + @"?" + queryString.TrimStart('?') + fragment;
+        }
+}
 }
