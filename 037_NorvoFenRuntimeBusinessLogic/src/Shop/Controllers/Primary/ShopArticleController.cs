@@ -1,10 +1,11 @@
 using System.Globalization;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
-/// <summary>The shop's articles, read with their options (and the options' values).</summary>
+/// <summary>The shop's articles, read with their options (and the options' values), variants and pictures.</summary>
 public class ShopArticleController : ShopControllerBase<ShopArticleModel>
 {
     public ShopArticleController(ShopContext context) : base(context)
@@ -16,6 +17,12 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
     protected override ShopArticleModel Complete(ShopArticleModel item)
     {
         item.Options = new ShopArticleOptionController(Context).GetOptionsOfArticle(item);
+        item.Variants = new ShopArticleVariantController(Context).GetVariantsOfArticle(item);
+        item.Images = Storage.ReadByParent<ShopArticleImageModel>(ShopTables.ArticleImage, item.Id ?? 0)
+            .OrderBy(i => i.OrderPosition).ThenBy(i => i.Id).ToList();
+        foreach (var image in item.Images) image.Article = item;
+        item.AttributeSet = item.AttributeSetId > 0 ? new ShopArticleAttributeSetController(Context).GetArticleAttributeSetById(item.AttributeSetId) : null;
+        item.Attributes = new ShopArticleAttributeValueController(Context).GetValuesOfArticle(item);
         return item;
     }
 
@@ -90,6 +97,37 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
         });
     }
 
+    /// <summary>Orders the category's articles by name, number or price (of the default language).</summary>
+    public void SortArticlesForCategory(ShopCategoryModel? category, SortArticleType type, bool ascending)
+    {
+        if (category == null) throw new ArgumentNullException(nameof(category));
+        var language = new ShopLegalEntityController(Context).DefaultLanguageCode;
+        var articles = GetArticlesForCategory(Normalize(category.Id));
+        IEnumerable<ShopArticleModel> sorted = type switch
+        {
+            SortArticleType.Name => order(articles, a => a.GetLanguage(language, Context).Name ?? string.Empty, StringComparer.CurrentCultureIgnoreCase),
+            SortArticleType.Number => order(articles, a => a.Number ?? string.Empty, new ShopNumberComparer()),
+            _ => order(articles, a => a.GetLanguage(language, Context).Price, Comparer<decimal>.Default),
+        };
+        SetArticlesForCategory(category, sorted.Select(a => a.Id!.Value).ToArray());
+
+        IEnumerable<ShopArticleModel> order<TKey>(IEnumerable<ShopArticleModel> items, Func<ShopArticleModel, TKey> key, IComparer<TKey> comparer) =>
+            ascending ? items.OrderBy(key, comparer) : items.OrderByDescending(key, comparer);
+    }
+
+    /// <summary>Article numbers: whole numbers by value, before and apart from the others (by text).</summary>
+    private sealed class ShopNumberComparer : IComparer<string>
+    {
+        public int Compare(string? x, string? y)
+        {
+            var xn = long.TryParse(x, NumberStyles.None, CultureInfo.InvariantCulture, out var a);
+            var yn = long.TryParse(y, NumberStyles.None, CultureInfo.InvariantCulture, out var b);
+            if (xn && yn) return a.CompareTo(b);
+            if (xn != yn) return xn ? -1 : 1;
+            return StringComparer.CurrentCultureIgnoreCase.Compare(x, y);
+        }
+    }
+
     public void ToggleActive(int id)
     {
         var article = GetArticleById(id) ?? throw gone(id);
@@ -114,6 +152,12 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
         }
 
         if (item.Weight < 0) throw new InvalidOperationException("Das Gewicht des Shop-Artikels darf nicht negativ sein.");
+        if (item.AttributeSetId <= 0) item.AttributeSetId = Normalize(item.AttributeSet?.Id);
+        if (item.AttributeSetId > 0 && !Storage.Exists(ShopTables.ArticleAttributeSet, item.AttributeSetId))
+        {
+            throw new InvalidOperationException($"Das Attribut-Set mit ID {item.AttributeSetId} wurde nicht gefunden.");
+        }
+
         if (item.VatFactorToUse < 0) throw new InvalidOperationException("Der MwSt.-Satz-Index darf nicht negativ sein.");
         if (string.IsNullOrWhiteSpace(item.Number)) item.Number = CreateNextArticleNumber();
     }
@@ -123,6 +167,9 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
         var id = item.Id!.Value;
         var options = new ShopArticleOptionController(Context);
         foreach (var option in options.GetOptionsOfArticle(item)) options.Delete(option);
+        Storage.DeleteByParent(ShopTables.ArticleVariant, id);
+        Storage.DeleteByParent(ShopTables.ArticleImage, id);
+        Storage.DeleteByParent(ShopTables.ArticleAttributeValue, id);
         Storage.DeleteByParent(ShopTables.ArticlesCategories, id);
         ShopDiscountController.RemoveRestrictionsTo(Context, ShopDiscountController.RestrictionToArticle, id);
     }
