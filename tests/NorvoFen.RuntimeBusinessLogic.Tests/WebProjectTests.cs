@@ -83,4 +83,24 @@ public sealed class WebProjectTests : IDisposable
         Assert.Throws<NorvoFen.RuntimeBase.App.TbbWantPauseException>(() => project.CheckThrowTbbProjectMonitoringPaused());
         Assert.True(new WebProjectHelper().IsValidWebPath(new ZspFileOrDirectoryInfo(project.BaseFolderPath)));
     }
+
+    [Fact]
+    public void AProjectWhoseLoadingWasDisabledIsUnloadedAgain()
+    {
+        using (var project = _fixture.Open())
+        {
+            new Webbing.Projects.Loading.ProjectLoadForbiddenController(project).StoreProjectLoadDisabled(true, "{\"dialog\":1}");
+        }
+
+        using var again = _fixture.Open();
+        var controller = new Webbing.Projects.Loading.ProjectLoadForbiddenController(again);
+        var error = Assert.Throws<Webbing.Projects.Loading.ProjectLoadForbiddenException>(
+            () => controller.CheckThrowForbidden(() => again.Close(WaitFinishedInfo.None, true)));
+        Assert.Equal("{\"dialog\":1}", error.AdditionalJson);
+        Assert.False(again.IsLoaded);
+
+        using var enabled = _fixture.Open();
+        new Webbing.Projects.Loading.ProjectLoadForbiddenController(enabled).StoreProjectLoadDisabled(false, null);
+        new Webbing.Projects.Loading.ProjectLoadForbiddenController(enabled).CheckThrowForbidden(() => throw new InvalidOperationException());
+    }
 }
