@@ -69,7 +69,17 @@ public static class ProjectDatabaseSchema
                 {
                     var column = ColumnLine.Match(line.TrimEnd('\r'));
                     if (!column.Success || querier.ContainsTableColumn(name, column.Groups["column"].Value)) continue;
-                    querier.ExecuteNonQuery($"ALTER TABLE [{name}] ADD [{column.Groups["column"].Value}] {column.Groups["definition"].Value}");
+                    try
+                    {
+                        querier.ExecuteNonQuery($"ALTER TABLE [{name}] ADD [{column.Groups["column"].Value}] {column.Groups["definition"].Value}");
+                    }
+                    catch (Exception x)
+                    {
+                        // E.g. a NOT NULL column without DEFAULT: the project still opens; what
+                        // writes that column fails and names it.
+                        Zeta.VoyagerLibrary.Core.Logging.LogCentral.SafeLogWarn(x,
+                            $"Die Spalte [{column.Groups["column"].Value}] konnte der Tabelle [{name}] nicht hinzugefügt werden.");
+                    }
                 }
 
                 continue;
