@@ -12,7 +12,9 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 /// An article style (widget): how articles of one kind are rendered. A folder with widget.json
 /// and one HTML file per item template:
 /// <code>
-/// { "name": "text", "uiName": "Text", "version": "1.0", "description": "...",
+/// { "name": "text", "uiName": "Text", "version": "1.0", "description": "...", "zone": "Contents",
+///   "rootCategory": "text", "childCategory": null, "minInstanceCountPerProjectFolder": 0, "maxInstanceCountPerProjectFolder": 0,
+///   "includeInSearchIndex": true, "includeArticleInRssFeed": true, "alwaysBuildPage": false, "canEntail": false,
 ///   "defaultItemTemplateName": "standard", "allowedAreaNames": [ "content" ], "isDeprecated": false,
 ///   "itemTemplates": [ { "fileNameNoExt": "standard", "uiName": "Standard", "requiredPageFileType": ".html" } ],
 ///   "fields": [ { "name": "text", "type": "HtmlWysiwygEditor", "label": "Text" } ] }
@@ -40,6 +42,28 @@ public sealed class WebArticleStyle
     public string[] AllowedAreaNames { get; set; } = Array.Empty<string>();
 
     public bool IsDeprecated { get; set; }
+
+    public StyleZone Zone { get; set; } = StyleZone.Contents;
+
+    /// <summary>The category (and sub-category) the style is listed under when an article is inserted.</summary>
+    public string? RootCategoryInternalName { get; set; }
+
+    public string? ChildCategoryInternalName { get; set; }
+
+    /// <summary>How many articles of the style each project folder must / may hold (0: no limit).</summary>
+    public int MinInstanceCountPerProjectFolder { get; set; }
+
+    public int MaxInstanceCountPerProjectFolder { get; set; }
+
+    public bool IncludeInSearchIndex { get; set; } = true;
+
+    public bool IncludeArticleInRssFeed { get; set; } = true;
+
+    /// <summary>A page with an article of the style is built every time (its content changes by itself).</summary>
+    public bool AlwaysBuildPage { get; set; }
+
+    /// <summary>An article of the style may be handed down to the sub-pages.</summary>
+    public bool CanEntail { get; set; }
 
     /// <summary>How articles of the style are edited (widget.json "editorType"; Normal when none is given).</summary>
     public ArticleEditorType EditorType { get; set; } = ArticleEditorType.Normal;
@@ -84,6 +108,15 @@ public sealed class WebArticleStyle
             DefaultItemTemplateName = (string?)json["defaultItemTemplateName"],
             AllowedAreaNames = (json["allowedAreaNames"] as JArray)?.Select(a => (string?)a ?? string.Empty).ToArray() ?? Array.Empty<string>(),
             IsDeprecated = (bool?)json["isDeprecated"] ?? false,
+            Zone = Enum.TryParse<StyleZone>((string?)json["zone"], true, out var zone) ? zone : StyleZone.Contents,
+            RootCategoryInternalName = (string?)json["rootCategory"],
+            ChildCategoryInternalName = (string?)json["childCategory"],
+            MinInstanceCountPerProjectFolder = (int?)json["minInstanceCountPerProjectFolder"] ?? 0,
+            MaxInstanceCountPerProjectFolder = (int?)json["maxInstanceCountPerProjectFolder"] ?? 0,
+            IncludeInSearchIndex = (bool?)json["includeInSearchIndex"] ?? true,
+            IncludeArticleInRssFeed = (bool?)json["includeArticleInRssFeed"] ?? true,
+            AlwaysBuildPage = (bool?)json["alwaysBuildPage"] ?? false,
+            CanEntail = (bool?)json["canEntail"] ?? false,
             EditorType = Enum.TryParse<ArticleEditorType>((string?)json["editorType"], true, out var editorType) ? editorType : ArticleEditorType.Normal,
             LoadedFromJsonFilePath = filePath,
             LoadedFromScope = scope,
@@ -132,6 +165,15 @@ public sealed class WebArticleStyle
             ["allowedAreaNames"] = new JArray(AllowedAreaNames.Cast<object>().ToArray()),
             ["isDeprecated"] = IsDeprecated,
             ["editorType"] = EditorType.ToString(),
+            ["zone"] = Zone.ToString(),
+            ["rootCategory"] = RootCategoryInternalName,
+            ["childCategory"] = ChildCategoryInternalName,
+            ["minInstanceCountPerProjectFolder"] = MinInstanceCountPerProjectFolder,
+            ["maxInstanceCountPerProjectFolder"] = MaxInstanceCountPerProjectFolder,
+            ["includeInSearchIndex"] = IncludeInSearchIndex,
+            ["includeArticleInRssFeed"] = IncludeArticleInRssFeed,
+            ["alwaysBuildPage"] = AlwaysBuildPage,
+            ["canEntail"] = CanEntail,
             ["itemTemplates"] = new JArray(ItemTemplates.Select(t => new JObject
             {
                 ["fileNameNoExt"] = t.FileNameNoExt,

@@ -1,4 +1,5 @@
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StyleCompatibilityAdapters;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesReading;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -19,6 +20,12 @@ public sealed class WebStyleManager : IWebProjectAreaCache
     }
 
     public IReadOnlyList<WebArticleStyle> GetAllArticleStyles() => styles.AllStyles.Select(s => s.Style).ToArray();
+
+    /// <summary>All styles, read afresh as <see cref="ScopedStylesReadController.ReadAllArticleStyles(bool, bool, bool, LegacyInMemoryAdapterBehavior, bool)"/> does.</summary>
+    public IReadOnlyList<WebArticleStyle> GetAllArticleStyles(bool onlyForSafety, LegacyInMemoryAdapterBehavior legacyBehavior = LegacyInMemoryAdapterBehavior.UseAll) =>
+        new ScopedStylesReadController(_project.Context.GetFolderScopeSearchContext(_project), _project.Context.WidgetDownloader)
+            .ReadAllArticleStyles(onlyForSafety, false, true, legacyBehavior, false)
+            .AllStyles.Select(s => s.Style).ToArray();
 
     /// <summary>The style of that name (case-insensitive); null when there is none.</summary>
     public WebArticleStyle? GetArticleStyleByName(string? name) => styles.GetStyleByName(name);
