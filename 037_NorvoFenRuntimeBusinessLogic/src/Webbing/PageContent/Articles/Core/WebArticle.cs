@@ -1,6 +1,8 @@
 using System.Data;
+using System.Xml;
 using System.Xml.Linq;
 using NorvoFen.Data.Caching;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
@@ -161,6 +163,17 @@ public class WebArticle : PageContentEntityBase, ISymlinkableEntity
 
     /// <summary>The article this symbolic link points to; null for a normal article.</summary>
     public WebArticle? TargetArticle => IsSymlink ? WebProject.ArticleManager.GetArticleByID(TargetArticleID) : null;
+
+    /// <summary>The article's style (widget), found by its StyleName; null when the project has none of that name.</summary>
+    public WebArticleStyle? GetStyle() => string.IsNullOrWhiteSpace(StyleName) ? null : WebProject.StyleManager.GetArticleStyleByName(StyleName);
+
+    /// <summary>Takes the style's name and an item template of it: the one set when the style has it, else the style's default.</summary>
+    public void FillThingsFromStyle(WebArticleStyle? style)
+    {
+        if (style == null) return;
+        StyleName = style.Name;
+        ItemTemplateName = style.GetItemTemplate(ItemTemplateName)?.FileNameNoExt ?? ItemTemplateName;
+    }
 
     /// <summary>Sets the item template to "Standard" when none is set.</summary>
     public void SetDefaultItemTemplate()
@@ -333,7 +346,20 @@ public class WebArticle : PageContentEntityBase, ISymlinkableEntity
     internal static string ToXml(IDictionary<string, string> values) =>
         new XElement(@"fieldValues",
             values.OrderBy(p => p.Key, StringComparer.OrdinalIgnoreCase)
-                .Select(p => new XElement(@"field", new XAttribute(@"name", p.Key), p.Value))).ToString(SaveOptions.DisableFormatting);
+                .Select(p => new XElement(@"field", new XAttribute(@"name", xmlText(p.Key)), xmlText(p.Value)))).ToString(SaveOptions.DisableFormatting);
+
+    /// <summary>The text without the characters that XML can't hold (control characters other than tab and line breaks).</summary>
+    private static string xmlText(string text)
+    {
+        var builder = new System.Text.StringBuilder(text.Length);
+        for (var i = 0; i < text.Length; i++)
+        {
+            if (XmlConvert.IsXmlChar(text[i])) builder.Append(text[i]);
+            else if (i + 1 < text.Length && XmlConvert.IsXmlSurrogatePair(text[i + 1], text[i])) builder.Append(text, i++, 2);
+        }
+
+        return builder.ToString();
+    }
 
     internal static Dictionary<string, string> FromXml(string? xml)
     {
