@@ -88,7 +88,12 @@ public class ShopSettingsController : ShopControllerBase<ShopSettingsModel>
     }
 
     private bool getBool(string key) =>
-        Context.Project.SettingsDynamic.RetrieveValue(key, null) is { } value && Convert.ToBoolean(value);
+        Context.Project.SettingsDynamic.RetrieveValue(key, null) switch
+        {
+            bool b => b,
+            null => false,
+            var value => value.ToString()!.Trim() is var text && (bool.TryParse(text, out var parsed) ? parsed : text == "1"),
+        };
 
     private void setBool(string key, bool value)
     {

@@ -72,6 +72,9 @@ public class ShopArticleModel : IShopEntity
     public ShopArticleLanguageModel GetLanguage(string languageCode, ShopContext context) =>
         ShopLanguageList.Get(Languages ??= new(), languageCode);
 
+    public ShopArticleLanguageModel GetLanguage(string languageCode, ShopContext context, string? fallbackLanguageCode, bool useFallback) =>
+        ShopLanguageList.Get(Languages ??= new(), languageCode, context, fallbackLanguageCode, useFallback);
+
     public override string ToString() => $"{Number} {Languages?.FirstOrDefault()?.Name} ({Id})";
 }
 

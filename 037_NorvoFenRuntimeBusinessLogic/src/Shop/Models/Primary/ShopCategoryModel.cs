@@ -34,6 +34,9 @@ public class ShopCategoryModel : IShopEntity
     public ShopCategoryLanguageModel GetLanguage(string languageCode, ShopContext context) =>
         ShopLanguageList.Get(Languages ??= new(), languageCode);
 
+    public ShopCategoryLanguageModel GetLanguage(string languageCode, ShopContext context, string? fallbackLanguageCode, bool useFallback) =>
+        ShopLanguageList.Get(Languages ??= new(), languageCode, context, fallbackLanguageCode, useFallback);
+
     public override string ToString() => $"{Languages?.FirstOrDefault()?.Name} ({Id})";
 }
 

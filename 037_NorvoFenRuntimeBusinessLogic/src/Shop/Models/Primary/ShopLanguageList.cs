@@ -1,3 +1,5 @@
+using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 /// <summary>An entry of a shop object that holds its texts or prices for one language (or currency) code.</summary>
@@ -20,5 +22,22 @@ internal static class ShopLanguageList
         entry = new T { LanguageCode = code };
         languages.Add(entry);
         return entry;
+    }
+
+    /// <summary>
+    /// With <paramref name="useFallback"/>: the entry for the code when there is one, else the
+    /// entry of the fallback code, else of the default language, else the first one (nothing is
+    /// added; for showing a name). Without: as <see cref="Get{T}"/>.
+    /// </summary>
+    public static T Get<T>(List<T> languages, string? languageCode, ShopContext context, string? fallbackLanguageCode, bool useFallback)
+        where T : class, IShopLanguageEntry, new()
+    {
+        if (!useFallback) return Get(languages, languageCode);
+        T? find(string? code) => languages.FirstOrDefault(l => string.Equals(l.LanguageCode, code?.Trim(), StringComparison.OrdinalIgnoreCase));
+        return find(languageCode)
+               ?? find(fallbackLanguageCode)
+               ?? find(new Controllers.Primary.ShopLegalEntityController(context).DefaultLanguageCode)
+               ?? languages.FirstOrDefault()
+               ?? new T { LanguageCode = (languageCode ?? string.Empty).Trim().ToUpperInvariant() };
     }
 }
