@@ -278,4 +278,31 @@ public class ShopTests : IDisposable
         articles.SortArticlesForCategory(category, SortArticleType.Number, false);
         Assert.Equal(new[] { clone.Id, original.Id }, articles.GetArticlesForCategory(category.Id.Value).Select(a => a.Id));
     }
+
+    [Fact]
+    public void AHeadStartWorkbookBecomesArticlesOfTheCategory()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var category = newCategory(shop, "Hemden");
+        var file = new FileInfo(Path.Combine(_fixture.Root.FullName, "headstart.xlsx"));
+        using (var package = new OfficeOpenXml.ExcelPackage())
+        {
+            var sheet = package.Workbook.Worksheets.Add("Artikel");
+            sheet.Cells["A1:C1"].LoadFromArrays(new[] { new object[] { "Nummer", "NAME", "Preis" } });
+            sheet.Cells["A2:C2"].LoadFromArrays(new[] { new object[] { "H-1", "Leinenhemd", "12,50" } });
+            sheet.Cells["A3:C3"].LoadFromArrays(new[] { new object[] { "H-2", "", 1 } });
+            sheet.Cells["A4:C4"].LoadFromArrays(new[] { new object[] { "H-3", "Polohemd", 9.9 } });
+            package.SaveAs(file);
+        }
+
+        NorvoFen.RuntimeBusinessLogic.Shop.Import.ShopLocalDataHeadstartImportController.Import(NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring.StoreInformation.All,
+            new NorvoFen.RuntimeBusinessLogic.Shop.Import.ShopLocalDataHeadstartImportInformation { SourceFilePath = file, Project = project, DestinationCategory = category },
+            out var count);
+
+        Assert.Equal(2, count);
+        var imported = new ShopArticleController(shop).GetArticlesForCategory(category.Id!.Value);
+        Assert.Equal(new[] { "H-1", "H-3" }, imported.Select(a => a.Number));
+        Assert.Equal(new[] { 12.50m, 9.9m }, imported.Select(a => a.GetLanguage("DE", shop).Price));
+    }
 }
