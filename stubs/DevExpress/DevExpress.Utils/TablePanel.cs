@@ -8,7 +8,7 @@ using DevExpress.LookAndFeel;
 
 namespace DevExpress.Utils.Layout
 {
-    public enum TablePanelEntityStyle { Relative, Absolute, AutoSize, Separator }
+    public enum TablePanelEntityStyle { Relative, Absolute, AutoSize, Separator, Auto = AutoSize }
 
     public abstract class TablePanelEntity
     {
@@ -35,11 +35,10 @@ namespace DevExpress.Utils.Layout
         public float Width { get => Size; set { Size = value; Owner?.PerformLayout(); } }
     }
 
-    public class TablePanelEntityCollection<T> : Collection<T> where T : TablePanelEntity
+    public class TablePanelEntityCollection<T> : DevExpress.Utils.Base.XtraCollection<T> where T : TablePanelEntity
     {
         private readonly TablePanel _owner;
         internal TablePanelEntityCollection(TablePanel owner) { _owner = owner; }
-        public void AddRange(T[] items) { foreach (var i in items) Add(i); }
         protected override void InsertItem(int index, T item) { item.Owner = _owner; base.InsertItem(index, item); _owner.PerformLayout(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _owner.PerformLayout(); }
     }
@@ -47,8 +46,8 @@ namespace DevExpress.Utils.Layout
     /// <summary>Panel with a grid of rows and columns; each child sits in the cell set by SetRow/SetColumn.</summary>
     public class TablePanel : Panel, ISupportLookAndFeel, ISupportInitialize
     {
-        void ISupportInitialize.BeginInit() => SuspendLayout();
-        void ISupportInitialize.EndInit() => ResumeLayout(true);
+        public void BeginInit() => SuspendLayout();
+        public void EndInit() => ResumeLayout(true);
 
         private readonly Dictionary<Control, (int row, int column, int rowSpan, int columnSpan)> _cells = new();
         private UserLookAndFeel _lookAndFeel;
