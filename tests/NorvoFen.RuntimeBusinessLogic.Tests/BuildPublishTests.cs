@@ -6,6 +6,7 @@ using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Rendering.RobotsTxt;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental.FreewareVersionNotices;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -143,6 +144,28 @@ public sealed class BuildPublishTests : IDisposable
         Assert.Equal(new[] { _home.ID, _about.ID }, second.BuiltPageIDs);
         Assert.Equal(new[] { "ueber-uns.html" }, second.DeletedFiles);
         Assert.Contains("<a href=\"team.html\">Team</a>", outputText("index.html"));
+    }
+
+    private sealed class NoticeFetcher : IFreewareVersionNoticeFetcher
+    {
+        public FetchedVersionNotice? Fetch() => new()
+        {
+            AnchorTexts = new[] { new AnchorText { Text = "Erstellt mit NorvoFen", NoFollow = true, Count = 1 } },
+            LinkDestinations = new[] { new LinkDestination { Url = "https://www.example.com/free", Count = 1 } },
+        };
+    }
+
+    [Fact]
+    public void TheFreewareNoticeOfTheHostGoesOntoEveryPage()
+    {
+        var bpi = new TestBuildParameterInfo(_project, false);
+        bpi.AutoConfigureForBuild(null!, ProgressGuiMode.ToStdoutOnly);
+        new RenderEngine(new RenderEngineContext { WebProject = _project, FreewareVersionNotifyFetcher = new NoticeFetcher() }).Process(bpi);
+
+        foreach (var file in new[] { "index.html", "ueber-uns.html" })
+        {
+            Assert.Contains("<div class=\"freeware-notice\"><a href=\"https://www.example.com/free\" rel=\"nofollow\">Erstellt mit NorvoFen</a></div>\n</body>", outputText(file));
+        }
     }
 
     [Fact]
