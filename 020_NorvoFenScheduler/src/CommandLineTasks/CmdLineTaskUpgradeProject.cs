@@ -27,7 +27,6 @@ using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.Scheduler.AppHost;
-using NorvoFen.Scheduler.Data;
 using NorvoFen.Scheduler.DynamicModules;
 using NorvoFen.Scheduler.Logging;
 using NorvoFen.Scheduler.Updating;
