@@ -9,7 +9,6 @@ using NorvoFen.RuntimeBase.Logging;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Publish;
-using NorvoFen.RuntimeBusinessLogic.Caching;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Gui;
 using NorvoFen.RuntimeBusinessLogic.Persistance;

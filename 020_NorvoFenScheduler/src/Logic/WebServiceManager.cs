@@ -2,7 +2,6 @@ using System.Net;
 
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBase.Http;
-using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 
 using Zeta.VoyagerLibrary.Core.Common.IO;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;

@@ -210,7 +210,7 @@ namespace NorvoFen.Scheduler.Updating
 
       return
         info != null
-        && ToBoolean(info.Value);
+        && ConvertHelper.ToBoolean(info.Value);
     }
 
     private static void notifyNeedRebuildWebsite(WebProject webProject)

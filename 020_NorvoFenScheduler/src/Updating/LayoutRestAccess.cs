@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Linq;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
-using NorvoFen.RuntimeBusinessLogic.Logging;
 using NorvoFen.BackendRuntime.WebApiAccessor;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models.Layouts;
