@@ -41,6 +41,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Locator;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Persistance;
 using NorvoFen.RuntimeBusinessLogic.Preview;
+using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental.FreewareVersionNotices;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
@@ -59,7 +60,7 @@ namespace NorvoFen.Scheduler.AppHost
 {
 	public sealed class SchedulerHost : RuntimeAppBaseHost, IMessageBoxProvider, IGuiServices, ILogTarget, IExceptionHandler,
 		ICachingEnvironment, IPersistanceEnvironment, IWebEnvironment, IPreviewOutputWebServerEnvironment, ILicensingAppHostConnector, 
-		IBackupEnvironment, IFreewareVersionNoticeFetcher
+		IBackupEnvironment, IFreewareVersionNoticeFetcher, IPhpCheckEnvironment
 	{
 		private CommandLineClientSettingsController _commandLineClientSettingsController;
 
@@ -796,6 +797,17 @@ namespace NorvoFen.Scheduler.AppHost
 		FolderStorageManager IBackupEnvironment.FolderStorageManager
 		{
 			get { return ((IGlobalFolderEnvironment)Current).FolderStorageManager; }
+		}
+
+		#endregion
+		#region IPhpCheckEnvironment
+
+		/// <summary>
+		/// The upgrade hands this host on for the server checks; the addresses are the application's.
+		/// </summary>
+		string IPhpCheckEnvironment.GetOnlineCommandUrl(string command)
+		{
+			return GetOnlineCommandUrl(command);
 		}
 
 		#endregion

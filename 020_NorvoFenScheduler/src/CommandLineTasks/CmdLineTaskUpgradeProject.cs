@@ -16,7 +16,6 @@ using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup.Base;
 using NorvoFen.RuntimeBusinessLogic.DynamicModules;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
-using NorvoFen.RuntimeBusinessLogic.IO;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles;
