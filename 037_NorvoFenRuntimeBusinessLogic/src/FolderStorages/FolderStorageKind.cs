@@ -13,4 +13,5 @@ public enum FolderStorageKind
     Widgets,
     GlobalProjectTemplates,
     ArticleGroups,
+    ScreenshotModule,
 }

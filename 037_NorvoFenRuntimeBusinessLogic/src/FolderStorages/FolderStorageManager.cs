@@ -101,6 +101,25 @@ public sealed class FolderStorageManager
     /// <summary>The PHP interpreter of the installation (Packaging/PhpInterpreter).</summary>
     public DirectoryInfo? PhpInterpreterFolder => packaging(@"PhpInterpreter");
 
+    /// <summary>
+    /// The folder of the screenshot program (zpss.exe): the host's, the persisted
+    /// "alternativeScreenshotModuleFolderPath", else the program's own folder when it holds
+    /// zpss.exe; null when there is none.
+    /// </summary>
+    public DirectoryInfo? ScreenshotModuleFolder
+    {
+        get
+        {
+            var alternative = _environment.GetAlternativeFolderPath(FolderStorageKind.ScreenshotModule);
+            if (alternative != null) return alternative;
+            var persisted = PersistanceHelper.RestoreValue("alternativeScreenshotModuleFolderPath") as string;
+            if (!string.IsNullOrWhiteSpace(persisted)) return new DirectoryInfo(persisted);
+
+            var own = new DirectoryInfo(AppContext.BaseDirectory);
+            return File.Exists(Path.Combine(own.FullName, @"zpss.exe")) ? own : null;
+        }
+    }
+
     private DirectoryInfo? packaging(string name)
     {
         var folder = PackagingFolder;

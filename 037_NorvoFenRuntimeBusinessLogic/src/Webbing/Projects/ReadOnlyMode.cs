@@ -17,11 +17,20 @@ public enum ReadOnlyMode
     AllowWrite = Off,
     OpenForChanging = Off,
     OpenForWrite = Off,
+    NO = Off,
+
+    /// <summary>Loaded fully for changing (the scheduler's full load): the writable mode.</summary>
+    LoadAndForgetDirectory = Off,
 
     /// <summary>Only read; every Store and Delete is refused.</summary>
     ReadOnly = 1,
     Readable = ReadOnly,
     Yes = ReadOnly,
+    Enabled = ReadOnly,
+    YESasAdmin = ReadOnly,
+
+    /// <summary>Quickly loaded for a look (the scheduler's quick load): the read-only mode.</summary>
+    QuickLoadAndForgetDirectory = ReadOnly,
 
     /// <summary>
     /// Read-only for the content; only the settings, the digest files and the build states of the
