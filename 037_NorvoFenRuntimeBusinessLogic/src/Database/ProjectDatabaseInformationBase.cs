@@ -1,5 +1,6 @@
 using NorvoFen.Data.Abstract;
 using NorvoFen.Data.Caching;
+using NorvoFen.RuntimeBusinessLogic.Webbing.ProjectStorage;
 
 namespace NorvoFen.RuntimeBusinessLogic.Database;
 
@@ -9,4 +10,11 @@ public abstract class ProjectDatabaseInformationBase
     public abstract bool Exists { get; }
 
     public abstract IDataQuerier CreateQuerier(DataCacheManager? cacheManager, bool isReadOnly = false);
+
+    public abstract WebDatabaseType DatabaseType { get; }
+
+    public abstract ProjectDatabaseConfigurationFileSettings ConfigurationFileSettings { get; }
+
+    /// <summary>Compacts the database; a failure is thrown only when <paramref name="throwOnError"/> is set, else logged.</summary>
+    public abstract void CompactDatabase(bool throwOnError);
 }

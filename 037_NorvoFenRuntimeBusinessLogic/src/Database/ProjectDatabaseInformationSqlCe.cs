@@ -1,3 +1,5 @@
+using NorvoFen.CommonInterfaces;
+using NorvoFen.RuntimeBusinessLogic.Webbing.ProjectStorage;
 using System.Data.SqlServerCe;
 using NorvoFen.Data;
 using NorvoFen.Data.Abstract;
@@ -59,5 +61,24 @@ public sealed class ProjectDatabaseInformationSqlCe : ProjectDatabaseInformation
         var querier = new ConnectionStringInfo(connectionString).CreateQuerierInstance();
         querier.Initialize(cacheManager!, connectionString);
         return querier;
+    }
+
+    public override WebDatabaseType DatabaseType => WebDatabaseType.SqlCe;
+
+    public override ProjectDatabaseConfigurationFileSettings ConfigurationFileSettings =>
+        new(Path.Combine(ProjectFolder.FullName, DatabaseFolderName, ProjectDatabaseConfigurationFileSettings.FileName));
+
+    public override void CompactDatabase(bool throwOnError)
+    {
+        try
+        {
+            using var engine = new SqlCeEngine(DataSqlCeQuerier.MakeCsb(DatabaseFilePath.FullName, null, null).ConnectionString);
+            engine.Compact(null);
+            LogAndTraceHelper.LogInfo($"Datenbank „{DatabaseFilePath.FullName}“ komprimiert.");
+        }
+        catch (Exception exception) when (!throwOnError)
+        {
+            LogAndTraceHelper.LogError(exception, $"Datenbank „{DatabaseFilePath.FullName}“ konnte nicht komprimiert werden.");
+        }
     }
 }

@@ -59,7 +59,7 @@ public abstract class BuildParameterInfo : RenderEngineParameterInfo
         WantProcessCopyJobs = true;
         WantProcessNonCopyJobs = true;
 
-        var mgr = new WebDependencyManager(WebProject);
+        var mgr = WebProject.DependencyManager;
         DoAsyncCheckAndSetVisibilities(mgr, CheckAndSetVisibilityMode.CheckAndSet);
         foreach (var id in mgr.DirtyPageIDs) ForcedPageIDs.Add(id);
     }

@@ -1,3 +1,6 @@
+using NorvoFen.CommonInterfaces;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
@@ -36,5 +39,37 @@ public sealed class WebDependencyManager
         }
 
         return pageIDs;
+    }
+
+    /// <summary>How far a change on a page reaches into the menus of the other pages.</summary>
+    public enum MenuCacheRelevance
+    {
+        Page,
+        Normal,
+        NotRelevant,
+        GenerationContentOnly,
+    }
+
+    /// <summary>
+    /// Marks a page to be built again by the next build of this project (its build state of the
+    /// flavour is set dirty, and the build takes it as forced); a change that is relevant to the
+    /// menus (<see cref="MenuCacheRelevance.Normal"/>) marks every page.
+    /// </summary>
+    public void SetPageDirty(WebPage page, StoreInformation ier, string reason, MenuCacheRelevance relevance)
+    {
+        if (page == null) throw new ArgumentNullException(nameof(page));
+        LogAndTraceHelper.LogInfo($"Seite „{page.ID}“ wird neu erzeugt: {reason}");
+
+        var pages = relevance == MenuCacheRelevance.Normal
+            ? WebProject.PageManager.GetAllPagesFlat().Where(p => !p.IsProjectFolder).ToList()
+            : new List<WebPage> { page };
+        foreach (var p in pages)
+        {
+            _dirtyPageIDs.Add(p.ID);
+            var preview = ier.OutputFlavor.IsPreview();
+            if (ier.OutputFlavor == OutputFlavor.All || preview) p.PreviewBuildState = PageBuildState.Dirty;
+            if (!preview) p.OutputBuildState = PageBuildState.Dirty;
+            p.Store(ier);
+        }
     }
 }

@@ -3,6 +3,7 @@ using NorvoFen.Data.Caching;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Database;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
@@ -20,6 +21,7 @@ public partial class WebProject : IDisposable
 {
     private IDataQuerier? _dataQuerier;
     private WebPageManager? _pageManager;
+    private WebDependencyManager? _dependencyManager;
     private WebUserManager? _userManager;
     private readonly Dictionary<Type, object> _areaStates = new();
     private WebProjectSettingsGeneral? _settingsGeneral;
@@ -56,6 +58,9 @@ public partial class WebProject : IDisposable
     public bool HasDataQuerier => _dataQuerier != null;
 
     public WebPageManager PageManager => _pageManager ??= new WebPageManager(this);
+
+    /// <summary>The pages marked to be built again (one per loaded project).</summary>
+    public WebDependencyManager DependencyManager => _dependencyManager ??= new WebDependencyManager(this);
 
     public WebUserManager UserManager => _userManager ??= new WebUserManager(this);
 

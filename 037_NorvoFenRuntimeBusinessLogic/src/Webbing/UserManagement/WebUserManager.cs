@@ -1,9 +1,13 @@
 using System.Data;
 using NorvoFen.Data.Abstract;
 using NorvoFen.Data.Caching;
+using NorvoFen.RuntimeBase.DirectoryServices;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 
@@ -124,5 +128,58 @@ public class WebUserManager
         }
 
         return permissions;
+    }
+
+    /// <summary>
+    /// Reads the groups and users of the directory that the configuration names and brings them
+    /// into the project: a group or user of that name is updated (else added) and marked as coming
+    /// from the directory; directory users that the directory no longer holds are deactivated.
+    /// </summary>
+    public void ImportFromActiveDirectory(ActiveDirectoryImportConfiguration configuration, Cancelable? cancelable, StoreInformation storeInformation)
+    {
+        if (configuration == null) throw new ArgumentNullException(nameof(configuration));
+        WebProject.CheckThrowCanStoreContent();
+
+        var directory = new ActiveDirectory(new ActiveDirectoryConfiguration
+        {
+            LdapServer = configuration.LdapServer,
+            LdapBaseDN = configuration.LdapBaseDn,
+            LdapUserName = configuration.LdapUserName,
+            LdapPassword = configuration.LdapPassword,
+        });
+
+        var groups = GetAllUserGroups();
+        foreach (var info in directory.GetGroupInfos())
+        {
+            cancelable?.CheckThrowCancel();
+            var name = string.IsNullOrWhiteSpace(info.Name) ? info.SamName : info.Name;
+            if (string.IsNullOrWhiteSpace(name)) continue;
+            var group = groups.FirstOrDefault(g => string.Equals(g.Name, name, StringComparison.OrdinalIgnoreCase)) ?? new WebUserGroup(WebProject);
+            group.Name = name;
+            group.IsActiveDirectoryGroup = true;
+            group.IsActive = true;
+            group.Store(storeInformation);
+        }
+
+        var found = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        foreach (var info in directory.GetUserInfos())
+        {
+            cancelable?.CheckThrowCancel();
+            if (!WebUser.IsValidUserName(info.SamName)) continue;
+            found.Add(info.SamName);
+            var user = GetUserBySamName(info.SamName) ?? new WebUser(WebProject) { SamName = info.SamName };
+            user.Name = info.Name;
+            user.EMail = info.EMail;
+            user.DomainName = configuration.LoginDomainName;
+            user.IsActiveDirectoryUser = true;
+            user.IsActive = true;
+            user.Store(storeInformation);
+        }
+
+        foreach (var user in GetAllUsers(UserRetrieveActiveMode.AllUsers).Where(u => u.IsActiveDirectoryUser && u.IsActive && !found.Contains(u.SamName)))
+        {
+            user.IsActive = false;
+            user.Store(storeInformation);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
@@ -11,6 +12,12 @@ public sealed class WebProjectSettingsGeneral : WebProjectSettingsBase
 
     /// <summary>The name of the website, shown to the user; the folder name when none is set.</summary>
     public string? WebName { get; set; }
+
+    /// <summary>The website's name as the programs show it: <see cref="WebName"/>, else the folder name.</summary>
+    public string Title => string.IsNullOrWhiteSpace(WebName) ? WebProject.BaseFolderPath?.Name ?? string.Empty : WebName!;
+
+    /// <summary>The Active Directory import configurations (kept as JSON in one value).</summary>
+    public ActiveDirectoryImportConfigurationList ActiveDirectoryImportConfigurations { get; private set; } = new();
 
     /// <summary>The project folder.</summary>
     public DirectoryInfo? BaseFolder => WebProject.BaseFolderPath;
@@ -29,6 +36,10 @@ public sealed class WebProjectSettingsGeneral : WebProjectSettingsBase
         UserManagementDisabled = ReadBool(storage, nameof(UserManagementDisabled), false);
         CurrentUserSamName = ReadString(storage, nameof(CurrentUserSamName));
         WantGenerateRobotsTxt = ReadBool(storage, nameof(WantGenerateRobotsTxt), true);
+        var configurations = ReadString(storage, nameof(ActiveDirectoryImportConfigurations));
+        ActiveDirectoryImportConfigurations = string.IsNullOrWhiteSpace(configurations)
+            ? new ActiveDirectoryImportConfigurationList()
+            : JsonConvert.DeserializeObject<ActiveDirectoryImportConfigurationList>(configurations!) ?? new ActiveDirectoryImportConfigurationList();
     }
 
     protected override void Write(IPersistentPairStorage storage)
@@ -37,5 +48,6 @@ public sealed class WebProjectSettingsGeneral : WebProjectSettingsBase
         storage.PersistValue(nameof(UserManagementDisabled), UserManagementDisabled);
         storage.PersistValue(nameof(CurrentUserSamName), CurrentUserSamName);
         storage.PersistValue(nameof(WantGenerateRobotsTxt), WantGenerateRobotsTxt);
+        storage.PersistValue(nameof(ActiveDirectoryImportConfigurations), JsonConvert.SerializeObject(ActiveDirectoryImportConfigurations));
     }
 }
