@@ -41,6 +41,21 @@ public sealed class SchedulerTaskTests : IClassFixture<SchedulerFixture>
     }
 
     [Fact]
+    public void GenerateScreenshotTakesAPictureOfTheServedStartPage()
+    {
+        var project = _fixture.CreateProject("screenshot");
+
+        var (code, output) = _fixture.Run("-command", "generate-screenshot", project);
+
+        Assert.True(code == 0, output);
+        var picture = Path.Combine(project, "content", "screenshot.png");
+        Assert.True(File.Exists(picture), output);
+        using var image = System.Drawing.Image.FromFile(picture);
+        Assert.Equal(1024, image.Width);
+        Assert.Contains("Screenshot created: '" + picture + "'", output);
+    }
+
+    [Fact]
     public void UpgradeProjectBringsAnOlderProjectUpToDate()
     {
         var folder = _fixture.CreateProject("upgrade");
