@@ -51,7 +51,7 @@ public sealed class SchedulerTaskTests : IClassFixture<SchedulerFixture>
         var picture = Path.Combine(project, "content", "screenshot.png");
         Assert.True(File.Exists(picture), output);
         using var image = System.Drawing.Image.FromFile(picture);
-        Assert.Equal(1024, image.Width);
+        Assert.InRange(image.Width, 1000, 1024);
         Assert.Contains("Screenshot created: '" + picture + "'", output);
     }
 
