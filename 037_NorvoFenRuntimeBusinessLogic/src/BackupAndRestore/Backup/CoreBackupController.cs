@@ -1,0 +1,158 @@
+using Newtonsoft.Json;
+using NorvoFen.RuntimeBase.Caching;
+using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup.Base;
+using NorvoFen.RuntimeBusinessLogic.Database;
+using NorvoFen.RuntimeBusinessLogic.FolderStorages;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Locator;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ExportImport;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ProjectLocking;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
+using Zeta.VoyagerLibrary.Core.Common.IO;
+
+namespace NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
+
+/// <summary>
+/// Saves a loaded website project into a backup (through a <see cref="BackupTargetWriterBase"/>):
+/// the project folder's files at the backup's root, chosen by <see cref="CoreBackupInformation"/>,
+/// and <see cref="BackupInfoFileName"/> describing the backup. Restored by
+/// <see cref="Restore.ProjectRestoreBackupController"/>.
+/// </summary>
+public sealed class CoreBackupController
+{
+    /// <summary>Written at the backup's root: what was saved, from which website, when.</summary>
+    public const string BackupInfoFileName = @"backup-info.json";
+
+    /// <summary>The user's downloaded layouts and widgets lie below this folder of the backup.</summary>
+    public const string UserFilesFolderName = @"_backup-user-files";
+
+    public const string UserLayoutsFolderName = @"layouts";
+    public const string UserWidgetsFolderName = @"widgets";
+
+    private readonly WebProject _project;
+    private readonly IGlobalFolderEnvironment? _environment;
+    private readonly BackupTargetWriterBase _target;
+
+    public CoreBackupController(
+        WebProject project,
+        IGlobalFolderEnvironment? environment,
+        ICachingEnvironment? cachingEnvironment,
+        LayoutAndVariantLocatorBase? layoutAndVariantLocator,
+        BackupTargetWriterBase target)
+    {
+        _project = project ?? throw new ArgumentNullException(nameof(project));
+        _environment = environment ?? project.Context?.GlobalFolderEnvironment;
+        _target = target ?? throw new ArgumentNullException(nameof(target));
+        CachingEnvironment = cachingEnvironment;
+        LayoutAndVariantLocator = layoutAndVariantLocator;
+    }
+
+    public ICachingEnvironment? CachingEnvironment { get; }
+
+    public LayoutAndVariantLocatorBase? LayoutAndVariantLocator { get; }
+
+    public Task<CoreBackupResult> CreateBackupAsync(CoreBackupInformation information, CancellationToken cancellationToken = default) =>
+        Task.Run(() => CreateBackup(information, new Cancelable(cancellationToken)), cancellationToken);
+
+    public CoreBackupResult CreateBackup(CoreBackupInformation information, Cancelable? cancelable = null)
+    {
+        if (information == null) throw new ArgumentNullException(nameof(information));
+        if (!_project.IsLoaded || _project.BaseFolderPath == null) throw new InvalidOperationException("Das Webprojekt ist nicht geladen.");
+        if (information.WantPublishToWebServer) throw new NotSupportedException("Eine Sicherung auf den Webserver ist hier nicht möglich.");
+        if (information.DownloadOnlineData) throw new NotSupportedException("Die Online-Daten der Website können hier nicht mitgesichert werden.");
+        // The cloud locations (BackupAndRestore.Cloud) are not written yet.
+        if (information.CloudLocationUniqueNames?.Any(n => !string.IsNullOrWhiteSpace(n)) == true) throw new NotSupportedException("Eine Sicherung in die Cloud ist hier nicht möglich.");
+
+        var root = _project.BaseFolderPath;
+        cancelable?.CheckThrowCancel("Sammle die Dateien des Projekts …");
+        foreach (var file in root.EnumerateFiles(@"*", SearchOption.AllDirectories))
+        {
+            var relative = file.FullName.Substring(root.FullName.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Replace('\\', '/');
+            if (wantFile(relative, information)) _target.AddFile(file.FullName, relative);
+        }
+
+        if (information.IncludeCurrentLayout && !information.CopyWholeProjectRootTree) addCurrentLayout();
+        if (information.WantBackupUserLayoutsAndWidgets) addUserLayoutsAndWidgets();
+
+        _target.AddText(JsonConvert.SerializeObject(new BackupInfo
+        {
+            WebName = _project.SettingsGeneral.WebName,
+            CreatedAt = DateTime.Now,
+            IncludeMedia = information.IncludeMedia || information.CopyWholeProjectRootTree,
+            IncludeTemplates = information.IncludeTemplates || information.CopyWholeProjectRootTree,
+            IncludeOutputFolder = information.IncludeOutputFolder || information.CopyWholeProjectRootTree,
+        }, Formatting.Indented), BackupInfoFileName);
+
+        var destination = information.BackupDestinationFolderPath
+                          ?? _environment?.FolderStorageManager.BackupFolder
+                          ?? throw new InvalidOperationException("Es ist kein Zielordner für die Sicherung angegeben.");
+        cancelable?.CheckThrowCancel("Schreibe die Sicherung …");
+        var filePath = _target.Finish(destination, cancelable);
+
+        var result = new CoreBackupResult { ResultingFileOrFolderPath = filePath };
+        return result;
+    }
+
+    private static bool wantFile(string relative, CoreBackupInformation information)
+    {
+        // The lock files are held open by the running program and say nothing about the content.
+        if (relative.Equals(ProjectDatabaseInformationSqlCe.DatabaseFolderName + @"/" + ProjectUsageHelper.UsageFileName, StringComparison.OrdinalIgnoreCase) ||
+            relative.Equals(ProjectDatabaseInformationSqlCe.DatabaseFolderName + @"/" + ProjectLockManager.LockFileName, StringComparison.OrdinalIgnoreCase))
+        {
+            return false;
+        }
+        if (information.CopyWholeProjectRootTree) return true;
+
+        var top = relative.Split('/')[0];
+        if (relative.IndexOf('/') < 0) return true;
+        if (top.Equals(ProjectDatabaseInformationSqlCe.DatabaseFolderName, StringComparison.OrdinalIgnoreCase) ||
+            top.Equals(WebProjectSettingsBase.SettingsFolderName, StringComparison.OrdinalIgnoreCase)) return true;
+        if (top.Equals(@"media", StringComparison.OrdinalIgnoreCase)) return information.IncludeMedia;
+        if (top.Equals(FolderScopeSearchHelper.ProjectLayoutsFolderName, StringComparison.OrdinalIgnoreCase) ||
+            top.Equals(FolderScopeSearchHelper.ProjectArticleStylesFolderName, StringComparison.OrdinalIgnoreCase) ||
+            top.Equals(ArticleGroupExporter.ProjectArticleGroupsFolderName, StringComparison.OrdinalIgnoreCase)) return information.IncludeTemplates;
+        if (top.Equals(WebProjectSettingsOutput.DefaultOutputFolderName, StringComparison.OrdinalIgnoreCase)) return information.IncludeOutputFolder;
+        // The preview is made again on each start.
+        if (top.Equals(WebProjectSettingsOutput.DefaultPreviewFolderName, StringComparison.OrdinalIgnoreCase)) return false;
+        return true;
+    }
+
+    /// <summary>
+    /// A downloaded layout (user scope) goes into the backup's project layouts folder, so that the
+    /// restored project finds it on another computer. The project's own and the shipped ones don't.
+    /// </summary>
+    private void addCurrentLayout()
+    {
+        var layout = _project.GetLayout(false);
+        if (layout == null || layout.Scope != FolderScope.GlobalOnly || !layout.BaseFolderPath.Exists) return;
+        addFolder(layout.BaseFolderPath, FolderScopeSearchHelper.ProjectLayoutsFolderName + @"/" + layout.FolderName);
+    }
+
+    private void addUserLayoutsAndWidgets()
+    {
+        var storage = _environment?.FolderStorageManager;
+        if (storage == null) return;
+        addFolder(storage.GlobalLayoutsFolder, UserFilesFolderName + @"/" + UserLayoutsFolderName);
+        addFolder(storage.WidgetsFolder, UserFilesFolderName + @"/" + UserWidgetsFolderName);
+    }
+
+    private void addFolder(DirectoryInfo folder, string basePath)
+    {
+        if (!folder.Exists) return;
+        foreach (var file in folder.EnumerateFiles(@"*", SearchOption.AllDirectories))
+        {
+            _target.AddFile(file.FullName, basePath + @"/" + file.FullName.Substring(folder.FullName.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Replace('\\', '/'));
+        }
+    }
+
+    /// <summary>The contents of <see cref="BackupInfoFileName"/>.</summary>
+    public sealed class BackupInfo
+    {
+        public string? WebName { get; set; }
+        public DateTime CreatedAt { get; set; }
+        public bool IncludeMedia { get; set; }
+        public bool IncludeTemplates { get; set; }
+        public bool IncludeOutputFolder { get; set; }
+    }
+}
