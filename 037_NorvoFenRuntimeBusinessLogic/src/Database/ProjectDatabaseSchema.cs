@@ -46,6 +46,15 @@ public static class ProjectDatabaseSchema
     private static readonly Regex ColumnLine = new(@"^\s*\[(?<column>[^\]]+)\]\s+(?<definition>.+?),?\s*$");
 
     /// <summary>
+    /// The database lacks a table or a column of the script (read only; <see cref="Update"/> adds them).
+    /// </summary>
+    public static bool NeedsUpdate(IDataQuerier querier) =>
+        GetStatements().Select(s => (statement: s, table: CreateTable.Match(s))).Where(t => t.table.Success).Any(t =>
+            !querier.ContainsTable(t.table.Groups["table"].Value) ||
+            t.statement.Split('\n').Skip(1).Select(line => ColumnLine.Match(line.TrimEnd('\r')))
+                .Any(c => c.Success && !querier.ContainsTableColumn(t.table.Groups["table"].Value, c.Groups["column"].Value)));
+
+    /// <summary>
     /// Brings the database of a project made by an earlier version up to the script: creates the
     /// tables (with their indexes) that it lacks and adds the columns that its tables lack.
     /// </summary>

@@ -1,0 +1,92 @@
+using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
+using NorvoFen.RuntimeBusinessLogic.FolderStorages;
+using NorvoFen.RuntimeBusinessLogic.Upgrading.Core;
+using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+
+namespace NorvoFen.RuntimeBusinessLogic.Tests;
+
+public sealed class UpgradeTests : IDisposable, IBackupEnvironment, IGlobalFolderEnvironment, IFolderStorageEnvironment
+{
+    private readonly ProjectFixture _fixture = new();
+
+    public UpgradeTests()
+    {
+        FolderStorageManager = new FolderStorageManager(this);
+    }
+
+    public void Dispose() => _fixture.Dispose();
+
+    public bool ReloadWebProjectOnFolderPathChange { get; set; }
+
+    public FolderStorageManager FolderStorageManager { get; }
+
+    public DirectoryInfo? GetAlternativeFolderPath(FolderStorageKind kind) => new(Path.Combine(_fixture.Root.FullName, "global", kind.ToString()));
+
+    public string ExpandCommonUrlParameters(string url) => url;
+
+    private WebProjectUpgradeCheckResult check(string? folder = null) =>
+        WebProjectUpgradeController.CheckUpdate(new WebProjectUpgradeCheckInformation { WebProjectBaseFolderPath = folder ?? _fixture.ProjectFolder.FullName });
+
+    [Fact]
+    public void AProjectOfAnOlderVersionIsBackedUpAndUpgraded()
+    {
+        Assert.False(check().NeedUpgrade);
+        using (var project = _fixture.Open())
+        {
+            WebProjectUpgradeController.ForceDbVersion(project, 1510);
+            project.DataQuerier!.ExecuteNonQuery("DROP TABLE [PageUrlRewriteInfo]");
+        }
+
+        var before = check();
+        Assert.True(before.NeedUpgrade);
+        Assert.True(before.IsMajorVersionUpgrade);
+        Assert.Equal(15, before.MajorUpgradeFromVersion);
+
+        var result = WebProjectUpgrader.Upgrade(new WebProjectUpgradePerformInformation
+        {
+            WebProjectBaseFolderPath = _fixture.ProjectFolder.FullName,
+            BackupEnvironment = this,
+            IsMajorUpgrade = before.IsMajorVersionUpgrade,
+        }, this, null);
+
+        Assert.True(result.DidSucceed(), result.MakeFullText());
+        Assert.True(result.MustRebuild);
+        Assert.True(File.Exists(result.BackupFilePath));
+        var after = check();
+        Assert.False(after.NeedUpgrade);
+        Assert.Equal(WebProjectUpgradeController.CurrentDbVersion, after.DbVersion);
+        using var upgraded = _fixture.Open(ReadOnlyMode.ReadOnly);
+        Assert.True(upgraded.DataQuerier!.ContainsTable("PageUrlRewriteInfo"));
+    }
+
+    [Fact]
+    public void NewerLegacyAndForeignFoldersAreToldApart()
+    {
+        using (var project = _fixture.Open()) WebProjectUpgradeController.ForceDbVersion(project, 1700);
+        var newer = check();
+        Assert.False(newer.NeedUpgrade);
+        Assert.False(newer.AllowUpgrade);
+
+        var legacy = Directory.CreateDirectory(Path.Combine(_fixture.Root.FullName, "alt"));
+        File.WriteAllText(Path.Combine(legacy.FullName, "website.zpproject"), "<project/>");
+        Assert.True(check(legacy.FullName).NeedLegacyConverter);
+
+        var foreign = Directory.CreateDirectory(Path.Combine(_fixture.Root.FullName, "fremd"));
+        Assert.Throws<InvalidOperationException>(() => check(foreign.FullName));
+    }
+
+    [Fact]
+    public void AFailingUpgradeModuleIsReportedAsFailed()
+    {
+        var result = WebProjectUpgradeController.PerformUpgradeThroughExternalUpgradeProcessInDynamicModule(new WebProjectUpgradePerformInformation
+        {
+            WebProjectBaseFolderPath = _fixture.ProjectFolder.FullName,
+            UpgradeModuleDownloader = () => "/bin/false",
+        });
+
+        Assert.False(result.DidSucceed());
+        Assert.Equal(1, result.ExternalProcessInfos!.ExternalProcessExitCode);
+        Assert.False(WebProjectUpgradeController.PerformUpgradeThroughExternalUpgradeProcessInDynamicModule(new WebProjectUpgradePerformInformation()).DidSucceed());
+    }
+}
