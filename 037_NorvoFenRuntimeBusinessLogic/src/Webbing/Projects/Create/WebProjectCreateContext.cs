@@ -22,4 +22,7 @@ public sealed class WebProjectCreateContext
     public WebProjectContext? Context { get; set; }
 
     public CreateProgressAction? ProgressAction { get; set; }
+
+    /// <summary>The host's backup environment.</summary>
+    public BackupAndRestore.Backup.IBackupEnvironment? BackupEnvironment { get; set; }
 }

@@ -43,7 +43,14 @@ public sealed class WebProjectCreationController
 
         progress($"Lege das Webprojekt „{webName}“ an …");
         folder.Create();
-        new ProjectDatabaseInformationSqlCe(folder).CreateDatabase();
+        var template = information as ProjectTemplates.Core.WebProjectCreateInformation2 is { ProjectTemplate: not null } withTemplate ? withTemplate : null;
+        if (template == null) new ProjectDatabaseInformationSqlCe(folder).CreateDatabase();
+        else
+        {
+            progress($"Übernehme die Projektvorlage „{template.ProjectTemplate!.Name}“ …");
+            try { ProjectTemplates.Core.ProjectTemplateCreationController.CopyTemplate(template, folder); }
+            catch { folder.Delete(true); throw; }
+        }
 
         var context = _context.Context ?? new WebProjectContext { GlobalFolderEnvironment = information.GlobalFolderEnvironment };
         using (var project = new WebProject(context, ReadOnlyMode.Off))
@@ -55,6 +62,17 @@ public sealed class WebProjectCreationController
             project.SettingsGeneral.WebName = webName;
             project.SettingsGeneral.Store();
             project.SettingsOutput.Store();
+
+            if (template != null && project.PageManager.RootProjectFolder is { } templateFolder)
+            {
+                // The template brings its pages: its project folder is named after the website.
+                templateFolder.Name = webName!;
+                templateFolder.Store(StoreInformation.All);
+                template.FinishAction?.Invoke(project);
+                project.Close(RuntimeBase.ThreadPooling.WaitFinishedInfo.None, true);
+                progress("Das Webprojekt wurde angelegt.");
+                return new WebProjectCreateResult(new ZspFileOrDirectoryInfo(folder));
+            }
 
             progress("Lege die Startseite an …");
             var projectFolder = project.PageManager.FactorNewProjectFolder();
@@ -68,6 +86,7 @@ public sealed class WebProjectCreationController
             startPage.OrderPosition = 0;
             startPage.Store(StoreInformation.All);
 
+            template?.FinishAction?.Invoke(project);
             project.Close(RuntimeBase.ThreadPooling.WaitFinishedInfo.None, true);
         }
 
