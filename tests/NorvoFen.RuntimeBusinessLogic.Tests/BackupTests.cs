@@ -111,4 +111,30 @@ public sealed class BackupTests : IDisposable, IBackupEnvironment, IGlobalFolder
         Assert.Empty(FolderStorageManager.ProjectsFolder.GetFileSystemInfos());
         Assert.Throws<FileNotFoundException>(() => restorer().RestoreBackup(null, new RestoreBackupInformation { BackupZipFilePath = zip + ".fehlt" }));
     }
+    [Fact]
+    public void AScheduledBackupIsDueByItsSettingsAndKeepsTheNewestBackups()
+    {
+        using var project = _fixture.Open();
+        var settings = new ProjectBackupSettings(project, this);
+        Assert.False(settings.ShouldCreateScheduledBackupNow);
+        settings.WantScheduledBackup = true;
+        Assert.True(settings.ShouldCreateScheduledBackupNow);
+
+        var destination = FolderStorageManager.BackupFolder;
+        destination.Create();
+        for (var day = 1; day <= 6; day++)
+        {
+            var old = Path.Combine(destination.FullName, $"Testseite-2020-01-0{day}-12-00-00.zip");
+            File.WriteAllText(old, "alt");
+            File.SetLastWriteTimeUtc(old, new DateTime(2020, 1, day, 12, 0, 0, DateTimeKind.Utc));
+        }
+
+        var result = new ProjectBackupController(project, this, null).CreateScheduledBackupAsync().GetAwaiter().GetResult();
+
+        Assert.False(new ProjectBackupSettings(project, this).ShouldCreateScheduledBackupNow);
+        var kept = destination.GetFiles("*.zip").Select(f => f.Name).ToList();
+        Assert.Equal(ProjectBackupSettings.KeptScheduledBackups, kept.Count);
+        Assert.Contains(Path.GetFileName(result.ResultingFileOrFolderPath), kept);
+        Assert.DoesNotContain("Testseite-2020-01-01-12-00-00.zip", kept);
+    }
 }

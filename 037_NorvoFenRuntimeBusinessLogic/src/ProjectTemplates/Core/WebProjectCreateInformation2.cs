@@ -25,5 +25,5 @@ public sealed class WebProjectCreateInformation2 : WebProjectCreateInformation
 
     public Func<string, string>? GetOnlineCommandUrl { get; set; }
 
-    public object? LoggingInfos { get; set; }
+    public RuntimeBase.App.LoggingInfos? LoggingInfos { get; set; }
 }

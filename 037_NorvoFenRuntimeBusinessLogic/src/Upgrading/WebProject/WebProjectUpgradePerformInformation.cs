@@ -54,5 +54,5 @@ public sealed class WebProjectUpgradePerformInformation
 
     public Cancelable? Progress { get; set; }
 
-    public object? LoggingInfos { get; set; }
+    public RuntimeBase.App.LoggingInfos? LoggingInfos { get; set; }
 }
