@@ -68,10 +68,16 @@ public sealed class WebProjectUpgradePerformResult
 
     public WebProjectUpgradePerformResultExternalProcessInfos? ExternalProcessInfos { get; set; }
 
-    public void AddInfo(string text) => ErrorsAndWarnings.Add(new WebProjectUpgradeErrorWarningInfo { Type = WebProjectUpgradeErrorWarningType.Information, Text = text });
+    /// <summary>Adds a message; it goes to the program's log target (GuiAbstractor) too.</summary>
+    public void AddInfo(string text)
+    {
+        ErrorsAndWarnings.Add(new WebProjectUpgradeErrorWarningInfo { Type = WebProjectUpgradeErrorWarningType.Information, Text = text });
+        Gui.GuiAbstractor.Current.LogTarget?.Log(text);
+    }
 
     public void AddError(Exception error)
     {
+        Gui.GuiAbstractor.Current.LogTarget?.LogError(error.Message);
         Exceptions.Add(error);
         ErrorsAndWarnings.Add(new WebProjectUpgradeErrorWarningInfo { Type = WebProjectUpgradeErrorWarningType.Error, Text = error.Message, Error = error });
     }
