@@ -17,7 +17,7 @@ namespace NorvoFen.RuntimeApp.AppHost
     /// fills in the steps that only it knows: the thread pool, the licensing, the folders, the
     /// expansion of URLs and the handling of errors.
     /// </summary>
-    public abstract class RuntimeAppBaseHost : IFolderStorageEnvironment, IGlobalFolderEnvironment, IThreadPoolEnvironment
+    public abstract class RuntimeAppBaseHost : IFolderStorageEnvironment, IGlobalFolderEnvironment, IThreadPoolEnvironment, RuntimeBusinessLogic.Publishing.Testing.IPhpCheckEnvironment
     {
         /// <summary>
         /// The name of the file of the settings that a program keeps for the current user alone,
@@ -190,6 +190,8 @@ namespace NorvoFen.RuntimeApp.AppHost
                    @"?command=" + Uri.EscapeDataString(command ?? string.Empty) +
                    @"&lang=" + Uri.EscapeDataString(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
         }
+
+        string RuntimeBusinessLogic.Publishing.Testing.IPhpCheckEnvironment.GetOnlineCommandUrl(string command) => GetOnlineCommandUrl(command);
 
         /// <summary>
         /// Opens the address of an online command, with the given parameters added to it.
