@@ -31,7 +31,9 @@ public sealed class UpgradeTests : IDisposable, IBackupEnvironment, IGlobalFolde
     [Fact]
     public void AProjectOfAnOlderVersionIsBackedUpAndUpgraded()
     {
-        Assert.False(check().NeedUpgrade);
+        var created = check();
+        Assert.False(created.NeedUpgrade);
+        Assert.Equal(WebProjectUpgradeController.CurrentDbVersion, created.DbVersion);
         using (var project = _fixture.Open())
         {
             WebProjectUpgradeController.ForceDbVersion(project, 1510);

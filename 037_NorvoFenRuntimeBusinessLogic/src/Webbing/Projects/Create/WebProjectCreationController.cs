@@ -62,6 +62,8 @@ public sealed class WebProjectCreationController
             project.SettingsGeneral.WebName = webName;
             project.SettingsGeneral.Store();
             project.SettingsOutput.Store();
+            // A new empty project is of this version (a template keeps its own, upgraded when older).
+            if (template == null) Upgrading.WebProject.WebProjectUpgradeController.SetCurrentDbVersion(project);
 
             if (template != null && project.PageManager.RootProjectFolder is { } templateFolder)
             {
