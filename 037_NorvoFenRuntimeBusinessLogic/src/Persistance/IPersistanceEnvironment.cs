@@ -1,9 +1,10 @@
 namespace NorvoFen.RuntimeBusinessLogic.Persistance;
 
 /// <summary>
-/// The host's persistence for a website project. (Part 1 of the core needs none of its members;
-/// the areas that use the system cache add them.)
+/// The host's persistence for a website project.
 /// </summary>
 public interface IPersistanceEnvironment
 {
+    /// <summary>The host's key/value cache (the preview scripts keep their values in it).</summary>
+    ISystemCache SystemCache { get; }
 }

@@ -17,11 +17,17 @@ public enum ReadOnlyMode
     AllowWrite = Off,
     OpenForChanging = Off,
     OpenForWrite = Off,
+    NO = Off,
+    /// <summary>The scheduler's SimpleLoadWebProject: a full, writable Load.</summary>
+    LoadAndForgetDirectory = Off,
 
     /// <summary>Only read; every Store and Delete is refused.</summary>
     ReadOnly = 1,
     Readable = ReadOnly,
     Yes = ReadOnly,
+    YESasAdmin = ReadOnly,
+    /// <summary>The scheduler's SimpleLoadWebProject: a read-only QuickLoad.</summary>
+    QuickLoadAndForgetDirectory = ReadOnly,
 
     /// <summary>
     /// Read-only for the content; only the settings, the digest files and the build states of the
