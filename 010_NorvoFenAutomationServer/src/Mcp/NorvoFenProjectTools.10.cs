@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using ModelContextProtocol.Server;
-using NorvoFen.AutomationServer.Import;
 using NorvoFen.AutomationServer.ProjectRead;
 
 namespace NorvoFen.AutomationServer.Mcp

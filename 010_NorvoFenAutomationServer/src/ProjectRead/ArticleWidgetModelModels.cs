@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using NorvoFen.AutomationServer.Contracts;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

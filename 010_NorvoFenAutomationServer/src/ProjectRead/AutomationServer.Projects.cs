@@ -5,29 +5,11 @@ using System.Text.Json;
 using ModelContextProtocol;
 using ModelContextProtocol.Server;
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.AutomationServer.Projects;
-using NorvoFen.RuntimeBusinessLogic.Datas.LibraryDesign.BusinessObjects;
-using NorvoFen.RuntimeBusinessLogic.ExtensionMethoden;
-using NorvoFen.RuntimeBusinessLogic.ExtensionMethoden.Compatibility;
-using NorvoFen.RuntimeBusinessLogic.LibraryDesign.ResolvedPresentations.Webbing;
 using NorvoFen.RuntimeBusinessLogic.Webbing;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Backups;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
-using NorvoFen.RuntimeBusinessLogic.Webbing.ImageMaps;
-using NorvoFen.RuntimeBusinessLogic.Webbing.ImportExports.Sitemep;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Lenses.Entities;
-using NorvoFen.RuntimeBusinessLogic.Webbing.ModelManagement;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Output;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.ResourceAdministration;
-using NorvoFen.RuntimeBusinessLogic.Webbing.ResourceGroups;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Resources;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Revisions;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Routings;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Security;
-using NorvoFen.RuntimeBusinessLogic.Webbing.ServerSidePreviews;
 using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Previews;
 
 namespace NorvoFen.AutomationServer.ProjectRead
 {

@@ -2,6 +2,8 @@ using System.Text.Json.Serialization;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 
+// Built once: the callers construct the copy in ShopArticleCli.Results.cs.
+#if AUTOMATION_SERVER_DUPLICATES
 /// <summary>
 /// Per-language texts of a variant; Title is required while PurchaseTitle and Description may be
 /// null.
@@ -11,7 +13,10 @@ public sealed record ShopArticleVariantLanguageInfo(
     [property: JsonPropertyName("title")] string Title,
     [property: JsonPropertyName("purchase_title")] string? PurchaseTitle,
     [property: JsonPropertyName("description")] string? Description);
+#endif
 
+// Built once: the callers construct the copy in ShopArticleOptionMutationResult.cs.
+#if AUTOMATION_SERVER_DUPLICATES
 /// <summary>
 /// Option value chosen for a variant, carrying its group's id and label inline so a reader needs no
 /// separate group lookup.
@@ -24,6 +29,7 @@ public sealed record ShopArticleOptionValueInfo(
     [property: JsonPropertyName("text")] string Text,
     [property: JsonPropertyName("short_text")] string ShortText,
     [property: JsonPropertyName("key")] string Key);
+#endif
 
 /// <summary>
 /// One article variant as serialized JSON. The JsonPropertyName values are the wire contract, so

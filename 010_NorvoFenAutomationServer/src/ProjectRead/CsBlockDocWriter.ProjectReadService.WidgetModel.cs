@@ -6,7 +6,6 @@ using System.Text.Json;
 using NorvoFen.BackendRuntime;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
-using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Sections.Articles;
 using ZetaShortPaths;
 namespace NorvoFen.AutomationServer.ProjectRead;
 public sealed partial class ProjectReadService

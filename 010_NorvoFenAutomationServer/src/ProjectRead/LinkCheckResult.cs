@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using NorvoFen.AutomationServer.Mutation;
-using NorvoFen.RuntimeBase.ApiLogic;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

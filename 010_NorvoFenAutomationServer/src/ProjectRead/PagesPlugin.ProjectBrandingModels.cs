@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using NorvoFen.Backend.Plugin;
 using NorvoFen.Data;
 
 namespace NorvoFen.AutomationServer.ProjectRead;

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using System.Text.Json.Serialization;
-using NorvoFen.AutomationServer.AiAccess;
-using NorvoFen.CommonInterfaces.Runtime;
-using NorvoFen.RuntimeBusinessLogic.Game;
-using NorvoFen.RuntimeBusinessLogic.Game.Base;
 
 namespace NorvoFen.AutomationServer.ProjectRead
 {

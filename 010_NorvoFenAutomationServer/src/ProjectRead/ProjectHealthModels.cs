@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using ModelContextProtocol.Server;
 using NorvoFen.RuntimeBase;
 using NorvoFen.RuntimeBusinessLogic.Upgrading;
-using NorvoFen.AutomationServer.Common;
-using NorvoFen.AutomationServer.Runtime;
 using Microsoft.Extensions.Logging;
 using System.Text.Json.Serialization;
 

@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using NorvoFen.RuntimeBusinessLogic.Domain;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

@@ -1,8 +1,6 @@
 using System.Text.Json.Serialization;
 using ModelContextProtocol.Server;
-using NorvoFen.Data.Entities;
 using NorvoFen.RuntimeBusinessLogic.Configuration;
-using NorvoFen.RuntimeBusinessLogic.Context;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

@@ -1,8 +1,6 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Zeta.VoyagerLibrary.Core.Common;
-using NorvoFen.RuntimeAppInterop;
-using static NorvoFen.RuntimeAppInterop.ProjectAttributeKnowledge;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

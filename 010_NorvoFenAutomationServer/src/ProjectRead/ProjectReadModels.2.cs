@@ -8,10 +8,6 @@ using ModelContextProtocol.Client;
 using ModelContextProtocol.Server;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBase;
-using NorvoFen.RuntimeBase.CoreData;
-using NorvoFenBusinessLogic.Base;
-using NorvoFenBusinessLogic.Entities;
-using NorvoFenConnection;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

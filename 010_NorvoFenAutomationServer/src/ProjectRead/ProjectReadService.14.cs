@@ -3,17 +3,11 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.RuntimeBusinessLogic.Assets;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Headings;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
-using NorvoFen.RuntimeBusinessLogic.LoggingSpace;
 using NorvoFen.RuntimeBusinessLogic.Pages;
-using NorvoFen.RuntimeBusinessLogic.ProjectBackup;
-using NorvoFen.RuntimeBusinessLogic.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Widgets;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 

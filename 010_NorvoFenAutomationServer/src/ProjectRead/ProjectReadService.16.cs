@@ -9,7 +9,6 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Structure;
 using NorvoFen.RuntimeApp.Upgrading;
 using ZetaShortPaths;
 

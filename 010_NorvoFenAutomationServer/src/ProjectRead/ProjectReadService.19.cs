@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.AutomationServer.Models;
-using NorvoFen.AutomationServer.ProjectWrite;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using System.Linq;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;

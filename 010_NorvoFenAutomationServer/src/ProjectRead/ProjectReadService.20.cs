@@ -1,5 +1,4 @@
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.RuntimeBusinessLogic.Documents;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;

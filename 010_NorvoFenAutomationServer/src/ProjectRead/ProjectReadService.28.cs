@@ -1,17 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorvoFen.AutomationServer.ProjectRead.Models;
-using NorvoFen.AutomationServer.ProjectRead.Services;
-using NorvoFen.RuntimeBusinessLogic.Authorizations;
-using NorvoFen.RuntimeBusinessLogic.Licenses;
 using NorvoFen.RuntimeBusinessLogic.Shop;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Webbing;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Authorizations;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using static NorvoFen.AutomationServer.Mcp.AutomationServerDiscovery;
 

@@ -1,16 +1,4 @@
 using Zeta.VoyagerLibrary.Core.Common;
-using NorvoFen.AutomationServer.Services;
-using NorvoFen.BackendRuntime.RenderCore.Shared;
-using NorvoFen.RuntimeBase.ContentNode;
-using NorvoFen.RuntimeBase.DataValue;
-using NorvoFen.RuntimeBase.Layout;
-using NorvoFen.RuntimeBase.Skeleton;
-using NorvoFen.RuntimeBase.Style;
-using NorvoFen.RuntimeBase.Structure;
-using NorvoFen.RuntimeBase.Token;
-using NorvoFen.RuntimeBase.Translation;
-using NorvoFen.RuntimeBusinessLogic.Builtin.Controllers.Primary;
-using NorvoFen.RuntimeBusinessLogic.Builtin.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;

@@ -89,6 +89,10 @@ public sealed partial class ProjectReadService
         });
     }
 
+    // The tools' default and the upper bound they name ("defaults to 100 ... up to 5000").
+    private const int DefaultRemoteShopMaxResults = 100;
+    private const int MaximumRemoteShopMaxResults = 5000;
+
     private static int NormalizeRemoteShopMaxResults(int maxResults)
     {
         // Both bounds are inclusive: 1 and MaximumRemoteShopMaxResults are accepted, while 0 or

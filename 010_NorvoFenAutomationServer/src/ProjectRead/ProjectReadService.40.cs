@@ -9,64 +9,23 @@ using Zeta.VoyagerLibrary.Core.Common.IO;
 using Zeta.VoyagerLibrary.Core.Tools.Security;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using ZetaShortPaths;
-using NorvoFen.RuntimeApp.Diagnostics;
-using NorvoFen.RuntimeApp.FolderStorages;
-using NorvoFen.RuntimeApp.Publishing;
-using NorvoFen.RuntimeApp.UserManagement;
-using NorvoFen.RuntimeApp.UserManagement.Authentication.AD;
-using NorvoFen.RuntimeApp.UserManagement.Authentication.AD.Import;
 using NorvoFen.RuntimeApp.Upgrading;
-using NorvoFen.RuntimeApp.Webbing.Projects.Templated;
-using NorvoFen.RuntimeApp.Webbing.Projects.Templated.Packaging;
-using NorvoFen.RuntimeBase.Constants;
 using NorvoFen.RuntimeBase.Files;
-using NorvoFen.RuntimeBase.Html.Markup.Generating;
-using NorvoFen.RuntimeBase.XSLT;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Contents;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Locator;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Webbing.Pages.RenderHints;
 using NorvoFen.RuntimeBusinessLogic.Licensing;
-using NorvoFen.RuntimeBusinessLogic.Publishing.Engine;
-using NorvoFen.RuntimeBusinessLogic.Publishing.Engine.Helper;
-using NorvoFen.RuntimeBusinessLogic.Publishing.FtpUpload.Configuration;
-using NorvoFen.RuntimeBusinessLogic.Publishing.FtpUpload.Execution;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Building;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Models.Editors;
 using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
-using NorvoFen.RuntimeBusinessLogic.Products;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Articles;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Categories;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Frontend.Building;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Infos;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Managing.Articles;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Managing.Categories;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Managing.Layouts;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Managing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Import;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Improving;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.PageFilenames;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Paths;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Material;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Validation;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Templating.IO;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Templating.Packaging;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Templating.Information;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Worksteps;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Themes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Downloading;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Persisting;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Persisting;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Webbing.Models.Pages.Content;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ArticleLocating;
 using NorvoFen.AutomationServer.Mcp;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
@@ -195,6 +154,8 @@ public sealed partial class ProjectReadService
         @"<[^>]+>",
         RegexOptions.Singleline | RegexOptions.CultureInvariant);
 
+    // Built once: the copy in ProjectReadService.14.cs stands beside its reader.
+#if AUTOMATION_SERVER_DUPLICATES
     /// <summary>
     /// Relative paths use backslash separators, so they combine as expected on Windows paths.
     /// </summary>
@@ -206,6 +167,7 @@ public sealed partial class ProjectReadService
         ".codex\\CODEX.md",
         ".codex\\project.md"
     ];
+#endif
 
     private static readonly SemaphoreSlim ProjectCreationLock = new(1, 1);
 

@@ -1,4 +1,3 @@
-using NorvoFen.AutomationServer.AttributeAdministration;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
@@ -88,6 +87,8 @@ public sealed partial class ProjectReadService
         IReadOnlyList<BulkAttributeChangeInfo> Changes,
         IReadOnlyList<string> Warnings);
 
+    // Built once: the copy in AutomationServer.ProjectRead.cs (nullable input fields) is kept.
+#if AUTOMATION_SERVER_DUPLICATES
     private sealed partial record BulkAttributeInputRow(
         int RowNumber,
         string Scope,
@@ -98,4 +99,5 @@ public sealed partial class ProjectReadService
         string UiName,
         bool? Entail,
         IReadOnlyList<string> Errors);
+#endif
 }

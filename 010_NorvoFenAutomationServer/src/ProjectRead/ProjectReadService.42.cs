@@ -7,43 +7,21 @@ using ModelContextProtocol;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.BackendRuntime;
 using NorvoFen.CommonInterfaces;
-using NorvoFen.CommonLogic;
-using NorvoFen.RuntimeBase.Filing;
 using NorvoFen.RuntimeBase.Logging;
-using NorvoFen.RuntimeBase.MagicNames;
 using NorvoFen.RuntimeBase.Paths;
-using NorvoFen.RuntimeBase.Settings.Global;
 using SyvaZa;
 using CommonTools = Zeta.VoyagerLibrary.Core.Tools.Tools;
 using NorvoFen.Data;
 using NorvoFen.RuntimeBusinessLogic;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
-using NorvoFen.RuntimeBusinessLogic.BuildPublish.Publishing;
-using NorvoFen.RuntimeBusinessLogic.DataAccess.CoreData;
-using NorvoFen.RuntimeBusinessLogic.DataAccess.CoreData.Context;
-using NorvoFen.RuntimeBusinessLogic.DataAccess.CoreData.Context.Contexts;
-using NorvoFen.RuntimeBusinessLogic.DataAccess.CoreData.PlainSql;
-using NorvoFen.RuntimeBusinessLogic.DataAccess.Json;
-using NorvoFen.RuntimeBusinessLogic.DataAccess.Publishing;
-using NorvoFen.RuntimeBusinessLogic.DataAccess.Publishing.Translation;
-using NorvoFen.RuntimeBusinessLogic.DataAccess.Status;
 using NorvoFen.RuntimeBusinessLogic.Gui;
-using NorvoFen.RuntimeBusinessLogic.Managing;
-using NorvoFen.RuntimeBusinessLogic.Publishing.Dataprocessing;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Rendering;
-using NorvoFen.RuntimeBusinessLogic.Rendering.Dependencies;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Rendering.InputOutputContexts;
-using NorvoFen.RuntimeBusinessLogic.Rendering.ReportBacks;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Scripting.ErrorHandling;
-using NorvoFen.RuntimeBusinessLogic.Rendering.Scripting.Execution;
-using NorvoFen.RuntimeBusinessLogic.Rendering.Scripting.Visibility;
-using NorvoFen.RuntimeBusinessLogic.Rendering.Sinks;
-using NorvoFen.RuntimeBusinessLogic.Rendering.Storaging;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
-using NorvoFen.RuntimeBusinessLogic.Webbing.PathMap;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 namespace NorvoFen.AutomationServer.ProjectRead;
 
@@ -393,7 +371,7 @@ public sealed partial class ProjectReadService
 
     private sealed record PublishDryRunSourceInfo(string State, long? SizeBytes);
 
-    private sealed record PublishDryRunJobEnvelope(
+    private sealed partial record PublishDryRunJobEnvelope(
         string Category,
         long Id,
         string OperationType,

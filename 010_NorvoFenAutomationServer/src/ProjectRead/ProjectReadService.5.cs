@@ -7,21 +7,10 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
-using NorvoFen.AutomationServer.SourceCode;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Events;
-using NorvoFen.RuntimeBusinessLogic.Webbing.EntityDefinitions;
-using NorvoFen.RuntimeBusinessLogic.EntityDataObjects;
-using NorvoFen.RuntimeBusinessLogic.Components;
-using NorvoFen.RuntimeBusinessLogic.Widgets;
-using NorvoFen.RuntimeBusinessLogic.DynamicComponents;
-using NorvoFen.RuntimeBusinessLogic.Selects;
-using NorvoFen.RuntimeBusinessLogic.Bindings;
-using NorvoFen.RuntimeBusinessLogic.Catalogs;
-using NorvoFen.RuntimeBusinessLogic.Conditions;
 using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead

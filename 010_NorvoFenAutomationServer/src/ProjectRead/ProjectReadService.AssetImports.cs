@@ -1,11 +1,9 @@
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.RuntimeBusinessLogic.CoreBaseClasses;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Validation;
 using ZetaShortPaths;
 using Zeta.VoyagerLibrary.Core;
 using Zeta.VoyagerLibrary.Core.Tools;

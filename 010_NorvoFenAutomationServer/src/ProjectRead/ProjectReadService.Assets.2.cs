@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using NorvoFen.AutomationServer.Mcp;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.BackgroundTasks;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;

@@ -1,5 +1,4 @@
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.RuntimeBusinessLogic.CoreBaseClasses;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Articles;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
@@ -9,8 +8,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images.Usages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Routing.Outputting;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Shop.Articles;
 using ZetaShortPaths;
 using Zeta.VoyagerLibrary.Core;
 using Zeta.VoyagerLibrary.Core.Basic;

@@ -6,7 +6,6 @@ using System.Linq;
 using NorvoFen.AutomationServer.Mcp;
 using NorvoFen.RuntimeBusinessLogic.Webbing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes.BackgroundTasks;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;

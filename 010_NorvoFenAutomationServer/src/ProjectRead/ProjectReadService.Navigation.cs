@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Builders.Execution;
 using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead;

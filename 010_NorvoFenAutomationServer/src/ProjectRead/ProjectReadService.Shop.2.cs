@@ -16,8 +16,6 @@ using NorvoFen.RuntimeBusinessLogic.Shop.LocalStorage;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Shop.RemoteWebApi;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Buildings;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Output;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Structure;
 

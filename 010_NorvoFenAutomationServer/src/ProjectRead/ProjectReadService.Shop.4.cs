@@ -2,8 +2,6 @@ using System.Text.Json;
 using NorvoFen.AutomationServer.Mcp;
 using NorvoFen.RuntimeBusinessLogic;
 using NorvoFen.RuntimeBusinessLogic.Localization;
-using NorvoFen.RuntimeBusinessLogic.RuntimeTextLocalization;
-using NorvoFen.RuntimeBusinessLogic.Shop.Caching;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
@@ -11,7 +9,6 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Shop.RemoteWebApi;
 using NorvoFen.RuntimeBusinessLogic.Shop.RemoteWebApiModels;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Models.Categories;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
 

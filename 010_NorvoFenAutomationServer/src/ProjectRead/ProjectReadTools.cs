@@ -1,7 +1,6 @@
 using System.Text.Json.Serialization;
 using Microsoft.AspNetCore.Http;
 using ModelContextProtocol.Server;
-using NorvoFen.AutomationServer.Execution;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

@@ -1,6 +1,4 @@
 using System.Text.Json.Serialization;
-using NorvoFen.AutomationServer.CurrentProject;
-using NorvoFen.RuntimeBusinessLogic.Domain;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Text.Json.Serialization;
-using NorvoFen.AutomationServer.ProjectMutation;
 
 namespace NorvoFen.AutomationServer.ProjectRead
 {
