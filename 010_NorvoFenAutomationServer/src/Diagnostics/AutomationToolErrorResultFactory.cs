@@ -3,6 +3,29 @@ namespace NorvoFen.AutomationServer.Diagnostics;
 internal static class AutomationToolErrorResultFactory {
   const int MaxErrorDetailLength = 12000;
   /// <summary>
+  /// The error result of a tool that threw: the message, the exception type and its trimmed detail,
+  /// the diagnosis tool to ask next and, for a long build/publish, the background job tools to retry with.
+  /// </summary>
+  public static ModelContextProtocol.Protocol.CallToolResult Create(string toolName, Exception exception) {
+    var error = new Dictionary<string, object?> {
+      ["tool"] = toolName,
+      ["error_type"] = exception.GetType().Name,
+      ["message"] = exception.Message,
+      ["detail"] = Trim(exception.ToString(), MaxErrorDetailLength),
+      ["diagnose_tool"] = "zp_error_diagnose"
+    };
+    var alternative = CreateBackgroundJobAlternative(toolName);
+    if (alternative != null) {
+      error["background_job_alternative"] = alternative;
+    }
+    var json = System.Text.Json.JsonSerializer.SerializeToElement(new Dictionary<string, object?> { ["error"] = error });
+    return new ModelContextProtocol.Protocol.CallToolResult {
+      IsError = true,
+      Content = [new ModelContextProtocol.Protocol.TextContentBlock { Text = json.GetRawText() }],
+      StructuredContent = json
+    };
+  }
+  /// <summary>
   /// Returns null for any tool without a background-job counterpart, so callers must handle a
   /// missing suggestion.
   /// </summary>

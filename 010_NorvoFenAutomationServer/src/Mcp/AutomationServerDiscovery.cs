@@ -11,6 +11,9 @@ public static partial class AutomationServerDiscovery
     /// </summary>
     public const string SchemaVersion = "2026-05-12";
 
+    /// <summary>The tool that hands out this guidance (zp_usage_guide).</summary>
+    public const string GuideToolName = "zp_usage_guide";
+
     public const string ServerInstructions =
         """
         This server exposes NorvoFen project automation tools.

@@ -22,7 +22,8 @@ public sealed record ProjectLogoInfo(
     [property: JsonPropertyName("width_unique_id")] string WidthUniqueId,
     [property: JsonPropertyName("height_unique_id")] string HeightUniqueId,
     [property: JsonPropertyName("layout_folder_name")] string LayoutFolderName,
-    [property: JsonPropertyName("variant_folder_name")] string VariantFolderName);
+    [property: JsonPropertyName("variant_folder_name")] string VariantFolderName,
+    [property: JsonPropertyName("show_logo")] bool ShowLogo);
 
 /// <summary>
 /// ShowLogo is nullable, so it serializes as JSON null rather than false when it holds no value.

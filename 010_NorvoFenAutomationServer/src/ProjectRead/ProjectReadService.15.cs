@@ -171,7 +171,7 @@ public sealed partial class ProjectReadService
             }
             FileInfo? sourceFile = null;
             Size sourceSize = Size.Empty;
-            bool hasLayoutLogoItem = !string.IsNullOrWhiteSpace(before.UniqueId);
+            bool hasLayoutLogoItem = !string.IsNullOrWhiteSpace(before.LogoUniqueId);
             bool isSvgSource = false;
             // Zero is the caller's way to clear a width or height constraint; the negative values
             // still reach ResolveProjectLogoTargetSize and are rejected there.
@@ -444,7 +444,7 @@ public sealed partial class ProjectReadService
             // "no constraint".
             return new ProjectLogoInfo(
                 resolvedLogoUniqueId,
-                HasLayoutLogoItem: false,
+                LayoutItemFound: false,
                 null,
                 null,
                 0,
@@ -457,7 +457,8 @@ public sealed partial class ProjectReadService
                 null,
                 null,
                 layout?.FolderNameIntelligent,
-                variant?.FolderNameIntelligent);
+                variant?.FolderNameIntelligent,
+                ToAutomationBoolean(GetDirectGlobalAttribute(project, "show_web_logo")));
         }
 
         string? widthUniqueId = logoItem.GetAdditionalPropertyByName("widthUniqueID");
@@ -471,7 +472,7 @@ public sealed partial class ProjectReadService
 
         return new ProjectLogoInfo(
             resolvedLogoUniqueId,
-            HasLayoutLogoItem: true,
+            LayoutItemFound: true,
             logo?.FilePath.FullName,
             logo?.FilePath.Name,
             width,
@@ -484,7 +485,8 @@ public sealed partial class ProjectReadService
             widthUniqueId,
             heightUniqueId,
             layout?.FolderNameIntelligent,
-            variant?.FolderNameIntelligent);
+            variant?.FolderNameIntelligent,
+            ToAutomationBoolean(GetDirectGlobalAttribute(project, "show_web_logo")));
     }
 
     private static string ResolveLogoUniqueId(string? logoUniqueId)
