@@ -1,0 +1,133 @@
+using System.Globalization;
+using System.Xml;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+
+namespace NorvoFen.AutomationServer.ProjectRead;
+
+/// <summary>
+/// The small value helpers the tool methods share: argument normalizing, the "set when changed"
+/// steps of the update tools (each changed field is named in changedFields), and the reading of
+/// values kept as text in the project's dynamic settings and XML files.
+/// </summary>
+public sealed partial class ProjectReadService
+{
+    /// <summary>Store information of the tools' writes: for all output flavours.</summary>
+    private static StoreInformation CreateStoreInformation() => new(OutputFlavor.All);
+
+    /// <summary>The trimmed value; a null or blank value is refused for the named argument.</summary>
+    private static string NormalizeRequired(string? value, string parameterName)
+    {
+        if (string.IsNullOrWhiteSpace(value))
+        {
+            throw new ArgumentException($"{parameterName} darf nicht leer sein.", parameterName);
+        }
+
+        return value.Trim();
+    }
+
+    /// <summary>The trimmed value, or null for a null or blank value.</summary>
+    private static string? NormalizeOptional(string? value) =>
+        string.IsNullOrWhiteSpace(value) ? null : value.Trim();
+
+    /// <summary>Text of an optional field: trimmed, null when blank.</summary>
+    private static string? NormalizeOptionalText(string? value) => NormalizeOptional(value);
+
+    private static void SetIfChanged<T>(ICollection<string> changedFields, string fieldName, Func<T> getter, Action<T> setter, T value)
+    {
+        if (EqualityComparer<T>.Default.Equals(getter(), value))
+        {
+            return;
+        }
+
+        setter(value);
+        changedFields.Add(fieldName);
+    }
+
+    /// <summary>A null value leaves the field as it is.</summary>
+    private static void SetValueIfChanged<T>(ICollection<string> changedFields, string fieldName, Func<T> getter, Action<T> setter, T? value)
+        where T : struct
+    {
+        if (value.HasValue)
+        {
+            SetIfChanged(changedFields, fieldName, getter, setter, value.Value);
+        }
+    }
+
+    /// <summary>A null value leaves the field as it is.</summary>
+    private static void SetNullableIfProvided<T>(ICollection<string> changedFields, string fieldName, Func<T> getter, Action<T> setter, T? value)
+        where T : struct =>
+        SetValueIfChanged(changedFields, fieldName, getter, setter, value);
+
+    /// <summary>
+    /// A null value leaves the field as it is; an empty value clears it only with allowClear (a
+    /// password is not cleared by an empty argument). The value is taken as given.
+    /// </summary>
+    private static void SetStringIfProvided(ICollection<string> changedFields, string fieldName, Func<string?> getter, Action<string> setter, string? value, bool allowClear)
+    {
+        if (value is null || (value.Length == 0 && !allowClear))
+        {
+            return;
+        }
+
+        if (string.Equals(getter() ?? string.Empty, value, StringComparison.Ordinal))
+        {
+            return;
+        }
+
+        setter(value);
+        changedFields.Add(fieldName);
+    }
+
+    /// <summary>A null value leaves the field as it is; a blank value clears it; others are trimmed.</summary>
+    private static void SetOptionalStringIfChanged(ICollection<string> changedFields, string fieldName, Func<string?> getter, Action<string?> setter, string? value)
+    {
+        if (value is null)
+        {
+            return;
+        }
+
+        var normalized = NormalizeOptional(value);
+        if (string.Equals(getter() ?? string.Empty, normalized ?? string.Empty, StringComparison.Ordinal))
+        {
+            return;
+        }
+
+        setter(normalized);
+        changedFields.Add(fieldName);
+    }
+
+    /// <summary>An enum member by name (case-insensitive) or number; anything else is refused.</summary>
+    private static T ParseEnum<T>(string value, string parameterName)
+        where T : struct, Enum
+    {
+        var normalized = NormalizeRequired(value, parameterName);
+        if (Enum.TryParse<T>(normalized, true, out var result) && Enum.IsDefined(typeof(T), result))
+        {
+            return result;
+        }
+
+        throw new ArgumentException(
+            $"{parameterName} muss einer der Werte {string.Join(", ", Enum.GetNames(typeof(T)))} sein.",
+            parameterName);
+    }
+
+    /// <summary>A stored flag: a bool, or the text "true"/"1"; anything else (also missing) is false.</summary>
+    private static bool ToBool(object? value) =>
+        value switch
+        {
+            bool b => b,
+            null => false,
+            _ => value.ToString()!.Trim() is var text && (text.Equals("true", StringComparison.OrdinalIgnoreCase) || text == "1"),
+        };
+
+    /// <summary>A stored date (a DateTime or its invariant text); null when missing or unreadable.</summary>
+    private static DateTime? ToDateTime(object? value) =>
+        value switch
+        {
+            DateTime date => date,
+            string text when DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out var parsed) => parsed,
+            _ => null,
+        };
+
+    private static int CountXmlNodes(XmlNode root, string xpath) => root.SelectNodes(xpath)?.Count ?? 0;
+}
