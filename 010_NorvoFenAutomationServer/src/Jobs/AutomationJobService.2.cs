@@ -467,20 +467,20 @@ public sealed class AutomationJobService
 
         return new AutomationJobStatusResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_automation_job_get",
-                purpose: "Returns the current state, progress messages, final result, or error for one in-memory AutomationServer job.",
+                "zp_automation_job_get",
+                "Returns the current state, progress messages, final result, or error for one in-memory AutomationServer job.",
                 new[] {
                     job.IsFinal
                         ? "Inspect job.result or job.error; no further polling is needed."
                         : "Poll zp_automation_job_get again until status is succeeded, failed, canceled, or timed_out.",
                     "Use zp_automation_job_cancel only while can_cancel=true and cancellation is intended."
                 },
-                followupTools: new[] { "zp_automation_jobs_list", "zp_automation_job_cancel", "zp_build_website_start", "zp_publish_website_start", "zp_build_and_publish_website_start", "zp_link_check_start", "zp_project_upgrade_start", "zp_project_dependency_repair_start", "zp_preview_smoke_start", "zp_project_screenshot_create_start", "zp_project_visual_regression_compare_start", "zp_website_import_start", "zp_user_management_ad_import_run_start", "zp_project_database_convert_to_sqlce_start", "zp_branch_content_reapply_start", "zp_error_diagnose" },
-                limitations: new[] {
+                new[] { "zp_automation_jobs_list", "zp_automation_job_cancel", "zp_build_website_start", "zp_publish_website_start", "zp_build_and_publish_website_start", "zp_link_check_start", "zp_project_upgrade_start", "zp_project_dependency_repair_start", "zp_preview_smoke_start", "zp_project_screenshot_create_start", "zp_project_visual_regression_compare_start", "zp_website_import_start", "zp_user_management_ad_import_run_start", "zp_project_database_convert_to_sqlce_start", "zp_branch_content_reapply_start", "zp_error_diagnose" },
+                new[] {
                     "Jobs are in-memory only and disappear when the AutomationServer process exits.",
                     "Cancellation depends on the underlying runtime honoring cancellation checks."
                 },
-                mutatesState: true),
+                true),
             job.ToInfo(),
             CreatePollingInfo());
     }
@@ -500,18 +500,18 @@ public sealed class AutomationJobService
 
         return new AutomationJobsListResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_automation_jobs_list",
-                purpose: "Lists in-memory AutomationServer jobs so an agent can rediscover running long operations without blocking on the original tool call.",
+                "zp_automation_jobs_list",
+                "Lists in-memory AutomationServer jobs so an agent can rediscover running long operations without blocking on the original tool call.",
                 new[] {
                     "Call zp_automation_job_get for a concrete job_id to retrieve full status and final result.",
                     "Use includeFinished=false when only active work matters."
                 },
-                followupTools: new[] { "zp_automation_job_get", "zp_automation_job_cancel", "zp_build_website_start", "zp_publish_website_start", "zp_build_and_publish_website_start", "zp_link_check_start", "zp_project_upgrade_start", "zp_project_dependency_repair_start", "zp_preview_smoke_start", "zp_project_screenshot_create_start", "zp_project_visual_regression_compare_start", "zp_website_import_start", "zp_user_management_ad_import_run_start", "zp_project_database_convert_to_sqlce_start", "zp_branch_content_reapply_start" },
-                limitations: new[] {
+                new[] { "zp_automation_job_get", "zp_automation_job_cancel", "zp_build_website_start", "zp_publish_website_start", "zp_build_and_publish_website_start", "zp_link_check_start", "zp_project_upgrade_start", "zp_project_dependency_repair_start", "zp_preview_smoke_start", "zp_project_screenshot_create_start", "zp_project_visual_regression_compare_start", "zp_website_import_start", "zp_user_management_ad_import_run_start", "zp_project_database_convert_to_sqlce_start", "zp_branch_content_reapply_start" },
+                new[] {
                     "Jobs are not persisted across AutomationServer restarts.",
                     "Finished jobs are retained for a bounded time and count only."
                 },
-                mutatesState: true),
+                true),
             jobs,
             jobs.Length,
             $"Finished jobs are kept for about {FinishedJobRetention.TotalHours:0.#} hours, with a maximum of {MaximumJobCount} in-memory jobs.");
@@ -529,19 +529,19 @@ public sealed class AutomationJobService
 
         return new AutomationJobCancelResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_automation_job_cancel",
-                purpose: "Requests cancellation for a running or queued AutomationServer job.",
+                "zp_automation_job_cancel",
+                "Requests cancellation for a running or queued AutomationServer job.",
                 new[] {
                     cancelRequested
                         ? "Poll zp_automation_job_get until the job reaches canceled, timed_out, failed, or succeeded."
                         : "The job is already final or cancellation was already requested; inspect job.status."
                 },
-                followupTools: new[] { "zp_automation_job_get", "zp_automation_jobs_list" },
-                limitations: new[] {
+                new[] { "zp_automation_job_get", "zp_automation_jobs_list" },
+                new[] {
                     "Cancellation is cooperative; a publish protocol or render phase may finish before it observes cancellation.",
                     "Cancellation does not roll back partially written local output or remote publish changes."
                 },
-                mutatesState: false),
+                false),
             job.ToInfo(),
             cancelRequested,
             cancelRequested
@@ -597,20 +597,20 @@ public sealed class AutomationJobService
 
         return new AutomationJobStartResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: startToolName,
-                purpose: "Starts the requested long-running operation in the AutomationServer background job queue and returns immediately.",
+                startToolName,
+                "Starts the requested long-running operation in the AutomationServer background job queue and returns immediately.",
                 new[] {
                     "Poll zp_automation_job_get with the returned job_id until status is final.",
                     "Use zp_automation_job_cancel if the operation should be stopped before it completes.",
                     "Use the synchronous source tool only when the caller can tolerate a long tool call and wants MCP progress notifications in the same request."
                 },
-                followupTools: new[] { "zp_automation_job_get", "zp_automation_jobs_list", "zp_automation_job_cancel", sourceToolName },
-                limitations: new[] {
+                new[] { "zp_automation_job_get", "zp_automation_jobs_list", "zp_automation_job_cancel", sourceToolName },
+                new[] {
                     "The returned job exists only in the current AutomationServer process memory.",
                     "Long-running jobs are serialized inside this process to reduce runtime state conflicts.",
                     "Server-side timeout cancels the job cooperatively; it cannot undo already written local files, persisted scan caches, or remote upload side effects."
                 },
-                mutatesState: false),
+                false),
             job.ToInfo(),
             CreatePollingInfo());
     }

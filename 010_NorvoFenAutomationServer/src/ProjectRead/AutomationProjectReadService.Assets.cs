@@ -504,7 +504,7 @@ namespace NorvoFen.AutomationServer.ProjectRead
                         {
                             "The tool lists assets but does not resolve where each asset is used; use zp_asset_usages_get for that.",
                         },
-                        isProjectSnapshot: true),
+                        true),
                     BuildProjectInfo(project, resolvedProjectPath),
                     assets.Count,
                     images.Count,
@@ -602,7 +602,7 @@ namespace NorvoFen.AutomationServer.ProjectRead
                             "This tool is read-only and reports runtime-detected usages only.",
                             "Large projects may have many usage rows; maxUsages limits the returned rows but count still reports the detected total.",
                         },
-                        isProjectSnapshot: true),
+                        true),
                     BuildProjectInfo(project, resolvedProjectPath),
                     asset,
                     usages.Count,

@@ -212,7 +212,7 @@ public sealed partial class ProjectReadService
                         "Legacy in-memory compatibility adapters are intentionally not run by this discovery tool, so it stays fast and side-effect free.",
                         "Specialized widget behavior is summarized for agent guidance, but zp_article_widget_model_get remains the authoritative semantic read for one concrete article."
                     },
-                    includeIDSemantics: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 page is null ? null : ToPageInfo(page),
                 resolvedAreaName,

@@ -68,15 +68,15 @@ public sealed partial class ProjectReadService
             // other pages too.
             var refreshInfo = MarkAllPagesDirtyForAutomation(project, "Seite wurde per AutomationServer erstellt.");
             var metadata = AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_page_create",
-                usage: "A new empty normal page was created below the requested parent. Use the returned page.id for follow-up content or metadata operations.",
-                suggestedNextCalls: new[]
+                "zp_page_create",
+                "A new empty normal page was created below the requested parent. Use the returned page.id for follow-up content or metadata operations.",
+                new[]
                 {
                     "Call zp_pages_list to refresh the full navigation structure.",
                     "Call zp_page_update if more metadata changes are needed."
                 },
-                relatedTools: new[] { "zp_pages_list", "zp_page_update", "zp_page_delete", "zp_usage_guide" },
-                limitations: new[] { "This tool creates a normal page only. It does not add articles or page-template content." });
+                new[] { "zp_pages_list", "zp_page_update", "zp_page_delete", "zp_usage_guide" },
+                new[] { "This tool creates a normal page only. It does not add articles or page-template content." });
 
             return new PageMutationResult(
                 metadata,
@@ -146,16 +146,16 @@ public sealed partial class ProjectReadService
 
             var refreshInfo = MarkAllPagesDirtyForAutomation(project, "Seite wurde per AutomationServer kopiert.");
             var metadata = AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_page_copy",
-                usage: "The requested normal page was copied below the requested parent.",
-                suggestedNextCalls: new[]
+                "zp_page_copy",
+                "The requested normal page was copied below the requested parent.",
+                new[]
                 {
                     "Call zp_pages_list to refresh the navigation structure.",
                     "Call zp_page_content_structure_get for the copied page when copied content should be inspected.",
                     "Call zp_page_update if metadata changes are also needed."
                 },
-                relatedTools: new[] { "zp_pages_list", "zp_page_content_structure_get", "zp_page_update", "zp_page_move", "zp_page_delete", "zp_usage_guide" },
-                limitations: new[]
+                new[] { "zp_pages_list", "zp_page_content_structure_get", "zp_page_update", "zp_page_move", "zp_page_delete", "zp_usage_guide" },
+                new[]
                 {
                     "Only normal pages can be copied in this tool; project-folder cloning stays separate.",
                     "File/folder names and object ID are regenerated/cleared similarly to the UI duplicate flow.",
@@ -300,16 +300,16 @@ public sealed partial class ProjectReadService
 
             var refreshInfo = MarkAllPagesDirtyForAutomation(project, "Projektordner wurde per AutomationServer kopiert.", warnings);
             var metadata = AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_project_folder_copy",
-                usage: "The requested project folder was copied at the project root; local folder attributes/permissions and optionally the contained page tree were copied too.",
-                suggestedNextCalls: new[]
+                "zp_project_folder_copy",
+                "The requested project folder was copied at the project root; local folder attributes/permissions and optionally the contained page tree were copied too.",
+                new[]
                 {
                     "Call zp_pages_list to refresh the root project-folder order and copied page IDs.",
                     "Call zp_page_move when the copied project folder should be reordered.",
                     "Call zp_project_folder_create instead when an empty project folder is enough."
                 },
-                relatedTools: new[] { "zp_pages_list", "zp_project_folder_create", "zp_page_move", "zp_page_update", "zp_page_delete", "zp_usage_guide" },
-                limitations: new[]
+                new[] { "zp_pages_list", "zp_project_folder_create", "zp_page_move", "zp_page_update", "zp_page_delete", "zp_usage_guide" },
+                new[]
                 {
                     "Creates new rows and is not idempotent.",
                     "The copied project folder is appended at the project root; call zp_page_move with newParentPageId=0 to reorder afterwards.",
@@ -366,15 +366,15 @@ public sealed partial class ProjectReadService
 
             var refreshInfo = MarkAllPagesDirtyForAutomation(project, "Projektordner wurde per AutomationServer erstellt.");
             var metadata = AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_project_folder_create",
-                usage: "A new project folder was created at the project root. Use the returned page.id as parentPageId for new pages in this folder.",
-                suggestedNextCalls: new[]
+                "zp_project_folder_create",
+                "A new project folder was created at the project root. Use the returned page.id as parentPageId for new pages in this folder.",
+                new[]
                 {
                     "Call zp_pages_list to refresh the full navigation structure.",
                     "Call zp_page_create with the returned id as parentPageId to add pages."
                 },
-                relatedTools: new[] { "zp_pages_list", "zp_page_create", "zp_page_update", "zp_page_delete", "zp_usage_guide" },
-                limitations: new[] { "This tool creates an empty project folder only. It does not create starter pages." });
+                new[] { "zp_pages_list", "zp_page_create", "zp_page_update", "zp_page_delete", "zp_usage_guide" },
+                new[] { "This tool creates an empty project folder only. It does not create starter pages." });
 
             return new PageMutationResult(
                 metadata,

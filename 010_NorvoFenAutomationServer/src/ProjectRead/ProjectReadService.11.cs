@@ -426,7 +426,7 @@ public sealed partial class ProjectReadService
                         "Inherited permissions are included by default but cannot be deleted from the child page.",
                         "PseudoForward is an internal flag and is not exposed as a supported write flag."
                     ],
-                    requiresRebuild: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToPageInfo(page),
                 ToUserPagePermissionFlagInfos(),
@@ -608,7 +608,7 @@ public sealed partial class ProjectReadService
                     "Inherited permissions must be changed on the ancestor page that owns them.",
                     "PseudoForward is not exposed as a supported write flag."
                 ],
-                requiresRebuild: false),
+                false),
             new AutomationMutationInfo(
                 operation,
                 changed,

@@ -123,7 +123,7 @@ public sealed partial class ProjectReadService
                         "The tool stores source images only; actual favicon.ico, touch icons, manifest files, generated HTML fragments, build output, and publish upload are handled by build/publish tools.",
                         "Large raster source images may be reduced to a maximum of 1024x1024 pixels by the runtime helper, like the UI path."
                     },
-                    dryRun: false),
+                    false),
                 new AutomationMutationInfo(
                     Operation: "import_project_favicons",
                     Applied: true,
@@ -353,7 +353,7 @@ public sealed partial class ProjectReadService
                     new[] { "Use zp_project_folder_settings_update to change language, template page, or bad-URL fallback settings.", "Call zp_pages_list when selecting a template page ID." },
                     new[] { "zp_project_folder_settings_update", "zp_pages_list", "zp_page_update", "zp_usage_guide" },
                     new[] { "This tool reads only project-folder-specific settings. Use zp_page_update and zp_page_seo_get for common page metadata." },
-                    dryRun: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToPageInfo(projectFolder),
                 ToProjectFolderSettingsInfo(project, projectFolder));
@@ -462,7 +462,7 @@ public sealed partial class ProjectReadService
                     new[] { "Call zp_project_folder_settings_get to verify the persisted values.", "Call zp_pages_list if a template page was changed and follow-up page creation needs the new default." },
                     new[] { "zp_project_folder_settings_get", "zp_pages_list", "zp_page_update", "zp_build_website", "zp_usage_guide" },
                     new[] { "Omitted optional values are left unchanged; pass an empty string to clear string fields.", "The tool stores metadata only; build/publish remain explicit separate steps." },
-                    dryRun: false),
+                    false),
                 new AutomationMutationInfo(
                     Operation: "update_project_folder_settings",
                     Applied: changedFields.Count > 0,
@@ -761,7 +761,7 @@ public sealed partial class ProjectReadService
                         "Fingerprints are intended for automation drift detection, not for cryptographic audit guarantees.",
                         "Large projects can truncate returned rows; the top-level fingerprint still covers all scanned rows."
                     },
-                    dryRun: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 snapshot);
         });

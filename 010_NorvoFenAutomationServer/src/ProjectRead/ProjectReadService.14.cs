@@ -284,9 +284,8 @@ public sealed partial class ProjectReadService
         return OpenProject(projectPath, ReadOnlyMode.ReadOnly, (project, resolvedProjectPath) =>
             new ProjectInfoResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_project_info",
-                    purpose: "Use this result as the starting point for a project inspection. It confirms the project can be opened, reports whether project-local agent instructions exist, and provides counts that help decide which narrower tool to call next.",
-                    suggestedNextSteps:
+                    "zp_project_info",
+                    "Use this result as the starting point for a project inspection. It confirms the project can be opened, reports whether project-local agent instructions exist, and provides counts that help decide which narrower tool to call next.",
                     [
                         "If project.agentInstructions.found is true, call zp_project_agent_instructions_get and apply those project-local website rules before content or layout mutations.",
                         "Call zp_project_backup_create before larger write batches when a local backup ZIP is desired.",
@@ -294,7 +293,6 @@ public sealed partial class ProjectReadService
                         "Call zp_pages_list to inspect pages and discover page IDs.",
                         "Call zp_assets_list when you need image/file inventory details."
                     ],
-                    relatedTools:
                     [
                         "zp_project_agent_instructions_get",
                         "zp_project_backup_create",
@@ -303,7 +301,6 @@ public sealed partial class ProjectReadService
                         "zp_assets_list",
                         "zp_usage_guide"
                     ],
-                    caveats:
                     [
                         "This result contains counts, project-level fields, and only a summary of project-local agent instruction files; call zp_project_agent_instructions_get for full instruction contents.",
                         "It does not include page rows, article rows, or full asset rows."
@@ -328,9 +325,9 @@ public sealed partial class ProjectReadService
             IReadOnlyList<ProjectAgentInstructionsFileInfo> files = DiscoverProjectAgentInstructionFiles(resolvedProjectPath, maxContentChars);
             return new ProjectAgentInstructionsResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_project_agent_instructions_get",
-                    purpose: "Use these project-local instructions as website-specific rules for this NorvoFen project before planning or executing content/layout mutations.",
-                    suggestedNextSteps: files.Count > 0
+                    "zp_project_agent_instructions_get",
+                    "Use these project-local instructions as website-specific rules for this NorvoFen project before planning or executing content/layout mutations.",
+                    files.Count > 0
                         ?
                         [
                             "Apply the returned AGENTS.md/CODEX.md rules before choosing article styles, article groups, widgets, headings, images, or layout changes.",
@@ -340,7 +337,6 @@ public sealed partial class ProjectReadService
                         [
                             "No project-local agent instruction file was found; continue with zp_pages_list, zp_page_areas_list, zp_article_styles_list, zp_article_groups_list, and zp_assets_list as needed."
                         ],
-                    relatedTools:
                     [
                         "zp_project_info",
                         "zp_pages_list",
@@ -350,7 +346,6 @@ public sealed partial class ProjectReadService
                         "zp_assets_list",
                         "zp_usage_guide"
                     ],
-                    caveats:
                     [
                         "Reads Markdown instruction files only; it does not parse them into enforceable validation rules.",
                         "Instruction content may be truncated when maxContentChars is lower than the file length."
@@ -468,15 +463,13 @@ public sealed partial class ProjectReadService
         return OpenProject(projectPath, ReadOnlyMode.ReadOnly, packagingFolderPath, (project, resolvedProjectPath) =>
             new ProjectLayoutResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_project_layout_get",
-                    purpose: "Use this result before changing the selected layout or variant of a project. It resolves the stored layout/variant folder names through the runtime scope search.",
-                    suggestedNextSteps:
+                    "zp_project_layout_get",
+                    "Use this result before changing the selected layout or variant of a project. It resolves the stored layout/variant folder names through the runtime scope search.",
                     [
                         "Call zp_layouts_list when you need all selectable layout and variant folder names.",
                         "Call zp_project_layout_update to change the selected layout or variant.",
                         "Call zp_build_website afterwards when output should reflect changed layout selection."
                     ],
-                    relatedTools:
                     [
                         "zp_layouts_list",
                         "zp_project_layout_update",
@@ -484,7 +477,6 @@ public sealed partial class ProjectReadService
                         "zp_project_settings_get",
                         "zp_usage_guide"
                     ],
-                    caveats:
                     [
                         "This tool does not read layout designer draft state and does not validate rendered output.",
                         "It reads project-local, user, layout, and global scopes through the runtime locator."
@@ -506,22 +498,19 @@ public sealed partial class ProjectReadService
                 .ToArray();
             return new LayoutsListResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_layouts_list",
-                    purpose: "Use this result to choose concrete layoutFolderName and variantFolderName values for zp_project_layout_update.",
-                    suggestedNextSteps:
+                    "zp_layouts_list",
+                    "Use this result to choose concrete layoutFolderName and variantFolderName values for zp_project_layout_update.",
                     [
                         "Select a layout folder_name from layouts[].folder_name.",
                         "When includeVariants=true, select a variant folder_name from the chosen layout's variants[].folder_name.",
                         "Call zp_project_layout_update to store the selected layout and variant."
                     ],
-                    relatedTools:
                     [
                         "zp_project_layout_get",
                         "zp_project_layout_update",
                         "zp_build_website",
                         "zp_usage_guide"
                     ],
-                    caveats:
                     [
                         "Lists local runtime-visible layout folders only; it does not download missing layouts or upgrade layouts.",
                         "Variant values and layout configuration details are not expanded here."
@@ -655,14 +644,12 @@ public sealed partial class ProjectReadService
 
             return new ProjectLayoutMutationResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_project_layout_update",
-                    purpose: "The selected project layout and/or variant was stored through the runtime layout settings model.",
-                    suggestedNextSteps:
+                    "zp_project_layout_update",
+                    "The selected project layout and/or variant was stored through the runtime layout settings model.",
                     [
                         "Call zp_project_layout_get to verify the final selection.",
                         "Call zp_build_website afterwards when generated output should reflect the changed layout."
                     ],
-                    relatedTools:
                     [
                         "zp_project_layout_get",
                         "zp_layouts_list",
@@ -670,7 +657,6 @@ public sealed partial class ProjectReadService
                         "zp_project_backup_create",
                         "zp_usage_guide"
                     ],
-                    caveats:
                     [
                         "This tool changes only the stored layout/variant selection. It does not download layouts, copy layout files, run layout conversion, build output, or publish files."
                     ],

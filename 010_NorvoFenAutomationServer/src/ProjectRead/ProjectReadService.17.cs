@@ -199,7 +199,7 @@ public sealed partial class ProjectReadService
                             "This tool changes only settings and generation state. It does not generate robots.txt, delete output files immediately, build local output, or publish files.",
                             "When generateRobotsTxt changes from true to false, WantDeleteRobotsTxt is set so the next build can remove an existing output file like the UI path."
                         ],
-                        boundOrRuntimeMutation: false),
+                        false),
                     new AutomationMutationInfo(
                         "update_project_robots_txt",
                         changedProperties.Count > 0,
@@ -375,7 +375,7 @@ public sealed partial class ProjectReadService
                             "This tool changes settings and generation state only. It does not generate sitemap/RSS files, delete output files immediately, build local output, or publish files.",
                             "When generation changes from enabled to disabled, the matching delete-pending flag is set so the next build can remove existing output files."
                         ],
-                        boundOrRuntimeMutation: false),
+                        false),
                     new AutomationMutationInfo(
                         "update_project_sitemap_rss",
                         changedProperties.Count > 0,

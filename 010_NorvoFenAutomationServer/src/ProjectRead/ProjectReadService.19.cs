@@ -330,7 +330,7 @@ public sealed partial class ProjectReadService
                         "This tool does not read publish destination settings; use zp_publish_settings_get for that.",
                         "Use zp_project_robots_txt_get/update for robots.txt additional lines and delete-pending state."
                     },
-                    returnsFullResult: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToProjectSettingsInfo(project)));
     }

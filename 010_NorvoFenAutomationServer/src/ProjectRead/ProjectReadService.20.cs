@@ -341,7 +341,7 @@ public sealed partial class ProjectReadService
                 [
                     "Template availability depends on local packaging/user template folders visible to the AutomationServer process.",
                 ],
-                skipClientSync: true),
+                true),
             items.Count,
             items);
     }
@@ -633,7 +633,7 @@ public sealed partial class ProjectReadService
                     [
                         "This tool reads URL rewriting settings only; it does not build local output, fill rewrite history tables, or publish files.",
                     ],
-                    skipClientSync: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToProjectUrlRewritingInfo(project)));
     }

@@ -58,7 +58,7 @@ public sealed partial class ProjectReadService
                     metadata: AutomationServerDiscovery.CreateMetadata(
                         "zp_publish_dry_run",
                         "Builds a publish plan without running the publish engine, uploading files, testing the connection, or building local output.",
-                        nextActions: new[]
+                        new[]
                         {
                             "Configure publish settings before calling zp_publish_website.",
                             "Call zp_publish_preflight_check for readiness and zp_build_website when local output should be current."
@@ -72,7 +72,7 @@ public sealed partial class ProjectReadService
                             "zp_publish_website",
                             "zp_usage_guide"
                         },
-                        caveats: new[]
+                        new[]
                         {
                             "This tool opens the project writable because the runtime publish-job planner only returns jobs in writable mode, but it does not call PublishEngineManager.Process and does not upload anything.",
                             "It is a point-in-time plan; build or content changes can change the result immediately."
@@ -128,7 +128,7 @@ public sealed partial class ProjectReadService
                 metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_publish_dry_run",
                     "Builds the runtime publish job plan without running the publish engine, uploading files, testing the connection, or building local output.",
-                    nextActions: new[]
+                    new[]
                     {
                         plan.TotalJobCount == 0
                             ? "No effective publish jobs are currently planned for the chosen mode/outputFlavor."
@@ -149,7 +149,7 @@ public sealed partial class ProjectReadService
                         "zp_internal_lists_get",
                         "zp_usage_guide"
                     },
-                    caveats: new[]
+                    new[]
                     {
                         "This tool opens the project writable because the runtime publish-job planner only returns jobs in writable mode, but it does not call PublishEngineManager.Process and does not upload anything.",
                         "It does not build local output and does not validate network connectivity.",

@@ -81,24 +81,21 @@ public sealed partial class ProjectReadService
                 AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_category_articles_order_update",
                     "The requested shop category article assignment order was replaced through the runtime shop link table.",
-                    nextActions:
                     [
                         "Call zp_shop_articles_list with categoryId to verify the resulting order.",
                         "Call zp_shop_categories_list when category metadata or article-link count is needed.",
                     ],
-                    relatedTools:
                     [
                         "zp_shop_articles_list",
                         "zp_shop_categories_list",
                         "zp_shop_article_update",
                         "zp_usage_guide",
                     ],
-                    boundaries:
                     [
                         "articleIds is the complete desired article list for the category. Omitted current IDs are unlinked from this category; new IDs are linked at the supplied position.",
                         "Shop article-order writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.",
                     ],
-                    readOnly: false),
+                    false),
                 new AutomationMutationInfo(
                     "update_shop_category_articles_order",
                     orderChanged,
@@ -129,12 +126,10 @@ public sealed partial class ProjectReadService
                 AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_article_options_list",
                     "Use this result to inspect configurable options and option values assigned to one shop article before changing options or creating variants.",
-                    nextActions:
                     [
                         "Use option.id as articleOptionId for zp_shop_article_option_update, zp_shop_article_option_delete, or zp_shop_article_option_value_create.",
                         "Use option.values[].id as articleOptionValueId for value updates or deletes.",
                     ],
-                    relatedTools:
                     [
                         "zp_shop_articles_list",
                         "zp_shop_article_variants_list",
@@ -147,12 +142,11 @@ public sealed partial class ProjectReadService
                         "zp_shop_article_option_value_delete",
                         "zp_usage_guide",
                     ],
-                    boundaries:
                     [
                         "The shop must be enabled and the shop database must be readable.",
                         "This tool edits option definitions and values only; use zp_shop_article_variants_list and zp_shop_article_variant_* for concrete combinations.",
                     ],
-                    readOnly: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToShopStateInfo(project),
                 ToShopArticleInfo(article, articleCategoryController),

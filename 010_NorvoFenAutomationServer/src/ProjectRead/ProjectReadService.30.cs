@@ -93,14 +93,14 @@ public sealed partial class ProjectReadService
 
         return new ShopArticleOptionMutationResult(
             Meta: AutomationServerDiscovery.CreateMetadata(
-                name: toolName,
-                usage_hint: usageHint,
-                next_steps: new[]
+                toolName,
+                usageHint,
+                new[]
                 {
                     "Call zp_shop_article_options_list to refresh option/value IDs and positions.",
                     "Call zp_shop_article_variants_list before deleting options that might be used by variants."
                 },
-                also_consider_tools: new[]
+                new[]
                 {
                     "zp_shop_article_options_list",
                     "zp_shop_article_variants_list",
@@ -108,7 +108,7 @@ public sealed partial class ProjectReadService
                     "zp_shop_summary_get",
                     "zp_usage_guide"
                 },
-                limitations: new[]
+                new[]
                 {
                     "Shop article option writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.",
                     "Options or values that are already used by variants are not deleted by these tools."

@@ -228,7 +228,7 @@ public sealed partial class ProjectReadService
                             "The shop must be enabled and the shop database must be readable.",
                             "Variant option_values reference article option value IDs; call zp_shop_article_options_list for full option/value context."
                         ],
-                        includeLatestData: true),
+                        true),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToShopStateInfo(project),
                     ToShopArticleInfo(article, categoryController),
@@ -280,7 +280,7 @@ public sealed partial class ProjectReadService
                     "Shop article variant writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.",
                     "Deleting a variant does not delete any referenced image asset."
                 ],
-                includeLatestData: false),
+                false),
             new AutomationMutationInfo(operation, changed, changedFields, effectiveWarnings, publication),
             BuildProjectInfo(project, resolvedProjectPath),
             ToShopStateInfo(project),

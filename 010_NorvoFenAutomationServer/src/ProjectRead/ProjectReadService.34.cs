@@ -429,12 +429,12 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
             }
             return new ShopHeadstartArticlesImportResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_import_shop_headstart_articles",
-                    usageHint: "Article models from a Headstart sales-set ZIP archive can be imported into the current shop project.",
-                    nextStepHints: ["Run a shop build/render tool if generated output must reflect imported articles."],
-                    relatedToolNames: ["zp_machine_release_status_get", "zp_shop_summary_get"],
-                    limitations: ["The source archive must use the Headstart Xml_norm_artikel/*.article.xml and Xml_rel_artikel/<article-number>/* layout.", "Existing article numbers in the current shop project are not overwritten; projectId and ownerId are stripped so development/saleable items do not include hidden live fields."],
-                    isDemoContent: false),
+                    "zp_import_shop_headstart_articles",
+                    "Article models from a Headstart sales-set ZIP archive can be imported into the current shop project.",
+                    ["Run a shop build/render tool if generated output must reflect imported articles."],
+                    ["zp_machine_release_status_get", "zp_shop_summary_get"],
+                    ["The source archive must use the Headstart Xml_norm_artikel/*.article.xml and Xml_rel_artikel/<article-number>/* layout.", "Existing article numbers in the current shop project are not overwritten; projectId and ownerId are stripped so development/saleable items do not include hidden live fields."],
+                    false),
                 mutation: new AutomationMutationInfo(
                     operation: "import_shop_headstart_articles",
                     changed: importedCount > 0,
@@ -525,19 +525,19 @@ public ShopRemoteDataExportCreateResult CreateShopRemoteDataExport(
 
             return new ShopRemoteDataExportCreateResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_shop_remote_data_export_create",
-                    usageHint: "An Excel export was downloaded from the published shop backend. This is the explicit online data path for remote shop orders/customers.",
-                    nextStepHints: [
+                    "zp_shop_remote_data_export_create",
+                    "An Excel export was downloaded from the published shop backend. This is the explicit online data path for remote shop orders/customers.",
+                    [
                         "Use export.file_path as the generated XLSX file for manual inspection or external processing.",
                         "Call zp_shop_local_data_export_create separately when local shop configuration tables are needed."
                     ],
-                    relatedToolNames: ["zp_shop_local_data_export_create", "zp_shop_summary_get", "zp_publish_settings_get", "zp_publish_connection_test", "zp_usage_guide"],
-                    limitations: [
+                    ["zp_shop_local_data_export_create", "zp_shop_summary_get", "zp_publish_settings_get", "zp_publish_connection_test", "zp_usage_guide"],
+                    [
                         "This tool contacts the configured online shop backend unless fetchSource=custom is supplied for a controlled endpoint.",
                         "It downloads an XLSX export only; it does not merge remote orders/customers back into the local project.",
                         "The destination file must be outside the project tree and existing files are rejected unless overwrite=true."
                     ],
-                    isDemoContent: false),
+                    false),
                 mutation: new AutomationMutationInfo(
                     operation: "create_shop_remote_data_export",
                     changed: true,
@@ -604,19 +604,19 @@ public ShopRemoteBackendSessionCreateResult CreateShopRemoteBackendSession(
 
             return new ShopRemoteBackendSessionCreateResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_shop_remote_backend_session_create",
-                    usageHint: "A temporary authenticated shop backend session URL was created through the existing runtime backend API.",
-                    nextStepHints: [
+                    "zp_shop_remote_backend_session_create",
+                    "A temporary authenticated shop backend session URL was created through the existing runtime backend API.",
+                    [
                         "Open session.dashboard_url for the shop backend dashboard or session.stock_management_overview_url for remote stock management.",
                         "Call zp_shop_remote_data_export_create when backend rows should be downloaded as XLSX instead of opened interactively."
                     ],
-                    relatedToolNames: ["zp_shop_remote_data_export_create", "zp_shop_summary_get", "zp_publish_settings_get", "zp_publish_connection_test", "zp_usage_guide"],
-                    limitations: [
+                    ["zp_shop_remote_data_export_create", "zp_shop_summary_get", "zp_publish_settings_get", "zp_publish_connection_test", "zp_usage_guide"],
+                    [
                         "This tool contacts the configured online shop backend unless fetchSource=custom is supplied for a controlled endpoint.",
                         "Returned URLs contain a temporary authentication token and should be handled like short-lived credentials.",
                         "It opens no browser window and does not import remote order/customer/stock data into the project."
                     ],
-                    isDemoContent: false),
+                    false),
                 mutation: new AutomationMutationInfo(
                     operation: "create_shop_remote_backend_session",
                     changed: true,

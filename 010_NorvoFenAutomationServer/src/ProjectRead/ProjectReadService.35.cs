@@ -296,14 +296,12 @@ public sealed partial class ProjectReadService
 
                 return new ShopDiscountsListResult(
                     result: Mcp.AutomationServerDiscovery.CreateMetadata(
-                        toolName: "zp_shop_discounts_list",
-                        usageHint: "Use this result to inspect shop discount voucher IDs, codes, amount modes, validity windows, usage limits, and article/category restrictions before changing discounts.",
-                        nextSteps:
+                        "zp_shop_discounts_list",
+                        "Use this result to inspect shop discount voucher IDs, codes, amount modes, validity windows, usage limits, and article/category restrictions before changing discounts.",
                         [
                             "Use discount.id as discountId for zp_shop_discount_update, zp_shop_discount_restrictions_update, or zp_shop_discount_delete.",
                             "Create new simple vouchers with zp_shop_discount_create."
                         ],
-                        recommendedTools:
                         [
                             "zp_shop_summary_get",
                             "zp_shop_discount_create",
@@ -312,12 +310,11 @@ public sealed partial class ProjectReadService
                             "zp_shop_discount_delete",
                             "zp_usage_guide"
                         ],
-                        caveats:
                         [
                             "The shop must be enabled and the shop database must be readable.",
                             "Article/category restrictions are ID lists; call zp_shop_articles_list and zp_shop_categories_list before replacing them."
                         ],
-                        targetedOperation: true),
+                        true),
                     project: BuildProjectInfo(project, resolvedProjectPath),
                     shop: ToShopStateInfo(project),
                     discountCount: discounts.Count,
@@ -343,15 +340,13 @@ public sealed partial class ProjectReadService
         AutomationMutationRefreshInfo outputRefresh = MarkShopOutputDirtyForAutomation(project, changed, outputWarnings, "Shop-Mandanten wurden per AutomationServer geändert.");
         return new ShopLegalEntityMutationResult(
             result: Mcp.AutomationServerDiscovery.CreateMetadata(
-                toolName: toolName,
-                usageHint: usageHint,
-                nextSteps:
+                toolName,
+                usageHint,
                 [
                     "Call zp_shop_legal_entities_list to refresh legal entity IDs and linked counts.",
                     "Use legalEntityId from that list for later payment/shipment tools.",
                     "Use zp_shop_legal_entity_references_update when page/article/file references should be resolved from numeric IDs."
                 ],
-                recommendedTools:
                 [
                     "zp_shop_legal_entities_list",
                     "zp_shop_legal_entity_references_update",
@@ -361,7 +356,6 @@ public sealed partial class ProjectReadService
                     "zp_shop_summary_get",
                     "zp_usage_guide"
                 ],
-                caveats:
                 [
                     "Shop legal entity writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.",
                     "Legal page/file reference updates can validate and normalize existing page/article/file IDs through zp_shop_legal_entity_references_update."

@@ -62,25 +62,22 @@ public sealed partial class ProjectReadService
 
             return new ShopTextsListResult(
                 Metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_shop_texts_list",
-                    usageHint: "Use this result to inspect known shop text keys, defaults, and stored language-specific overrides before changing a text.",
-                    recommendedNextSteps:
+                    "zp_shop_texts_list",
+                    "Use this result to inspect known shop text keys, defaults, and stored language-specific overrides before changing a text.",
                     [
                         "Use text.key as key for zp_shop_text_update.",
                         "Pass languageCode when you only need one language; omit it to inspect all known/default/persisted shop-text languages."
                     ],
-                    relatedTools:
                     [
                         "zp_shop_text_update",
                         "zp_shop_summary_get",
                         "zp_usage_guide"
                     ],
-                    limitations:
                     [
                         "Only known shop text keys from the installed shop text catalog are listed; arbitrary custom text keys are not created by this automation layer.",
                         "The shop must be enabled and the shop database must be readable."
                     ],
-                    rawContentProvided: true),
+                    true),
                 Project: BuildProjectInfo(project, resolvedProjectPath),
                 Shop: ToShopStateInfo(project),
                 RequestedLanguageCode: requestedLanguageCode,
@@ -194,25 +191,22 @@ public sealed partial class ProjectReadService
         var outputRefresh = MarkShopOutputDirtyForAutomation(project, changed, warningsList, "Shop-Texte wurden per AutomationServer geändert.");
         return new ShopTextMutationResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: toolName,
-                usageHint: usageHint,
-                recommendedNextSteps:
+                toolName,
+                usageHint,
                 [
                     "Call zp_shop_texts_list to refresh known text keys, defaults, and overrides.",
                     "Call zp_shop_summary_get when updated shop state is needed."
                 ],
-                relatedTools:
                 [
                     "zp_shop_texts_list",
                     "zp_shop_summary_get",
                     "zp_usage_guide"
                 ],
-                limitations:
                 [
                     "Shop text writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.",
                     "Only known shop text keys from the installed shop text catalog can be updated."
                 ],
-                rawContentProvided: false),
+                false),
             new AutomationMutationInfo(
                 Operation: operation,
                 Changed: changed,
@@ -401,14 +395,12 @@ public sealed partial class ProjectReadService
     {
         return new ShopValidationResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_shop_validate",
-                usageHint: "Use this result to detect common local shop configuration problems before build, publish, or larger shop mutation batches.",
-                recommendedNextSteps:
+                "zp_shop_validate",
+                "Use this result to detect common local shop configuration problems before build, publish, or larger shop mutation batches.",
                 [
                     issues.Count == 0 ? "No validation issues were found in the covered local checks." : "Use issues[].related_tool and issues[].fix_tool to inspect and change the affected shop areas.",
                     "Call zp_build_website afterwards when fixes should be reflected in generated output."
                 ],
-                relatedTools:
                 [
                     "zp_shop_summary_get",
                     "zp_shop_settings_update",
@@ -421,13 +413,12 @@ public sealed partial class ProjectReadService
                     "zp_build_website",
                     "zp_usage_guide"
                 ],
-                limitations:
                 [
                     "This read-only tool does not execute GUI fix actions and does not contact the online shop backend.",
                     "quickMode skips option-value, category, and article completeness checks, matching the lighter build-time validation style.",
                     "IBAN/BIC checksum validation is intentionally left to the interactive shop validation for now."
                 ],
-                rawContentProvided: true),
+                true),
             BuildProjectInfo(project, resolvedProjectPath),
             ToShopStateInfo(project),
             QuickMode: quickMode,

@@ -174,28 +174,25 @@ public sealed partial class ProjectReadService
             .ToArray();
 
         var metadata = AutomationServerDiscovery.CreateMetadata(
-            toolName: "zp_project_backup_restore_to_folder",
-            summary: "A local NorvoFen backup ZIP was restored into an explicit new project folder with Zip-Slip protection.",
-            recommendedNextTools:
+            "zp_project_backup_restore_to_folder",
+            "A local NorvoFen backup ZIP was restored into an explicit new project folder with Zip-Slip protection.",
             [
                 "Call zp_project_info with restore.destination_folder_path to verify the restored project.",
                 "Call zp_build_website if restored output should be regenerated.",
                 "Use project_configuration_file_paths when a client prefers opening the concrete .zpproject file."
             ],
-            relatedTools:
             [
                 "zp_project_info",
                 "zp_build_website",
                 "zp_project_backup_create",
                 "zp_usage_guide"
             ],
-            cautions:
             [
                 "The destination folder must be new or explicitly allowed as empty existing folder.",
                 "This tool extracts the backup ZIP locally; it does not publish, upload, rebuild, or run GUI upgrade flows.",
                 "If an older backup requires an interactive project upgrade, open or upgrade the restored folder with the normal NorvoFen runtime afterwards."
             ],
-            containsSensitiveData: false);
+            false);
 
         // Skipped-entry warnings are reported as partially persisted areas, so a client can see
         // which archive entries were not restored.
@@ -303,14 +300,12 @@ public sealed partial class ProjectReadService
             }
 
             var metadata = AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_project_backup_create",
-                summary: "A local NorvoFen project backup ZIP was created without online backup, cloud backup, publishing, or upload side effects.",
-                recommendedNextTools:
+                "zp_project_backup_create",
+                "A local NorvoFen project backup ZIP was created without online backup, cloud backup, publishing, or upload side effects.",
                 [
                     "Keep backup.file_path if a later automation step should restore or archive this project state.",
                     "Call zp_project_info or a narrower read tool when you need to continue inspecting the live project."
                 ],
-                relatedTools:
                 [
                     "zp_project_info",
                     "zp_project_settings_get",
@@ -318,13 +313,12 @@ public sealed partial class ProjectReadService
                     "zp_assets_list",
                     "zp_usage_guide"
                 ],
-                cautions:
                 [
                     "This tool creates a local ZIP file only; it does not restore backups.",
                     "The destination folder must be outside the project tree to avoid recursive backup contents.",
                     "Online server data, cloud backup targets, and publish-to-webserver backup are intentionally disabled."
                 ],
-                containsSensitiveData: false);
+                false);
 
             return new ProjectBackupCreateResult(
                 Metadata: metadata,
@@ -355,14 +349,12 @@ public sealed partial class ProjectReadService
     {
         var packageInfo = ReadBranchContentPackageInfo(sourcePath);
         var metadata = AutomationServerDiscovery.CreateMetadata(
-            toolName: "zp_branch_content_package_inspect",
-            summary: "Use this result before importing or archiving a NorvoFen branch/content package. It reads the branch XML and reports contained pages, content, attributes, and asset references.",
-            recommendedNextTools:
+            "zp_branch_content_package_inspect",
+            "Use this result before importing or archiving a NorvoFen branch/content package. It reads the branch XML and reports contained pages, content, attributes, and asset references.",
             [
                 "Call zp_branch_content_export_create when a fresh package should be created from a project.",
                 "Use the counts to decide whether zp_branch_content_import_replace would replace the expected scope."
             ],
-            relatedTools:
             [
                 "zp_branch_content_export_create",
                 "zp_branch_content_import_replace",
@@ -370,12 +362,11 @@ public sealed partial class ProjectReadService
                 "zp_project_backup_create",
                 "zp_usage_guide"
             ],
-            cautions:
             [
                 "This tool inspects a local XML or branch folder only; it does not open or modify a NorvoFen project.",
                 "Counts are derived from the branch XML shape and do not validate every referenced media file."
             ],
-            containsSensitiveData: true);
+            true);
 
         return new BranchContentPackageInspectResult(metadata, packageInfo);
     }
@@ -441,15 +432,13 @@ public sealed partial class ProjectReadService
             var packageInfo = ReadBranchContentPackageInfo(destinationFolderPathAfterExport?.FullName ?? destinationFile.FullName);
 
             var metadata = AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_branch_content_export_create",
-                summary: "A local NorvoFen branch/content package was exported from the project without building, publishing, or uploading.",
-                recommendedNextTools:
+                "zp_branch_content_export_create",
+                "A local NorvoFen branch/content package was exported from the project without building, publishing, or uploading.",
                 [
                     "Keep export.file_path or export.folder_path for later archive/import workflows.",
                     "Call zp_branch_content_package_inspect to re-read package counts from disk.",
                     "Call zp_project_backup_create before zp_branch_content_import_replace when rollback matters."
                 ],
-                relatedTools:
                 [
                     "zp_branch_content_package_inspect",
                     "zp_branch_content_import_replace",
@@ -459,13 +448,12 @@ public sealed partial class ProjectReadService
                     "zp_assets_list",
                     "zp_usage_guide"
                 ],
-                cautions:
                 [
                     "The export always uses the existing runtime branch exporter, which exports all project folders/pages and referenced assets.",
                     "Existing target files/folders are rejected to avoid accidental overwrite.",
                     "This tool writes only to the local destination folder; it does not mutate the opened project."
                 ],
-                containsSensitiveData: false);
+                false);
 
             return new BranchContentExportCreateResult(
                 Metadata: metadata,
@@ -603,15 +591,13 @@ public sealed partial class ProjectReadService
                     BranchContentImportRecommendedTools);
 
             var metadata = AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_branch_content_import_replace",
-                summary: "The branch/content package was imported through the existing runtime importer. Project pages were replaced intentionally after explicit confirmation.",
-                recommendedNextTools:
+                "zp_branch_content_import_replace",
+                "The branch/content package was imported through the existing runtime importer. Project pages were replaced intentionally after explicit confirmation.",
                 [
                     "Call zp_pages_list to inspect the imported page tree.",
                     "Call zp_assets_list to inspect imported image assets.",
                     "Call zp_build_website when local output should reflect the imported content."
                 ],
-                relatedTools:
                 [
                     "zp_branch_content_package_inspect",
                     "zp_project_backup_create",
@@ -620,13 +606,12 @@ public sealed partial class ProjectReadService
                     "zp_build_website",
                     "zp_usage_guide"
                 ],
-                cautions:
                 [
                     "This is a destructive replace operation for project pages.",
                     "Root-level file assets are imported by the AutomationServer after the runtime page/image import; specialized future package formats may still need narrower testing.",
                     "Build and publish are separate explicit steps."
                 ],
-                containsSensitiveData: false);
+                false);
 
             return new BranchContentImportMutationResult(
                 Metadata: metadata,

@@ -533,16 +533,14 @@ public sealed partial class ProjectReadService
 
         return new WebsiteImportResult(
             Metadata: AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_website_import",
-                purpose: "Imports an external URL or local downloaded website folder into a new NorvoFen project through the shared Runtime website import controller.",
-                nextSteps:
+                "zp_website_import",
+                "Imports an external URL or local downloaded website folder into a new NorvoFen project through the shared Runtime website import controller.",
                 [
                     projectInfo is null
                         ? "Inspect paths.downloaded_to_folder_path and rerun with downloadOnlyNoImport=false when a project should be created."
                         : "Use the returned project.projectPath for follow-up inspection, build, link-check, preview-smoke, or screenshot tools.",
                     "Run zp_link_check or zp_preview_smoke after import when migrated links and generated HTML should be checked."
                 ],
-                nextTools:
                 [
                     "zp_website_import_start",
                     "zp_project_info",
@@ -554,7 +552,6 @@ public sealed partial class ProjectReadService
                     "zp_error_diagnose",
                     "zp_usage_guide"
                 ],
-                limitations:
                 [
                     "Requires confirmWebsiteImport=true.",
                     "Creates a new project; it does not import into or overwrite an existing project.",

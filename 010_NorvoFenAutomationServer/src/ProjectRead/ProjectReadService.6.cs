@@ -389,7 +389,7 @@ public sealed partial class ProjectReadService
                         {
                             "The result returns the six supported runtime slots. Page-level reads include inherited values as resolved by the runtime controller."
                         },
-                        readOnlyHint: true),
+                        true),
                     BuildProjectInfo(project, resolvedProjectPath),
                     page == null ? null : ToPageInfo(page),
                     controller.WantExtraMenu,
@@ -611,7 +611,7 @@ public sealed partial class ProjectReadService
                             "Rows are limited by maxItemsPerList per list; summary contains total counts and truncated=true when rows were omitted.",
                             "It does not inspect generated output files or remote publish destinations.",
                         },
-                        readOnlyHint: true),
+                        true),
                     snapshot.Project,
                     snapshot.Summary,
                     snapshot.PublishJobs,

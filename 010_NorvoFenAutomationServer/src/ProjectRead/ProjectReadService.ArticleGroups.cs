@@ -50,15 +50,13 @@ public sealed partial class ProjectReadService
 
             return new ArticleGroupsListResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_article_groups_list",
-                    purpose: "Use this result to discover reusable article groups that can be inserted into a page area.",
-                    nextUsefulActions:
+                    "zp_article_groups_list",
+                    "Use this result to discover reusable article groups that can be inserted into a page area.",
                     [
                         "Use article_group.name as articleGroupName for zp_article_group_insert.",
                         "Pass pageId and areaName to filter to groups allowed for one concrete page area.",
                         "Incomplete groups cannot be inserted by the AutomationServer because it does not perform online downloads."
                     ],
-                    recommendedToolNames:
                     [
                         "zp_page_areas_list",
                         "zp_article_group_insert",
@@ -66,7 +64,6 @@ public sealed partial class ProjectReadService
                         "zp_article_styles_list",
                         "zp_usage_guide"
                     ],
-                    scopeNotes:
                     [
                         "Article groups are read from scoped layout/project/global folders. Pass packagingFolderPath when running from an isolated build output that has no adjacent Packaging folder.",
                         "Duplicate names are hidden by default using the runtime scope precedence.",
@@ -143,14 +140,12 @@ public sealed partial class ProjectReadService
 
             return new ArticleGroupInsertResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_article_group_insert",
-                    purpose: "The selected article group was imported into the requested page area through the runtime ArticleGroupImporter.",
-                    nextUsefulActions:
+                    "zp_article_group_insert",
+                    "The selected article group was imported into the requested page area through the runtime ArticleGroupImporter.",
                     [
                         "Call zp_page_content_structure_get to inspect the inserted containers and articles.",
                         "Call zp_build_website afterwards when generated output should include the inserted content."
                     ],
-                    recommendedToolNames:
                     [
                         "zp_article_groups_list",
                         "zp_page_content_structure_get",
@@ -158,7 +153,6 @@ public sealed partial class ProjectReadService
                         "zp_build_website",
                         "zp_usage_guide"
                     ],
-                    scopeNotes:
                     [
                         "This tool inserts complete article groups into a page area. It does not download incomplete article groups, build output, or publish.",
                         "position is zero-based within the target area's containers; omitted position appends to the end."

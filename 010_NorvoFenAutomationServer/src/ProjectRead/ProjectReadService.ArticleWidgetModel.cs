@@ -34,7 +34,7 @@ public sealed partial class ProjectReadService
 						"This tool does not render output.",
 						"Header here means a content widget/model such as sliding_page_header; website/layout header settings are separate project/layout concepts."
 					},
-					IncludesRawValues: true),
+					true),
 				Project: BuildProjectInfo(project, resolvedProjectPath),
 				Page: ToPageInfo(page),
 				Article: ToArticleInfo(article),

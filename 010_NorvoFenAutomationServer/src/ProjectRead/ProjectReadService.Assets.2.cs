@@ -148,12 +148,12 @@ public sealed partial class ProjectReadService
 
             return new AssetMutationResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_asset_delete",
-                    usageHint: "The requested asset was deleted from the project and its physical project media file(s) were removed.",
-                    nextTools: new[] { "Call zp_assets_list to refresh the asset inventory.", "Call zp_project_info if you only need updated counts." },
-                    relatedTools: new[] { "zp_assets_list", "zp_asset_usages_get", "zp_project_info", "zp_usage_guide" },
-                    notes: new[] { "Deletion is permanent in this automation layer, does not move the asset into the UI recycler, and does not automatically block on usage references." },
-                    readOnly: false),
+                    "zp_asset_delete",
+                    "The requested asset was deleted from the project and its physical project media file(s) were removed.",
+                    new[] { "Call zp_assets_list to refresh the asset inventory.", "Call zp_project_info if you only need updated counts." },
+                    new[] { "zp_assets_list", "zp_asset_usages_get", "zp_project_info", "zp_usage_guide" },
+                    new[] { "Deletion is permanent in this automation layer, does not move the asset into the UI recycler, and does not automatically block on usage references." },
+                    false),
                 new AutomationMutationInfo("delete_asset", changed: true, changedFields: new[] { "Asset", "File" }, warnings: warnings, refresh: deletedRefresh),
                 BuildProjectInfo(project, resolvedProjectPath),
                 null,
@@ -258,18 +258,18 @@ public sealed partial class ProjectReadService
     {
         return new AssetMutationResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_asset_update",
-                usageHint: "The requested asset metadata was updated. For file assets, changing category moves the source file to the new project media folder.",
-                nextTools: new[]
+                "zp_asset_update",
+                "The requested asset metadata was updated. For file assets, changing category moves the source file to the new project media folder.",
+                new[]
                 {
                     "Call zp_assets_list to refresh the asset inventory.",
                     "Call zp_asset_usages_get when changed metadata should be reviewed against usage context.",
                     "Call zp_asset_export first when a local copy of the current file should be retained.",
                     "Call zp_asset_categories_list if category structure was involved.",
                 },
-                relatedTools: new[] { "zp_assets_list", "zp_asset_usages_get", "zp_asset_export", "zp_asset_categories_list", "zp_asset_delete", "zp_usage_guide" },
-                notes: new[] { "This tool edits metadata and category assignment only; it does not replace the physical file content." },
-                readOnly: false),
+                new[] { "zp_assets_list", "zp_asset_usages_get", "zp_asset_export", "zp_asset_categories_list", "zp_asset_delete", "zp_usage_guide" },
+                new[] { "This tool edits metadata and category assignment only; it does not replace the physical file content." },
+                false),
             new AutomationMutationInfo("update_asset", changed: changedFields.Count > 0, changedFields: changedFields, warnings: warnings, refresh: refresh),
             BuildProjectInfo(project, resolvedProjectPath),
             asset,

@@ -417,16 +417,16 @@ public sealed partial class ProjectReadService
 
         return new AttributeMutationResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: toolName,
-                usageHint: usageHint,
-                nextTools: new[]
+                toolName,
+                usageHint,
+                new[]
                 {
                     "Call zp_attributes_list to refresh persisted attribute IDs.",
                     "Call zp_page_effective_attributes_get to verify page-level inheritance and effective values.",
                 },
-                relatedTools: new[] { "zp_attributes_list", "zp_page_effective_attributes_get", "zp_pages_list", "zp_usage_guide" },
-                notes: new[] { "Template attributes are read-only; create project/page attributes to override them.", "Attribute changes affect rendering but do not build or publish output automatically." },
-                readOnly: readOnly),
+                new[] { "zp_attributes_list", "zp_page_effective_attributes_get", "zp_pages_list", "zp_usage_guide" },
+                new[] { "Template attributes are read-only; create project/page attributes to override them.", "Attribute changes affect rendering but do not build or publish output automatically." },
+                readOnly),
             new AutomationMutationInfo(operation, changed: changed, changedFields: changedFields, warnings: warningList, refresh: refresh),
             BuildProjectInfo(project, resolvedProjectPath),
             attribute is null ? null : ToAttributeInfo(attribute, GetAttributeListSource(attribute)),

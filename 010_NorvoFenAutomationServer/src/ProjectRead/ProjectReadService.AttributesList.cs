@@ -42,16 +42,16 @@ public sealed partial class ProjectReadService
 
             return new AttributesListResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_attributes_list",
-                    usageHint: "Use this result to inspect persisted global/page attributes and optional template attributes before changing rendering-related metadata.",
-                    nextTools: new[]
+                    "zp_attributes_list",
+                    "Use this result to inspect persisted global/page attributes and optional template attributes before changing rendering-related metadata.",
+                    new[]
                     {
                         "Use id for zp_attribute_update or zp_attribute_delete.",
                         "Use zp_page_effective_attributes_get when inheritance and template fallback for one page matter.",
                     },
-                    relatedTools: new[] { "zp_attribute_create", "zp_attribute_update", "zp_attribute_delete", "zp_page_effective_attributes_get", "zp_pages_list", "zp_usage_guide" },
-                    notes: new[] { "Template attributes are read-only and have id=0.", "scope=page without pageId lists persisted page attributes for all pages; it does not expand inheritance." },
-                    readOnly: true),
+                    new[] { "zp_attribute_create", "zp_attribute_update", "zp_attribute_delete", "zp_page_effective_attributes_get", "zp_pages_list", "zp_usage_guide" },
+                    new[] { "Template attributes are read-only and have id=0.", "scope=page without pageId lists persisted page attributes for all pages; it does not expand inheritance." },
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 parsedScope.ToString(),
                 page is null ? null : ToPageInfo(page),

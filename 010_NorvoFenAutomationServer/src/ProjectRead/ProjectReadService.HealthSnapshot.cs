@@ -65,14 +65,12 @@ public sealed partial class ProjectReadService
 
             return new ProjectSnapshotCompareResult(
                 AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_project_snapshot_compare",
-                    summary: "Compares the current project state to a previous read-only project snapshot and returns added, removed, and changed rows.",
-                    nextSteps:
+                    "zp_project_snapshot_compare",
+                    "Compares the current project state to a previous read-only project snapshot and returns added, removed, and changed rows.",
                     [
                         changes.Count == 0 ? "No returned snapshot changes were detected." : "Inspect changes and call the related_tool for affected sections when deeper inspection is needed.",
                         truncated ? "Increase maxChanges if more diff rows are needed." : "Call zp_project_health_check or build/link tools when readiness should be validated after the diff.",
                     ],
-                    recommendedTools:
                     [
                         "zp_project_snapshot_create",
                         "zp_project_health_check",
@@ -81,7 +79,6 @@ public sealed partial class ProjectReadService
                         "zp_assets_list",
                         "zp_usage_guide",
                     ],
-                    warnings:
                     [
                         "Compares only the snapshot schema returned by zp_project_snapshot_create.",
                         "If either snapshot was truncated, detailed row changes can be incomplete even when top-level fingerprints differ.",
@@ -127,10 +124,9 @@ public sealed partial class ProjectReadService
 
         return new ProjectHealthCheckResult(
             AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_project_health_check",
-                summary: "Use this read-only rollup before or after MCP mutation batches to decide whether narrower validation, build, publish, or repair tools are needed.",
-                nextSteps: BuildHealthNextSteps(status, checks),
-                recommendedTools:
+                "zp_project_health_check",
+                "Use this read-only rollup before or after MCP mutation batches to decide whether narrower validation, build, publish, or repair tools are needed.",
+                BuildHealthNextSteps(status, checks),
                 [
                     "zp_project_info",
                     "zp_project_upgrade_check",
@@ -141,7 +137,6 @@ public sealed partial class ProjectReadService
                     "zp_project_snapshot_create",
                     "zp_usage_guide",
                 ],
-                warnings:
                 [
                     "Does not build, render, publish, test network connectivity, or start a fresh link check.",
                     "Shop validation is opt-in because disabled shop functionality is normal for many projects.",

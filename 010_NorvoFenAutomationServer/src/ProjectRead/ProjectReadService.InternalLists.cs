@@ -72,15 +72,13 @@ public sealed partial class ProjectReadService
 
 				return new InternalListsClearResult(
 					AutomationServerDiscovery.CreateMetadata(
-						toolName: "zp_internal_lists_clear",
-						purpose: "Clears internal publish/render queues or marks dirty page build states as built after explicit confirmation.",
-						suggestedNextSteps:
+						"zp_internal_lists_clear",
+						"Clears internal publish/render queues or marks dirty page build states as built after explicit confirmation.",
 						[
 							"Call zp_internal_lists_get to verify the remaining internal state.",
 							"Run zp_build_website when local output should be regenerated after clearing render jobs or dirty page flags.",
 							"Run zp_publish_preflight_check before publishing if publish jobs were cleared."
 						],
-						relatedTools:
 						[
 							"zp_internal_lists_get",
 							"zp_build_website",
@@ -89,13 +87,12 @@ public sealed partial class ProjectReadService
 							"zp_error_diagnose",
 							"zp_usage_guide"
 						],
-						warnings:
 						[
 							"Clearing queues does not copy/delete local output files and does not upload anything.",
 							"Clearing render delete jobs can leave stale generated files until a full rebuild or manual cleanup.",
 							"Only currently listed dirty pages are marked built when scope=pages."
 						],
-						readOnly: false),
+						false),
 					after.Project,
 					new AutomationMutationInfo(
 						operation: "clear_internal_lists",

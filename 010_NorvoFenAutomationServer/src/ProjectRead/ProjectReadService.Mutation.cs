@@ -140,14 +140,14 @@ public sealed partial class ProjectReadService
             var tool = AutomationServerDiscovery.CreateMetadata(
                 "zp_page_update",
                 "The requested page metadata was updated. Omitted optional fields were left unchanged.",
-                nextSteps: new[]
+                new[]
                 {
                     "Call zp_pages_list to refresh the full navigation structure.",
                     "Call zp_page_articles_list if you need article metadata for this page."
                 },
-                relatedTools: new[] { "zp_pages_list", "zp_page_articles_list", "zp_page_move", "zp_page_delete", "zp_usage_guide" },
-                availabilityNotes: new[] { "This tool changes common page/project-folder metadata only; it does not edit article content." },
-                isReadOnly: false);
+                new[] { "zp_pages_list", "zp_page_articles_list", "zp_page_move", "zp_page_delete", "zp_usage_guide" },
+                new[] { "This tool changes common page/project-folder metadata only; it does not edit article content." },
+                false);
 
             // The changed-property names are reported as the nameof values of the page properties,
             // so renaming a property also changes what the tool returns.
@@ -199,13 +199,13 @@ public sealed partial class ProjectReadService
                         "Call zp_pages_list to refresh the navigation structure.",
                         "Call zp_page_update if metadata changes are also needed."
                     },
-                    relatedTools: new[] { "zp_pages_list", "zp_page_update", "zp_project_folder_create", "zp_usage_guide" },
-                    availabilityNotes: new[]
+                    new[] { "zp_pages_list", "zp_page_update", "zp_project_folder_create", "zp_usage_guide" },
+                    new[]
                     {
                         "Project folders stay at the project root. Pass newParentPageId=0 and use newPosition for root-level ordering.",
                         "This tool does not nest project folders below pages or other project folders."
                     },
-                    isReadOnly: false);
+                    false);
 
                 return new PageMutationResult(
                     toolForProjectFolders,
@@ -247,13 +247,13 @@ public sealed partial class ProjectReadService
                     "Call zp_pages_list to refresh the navigation structure.",
                     "Call zp_page_update if metadata changes are also needed."
                 },
-                relatedTools: new[] { "zp_pages_list", "zp_page_update", "zp_project_folder_create", "zp_usage_guide" },
-                availabilityNotes: new[]
+                new[] { "zp_pages_list", "zp_page_update", "zp_project_folder_create", "zp_usage_guide" },
+                new[]
                 {
                     "For project folders, pass newParentPageId=0 and use newPosition for root-level ordering.",
                     "Project folders stay at the project root; this tool does not nest project folders below normal pages."
                 },
-                isReadOnly: false);
+                false);
 
             return new PageMutationResult(
                 tool,
@@ -332,9 +332,9 @@ public sealed partial class ProjectReadService
                     "Call zp_pages_list to refresh the navigation structure.",
                     "Call zp_project_info if you only need updated counts."
                 },
-                relatedTools: new[] { "zp_pages_list", "zp_project_info", "zp_usage_guide" },
-                availabilityNotes: new[] { "Deletion is permanent in this automation layer and does not move the page into the UI recycler." },
-                isReadOnly: false);
+                new[] { "zp_pages_list", "zp_project_info", "zp_usage_guide" },
+                new[] { "Deletion is permanent in this automation layer and does not move the page into the UI recycler." },
+                false);
 
             return new PageMutationResult(
                 tool,

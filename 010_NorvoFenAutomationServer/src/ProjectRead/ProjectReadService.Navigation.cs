@@ -215,7 +215,7 @@ public sealed partial class ProjectReadService
                         [
                             "Stored CSS strings are applied by generated output according to their configured CSS application type. This tool does not build output or publish."
                         ],
-                        requiresConfirmation: false),
+                        false),
                     new AutomationMutationInfo("update_page_layout_settings", changed.Count > 0, changed.Distinct().ToArray(), ruleRefresh: refresh),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToPageInfo(page),
@@ -341,7 +341,7 @@ public sealed partial class ProjectReadService
                         [
                             "This tool edits stored page metadata only. It does not run the SEO checker, create redirects, build output, or publish."
                         ],
-                        requiresConfirmation: false),
+                        false),
                     new AutomationMutationInfo("update_page_seo", changed.Count > 0, changed.Distinct().ToArray(), ruleRefresh: refresh),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToPageInfo(page),
@@ -604,7 +604,7 @@ public sealed partial class ProjectReadService
                         [
                             "Page-scoped empty values remove the local override and reveal inherited/global values. This tool does not delete image assets, build output, or publish."
                         ],
-                        requiresConfirmation: false),
+                        false),
                     new AutomationMutationInfo(page == null ? "update_global_open_graph" : "update_page_open_graph", changed.Count > 0, changed.Distinct().ToArray(), unmatchedSelectorRulesAfterMutation, refresh),
                     BuildProjectInfo(project, resolvedProjectPath),
                     page == null ? "global" : "page",

@@ -44,14 +44,14 @@ public sealed partial class ProjectReadService
 
             return new ProjectUrlRewritingMutationResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_project_url_rewriting_update",
-                    purpose: "The Apache URL rewriting flag was updated through SettingsDynamic.",
-                    expectedUsage: new[]
+                    "zp_project_url_rewriting_update",
+                    "The Apache URL rewriting flag was updated through SettingsDynamic.",
+                    new[]
                     {
                         "Call zp_project_url_rewriting_get to re-read the final state.",
                         "Call zp_build_website afterwards when generated output should contain the changed rewrite configuration.",
                     },
-                    availableFollowUpTools: new[]
+                    new[]
                     {
                         "zp_project_url_rewriting_get",
                         "zp_project_settings_get",
@@ -59,7 +59,7 @@ public sealed partial class ProjectReadService
                         "zp_build_website",
                         "zp_usage_guide",
                     },
-                    structuredNotes: new[]
+                    new[]
                     {
                         "This tool changes the activation flag only. It does not build local output, publish files, or fill the rewrite history table that the desktop UI may fill on first activation.",
                     }),
@@ -143,14 +143,14 @@ public sealed partial class ProjectReadService
 
             return new ProjectUrlRewritingInitialFillMutationResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_project_url_rewriting_initial_fill",
-                    purpose: "The URL rewrite history table was filled once through the runtime page-change controller when needed.",
-                    expectedUsage: new[]
+                    "zp_project_url_rewriting_initial_fill",
+                    "The URL rewrite history table was filled once through the runtime page-change controller when needed.",
+                    new[]
                     {
                         "Call zp_project_url_rewriting_get to inspect the final fill flag.",
                         "Call zp_build_website afterwards when generated output should contain the rewrite configuration.",
                     },
-                    availableFollowUpTools: new[]
+                    new[]
                     {
                         "zp_project_url_rewriting_get",
                         "zp_project_url_rewriting_update",
@@ -159,7 +159,7 @@ public sealed partial class ProjectReadService
                         "zp_build_website",
                         "zp_usage_guide",
                     },
-                    structuredNotes: new[]
+                    new[]
                     {
                         "This tool requires URL rewriting to be active and confirmFillRewriteHistory=true.",
                         "It fills only when the initial-fill flag was not set yet; repeated calls are idempotent no-ops.",
@@ -358,20 +358,20 @@ public sealed partial class ProjectReadService
                 var now = DateTime.UtcNow;
                 return new PublishConnectionTestResult(
                     metadata: AutomationServerDiscovery.CreateMetadata(
-                        toolName: "zp_publish_connection_test",
-                        purpose: "Use this result to see that no publish destination is currently configured.",
-                        expectedUsage: new[]
+                        "zp_publish_connection_test",
+                        "Use this result to see that no publish destination is currently configured.",
+                        new[]
                         {
                             "Call zp_publish_settings_update to create a publish destination.",
                             "Call zp_publish_settings_get to inspect current sanitized settings.",
                         },
-                        availableFollowUpTools: new[]
+                        new[]
                         {
                             "zp_publish_settings_update",
                             "zp_publish_settings_get",
                             "zp_usage_guide",
                         },
-                        structuredNotes: new[]
+                        new[]
                         {
                             "No network connection was attempted because the project has no configured publish server.",
                         }),
@@ -432,16 +432,16 @@ public sealed partial class ProjectReadService
             var finished = DateTime.UtcNow;
             return new PublishConnectionTestResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_publish_connection_test",
-                    purpose: "The saved publish destination was tested through the runtime connection-test controller.",
-                    expectedUsage: new[]
+                    "zp_publish_connection_test",
+                    "The saved publish destination was tested through the runtime connection-test controller.",
+                    new[]
                     {
                         error is null
                             ? "Connection test succeeded; call zp_build_website before any real publish/upload step."
                             : "Inspect error_message and error_detail, then adjust settings with zp_publish_settings_update.",
                         "Use quickTestOnly=false only when a temporary remote test file and PHP/server-requirements check are intentionally desired.",
                     },
-                    availableFollowUpTools: new[]
+                    new[]
                     {
                         "zp_publish_settings_get",
                         "zp_publish_settings_update",
@@ -450,7 +450,7 @@ public sealed partial class ProjectReadService
                         "zp_project_info",
                         "zp_usage_guide",
                     },
-                    structuredNotes: new[]
+                    new[]
                     {
                         "quickTestOnly=true opens/tests the configured connection without sending the test file.",
                         "quickTestOnly=false writes and removes a temporary remote test file and may perform DNS/PHP requirement checks.",
@@ -579,16 +579,16 @@ public sealed partial class ProjectReadService
     {
         return new PublishFolderBrowseResult(
             metadata: AutomationServerDiscovery.CreateMetadata(
-                toolName: "zp_publish_folder_browse",
-                purpose: "Use this result to inspect child folders of the configured publish destination before changing serverFolder or publishing.",
-                expectedUsage: new[]
+                "zp_publish_folder_browse",
+                "Use this result to inspect child folders of the configured publish destination before changing serverFolder or publishing.",
+                new[]
                 {
                     success
                         ? "Use returned folder_path values as candidates for zp_publish_settings_update serverFolder."
                         : "Inspect error_message or supported=false before retrying with another startFolder or protocol.",
                     "Call zp_publish_connection_test when connectivity itself needs to be validated.",
                 },
-                availableFollowUpTools: new[]
+                new[]
                 {
                     "zp_publish_settings_get",
                     "zp_publish_settings_update",
@@ -596,7 +596,7 @@ public sealed partial class ProjectReadService
                     "zp_publish_website",
                     "zp_usage_guide",
                 },
-                structuredNotes: new[]
+                new[]
                 {
                     "This tool reads/browses the configured publish destination only; it does not build or upload website output.",
                     "Not every publish protocol supports remote folder browsing.",

@@ -166,14 +166,14 @@ public sealed partial class ProjectReadService
             AutomationToolResultMetadata tool = AutomationServerDiscovery.CreateMetadata(
                 "zp_preview_smoke",
                 "Renders or inspects one page's local Output/Preview HTML, checks whether its local src/href references resolve on disk, and summarizes the rendered heading structure.",
-                nextSteps: new[]
+                new[]
                 {
                     success ? "Inspect smoke.html_file_path and smoke.file_url when the page should be opened locally." : "Inspect smoke.missing_local_references, warnings, and log_excerpt before build/publish.",
                     "Inspect smoke.heading_analysis.h1_count and smoke.heading_analysis.headings when heading hierarchy matters; zero or multiple H1 elements are returned as warnings.",
                     "Call zp_project_screenshot_create when a visual PNG check is needed after this HTML smoke check.",
                     "Use zp_preview_smoke_start instead when rendering may exceed the MCP client's per-tool timeout."
                 },
-                relatedTools: new[]
+                new[]
                 {
                     "zp_preview_smoke_start",
                     "zp_project_screenshot_create",
@@ -185,14 +185,14 @@ public sealed partial class ProjectReadService
                     "zp_error_diagnose",
                     "zp_usage_guide"
                 },
-                availabilityNotes: new[]
+                new[]
                 {
                     "This tool checks generated local HTML and local file references only; it does not execute JavaScript, validate CSS layout, contact remote HTTP URLs, publish, or upload.",
                     "Heading analysis is structural and based on generated HTML elements; it does not prove the visual hierarchy or template intent.",
                     "allowBuild=true is a writable render operation because it updates build state and local output files.",
                     "It uses file:// base URLs instead of starting the GUI/Task-Bar-Buddy PreviewWebServer."
                 },
-                isReadOnly: false);
+                false);
 
             return new PreviewSmokeResult(
                 tool,
@@ -390,13 +390,13 @@ public sealed partial class ProjectReadService
             AutomationToolResultMetadata tool = AutomationServerDiscovery.CreateMetadata(
                 "zp_project_screenshot_create",
                 "Creates a PNG screenshot for one project page through the existing headless screenshot runtime, using local file:// Output/Preview URLs.",
-                nextSteps: new[]
+                new[]
                 {
                     success ? "Inspect screenshot.png_file_path, width, height, and source_url." : "Inspect screenshot.error_message, warnings, and log_excerpt; retry only after fixing the reported engine/WebView2/render issue.",
                     "Call zp_preview_smoke first when you only need to verify HTML generation and local asset references.",
                     "Use zp_project_screenshot_create_start when screenshot generation may exceed the MCP client's per-tool timeout."
                 },
-                relatedTools: new[]
+                new[]
                 {
                     "zp_project_screenshot_create_start",
                     "zp_preview_smoke",
@@ -406,14 +406,14 @@ public sealed partial class ProjectReadService
                     "zp_error_diagnose",
                     "zp_usage_guide"
                 },
-                availabilityNotes: new[]
+                new[]
                 {
                     "Requires the external screenshot engine zpss.exe and a usable WebView2 runtime.",
                     "allowBuild=true is writable because the page can be rendered before the screenshot.",
                     "The tool does not start the GUI/Task-Bar-Buddy PreviewWebServer; it uses file:// URLs to the generated Output/Preview folders.",
                     "It does not compare screenshots or perform visual regression assertions."
                 },
-                isReadOnly: false);
+                false);
 
             return new ProjectScreenshotResult(
                 tool,

@@ -270,12 +270,10 @@ public sealed partial class ProjectReadService
                     AutomationServerDiscovery.CreateMetadata(
                         "zp_shop_settings_update",
                         "Supported global shop settings were updated without returning secret values.",
-                        nextRecommendedSteps:
                         [
                             "Call zp_shop_summary_get to re-read sanitized shop settings.",
                             "Call zp_build_website when generated shop output should reflect these changes.",
                         ],
-                        relatedTools:
                         [
                             "zp_shop_summary_get",
                             "zp_shop_set_enabled",
@@ -284,7 +282,6 @@ public sealed partial class ProjectReadService
                             "zp_build_website",
                             "zp_usage_guide",
                         ],
-                        warnings:
                         [
                             "The shop must be enabled and its database readable.",
                             "Secret values are write-only and are returned only as configured booleans.",
@@ -324,12 +321,10 @@ public sealed partial class ProjectReadService
             AutomationServerDiscovery.CreateMetadata(
                 "zp_shop_set_enabled",
                 "The project's shop activation switch was updated through the runtime shop settings model.",
-                nextRecommendedSteps:
                 [
                     "Call zp_shop_summary_get to inspect the current sanitized shop state.",
                     "Use future shop CRUD tools after enabled=true and database_readable=true.",
                 ],
-                relatedTools:
                 [
                     "zp_shop_summary_get",
                     "zp_shop_categories_list",
@@ -345,7 +340,6 @@ public sealed partial class ProjectReadService
                     "zp_project_info",
                     "zp_usage_guide",
                 ],
-                warnings:
                 [
                     "This tool does not import boilerplate shop pages, run a build, publish output, or validate legal/shop configuration completeness.",
                     "Deactivation does not delete shop data.",
@@ -546,12 +540,10 @@ public sealed partial class ProjectReadService
                     AutomationServerDiscovery.CreateMetadata(
                         "zp_shop_full_export_create",
                         "A local full shop export folder was created from the project's local shop database and referenced CMS objects.",
-                        nextRecommendedSteps:
                         [
                             "Keep export.folder_path if a later automation step should archive or inspect this shop export.",
                             "Call zp_shop_summary_get when you need to continue inspecting the live shop state.",
                         ],
-                        relatedTools:
                         [
                             "zp_shop_summary_get",
                             "zp_project_backup_create",
@@ -559,7 +551,6 @@ public sealed partial class ProjectReadService
                             "zp_pages_list",
                             "zp_usage_guide",
                         ],
-                        warnings:
                         [
                             "This tool exports local shop data only; it does not download remote orders or customers.",
                             "The destination root folder must be outside the project tree.",
@@ -674,12 +665,10 @@ public sealed partial class ProjectReadService
                     AutomationServerDiscovery.CreateMetadata(
                         "zp_shop_local_data_export_create",
                         "A local Excel export was created from the project's local shop database. Remote order/customer backend data was intentionally skipped.",
-                        nextRecommendedSteps:
                         [
                             "Use export.file_path as the generated XLSX file for manual inspection or external processing.",
                             "Call zp_shop_summary_get when you need to continue inspecting the live shop state.",
                         ],
-                        relatedTools:
                         [
                             "zp_shop_summary_get",
                             "zp_shop_validate",
@@ -687,7 +676,6 @@ public sealed partial class ProjectReadService
                             "zp_project_backup_create",
                             "zp_usage_guide",
                         ],
-                        warnings:
                         [
                             "This tool exports local shop tables only and intentionally does not call the online shop backend for orders or customers.",
                             "The destination file must be an .xlsx file outside the project tree.",

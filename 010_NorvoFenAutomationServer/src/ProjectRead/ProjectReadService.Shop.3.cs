@@ -72,13 +72,11 @@ public sealed partial class ProjectReadService
                 AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_legal_entities_list",
                     "Use this result to inspect shop legal entity IDs, language/currency configuration, VAT factors, and linked payment/shipment counts before legal-entity or payment/shipment mutations.",
-                    nextSuggestions:
                     [
                         "Use legal_entity.id as legalEntityId for zp_shop_legal_entity_update or zp_shop_legal_entity_delete.",
                         "Create a legal entity before adding payment methods or shipment cost sets."
                     ],
-                    relatedTools: ["zp_shop_summary_get", "zp_shop_legal_entity_create", "zp_shop_legal_entity_update", "zp_shop_legal_entity_delete", "zp_usage_guide"],
-                    warnings:
+                    ["zp_shop_summary_get", "zp_shop_legal_entity_create", "zp_shop_legal_entity_update", "zp_shop_legal_entity_delete", "zp_usage_guide"],
                     [
                         "The shop must be enabled and the shop database must be readable.",
                         "This tool does not auto-create missing legal entities; it reports the current persisted state only."
@@ -403,13 +401,11 @@ public sealed partial class ProjectReadService
                 AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_option_values_list",
                     "Use this result to inspect typed shop option values, defaults, and stored overrides before changing a shop option value.",
-                    nextSuggestions:
                     [
                         "Use option_value.key as key for zp_shop_option_value_update.",
                         "Pass categoryId to narrow the result to a UI category such as view or email."
                     ],
-                    relatedTools: ["zp_shop_option_value_update", "zp_shop_summary_get", "zp_assets_list", "zp_usage_guide"],
-                    warnings:
+                    ["zp_shop_option_value_update", "zp_shop_summary_get", "zp_assets_list", "zp_usage_guide"],
                     [
                         "Password option values are sanitized: the actual stored/default/effective password text is never returned.",
                         "The shop must be enabled and the shop database must be readable."
@@ -504,18 +500,16 @@ public sealed partial class ProjectReadService
             AutomationServerDiscovery.CreateMetadata(
                 toolName,
                 usageHint,
-                nextSuggestions:
                 [
                     "Call zp_shop_option_values_list to refresh typed option values and sanitized overrides.",
                     "Call zp_shop_summary_get when updated shop state is needed."
                 ],
-                relatedTools: ["zp_shop_option_values_list", "zp_shop_summary_get", "zp_assets_list", "zp_usage_guide"],
-                warnings:
+                ["zp_shop_option_values_list", "zp_shop_summary_get", "zp_assets_list", "zp_usage_guide"],
                 [
                     "Shop option value writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.",
                     "Password values can be written but are never returned."
                 ],
-                requiresWebApplication: false),
+                false),
             new AutomationMutationInfo(operation, changed, changedFields, mutableWarnings, refresh),
             BuildProjectInfo(project, resolvedProjectPath),
             ToShopStateInfo(project),

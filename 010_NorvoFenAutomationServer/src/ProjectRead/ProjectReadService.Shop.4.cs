@@ -179,15 +179,15 @@ public sealed partial class ProjectReadService
 
             return new ShopRemoteOrdersListResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    tool: "zp_shop_remote_orders_list",
-                    summary: "Remote shop orders were read directly from the published shop backend as structured JSON rows.",
-                    recommendedNextTools: new[]
+                    "zp_shop_remote_orders_list",
+                    "Remote shop orders were read directly from the published shop backend as structured JSON rows.",
+                    new[]
                     {
                         "Use the returned order IDs with zp_shop_remote_order_get for full order details.",
                         "Use zp_shop_remote_data_export_create when an XLSX file is more appropriate than JSON rows."
                     },
-                    relatedTools: new[] { "zp_shop_remote_order_get", "zp_shop_remote_accounts_list", "zp_shop_remote_data_export_create", "zp_shop_remote_backend_session_create", "zp_shop_summary_get", "zp_usage_guide" },
-                    cautions: new[]
+                    new[] { "zp_shop_remote_order_get", "zp_shop_remote_accounts_list", "zp_shop_remote_data_export_create", "zp_shop_remote_backend_session_create", "zp_shop_summary_get", "zp_usage_guide" },
+                    new[]
                     {
                         "This tool contacts the configured online shop backend unless fetchSource=custom is supplied.",
                         "The result can contain personal customer, address, payment, and order data; handle it as personenbezogene Daten.",
@@ -231,15 +231,15 @@ public sealed partial class ProjectReadService
 
             return new ShopRemoteOrderResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    tool: "zp_shop_remote_order_get",
-                    summary: "One remote shop order was read directly from the published shop backend, including positions and backend events.",
-                    recommendedNextTools: new[]
+                    "zp_shop_remote_order_get",
+                    "One remote shop order was read directly from the published shop backend, including positions and backend events.",
+                    new[]
                     {
                         "Inspect order, positions, and events before deciding whether a backend event or state change is appropriate.",
                         "Use zp_shop_remote_order_event_add or zp_shop_remote_order_state_update only when the requested backend change is intentional."
                     },
-                    relatedTools: new[] { "zp_shop_remote_orders_list", "zp_shop_remote_order_event_add", "zp_shop_remote_order_state_update", "zp_shop_remote_data_export_create", "zp_usage_guide" },
-                    cautions: new[]
+                    new[] { "zp_shop_remote_orders_list", "zp_shop_remote_order_event_add", "zp_shop_remote_order_state_update", "zp_shop_remote_data_export_create", "zp_usage_guide" },
+                    new[]
                     {
                         "This tool contacts the configured online shop backend unless fetchSource=custom is supplied.",
                         "The result can contain personal customer, address, payment, and order data; handle it as personenbezogene Daten.",
@@ -284,15 +284,15 @@ public sealed partial class ProjectReadService
 
             return new ShopRemoteAccountsListResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    tool: "zp_shop_remote_accounts_list",
-                    summary: "Remote shop customer accounts were read directly from the published shop backend as structured JSON rows.",
-                    recommendedNextTools: new[]
+                    "zp_shop_remote_accounts_list",
+                    "Remote shop customer accounts were read directly from the published shop backend as structured JSON rows.",
+                    new[]
                     {
                         "Use account IDs with zp_shop_remote_account_get for one full account row.",
                         "Use zp_shop_remote_orders_list when order context is needed."
                     },
-                    relatedTools: new[] { "zp_shop_remote_account_get", "zp_shop_remote_orders_list", "zp_shop_remote_data_export_create", "zp_shop_remote_backend_session_create", "zp_shop_summary_get", "zp_usage_guide" },
-                    cautions: new[]
+                    new[] { "zp_shop_remote_account_get", "zp_shop_remote_orders_list", "zp_shop_remote_data_export_create", "zp_shop_remote_backend_session_create", "zp_shop_summary_get", "zp_usage_guide" },
+                    new[]
                     {
                         "This tool contacts the configured online shop backend unless fetchSource=custom is supplied.",
                         "The result can contain personal customer data; handle it as personenbezogene Daten.",
@@ -334,15 +334,15 @@ public sealed partial class ProjectReadService
 
             return new ShopRemoteAccountResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    tool: "zp_shop_remote_account_get",
-                    summary: "One remote shop customer account was read directly from the published shop backend.",
-                    recommendedNextTools: new[]
+                    "zp_shop_remote_account_get",
+                    "One remote shop customer account was read directly from the published shop backend.",
+                    new[]
                     {
                         "Use zp_shop_remote_orders_list when order context for this customer is needed.",
                         "Use zp_shop_remote_data_export_create when a complete XLSX export is required."
                     },
-                    relatedTools: new[] { "zp_shop_remote_accounts_list", "zp_shop_remote_orders_list", "zp_shop_remote_data_export_create", "zp_usage_guide" },
-                    cautions: new[]
+                    new[] { "zp_shop_remote_accounts_list", "zp_shop_remote_orders_list", "zp_shop_remote_data_export_create", "zp_usage_guide" },
+                    new[]
                     {
                         "This tool contacts the configured online shop backend unless fetchSource=custom is supplied.",
                         "The result can contain personal customer data; handle it as personenbezogene Daten.",
@@ -406,11 +406,11 @@ public sealed partial class ProjectReadService
 
             return new ShopRemoteOrderBackendMutationResult(
                 metadata: AutomationServerDiscovery.CreateMetadata(
-                    tool: "zp_shop_remote_order_event_add",
-                    summary: "A remote order backend event was appended through the published shop backend API.",
-                    recommendedNextTools: new[] { "Call zp_shop_remote_order_get to verify the new event if needed.", "Do not repeat this call unless duplicate order events are intended." },
-                    relatedTools: new[] { "zp_shop_remote_order_get", "zp_shop_remote_orders_list", "zp_shop_remote_backend_session_create", "zp_usage_guide" },
-                    cautions: new[]
+                    "zp_shop_remote_order_event_add",
+                    "A remote order backend event was appended through the published shop backend API.",
+                    new[] { "Call zp_shop_remote_order_get to verify the new event if needed.", "Do not repeat this call unless duplicate order events are intended." },
+                    new[] { "zp_shop_remote_order_get", "zp_shop_remote_orders_list", "zp_shop_remote_backend_session_create", "zp_usage_guide" },
+                    new[]
                     {
                         "This tool contacts and mutates the configured online shop backend unless fetchSource=custom is supplied.",
                         "It does not change the local project database and does not publish files.",

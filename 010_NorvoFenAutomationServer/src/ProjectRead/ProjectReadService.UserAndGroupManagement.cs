@@ -391,7 +391,7 @@ public sealed partial class ProjectReadService
                     "LDAP passwords are write-only and never returned.",
                     "These tools manage saved import configurations only; they do not execute a live Active Directory import or query LDAP."
                 },
-                followUpRequired: false),
+                false),
             new AutomationMutationInfo(operation, changed, changedFields, warningList, refresh),
             BuildProjectInfo(project, resolvedProjectPath),
             ToUserManagementSummary(project),
@@ -443,7 +443,7 @@ public sealed partial class ProjectReadService
                     "Active Directory import configurations use the separate zp_user_management_ad_import_config_* tools.",
                     "Page permissions use the separate zp_page_permission_* tools."
                 },
-                followUpRequired: false),
+                false),
             new AutomationMutationInfo(operation, changed, changedFields, warningList, refresh),
             BuildProjectInfo(project, resolvedProjectPath),
             ToUserManagementSummary(project),
@@ -495,7 +495,7 @@ public sealed partial class ProjectReadService
                     "Active Directory import configurations use the separate zp_user_management_ad_import_config_* tools.",
                     "Page permissions use the separate zp_page_permission_* tools."
                 },
-                followUpRequired: false),
+                false),
             new AutomationMutationInfo(operation, changed, changedFields, warningList, refresh),
             BuildProjectInfo(project, resolvedProjectPath),
             ToUserManagementSummary(project),

@@ -181,7 +181,7 @@ public sealed partial class ProjectReadService
                             "LDAP passwords are never returned; use ldap_password_configured to detect whether one is stored.",
                             "This tool reads saved configuration only and does not query LDAP/Active Directory."
                         },
-                        discoveryHint: true),
+                        true),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToUserManagementSummary(project),
                     ToActiveDirectoryImportModeInfos(),
@@ -517,7 +517,7 @@ public sealed partial class ProjectReadService
                             "Passwords are never returned. Set passwords only through create/update write-only parameters.",
                             "The user-management-disabled flag is reported but not changed by this read tool."
                         },
-                        discoveryHint: true),
+                        true),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToUserManagementSummary(project),
                     users.Length,
@@ -558,7 +558,7 @@ public sealed partial class ProjectReadService
                             "The list does not expose Active Directory import configuration details.",
                             "Groups with users or permissions are intentionally not deleted by the delete tool."
                         },
-                        discoveryHint: true),
+                        true),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToUserManagementSummary(project),
                     groups.Length,
@@ -615,7 +615,7 @@ public sealed partial class ProjectReadService
                         {
                             "This only toggles the project flag; it does not create users, groups, permissions, pages, build output, or publish files."
                         },
-                        discoveryHint: false),
+                        false),
                     new AutomationMutationInfo(
                         "update_user_management_settings",
                         changedFields.Count > 0,

@@ -174,14 +174,12 @@ public sealed partial class ProjectReadService
             return new ArticleMutationResult(
                AutomationServerDiscovery.CreateMetadata(
                   "zp_article_create",
-                  note: "A new article was created with the requested article style and default field values from that style.",
-                  suggestedNextToolCalls:
+                  "A new article was created with the requested article style and default field values from that style.",
                   [
                      "Call zp_page_content_structure_get to refresh the page's layout structure.",
                      "Call zp_page_articles_list to refresh the page's flat page article list.",
                      "Use the returned article.id for zp_article_update, zp_article_move, zp_article_values_update, or zp_article_delete."
                   ],
-                  nextOperationSuggestions:
                   [
                      "zp_page_areas_list",
                      "zp_page_content_structure_get",
@@ -192,7 +190,6 @@ public sealed partial class ProjectReadService
                      "zp_article_delete",
                      "zp_usage_guide"
                   ],
-                  warnings:
                   [
                      "This tool creates default article data only; use zp_article_values_update for raw field-value edits.",
                      "When paragraphColumnId is omitted, a suitable container/paragraph/column structure is created if needed."
@@ -261,14 +258,12 @@ public sealed partial class ProjectReadService
             return new ArticleMutationResult(
                AutomationServerDiscovery.CreateMetadata(
                   "zp_article_update",
-                  note: "The requested article metadata was updated. Omitted optional fields were left unchanged.",
-                  suggestedNextToolCalls:
+                  "The requested article metadata was updated. Omitted optional fields were left unchanged.",
                   [
                      "Call zp_page_articles_list to refresh the page's article list.",
                      "Use zp_article_values_update when raw article field values must be changed."
                   ],
-                  nextOperationSuggestions: ["zp_page_articles_list", "zp_article_move", "zp_article_delete", "zp_usage_guide"],
-                  warnings:
+                  ["zp_page_articles_list", "zp_article_move", "zp_article_delete", "zp_usage_guide"],
                   [
                      "This tool changes article metadata only; it does not edit article field values/body content."
                   ]),
@@ -358,15 +353,13 @@ public sealed partial class ProjectReadService
             return new ArticleMutationResult(
                AutomationServerDiscovery.CreateMetadata(
                   "zp_article_move",
-                  note: "The requested article position and optional target paragraph column were updated.",
-                  suggestedNextToolCalls:
+                  "The requested article position and optional target paragraph column were updated.",
                   [
                      "Call zp_page_content_structure_get to refresh the page's layout structure.",
                      "Call zp_page_articles_list to refresh the flat page article order.",
                      "Use zp_article_update if metadata changes are also needed."
                   ],
-                  nextOperationSuggestions: ["zp_page_content_structure_get", "zp_page_articles_list", "zp_article_update", "zp_usage_guide"],
-                  warnings:
+                  ["zp_page_content_structure_get", "zp_page_articles_list", "zp_article_update", "zp_usage_guide"],
                   [
                      "This tool does not automatically renumber sibling articles; pass the intended position explicitly."
                   ]),
