@@ -428,7 +428,7 @@ public sealed partial class ProjectReadService
                     projectInfo = OpenProject(
                         resolvedProjectPath!,
                         ReadOnlyMode.ReadOnly,
-                        buildProjectInfo: (project, resolvedProjectPath) => BuildProjectInfo(project, resolvedProjectPath));
+                        (project, resolvedProjectPath) => BuildProjectInfo(project, resolvedProjectPath));
                 }
             }
             finally
