@@ -125,11 +125,11 @@ public sealed partial class ProjectReadService
                     },
                     false),
                 new AutomationMutationInfo(
-                    Operation: "import_project_favicons",
-                    Applied: true,
-                    AffectedAreas: affectedAreas.Distinct().ToArray(),
-                    Warnings: warnings,
-                    Refresh: refresh),
+                    "import_project_favicons",
+                    true,
+                    affectedAreas.Distinct().ToArray(),
+                    warnings,
+                    refresh),
                 BuildProjectInfo(project, resolvedProjectPath),
                 new ProjectFaviconsImportInfo(
                     SourceImageFilePath: sourceFile.FullName,
@@ -464,11 +464,11 @@ public sealed partial class ProjectReadService
                     new[] { "Omitted optional values are left unchanged; pass an empty string to clear string fields.", "The tool stores metadata only; build/publish remain explicit separate steps." },
                     false),
                 new AutomationMutationInfo(
-                    Operation: "update_project_folder_settings",
-                    Applied: changedFields.Count > 0,
-                    AffectedAreas: changedFields,
-                    Warnings: warnings,
-                    Refresh: refresh),
+                    "update_project_folder_settings",
+                    changedFields.Count > 0,
+                    changedFields,
+                    warnings,
+                    refresh),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToPageInfo(projectFolder),
                 ToProjectFolderSettingsInfo(project, projectFolder));

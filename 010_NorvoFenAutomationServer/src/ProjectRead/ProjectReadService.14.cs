@@ -662,11 +662,11 @@ public sealed partial class ProjectReadService
                     ],
                     false),
                 new AutomationMutationInfo(
-                    operation: "update_project_layout",
-                    changed: changedFields.Count > 0,
-                    changedFields: changedFields.Distinct().ToArray(),
-                    warnings: warnings,
-                    refresh: refreshInfo),
+                    "update_project_layout",
+                    changedFields.Count > 0,
+                    changedFields.Distinct().ToArray(),
+                    warnings,
+                    refreshInfo),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToProjectLayoutSelectionInfo(project));
         });

@@ -1012,8 +1012,8 @@ public sealed partial class ProjectReadService
                     }),
                 new AutomationMutationInfo(
                     "repair_project_dependencies",
-                    MutationApplied: true,
-                    RefreshedLayerIds: new[]
+                    true,
+                    new[]
                     {
                         "Layout/Current",
                         "Layout/Shared",

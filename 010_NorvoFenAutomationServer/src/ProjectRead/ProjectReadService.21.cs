@@ -63,7 +63,7 @@ public sealed partial class ProjectReadService
                             "Configure publish settings before calling zp_publish_website.",
                             "Call zp_publish_preflight_check for readiness and zp_build_website when local output should be current."
                         },
-                        followUpTools: new[]
+                        new[]
                         {
                             "zp_publish_settings_get",
                             "zp_publish_settings_update",
@@ -139,7 +139,7 @@ public sealed partial class ProjectReadService
                         "Run zp_build_website first when generated output must reflect recent changes.",
                         "Call zp_publish_website or zp_publish_website_start with confirmPublishUpload=true only after the plan is acceptable."
                     },
-                    followUpTools: new[]
+                    new[]
                     {
                         "zp_publish_preflight_check",
                         "zp_build_website",

@@ -114,11 +114,11 @@ public sealed partial class ProjectReadService
                     "Options or values that are already used by variants are not deleted by these tools."
                 }),
             Mutation: new AutomationMutationInfo(
-                name: operation,
-                changed: changed,
-                changed_fields: changedFields,
-                warnings: warningList,
-                auto_refresh: autoRefresh),
+                operation,
+                changed,
+                changedFields,
+                warningList,
+                autoRefresh),
             Project: BuildProjectInfo(project, resolvedProjectPath),
             Shop: ToShopStateInfo(project),
             Article: article,

@@ -208,11 +208,11 @@ public sealed partial class ProjectReadService
                 ],
                 false),
             new AutomationMutationInfo(
-                Operation: operation,
-                Changed: changed,
-                ChangedFields: changedFields,
-                Warnings: warningsList,
-                OutputRefresh: outputRefresh),
+                operation,
+                changed,
+                changedFields,
+                warningsList,
+                outputRefresh),
             BuildProjectInfo(project, resolvedProjectPath),
             ToShopStateInfo(project),
             text);

@@ -199,11 +199,11 @@ public sealed partial class ProjectReadService
         return new ProjectBackupRestoreResult(
             Metadata: metadata,
             Mutation: new AutomationMutationInfo(
-                Operation: "restore_project_backup_to_folder",
-                PersistedProjectChange: true,
-                ChangedAreas: ["DestinationFolder"],
-                PartiallyPersistedAreas: warnings,
-                Refresh: CreateProjectCreationRefreshInfo(
+                "restore_project_backup_to_folder",
+                true,
+                ["DestinationFolder"],
+                warnings,
+                CreateProjectCreationRefreshInfo(
                     "Ein Projekt-Backup wurde in einen neuen Ordner wiederhergestellt. Rufe zp_project_info mit restore.destination_folder_path oder einem gefundenen .zpproject-Pfad auf und starte zp_build_website, wenn Output aus dem Restore neu erzeugt werden soll.",
                     true,
                     false,
@@ -323,11 +323,11 @@ public sealed partial class ProjectReadService
             return new ProjectBackupCreateResult(
                 Metadata: metadata,
                 Mutation: new AutomationMutationInfo(
-                    Operation: "create_project_backup",
-                    PersistedProjectChange: true,
-                    ChangedAreas: ["BackupFile"],
-                    PartiallyPersistedAreas: [],
-                    Refresh: null),
+                    "create_project_backup",
+                    true,
+                    ["BackupFile"],
+                    [],
+                    null),
                 Project: BuildProjectInfo(project, resolvedProjectPath),
                 Backup: new ProjectBackupInfo(
                     backupFile.FullName,
@@ -458,11 +458,11 @@ public sealed partial class ProjectReadService
             return new BranchContentExportCreateResult(
                 Metadata: metadata,
                 Mutation: new AutomationMutationInfo(
-                    Operation: "create_branch_content_export",
-                    PersistedProjectChange: true,
-                    ChangedAreas: ["ExportPackage"],
-                    PartiallyPersistedAreas: [],
-                    Refresh: null),
+                    "create_branch_content_export",
+                    true,
+                    ["ExportPackage"],
+                    [],
+                    null),
                 Project: BuildProjectInfo(project, resolvedProjectPath),
                 Export: new BranchContentExportInfo(
                     DestinationFolderPath: destinationFolder.FullName,
@@ -616,11 +616,11 @@ public sealed partial class ProjectReadService
             return new BranchContentImportMutationResult(
                 Metadata: metadata,
                 Mutation: new AutomationMutationInfo(
-                    Operation: "import_branch_content_replace",
-                    PersistedProjectChange: true,
-                    ChangedAreas: ["Pages", "Articles", "Attributes", "ImageAssets", "FileAssets"],
-                    PartiallyPersistedAreas: warnings,
-                    Refresh: refresh),
+                    "import_branch_content_replace",
+                    true,
+                    ["Pages", "Articles", "Attributes", "ImageAssets", "FileAssets"],
+                    warnings,
+                    refresh),
                 Package: packageInfo,
                 Project: projectInfo,
                 BuildProjectInfo(project, resolvedProjectPath),

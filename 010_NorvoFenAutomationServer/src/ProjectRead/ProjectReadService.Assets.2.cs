@@ -154,7 +154,7 @@ public sealed partial class ProjectReadService
                     new[] { "zp_assets_list", "zp_asset_usages_get", "zp_project_info", "zp_usage_guide" },
                     new[] { "Deletion is permanent in this automation layer, does not move the asset into the UI recycler, and does not automatically block on usage references." },
                     false),
-                new AutomationMutationInfo("delete_asset", changed: true, changedFields: new[] { "Asset", "File" }, warnings: warnings, refresh: deletedRefresh),
+                new AutomationMutationInfo("delete_asset", true, new[] { "Asset", "File" }, warnings, deletedRefresh),
                 BuildProjectInfo(project, resolvedProjectPath),
                 null,
                 deletedAsset);
@@ -270,7 +270,7 @@ public sealed partial class ProjectReadService
                 new[] { "zp_assets_list", "zp_asset_usages_get", "zp_asset_export", "zp_asset_categories_list", "zp_asset_delete", "zp_usage_guide" },
                 new[] { "This tool edits metadata and category assignment only; it does not replace the physical file content." },
                 false),
-            new AutomationMutationInfo("update_asset", changed: changedFields.Count > 0, changedFields: changedFields, warnings: warnings, refresh: refresh),
+            new AutomationMutationInfo("update_asset", changedFields.Count > 0, changedFields, warnings, refresh),
             BuildProjectInfo(project, resolvedProjectPath),
             asset,
             null);

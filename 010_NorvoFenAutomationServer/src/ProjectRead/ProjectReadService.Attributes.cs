@@ -427,7 +427,7 @@ public sealed partial class ProjectReadService
                 new[] { "zp_attributes_list", "zp_page_effective_attributes_get", "zp_pages_list", "zp_usage_guide" },
                 new[] { "Template attributes are read-only; create project/page attributes to override them.", "Attribute changes affect rendering but do not build or publish output automatically." },
                 readOnly),
-            new AutomationMutationInfo(operation, changed: changed, changedFields: changedFields, warnings: warningList, refresh: refresh),
+            new AutomationMutationInfo(operation, changed, changedFields, warningList, refresh),
             BuildProjectInfo(project, resolvedProjectPath),
             attribute is null ? null : ToAttributeInfo(attribute, GetAttributeListSource(attribute)),
             deletedAttribute);

@@ -216,7 +216,7 @@ public sealed partial class ProjectReadService
                             "Stored CSS strings are applied by generated output according to their configured CSS application type. This tool does not build output or publish."
                         ],
                         false),
-                    new AutomationMutationInfo("update_page_layout_settings", changed.Count > 0, changed.Distinct().ToArray(), ruleRefresh: refresh),
+                    new AutomationMutationInfo("update_page_layout_settings", changed.Count > 0, changed.Distinct().ToArray(), [], refresh),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToPageInfo(page),
                     GetPageCssInfo(page),
@@ -342,7 +342,7 @@ public sealed partial class ProjectReadService
                             "This tool edits stored page metadata only. It does not run the SEO checker, create redirects, build output, or publish."
                         ],
                         false),
-                    new AutomationMutationInfo("update_page_seo", changed.Count > 0, changed.Distinct().ToArray(), ruleRefresh: refresh),
+                    new AutomationMutationInfo("update_page_seo", changed.Count > 0, changed.Distinct().ToArray(), [], refresh),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToPageInfo(page),
                     ToPageSeoInfo(page));

@@ -64,11 +64,11 @@ public sealed partial class ProjectReadService
                         "This tool changes the activation flag only. It does not build local output, publish files, or fill the rewrite history table that the desktop UI may fill on first activation.",
                     }),
                 changes: new AutomationMutationInfo(
-                    operation: "update_project_url_rewriting",
-                    changed: updatedProperties.Count > 0,
-                    updatedProperties: updatedProperties,
-                    requestedMissingProperties: requestedMissingProperties,
-                    refresh: refresh),
+                    "update_project_url_rewriting",
+                    updatedProperties.Count > 0,
+                    updatedProperties,
+                    requestedMissingProperties,
+                    refresh),
                 project: BuildProjectInfo(project, resolvedProjectPath),
                 urlRewriting: ToProjectUrlRewritingInfo(project));
         });
@@ -166,11 +166,11 @@ public sealed partial class ProjectReadService
                         "It does not build local output or publish files.",
                     }),
                 changes: new AutomationMutationInfo(
-                    operation: "fill_initial_url_rewriting_records",
-                    changed: updatedProperties.Count > 0,
-                    updatedProperties: updatedProperties,
-                    requestedMissingProperties: requestedMissingProperties,
-                    refresh: refresh),
+                    "fill_initial_url_rewriting_records",
+                    updatedProperties.Count > 0,
+                    updatedProperties,
+                    requestedMissingProperties,
+                    refresh),
                 project: BuildProjectInfo(project, resolvedProjectPath),
                 urlRewriting: ToProjectUrlRewritingInfo(project),
                 pageRecordsFilled: pageRecordsFilled,
