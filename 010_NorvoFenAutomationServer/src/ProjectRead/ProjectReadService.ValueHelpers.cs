@@ -130,4 +130,57 @@ public sealed partial class ProjectReadService
         };
 
     private static int CountXmlNodes(XmlNode root, string xpath) => root.SelectNodes(xpath)?.Count ?? 0;
+
+    /// <summary>The attribute's value, or null when the node has no such attribute.</summary>
+    private static string? ReadXmlAttribute(XmlNode node, string attributeName) =>
+        node.Attributes?[attributeName]?.Value;
+
+    /// <summary>A CSS class or inline CSS value: trimmed, null when blank.</summary>
+    private static string? NormalizeOptionalCssValue(string? value) => NormalizeOptional(value);
+
+    private static string EnsureTrailingDirectorySeparator(string path) =>
+        Path.EndsInDirectorySeparator(path) ? path : path + Path.DirectorySeparatorChar;
+
+    /// <summary>Whether both stand for the same folder (full paths; case-insensitive on Windows).</summary>
+    private static bool AreSameDirectory(DirectoryInfo? first, DirectoryInfo? second) =>
+        first is not null && second is not null
+        && string.Equals(
+            Path.TrimEndingDirectorySeparator(Path.GetFullPath(first.FullName)),
+            Path.TrimEndingDirectorySeparator(Path.GetFullPath(second.FullName)),
+            OperatingSystem.IsWindows() ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+
+    /// <summary>Whether the folder is the parent folder itself or lies below it.</summary>
+    private static bool IsSameOrChildDirectory(DirectoryInfo parent, DirectoryInfo folder) =>
+        AreSameDirectory(parent, folder)
+        || Path.GetFullPath(folder.FullName).StartsWith(
+            EnsureTrailingDirectorySeparator(Path.GetFullPath(parent.FullName)),
+            OperatingSystem.IsWindows() ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+
+    /// <summary>The folder of the named argument (environment variables expanded); it must exist.</summary>
+    private static DirectoryInfo ResolveExistingDirectory(string? path, string parameterName)
+    {
+        var folder = new DirectoryInfo(Environment.ExpandEnvironmentVariables(NormalizeRequired(path, parameterName)));
+        if (!folder.Exists)
+        {
+            throw new DirectoryNotFoundException($"Der Ordner „{folder.FullName}“ ({parameterName}) existiert nicht.");
+        }
+
+        return folder;
+    }
+
+    /// <summary>Number and total size of all files in the folder and its sub-folders.</summary>
+    private static (int FileCount, long TotalBytes) GetDirectoryStats(DirectoryInfo folder)
+    {
+        var files = folder.EnumerateFiles("*", SearchOption.AllDirectories).ToList();
+        return (files.Count, files.Sum(file => file.Length));
+    }
+
+    /// <summary>
+    /// The folders, caches and backend the core is opened with; a given packaging folder (the
+    /// tools' packagingFolderPath) replaces the one found beside the program.
+    /// </summary>
+    private static AutomationFolderEnvironment CreateFolderEnvironment(string? packagingFolderPath) =>
+        new(packagingFolderPath: string.IsNullOrWhiteSpace(packagingFolderPath)
+            ? null
+            : new DirectoryInfo(Environment.ExpandEnvironmentVariables(packagingFolderPath.Trim())));
 }
