@@ -747,7 +747,7 @@ public sealed class AutomationJobService
     private static AutomationJobPollingInfo CreatePollingInfo()
     {
         return new AutomationJobPollingInfo(
-            statusTool: "zp_automation_job_get",
+            StatusTool: "zp_automation_job_get",
             cancelTool: "zp_automation_job_cancel",
             listTool: "zp_automation_jobs_list",
             recommendedPollIntervalSeconds: 2,

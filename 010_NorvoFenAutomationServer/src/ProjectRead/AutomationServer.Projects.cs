@@ -435,7 +435,7 @@ namespace NorvoFen.AutomationServer.ProjectRead
             });
 
             return new ProjectVisualRegressionResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_project_visual_regression_compare",
                     "Creates a current page screenshot and compares it with a baseline PNG using pixel-level visual regression metrics.",
                     [

@@ -55,7 +55,7 @@ public sealed partial class ProjectReadService
                 warnings.Add("Es ist keine Publishing-Konfiguration vorhanden; ein echter Publish würde abbrechen.");
                 var emptyPlan = CreateEmptyPublishDryRunPlan(publishMode, selectedOutputFlavor, outputFolder, warnings, maxJobs);
                 return new PublishDryRunResult(
-                    metadata: AutomationServerDiscovery.CreateMetadata(
+                    Metadata: AutomationServerDiscovery.CreateMetadata(
                         "zp_publish_dry_run",
                         "Builds a publish plan without running the publish engine, uploading files, testing the connection, or building local output.",
                         new[]
@@ -125,7 +125,7 @@ public sealed partial class ProjectReadService
                 : null;
 
             return new PublishDryRunResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_publish_dry_run",
                     "Builds the runtime publish job plan without running the publish engine, uploading files, testing the connection, or building local output.",
                     new[]
@@ -278,7 +278,7 @@ public sealed partial class ProjectReadService
             return new[]
             {
                 new PublishDryRunJobEnvelope(
-                    category: "non_page",
+                    Category: "non_page",
                     id: -1,
                     operationType: PublishFileOperationType.Copy.ToString(),
                     relativePath: null,
@@ -307,7 +307,7 @@ public sealed partial class ProjectReadService
     private static PublishDryRunJobEnvelope CreatePublishDryRunJobEnvelope(PublishFileOperationJobInfo job, string category)
     {
         return new PublishDryRunJobEnvelope(
-            category: category,
+            Category: category,
             id: job.ID,
             operationType: job.OperationType.ToString(),
             relativePath: NormalizeOptionalText(job.RelativePath),
@@ -336,7 +336,7 @@ public sealed partial class ProjectReadService
         var remoteRelativePath = GetRemoteRelativePath(outputFolder, job.AbsolutePath);
 
         return new PublishDryRunJobInfo(
-            category: job.Category,
+            Category: job.Category,
             id: job.Id,
             operationType: job.OperationType,
             relativePath: job.RelativePath,

@@ -208,7 +208,7 @@ private static ShopDiscountMutationResult CreateShopDiscountMutationResult(
         var resultWarnings = warnings.ToList();
         var refresh = MarkShopOutputDirtyForAutomation(project, changed, resultWarnings, "Shop-Gutscheine wurden per AutomationServer geändert.");
         return new ShopDiscountMutationResult(
-            metadata: AutomationServerDiscovery.CreateMetadata(
+            Metadata: AutomationServerDiscovery.CreateMetadata(
                 toolName,
                 usageHint,
                 [
@@ -428,7 +428,7 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
                 PublishStateService.RemoveShopDeployedState(project, NorvoFen.RuntimeBusinessLogic.Project.ProjectsDetailsKeys.ShopPreviewDeployedValue, NorvoFen.RuntimeBusinessLogic.GuiContracts.Output.ShopDeploySection.Html);
             }
             return new ShopHeadstartArticlesImportResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_import_shop_headstart_articles",
                     "Article models from a Headstart sales-set ZIP archive can be imported into the current shop project.",
                     ["Run a shop build/render tool if generated output must reflect imported articles."],
@@ -524,7 +524,7 @@ public ShopRemoteDataExportCreateResult CreateShopRemoteDataExport(
             var worksheetNames = ReadExcelWorksheetNames(destinationFile);
 
             return new ShopRemoteDataExportCreateResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_remote_data_export_create",
                     "An Excel export was downloaded from the published shop backend. This is the explicit online data path for remote shop orders/customers.",
                     [
@@ -603,7 +603,7 @@ public ShopRemoteBackendSessionCreateResult CreateShopRemoteBackendSession(
                 || ContainsTokenParameter(export.StockManagementOverviewUrl);
 
             return new ShopRemoteBackendSessionCreateResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_remote_backend_session_create",
                     "A temporary authenticated shop backend session URL was created through the existing runtime backend API.",
                     [

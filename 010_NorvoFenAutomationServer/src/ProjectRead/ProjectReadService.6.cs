@@ -395,7 +395,7 @@ public sealed partial class ProjectReadService
                     controller.WantExtraMenu,
                     controller.WantLanguageMenu,
                     controller.CanLanguageMenu,
-                    configuredItemCount: items.Count(static item => item.IsConfigured),
+                    ConfiguredItemCount: items.Count(static item => item.IsConfigured),
                     items);
 
                 return result;
@@ -508,7 +508,7 @@ public sealed partial class ProjectReadService
                     controller.WantExtraMenu,
                     controller.WantLanguageMenu,
                     controller.CanLanguageMenu,
-                    configuredItemCount: resolvedItems.Count(static item => item.IsConfigured),
+                    ConfiguredItemCount: resolvedItems.Count(static item => item.IsConfigured),
                     resolvedItems);
             });
     }

@@ -205,7 +205,7 @@ public sealed partial class ProjectReadService
 
         return new ArticleGroupInfo(
             Name: group.Name,
-            UIName: group.UIName,
+            UiName: group.UIName,
             UINameIntelligent: group.UINameIntelligent,
             FolderNameIntelligent: group.FolderNameIntelligent,
             LoadedFromJsonFolderPath: group.LoadedFromJsonFolderPath,

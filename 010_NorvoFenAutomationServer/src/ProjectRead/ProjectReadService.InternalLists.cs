@@ -99,7 +99,7 @@ public sealed partial class ProjectReadService
 						effects.Count > 0,
 						effects,
 						warnings),
-					scope: parsedScope.ToString().ToLowerInvariant(),
+					Scope: parsedScope.ToString().ToLowerInvariant(),
 					requestedIds: requestedIds.ToArray(),
 					before: before.Summary,
 					after: after.Summary,

@@ -345,7 +345,7 @@ public sealed partial class ProjectReadService
                     warnings,
                     refreshedPages),
                 BuildProjectInfo(project, resolvedProjectPath),
-                page: null,
+                Page: null,
                 deletedPage: deletedPage);
         });
     }

@@ -43,7 +43,7 @@ public sealed partial class ProjectReadService
                 : null;
 
             return new ProjectUrlRewritingMutationResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_project_url_rewriting_update",
                     "The Apache URL rewriting flag was updated through SettingsDynamic.",
                     new[]
@@ -142,7 +142,7 @@ public sealed partial class ProjectReadService
                 : null;
 
             return new ProjectUrlRewritingInitialFillMutationResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_project_url_rewriting_initial_fill",
                     "The URL rewrite history table was filled once through the runtime page-change controller when needed.",
                     new[]
@@ -357,7 +357,7 @@ public sealed partial class ProjectReadService
             {
                 var now = DateTime.UtcNow;
                 return new PublishConnectionTestResult(
-                    metadata: AutomationServerDiscovery.CreateMetadata(
+                    Metadata: AutomationServerDiscovery.CreateMetadata(
                         "zp_publish_connection_test",
                         "Use this result to see that no publish destination is currently configured.",
                         new[]
@@ -431,7 +431,7 @@ public sealed partial class ProjectReadService
 
             var finished = DateTime.UtcNow;
             return new PublishConnectionTestResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_publish_connection_test",
                     "The saved publish destination was tested through the runtime connection-test controller.",
                     new[]
@@ -578,7 +578,7 @@ public sealed partial class ProjectReadService
         Exception? error)
     {
         return new PublishFolderBrowseResult(
-            metadata: AutomationServerDiscovery.CreateMetadata(
+            Metadata: AutomationServerDiscovery.CreateMetadata(
                 "zp_publish_folder_browse",
                 "Use this result to inspect child folders of the configured publish destination before changing serverFolder or publishing.",
                 new[]

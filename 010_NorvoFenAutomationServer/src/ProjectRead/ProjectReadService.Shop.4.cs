@@ -178,7 +178,7 @@ public sealed partial class ProjectReadService
             var returnedOrders = orders.Take(normalizedMaxResults).ToArray();
 
             return new ShopRemoteOrdersListResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_remote_orders_list",
                     "Remote shop orders were read directly from the published shop backend as structured JSON rows.",
                     new[]
@@ -230,7 +230,7 @@ public sealed partial class ProjectReadService
             var completedAtUtc = DateTime.UtcNow;
 
             return new ShopRemoteOrderResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_remote_order_get",
                     "One remote shop order was read directly from the published shop backend, including positions and backend events.",
                     new[]
@@ -283,7 +283,7 @@ public sealed partial class ProjectReadService
             var returnedAccounts = accounts.Take(normalizedMaxResults).ToArray();
 
             return new ShopRemoteAccountsListResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_remote_accounts_list",
                     "Remote shop customer accounts were read directly from the published shop backend as structured JSON rows.",
                     new[]
@@ -333,7 +333,7 @@ public sealed partial class ProjectReadService
             var completedAtUtc = DateTime.UtcNow;
 
             return new ShopRemoteAccountResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_remote_account_get",
                     "One remote shop customer account was read directly from the published shop backend.",
                     new[]
