@@ -1,4 +1,5 @@
 using System.Configuration;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 using System.Globalization;
 using System.Net;
 using System.Text.Encodings.Web;

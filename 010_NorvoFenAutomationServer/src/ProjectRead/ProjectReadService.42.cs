@@ -7,6 +7,7 @@ using ModelContextProtocol;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.BackendRuntime;
 using NorvoFen.CommonInterfaces;
+using LogLevel = NorvoFen.CommonInterfaces.LogLevel;
 using NorvoFen.RuntimeBase.Logging;
 using NorvoFen.RuntimeBase.Paths;
 using SyvaZa;
