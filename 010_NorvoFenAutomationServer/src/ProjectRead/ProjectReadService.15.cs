@@ -12,12 +12,9 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Logo;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
-using NorvoFen.RuntimeBusinessLogic.ProjectDependencies;
-using NorvoFen.RuntimeBusinessLogic.ProjectDependencies.Results;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Backup;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBase.Images;
@@ -174,7 +171,7 @@ public sealed partial class ProjectReadService
             }
             FileInfo? sourceFile = null;
             Size sourceSize = Size.Empty;
-            bool hasLayoutLogoItem = !string.IsNullOrWhiteSpace(before.UniqueId);
+            bool hasLayoutLogoItem = !string.IsNullOrWhiteSpace(before.LogoUniqueId);
             bool isSvgSource = false;
             // Zero is the caller's way to clear a width or height constraint; the negative values
             // still reach ResolveProjectLogoTargetSize and are rejected there.
@@ -447,7 +444,7 @@ public sealed partial class ProjectReadService
             // "no constraint".
             return new ProjectLogoInfo(
                 resolvedLogoUniqueId,
-                HasLayoutLogoItem: false,
+                LayoutItemFound: false,
                 null,
                 null,
                 0,
@@ -460,7 +457,8 @@ public sealed partial class ProjectReadService
                 null,
                 null,
                 layout?.FolderNameIntelligent,
-                variant?.FolderNameIntelligent);
+                variant?.FolderNameIntelligent,
+                ToAutomationBoolean(GetDirectGlobalAttribute(project, "show_web_logo")));
         }
 
         string? widthUniqueId = logoItem.GetAdditionalPropertyByName("widthUniqueID");
@@ -474,7 +472,7 @@ public sealed partial class ProjectReadService
 
         return new ProjectLogoInfo(
             resolvedLogoUniqueId,
-            HasLayoutLogoItem: true,
+            LayoutItemFound: true,
             logo?.FilePath.FullName,
             logo?.FilePath.Name,
             width,
@@ -487,7 +485,8 @@ public sealed partial class ProjectReadService
             widthUniqueId,
             heightUniqueId,
             layout?.FolderNameIntelligent,
-            variant?.FolderNameIntelligent);
+            variant?.FolderNameIntelligent,
+            ToAutomationBoolean(GetDirectGlobalAttribute(project, "show_web_logo")));
     }
 
     private static string ResolveLogoUniqueId(string? logoUniqueId)
@@ -1013,8 +1012,8 @@ public sealed partial class ProjectReadService
                     }),
                 new AutomationMutationInfo(
                     "repair_project_dependencies",
-                    MutationApplied: true,
-                    RefreshedLayerIds: new[]
+                    true,
+                    new[]
                     {
                         "Layout/Current",
                         "Layout/Shared",

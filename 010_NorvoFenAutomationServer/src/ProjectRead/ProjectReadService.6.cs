@@ -11,46 +11,22 @@ using System.Threading.Tasks;
 using ZetaShortPaths;
 using NorvoFen.AutomationServer.Diagnostics;
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.BackendRuntime.Basics.IO;
-using NorvoFen.RuntimeBusinessLogic.Layouts.ContentElements.Access;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Providers;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Declarations.ControlDeclaration;
-using NorvoFen.RuntimeBusinessLogic.Layouts.ContentElements;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Declarations;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Locator;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
-using NorvoFen.RuntimeBusinessLogic.Layouts.FileStorages;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Core;
-using NorvoFen.RuntimeBusinessLogic.Layouts.MobileFilters;
 using NorvoFen.RuntimeBusinessLogic.Logging;
 using NorvoFen.RuntimeBusinessLogic.Preview;
-using NorvoFen.RuntimeBusinessLogic.Thumbnails;
 using NorvoFen.RuntimeBusinessLogic.Layouts;
-using NorvoFen.RuntimeBusinessLogic.LinkAndPull;
 using NorvoFen.RuntimeBusinessLogic.Persistance;
 using NorvoFen.RuntimeBusinessLogic.Webbing;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Builds;
-using NorvoFen.RuntimeBusinessLogic.Webbing.DataProvisioning;
-using NorvoFen.RuntimeBusinessLogic.Misc.Versioning;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Notifications;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Pages.Heritage;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Pages.VersionInheritance;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Pages.VersionInheritance.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Analytics;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ExtraMenu;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Fingerprints;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.FromDocuments;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Layouting;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Analytics.CloudAnalytics;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Templates;
 using NorvoFen.RuntimeBusinessLogic.Upgrading;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
 using NorvoFen.RuntimeBusinessLogic.Webbing.ProjectStorage;
-using NorvoFen.RuntimeBusinessLogic.Webbing.TagManagement;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 
@@ -413,13 +389,13 @@ public sealed partial class ProjectReadService
                         {
                             "The result returns the six supported runtime slots. Page-level reads include inherited values as resolved by the runtime controller."
                         },
-                        readOnlyHint: true),
+                        true),
                     BuildProjectInfo(project, resolvedProjectPath),
                     page == null ? null : ToPageInfo(page),
                     controller.WantExtraMenu,
                     controller.WantLanguageMenu,
                     controller.CanLanguageMenu,
-                    configuredItemCount: items.Count(static item => item.IsConfigured),
+                    ConfiguredItemCount: items.Count(static item => item.IsConfigured),
                     items);
 
                 return result;
@@ -532,7 +508,7 @@ public sealed partial class ProjectReadService
                     controller.WantExtraMenu,
                     controller.WantLanguageMenu,
                     controller.CanLanguageMenu,
-                    configuredItemCount: resolvedItems.Count(static item => item.IsConfigured),
+                    ConfiguredItemCount: resolvedItems.Count(static item => item.IsConfigured),
                     resolvedItems);
             });
     }
@@ -635,7 +611,7 @@ public sealed partial class ProjectReadService
                             "Rows are limited by maxItemsPerList per list; summary contains total counts and truncated=true when rows were omitted.",
                             "It does not inspect generated output files or remote publish destinations.",
                         },
-                        readOnlyHint: true),
+                        true),
                     snapshot.Project,
                     snapshot.Summary,
                     snapshot.PublishJobs,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Builders.Execution;
 using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
@@ -216,8 +215,8 @@ public sealed partial class ProjectReadService
                         [
                             "Stored CSS strings are applied by generated output according to their configured CSS application type. This tool does not build output or publish."
                         ],
-                        requiresConfirmation: false),
-                    new AutomationMutationInfo("update_page_layout_settings", changed.Count > 0, changed.Distinct().ToArray(), ruleRefresh: refresh),
+                        false),
+                    new AutomationMutationInfo("update_page_layout_settings", changed.Count > 0, changed.Distinct().ToArray(), [], refresh),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToPageInfo(page),
                     GetPageCssInfo(page),
@@ -342,8 +341,8 @@ public sealed partial class ProjectReadService
                         [
                             "This tool edits stored page metadata only. It does not run the SEO checker, create redirects, build output, or publish."
                         ],
-                        requiresConfirmation: false),
-                    new AutomationMutationInfo("update_page_seo", changed.Count > 0, changed.Distinct().ToArray(), ruleRefresh: refresh),
+                        false),
+                    new AutomationMutationInfo("update_page_seo", changed.Count > 0, changed.Distinct().ToArray(), [], refresh),
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToPageInfo(page),
                     ToPageSeoInfo(page));
@@ -605,7 +604,7 @@ public sealed partial class ProjectReadService
                         [
                             "Page-scoped empty values remove the local override and reveal inherited/global values. This tool does not delete image assets, build output, or publish."
                         ],
-                        requiresConfirmation: false),
+                        false),
                     new AutomationMutationInfo(page == null ? "update_global_open_graph" : "update_page_open_graph", changed.Count > 0, changed.Distinct().ToArray(), unmatchedSelectorRulesAfterMutation, refresh),
                     BuildProjectInfo(project, resolvedProjectPath),
                     page == null ? "global" : "page",
