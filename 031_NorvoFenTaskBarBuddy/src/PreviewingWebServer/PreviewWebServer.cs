@@ -603,6 +603,11 @@ namespace NorvoFen.TaskBarBuddy.PreviewingWebServer
         {
             private PreviewWebServer my = null!; // Non-nullable property is uninitialized. Consider declaring as nullable. - false positive
 
+            public PreviewWebServerModule(PreviewWebServer my)
+            {
+                this.my = my;
+            }
+
             public override bool Process(IHttpRequest request, IHttpResponse response, IHttpSession session)
             {
                 try

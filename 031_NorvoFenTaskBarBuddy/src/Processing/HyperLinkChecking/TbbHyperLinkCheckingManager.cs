@@ -247,7 +247,7 @@ namespace NorvoFen.TaskBarBuddy.Processing.HyperLinkChecking
                   ],
                EnvironmentInfo = SafeEnviornmentHelper.GetSafeApplicationEnvironmentInformation()
                };
-            NorvoFenBuddyFunctionCallOutput output = await client.CallFunctionAsync(input);
+            NorvoFenBuddyFunctionCallResult output = await client.CallFunctionAsync(input);
             int interval = ConvertHelper.ToInt32(output.Data.GetValue("LinkCheckIntervalSeconds"), DefaultLinkCheckIntervalSeconds);
             if (interval <= 0)
                {

@@ -193,9 +193,9 @@ internal static class NewsPoller
                         // close reason sends nothing. The REST object and the result are captured
                         // from the worker, and the call runs on the thread that raises the close
                         // action.
-                        if (closeReason == DesktopNotificationCloseReason.UserCrossed
-                            || closeReason == DesktopNotificationCloseReason.UrlClicked
-                            || closeReason == DesktopNotificationCloseReason.Timeout)
+                        if (closeReason == DesktopNotificationCloseReason.UserClickedOnCloseButton
+                            || closeReason == DesktopNotificationCloseReason.UserClickedOnLink
+                            || closeReason == DesktopNotificationCloseReason.Timer)
                         {
                             restAccess.CallFunction
                             (

@@ -236,9 +236,8 @@ namespace NorvoFen.TaskBarBuddy.Processing.TimePlanning
                             // reasons leave them to be shown again by the next scan.
                             switch (closeReason)
                             {
-                                case DesktopNotificationCloseReason.OtherTimeout:
-                                case DesktopNotificationCloseReason.OtherBrowserReload:
-                                case DesktopNotificationCloseReason.UserCliclCloseButton:
+                                case DesktopNotificationCloseReason.Timer:
+                                case DesktopNotificationCloseReason.UserClickedOnCloseButton:
                                     {
                                         new TimePlanningUserNotifyController(localResult.ProjectFolderPath).StoreNotified(localResult.Items);
                                         break;
