@@ -1,9 +1,12 @@
 namespace NorvoFen.RuntimeBusinessLogic.Persistance;
 
 /// <summary>
-/// The host's persistence for a website project. (Part 1 of the core needs none of its members;
-/// the areas that use the system cache add them.)
+/// The host's persistence for a website project.
 /// </summary>
 public interface IPersistanceEnvironment
 {
+    /// <summary>
+    /// The program-wide cache of named values (the preview pages' script caching).
+    /// </summary>
+    ISystemCache SystemCache { get; }
 }
