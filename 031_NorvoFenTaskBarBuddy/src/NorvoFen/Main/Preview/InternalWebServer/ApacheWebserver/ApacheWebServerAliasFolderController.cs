@@ -2082,7 +2082,7 @@ internal sealed class ApacheWebServerAliasFolderController
         string[] pathParts =
             targetFolderPath.Split(
                 separators,
-                StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+                StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).Where(p => p.Length > 0).ToArray(); // TrimEntries: .NET 5 and later only
 
         foreach (string pathPart in pathParts)
         {
