@@ -30,26 +30,19 @@ using NorvoFen.RuntimeBase.Caching;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
-using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Convert;
-using NorvoFen.RuntimeBusinessLogic.Configuration;
-using NorvoFen.RuntimeBusinessLogic.FileLogging;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Gui;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Images;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Prototypes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Locator;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Persistance;
 using NorvoFen.RuntimeBusinessLogic.Preview;
-using NorvoFen.RuntimeBusinessLogic.Rendering.ArticleFiltering;
-using NorvoFen.RuntimeBusinessLogic.Rendering.ArticleSorting;
+using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental.FreewareVersionNotices;
-using NorvoFen.RuntimeBusinessLogic.RuntimeCore;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -67,7 +60,7 @@ namespace NorvoFen.Scheduler.AppHost
 {
 	public sealed class SchedulerHost : RuntimeAppBaseHost, IMessageBoxProvider, IGuiServices, ILogTarget, IExceptionHandler,
 		ICachingEnvironment, IPersistanceEnvironment, IWebEnvironment, IPreviewOutputWebServerEnvironment, ILicensingAppHostConnector, 
-		IBackupEnvironment, IFreewareVersionNoticeFetcher
+		IBackupEnvironment, IFreewareVersionNoticeFetcher, IPhpCheckEnvironment
 	{
 		private CommandLineClientSettingsController _commandLineClientSettingsController;
 
@@ -804,6 +797,17 @@ namespace NorvoFen.Scheduler.AppHost
 		FolderStorageManager IBackupEnvironment.FolderStorageManager
 		{
 			get { return ((IGlobalFolderEnvironment)Current).FolderStorageManager; }
+		}
+
+		#endregion
+		#region IPhpCheckEnvironment
+
+		/// <summary>
+		/// The upgrade hands this host on for the server checks; the addresses are the application's.
+		/// </summary>
+		string IPhpCheckEnvironment.GetOnlineCommandUrl(string command)
+		{
+			return GetOnlineCommandUrl(command);
 		}
 
 		#endregion
