@@ -25,7 +25,7 @@ namespace NorvoFen.TaskBarBuddy.Main
         private const int TickIntervalMilliseconds = 5000;
 
         private readonly NotifyIcon notifyIcon;
-        private readonly Timer workTimer;
+        private readonly System.Windows.Forms.Timer workTimer;
 
         public static MainForm Instance { get; private set; }
 
@@ -53,7 +53,7 @@ namespace NorvoFen.TaskBarBuddy.Main
             };
             notifyIcon.DoubleClick += (_, _) => ProducerMainAppStarter.OpenExistingOrNewNorvoFenInstance();
 
-            workTimer = new Timer { Interval = TickIntervalMilliseconds };
+            workTimer = new System.Windows.Forms.Timer { Interval = TickIntervalMilliseconds };
             workTimer.Tick += workTimer_Tick;
         }
 

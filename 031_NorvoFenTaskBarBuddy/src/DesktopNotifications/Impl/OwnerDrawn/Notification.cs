@@ -126,7 +126,8 @@ namespace NorvoFen.TaskBarBuddy.DesktopNotifications.Impl.OwnerDrawn {
             // notification
             //
             // the form itself can be activated, too
-            m_CurrentForegroundWindow = NativeMethods.GetForegroundWindow();
+            // user32's window functions exist on Windows only (not under Mono's WinForms).
+            if (IsWindows) m_CurrentForegroundWindow = NativeMethods.GetForegroundWindow();
 
             base.Show();
         }
@@ -154,7 +155,7 @@ namespace NorvoFen.TaskBarBuddy.DesktopNotifications.Impl.OwnerDrawn {
         {
             // Until Shown sets m_AllowFocus, activation hands the foreground back to the window
             // captured in Show.
-            if (!m_AllowFocus) {
+            if (!m_AllowFocus && IsWindows) {
                 // Don't accept focus by user
                 NativeMethods.SetForegroundWindow(m_CurrentForegroundWindow);
             }
@@ -189,6 +190,8 @@ namespace NorvoFen.TaskBarBuddy.DesktopNotifications.Impl.OwnerDrawn {
                 m_Animator.Direction = FormAnimator.AnimationDirection.Right;
             }
         }
+
+        private static bool IsWindows => Environment.OSVersion.Platform == PlatformID.Win32NT;
 
         internal static string[] GetAllShowingUniqueIDs() {
             return OpenNotifications.Select((o) => o.UniqueID).ToArray();
