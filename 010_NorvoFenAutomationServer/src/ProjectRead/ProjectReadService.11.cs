@@ -6,17 +6,14 @@ using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.Diagnostics;
 using Zeta.VoyagerLibrary.Core.Tools;
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.AutomationServer.Publishing;
 using ZetaShortPaths;
 using NorvoFen.RuntimeBase;
 using NorvoFen.RuntimeBase.Logging;
-using NorvoFen.RuntimeBusinessLogic.Generator;
 using NorvoFen.RuntimeBusinessLogic.Licensing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Models;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Variables;
@@ -429,7 +426,7 @@ public sealed partial class ProjectReadService
                         "Inherited permissions are included by default but cannot be deleted from the child page.",
                         "PseudoForward is an internal flag and is not exposed as a supported write flag."
                     ],
-                    requiresRebuild: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToPageInfo(page),
                 ToUserPagePermissionFlagInfos(),
@@ -611,7 +608,7 @@ public sealed partial class ProjectReadService
                     "Inherited permissions must be changed on the ancestor page that owns them.",
                     "PseudoForward is not exposed as a supported write flag."
                 ],
-                requiresRebuild: false),
+                false),
             new AutomationMutationInfo(
                 operation,
                 changed,

@@ -1,5 +1,4 @@
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.RuntimeBusinessLogic.Documents;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
@@ -342,7 +341,7 @@ public sealed partial class ProjectReadService
                 [
                     "Template availability depends on local packaging/user template folders visible to the AutomationServer process.",
                 ],
-                skipClientSync: true),
+                true),
             items.Count,
             items);
     }
@@ -634,7 +633,7 @@ public sealed partial class ProjectReadService
                     [
                         "This tool reads URL rewriting settings only; it does not build local output, fill rewrite history tables, or publish files.",
                     ],
-                    skipClientSync: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToProjectUrlRewritingInfo(project)));
     }
