@@ -6,6 +6,7 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBase.Http;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeTaskBarBuddy;
+using NorvoFen.Main.WebAccess;
 
 namespace NorvoFen.TaskBarBuddy.WebAccess
 {
@@ -117,7 +118,7 @@ namespace NorvoFen.TaskBarBuddy.WebAccess
                     url: url,
                     filePath: result.FilePath,
                     cancelable: cancelable,
-                    webProxy: this.WebProxy
+                    proxy: this.WebProxy
                     );
             }
             catch (Exception)
