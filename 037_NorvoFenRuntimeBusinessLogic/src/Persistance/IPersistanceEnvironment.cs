@@ -5,8 +5,6 @@ namespace NorvoFen.RuntimeBusinessLogic.Persistance;
 /// </summary>
 public interface IPersistanceEnvironment
 {
-    /// <summary>
-    /// The program-wide cache of named values (the preview pages' script caching).
-    /// </summary>
+    /// <summary>The host's key/value cache (the preview scripts keep their values in it).</summary>
     ISystemCache SystemCache { get; }
 }

@@ -1,32 +1,30 @@
-using NorvoFen.CommonInterfaces;
-using NorvoFen.RuntimeBase.Caching;
+using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
 
 namespace NorvoFen.RuntimeBusinessLogic.Persistance;
 
 /// <summary>
-/// The system cache over the host's in-memory cache; its keys are kept apart from the host's other
-/// cached values by a prefix.
+/// The system cache of one host (<see cref="IPersistanceEnvironment.SystemCache"/>): the hosts make a
+/// new instance on each access, and every instance for the same host sees the same values, for as
+/// long as the host lives.
 /// </summary>
 public sealed class SystemCache : ISystemCache
 {
-    private const string KeyPrefix = @"system-cache:";
+    private static readonly ConditionalWeakTable<IPersistanceEnvironment, ConcurrentDictionary<string, string?>> Stores = new();
 
-    private readonly ICachingEnvironment _environment;
+    private readonly ConcurrentDictionary<string, string?> _values;
 
-    public SystemCache(ICachingEnvironment environment)
+    public SystemCache(IPersistanceEnvironment environment)
     {
-        _environment = environment;
+        if (environment == null) throw new ArgumentNullException(nameof(environment));
+        _values = Stores.GetValue(environment, _ => new ConcurrentDictionary<string, string?>(StringComparer.Ordinal));
     }
 
-    public string Get(string key) => _environment.MemCacheManager.GetData(KeyPrefix + key) as string;
+    public string? Get(string key, string? fallback) => _values.TryGetValue(key ?? string.Empty, out var value) ? value : fallback;
 
-    public void Set(string key, string value) => _environment.MemCacheManager.SetData(KeyPrefix + key, value);
+    public void Set(string key, string? value) => _values[key ?? string.Empty] = value;
 
-    public void Remove(string key) => _environment.MemCacheManager.InvalidateData(k => k == KeyPrefix + key);
+    public void Remove(string key) => _values.TryRemove(key ?? string.Empty, out _);
 
-    public void ClearCache(string reason)
-    {
-        LogAndTraceHelper.LogInfo($"Clearing system cache: {reason}");
-        _environment.MemCacheManager.InvalidateData(k => k.StartsWith(KeyPrefix, System.StringComparison.Ordinal));
-    }
+    public void ClearCache(string? reason) => _values.Clear();
 }
