@@ -55,15 +55,15 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils.Behaviors
 {
-    public class Behavior { }
+    public partial class Behavior { }
 
     /// <summary>Attaches behaviours to controls; a container component.</summary>
-    public class BehaviorManager : Component
+    public partial class BehaviorManager : Component
     {
         public BehaviorManager() { }
         public BehaviorManager(IContainer container) { container?.Add(this); }
         public List<object> Behaviors { get; } = new();
-        public void Attach<T>(Control control, Action<T> configure = null) where T : new() { var b = new T(); configure?.Invoke(b); Behaviors.Add(b); }
+        public void Attach<T>(Control control, Action<T> configure = null) where T : new() { var b = new T(); configure?.Invoke(b); Behaviors.Add(b); (b as Behavior)?.Attach(control); }
         public void Detach(Control control) { }
     }
 }

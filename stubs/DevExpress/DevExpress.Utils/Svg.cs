@@ -144,7 +144,7 @@ namespace DevExpress.Utils
     using DevExpress.Utils.Svg;
 
     /// <summary>SVG images by index or by name.</summary>
-    public class SvgImageCollection : System.ComponentModel.Component
+    public partial class SvgImageCollection : System.ComponentModel.Component
     {
         private readonly List<(string Name, SvgImage Image)> _items = new();
         public SvgImageCollection() { }

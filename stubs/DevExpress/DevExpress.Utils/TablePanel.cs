@@ -8,7 +8,9 @@ using DevExpress.LookAndFeel;
 
 namespace DevExpress.Utils.Layout
 {
-    public enum TablePanelEntityStyle { Relative, Absolute, AutoSize, Separator, Auto = AutoSize }
+    /// <summary>Size types of rows and columns (AutoSized, Percent and Share are the other names the callers give
+    /// AutoSize and Relative; AbsoluteMinSize is an absolute size that grows to the auto size of its contents).</summary>
+    public enum TablePanelEntityStyle { Relative, Absolute, AutoSize, Separator, AbsoluteMinSize, Auto = AutoSize, AutoSized = AutoSize, Percent = Relative, Share = Relative }
 
     public abstract class TablePanelEntity
     {
@@ -44,7 +46,7 @@ namespace DevExpress.Utils.Layout
     }
 
     /// <summary>Panel with a grid of rows and columns; each child sits in the cell set by SetRow/SetColumn.</summary>
-    public class TablePanel : Panel, ISupportLookAndFeel, ISupportInitialize
+    public class TablePanel : XtraLayoutPanelBase, ISupportLookAndFeel, ISupportInitialize
     {
         public void BeginInit() => SuspendLayout();
         public void EndInit() => ResumeLayout(true);
@@ -56,6 +58,9 @@ namespace DevExpress.Utils.Layout
         {
             Rows = new TablePanelEntityCollection<TablePanelRow>(this);
             Columns = new TablePanelEntityCollection<TablePanelColumn>(this);
+            // As the panel it stood on before: no scrolling unless asked, not a tab stop, transparent colours allowed.
+            AutoScroll = false; TabStop = false;
+            SetStyle(ControlStyles.Selectable, false); SetStyle(ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public TablePanelEntityCollection<TablePanelRow> Rows { get; }
@@ -94,10 +99,12 @@ namespace DevExpress.Utils.Layout
                     case TablePanelEntityStyle.Absolute: sizes[i] = (int)Math.Round(value * DevExpress.Utils.DPI.ControlDpi.Get(this) / 96f); break;
                     case TablePanelEntityStyle.Separator: sizes[i] = (int)Math.Round(20 * DevExpress.Utils.DPI.ControlDpi.Get(this) / 96f); break;
                     case TablePanelEntityStyle.AutoSize:
+                    case TablePanelEntityStyle.AbsoluteMinSize:
                         var index = i;
                         sizes[i] = Controls.Cast<Control>().Where(c => c.Visible && (rows ? GetRow(c) : GetColumn(c)) == index)
                             .Select(c => rows ? c.GetPreferredSize(Size.Empty).Height + c.Margin.Vertical : c.GetPreferredSize(Size.Empty).Width + c.Margin.Horizontal)
                             .DefaultIfEmpty(0).Max();
+                        if (e.Style == TablePanelEntityStyle.AbsoluteMinSize) sizes[i] = Math.Max(sizes[i], (int)Math.Round(value * DevExpress.Utils.DPI.ControlDpi.Get(this) / 96f));
                         break;
                     default: relativeTotal += value; break;
                 }

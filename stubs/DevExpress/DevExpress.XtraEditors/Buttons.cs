@@ -131,7 +131,7 @@ namespace DevExpress.XtraEditors
     public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
 
     /// <summary>Button with a drop-down arrow that shows its DropDownControl (a ContextMenuStrip or a popup).</summary>
-    public class DropDownButton : SimpleButton
+    public partial class DropDownButton : SimpleButton
     {
         public DropDownArrowStyle DropDownArrowStyle { get; set; }
         public object DropDownControl { get; set; }

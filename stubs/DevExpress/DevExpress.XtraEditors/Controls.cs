@@ -12,13 +12,23 @@ namespace DevExpress.XtraEditors
     /// <summary>When an editor shows its NullValuePrompt (most callers name it in this namespace;
     /// EditingString and Focused are the other names the designer files give NullValue and EditorFocused).</summary>
     [Flags]
-    public enum ShowNullValuePromptOptions { Default = 0, NullValue = 1, EmptyValue = 2, EditorFocused = 4, EditorReadOnly = 8, EditingString = NullValue, Focused = EditorFocused }
+    public enum ShowNullValuePromptOptions
+    {
+        Default = 0, NullValue = 1, EmptyValue = 2, EditorFocused = 4, EditorReadOnly = 8, NoPrompt = 16, EditingString = NullValue, Focused = EditorFocused,
+        // the further names the callers give these options
+        EditorActivated = EditorFocused, EditorActive = EditorFocused, EditorEmpty = EmptyValue, EditorHasNoValue = NullValue, EditorInactive = Default,
+        EditorNotFocused = Default, EditorNullValuePromptWhenEmpty = EmptyValue, EditorNullValuePromptWhenFocused = EditorFocused, EditValue = NullValue,
+        EditValueChanged = NullValue, FilteredControlFocused = EditorFocused, ForEditor = Default, ForEmptyValue = EmptyValue, ForFocusedCell = EditorFocused,
+        HintNullValuePromptWhenEmpty = EmptyValue, NoText = EmptyValue, NullText = NullValue, NullValuePrompt = NullValue, OnControlDisabled = EditorReadOnly,
+        OnControlEmpty = EmptyValue, OnEmptyEditor = EmptyValue, OnEmptyEditValueAndFocused = EmptyValue | EditorFocused, OnFocus = EditorFocused,
+        Placeholder = Default, ShowAlways = NullValue | EmptyValue | EditorFocused | EditorReadOnly, ValueIsNull = NullValue
+    }
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, Ellipsis, Combo, SpinUp, SpinDown, SpinRight, SpinLeft, Plus, Minus, Redo, Undo, OK, Delete, Separator, DropDown, Clear, Search }
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor, DisableTextEditing = DisableTextEditor }
     public enum PopupBorderStyles { Default, Simple, Flat, Style3D, NoBorder }
     public enum CheckBoxStyle { Default, Standard, Radio, SvgCheckBox1, SvgRadio1, SvgRadio2, SvgStar1, SvgToggle1, SvgFlag1, SvgHeart1, SvgThumb1, SvgLock1, SvgFlag2, SvgYesNo, SvgCheckBox2 }
     public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
@@ -252,5 +262,5 @@ namespace DevExpress.XtraEditors
 {
     /// <summary>When an editor shows its NullValuePrompt.</summary>
     [Flags]
-    public enum ImageLocation { Default, MiddleLeft, MiddleCenter, MiddleRight, TopCenter, BottomCenter }
+    public enum ImageLocation { Default, MiddleLeft, MiddleCenter, MiddleRight, TopCenter, BottomCenter, TopLeft, Top = TopCenter }
 }

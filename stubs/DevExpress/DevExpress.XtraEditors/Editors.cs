@@ -18,7 +18,7 @@ namespace DevExpress.XtraEditors
 {
     /// <summary>An editor: settings in Properties, a value in EditValue, drawn by its view info and painter.</summary>
     [ToolboxItem(false)]
-    public class BaseEdit : BaseControl, ISupportInitialize
+    public partial class BaseEdit : BaseControl, ISupportInitialize
     {
         void ISupportInitialize.BeginInit() => SuspendLayout();
         void ISupportInitialize.EndInit() => ResumeLayout(true);
@@ -297,7 +297,7 @@ namespace DevExpress.XtraEditors
             get
             {
                 var p = Properties;
-                if (string.IsNullOrEmpty(p.NullValuePrompt) || MaskBox.Focused || base.Focused) return false;
+                if (string.IsNullOrEmpty(p.NullValuePrompt) || p.ShowNullValuePrompt.HasFlag(ShowNullValuePromptOptions.NoPrompt) || MaskBox.Focused || base.Focused) return false;
                 var isNull = EditValue == null || EditValue is DBNull;
                 var isEmpty = EditValue is string s && s.Length == 0;
                 var showForEmpty = p.NullValuePromptShowForEmptyValue || p.ShowNullValuePrompt.HasFlag(ShowNullValuePromptOptions.EmptyValue);
@@ -369,7 +369,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Text editor with buttons; a click on a button raises ButtonClick.</summary>
-    public class ButtonEdit : TextEdit
+    public partial class ButtonEdit : TextEdit
     {
         public override string EditorTypeName => "ButtonEdit";
         public new RepositoryItemButtonEdit Properties => (RepositoryItemButtonEdit)base.Properties;
@@ -385,7 +385,8 @@ namespace DevExpress.XtraEditors
             if (hit?.Button != null && hit.Button.Enabled) PerformClick(hit.Button);
         }
 
-        public void PerformClick(EditorButton button) => Properties.RaiseButtonClick(new ButtonPressedEventArgs(button));
+        public void PerformClick(EditorButton button) => OnClickButton(new EditorButtonObjectInfoArgs(button, Properties.Appearance));
+        protected virtual void OnClickButton(EditorButtonObjectInfoArgs buttonInfo) => Properties.RaiseButtonClick(new ButtonPressedEventArgs(buttonInfo.Button));
 
         protected override void OnMouseMove(MouseEventArgs e) { base.OnMouseMove(e); Invalidate(); }
     }
@@ -400,10 +401,10 @@ namespace DevExpress.XtraEditors
         public event EventHandler Popup { add => Properties.Popup += value; remove => Properties.Popup -= value; }
         public event ClosedEventHandler Closed { add => Properties.Closed += value; remove => Properties.Closed -= value; }
 
-        public virtual void ShowPopup() { if (IsPopupOpen) return; IsPopupOpen = true; OnPopupShown(); Properties.RaisePopup(); }
+        public virtual void ShowPopup() { if (IsPopupOpen || Properties.RaiseQueryPopUp()) return; IsPopupOpen = true; OnPopupShown(); Properties.RaisePopup(); }
         public virtual void ClosePopup() => ClosePopup(PopupCloseMode.Normal);
         public virtual void CancelPopup() => ClosePopup(PopupCloseMode.Cancel);
-        protected virtual void ClosePopup(PopupCloseMode mode) { if (!IsPopupOpen) return; IsPopupOpen = false; OnPopupClosed(mode); PopupWindow = null; Properties.RaiseClosed(new ClosedEventArgs(mode)); }
+        protected virtual void ClosePopup(PopupCloseMode mode) { if (!IsPopupOpen || mode == PopupCloseMode.Normal && Properties.RaiseQueryCloseUp()) return; IsPopupOpen = false; OnPopupClosed(mode); PopupWindow = null; Properties.RaiseClosed(new ClosedEventArgs(mode)); }
         protected virtual void OnPopupShown() { }
         protected virtual void OnPopupClosed(PopupCloseMode mode) { }
 
@@ -583,15 +584,15 @@ namespace DevExpress.XtraEditors
 
     /// <summary>Panel shown as the drop-down of a PopupContainerEdit.</summary>
     [ToolboxItem(false)]
-    public class PopupContainerControl : PanelControl
+    public partial class PopupContainerControl : PanelControl
     {
         public PopupContainerEdit OwnerEdit { get; internal set; }
     }
 
     /// <summary>Editor whose drop-down shows a PopupContainerControl.</summary>
-    public class PopupContainerEdit : PopupBaseEdit
+    public partial class PopupContainerEdit : PopupBaseEdit
     {
-        private ToolStripDropDown _dropDown;
+        private DevExpress.XtraEditors.Popup.PopupContainerForm _popupForm;
         public override string EditorTypeName => "PopupContainerEdit";
         public new RepositoryItemPopupContainerEdit Properties => (RepositoryItemPopupContainerEdit)base.Properties;
         public event QueryResultValueEventHandler QueryResultValue { add => Properties.QueryResultValue += value; remove => Properties.QueryResultValue -= value; }
@@ -603,21 +604,17 @@ namespace DevExpress.XtraEditors
             var control = Properties.PopupControl;
             if (control == null) return;
             control.OwnerEdit = this;
-            _dropDown = new ToolStripDropDown { Padding = System.Windows.Forms.Padding.Empty };
-            _dropDown.Items.Add(new ToolStripControlHost(control) { Margin = System.Windows.Forms.Padding.Empty, Padding = System.Windows.Forms.Padding.Empty });
-            _dropDown.Closed += (s, e) => { if (IsPopupOpen) ClosePopup(PopupCloseMode.Immediate); };
-            PopupWindow = _dropDown;
-            _dropDown.Show(this, new Point(0, Height));
+            var form = new DevExpress.XtraEditors.Popup.PopupContainerForm(this, control);
+            form.FormClosed += (s, e) => { if (_popupForm != s) return; _popupForm.ReleaseControl(); _popupForm = null; if (IsPopupOpen) ClosePopup(PopupCloseMode.Immediate); };
+            _popupForm = form;
+            PopupWindow = form;
+            form.ShowPopup(PointToScreen(new Point(0, Height)));
         }
 
         protected override void OnPopupClosed(PopupCloseMode mode)
         {
             if (mode != PopupCloseMode.Cancel) EditValue = Properties.RaiseQueryResultValue(EditValue);
-            if (_dropDown != null)
-            {
-                foreach (var host in _dropDown.Items.OfType<ToolStripControlHost>().ToList()) { _dropDown.Items.Remove(host); host.Control.Parent = null; }
-                _dropDown.Close(); _dropDown.Dispose(); _dropDown = null;
-            }
+            if (_popupForm != null) { var form = _popupForm; _popupForm = null; form.ReleaseControl(); form.Close(); form.Dispose(); }
         }
     }
 

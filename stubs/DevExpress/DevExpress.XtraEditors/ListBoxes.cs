@@ -202,7 +202,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>List box whose items carry check boxes; a click on the glyph or Space toggles it.</summary>
-    public class BaseCheckedListBoxControl : BaseListBoxControl
+    public partial class BaseCheckedListBoxControl : BaseListBoxControl
     {
         public BaseCheckedListBoxControl() { Items.ListChanged += (s, e) => OnItemsChanged(); }
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();

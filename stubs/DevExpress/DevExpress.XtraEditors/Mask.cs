@@ -49,7 +49,7 @@ namespace DevExpress.XtraEditors.Mask
         }
     }
 
-    public class MaskSettings
+    public partial class MaskSettings
     {
         public string MaskExpression { get; set; }
         public bool UseMaskAsDisplayFormat { get; set; }

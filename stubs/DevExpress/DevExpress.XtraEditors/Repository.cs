@@ -97,7 +97,7 @@ namespace DevExpress.XtraEditors.Repository
         public virtual BaseEdit CreateEditor() => (BaseEdit)Activator.CreateInstance(RegistrationInfo.EditorType);
     }
 
-    public class RepositoryItemTextEdit : RepositoryItem
+    public partial class RepositoryItemTextEdit : RepositoryItem
     {
         private MaskProperties _mask;
         public override string EditorTypeName => "TextEdit";
@@ -121,7 +121,7 @@ namespace DevExpress.XtraEditors.Repository
     public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
     public class ConvertEditValueEventArgs : EventArgs { public object Value { get; set; } public bool Handled { get; set; } }
 
-    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    public partial class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
         public RepositoryItemButtonEdit()
         {
@@ -139,7 +139,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal void RaiseButtonClick(ButtonPressedEventArgs e) { ButtonPressed?.Invoke(OwnerEdit, e); ButtonClick?.Invoke(OwnerEdit, e); }
     }
 
-    public class RepositoryItemPopupBase : RepositoryItemButtonEdit
+    public partial class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
         public RepositoryItemPopupBase() { Buttons.Clear(); Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
         public bool ShowDropDown { get; set; } = true;
@@ -148,7 +148,7 @@ namespace DevExpress.XtraEditors.Repository
         public PopupBorderStyles PopupBorderStyle { get; set; }
         public bool CloseOnOuterMouseClick { get; set; } = true;
         public event EventHandler Popup;
-        public event EventHandler QueryPopUp;
+        public event CancelEventHandler QueryPopUp;
         public event ClosedEventHandler Closed;
         protected internal void RaisePopup() => Popup?.Invoke(OwnerEdit, EventArgs.Empty);
         protected internal void RaiseClosed(ClosedEventArgs e) => Closed?.Invoke(OwnerEdit, e);
@@ -164,7 +164,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal void RaiseSelectedIndexChanged() { SelectedIndexChanged?.Invoke(OwnerEdit, EventArgs.Empty); SelectedValueChanged?.Invoke(OwnerEdit, EventArgs.Empty); }
     }
 
-    public class RepositoryItemDateEdit : RepositoryItemPopupBase
+    public partial class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
         public override string EditorTypeName => "DateEdit";
         public DateTime MinValue { get; set; } = DateTime.MinValue;
@@ -178,11 +178,11 @@ namespace DevExpress.XtraEditors.Repository
         protected internal void RaiseDrawItem(DevExpress.XtraEditors.Calendar.CustomDrawDayNumberCellEventArgs e) => DrawItem?.Invoke(OwnerEdit, e);
     }
 
-    public class DisplayFormat
+    public partial class DisplayFormat
     {
         public string FormatString { get; set; } = string.Empty;
         public FormatType FormatType { get; set; }
-        public string GetDisplayText(object value) => value is IFormattable f && !string.IsNullOrEmpty(FormatString) ? f.ToString(FormatString, null) : value?.ToString() ?? string.Empty;
+        public string GetDisplayText(object value) => value is IFormattable f && !string.IsNullOrEmpty(FormatString) ? f.ToString(FormatString, Format) : value?.ToString() ?? string.Empty;
     }
 
     public enum FormatType { None, Numeric, DateTime, Custom }
@@ -226,10 +226,10 @@ namespace DevExpress.XtraEditors.Repository
         protected internal bool RaiseOpenLink(OpenLinkEventArgs e) { OpenLink?.Invoke(OwnerEdit, e); return e.Handled; }
     }
 
-    public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
+    public partial class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         public override string EditorTypeName => "PopupContainerEdit";
-        public PopupContainerControl PopupControl { get; set; }
+        public PopupContainerControl PopupControl { get => _popupControl; set { _popupControl = value; if (value != null) value.PopupContainerProperties = this; } }
         public bool ShowPopupCloseButton { get; set; }
         public bool PopupSizeable { get; set; } = true;
         public event QueryResultValueEventHandler QueryResultValue;
@@ -250,7 +250,7 @@ namespace DevExpress.XtraEditors.Repository
         protected internal void RaiseItemCheck(DevExpress.XtraEditors.Controls.ItemCheckEventArgs e) => ItemCheck?.Invoke(OwnerEdit, e);
     }
 
-    public class RepositoryItemTokenEdit : RepositoryItemTextEdit
+    public partial class RepositoryItemTokenEdit : RepositoryItemTextEdit
     {
         public override string EditorTypeName => "TokenEdit";
         public TokenEditTokenCollection Tokens { get; } = new TokenEditTokenCollection();
@@ -325,7 +325,7 @@ namespace DevExpress.XtraEditors.Repository
         public int MarqueeWidth { get; set; } = 50;
     }
 
-    public class RepositoryItemTrackBar : RepositoryItem
+    public partial class RepositoryItemTrackBar : RepositoryItem
     {
         public RepositoryItemTrackBar() { BorderStyle = BorderStyles.NoBorder; }
         public override string EditorTypeName => "TrackBarControl";

@@ -14,7 +14,7 @@ namespace DevExpress.XtraEditors
 
     /// <summary>One side of a split container.</summary>
     [ToolboxItem(false)]
-    public class SplitGroupPanel : PanelControl
+    public partial class SplitGroupPanel : PanelControl
     {
         public SplitGroupPanel(SplitContainerControl owner) { Owner = owner; BorderStyle = BorderStyles.NoBorder; }
         public SplitContainerControl Owner { get; }
@@ -91,6 +91,7 @@ namespace DevExpress.XtraEditors
             var size = c.PanelVisibility == SplitPanelVisibility.Both ? GetSplitterSize() : 0;
             var total = c.Horizontal ? bounds.Width : bounds.Height;
             var pos = Math.Max(0, Math.Min(total - size, c.FixedPanel == SplitFixedPanel.Panel2 ? total - size - c.SplitterPosition : c.SplitterPosition));
+            if (c.PanelVisibility == SplitPanelVisibility.Both) pos = Math.Max(Math.Min(c.Panel1.MinSize, total - size), Math.Min(pos, total - size - c.Panel2.MinSize));
             if (c.PanelVisibility == SplitPanelVisibility.Panel1) pos = total;
             if (c.PanelVisibility == SplitPanelVisibility.Panel2) pos = 0;
             if (c.Horizontal)
