@@ -124,7 +124,7 @@ namespace DevExpress.XtraBars
 
     /// <summary>Holds the bars, items and menus of a form and raises ItemClick for all of them.</summary>
     [ProvideProperty("PopupContextMenu", typeof(Control))]
-    public class BarManager : Component, ISupportInitialize, IExtenderProvider, IAppearanceOwner
+    public partial class BarManager : Component, ISupportInitialize, IExtenderProvider, IAppearanceOwner
     {
         private Control _form;
         private int _initCount;
@@ -367,7 +367,7 @@ namespace DevExpress.XtraBars
 
     /// <summary>A command shown by every link to it; raises ItemClick when a link is clicked.</summary>
     [DesignTimeVisible(false), ToolboxItem(false)]
-    public class BarItem : Component, IAppearanceOwner
+    public partial class BarItem : Component, IAppearanceOwner
     {
         private BarItemAppearances appearance;
         private string _caption = string.Empty;
@@ -539,7 +539,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>An item whose links open a list of further links.</summary>
-    public class BarCustomContainerItem : BarItem
+    public partial class BarCustomContainerItem : BarItem
     {
         public BarCustomContainerItem()
         {
@@ -556,7 +556,7 @@ namespace DevExpress.XtraBars
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void AddItems(BarItem[] items) => ItemLinks.AddRange(items);
 
-        protected internal virtual void OnPopup() => Popup?.Invoke(this, EventArgs.Empty);
+        protected internal virtual void OnPopup() { GetItemData?.Invoke(this, EventArgs.Empty); Popup?.Invoke(this, EventArgs.Empty); }
         protected internal virtual void OnCloseUp() => CloseUp?.Invoke(this, EventArgs.Empty);
         protected internal override BarItemLink CreateLink(BarItemLinkCollection links) => new BarCustomContainerItemLink(this);
     }
@@ -631,7 +631,7 @@ namespace DevExpress.XtraBars
 
     /// <summary>A context menu: its links show in a tool strip drop-down at the given point.</summary>
     [ToolboxItem(true)]
-    public class PopupMenu : Component, IAppearanceOwner, ISupportInitialize
+    public partial class PopupMenu : Component, IAppearanceOwner, ISupportInitialize
     {
         private BarManager _manager;
         private ContextMenuStrip _strip;
@@ -676,6 +676,7 @@ namespace DevExpress.XtraBars
             _strip ??= createStrip();
             BarMenuBuilder.Fill(_strip.Items, ItemLinks, this);
             Popup?.Invoke(this, EventArgs.Empty);
+            _manager?.RegisterOpenMenu(_strip);
             _strip.Show(point);
         }
 
@@ -742,7 +743,7 @@ namespace DevExpress.XtraBars
                     if (result is ToolStripMenuItem mi) mi.Checked = check.Checked;
                     else ((ToolStripButton)result).Checked = check.Checked;
                 }
-                if (result is ToolStripMenuItem menuItem) menuItem.ShortcutKeyDisplayString = string.IsNullOrEmpty(item.ShortcutKeyDisplayString) ? item.ItemShortcut.ToString() : item.ShortcutKeyDisplayString;
+                if (result is ToolStripMenuItem menuItem && item.ShowItemShortcut != DefaultBoolean.False) menuItem.ShortcutKeyDisplayString = string.IsNullOrEmpty(item.ShortcutKeyDisplayString) ? item.ItemShortcut.ToString() : item.ShortcutKeyDisplayString;
             }
             result.Text = link.Caption;
             result.Name = item.Name;

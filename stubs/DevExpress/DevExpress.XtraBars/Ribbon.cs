@@ -103,7 +103,7 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl Ribbon { get; }
     }
 
-    public class RibbonQuickAccessToolbar
+    public partial class RibbonQuickAccessToolbar
     {
         internal RibbonQuickAccessToolbar(RibbonControl ribbon) { ItemLinks = new BarItemLinkCollection(ribbon); }
         public BarItemLinkCollection ItemLinks { get; }
@@ -116,7 +116,7 @@ namespace DevExpress.XtraBars.Ribbon
     /// selects its page; a click on an item raises its ItemClick (drop-down items open a menu of their links).
     /// </summary>
     [ToolboxItem(true)]
-    public class RibbonControl : Control, ISupportInitialize
+    public partial class RibbonControl : Control, ISupportInitialize
     {
         private RibbonBarManager _manager;
         private RibbonViewInfo _viewInfo;
@@ -267,6 +267,7 @@ namespace DevExpress.XtraBars.Ribbon
                 var menu = new ContextMenuStrip();
                 BarMenuBuilder.Fill(menu.Items, container.ItemLinks, container);
                 menu.Closed += (s, e) => container.OnCloseUp();
+                Manager.RegisterOpenMenu(menu);
                 menu.Show(this, new Point(info.Bounds.Left, info.Bounds.Bottom));
                 return;
             }
