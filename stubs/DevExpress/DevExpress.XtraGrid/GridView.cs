@@ -163,7 +163,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     /// <summary>The table view: column headers over rows of cells. A click focuses (and selects) a row and raises RowCellClick/RowClick;
     /// arrow, page and home/end keys move the focus; the wheel scrolls.</summary>
-    public class GridView : ColumnView
+    public partial class GridView : ColumnView
     {
         private int _anchorRow = GridControl.InvalidRowHandle;
         private GridHitInfo _downHitInfo;

@@ -10,7 +10,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    public enum GridHitTest { None, Row, RowCell, RowIndicator, Column, ColumnButton, ColumnPanel, EmptyRow, GroupPanel, ColumnEdge }
+    public enum GridHitTest { None, Row, RowCell, RowIndicator, Column, ColumnButton, ColumnPanel, EmptyRow, GroupPanel, ColumnEdge, Footer }
 
     /// <summary>What lies at a point: a header, a row cell, the empty area.</summary>
     public class GridHitInfo
