@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace DevExpress.XtraTreeList.Columns
 {
-    public class TreeListOptionsColumn
+    public partial class TreeListOptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;

@@ -183,7 +183,7 @@ namespace DevExpress.XtraTreeList
 
     public delegate void CustomDrawRowEventHandler(object sender, CustomDrawRowEventArgs e);
 
-    public enum DragInsertPosition { None, AsChild, Before, After }
+    public enum DragInsertPosition { None, AsChild, Before, After, AsChildNode = AsChild }
 
     /// <summary>Drag state over the tree: the dragged node, the node under the cursor and where a drop would insert.</summary>
     public class DXDragEventArgs : EventArgs

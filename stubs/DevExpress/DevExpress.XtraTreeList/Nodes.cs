@@ -8,7 +8,7 @@ using DevExpress.XtraTreeList.Columns;
 namespace DevExpress.XtraTreeList.Nodes
 {
     /// <summary>One node of a tree list: cell values by column index, children, tag, images, expanded/checked/visible state.</summary>
-    public class TreeListNode
+    public partial class TreeListNode
     {
         private readonly List<object> _values = new();
         private bool _expanded;

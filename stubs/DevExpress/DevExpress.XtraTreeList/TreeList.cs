@@ -30,7 +30,7 @@ namespace DevExpress.XtraTreeList
     public enum ShowFilterPanelMode { Default, ShowAlways, Never }
     public enum FilterMode { Default, Standard, Extended, Smart, ParentBranch, EntireBranch, Matches }
 
-    public class TreeListOptionsBehavior
+    public partial class TreeListOptionsBehavior
     {
         public bool Editable { get; set; } = true;
         public bool ImmediateEditor { get; set; } = true;
@@ -66,7 +66,7 @@ namespace DevExpress.XtraTreeList
         public bool ShowAllValuesInCheckedFilterPopup { get; set; } = true;
     }
 
-    public class TreeListOptionsFind
+    public partial class TreeListOptionsFind
     {
         public bool AlwaysVisible { get; set; }
         public bool ShowClearButton { get; set; } = true;
@@ -168,7 +168,7 @@ namespace DevExpress.XtraTreeList
         internal bool CheckBoxesShown => ShowCheckBoxes || CheckBoxStyle != DefaultNodeCheckBoxStyle.Default;
     }
 
-    public class TreeListOptionsSelection
+    public partial class TreeListOptionsSelection
     {
         public bool MultiSelect { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
@@ -261,7 +261,7 @@ namespace DevExpress.XtraTreeList
     }
 
     [ToolboxItem(true)]
-    public class TreeList : BaseControl, ISupportInitialize
+    public partial class TreeList : BaseControl, ISupportInitialize
     {
         private readonly ScrollInfo scrollInfo = new();
         private readonly VScrollBar _vScroll = new() { Visible = false, TabStop = false };

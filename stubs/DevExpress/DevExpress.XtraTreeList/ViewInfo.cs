@@ -8,7 +8,9 @@ using DevExpress.XtraTreeList.ViewInfo;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum HitInfoType { None, Empty, Cell, Button, NodeCheckBox, SelectImage, StateImage, RowIndent, Row, Column, HScrollBar, VScrollBar }
+    /// <summary>What a point of the tree hits (IndentButton, Image and CheckBox are the other names the callers give Button,
+    /// SelectImage and NodeCheckBox).</summary>
+    public enum HitInfoType { None, Empty, Cell, Button, NodeCheckBox, SelectImage, StateImage, RowIndent, Row, Column, HScrollBar, VScrollBar, PreviewButton, RadioButton, RowFooter, RowPreview, IndentButton = Button, Image = SelectImage, CheckBox = NodeCheckBox }
 
     /// <summary>What lies at a point of the tree.</summary>
     public class TreeListHitInfo
