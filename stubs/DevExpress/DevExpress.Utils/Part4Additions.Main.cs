@@ -12,6 +12,8 @@ namespace DevExpress.Utils.Layout
     /// <summary>Base of the layout panels (TablePanel): a scrollable control.</summary>
     public abstract class XtraLayoutPanelBase : DevExpress.XtraEditors.XtraScrollableControl
     {
+        /// <summary>How the panel sizes itself when AutoSize is on (grow only, or grow and shrink).</summary>
+        public AutoSizeMode AutoSizeMode { get => GetAutoSizeMode(); set => SetAutoSizeMode(value); }
     }
 }
 
