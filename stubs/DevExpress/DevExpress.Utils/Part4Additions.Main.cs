@@ -19,6 +19,12 @@ namespace DevExpress.Utils.Layout
 
 namespace DevExpress.Utils
 {
+    public partial class ToolTipController
+    {
+        /// <summary>Corner radius of the tooltip window when Rounded is on.</summary>
+        public int RoundRadius { get; set; } = 7;
+    }
+
     public partial class SvgImageCollection
     {
         /// <summary>The images' names, in the order of their indices.</summary>

@@ -122,6 +122,7 @@ namespace DevExpress.Utils.Layout
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
+            if (Rows == null) return; // a layout the base constructor asks for, before the rows exist
             var area = DisplayRectangle;
             area = new Rectangle(area.X + Padding.Left, area.Y + Padding.Top, Math.Max(0, area.Width - Padding.Horizontal), Math.Max(0, area.Height - Padding.Vertical));
             var columns = Columns.Count == 0 ? new List<TablePanelEntity> { new TablePanelColumn(TablePanelEntityStyle.Relative, 1) } : Columns.Cast<TablePanelEntity>().ToList();
@@ -154,6 +155,7 @@ namespace DevExpress.Utils.Layout
 
         public override Size GetPreferredSize(Size proposedSize)
         {
+            if (Rows == null) return base.GetPreferredSize(proposedSize);
             var widths = CalcSizes(Columns.Cast<TablePanelEntity>().ToList(), 0, false);
             var heights = CalcSizes(Rows.Cast<TablePanelEntity>().ToList(), 0, true);
             return new Size(widths.Sum() + Padding.Horizontal, heights.Sum() + Padding.Vertical);

@@ -40,7 +40,7 @@ namespace DevExpress.Utils
     public enum ToolTipStyle { Default, Windows7, Office2003 }
 
     /// <summary>Shows tool tips for controls with the configured delays.</summary>
-    public class ToolTipController : Component
+    public partial class ToolTipController : Component
     {
         private readonly System.Windows.Forms.ToolTip _toolTip = new();
 

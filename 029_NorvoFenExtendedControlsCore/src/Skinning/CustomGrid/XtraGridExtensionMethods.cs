@@ -8,7 +8,7 @@ public static class XtraGridExtensionMethods
     /// <summary>
     /// Focus is set before selection, so the selected row is also the focused one.
     /// </summary>
-    public static void SafeSelectSingleRow(GridView gridView, int rowHandle)
+    public static void SafeSelectSingleRow(this GridView gridView, int rowHandle)
     {
         gridView.FocusedRowHandle = rowHandle;
         gridView.SelectRow(rowHandle);
@@ -18,7 +18,7 @@ public static class XtraGridExtensionMethods
     /// Walks visible indices and keeps data rows only, so group rows are skipped and collapsed
     /// children are not returned.
     /// </summary>
-    public static int[] GetAllRows(GridView gridView)
+    public static int[] GetAllRows(this GridView gridView)
     {
         List<int> rowHandles = new List<int>();
         for (int i = 0; i < gridView.RowCount; i++)
@@ -32,7 +32,7 @@ public static class XtraGridExtensionMethods
         return rowHandles.ToArray();
     }
 
-    public static bool IsOneDataRowSelected(GridView gridView)
+    public static bool IsOneDataRowSelected(this GridView gridView)
     {
         // Exactly one row is selected and it is a data row, not a group row.
         return gridView.SelectedRowsCount == 1 && gridView.IsDataRow(gridView.GetSelectedRows()[0]);
@@ -53,7 +53,7 @@ public static class XtraGridExtensionMethods
     /// <summary>
     /// True if at least one selected handle is a data row; selected group rows alone give false.
     /// </summary>
-    public static bool AreAnyDataRowsSelected(GridView gridView)
+    public static bool AreAnyDataRowsSelected(this GridView gridView)
     {
         if (gridView.SelectedRowsCount <= 0)
         {
