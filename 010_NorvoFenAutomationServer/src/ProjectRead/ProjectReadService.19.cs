@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.AutomationServer.Models;
-using NorvoFen.AutomationServer.ProjectWrite;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using System.Linq;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -333,7 +330,7 @@ public sealed partial class ProjectReadService
                         "This tool does not read publish destination settings; use zp_publish_settings_get for that.",
                         "Use zp_project_robots_txt_get/update for robots.txt additional lines and delete-pending state."
                     },
-                    returnsFullResult: true),
+                    true),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToProjectSettingsInfo(project)));
     }

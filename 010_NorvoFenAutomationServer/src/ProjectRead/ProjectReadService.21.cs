@@ -55,15 +55,15 @@ public sealed partial class ProjectReadService
                 warnings.Add("Es ist keine Publishing-Konfiguration vorhanden; ein echter Publish würde abbrechen.");
                 var emptyPlan = CreateEmptyPublishDryRunPlan(publishMode, selectedOutputFlavor, outputFolder, warnings, maxJobs);
                 return new PublishDryRunResult(
-                    metadata: AutomationServerDiscovery.CreateMetadata(
+                    Metadata: AutomationServerDiscovery.CreateMetadata(
                         "zp_publish_dry_run",
                         "Builds a publish plan without running the publish engine, uploading files, testing the connection, or building local output.",
-                        nextActions: new[]
+                        new[]
                         {
                             "Configure publish settings before calling zp_publish_website.",
                             "Call zp_publish_preflight_check for readiness and zp_build_website when local output should be current."
                         },
-                        followUpTools: new[]
+                        new[]
                         {
                             "zp_publish_settings_get",
                             "zp_publish_settings_update",
@@ -72,7 +72,7 @@ public sealed partial class ProjectReadService
                             "zp_publish_website",
                             "zp_usage_guide"
                         },
-                        caveats: new[]
+                        new[]
                         {
                             "This tool opens the project writable because the runtime publish-job planner only returns jobs in writable mode, but it does not call PublishEngineManager.Process and does not upload anything.",
                             "It is a point-in-time plan; build or content changes can change the result immediately."
@@ -125,10 +125,10 @@ public sealed partial class ProjectReadService
                 : null;
 
             return new PublishDryRunResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_publish_dry_run",
                     "Builds the runtime publish job plan without running the publish engine, uploading files, testing the connection, or building local output.",
-                    nextActions: new[]
+                    new[]
                     {
                         plan.TotalJobCount == 0
                             ? "No effective publish jobs are currently planned for the chosen mode/outputFlavor."
@@ -139,7 +139,7 @@ public sealed partial class ProjectReadService
                         "Run zp_build_website first when generated output must reflect recent changes.",
                         "Call zp_publish_website or zp_publish_website_start with confirmPublishUpload=true only after the plan is acceptable."
                     },
-                    followUpTools: new[]
+                    new[]
                     {
                         "zp_publish_preflight_check",
                         "zp_build_website",
@@ -149,7 +149,7 @@ public sealed partial class ProjectReadService
                         "zp_internal_lists_get",
                         "zp_usage_guide"
                     },
-                    caveats: new[]
+                    new[]
                     {
                         "This tool opens the project writable because the runtime publish-job planner only returns jobs in writable mode, but it does not call PublishEngineManager.Process and does not upload anything.",
                         "It does not build local output and does not validate network connectivity.",
@@ -278,7 +278,7 @@ public sealed partial class ProjectReadService
             return new[]
             {
                 new PublishDryRunJobEnvelope(
-                    category: "non_page",
+                    Category: "non_page",
                     id: -1,
                     operationType: PublishFileOperationType.Copy.ToString(),
                     relativePath: null,
@@ -307,7 +307,7 @@ public sealed partial class ProjectReadService
     private static PublishDryRunJobEnvelope CreatePublishDryRunJobEnvelope(PublishFileOperationJobInfo job, string category)
     {
         return new PublishDryRunJobEnvelope(
-            category: category,
+            Category: category,
             id: job.ID,
             operationType: job.OperationType.ToString(),
             relativePath: NormalizeOptionalText(job.RelativePath),
@@ -336,7 +336,7 @@ public sealed partial class ProjectReadService
         var remoteRelativePath = GetRemoteRelativePath(outputFolder, job.AbsolutePath);
 
         return new PublishDryRunJobInfo(
-            category: job.Category,
+            Category: job.Category,
             id: job.Id,
             operationType: job.OperationType,
             relativePath: job.RelativePath,

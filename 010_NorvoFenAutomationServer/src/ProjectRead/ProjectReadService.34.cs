@@ -5,33 +5,18 @@ using Zeta.VoyagerLibrary.Core;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 
 using NorvoFen.BackendRuntime;
-using NorvoFen.AutomationServer.Json;
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.Core.Common;
-using NorvoFen.Core.Common.Models;
-using NorvoFen.Core.Common.Repositories;
-using NorvoFen.CoreBusiness.Common.Models;
-using NorvoFen.RuntimeBusinessLogic.Common.RepositoryModels.Shared;
-using NorvoFen.RuntimeBusinessLogic.Common.SubControllers;
-using NorvoFen.RuntimeBusinessLogic.FileSyncing;
 using NorvoFen.RuntimeBusinessLogic.Helper;
-using NorvoFen.RuntimeBusinessLogic.Helper.Keys;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
-using NorvoFen.RuntimeBusinessLogic.Shop.Interface;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
-using NorvoFen.RuntimeBusinessLogic.Shop.OnlineModels;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.RemoteWebApi;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 using System.ComponentModel.DataAnnotations;
-using NorvoFen.RuntimeBusinessLogic.Shop.SubControllers;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using System.Text.Json;
-using NorvoFen.RuntimeBusinessLogic.Shop.DataExtModels;
-using NorvoFen.RuntimeBusinessLogic.Shop.Helper;
-using NorvoFen.RuntimeBusinessLogic.Shop.Repositories;
 using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
@@ -223,7 +208,7 @@ private static ShopDiscountMutationResult CreateShopDiscountMutationResult(
         var resultWarnings = warnings.ToList();
         var refresh = MarkShopOutputDirtyForAutomation(project, changed, resultWarnings, "Shop-Gutscheine wurden per AutomationServer geändert.");
         return new ShopDiscountMutationResult(
-            metadata: AutomationServerDiscovery.CreateMetadata(
+            Metadata: AutomationServerDiscovery.CreateMetadata(
                 toolName,
                 usageHint,
                 [
@@ -443,18 +428,18 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
                 PublishStateService.RemoveShopDeployedState(project, NorvoFen.RuntimeBusinessLogic.Project.ProjectsDetailsKeys.ShopPreviewDeployedValue, NorvoFen.RuntimeBusinessLogic.GuiContracts.Output.ShopDeploySection.Html);
             }
             return new ShopHeadstartArticlesImportResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_import_shop_headstart_articles",
-                    usageHint: "Article models from a Headstart sales-set ZIP archive can be imported into the current shop project.",
-                    nextStepHints: ["Run a shop build/render tool if generated output must reflect imported articles."],
-                    relatedToolNames: ["zp_machine_release_status_get", "zp_shop_summary_get"],
-                    limitations: ["The source archive must use the Headstart Xml_norm_artikel/*.article.xml and Xml_rel_artikel/<article-number>/* layout.", "Existing article numbers in the current shop project are not overwritten; projectId and ownerId are stripped so development/saleable items do not include hidden live fields."],
-                    isDemoContent: false),
+                Metadata: AutomationServerDiscovery.CreateMetadata(
+                    "zp_import_shop_headstart_articles",
+                    "Article models from a Headstart sales-set ZIP archive can be imported into the current shop project.",
+                    ["Run a shop build/render tool if generated output must reflect imported articles."],
+                    ["zp_machine_release_status_get", "zp_shop_summary_get"],
+                    ["The source archive must use the Headstart Xml_norm_artikel/*.article.xml and Xml_rel_artikel/<article-number>/* layout.", "Existing article numbers in the current shop project are not overwritten; projectId and ownerId are stripped so development/saleable items do not include hidden live fields."],
+                    false),
                 mutation: new AutomationMutationInfo(
-                    operation: "import_shop_headstart_articles",
-                    changed: importedCount > 0,
-                    changedSections: new[] { "ShopArticles" },
-                    warnings: warnings.ToArray()),
+                    "import_shop_headstart_articles",
+                    importedCount > 0,
+                    new[] { "ShopArticles" },
+                    warnings.ToArray()),
                 project: BuildProjectInfo(project, resolvedProjectPath),
                 state: ToShopStateInfo(project),
                 sourceFile: new ExternalFileInfo(sourceFile.FullName, sourceFile.Name, sourceFile.Exists),
@@ -539,25 +524,25 @@ public ShopRemoteDataExportCreateResult CreateShopRemoteDataExport(
             var worksheetNames = ReadExcelWorksheetNames(destinationFile);
 
             return new ShopRemoteDataExportCreateResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_shop_remote_data_export_create",
-                    usageHint: "An Excel export was downloaded from the published shop backend. This is the explicit online data path for remote shop orders/customers.",
-                    nextStepHints: [
+                Metadata: AutomationServerDiscovery.CreateMetadata(
+                    "zp_shop_remote_data_export_create",
+                    "An Excel export was downloaded from the published shop backend. This is the explicit online data path for remote shop orders/customers.",
+                    [
                         "Use export.file_path as the generated XLSX file for manual inspection or external processing.",
                         "Call zp_shop_local_data_export_create separately when local shop configuration tables are needed."
                     ],
-                    relatedToolNames: ["zp_shop_local_data_export_create", "zp_shop_summary_get", "zp_publish_settings_get", "zp_publish_connection_test", "zp_usage_guide"],
-                    limitations: [
+                    ["zp_shop_local_data_export_create", "zp_shop_summary_get", "zp_publish_settings_get", "zp_publish_connection_test", "zp_usage_guide"],
+                    [
                         "This tool contacts the configured online shop backend unless fetchSource=custom is supplied for a controlled endpoint.",
                         "It downloads an XLSX export only; it does not merge remote orders/customers back into the local project.",
                         "The destination file must be outside the project tree and existing files are rejected unless overwrite=true."
                     ],
-                    isDemoContent: false),
+                    false),
                 mutation: new AutomationMutationInfo(
-                    operation: "create_shop_remote_data_export",
-                    changed: true,
-                    changedSections: new[] { "ExportFile" },
-                    warnings: Array.Empty<string>()),
+                    "create_shop_remote_data_export",
+                    true,
+                    new[] { "ExportFile" },
+                    Array.Empty<string>()),
                 project: BuildProjectInfo(project, resolvedProjectPath),
                 state: ToShopStateInfo(project),
                 export: new ShopRemoteDataExportInfo(
@@ -618,25 +603,25 @@ public ShopRemoteBackendSessionCreateResult CreateShopRemoteBackendSession(
                 || ContainsTokenParameter(export.StockManagementOverviewUrl);
 
             return new ShopRemoteBackendSessionCreateResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
-                    toolName: "zp_shop_remote_backend_session_create",
-                    usageHint: "A temporary authenticated shop backend session URL was created through the existing runtime backend API.",
-                    nextStepHints: [
+                Metadata: AutomationServerDiscovery.CreateMetadata(
+                    "zp_shop_remote_backend_session_create",
+                    "A temporary authenticated shop backend session URL was created through the existing runtime backend API.",
+                    [
                         "Open session.dashboard_url for the shop backend dashboard or session.stock_management_overview_url for remote stock management.",
                         "Call zp_shop_remote_data_export_create when backend rows should be downloaded as XLSX instead of opened interactively."
                     ],
-                    relatedToolNames: ["zp_shop_remote_data_export_create", "zp_shop_summary_get", "zp_publish_settings_get", "zp_publish_connection_test", "zp_usage_guide"],
-                    limitations: [
+                    ["zp_shop_remote_data_export_create", "zp_shop_summary_get", "zp_publish_settings_get", "zp_publish_connection_test", "zp_usage_guide"],
+                    [
                         "This tool contacts the configured online shop backend unless fetchSource=custom is supplied for a controlled endpoint.",
                         "Returned URLs contain a temporary authentication token and should be handled like short-lived credentials.",
                         "It opens no browser window and does not import remote order/customer/stock data into the project."
                     ],
-                    isDemoContent: false),
+                    false),
                 mutation: new AutomationMutationInfo(
-                    operation: "create_shop_remote_backend_session",
-                    changed: true,
-                    changedSections: new[] { "RemoteBackendSession" },
-                    warnings: Array.Empty<string>()),
+                    "create_shop_remote_backend_session",
+                    true,
+                    new[] { "RemoteBackendSession" },
+                    Array.Empty<string>()),
                 project: BuildProjectInfo(project, resolvedProjectPath),
                 state: ToShopStateInfo(project),
                 session: new ShopRemoteBackendSessionInfo(

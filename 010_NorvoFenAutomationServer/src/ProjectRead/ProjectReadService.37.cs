@@ -1,37 +1,15 @@
 using System.IO.Compression;
-using Solid_Base_Code.Classes_Webing;
-using Solid_Base_Code.ElementsExplorer;
-using Solid_Base_Code.Reading;
-using Solid_Code.Properties;
-using Zeta.FolgenSystem;
-using Zeta.Localization;
-using Zeta.Werkstatt;
 using NorvoFen.AutomationServer.Mcp;
-using NorvoFen.AutomationServer.ProjectCreate;
 using NorvoFen.LicensingV17;
 using NorvoFen.RuntimeApp;
-using NorvoFen.RuntimeApp.Exporting;
 using NorvoFen.RuntimeBusinessLogic;
-using NorvoFen.RuntimeBusinessLogic.CaseStudies;
-using NorvoFen.RuntimeBusinessLogic.Print.Controllers.Primary;
-using NorvoFen.RuntimeBusinessLogic.Print.Controllers.Secondary;
-using NorvoFen.RuntimeBusinessLogic.Print.Models.Primary;
-using NorvoFen.RuntimeBusinessLogic.PrintEngine;
-using NorvoFen.RuntimeBusinessLogic.References;
-using NorvoFen.RuntimeBusinessLogic.References.Workflow;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Webbing;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Models.Helper;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.WebProducerMain.Controllers.Primary;
-using NorvoFen.RuntimeBusinessLogic.WebProducerMain.Models.Primary;
-using NorvoFen.RuntimeBusinessLogic.WebProducerMain.Models.Rows;
-using NorvoFen.Tools;
 using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
@@ -270,8 +248,8 @@ public sealed partial class ProjectReadService
                     "zp_shop_shipment_cost_sets_list",
                     "Use this result to inspect shipment cost set IDs, legal entity assignments, country coverage, and contained shipment cost rows before shipment mutations.",
                     ["Use shipment_cost_set.id as shipmentCostSetId for shipment cost tools.", "Call zp_shop_legal_entities_list first when you need a legalEntityId."],
-                    relatedTools: ["zp_shop_summary_get", "zp_shop_legal_entities_list", "zp_shop_shipment_cost_set_create", "zp_shop_shipment_cost_create", "zp_usage_guide"],
-                    notes: ["The shop must be enabled and the shop database must be readable.", "Countries are exposed as ISO-like uppercase strings exactly as stored by the runtime model."]),
+                    ["zp_shop_summary_get", "zp_shop_legal_entities_list", "zp_shop_shipment_cost_set_create", "zp_shop_shipment_cost_create", "zp_usage_guide"],
+                    ["The shop must be enabled and the shop database must be readable.", "Countries are exposed as ISO-like uppercase strings exactly as stored by the runtime model."]),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToShopStateInfo(project),
                 items.Count,

@@ -5,6 +5,6 @@ namespace NorvoFen.RuntimeBusinessLogic.Persistance;
 /// </summary>
 public interface IPersistanceEnvironment
 {
-    /// <summary>The program's system cache (the hosts hand out a new <see cref="Persistance.SystemCache"/> each time).</summary>
+    /// <summary>The host's key/value cache (the preview scripts keep their values in it).</summary>
     ISystemCache SystemCache { get; }
 }

@@ -1,78 +1,30 @@
-using Newtonsoft.Json;
-using NorvoFen.CommonInterfaces;
-using NorvoFen.RuntimeBusinessLogic.FolderStorages;
+using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
 
 namespace NorvoFen.RuntimeBusinessLogic.Persistance;
 
 /// <summary>
-/// The system cache of a program: the values lie as JSON in "system-cache.json" in the global
-/// settings folder of the host, so that each new instance (the hosts create one per access) and
-/// each program sees the same values.
+/// The system cache of one host (<see cref="IPersistanceEnvironment.SystemCache"/>): the hosts make a
+/// new instance on each access, and every instance for the same host sees the same values, for as
+/// long as the host lives.
 /// </summary>
 public sealed class SystemCache : ISystemCache
 {
-    private const string FileName = @"system-cache.json";
-    private static readonly object TheLock = new();
+    private static readonly ConditionalWeakTable<IPersistanceEnvironment, ConcurrentDictionary<string, string?>> Stores = new();
 
-    private readonly IGlobalFolderEnvironment _host;
+    private readonly ConcurrentDictionary<string, string?> _values;
 
-    public SystemCache(IGlobalFolderEnvironment host)
+    public SystemCache(IPersistanceEnvironment environment)
     {
-        _host = host ?? throw new ArgumentNullException(nameof(host));
+        if (environment == null) throw new ArgumentNullException(nameof(environment));
+        _values = Stores.GetValue(environment, _ => new ConcurrentDictionary<string, string?>(StringComparer.Ordinal));
     }
 
-    public string? Get(string key, string? fallback = null)
-    {
-        lock (TheLock)
-        {
-            return read().TryGetValue(key ?? string.Empty, out var value) ? value : fallback;
-        }
-    }
+    public string? Get(string key, string? fallback) => _values.TryGetValue(key ?? string.Empty, out var value) ? value : fallback;
 
-    public void Set(string key, string? value)
-    {
-        lock (TheLock)
-        {
-            var values = read();
-            values[key ?? string.Empty] = value;
-            write(values);
-        }
-    }
+    public void Set(string key, string? value) => _values[key ?? string.Empty] = value;
 
-    public void Remove(string key)
-    {
-        lock (TheLock)
-        {
-            var values = read();
-            if (values.Remove(key ?? string.Empty)) write(values);
-        }
-    }
+    public void Remove(string key) => _values.TryRemove(key ?? string.Empty, out _);
 
-    public void ClearCache(string? reason)
-    {
-        lock (TheLock)
-        {
-            LogAndTraceHelper.LogInfo($"System-Cache wird geleert (Grund: '{reason}').");
-            var path = filePath();
-            if (File.Exists(path)) File.Delete(path);
-        }
-    }
-
-    private string filePath() =>
-        Path.Combine(_host.FolderStorageManager.MiscSettingsFolderPath.FullName, FileName);
-
-    private Dictionary<string, string?> read()
-    {
-        var path = filePath();
-        if (!File.Exists(path)) return new Dictionary<string, string?>();
-        return JsonConvert.DeserializeObject<Dictionary<string, string?>>(File.ReadAllText(path)) ??
-               new Dictionary<string, string?>();
-    }
-
-    private void write(Dictionary<string, string?> values)
-    {
-        var path = filePath();
-        Directory.CreateDirectory(Path.GetDirectoryName(path)!);
-        File.WriteAllText(path, JsonConvert.SerializeObject(values, Formatting.Indented));
-    }
+    public void ClearCache(string? reason) => _values.Clear();
 }

@@ -18,8 +18,7 @@ public enum ReadOnlyMode
     OpenForChanging = Off,
     OpenForWrite = Off,
     NO = Off,
-
-    /// <summary>Loaded fully for changing (the scheduler's full load): the writable mode.</summary>
+    /// <summary>The scheduler's SimpleLoadWebProject: a full, writable Load.</summary>
     LoadAndForgetDirectory = Off,
 
     /// <summary>Only read; every Store and Delete is refused.</summary>
@@ -28,8 +27,7 @@ public enum ReadOnlyMode
     Yes = ReadOnly,
     Enabled = ReadOnly,
     YESasAdmin = ReadOnly,
-
-    /// <summary>Quickly loaded for a look (the scheduler's quick load): the read-only mode.</summary>
+    /// <summary>The scheduler's SimpleLoadWebProject: a read-only QuickLoad.</summary>
     QuickLoadAndForgetDirectory = ReadOnly,
 
     /// <summary>
