@@ -37,19 +37,36 @@ public sealed class UrlRewritingRenderingGenerator
         set => UrlRewritingSettings.SetDate(_project, UrlRewritingSettings.LatestBuildDateSettingName, value);
     }
 
-    /// <summary>The latest change of an address or of the switch (UTC).</summary>
+    /// <summary>
+    /// The latest change of an address or of the switch (UTC): an earlier address recorded, a page that has
+    /// earlier addresses stored (its current address may have changed), the switch.
+    /// </summary>
     public DateTime LastChangeDate
     {
         get
         {
-            var fromSettings = UrlRewritingSettings.GetDate(_project, UrlRewritingSettings.LastChangeDateSettingName);
-            var raw = _project.DataQuerier?.ExecuteValue(@"SELECT MAX([CreateDate]) FROM [PageUrlRewriteInfo]", null,
-                new NorvoFen.Data.Caching.DataCacheInformation(@"PageUrlRewriteInfo"));
-            var fromTable = raw is DateTime d ? d.ToUniversalTime()
-                : DateTime.TryParse(Convert.ToString(raw, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var p)
-                    ? p.ToUniversalTime() : DateTime.MinValue;
-            return fromTable > fromSettings ? fromTable : fromSettings;
+            var result = UrlRewritingSettings.GetDate(_project, UrlRewritingSettings.LastChangeDateSettingName);
+            foreach (var sql in new[]
+                     {
+                         @"SELECT MAX([CreateDate]) FROM [PageUrlRewriteInfo]",
+                         @"SELECT MAX([ModifyDate]) FROM [Page] WHERE [ID] IN (SELECT [PageID] FROM [PageUrlRewriteInfo])",
+                     })
+            {
+                var date = maxDate(sql);
+                if (date > result) result = date;
+            }
+
+            return result;
         }
+    }
+
+    private DateTime maxDate(string sql)
+    {
+        var raw = _project.DataQuerier?.ExecuteValue(sql, null,
+            new NorvoFen.Data.Caching.DataCacheInformation(@"PageUrlRewriteInfo"));
+        return raw is DateTime d ? d.ToUniversalTime()
+            : DateTime.TryParse(Convert.ToString(raw, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.AssumeLocal, out var p)
+                ? p.ToUniversalTime() : DateTime.MinValue;
     }
 
     public bool NeedGenerateUrlRewrite
