@@ -19,7 +19,7 @@ using System.Threading.Tasks;
 
 namespace NorvoFen.TaskBarBuddy.Processing.HyperLinkChecking
 {
-    public sealed class TbbHyperLinkCheckingController : ILinkCheckerEnvironment
+    public sealed partial class TbbHyperLinkCheckingController : ILinkCheckerEnvironment
     {
         private Cancelable cancelable;
 
