@@ -23,6 +23,8 @@ CREATE TABLE [Page] (
     [CssClass] NVARCHAR(255) NULL,
     [InlineCss] NTEXT NULL,
     [Active] BIT NOT NULL DEFAULT 1,
+    [ActiveBegin] DATETIME NULL,
+    [ActiveEnd] DATETIME NULL,
     [Visible] BIT NOT NULL DEFAULT 1,
     [HideInTree] BIT NOT NULL DEFAULT 0,
     [OrderPosition] INT NOT NULL DEFAULT 0,

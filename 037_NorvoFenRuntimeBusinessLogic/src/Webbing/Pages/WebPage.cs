@@ -79,6 +79,12 @@ public class WebPage : WebEntityBase
 
     public bool IsActive { get; set; } = true;
 
+    /// <summary>From when the page is active; DateTime.MinValue for no limit.</summary>
+    public DateTime ActiveBegin { get; set; }
+
+    /// <summary>Until when the page is active; DateTime.MinValue for no limit.</summary>
+    public DateTime ActiveEnd { get; set; }
+
     public bool IsVisible { get; set; } = true;
 
     public bool HideInTree { get; set; }
@@ -291,6 +297,8 @@ public class WebPage : WebEntityBase
         CssClass = GetString(row, "CssClass");
         InlineCss = GetString(row, "InlineCss");
         IsActive = GetBool(row, "Active");
+        ActiveBegin = GetDate(row, "ActiveBegin") ?? DateTime.MinValue;
+        ActiveEnd = GetDate(row, "ActiveEnd") ?? DateTime.MinValue;
         IsVisible = GetBool(row, "Visible");
         HideInTree = GetBool(row, "HideInTree");
         OrderPosition = GetInt(row, "OrderPosition");
@@ -325,6 +333,8 @@ public class WebPage : WebEntityBase
         row["CssClass"] = ToDb(CssClass);
         row["InlineCss"] = ToDb(InlineCss);
         row["Active"] = IsActive;
+        row["ActiveBegin"] = ActiveBegin > DateTime.MinValue ? ActiveBegin : DBNull.Value;
+        row["ActiveEnd"] = ActiveEnd > DateTime.MinValue ? ActiveEnd : DBNull.Value;
         row["Visible"] = IsVisible;
         row["HideInTree"] = HideInTree;
         row["OrderPosition"] = OrderPosition;
@@ -358,6 +368,8 @@ public class WebPage : WebEntityBase
         CssClass = source.CssClass;
         InlineCss = source.InlineCss;
         IsActive = source.IsActive;
+        ActiveBegin = source.ActiveBegin;
+        ActiveEnd = source.ActiveEnd;
         IsVisible = source.IsVisible;
         HideInTree = source.HideInTree;
         OrderPosition = source.OrderPosition;
