@@ -68,6 +68,21 @@ public sealed class RenderEngine
             result.CopiedFiles.Add(RobotsTxt.RobotsTxtController.FileName);
         }
 
+        if (parameterInfo.WantProcessCopyJobs && !preview && new Sitemaps.SitemapController(project).Process(outputFolder, map))
+        {
+            result.CopiedFiles.Add(Sitemaps.SitemapController.FileName);
+        }
+
+        if (parameterInfo.WantProcessCopyJobs && !preview && project.RssManager.Process(outputFolder, map))
+        {
+            result.CopiedFiles.Add(Rss.WebRssManager.FileName);
+        }
+
+        if (parameterInfo.WantProcessCopyJobs && !preview)
+        {
+            result.CopiedFiles.AddRange(new Webbing.FaviconsEtAl.FaviconsEtAlController(project).Process(outputFolder));
+        }
+
         if (parameterInfo.WantProcessNonCopyJobs)
         {
             var pages = parameterInfo.PageID > 0 ? map.Pages.Where(p => p.ID == parameterInfo.PageID).ToList() : map.Pages;

@@ -3,7 +3,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Storage;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 
 /// <summary>The general settings of a website project (settings/general.xml).</summary>
-public sealed class WebProjectSettingsGeneral : WebProjectSettingsBase
+public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
 {
     public WebProjectSettingsGeneral(WebProject webProject) : base(webProject, @"general.xml")
     {
@@ -25,6 +25,7 @@ public sealed class WebProjectSettingsGeneral : WebProjectSettingsBase
 
     protected override void Read(IPersistentPairStorage storage)
     {
+        ReadRendering(storage);
         WebName = ReadString(storage, nameof(WebName));
         UserManagementDisabled = ReadBool(storage, nameof(UserManagementDisabled), false);
         CurrentUserSamName = ReadString(storage, nameof(CurrentUserSamName));
@@ -33,6 +34,7 @@ public sealed class WebProjectSettingsGeneral : WebProjectSettingsBase
 
     protected override void Write(IPersistentPairStorage storage)
     {
+        WriteRendering(storage);
         storage.PersistValue(nameof(WebName), WebName);
         storage.PersistValue(nameof(UserManagementDisabled), UserManagementDisabled);
         storage.PersistValue(nameof(CurrentUserSamName), CurrentUserSamName);

@@ -1,0 +1,9 @@
+namespace NorvoFen.RuntimeBusinessLogic.Rendering.Sitemaps;
+
+/// <summary>Whether the build writes sitemap.xml into the output; every value but None writes it.</summary>
+public enum ProjectSitemapGenerationOption
+{
+    None = 0,
+    DoNotGenerate = None,
+    Generate = 1,
+}
