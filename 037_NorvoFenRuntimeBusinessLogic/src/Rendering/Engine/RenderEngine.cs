@@ -193,7 +193,7 @@ public sealed class RenderEngine
     }
 
     /// <summary>What every page is made from: the menu, the website's name, the templates and the layout's values.</summary>
-    private static string makeSiteDigest(WebProject project, SiteOutputMap map, PageHtmlRenderer renderer, Layout? layout, LayoutVariant? variant)
+    internal static string makeSiteDigest(WebProject project, SiteOutputMap map, PageHtmlRenderer renderer, Layout? layout, LayoutVariant? variant)
     {
         var sb = new StringBuilder();
         sb.Append(project.SettingsGeneral.WebName).Append('\n');
@@ -226,7 +226,7 @@ public sealed class RenderEngine
     }
 
     /// <summary>What one page is made from: its own fields and its articles with their values and images.</summary>
-    private static string makePageDigest(WebProject project, WebPage page, string relativePath, string siteDigest)
+    internal static string makePageDigest(WebProject project, WebPage page, string relativePath, string siteDigest)
     {
         var sb = new StringBuilder(siteDigest).Append('\n');
         sb.Append(relativePath).Append('|').Append(page.Name).Append('|').Append(page.Title).Append('|').Append(page.Description)

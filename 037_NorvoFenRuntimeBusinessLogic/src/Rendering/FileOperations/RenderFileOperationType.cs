@@ -1,0 +1,11 @@
+namespace NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
+
+/// <summary>What a pending render job does to the output.</summary>
+public enum RenderFileOperationType
+{
+    /// <summary>Render a page into its file (RelativePath1).</summary>
+    RenderPage,
+
+    /// <summary>Remove a file of a page that is gone or renamed (RelativePath1).</summary>
+    DeleteFile,
+}
