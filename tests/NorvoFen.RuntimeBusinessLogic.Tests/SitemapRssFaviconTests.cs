@@ -4,8 +4,12 @@ using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Rss;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Sitemaps;
 using NorvoFen.RuntimeBusinessLogic.Webbing.FaviconsEtAl;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -109,5 +113,33 @@ public sealed class SitemapRssFaviconTests : IDisposable
 
         Assert.Equal(new[] { _about.ID }, build().BuiltPageIDs);
         Assert.Empty(manager.GetAllDirtyJobsForGui());
+    }
+
+    [Fact]
+    public void TheRssFeedHoldsTheMarkedArticlesOfAreasOpenToFeeds()
+    {
+        _project.SettingsGeneral.WwwAddress = "https://www.example.org";
+        _project.SettingsGeneral.RssGenerationOption = ProjectRssGenerationOption.Active;
+        _project.SettingsGeneral.Store();
+        var marked = PageContentTests.AddArticle(_project, PageContentTests.AddColumn(_project, _about), "Neuigkeit");
+        marked.RssFlag = true;
+        marked.Store();
+        PageContentTests.AddArticle(_project, PageContentTests.AddColumn(_project, _about), "Nicht im Feed").Store();
+        var sidebar = new WebContainer(_project) { Page = _about, AreaName = "sidebar" };
+        sidebar.Store();
+        var sidebarParagraph = new WebParagraph(_project) { Container = sidebar };
+        sidebarParagraph.Store();
+        var sidebarColumn = new WebParagraphColumn(_project) { Paragraph = sidebarParagraph };
+        sidebarColumn.Store();
+        var inSidebar = PageContentTests.AddArticle(_project, sidebarColumn, "Seitenleiste");
+        inSidebar.RssFlag = true;
+        inSidebar.Store();
+
+        Assert.Contains("rss.xml", build().CopiedFiles);
+        var rss = File.ReadAllText(outputPath("rss.xml"));
+        Assert.Contains("<link>https://www.example.org/ueber-uns.html#article-" + marked.ObjectID + "</link>", rss);
+        Assert.DoesNotContain("Nicht im Feed", rss);
+        Assert.DoesNotContain("Seitenleiste", rss);
+        Assert.False(_project.RssManager.NeedGenerateRss);
     }
 }
