@@ -3,6 +3,7 @@ using System.Drawing.Imaging;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
+using NorvoFen.RuntimeBusinessLogic.Rendering.FaviconsEtAl;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Rss;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Sitemaps;

@@ -80,7 +80,7 @@ public sealed class RenderEngine
 
         if (parameterInfo.WantProcessCopyJobs && !preview)
         {
-            result.CopiedFiles.AddRange(new Webbing.FaviconsEtAl.FaviconsEtAlController(project).Process(outputFolder));
+            result.CopiedFiles.AddRange(new FaviconsEtAl.FaviconsEtAlController(project).Process(outputFolder));
         }
 
         if (parameterInfo.WantProcessNonCopyJobs)

@@ -16,7 +16,7 @@ public sealed class RenderFileOperationJobInfo
     private readonly string? _digest;
 
     internal RenderFileOperationJobInfo(FileInfo stateFile, StoreInformation storeInformation, RenderFileOperationType operationType,
-        int pageID, int projectFolderID, string relativePath, string? userReadableName, string? digest, DateTime? date)
+        int pageID, int projectFolderID, string relativePath, string? userReadableName, string? digest, DateTime date)
     {
         _stateFile = stateFile;
         _digest = digest;
@@ -43,8 +43,8 @@ public sealed class RenderFileOperationJobInfo
 
     public StoreInformation? StoreInformation { get; }
 
-    /// <summary>The page's last change.</summary>
-    public DateTime? Date { get; }
+    /// <summary>The page's last change; default when not known.</summary>
+    public DateTime Date { get; }
 
     public FileOperationOriginalType OriginalType => FileOperationOriginalType.Page;
 

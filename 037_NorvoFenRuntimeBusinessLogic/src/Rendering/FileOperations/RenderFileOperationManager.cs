@@ -63,14 +63,14 @@ public sealed class RenderFileOperationManager : IDisposable
                 !File.Exists(Path.Combine(outputFolder.FullName, relativePath)))
             {
                 yield return new RenderFileOperationJobInfo(stateFile, storeInformation, RenderFileOperationType.RenderPage,
-                    page.ID, page.ProjectFolderID, relativePath, page.Name, digest, page.ModifyDate);
+                    page.ID, page.ProjectFolderID, relativePath, page.Name, digest, page.ModifyDate ?? default);
             }
         }
 
         foreach (var gone in state.Pages.Where(p => map.Pages.All(page => page.ID != p.Key) && p.Value.RelativeFilePath != null))
         {
             yield return new RenderFileOperationJobInfo(stateFile, storeInformation, RenderFileOperationType.DeleteFile,
-                gone.Key, 0, gone.Value.RelativeFilePath!, gone.Value.RelativeFilePath, null, null);
+                gone.Key, 0, gone.Value.RelativeFilePath!, gone.Value.RelativeFilePath, null, default);
         }
     }
 

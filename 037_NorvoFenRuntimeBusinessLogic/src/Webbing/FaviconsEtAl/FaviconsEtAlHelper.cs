@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Rendering.FaviconsEtAl;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.FaviconsEtAl;

@@ -1,8 +1,9 @@
 using System.Globalization;
 using NorvoFen.FaviconsEtAl;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Webbing.FaviconsEtAl;
 
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.FaviconsEtAl;
+namespace NorvoFen.RuntimeBusinessLogic.Rendering.FaviconsEtAl;
 
 /// <summary>
 /// Writes the favicons of a website into the output (favicon.ico with 16..512 pixels and the
