@@ -10,7 +10,7 @@ public static class XtraGridHelper
     /// Counts only selected rows that are data rows, so selected group rows are left out. Returns
     /// zero when nothing is selected, without fetching the selection.
     /// </summary>
-    public static int GetSelectedDataRowCount(MyGridView gridView)
+    public static int GetSelectedDataRowCount(this MyGridView gridView)
     {
         return gridView.SelectedRowsCount <= 0
             ? 0

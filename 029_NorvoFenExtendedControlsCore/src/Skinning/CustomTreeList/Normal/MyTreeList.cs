@@ -28,6 +28,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
             // Mouse handlers are attached only outside the designer, so hot tracking never runs at
             // design time.
             init();
+            AfterCheckNode += checkChilds;
         }
 
         protected override void OnCreateControl()
@@ -68,6 +69,36 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
 
 
         protected override Padding DefaultMargin => new Padding(0, 0, 0, 0);
+
+
+        /// <summary>Checking or unchecking a node gives its child nodes the same check state.</summary>
+        [DefaultValue(true)]
+        public bool AutoCheckChilds { get; set; } = true;
+
+        [DefaultValue(null)]
+        public string NoItemsMessage { get; set; }
+
+        /// <summary>Draws <see cref="NoItemsMessage"/> in the middle of the tree while it has no nodes.</summary>
+        [DefaultValue(false)]
+        public bool ShowNoItemsMessage { get; set; }
+
+        [Browsable(false)]
+        public int SelectionCount => Selection.Count;
+
+        private void checkChilds(object sender, NodeEventArgs e)
+        {
+            if (!AutoCheckChilds) return;
+            foreach (TreeListNode child in e.Node.Nodes)
+                SetNodeCheckState(child, e.Node.CheckState);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!ShowNoItemsMessage || string.IsNullOrEmpty(NoItemsMessage) || Nodes.Count > 0) return;
+            TextRenderer.DrawText(e.Graphics, NoItemsMessage, Font, ClientRectangle, Color.Gray,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+        }
 
 
         [DefaultValue(false)]
