@@ -39,6 +39,47 @@ public class MyMemoEdit : ExtendedManagedCueMemoEdit, IMyBorderSkinInfoProvider
         }
     }
 
+    private bool _hideScrollbarsIfContentMatches;
+
+    /// <summary>Shows the vertical scroll bar only while the text does not fit the box.</summary>
+    [DefaultValue(false)]
+    public bool HideScrollbarsIfContentMatches
+    {
+        get => _hideScrollbarsIfContentMatches;
+        set
+        {
+            _hideScrollbarsIfContentMatches = value;
+            updateScrollbars();
+        }
+    }
+
+    protected override void OnTextChanged(System.EventArgs e)
+    {
+        base.OnTextChanged(e);
+        updateScrollbars();
+    }
+
+    protected override void OnSizeChanged(System.EventArgs e)
+    {
+        base.OnSizeChanged(e);
+        updateScrollbars();
+    }
+
+    private void updateScrollbars()
+    {
+        if (!_hideScrollbarsIfContentMatches || MaskBox == null) return;
+        var box = MaskBox.ClientSize;
+        var needed = System.Windows.Forms.TextRenderer.MeasureText(Text ?? string.Empty, MaskBox.Font,
+            new System.Drawing.Size(box.Width, int.MaxValue),
+            System.Windows.Forms.TextFormatFlags.WordBreak | System.Windows.Forms.TextFormatFlags.TextBoxControl);
+        var scrollBars = needed.Height <= box.Height
+            ? System.Windows.Forms.ScrollBars.None
+            : System.Windows.Forms.ScrollBars.Vertical;
+        if (Properties.ScrollBars == scrollBars) return;
+        Properties.ScrollBars = scrollBars;
+        MaskBox.ScrollBars = scrollBars;
+    }
+
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
     public MyBorderSkinInfo BorderSkinInfo { get; private set; }
 
