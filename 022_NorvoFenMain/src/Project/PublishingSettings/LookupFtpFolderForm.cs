@@ -932,7 +932,7 @@ namespace NorvoFen.Main.Project.PublishingSettings
             foldersTreeView.Size = new Size(270, 248);
             foldersTreeView.TabIndex = 0;
             foldersTreeView.NeedUpdateUI += foldersTreeView_NeedUpdateUI;
-            foldersTreeView.WantRefreshDynamicChildren += foldersTreeView_WantRefreshDynamicChildren;
+            foldersTreeView.RefreshDynamicChildren += foldersTreeView_WantRefreshDynamicChildren;
             foldersTreeView.FocusedNodeChanged += foldersTreeView_FocusedNodeChanged;
             foldersTreeView.SelectionChanged += foldersTreeView_SelectionChanged;
             foldersTreeView.DoubleClick += foldersTreeView_DoubleClick;

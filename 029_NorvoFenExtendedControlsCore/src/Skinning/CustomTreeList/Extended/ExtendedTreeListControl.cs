@@ -46,6 +46,38 @@ public class ExtendedTreeListControl : TreeList
     [DefaultValue(false)]
     public bool WantNormalBackground { get; set; }
 
+    private readonly Dictionary<TreeListNode, bool> _boldNodes = new();
+    private readonly Dictionary<TreeListNode, System.Drawing.Color> _nodeForeColors = new();
+
+    /// <summary>Draws the node's text bold (or normal again).</summary>
+    public void SetNodeBold(TreeListNode node, bool bold)
+    {
+        if (node == null) return;
+        if (bold) _boldNodes[node] = true; else _boldNodes.Remove(node);
+        Invalidate();
+    }
+
+    /// <summary>Draws the node's text in the colour; <see cref="System.Drawing.Color.Empty"/> gives the normal colour.</summary>
+    public void SetNodeForeColor(TreeListNode node, System.Drawing.Color color)
+    {
+        if (node == null) return;
+        if (color.IsEmpty) _nodeForeColors.Remove(node); else _nodeForeColors[node] = color;
+        Invalidate();
+    }
+
+    protected override DevExpress.Utils.AppearanceObject RaiseGetCustomNodeCellStyle(GetCustomNodeCellStyleEventArgs e)
+    {
+        var appearance = base.RaiseGetCustomNodeCellStyle(e);
+        if (_boldNodes.ContainsKey(e.Node))
+            e.Appearance.Font = new System.Drawing.Font(e.Appearance.Font, e.Appearance.Font.Style | System.Drawing.FontStyle.Bold);
+        if (_nodeForeColors.TryGetValue(e.Node, out var color))
+        {
+            e.Appearance.ForeColor = color;
+            e.Appearance.Options.UseForeColor = true;
+        }
+        return appearance;
+    }
+
     /// <summary>Raised before a node gets selected; Cancel keeps the current one.</summary>
     public event EventHandler<BeforeSelectEventArgs> BeforeSelect;
 
