@@ -17,6 +17,12 @@ public class DevExpressXtraFormBase : MyXtraForm, IUpdateUI
     {
     }
 
+    /// <summary>Centers the form on the screen, for callers outside the form.</summary>
+    public void PublicCenterToScreen() => CenterToScreen();
+
+    /// <summary>Centers the form on its parent (or owner), for callers outside the form.</summary>
+    public void PublicCenterToParent() => CenterToParent();
+
     public void PerformUpdateUI(object userState = null)
     {
         if (!DesignModeHelper.IsDesignMode)

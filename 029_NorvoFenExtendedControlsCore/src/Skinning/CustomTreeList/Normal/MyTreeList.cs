@@ -75,6 +75,11 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
         [DefaultValue(true)]
         public bool AutoCheckChilds { get; set; } = true;
 
+        /// <summary>Checking or unchecking a node sets its parents to checked, unchecked or indeterminate
+        /// after their children.</summary>
+        [DefaultValue(true)]
+        public bool AutoCheckParents { get; set; } = true;
+
         [DefaultValue(null)]
         public string NoItemsMessage { get; set; }
 
@@ -87,9 +92,15 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
 
         private void checkChilds(object sender, NodeEventArgs e)
         {
-            if (!AutoCheckChilds) return;
-            foreach (TreeListNode child in e.Node.Nodes)
-                SetNodeCheckState(child, e.Node.CheckState);
+            if (AutoCheckChilds)
+                foreach (TreeListNode child in e.Node.Nodes)
+                    SetNodeCheckState(child, e.Node.CheckState);
+            if (!AutoCheckParents) return;
+            for (var parent = e.Node.ParentNode; parent != null; parent = parent.ParentNode)
+            {
+                var states = parent.Nodes.Cast<TreeListNode>().Select(n => n.CheckState).Distinct().ToList();
+                parent.CheckState = states.Count == 1 ? states[0] : CheckState.Indeterminate;
+            }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -494,6 +505,13 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
         {
             // Null-safe; any of focus, selection, FocusedNode or SelectedNode counts as selected.
             return node != null && tree != null && (node.Selected || node.Focused || tree.FocusedNode == node || tree.SelectedNode == node);
+        }
+
+        /// <summary>Focuses the node and makes it the only selected one (the counterpart of
+        /// <see cref="GetSelectedNodeIntelli"/>).</summary>
+        public static void SelectNodeIntelligent(this MyTreeList tree, TreeListNode node)
+        {
+            tree.SelectedNode = node;
         }
 
         public static TreeListNode GetSelectedNodeIntelli(this MyTreeList tree)
