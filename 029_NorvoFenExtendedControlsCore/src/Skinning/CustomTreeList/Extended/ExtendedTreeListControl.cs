@@ -105,6 +105,10 @@ public class ExtendedTreeListControl : TreeList
         }
     }
 
+    /// <summary>The selected nodes, in the order they were selected.</summary>
+    [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public MyTreeListNodeList SelectedNodes => new(Selection) { Tree = this };
+
     /// <summary>Whether node lies somewhere below parent.</summary>
     public static bool IsChildNodeOf(TreeListNode node, TreeListNode parent)
     {
