@@ -28,3 +28,29 @@ public class TreeCheckTests
         Assert.Equal(CheckState.Checked, root.CheckState);
     }
 }
+
+public class TreeSelectionPreserverTests
+{
+    [Fact]
+    public void A_refilled_tree_selects_the_nodes_with_the_same_keys_again()
+    {
+        using var tree = new MyTreeList { KeyFieldName = "ID" };
+        tree.Columns.AddField("ID");
+        void fill()
+        {
+            tree.Nodes.Clear();
+            foreach (var id in new[] { 1, 2, 3 }) tree.AppendNode(new object[] { id }, null);
+        }
+        fill();
+        tree.SelectedNode = tree.Nodes[1];
+
+        using (new NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.TreeListSelectionPreserver(tree))
+        {
+            fill();
+        }
+
+        Assert.Equal(2, tree.FocusedNode["ID"]);
+        Assert.Equal(1, tree.SelectionCount);
+        Assert.Same(tree.FocusedNode, tree.Selection[0]);
+    }
+}
