@@ -183,8 +183,15 @@ public class ExtendedTreeListControl : TreeList
             node.Nodes.Remove(dummy);
         }
 
-        RefreshDynamicChildren?.Invoke(this, new RefreshExtendedTreeDynamicChildrenEventArgs(node));
+        OnRefreshDynamicChildren(new RefreshExtendedTreeDynamicChildrenEventArgs(node));
         AfterRefreshDynamicChildren?.Invoke(this, new AfterRefreshExtendedTreeDynamicChildrenEventArgs(node));
+    }
+
+    /// <summary>Fills the children of an expanded node: raises <see cref="RefreshDynamicChildren"/>;
+    /// a derived tree may fill them itself.</summary>
+    protected virtual void OnRefreshDynamicChildren(RefreshExtendedTreeDynamicChildrenEventArgs args)
+    {
+        RefreshDynamicChildren?.Invoke(this, args);
     }
 
     /// <summary>Arguments of <see cref="BeforeSelect"/>.</summary>
