@@ -28,6 +28,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
             // Mouse handlers are attached only outside the designer, so hot tracking never runs at
             // design time.
             init();
+            AfterCheckNode += checkChilds;
         }
 
         protected override void OnCreateControl()
@@ -68,6 +69,47 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
 
 
         protected override Padding DefaultMargin => new Padding(0, 0, 0, 0);
+
+
+        /// <summary>Checking or unchecking a node gives its child nodes the same check state.</summary>
+        [DefaultValue(true)]
+        public bool AutoCheckChilds { get; set; } = true;
+
+        /// <summary>Checking or unchecking a node sets its parents to checked, unchecked or indeterminate
+        /// after their children.</summary>
+        [DefaultValue(true)]
+        public bool AutoCheckParents { get; set; } = true;
+
+        [DefaultValue(null)]
+        public string NoItemsMessage { get; set; }
+
+        /// <summary>Draws <see cref="NoItemsMessage"/> in the middle of the tree while it has no nodes.</summary>
+        [DefaultValue(false)]
+        public bool ShowNoItemsMessage { get; set; }
+
+        [Browsable(false)]
+        public int SelectionCount => Selection.Count;
+
+        private void checkChilds(object sender, NodeEventArgs e)
+        {
+            if (AutoCheckChilds)
+                foreach (TreeListNode child in e.Node.Nodes)
+                    SetNodeCheckState(child, e.Node.CheckState);
+            if (!AutoCheckParents) return;
+            for (var parent = e.Node.ParentNode; parent != null; parent = parent.ParentNode)
+            {
+                var states = parent.Nodes.Cast<TreeListNode>().Select(n => n.CheckState).Distinct().ToList();
+                parent.CheckState = states.Count == 1 ? states[0] : CheckState.Indeterminate;
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (!ShowNoItemsMessage || string.IsNullOrEmpty(NoItemsMessage) || Nodes.Count > 0) return;
+            TextRenderer.DrawText(e.Graphics, NoItemsMessage, Font, ClientRectangle, Color.Gray,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+        }
 
 
         [DefaultValue(false)]
@@ -463,6 +505,13 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
         {
             // Null-safe; any of focus, selection, FocusedNode or SelectedNode counts as selected.
             return node != null && tree != null && (node.Selected || node.Focused || tree.FocusedNode == node || tree.SelectedNode == node);
+        }
+
+        /// <summary>Focuses the node and makes it the only selected one (the counterpart of
+        /// <see cref="GetSelectedNodeIntelli"/>).</summary>
+        public static void SelectNodeIntelligent(this MyTreeList tree, TreeListNode node)
+        {
+            tree.SelectedNode = node;
         }
 
         public static TreeListNode GetSelectedNodeIntelli(this MyTreeList tree)
