@@ -1,0 +1,56 @@
+using System.Windows.Forms;
+using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal;
+
+namespace NorvoFen.ExtendedControls.Core.Tests;
+
+public class TreeCheckTests
+{
+    [Fact]
+    public void Checking_a_node_checks_its_children_and_marks_a_partly_checked_parent()
+    {
+        using var tree = new MyTreeList();
+        var root = tree.AppendNode(new object[] { "root" }, null);
+        var first = tree.AppendNode(new object[] { "first" }, root);
+        var second = tree.AppendNode(new object[] { "second" }, root);
+        var grandChild = tree.AppendNode(new object[] { "grand child" }, first);
+
+        tree.SetNodeCheckState(first, CheckState.Checked);
+        Assert.Equal(CheckState.Checked, grandChild.CheckState);
+        Assert.Equal(CheckState.Indeterminate, root.CheckState);
+
+        tree.SetNodeCheckState(second, CheckState.Checked);
+        Assert.Equal(CheckState.Checked, root.CheckState);
+
+        tree.AutoCheckChilds = false;
+        tree.AutoCheckParents = false;
+        tree.SetNodeCheckState(first, CheckState.Unchecked);
+        Assert.Equal(CheckState.Checked, grandChild.CheckState);
+        Assert.Equal(CheckState.Checked, root.CheckState);
+    }
+}
+
+public class TreeSelectionPreserverTests
+{
+    [Fact]
+    public void A_refilled_tree_selects_the_nodes_with_the_same_keys_again()
+    {
+        using var tree = new MyTreeList { KeyFieldName = "ID" };
+        tree.Columns.AddField("ID");
+        void fill()
+        {
+            tree.Nodes.Clear();
+            foreach (var id in new[] { 1, 2, 3 }) tree.AppendNode(new object[] { id }, null);
+        }
+        fill();
+        tree.SelectedNode = tree.Nodes[1];
+
+        using (new NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.TreeListSelectionPreserver(tree))
+        {
+            fill();
+        }
+
+        Assert.Equal(2, tree.FocusedNode["ID"]);
+        Assert.Equal(1, tree.SelectionCount);
+        Assert.Same(tree.FocusedNode, tree.Selection[0]);
+    }
+}
