@@ -20,7 +20,7 @@ public class WebProjectSimpleActionToPerform
 		string name,
 		string description,
 		Func<ForegroundThreadBeforeActionResult> foregroundBeforeAction,
-		Func<ForegroundThreadBeforeActionResult, WebProject, Cancelable, BackgroundThreadActionResult> backgroundAction,
+		Func<ForegroundThreadBeforeActionResult, WebProject, Cancelable, BackgroundThreadActionResult> backgroundAction = null,
 		Action<ForegroundThreadBeforeActionResult, BackgroundThreadActionResult, WebProject> foregroundAfterAction = null,
 		bool needConfirm = false,
 		bool showProgress = true)
