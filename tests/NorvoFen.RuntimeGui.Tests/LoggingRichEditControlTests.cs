@@ -2,6 +2,9 @@ using System.Drawing;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeGui.MiscControls;
 
+// Two WinForms UI threads at once hang Mono's WinForms: the test classes of this assembly run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NorvoFen.RuntimeGui.Tests;
 
 public class LoggingRichEditControlTests
