@@ -1,6 +1,9 @@
 using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal;
 
+// Two WinForms UI threads at once crash or hang Mono's WinForms: the test classes of this assembly run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NorvoFen.ExtendedControls.Core.Tests;
 
 public class TreeCheckTests
