@@ -9,7 +9,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Moving;
 /// that would point elsewhere; a move to a database server needs that server, which this build
 /// can't reach.
 /// </summary>
-public sealed class ProjectMover
+public sealed partial class ProjectMover
 {
     private readonly WebProject _project;
     private readonly IMoveConfiguration _configuration;
@@ -31,7 +31,7 @@ public sealed class ProjectMover
                 File.Delete(sqlCe.ConfigFilePath!);
             }
 
-            LogAndTraceHelper.LogInfo($"Die Datenbank von Projekt '{_project.BaseFolderPath}' liegt bereits in der Projektdatei.");
+            report($"Die Datenbank von Projekt '{_project.BaseFolderPath}' liegt bereits in der Projektdatei.");
             return;
         }
 
