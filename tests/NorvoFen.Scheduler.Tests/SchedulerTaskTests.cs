@@ -1,4 +1,7 @@
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
+using NorvoFen.RuntimeBusinessLogic.Webbing.BranchesContentImportExport.Branches;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
 
@@ -99,5 +102,37 @@ public sealed class SchedulerTaskTests : IClassFixture<SchedulerFixture>
         Assert.Contains("kein gültiges Webprojekt", output);
         Assert.Equal(1, missingCode);
         Assert.Contains("either not specified or does not exist", missingOutput);
+    }
+
+    [Fact]
+    public void ReApplyBranchReplacesTheProjectContentByTheExportedBranch()
+    {
+        var package = Path.Combine(_fixture.Root, "branches", "Baeckerei");
+        using (var source = new WebProject(new WebProjectContext(), ReadOnlyMode.Off))
+        {
+            source.Load(new ZspFileOrDirectoryInfo(_fixture.CreateProject("branch-source")));
+            var page = WebPageManager.FactorNewPage(source.PageManager.RootProjectFolder!);
+            page.Name = "Brötchen";
+            page.Store(StoreInformation.All);
+            BranchContentExportController.Export(new BranchContentExportInformation
+            {
+                WebProject = source, DestinationRootFolderPath = new DirectoryInfo(Path.GetDirectoryName(package)!), Name = "Baeckerei",
+            });
+        }
+
+        var folder = _fixture.CreateProject("branch-target");
+        var (code, output) = _fixture.Run("-command", "re-apply-branch", folder, "-branch", package);
+        var (missingCode, missingOutput) = _fixture.Run("-command", "re-apply-branch", folder, "-branch", package + "-fehlt");
+
+        Assert.True(code == 0, output);
+        Assert.Contains("erfolgreich auf Projekt", output);
+        using (var project = new WebProject(new WebProjectContext(), ReadOnlyMode.ReadOnly))
+        {
+            project.Load(new ZspFileOrDirectoryInfo(folder));
+            Assert.Contains(project.PageManager.GetAllPagesFlat(), p => p.TreePath == "Testseite/Brötchen");
+        }
+
+        Assert.Equal(1, missingCode);
+        Assert.Contains("ist nicht vorhanden", missingOutput);
     }
 }

@@ -17,7 +17,7 @@ public static class ReadModelExtensions
 {
     /// <summary>
     /// Imports the image into <paramref name="category"/>; without one into the category the
-    /// model names (by object ID, else by name), else the album of automatically imported images.
+    /// model names (by object ID, else by name), else into none (as in a package without categories).
     /// </summary>
     public static WebImageAsset ToImageAsset(this ImageAssetModel model, WebProject project, WebAssetCategory? category = null)
     {
@@ -25,15 +25,14 @@ public static class ReadModelExtensions
         if (project == null) throw new ArgumentNullException(nameof(project));
         var si = StoreInformation.All;
         category ??= (project.AssetManager.GetAssetCategoryByIDOrObjectID(model.CategoryObjectID) is { Type: AssetType.Image } byID ? byID : null)
-                     ?? (model.CategoryName == null ? null : project.AssetManager.GetAssetCategoryByName(model.CategoryName, AssetType.Image))
-                     ?? project.AssetManager.GetImageAssetAutoImportedCategory(si);
+                     ?? (model.CategoryName == null ? null : project.AssetManager.GetAssetCategoryByName(model.CategoryName, AssetType.Image));
 
         var fileName = model.SourceFileName ?? model.SourceFilePath?.Name ?? (model.ObjectID ?? @"bild") + @".png";
         var image = new WebImageAsset(project)
         {
             Name = model.Name,
             Description = model.Description,
-            CategoryID = category.ID,
+            CategoryID = category?.ID ?? 0,
             OrderPosition = model.OrderPosition,
             Compression = (ImageCompressionType)model.Compression,
             VisualOutputFileName = model.VisualOutputFileName,
