@@ -348,3 +348,19 @@ CREATE TABLE [ShopArticleAttributeValue] (
     [Data] NTEXT NULL,
     CONSTRAINT [PK_ShopArticleAttributeValue] PRIMARY KEY ([ID])
 )
+GO
+-- shop option values: a project's own value of a known option (Shop.Models.OptionValues), by key
+CREATE TABLE [ShopOptionValue] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopOptionValue] PRIMARY KEY ([ID])
+)
+GO
+-- shop texts: a project's own wording of a known text (Shop.Models.Texts), by key, per language
+CREATE TABLE [ShopText] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [ParentID] INT NOT NULL DEFAULT 0,
+    [Data] NTEXT NULL,
+    CONSTRAINT [PK_ShopText] PRIMARY KEY ([ID])
+)

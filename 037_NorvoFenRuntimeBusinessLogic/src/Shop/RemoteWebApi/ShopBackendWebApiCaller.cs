@@ -58,11 +58,11 @@ public class ShopBackendWebApiCaller
 
     public ShopBackendAccountResult GetAccount(int accountId) => new(json(call("get-account", ("id", number(accountId)))));
 
-    public void AddOrderEvent(int orderId, string? user, string? type, string? title, string? remarks) =>
-        call("add-order-event", ("id", number(orderId)), ("user", user), ("type", type), ("title", title), ("remarks", remarks));
+    public string AddOrderEvent(int orderId, string? user, string? type, string? title, string? remarks) =>
+        json(call("add-order-event", ("id", number(orderId)), ("user", user), ("type", type), ("title", title), ("remarks", remarks)));
 
-    public void ModifyOrderState(int orderId, int state, string? user, string? remarks) =>
-        call("modify-order-state", ("id", number(orderId)), ("state", number(state)), ("user", user), ("remarks", remarks));
+    public string ModifyOrderState(int orderId, int state, string? user, string? remarks) =>
+        json(call("modify-order-state", ("id", number(orderId)), ("state", number(state)), ("user", user), ("remarks", remarks)));
 
     /// <summary>The shop's orders and customers as an Excel workbook (sent as Base64).</summary>
     public ShopBackendExcelExportResult GetExcelExport()

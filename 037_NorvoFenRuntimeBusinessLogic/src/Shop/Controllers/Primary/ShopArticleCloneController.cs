@@ -40,7 +40,7 @@ public class ShopArticleCloneController
             {
                 var optionCopy = copy(option);
                 optionCopy.Id = null;
-                optionCopy.ArticleId = clone.Id;
+                optionCopy.ArticleId = clone.Id!.Value;
                 new ShopArticleOptionController(_context).Store(optionCopy);
                 foreach (var value in option.Values ?? new())
                 {

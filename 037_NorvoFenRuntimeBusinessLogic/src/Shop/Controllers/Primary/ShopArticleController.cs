@@ -48,11 +48,13 @@ public class ShopArticleController : ShopControllerBase<ShopArticleModel>
             .Select(l => GetArticleById(l.ArticleId)).OfType<ShopArticleModel>().ToArray();
     }
 
-    public ShopCategoryModel[] GetCategoriesForArticle(ShopArticleModel article)
+    public ShopCategoryModel[] GetCategoriesForArticle(ShopArticleModel article) => GetCategoriesForArticle(Normalize(article?.Id));
+
+    public ShopCategoryModel[] GetCategoriesForArticle(int articleId)
     {
         var categories = new ShopCategoryController(Context);
         return new ShopArticlesCategoriesController(Context).GetAll()
-            .Where(l => l.ArticleId == Normalize(article?.Id))
+            .Where(l => l.ArticleId == articleId)
             .Select(l => categories.GetCategoryById(l.CategoryId)).OfType<ShopCategoryModel>().ToArray();
     }
 

@@ -12,7 +12,7 @@ public class ShopArticleOptionController : ShopControllerBase<ShopArticleOptionM
 
     protected override string TableName => ShopTables.ArticleOption;
 
-    protected override int GetParentId(ShopArticleOptionModel item) => Normalize(item.ArticleId ?? item.Article?.Id);
+    protected override int GetParentId(ShopArticleOptionModel item) => Normalize(item.ArticleId > 0 ? item.ArticleId : item.Article?.Id);
 
     protected override ShopArticleOptionModel Complete(ShopArticleOptionModel item)
     {
@@ -40,7 +40,7 @@ public class ShopArticleOptionController : ShopControllerBase<ShopArticleOptionM
 
     protected override void Validate(ShopArticleOptionModel item)
     {
-        item.ArticleId ??= item.Article?.Id;
+        if (item.ArticleId <= 0) item.ArticleId = item.Article?.Id ?? 0;
         if (!Storage.Exists(ShopTables.Article, Normalize(item.ArticleId)))
         {
             throw new InvalidOperationException($"Der Shop-Artikel mit ID {Normalize(item.ArticleId)} der Option wurde nicht gefunden.");

@@ -12,7 +12,7 @@ public class ShopPaymentMethodController : ShopControllerBase<ShopPaymentMethodM
 
     protected override string TableName => ShopTables.PaymentMethod;
 
-    protected override int GetParentId(ShopPaymentMethodModel item) => Normalize(item.LegalEntityId ?? item.LegalEntity?.Id);
+    protected override int GetParentId(ShopPaymentMethodModel item) => Normalize(item.LegalEntityId > 0 ? item.LegalEntityId : item.LegalEntity?.Id);
 
     /// <summary>The payment methods, each with its legal entity.</summary>
     public ShopPaymentMethodModel[] GetAllForAutomation()
@@ -25,7 +25,7 @@ public class ShopPaymentMethodController : ShopControllerBase<ShopPaymentMethodM
 
     protected override void Validate(ShopPaymentMethodModel item)
     {
-        item.LegalEntityId ??= item.LegalEntity?.Id;
+        if (item.LegalEntityId <= 0) item.LegalEntityId = item.LegalEntity?.Id ?? 0;
         if (new ShopLegalEntityController(Context).GetLegalEntityById(Normalize(item.LegalEntityId)) == null)
         {
             throw new InvalidOperationException("Die Zahlungsart gehört zu keinem bestehenden Shop-Mandanten.");

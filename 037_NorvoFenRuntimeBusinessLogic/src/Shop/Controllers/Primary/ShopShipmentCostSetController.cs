@@ -12,7 +12,7 @@ public class ShopShipmentCostSetController : ShopControllerBase<ShopShipmentCost
 
     protected override string TableName => ShopTables.ShipmentCostSet;
 
-    protected override int GetParentId(ShopShipmentCostSetModel item) => Normalize(item.LegalEntityId ?? item.LegalEntity?.Id);
+    protected override int GetParentId(ShopShipmentCostSetModel item) => Normalize(item.LegalEntityId > 0 ? item.LegalEntityId : item.LegalEntity?.Id);
 
     /// <summary>The sets, each with its legal entity and its costs.</summary>
     public ShopShipmentCostSetModel[] GetAllForAutomation()
@@ -32,7 +32,7 @@ public class ShopShipmentCostSetController : ShopControllerBase<ShopShipmentCost
 
     protected override void Validate(ShopShipmentCostSetModel item)
     {
-        item.LegalEntityId ??= item.LegalEntity?.Id;
+        if (item.LegalEntityId <= 0) item.LegalEntityId = item.LegalEntity?.Id ?? 0;
         if (new ShopLegalEntityController(Context).GetLegalEntityById(Normalize(item.LegalEntityId)) == null)
         {
             throw new InvalidOperationException("Das Versandkosten-Set gehört zu keinem bestehenden Shop-Mandanten.");
@@ -53,11 +53,15 @@ public class ShopShipmentCostController : ShopControllerBase<ShopShipmentCostMod
 
     protected override string TableName => ShopTables.ShipmentCost;
 
-    protected override int GetParentId(ShopShipmentCostModel item) => Normalize(item.ShipmentCostSetId ?? item.ShipmentCostSet?.Id);
+    /// <summary>The costs of all sets, each with its set (and the set's legal entity).</summary>
+    public ShopShipmentCostModel[] GetAllForAutomation() =>
+        new ShopShipmentCostSetController(Context).GetAllForAutomation().SelectMany(set => set.ShipmentCosts).ToArray();
+
+    protected override int GetParentId(ShopShipmentCostModel item) => Normalize(item.ShipmentCostSetId > 0 ? item.ShipmentCostSetId : item.ShipmentCostSet?.Id);
 
     protected override void Validate(ShopShipmentCostModel item)
     {
-        item.ShipmentCostSetId ??= item.ShipmentCostSet?.Id;
+        if (item.ShipmentCostSetId <= 0) item.ShipmentCostSetId = item.ShipmentCostSet?.Id ?? 0;
         if (!Storage.Exists(ShopTables.ShipmentCostSet, Normalize(item.ShipmentCostSetId)))
         {
             throw new InvalidOperationException("Die Versandkosten gehören zu keinem bestehenden Versandkosten-Set.");

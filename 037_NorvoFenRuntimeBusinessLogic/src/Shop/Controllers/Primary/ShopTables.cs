@@ -20,10 +20,13 @@ internal static class ShopTables
     public const string ArticleAttributeValue = @"ShopArticleAttributeValue";
     public const string Discount = @"ShopDiscount";
     public const string DiscountRestriction = @"ShopDiscountRestriction";
+    public const string OptionValue = @"ShopOptionValue";
+    public const string Text = @"ShopText";
 
     public static readonly string[] All =
     {
         Settings, LegalEntity, PaymentMethod, ShipmentCostSet, ShipmentCost, Category, Article, ArticlesCategories,
         ArticleOption, ArticleOptionValue, ArticleImage, ArticleVariant, ArticleAttributeSet, ArticleAttribute, ArticleAttributeValue, Discount, DiscountRestriction,
+        OptionValue, Text,
     };
 }

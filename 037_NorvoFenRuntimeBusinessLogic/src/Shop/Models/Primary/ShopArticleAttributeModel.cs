@@ -67,6 +67,11 @@ public class ShopArticleAttributeLanguageModel : IShopLanguageEntry
 
     /// <summary>The list values of a select attribute, one per line.</summary>
     public string? SelectListValues { get; set; }
+
+    public int ArticleAttributeId { get; set; }
+
+    [JsonIgnore]
+    public ShopArticleAttributeModel? ArticleAttribute { get; set; }
 }
 
 /// <summary>An article's value of an attribute ([ShopArticleAttributeValue], parent: the article).</summary>
@@ -96,4 +101,9 @@ public class ShopArticleAttributeValueLanguageModel : IShopLanguageEntry
     public string LanguageCode { get; set; } = string.Empty;
 
     public string? Value { get; set; }
+
+    public int ArticleAttributeValueId { get; set; }
+
+    [JsonIgnore]
+    public ShopArticleAttributeValueModel? ArticleAttributeValue { get; set; }
 }

@@ -9,7 +9,7 @@ public class ShopArticleOptionModel : IShopEntity
     [JsonIgnore]
     public int? Id { get; set; }
 
-    public int? ArticleId { get; set; }
+    public int ArticleId { get; set; }
 
     [JsonIgnore]
     public ShopArticleModel? Article { get; set; }
@@ -25,7 +25,7 @@ public class ShopArticleOptionModel : IShopEntity
     public ShopArticleOptionModel Initialize(ShopArticleModel article, ShopContext context)
     {
         Article = article;
-        ArticleId = article.Id;
+        ArticleId = article.Id ?? 0;
         return this;
     }
 

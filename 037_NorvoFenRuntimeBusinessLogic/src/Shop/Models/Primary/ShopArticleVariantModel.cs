@@ -30,13 +30,13 @@ public class ShopArticleVariantModel : IShopEntity
 
     public int OrderPosition { get; set; }
 
-    public bool UseGrundpreis { get; set; }
+    public bool? UseGrundpreis { get; set; }
 
-    public decimal GrundpreisMasseinheitValue { get; set; }
+    public decimal? GrundpreisMasseinheitValue { get; set; }
 
     public string? GrundpreisMasseinheitUnit { get; set; }
 
-    public decimal GrundpreisBasiseinheitValue { get; set; }
+    public decimal? GrundpreisBasiseinheitValue { get; set; }
 
     public string? GrundpreisBasiseinheitUnit { get; set; }
 
@@ -75,4 +75,9 @@ public class ShopArticleVariantLanguageModel : IShopLanguageEntry
     public decimal Price { get; set; }
 
     public decimal NonReducedPrice { get; set; }
+
+    public int ArticleVariantId { get; set; }
+
+    [JsonIgnore]
+    public ShopArticleVariantModel? ArticleVariant { get; set; }
 }

@@ -40,6 +40,15 @@ public class ShopLegalEntityModel : IShopEntity
     /// <summary>The VAT rates as factors (0.19 for 19 %); articles and costs name one by its index.</summary>
     public List<decimal> VatFactors { get; set; } = new();
 
+    /// <summary>The VAT factors as text, one after the other separated by ";" (invariant culture, e.g. "0.19;0.07").</summary>
+    [JsonIgnore]
+    public string VatFactorsRaw
+    {
+        get => string.Join(";", GetVatFactors().Select(f => f.ToString(System.Globalization.CultureInfo.InvariantCulture)));
+        set => SetVatFactors((value ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+            .Select(f => decimal.Parse(f.Trim(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture)));
+    }
+
     [JsonIgnore]
     public List<ShopPaymentMethodModel> PaymentMethods { get; set; } = new();
 
@@ -62,7 +71,7 @@ public class ShopLegalEntityModel : IShopEntity
     public void SetVatFactors(IEnumerable<decimal> vatFactors)
     {
         var factors = (vatFactors ?? throw new ArgumentNullException(nameof(vatFactors))).ToList();
-        if (factors.Any(f => f < 0 || f >= 1))
+        if (!factors.All(ShopLegalEntityModelExtensions.IsSelectableVatFactor))
         {
             throw new ArgumentOutOfRangeException(nameof(vatFactors), "Ein MwSt.-Satz muss als Faktor zwischen 0 und 1 angegeben werden (z. B. 0,19 für 19 %).");
         }

@@ -10,7 +10,7 @@ public class ShopPaymentMethodModel : IShopEntity
     [JsonIgnore]
     public int? Id { get; set; }
 
-    public int? LegalEntityId { get; set; }
+    public int LegalEntityId { get; set; }
 
     [JsonIgnore]
     public ShopLegalEntityModel? LegalEntity { get; set; }
@@ -55,7 +55,7 @@ public class ShopPaymentMethodModel : IShopEntity
     public ShopPaymentMethodModel Initialize(ShopLegalEntityModel legalEntity, ShopContext context)
     {
         LegalEntity = legalEntity;
-        LegalEntityId = legalEntity.Id;
+        LegalEntityId = legalEntity.Id ?? 0;
         return this;
     }
 }

@@ -24,13 +24,13 @@ public class ShopSettingsModel : IShopEntity
 
     public string? ShopInvoiceLogoImage { get; set; }
 
-    public int? ShopInvoiceNumberOffset { get; set; }
+    public int ShopInvoiceNumberOffset { get; set; }
 
-    public bool? UseStockManagement { get; set; }
+    public bool UseStockManagement { get; set; }
 
-    public bool? AllowOrdersWithZeroInStock { get; set; }
+    public bool AllowOrdersWithZeroInStock { get; set; } = true;
 
-    public bool? ShowHelpMenu { get; set; }
+    public bool ShowHelpMenu { get; set; } = true;
 
     public string? ReCaptchaWebsiteKey { get; set; }
 
@@ -39,10 +39,10 @@ public class ShopSettingsModel : IShopEntity
     /// <summary>A new settings row: stock management off, orders with zero stock allowed, help menu shown.</summary>
     public ShopSettingsModel Initialize()
     {
-        UseStockManagement ??= false;
-        AllowOrdersWithZeroInStock ??= true;
-        ShowHelpMenu ??= true;
-        ShopInvoiceNumberOffset ??= 0;
+        UseStockManagement = false;
+        AllowOrdersWithZeroInStock = true;
+        ShowHelpMenu = true;
+        ShopInvoiceNumberOffset = 0;
         return this;
     }
 }

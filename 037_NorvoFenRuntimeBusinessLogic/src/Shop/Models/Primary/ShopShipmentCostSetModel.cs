@@ -14,7 +14,7 @@ public class ShopShipmentCostSetModel : IShopEntity
     [JsonIgnore]
     public int? Id { get; set; }
 
-    public int? LegalEntityId { get; set; }
+    public int LegalEntityId { get; set; }
 
     [JsonIgnore]
     public ShopLegalEntityModel? LegalEntity { get; set; }
@@ -37,7 +37,7 @@ public class ShopShipmentCostSetModel : IShopEntity
     public ShopShipmentCostSetModel Initialize(ShopLegalEntityModel legalEntity, ShopContext context)
     {
         LegalEntity = legalEntity;
-        LegalEntityId = legalEntity.Id;
+        LegalEntityId = legalEntity.Id ?? 0;
         return this;
     }
 }
@@ -48,7 +48,7 @@ public class ShopShipmentCostModel : IShopEntity
     [JsonIgnore]
     public int? Id { get; set; }
 
-    public int? ShipmentCostSetId { get; set; }
+    public int ShipmentCostSetId { get; set; }
 
     [JsonIgnore]
     public ShopShipmentCostSetModel? ShipmentCostSet { get; set; }
@@ -79,7 +79,7 @@ public class ShopShipmentCostModel : IShopEntity
     {
         Kind = kind;
         ShipmentCostSet = shipmentCostSet;
-        ShipmentCostSetId = shipmentCostSet.Id;
+        ShipmentCostSetId = shipmentCostSet.Id ?? 0;
         return this;
     }
 }
