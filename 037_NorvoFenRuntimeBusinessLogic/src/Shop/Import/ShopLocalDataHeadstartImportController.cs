@@ -2,7 +2,9 @@ using System.Globalization;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using OfficeOpenXml;
 
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Import;
@@ -11,8 +13,9 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Import;
 /// Imports articles for a head start from an Excel workbook: the first worksheet, a header row,
 /// then one article per row. Columns are found by their header (German or English, any case):
 /// Nummer/Number, Name (required), Preis/Price, Streichpreis/NonReducedPrice, Beschreibung/Description,
-/// Kurzbeschreibung/ShortDescription, Gewicht/Weight, EAN, Hersteller/Vendor. Texts and prices go
-/// to the default language; each article is put at the end of the destination category.
+/// Kurzbeschreibung/ShortDescription, Gewicht/Weight, EAN, Hersteller/Vendor, Bild/ImageFile (an image file,
+/// relative to the workbook's folder, imported into the project's images as the article's picture). Texts
+/// and prices go to the default language; each article is put at the end of the destination category.
 /// </summary>
 public static class ShopLocalDataHeadstartImportController
 {
@@ -27,6 +30,7 @@ public static class ShopLocalDataHeadstartImportController
         ["weight"] = new[] { "Gewicht", "Weight" },
         ["ean"] = new[] { "EAN" },
         ["vendor"] = new[] { "Hersteller", "Vendor" },
+        ["image"] = new[] { "Bild", "Bilddatei", "ImageFile", "Image" },
     };
 
     public static void Import(StoreInformation storeInformation, ShopLocalDataHeadstartImportInformation information, out int importedArticleCount)
@@ -100,8 +104,29 @@ public static class ShopLocalDataHeadstartImportController
                     OrderPosition = links.GetHighestArticleOrderPositionInCategory(information.DestinationCategory) + 1,
                 });
             });
+            if (text("image") is { } image) importImage(storeInformation, information, shop, article, image);
             importedArticleCount++;
             information.ReportProgress?.Invoke($"Artikel „{name}“ importiert ({importedArticleCount} von höchstens {rows.Count}).");
         }
+    }
+
+    /// <summary>Imports the picture file of an article row as an image of the project and gives it to the article; a file that is not there is reported and skipped.</summary>
+    private static void importImage(StoreInformation storeInformation, ShopLocalDataHeadstartImportInformation information, ShopContext shop, ShopArticleModel article, string path)
+    {
+        var file = new FileInfo(Path.IsPathRooted(path) ? path : Path.Combine(information.SourceFilePath.DirectoryName ?? string.Empty, path));
+        if (!file.Exists)
+        {
+            information.ReportProgress?.Invoke($"Das Bild „{path}“ des Artikels „{article.Number}“ wurde nicht gefunden.");
+            return;
+        }
+
+        var project = information.Project;
+        var category = project.AssetManager.GetImageAssetAutoImportedCategory(storeInformation);
+        var asset = new WebImageAsset(project) { CategoryID = category.ID, Compression = project.SettingsImages.DefaultCompression };
+        WebImageAssetImportController.SafeImport(storeInformation, asset, file, file.Name, null);
+        var picture = new ShopArticleImageModel { ArticleId = article.Id!.Value, Article = article, ImageOid = asset.ObjectID, OrderPosition = 1 };
+        var pictures = new ShopArticleImageController(shop);
+        if (information.UseAutomationStore) pictures.StoreForAutomation(picture);
+        else pictures.Store(picture);
     }
 }
