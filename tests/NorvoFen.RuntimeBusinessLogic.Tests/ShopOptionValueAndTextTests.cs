@@ -1,5 +1,6 @@
 using System.Drawing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Optimized;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Grundpreis;
 using NorvoFen.RuntimeBusinessLogic.Shop.Import;
@@ -140,5 +141,46 @@ public class ShopOptionValueAndTextTests : IDisposable
         var image = project.AssetManager.GetAllImageAssets().Single(a => a.ObjectID == picture.ImageOid);
         Assert.Equal("hemd.png", image.SourceFileName);
         Assert.Contains(messages, m => m.Contains("fehlt.png"));
+    }
+
+    [Fact]
+    public void TheListsShowArticlesInTheirCategorysOrderAndCategoriesWithTheirChildren()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var categories = new ShopCategoryController(shop);
+        var shirts = new ShopCategoryModel().Initialize(shop, 0);
+        shirts.GetLanguage("DE", shop).Name = "Hemden";
+        categories.Store(shirts);
+        var linen = new ShopCategoryModel().Initialize(shop, shirts.Id!.Value);
+        linen.GetLanguage("DE", shop).Name = "Leinen";
+        categories.Store(linen);
+
+        var articles = new ShopArticleController(shop);
+        ShopArticleModel store(string number, string name, decimal price)
+        {
+            var article = new ShopArticleModel { Number = number };
+            article.GetLanguage("DE", shop).Name = name;
+            article.GetLanguage("DE", shop).Price = price;
+            articles.Store(article);
+            return article;
+        }
+
+        var first = store("A-1", "Leinenhemd", 49.90m);
+        var second = store("A-2", "Polohemd", 19.90m);
+        store("A-3", "Socken", 4.50m);
+        new ShopArticleImageController(shop).Store(new NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany.ShopArticleImageModel { ArticleId = first.Id!.Value, ImageOid = "hemd", OrderPosition = 1 });
+        articles.SetArticlesForCategory(shirts, new[] { second.Id!.Value, first.Id.Value });
+
+        var listed = new ShopArticleInListController(shop).GetArticlesInCategory(shirts.Id.Value);
+        Assert.Equal(new[] { "Polohemd", "Leinenhemd" }, listed.Select(a => a.Name));
+        Assert.Equal(("hemd", 49.90m, "EUR"), (listed[1].ImageOid, listed[1].Price, listed[1].CurrencyCode));
+        var all = new ShopArticleInListController(shop).GetArticlesInAllCategories();
+        Assert.Equal(new[] { "A-1", "A-2", "A-3" }, all.Select(a => a.Number));
+        Assert.Equal(0, all[2].CategoryId);
+
+        var root = Assert.Single(new ShopCategoryInListController(shop).GetRootCategories());
+        Assert.Equal(("Hemden", 1, 2), (root.Name, root.ChildrenCount, root.ArticleCount));
+        Assert.Equal("Leinen", Assert.Single(new ShopCategoryInListController(shop).GetChildCategories(root.Id)).Name);
     }
 }
