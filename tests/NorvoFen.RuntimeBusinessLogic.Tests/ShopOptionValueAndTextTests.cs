@@ -81,6 +81,9 @@ public class ShopOptionValueAndTextTests : IDisposable
         var stored = Assert.Single(new ShopTextController(project.CreateShopContext()).GetAll(false));
         Assert.Equal("BASKET-TITLE", stored.Key);
         Assert.Equal("DE", Assert.Single(stored.Languages).LanguageCode);
+        var listed = new ShopTextController(shop).GetAllTexts();
+        Assert.Equal("Korb", listed.Single(t => t.Info.Key == "basket-title").ValueFullIntelli);
+        Assert.Equal("In den Warenkorb", listed.Single(t => t.Info.Key == "add-to-basket").ValueFullIntelli);
 
         var html = new ShopTextLanguageModel { LanguageCode = "DE", Value = "<p>Ihr Warenkorb\n   ist leer.</p>" };
         html.CheckResetIfDefault(new ShopTextModel { Key = "basket-empty" }, shop, false);

@@ -19,6 +19,15 @@ public sealed class ShopOptionValueViewModel
 
     public ShopOptionValueModel Model { get; }
 
+    /// <summary>What the option is called in the lists.</summary>
+    public string Name => Info.Description ?? Info.Key;
+
+    /// <summary>The name of the option's category.</summary>
+    public string? Category => Info.Category?.Name;
+
+    /// <summary>The value that holds: the project's own, else the default.</summary>
+    public string? ValueFullIntelli => string.IsNullOrEmpty(Model.Value) ? Info.DefaultValue : Model.Value;
+
     /// <summary>The project's own value (empty: the default holds).</summary>
     public string? ValueFromDB => Model.Value;
 
@@ -30,7 +39,7 @@ public sealed class ShopOptionValueViewModel
 
     private string? excerpt()
     {
-        var value = string.IsNullOrEmpty(Model.Value) ? Info.DefaultValue : Model.Value;
+        var value = ValueFullIntelli;
         if (string.IsNullOrEmpty(value)) return null;
         if (Info.Kind == ShopOptionValueKind.Password) return @"••••••";
         if (Info.Kind == ShopOptionValueKind.SelectList)

@@ -1,5 +1,6 @@
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Texts;
+using NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
 
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
@@ -12,15 +13,19 @@ public class ShopTextController : ShopControllerBase<ShopTextModel>
 
     protected override string TableName => ShopTables.Text;
 
-    protected override ShopTextModel Complete(ShopTextModel item)
-    {
-        foreach (var language in item.Languages ??= new())
-        {
-            language.Text = item;
-            language.TextId = item.Id ?? 0;
-        }
+    protected override ShopTextModel Complete(ShopTextModel item) => item.Initialize(Context);
 
-        return item;
+    /// <summary>The known texts with the project's wordings (a new, empty model for a text without any), in the catalogue's order.</summary>
+    public ShopTextViewModel[] GetAllTexts()
+    {
+        var stored = GetAll();
+        var language = new ShopLegalEntityController(Context).DefaultLanguageCode;
+        return KnownShopTextHelper.GetAllInfos(Context.Project.Context.GlobalFolderEnvironment)
+            .Where(info => !string.IsNullOrWhiteSpace(info.Key))
+            .Select(info => new ShopTextViewModel(info,
+                stored.FirstOrDefault(t => string.Equals(t.Key, info.Key, StringComparison.OrdinalIgnoreCase)) ?? new ShopTextModel { Key = info.Key },
+                language))
+            .ToArray();
     }
 
     protected override void Validate(ShopTextModel item)

@@ -30,4 +30,18 @@ public enum ShopOptionValueKind
     Int = Integer,
 
     List = SelectList,
+
+    SingleLine = SingleLineText,
+
+    HTML = MultiLineHtmlSource,
+
+    DoubleNumber = Integer,
+
+    YesNo = Boolean,
+
+    DropDown = SelectList,
+
+    Image = ImageAssetSingleValue,
+
+    ShopPictureControllerPassword = Password,
 }

@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 /// number, picture, unit price ("Grundpreis") data and prices per language
 /// ([ShopArticleVariant], parent: the article; the option values are kept by their IDs).
 /// </summary>
-public class ShopArticleVariantModel : IShopEntity
+public class ShopArticleVariantModel : IShopEntity, Grundpreis.IShopGrundpreisCapable
 {
     [JsonIgnore]
     public int? Id { get; set; }

@@ -42,15 +42,27 @@ public class ShopOptionValueModel : IShopEntity
 
 public static class ShopOptionValueModelExtensions
 {
-    /// <summary>Drops the own value when it is the option's default, so that the option follows the default again.</summary>
-    public static void CheckResetIfDefault(this ShopOptionValueModel model, ShopContext context)
+    /// <summary>Gives the model the key's spelling of the known option (refuses an unknown key).</summary>
+    public static ShopOptionValueModel Initialize(this ShopOptionValueModel model, ShopContext context)
+    {
+        if (model == null) throw new ArgumentNullException(nameof(model));
+        model.Key = model.GetInfo().Key;
+        return model;
+    }
+
+    /// <summary>
+    /// Drops the own value when it is the option's default, so that the option follows the default again;
+    /// <paramref name="compareAsHtml"/> ignores differences in white space.
+    /// </summary>
+    public static void CheckResetIfDefault(this ShopOptionValueModel model, ShopContext context, bool compareAsHtml = false)
     {
         if (model == null) throw new ArgumentNullException(nameof(model));
         if (string.IsNullOrEmpty(model.Value)) return;
         var info = ShopOptionValueInfo.GetByKey(model.Key);
         if (info == null || string.IsNullOrEmpty(info.DefaultValue)) return;
         var typed = info.ToTyped(model.Value);
-        if (typed != null ? Equals(typed, info.GetDefaultValue()) : string.Equals(model.Value, info.DefaultValue, StringComparison.Ordinal))
+        string text(string value) => compareAsHtml ? System.Text.RegularExpressions.Regex.Replace(value, @"\s+", " ").Trim() : value;
+        if (typed is bool or int ? Equals(typed, info.GetDefaultValue()) : string.Equals(text(model.Value!), text(info.DefaultValue), StringComparison.Ordinal))
         {
             model.Value = null;
         }
