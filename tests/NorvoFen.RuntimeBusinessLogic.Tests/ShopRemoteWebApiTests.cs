@@ -117,4 +117,19 @@ public sealed class ShopRemoteWebApiTests : IAsyncLifetime
         project.SettingsDynamic.PersistValue("shop-api-key", "richtig");
         Assert.Throws<InvalidOperationException>(() => caller(shop).GetOrder(99));
     }
+
+    [Fact]
+    public void TheLiveSourceCallsTheShopOfThePublishedAddress()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        project.SettingsDynamic.PersistValue("shop-api-key", "richtig");
+        var live = new ShopBackendWebApiCaller(new ShopBackendWebApiCallerInformation { Project = shop, ShopWebApiCallingExecutor = new Executor(), FetchFrom = ShopBackendWebApiCallerFetchSource.LiveWebServer });
+        Assert.Throws<InvalidOperationException>(() => live.GetBaseUrl());
+
+        project.SettingsPublishing.PublishingServer.Domain = "www.example.com";
+        Assert.Equal("https://www.example.com/", live.GetBaseUrl());
+        project.SettingsGeneral.WwwAddress = _baseUrl;
+        Assert.Equal(2, JArray.Parse(live.GetOrders().OrdersJson).Count);
+    }
 }

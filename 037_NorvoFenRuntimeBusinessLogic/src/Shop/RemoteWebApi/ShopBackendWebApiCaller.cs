@@ -31,9 +31,17 @@ public class ShopBackendWebApiCaller
     /// <summary>The address of the website whose shop is called.</summary>
     public string GetBaseUrl()
     {
-        // The published website's address and the preview servers' addresses come with the
-        // publishing and preview areas; until then only a given address is called.
-        var url = _information.FetchFrom == ShopBackendWebApiCallerFetchSource.CustomUrl ? _information.CustomUrlToFetchFrom : null;
+        // The shop's api.php runs under PHP: in the preview that is the Apache server's address.
+        var project = _information.Project.Project;
+        var preview = _information.LocalWebServerEnvironment as Preview.IPreviewOutputWebServerEnvironment ?? project.Context?.PreviewOutputWebServerEnvironment;
+        var url = _information.FetchFrom switch
+        {
+            ShopBackendWebApiCallerFetchSource.CustomUrl => _information.CustomUrlToFetchFrom,
+            ShopBackendWebApiCallerFetchSource.LiveWebServer => project.SettingsGeneral.BeautifiedWwwAddress ?? withScheme(project.SettingsPublishing.PublishingServer?.Domain),
+            ShopBackendWebApiCallerFetchSource.InternalPreviewWebServer => preview?.ApacheInternalPreviewBaseFullAbsoluteUrl,
+            ShopBackendWebApiCallerFetchSource.ExternalPreviewWebServer => preview?.ApacheExternalPreviewBaseFullAbsoluteUrl,
+            _ => null,
+        };
 
         if (string.IsNullOrWhiteSpace(url) || !Uri.TryCreate(url!.Trim(), UriKind.Absolute, out _))
         {
@@ -112,6 +120,9 @@ public class ShopBackendWebApiCaller
         x.Data["resultJson"] = answer;
         return x;
     }
+
+    private static string? withScheme(string? domain) =>
+        string.IsNullOrWhiteSpace(domain) ? null : domain!.Contains("://") ? domain.Trim() : @"https://" + domain.Trim();
 
     private static string number(int value) => value.ToString(CultureInfo.InvariantCulture);
 
