@@ -348,3 +348,14 @@ CREATE TABLE [ShopArticleAttributeValue] (
     [Data] NTEXT NULL,
     CONSTRAINT [PK_ShopArticleAttributeValue] PRIMARY KEY ([ID])
 )
+GO
+-- name/value settings of a page (area CSS of the page's template areas, the bad-URL fallback of a project folder)
+CREATE TABLE [PageDynamicSetting] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [PageID] INT NOT NULL,
+    [Name] NVARCHAR(255) NOT NULL,
+    [Value] NTEXT NULL,
+    CONSTRAINT [PK_PageDynamicSetting] PRIMARY KEY ([ID])
+)
+GO
+CREATE INDEX [IX_PageDynamicSetting_PageID] ON [PageDynamicSetting] ([PageID])

@@ -13,7 +13,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 /// ID); every other page has a parent page and belongs to the project folder above it.
 /// Siblings are ordered by OrderPosition.
 /// </summary>
-public class WebPage : WebEntityBase
+public partial class WebPage : WebEntityBase, PageContent.Paragraphs.Core.ICssProps
 {
     public const string PageTableName = @"Page";
 
@@ -242,6 +242,7 @@ public class WebPage : WebEntityBase
             WebProject.PageManager.MoveDescendantsToProjectFolder(this);
         }
 
+        writeDynamicSettings();
         rememberStored();
         WebProject.PageManager.ClearCache();
     }
@@ -269,6 +270,7 @@ public class WebPage : WebEntityBase
         querier.ExecuteNonQuery("DELETE FROM [PageUrlRewriteInfo] WHERE [PageID] = @PageID",
             querier.CreateParameterCollection(querier.CreateParameter("@PageID", ID)),
             new DataCacheInformation("PageUrlRewriteInfo"));
+        deleteDynamicSettings();
         querier.ExecuteNonQuery("DELETE FROM [Attribute] WHERE [PageID] = @PageID",
             querier.CreateParameterCollection(querier.CreateParameter("@PageID", ID)),
             new DataCacheInformation(WebAttribute.AttributeTableName));

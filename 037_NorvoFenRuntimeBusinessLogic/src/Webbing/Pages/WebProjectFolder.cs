@@ -6,7 +6,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 /// A project folder: a page at the root of the page tree (column IsProjectFolder) that holds a
 /// website's pages, e.g. one per language.
 /// </summary>
-public class WebProjectFolder : WebPage
+public partial class WebProjectFolder : WebPage
 {
     public WebProjectFolder(WebProject webProject) : base(webProject)
     {

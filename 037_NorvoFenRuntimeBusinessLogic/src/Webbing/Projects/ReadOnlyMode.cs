@@ -20,6 +20,10 @@ public enum ReadOnlyMode
     NO = Off,
     /// <summary>The scheduler's SimpleLoadWebProject: a full, writable Load.</summary>
     LoadAndForgetDirectory = Off,
+    /// <summary>The automation server's names of a writing tool's opening.</summary>
+    Write = Off, WriteEnabled = Off, NoReadonly = Off, ForceWritable = Off, ForceOpen = Off, Full = Off, Editing = Off,
+    ExclusiveEditMode = Off, Opened = Off, Production = Off, SaveChanges = Off, ReadWriteWithBackup = Off,
+    ReadOnlyIndexWrite = Off, DemultiplexPageLens = Off, Open = Off,
 
     /// <summary>Only read; every Store and Delete is refused.</summary>
     ReadOnly = 1,
@@ -29,6 +33,9 @@ public enum ReadOnlyMode
     YESasAdmin = ReadOnly,
     /// <summary>The scheduler's SimpleLoadWebProject: a read-only QuickLoad.</summary>
     QuickLoadAndForgetDirectory = ReadOnly,
+    /// <summary>The automation server's names of a reading tool's opening.</summary>
+    Read = ReadOnly, ForceReadOnly = ReadOnly, Inspection = ReadOnly, ReadGlobals = ReadOnly,
+    NoMergeIfPossible = ReadOnly, ReadOnlyExceptPageInstances = ReadOnly, SubstitutePlaceholders = ReadOnly,
 
     /// <summary>
     /// Read-only for the content; only the settings, the digest files and the build states of the

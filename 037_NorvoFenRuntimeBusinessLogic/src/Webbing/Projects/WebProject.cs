@@ -128,9 +128,9 @@ public partial class WebProject : IDisposable
         _dataQuerier = querier;
         _settingsGeneral = new WebProjectSettingsGeneral(this);
         _settingsOutput = new WebProjectSettingsOutput(this);
+        _settingsDynamic = new WebProjectSettingsDynamic(folder);
         _settingsGeneral.Load();
         _settingsOutput.Load();
-        _settingsDynamic = new WebProjectSettingsDynamic(folder);
         IsQuickLoaded = quick;
         IsLoaded = true;
 

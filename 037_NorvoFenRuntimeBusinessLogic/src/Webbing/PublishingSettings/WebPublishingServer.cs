@@ -9,7 +9,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 /// it, a proxy, and the settings of FTP over TLS and of SFTP. Kept in the project's publishing
 /// settings (settings/publishing.xml).
 /// </summary>
-public sealed class WebPublishingServer
+public sealed partial class WebPublishingServer
 {
     public WebPublishingProtocolType WebPublishingProtocol { get; set; } = WebPublishingProtocolType.Ftp;
 
@@ -47,9 +47,9 @@ public sealed class WebPublishingServer
 
     public string? ProxyPassword { get; set; }
 
-    public FtpTlsSettings TlsSettings { get; set; } = new();
+    public FtpTlsSettingsExt TlsSettings { get; set; } = new();
 
-    public SftpSshSettings SftpSshSettings { get; set; } = new();
+    public SftpSshSettingsExt SftpSshSettings { get; set; } = new();
 
     /// <summary>Every protocol but the folder copy and the maker's hosting names a server.</summary>
     public bool RequiresServerName =>

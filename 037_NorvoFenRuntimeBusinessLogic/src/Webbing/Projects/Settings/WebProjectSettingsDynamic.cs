@@ -17,4 +17,24 @@ public sealed class WebProjectSettingsDynamic : PersistentXmlFilePairStorage
 
     /// <summary>Reads the file again (another program may have written it).</summary>
     public void Reload() => RefreshFromFile();
+
+    /// <summary>The value of this name (null when none is stored); setting null removes it.</summary>
+    public object? this[string name]
+    {
+        get => RetrieveValue(name, null);
+        set
+        {
+            if (value == null) DeleteValue(name);
+            else PersistValue(name, value);
+        }
+    }
+
+    /// <summary>
+    /// Makes sure that the values are written: waits for the pending write unless
+    /// <paramref name="async"/>, which lets it finish on its own.
+    /// </summary>
+    public void Flush(bool async)
+    {
+        if (!async) Flush();
+    }
 }

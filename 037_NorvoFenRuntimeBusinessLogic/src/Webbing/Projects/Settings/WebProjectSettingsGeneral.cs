@@ -33,6 +33,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
     protected override void Read(IPersistentPairStorage storage)
     {
         ReadRendering(storage);
+        ReadMisc(storage);
         WebName = ReadString(storage, nameof(WebName));
         UserManagementDisabled = ReadBool(storage, nameof(UserManagementDisabled), false);
         CurrentUserSamName = ReadString(storage, nameof(CurrentUserSamName));
@@ -46,6 +47,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
     protected override void Write(IPersistentPairStorage storage)
     {
         WriteRendering(storage);
+        WriteMisc(storage);
         storage.PersistValue(nameof(WebName), WebName);
         storage.PersistValue(nameof(UserManagementDisabled), UserManagementDisabled);
         storage.PersistValue(nameof(CurrentUserSamName), CurrentUserSamName);

@@ -7,7 +7,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 /// sub-folder "output", the preview in "preview" of the project folder, unless another output
 /// folder is set.
 /// </summary>
-public sealed class WebProjectSettingsOutput : WebProjectSettingsBase
+public sealed partial class WebProjectSettingsOutput : WebProjectSettingsBase
 {
     public const string DefaultOutputFolderName = @"output";
     public const string DefaultPreviewFolderName = @"preview";
@@ -32,7 +32,7 @@ public sealed class WebProjectSettingsOutput : WebProjectSettingsBase
 
     protected override void Read(IPersistentPairStorage storage)
     {
-        OutputFolderPath = ReadString(storage, nameof(OutputFolderPath));
+        OutputFolderPath = readOutputFolderFromDynamicSettings() ?? ReadString(storage, nameof(OutputFolderPath));
     }
 
     protected override void Write(IPersistentPairStorage storage)

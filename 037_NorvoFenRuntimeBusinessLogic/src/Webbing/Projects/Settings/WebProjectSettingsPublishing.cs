@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 /// The publishing settings of a website project (settings/publishing.xml): the publishing
 /// server (kept as JSON in one value) and whether the publish dialog ever ended well.
 /// </summary>
-public sealed class WebProjectSettingsPublishing : WebProjectSettingsBase
+public sealed partial class WebProjectSettingsPublishing : WebProjectSettingsBase
 {
     public WebProjectSettingsPublishing(WebProject webProject) : base(webProject, @"publishing.xml")
     {
@@ -21,15 +21,18 @@ public sealed class WebProjectSettingsPublishing : WebProjectSettingsBase
     protected override void Read(IPersistentPairStorage storage)
     {
         var json = ReadString(storage, nameof(PublishingServer));
-        PublishingServer = string.IsNullOrWhiteSpace(json)
+        PublishingServer = readServerFromDynamicSettings() ?? (string.IsNullOrWhiteSpace(json)
             ? new WebPublishingServer()
-            : JsonConvert.DeserializeObject<WebPublishingServer>(json!) ?? new WebPublishingServer();
+            : JsonConvert.DeserializeObject<WebPublishingServer>(json!) ?? new WebPublishingServer());
         DidEverShowPublishDialogSuccessfully = ReadBool(storage, nameof(DidEverShowPublishDialogSuccessfully), false);
     }
 
     protected override void Write(IPersistentPairStorage storage)
     {
-        storage.PersistValue(nameof(PublishingServer), JsonConvert.SerializeObject(PublishingServer ?? new WebPublishingServer()));
+        PublishingServer ??= new WebPublishingServer();
+        if (PublishingServer.ID == 0) PublishingServer.ID = 1;
+        storage.PersistValue(nameof(PublishingServer), JsonConvert.SerializeObject(PublishingServer));
+        writeServerToDynamicSettings(PublishingServer);
         storage.PersistValue(nameof(DidEverShowPublishDialogSuccessfully), DidEverShowPublishDialogSuccessfully);
     }
 }

@@ -1,0 +1,9 @@
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
+
+/// <summary>The result of the last check of the publishing server's requirements.</summary>
+public enum PublishingServerRequirementsCheckOutcome
+{
+    Ok,
+    Warning,
+    Failed,
+}
