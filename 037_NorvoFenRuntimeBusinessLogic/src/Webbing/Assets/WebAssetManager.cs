@@ -60,13 +60,13 @@ public class WebAssetManager
 
     /// <summary>The image with this object ID, else (for a number) with this ID; null for none.</summary>
     public WebImageAsset? GetImageAssetByObjectIDLazy(string? objectID) =>
-        GetImageAssetByObjectID(objectID) ?? (int.TryParse(objectID?.Trim(), out var id) ? GetImageAssetByID(id) : null);
+        GetImageAssetByObjectID(objectID = Misc.WebHelper.GetPlainObjectID(objectID)) ?? (int.TryParse(objectID?.Trim(), out var id) ? GetImageAssetByID(id) : null);
 
     public WebFileAsset? GetFileAssetByObjectID(string? objectID) =>
         string.IsNullOrWhiteSpace(objectID) ? null : readFiles("[ObjectID] = @ObjectID", ("@ObjectID", objectID!.Trim())).FirstOrDefault();
 
     public WebFileAsset? GetFileAssetByObjectIDLazy(string? objectID) =>
-        GetFileAssetByObjectID(objectID) ?? (int.TryParse(objectID?.Trim(), out var id) ? GetFileAssetByID(id) : null);
+        GetFileAssetByObjectID(objectID = Misc.WebHelper.GetPlainObjectID(objectID)) ?? (int.TryParse(objectID?.Trim(), out var id) ? GetFileAssetByID(id) : null);
 
     public WebAsset? GetAssetByObjectID(string? objectID) => (WebAsset?)GetImageAssetByObjectID(objectID) ?? GetFileAssetByObjectID(objectID);
 

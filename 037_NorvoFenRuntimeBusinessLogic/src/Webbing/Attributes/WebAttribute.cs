@@ -12,7 +12,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 /// template attribute (IsTemplateAttribute) is the default that a layout gives; a project
 /// attribute of the same name overrides it.
 /// </summary>
-public class WebAttribute : WebEntityBase
+public partial class WebAttribute : WebEntityBase
 {
     public const string AttributeTableName = @"Attribute";
 

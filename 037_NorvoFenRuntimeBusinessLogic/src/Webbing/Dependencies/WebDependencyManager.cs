@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 /// article with an active period (ActiveBegin/ActiveEnd) shows other content as time passes, so a
 /// build always takes it again.
 /// </summary>
-public sealed class WebDependencyManager
+public sealed partial class WebDependencyManager
 {
     private readonly HashSet<int> _dirtyPageIDs = new();
 
@@ -48,6 +48,10 @@ public sealed class WebDependencyManager
         Normal,
         NotRelevant,
         GenerationContentOnly,
+        /// <summary>The change may show in the menus of other pages: every page is marked.</summary>
+        MayInfluenceMenuCache = Normal,
+        /// <summary>Only the page's own content changed.</summary>
+        OnlyCachedPageContent = Page,
     }
 
     /// <summary>
@@ -58,6 +62,7 @@ public sealed class WebDependencyManager
     public void SetPageDirty(WebPage page, StoreInformation ier, string reason, MenuCacheRelevance relevance)
     {
         if (page == null) throw new ArgumentNullException(nameof(page));
+        if (!IsActive) return;
         LogAndTraceHelper.LogInfo($"Seite „{page.ID}“ wird neu erzeugt: {reason}");
 
         var pages = relevance == MenuCacheRelevance.Normal

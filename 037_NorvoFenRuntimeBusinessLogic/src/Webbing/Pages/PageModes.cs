@@ -13,6 +13,8 @@ public enum PageActiveMode
     Active = 1,
     ActiveOnly = Active,
     OnlyActive = Active,
+    /// <summary>What the website shows: the active ones.</summary>
+    Standard = Active,
 }
 
 /// <summary>Which pages a query returns by their visible flag.</summary>
@@ -35,6 +37,7 @@ public enum PageBuildState
 {
     Unknown = 0,
     Dirty = 1,
+    NeedsBuild = Dirty,
     Built = 2,
 }
 

@@ -30,7 +30,7 @@ public partial class WebPage
     public List<WebAttribute> Attributes => WebProject.AttributeManager.GetAttributes(this);
 
     /// <summary>The name of the layout's page template this page is made with; null without a layout.</summary>
-    public string? TemplateFile => WebProject.GetLayout(false)?.PageTemplateFilePath.Name;
+    public string? TemplateFile => Layouts.Templates.Files.PageTemplateFileManager.GetPageTemplateInfo(this)?.FileName;
 
     public string? GetAreaCssClass(string? areaName) => getDynamicSetting(AreaCssClassKeyPrefix + (areaName ?? string.Empty));
 

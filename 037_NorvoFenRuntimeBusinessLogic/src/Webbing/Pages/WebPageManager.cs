@@ -69,7 +69,7 @@ public partial class WebPageManager
         pageID > 0 && pages().TryGetValue(pageID, out var page) ? page : null;
 
     public WebPage? GetPageByObjectIDLazy(string? objectID) =>
-        string.IsNullOrWhiteSpace(objectID)
+        string.IsNullOrWhiteSpace(objectID = Misc.WebHelper.GetPlainObjectID(objectID))
             ? null
             : pages().Values.FirstOrDefault(p => string.Equals(p.ObjectID, objectID, StringComparison.OrdinalIgnoreCase));
 

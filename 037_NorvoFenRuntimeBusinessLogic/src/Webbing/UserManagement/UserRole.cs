@@ -16,4 +16,6 @@ public enum UserRetrieveActiveMode
     AllUsers = 0,
     IncludeInactive = AllUsers,
     OnlyActive = 1,
+    Active = OnlyActive,
+    All = AllUsers,
 }

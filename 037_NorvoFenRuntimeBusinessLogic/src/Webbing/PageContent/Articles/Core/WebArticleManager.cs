@@ -57,12 +57,12 @@ public class WebArticleManager
 
     /// <summary>The article with this ID given as text; null for text that is no ID.</summary>
     public WebArticle? GetArticleByIDLazy(string? articleID) =>
-        int.TryParse(articleID?.Trim(), out var id) ? GetArticleByID(id) : null;
+        int.TryParse(articleID?.Trim(), out var id) ? GetArticleByID(id) : GetArticleByObjectIDLazy(articleID);
 
     public WebArticle? GetArticleByObjectID(string? objectID) =>
         string.IsNullOrWhiteSpace(objectID) ? null : read("[ObjectID] = @ObjectID", ("@ObjectID", objectID!.Trim())).FirstOrDefault();
 
-    public WebArticle? GetArticleByObjectIDLazy(string? objectID) => GetArticleByObjectID(objectID);
+    public WebArticle? GetArticleByObjectIDLazy(string? objectID) => GetArticleByObjectID(Misc.WebHelper.GetPlainObjectID(objectID));
 
     /// <summary>True when another article than <paramref name="exceptArticleID"/> has this object ID.</summary>
     public bool IsArticleObjectIDInUse(string objectID, int exceptArticleID) =>
