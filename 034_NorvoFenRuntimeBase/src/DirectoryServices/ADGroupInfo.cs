@@ -14,5 +14,7 @@ namespace NorvoFen.RuntimeBase.DirectoryServices
         public string SamName { get; set; }
 
         public string Description { get; set; }
+
+        public string DistinguishedName { get; set; }
     }
 }

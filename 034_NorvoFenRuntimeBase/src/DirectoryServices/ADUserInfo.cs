@@ -16,5 +16,8 @@ namespace NorvoFen.RuntimeBase.DirectoryServices
         public string EMail { get; set; }
 
         public string Description { get; set; }
+
+        /// <summary>The distinguished names of the groups the user is a member of.</summary>
+        public string[] MemberOf { get; set; } = Array.Empty<string>();
     }
 }

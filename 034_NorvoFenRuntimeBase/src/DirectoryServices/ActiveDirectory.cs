@@ -16,7 +16,7 @@ namespace NorvoFen.RuntimeBase.DirectoryServices
 
         private static readonly string[] _attributes =
         {
-            @"objectGUID", @"name", @"cn", @"sAMAccountName", @"description", @"mail",
+            @"objectGUID", @"name", @"cn", @"sAMAccountName", @"description", @"mail", @"memberOf",
         };
 
         private readonly ActiveDirectoryConfiguration _configuration;
@@ -35,6 +35,7 @@ namespace NorvoFen.RuntimeBase.DirectoryServices
                     Name = text(e, @"name") ?? text(e, @"cn"),
                     SamName = text(e, @"sAMAccountName"),
                     Description = text(e, @"description"),
+                    DistinguishedName = e.DistinguishedName,
                 })
                 .OrderBy(g => g.Name, StringComparer.CurrentCultureIgnoreCase)
                 .ToArray();
@@ -50,6 +51,7 @@ namespace NorvoFen.RuntimeBase.DirectoryServices
                     SamName = text(e, @"sAMAccountName"),
                     EMail = text(e, @"mail"),
                     Description = text(e, @"description"),
+                    MemberOf = texts(e, @"memberOf"),
                 })
                 .OrderBy(u => u.Name, StringComparer.CurrentCultureIgnoreCase)
                 .ToArray();
@@ -101,6 +103,12 @@ namespace NorvoFen.RuntimeBase.DirectoryServices
         {
             var values = entry.Attributes[attribute];
             return values == null || values.Count == 0 ? null : values.GetValues(typeof(string)).Cast<string>().FirstOrDefault();
+        }
+
+        private static string[] texts(SearchResultEntry entry, string attribute)
+        {
+            var values = entry.Attributes[attribute];
+            return values == null || values.Count == 0 ? Array.Empty<string>() : values.GetValues(typeof(string)).Cast<string>().ToArray();
         }
 
         private static Guid guid(SearchResultEntry entry)

@@ -28,10 +28,19 @@ public partial class WebPageManager
     /// <see cref="PageDirtyMode.OnlyClean"/> only those whose output of the flavour is to be built / built.
     /// </summary>
     public List<int> GetAllPageIDs(PageActiveMode activeMode, PageDirtyMode dirtyMode, StoreInformation storeInformation) =>
-        GetAllProjectFolders()
-            .SelectMany(folder => GetAllProjectFolderPagesDeep(folder.ID, activeMode, dirtyMode, storeInformation))
-            .Select(page => page.ID)
-            .ToList();
+        GetAllPagesDeep(activeMode, dirtyMode, storeInformation).Select(page => page.ID).ToList();
+
+    /// <summary>All pages (no project folders) of all project folders, filtered as <see cref="GetAllPageIDs"/>.</summary>
+    public WebPageCollection GetAllPagesDeep(PageActiveMode activeMode, PageDirtyMode dirtyMode, StoreInformation storeInformation)
+    {
+        var result = new WebPageCollection();
+        foreach (var folder in GetAllProjectFolders())
+        {
+            result.AddRange(GetAllProjectFolderPagesDeep(folder.ID, activeMode, dirtyMode, storeInformation));
+        }
+
+        return result;
+    }
 
     /// <summary>The first page directly below <paramref name="projectFolder"/> (in menu order); null when it has none.</summary>
     public WebPage? GetFirstGlobalPage(WebProjectFolder projectFolder, PageActiveMode activeMode, PageVisibleMode visibleMode) =>

@@ -11,10 +11,13 @@ public class ProducerHostingSettingsExt
 
     public string? DesiredSubdomain { get; set; }
 
-    /// <summary>Whether the uploads ask the server with "Expect: 100-continue" first; null for the default.</summary>
-    public bool? Expect100Continue { get; set; }
+    /// <summary>Whether the uploads ask the server with "Expect: 100-continue" first.</summary>
+    public bool Expect100Continue { get; set; }
 
     /// <summary>The proxy through which the hosting is reached (set by the program, not stored).</summary>
     [JsonIgnore]
     public System.Net.IWebProxy? WebProxy { get; set; }
+
+    /// <summary>Sets the proxy through which the hosting is reached; null for none.</summary>
+    public void SetProxySettings(System.Net.IWebProxy? webProxy) => WebProxy = webProxy;
 }

@@ -135,7 +135,7 @@ public class WebUserManager
     /// into the project: a group or user of that name is updated (else added) and marked as coming
     /// from the directory; directory users that the directory no longer holds are deactivated.
     /// </summary>
-    public void ImportFromActiveDirectory(ActiveDirectoryImportConfiguration configuration, Cancelable? cancelable, StoreInformation storeInformation)
+    public void ImportFromActiveDirectory(ActiveDirectoryImportConfiguration configuration, Cancelable? cancelable, StoreInformation storeInformation, bool applyTransformations = false)
     {
         if (configuration == null) throw new ArgumentNullException(nameof(configuration));
         WebProject.CheckThrowCanStoreContent();
@@ -149,16 +149,19 @@ public class WebUserManager
         });
 
         var groups = GetAllUserGroups();
+        var importedGroupsByDn = new Dictionary<string, WebUserGroup>(StringComparer.OrdinalIgnoreCase);
         foreach (var info in directory.GetGroupInfos())
         {
             cancelable?.CheckThrowCancel();
             var name = string.IsNullOrWhiteSpace(info.Name) ? info.SamName : info.Name;
             if (string.IsNullOrWhiteSpace(name)) continue;
+            if (!ActiveDirectoryImportConfiguration.IsTaken(configuration.ImportGroupMode, configuration.SelectedGroupIDs, info.Guid)) continue;
             var group = groups.FirstOrDefault(g => string.Equals(g.Name, name, StringComparison.OrdinalIgnoreCase)) ?? new WebUserGroup(WebProject);
             group.Name = name;
             group.IsActiveDirectoryGroup = true;
             group.IsActive = true;
             group.Store(storeInformation);
+            if (!string.IsNullOrEmpty(info.DistinguishedName)) importedGroupsByDn[info.DistinguishedName] = group;
         }
 
         var found = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -167,15 +170,32 @@ public class WebUserManager
             cancelable?.CheckThrowCancel();
             if (!WebUser.IsValidUserName(info.SamName)) continue;
             found.Add(info.SamName);
+            if (!ActiveDirectoryImportConfiguration.IsTaken(configuration.ImportUserMode, configuration.SelectedUserIDs, info.Guid)) continue;
             var user = GetUserBySamName(info.SamName) ?? new WebUser(WebProject) { SamName = info.SamName };
-            user.Name = info.Name;
-            user.EMail = info.EMail;
+            user.Name = applyTransformations ? info.Name?.Trim() : info.Name;
+            user.EMail = applyTransformations ? info.EMail?.Trim().ToLowerInvariant() : info.EMail;
             user.DomainName = configuration.LoginDomainName;
             user.IsActiveDirectoryUser = true;
             user.IsActive = true;
             user.Store(storeInformation);
+
+            var memberGroups = info.MemberOf.Where(importedGroupsByDn.ContainsKey).Select(dn => importedGroupsByDn[dn]).ToList();
+            var currentGroups = GetUserGroupsOfUser(user);
+            if (configuration.ConnectUsersWithGroups)
+            {
+                foreach (var group in memberGroups.Where(g => currentGroups.All(c => c.ID != g.ID))) AddMembership(user, group);
+            }
+
+            if (configuration.DisconnectUsersFromNonMemberGroups)
+            {
+                foreach (var group in currentGroups.Where(c => importedGroupsByDn.Values.Any(g => g.ID == c.ID) && memberGroups.All(g => g.ID != c.ID)))
+                {
+                    RemoveMembership(user, group);
+                }
+            }
         }
 
+        if (!configuration.DeactivateNotFoundUsers) return;
         foreach (var user in GetAllUsers(UserRetrieveActiveMode.AllUsers).Where(u => u.IsActiveDirectoryUser && u.IsActive && !found.Contains(u.SamName)))
         {
             user.IsActive = false;

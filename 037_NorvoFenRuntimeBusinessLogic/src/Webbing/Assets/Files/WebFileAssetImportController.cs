@@ -25,6 +25,9 @@ public static class WebFileAssetImportController
         copyIn(fileAsset, new FileInfo(sourceFilePath));
     }
 
+    public static void PerformFileOperation_ReImport(WebFileAsset fileAsset, FileInfo sourceFile) =>
+        PerformFileOperation_ReImport(fileAsset, sourceFile?.FullName);
+
     /// <summary>Moves the asset's file into the folder of another category.</summary>
     public static void PerformFileOperation_MoveFromCurrentFolderToOtherFolder(StoreInformation storeInformation, WebFileAsset fileAsset, WebAssetCategory destinationCategory)
     {

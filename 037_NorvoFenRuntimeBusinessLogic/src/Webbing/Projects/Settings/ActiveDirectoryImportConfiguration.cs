@@ -7,6 +7,9 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 /// </summary>
 public sealed class ActiveDirectoryImportConfiguration
 {
+    /// <summary>Identifies the configuration in its list.</summary>
+    public Guid UniqueID { get; set; } = Guid.NewGuid();
+
     public string? Name { get; set; }
 
     public string? LdapServer { get; set; }
@@ -18,4 +21,38 @@ public sealed class ActiveDirectoryImportConfiguration
     public string? LdapPassword { get; set; }
 
     public string? LoginDomainName { get; set; }
+
+    public ActiveDirectoryImportMode ImportGroupMode { get; set; }
+
+    public ActiveDirectoryImportMode ImportUserMode { get; set; }
+
+    /// <summary>The directory GUIDs of the groups that <see cref="ImportGroupMode"/> includes or excludes.</summary>
+    public List<Guid> SelectedGroupIDs { get; set; } = new();
+
+    /// <summary>The directory GUIDs of the users that <see cref="ImportUserMode"/> includes or excludes.</summary>
+    public List<Guid> SelectedUserIDs { get; set; } = new();
+
+    /// <summary>Directory users of the project that the directory no longer holds are deactivated.</summary>
+    public bool DeactivateNotFoundUsers { get; set; } = true;
+
+    /// <summary>An imported user leaves the imported groups the directory no longer names for it.</summary>
+    public bool DisconnectUsersFromNonMemberGroups { get; set; } = true;
+
+    /// <summary>An imported user joins the imported groups the directory names for it.</summary>
+    public bool ConnectUsersWithGroups { get; set; } = true;
+
+    /// <summary>The list the configuration belongs to (not stored).</summary>
+    [Newtonsoft.Json.JsonIgnore]
+    internal ActiveDirectoryImportConfigurationList? Owner { get; set; }
+
+    /// <summary>Removes the configuration from its list (store the general settings afterwards).</summary>
+    public void Delete() => Owner?.Remove(this);
+
+    /// <summary>Whether the directory object with this GUID is taken by the mode and the selection.</summary>
+    public static bool IsTaken(ActiveDirectoryImportMode mode, IReadOnlyCollection<Guid> selected, Guid id) => mode switch
+    {
+        ActiveDirectoryImportMode.Include => selected.Contains(id),
+        ActiveDirectoryImportMode.Exclude => !selected.Contains(id),
+        _ => true,
+    };
 }

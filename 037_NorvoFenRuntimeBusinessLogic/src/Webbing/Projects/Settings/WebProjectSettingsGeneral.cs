@@ -42,6 +42,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
         ActiveDirectoryImportConfigurations = string.IsNullOrWhiteSpace(configurations)
             ? new ActiveDirectoryImportConfigurationList()
             : JsonConvert.DeserializeObject<ActiveDirectoryImportConfigurationList>(configurations!) ?? new ActiveDirectoryImportConfigurationList();
+        ActiveDirectoryImportConfigurations.AssignOwners();
     }
 
     protected override void Write(IPersistentPairStorage storage)
