@@ -118,7 +118,8 @@ public partial class WebProject : IDisposable
 
         if (!quick) Events.Loading.Raise(this, EventArgs.Empty);
 
-        var database = new ProjectDatabaseInformationSqlCe(folder);
+        ProjectDatabaseInformationBase database = new ProjectDatabaseInformationSqlCe(folder);
+        if (database.SafeConfigFilePath != null) database = new Publishing.SqlServerProjectDatabaseInformation(folder);
         var isReadOnly = ReadOnlyMode is ReadOnlyMode.ReadOnly or ReadOnlyMode.READ_SINGLE_FILES_FROM_DISK;
         var querier = database.CreateQuerier(Context.CachingEnvironment?.SqlCacheManager, isReadOnly);
         if (!isReadOnly) ProjectDatabaseSchema.Update(querier);

@@ -20,6 +20,9 @@ public sealed class ProjectMover
         _configuration = configuration ?? throw new ArgumentNullException(nameof(configuration));
     }
 
+    /// <summary>Receives the messages of the move.</summary>
+    public MoveProgressAction? Action { get; set; }
+
     public void Move()
     {
         var database = _project.DatabaseInformation ?? throw new InvalidOperationException("Das Projekt ist nicht geladen.");
@@ -32,6 +35,7 @@ public sealed class ProjectMover
             }
 
             LogAndTraceHelper.LogInfo($"Die Datenbank von Projekt '{_project.BaseFolderPath}' liegt bereits in der Projektdatei.");
+            Action?.Invoke("Die Datenbank liegt bereits in der Projektdatei.");
             return;
         }
 
