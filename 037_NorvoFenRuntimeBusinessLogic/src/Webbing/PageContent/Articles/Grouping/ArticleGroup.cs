@@ -18,7 +18,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 /// </list>
 /// A group without content.json is incomplete (its content is still to be downloaded).
 /// </summary>
-public class ArticleGroup : IOnPageInsertable
+public partial class ArticleGroup : IOnPageInsertable
 {
     public const string JsonFileName = @"articlegroup.json";
     public const string ContentFileName = @"content.json";
@@ -63,7 +63,7 @@ public class ArticleGroup : IOnPageInsertable
     public static bool IsArticleGroupFolder(DirectoryInfo folder) => File.Exists(Path.Combine(folder.FullName, JsonFileName));
 
     /// <summary>The group in <paramref name="folder"/> (its articlegroup.json and, when there, its content).</summary>
-    public static ArticleGroup LoadFromJsonFolder(DirectoryInfo folder)
+    public static ArticleGroup LoadFromJsonFolder(DirectoryInfo folder, Projects.WebProject? project = null)
     {
         var jsonFile = Path.Combine(folder.FullName, JsonFileName);
         if (!File.Exists(jsonFile)) throw new FileNotFoundException($"Der Ordner „{folder.FullName}“ enthält keine Artikelgruppe.", jsonFile);
@@ -83,6 +83,7 @@ public class ArticleGroup : IOnPageInsertable
             WasDownloaded = (bool?)json["wasDownloaded"] ?? false,
             LoadedFromJsonFolderPath = folder.FullName,
         };
+        group.readAttributes(json[AttributesJsonName] as JArray, project);
         group.ReloadContent(null);
         return group;
     }
@@ -107,6 +108,7 @@ public class ArticleGroup : IOnPageInsertable
         ["filterAndSearchKeywords"] = FilterAndSearchKeywords,
         ["fastInserts"] = FastInserts,
         ["wasDownloaded"] = WasDownloaded,
+        [AttributesJsonName] = attributesToJson(),
     };
 
     public override string ToString() => UINameIntelligent ?? string.Empty;

@@ -27,4 +27,7 @@ public class ArticleGroupExportInformation
 
     /// <summary>Where the group is saved: in the project (also for Undefined) or in the user's global folder.</summary>
     public FolderScope Scope { get; set; } = FolderScope.Project;
+
+    /// <summary>The attributes the group brings to the page it is inserted into.</summary>
+    public Attributes.WebAttribute[] Attributes { get; set; } = Array.Empty<Attributes.WebAttribute>();
 }

@@ -118,6 +118,7 @@ public static class ArticleGroupExporter
             RootCategoryInternalName = information.RootCategoryInternalName,
             ChildCategoryInternalName = information.ChildCategoryInternalName,
         };
+        group.Attributes.AddRange(information.Attributes);
         File.WriteAllText(Path.Combine(folder.FullName, ArticleGroup.JsonFileName), group.ToJson().ToString(Formatting.Indented));
         File.WriteAllText(Path.Combine(folder.FullName, ArticleGroup.ContentFileName),
             new JObject { ["containers"] = containers, ["images"] = images, ["files"] = files }.ToString(Formatting.Indented));

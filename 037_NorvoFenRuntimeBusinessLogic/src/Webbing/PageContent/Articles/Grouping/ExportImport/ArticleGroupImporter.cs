@@ -32,6 +32,11 @@ public static class ArticleGroupImporter
         var result = new ArticleGroupImportResult();
         var si = StoreInformation.All;
         var map = importAssets(project, group, result, si);
+        foreach (var attribute in group.Attributes.Where(a => page.GetAttributeValue(a.Name) == null))
+        {
+            var copy = new Attributes.WebAttribute(page) { Name = attribute.Name, Value = attribute.Value, CategoryName = attribute.CategoryName, UIName = attribute.UIName, Entail = attribute.Entail };
+            copy.Store(si);
+        }
 
         var position = project.ContainerManager.GetContainersForPageAndArea(page, areaName).Select(c => c.OrderPosition).DefaultIfEmpty(-1).Max() + 1;
         foreach (var c in group.Content["containers"] as JArray ?? new JArray())

@@ -61,7 +61,7 @@ public class ScopedArticleGroupsReadController
                 {
                     try
                     {
-                        group = ArticleGroup.LoadFromJsonFolder(folder);
+                        group = ArticleGroup.LoadFromJsonFolder(folder, _context.Project);
                     }
                     catch (Exception x) when (!throwOnError && x is IOException or Newtonsoft.Json.JsonException)
                     {
