@@ -78,4 +78,25 @@ public sealed class ArticleGroupTests : IDisposable
         Assert.Throws<InvalidOperationException>(() => ArticleGroupImporter.Import(new ArticleGroupImportInformation { ArticleGroup = group, Project = _target, Page = targetPage, AreaName = "content" }));
         Assert.Equal(2, _target.ContainerManager.GetContainersForPageAndArea(targetPage, "content").Count);
     }
+
+    [Fact]
+    public void TheAttributesOfAnArticleGroupAreSetOnThePageItLandsOn()
+    {
+        var page = PageContentTests.AddPage(_source, "Quelle");
+        var text = PageContentTests.AddArticle(_source, PageContentTests.AddColumn(_source, page), "Text");
+        page.SetAttribute("akzent", "rot", StoreInformation.All);
+        ArticleGroupExporter.Export(new ArticleGroupExportInformation
+        {
+            Project = _source, PageID = page.ID, ArticleIDs = new[] { text.ID }, Name = "Mit-Attribut",
+            Attributes = _source.AttributeManager.GetAttributes(page).ToArray(),
+        });
+        var group = new ScopedArticleGroupsReadController(_source.Context.GetFolderScopeSearchContext(_source))
+            .ReadAllArticleGroups(false, false, false, false).UniqueArticleGroups.Single(g => g.ArticleGroup.Name == "Mit-Attribut").ArticleGroup;
+        Assert.Equal("rot", Assert.Single(group.Attributes).Value);
+
+        var targetPage = PageContentTests.AddPage(_source, "Ziel");
+        ArticleGroupImporter.Import(new ArticleGroupImportInformation { ArticleGroup = group, Project = _source, Page = targetPage, AreaName = "content" });
+
+        Assert.Equal("rot", _source.PageManager.GetPageByID(targetPage.ID)!.GetAttributeValue("akzent"));
+    }
 }

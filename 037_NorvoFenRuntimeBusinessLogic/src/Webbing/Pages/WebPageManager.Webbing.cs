@@ -55,14 +55,14 @@ public partial class WebPageManager
     /// <summary>
     /// The names of the article styles that an article in the area <paramref name="areaName"/> of
     /// <paramref name="page"/> may have: those the layout's area allows (all when it names none)
-    /// that allow the area themselves; deprecated ones only with <paramref name="includeDeprecated"/>.
+    /// that allow the area themselves ("*" in the layout allows all); deprecated ones only with <paramref name="includeDeprecated"/>.
     /// </summary>
     public IEnumerable<string> GetValidArticleStyleNames(WebPage page, string? areaName, bool includeDeprecated)
     {
         if (page == null) throw new ArgumentNullException(nameof(page));
         var area = PageTemplateFileManager.GetPageTemplateInfo(page)?.AreaInfos
             .FirstOrDefault(a => string.Equals(a.Name, areaName, StringComparison.OrdinalIgnoreCase));
-        var allowedByArea = area?.ValidArticleStyles is { Length: > 0 } names
+        var allowedByArea = area?.ValidArticleStyles is { Length: > 0 } names && !names.Contains(@"*")
             ? new HashSet<string>(names, StringComparer.OrdinalIgnoreCase)
             : null;
 
