@@ -10,4 +10,7 @@ public sealed class WebProjectImportResult
     public string? DownloadedToFolderPath { get; set; }
 
     public bool DownloadOnlyNoImport { get; set; }
+
+    /// <summary>The system the website was made with, as the importer recognised it (its generator).</summary>
+    public string? SourceCmsType { get; set; }
 }

@@ -146,7 +146,11 @@ public sealed class WebsiteImportController
             }
 
             information.FinishAction?.Invoke(project);
-            return new WebProjectImportResult { ProjectFileOrFolderPath = created.ProjectFileOrFolderPath, DownloadedToFolderPath = siteFolder };
+            return new WebProjectImportResult
+            {
+                ProjectFileOrFolderPath = created.ProjectFileOrFolderPath, DownloadedToFolderPath = siteFolder,
+                SourceCmsType = string.IsNullOrEmpty(model.SourceCmsType) ? null : model.SourceCmsType,
+            };
         }
         finally
         {

@@ -9,7 +9,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Moving;
 /// that would point elsewhere; a move to a database server needs that server, which this build
 /// can't reach.
 /// </summary>
-public sealed class ProjectMover
+public class ProjectMover
 {
     private readonly WebProject _project;
     private readonly IMoveConfiguration _configuration;
