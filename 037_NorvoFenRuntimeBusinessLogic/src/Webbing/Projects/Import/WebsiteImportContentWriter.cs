@@ -2,6 +2,7 @@ using System.Text.RegularExpressions;
 using NorvoFen.HtmlImporter.MainConsole.Shared;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
@@ -17,7 +18,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Import;
 /// start page, the pages of the site's menu as pages in the menu's tree, the other pages hidden
 /// from the menu; each page gets one article of the style "text" (title = the heading, text = the
 /// content), whose links to pages of the site lead to the new pages and whose images and files
-/// become assets of the project.
+/// become assets of the project (in the root categories).
 /// </summary>
 internal sealed class WebsiteImportContentWriter
 {
@@ -28,6 +29,8 @@ internal sealed class WebsiteImportContentWriter
 
     private static readonly Regex _linkAttribute = new(@"(?<prefix>\b(?:href|src)\s*=\s*)(?<quote>[""'])(?<url>[^""']*)\k<quote>",
         RegexOptions.IgnoreCase);
+
+    private static readonly Regex _firstHeading = new(@"^\s*<h[1-6][^>]*>(?<text>.*?)</h[1-6]>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
     private static readonly HashSet<string> _imageExtensions = new(StringComparer.OrdinalIgnoreCase) { @".png", @".jpg", @".jpeg", @".gif", @".webp", @".bmp" };
 
@@ -59,9 +62,10 @@ internal sealed class WebsiteImportContentWriter
         {
             foreach (var item in ids.Where(menuItems.ContainsKey).Select(id => menuItems[id]))
             {
+                // An item of a page that is already placed (the start page) takes its sub-items below that page.
                 var target = menuTarget(item);
                 var page = parent;
-                if (target != null && !_pages.ContainsKey(target))
+                if (target != null && !_pages.TryGetValue(target, out page))
                 {
                     page = newPage(parent, target, true);
                     _pages[target] = page;
@@ -122,8 +126,17 @@ internal sealed class WebsiteImportContentWriter
         var article = new WebArticle(_project) { ParagraphColumn = column, Name = imported.Heading, StyleName = ArticleStyleName };
         article.SetDefaultItemTemplate();
         article.Values[TitleFieldName] = imported.Heading;
-        article.Values[TextFieldName] = rewriteLinks(pageID, page, imported.HtmlContent);
+        article.Values[TextFieldName] = rewriteLinks(pageID, page, withoutHeading(imported.HtmlContent, imported.Heading));
         article.Store(_storeInformation);
+    }
+
+    /// <summary>The heading that opens the content is the article's title and leaves the text.</summary>
+    private static string withoutHeading(string? html, string? heading)
+    {
+        var match = _firstHeading.Match(html ?? string.Empty);
+        return match.Success && string.Equals(Regex.Replace(match.Groups["text"].Value, @"<[^>]+>", string.Empty).Trim(), heading?.Trim(), StringComparison.Ordinal)
+            ? html!.Substring(match.Length).TrimStart()
+            : html ?? string.Empty;
     }
 
     /// <summary>Links to pages of the site lead to the new pages; images and files become assets and are linked where the build puts them.</summary>
@@ -161,14 +174,14 @@ internal sealed class WebsiteImportContentWriter
         string address;
         if (_imageExtensions.Contains(Path.GetExtension(filePath)))
         {
-            var image = new WebImageAsset(_project);
+            var image = new WebImageAsset(_project) { CategoryID = _project.AssetManager.GetRootAssetCategories(AssetType.Image)[0].ID };
             WebImageAssetImportController.SafeImport(_storeInformation, image, filePath, Path.GetFileName(filePath), null);
             address = @"media/images/" + image.GetVisualOutputFileName();
         }
         else
         {
             var file = new WebFileAsset(_project);
-            WebFileAssetImportController.PerformFileOperation_Import(file, filePath, null);
+            WebFileAssetImportController.PerformFileOperation_Import(file, filePath, _project.AssetManager.GetRootAssetCategories(AssetType.File)[0]);
             address = file.CalculateRelativeVirtualOutputFilePath().TrimStart('/');
         }
 
