@@ -33,6 +33,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
     protected override void Read(IPersistentPairStorage storage)
     {
         ReadRendering(storage);
+        ReadMisc(storage);
         WebName = ReadString(storage, nameof(WebName));
         UserManagementDisabled = ReadBool(storage, nameof(UserManagementDisabled), false);
         CurrentUserSamName = ReadString(storage, nameof(CurrentUserSamName));
@@ -41,11 +42,13 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
         ActiveDirectoryImportConfigurations = string.IsNullOrWhiteSpace(configurations)
             ? new ActiveDirectoryImportConfigurationList()
             : JsonConvert.DeserializeObject<ActiveDirectoryImportConfigurationList>(configurations!) ?? new ActiveDirectoryImportConfigurationList();
+        ActiveDirectoryImportConfigurations.AssignOwners();
     }
 
     protected override void Write(IPersistentPairStorage storage)
     {
         WriteRendering(storage);
+        WriteMisc(storage);
         storage.PersistValue(nameof(WebName), WebName);
         storage.PersistValue(nameof(UserManagementDisabled), UserManagementDisabled);
         storage.PersistValue(nameof(CurrentUserSamName), CurrentUserSamName);
