@@ -748,15 +748,15 @@ public sealed class AutomationJobService
     {
         return new AutomationJobPollingInfo(
             StatusTool: "zp_automation_job_get",
-            cancelTool: "zp_automation_job_cancel",
-            listTool: "zp_automation_jobs_list",
-            recommendedPollIntervalSeconds: 2,
-            minimumPollIntervalSeconds: 5,
-            maximumQuietPhaseSeconds: 30,
-            jobTimeoutWarningAfterSeconds: 60,
-            remainingTimeoutIsAdvisory: true,
-            usage: "Use *_start tools for operations that may exceed the MCP client's per-tool timeout. The start call returns quickly; the background job has its own cooperative server-side timeout.",
-            progressInterpretation: "Call zp_automation_job_get with job_id until status is succeeded, failed, canceled, or timed_out. For large projects, UNC/SMB project paths, or long quiet phases, poll less aggressively and use the final job.result counts as authoritative.");
+            CancelTool: "zp_automation_job_cancel",
+            ListTool: "zp_automation_jobs_list",
+            RecommendedInitialPollSeconds: 2,
+            RecommendedPollSecondsWhileRunning: 5,
+            RecommendedPollSecondsLongQuietPhase: 30,
+            RecommendedPollSecondsLargeProject: 60,
+            DoNotInferFailureFromStaleProgressBeforeTimeout: true,
+            UsageHint: "Use *_start tools for operations that may exceed the MCP client's per-tool timeout. The start call returns quickly; the background job has its own cooperative server-side timeout.",
+            TimeoutModel: "Call zp_automation_job_get with job_id until status is succeeded, failed, canceled, or timed_out. For large projects, UNC/SMB project paths, or long quiet phases, poll less aggressively and use the final job.result counts as authoritative.");
     }
 
     /// <summary>
@@ -985,7 +985,7 @@ public sealed class AutomationJobService
                         _recentMessages.ToArray(),
                         CreateProgressSemantics()),
                     CanCancel: !IsFinal,
-                    HasResult: _result is not null,
+                    ResultAvailable: _result is not null,
                     Result: _result is null ? null : JsonSerializer.SerializeToElement(_result, _result.GetType()),
                     Error: _error,
                     Guidance: CreateGuidance());
@@ -1278,13 +1278,13 @@ public sealed class AutomationJobService
             // These flags are constant for every operation; only Notes differs per operation and
             // path.
             return new AutomationJobProgressSemanticsInfo(
-                PercentIsApproximate: true,
-                ValueCanExceedTotal: true,
-                TotalCanChange: true,
-                MessagesDescribeCurrentPhase: true,
-                QuietPhasesExpected: true,
-                EmptyProgressMeansUnknown: true,
-                UseFinalCountsAsAuthoritative: true,
+                PercentIsUiIndicatorOnly: true,
+                ProgressValueMayExceedTotal: true,
+                ProgressTotalMayChange: true,
+                ProgressIsEstimate: true,
+                LongQuietPhasesAreExpected: true,
+                DoNotInferFailureFromStaleProgressBeforeTimeout: true,
+                FinalResultCountsAreAuthoritative: true,
                 Notes: notes);
 
         }

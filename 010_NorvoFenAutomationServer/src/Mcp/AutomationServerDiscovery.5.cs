@@ -19,11 +19,11 @@ public static partial class AutomationServerDiscovery
         // project. It uses the same SchemaVersion as CreateMetadata, so the guide and individual
         // tool results always declare the same schema.
         return new UsageGuideResult(
-            Name: "NorvoFen Automation Server",
-            Transport: "automation",
+            Server: "NorvoFen Automation Server",
+            Mode: "automation",
             SchemaVersion: SchemaVersion,
-            Summary: "Use this guide first when a coding agent connects to the server or when you need to decide which NorvoFen project-inspection tool to call next.",
-            RecommendedFlow:
+            UsageHint: "Use this guide first when a coding agent connects to the server or when you need to decide which NorvoFen project-inspection tool to call next.",
+            GeneralWorkflow:
             [
                 "Call zp_project_templates_list before creating a project from a template; pass a Packaging/ProjectTemplates path when the server cannot auto-detect local built-in templates.",
                 "Call zp_mutation_plan_create before multi-step mutation batches when a reproducible dry-run/checklist should be produced before executing write tools.",
@@ -124,8 +124,8 @@ public static partial class AutomationServerDiscovery
                 "Treat every response as point-in-time data from the time of the call. Re-run tools after project changes."
             ],
             WorkflowRecipes: CreateWorkflowRecipes(),
-            ToolGuidance: CreateToolGuidance(),
-            ImportantNotes:
+            Tools: CreateToolGuidance(),
+            BestPractices:
             [
                 "Use absolute Windows paths to avoid ambiguity.",
                 "Do not parse project databases or configuration files directly when a tool can provide structured data.",
@@ -206,10 +206,10 @@ public static partial class AutomationServerDiscovery
     {
         return new AutomationSafetyInfo(
             ReadOnly: readOnly,
-            CreatesSnapshot: false,
-            ProjectAccess: "Tools open the live project path directly through NorvoFen runtime APIs. No temporary project snapshot is created.",
-            Licensing: "The server requires a valid NorvoFen Business license or higher at startup. Unlicensed, Home/Freeware, and Express licenses are rejected. Activation is reused or attempted best-effort and cached locally without blocking a valid Business-or-higher startup.",
-            MutationBoundary: readOnly
+            SnapshotUsed: false,
+            SnapshotPolicy: "Tools open the live project path directly through NorvoFen runtime APIs. No temporary project snapshot is created.",
+            LicensePolicy: "The server requires a valid NorvoFen Business license or higher at startup. Unlicensed, Home/Freeware, and Express licenses are rejected. Activation is reused or attempted best-effort and cached locally without blocking a valid Business-or-higher startup.",
+            MutationPolicy: readOnly
                 ? "Read tools do not intentionally create, update, delete, publish, or migrate project data."
                 : "Write tools mutate the specified local project through the same runtime model used by NorvoFen.");
     }

@@ -84,10 +84,10 @@ namespace NorvoFen.AutomationServer.ProjectRead
                     resolvedProjectPath,
                     "zp_user_management_user_create",
                     "create_user",
-                    userChanged: true,
+                    changed: true,
                     mutatedProperties,
                     warnings: Array.Empty<string>(),
-                    affectedUser: user);
+                    user: user);
             });
         }
 
@@ -149,33 +149,33 @@ namespace NorvoFen.AutomationServer.ProjectRead
 
                 AssignOptionalTextIfChanged(
                     currentValue: user.DomainName,
-                    requestedValue: domainName,
-                    assignValue: value => user.DomainName = value,
-                    propertyName: nameof(WebUser.DomainName),
-                    mutatedProperties: mutatedProperties);
+                    candidateValue: domainName,
+                    assign: value => user.DomainName = value,
+                    changedFieldName: nameof(WebUser.DomainName),
+                    changedFields: mutatedProperties);
 
                 AssignOptionalTextIfChanged(
                     currentValue: user.EMail,
-                    requestedValue: email,
-                    assignValue: value => user.EMail = value,
-                    propertyName: nameof(WebUser.EMail),
-                    mutatedProperties: mutatedProperties);
+                    candidateValue: email,
+                    assign: value => user.EMail = value,
+                    changedFieldName: nameof(WebUser.EMail),
+                    changedFields: mutatedProperties);
 
                 AssignOptionalTextIfChanged(
                     currentValue: user.Name,
-                    requestedValue: name,
-                    assignValue: value => user.Name = value,
-                    propertyName: nameof(WebUser.Name),
-                    mutatedProperties: mutatedProperties);
+                    candidateValue: name,
+                    assign: value => user.Name = value,
+                    changedFieldName: nameof(WebUser.Name),
+                    changedFields: mutatedProperties);
 
                 // CategoryName is stored as empty text rather than null, matching what create
                 // does.
                 AssignOptionalTextIfChanged(
                     currentValue: user.CategoryName,
-                    requestedValue: categoryName,
-                    assignValue: value => user.CategoryName = value ?? string.Empty,
-                    propertyName: nameof(WebUser.CategoryName),
-                    mutatedProperties: mutatedProperties);
+                    candidateValue: categoryName,
+                    assign: value => user.CategoryName = value ?? string.Empty,
+                    changedFieldName: nameof(WebUser.CategoryName),
+                    changedFields: mutatedProperties);
 
                 if (isActive.HasValue && user.IsActive != isActive.Value)
                 {
@@ -219,10 +219,10 @@ namespace NorvoFen.AutomationServer.ProjectRead
                     resolvedProjectPath,
                     "zp_user_management_user_update",
                     "update_user",
-                    userChanged: mutatedProperties.Count > 0,
+                    changed: mutatedProperties.Count > 0,
                     mutatedProperties,
                     warnings: Array.Empty<string>(),
-                    affectedUser: user);
+                    user: user);
             });
         }
 
@@ -259,10 +259,10 @@ namespace NorvoFen.AutomationServer.ProjectRead
                     resolvedProjectPath,
                     "zp_user_management_memberships_update",
                     "update_user_memberships",
-                    userChanged: membershipsChanged,
+                    changed: membershipsChanged,
                     membershipsChanged ? ["GroupIds"] : Array.Empty<string>(),
                     warnings: Array.Empty<string>(),
-                    affectedUser: user);
+                    user: user);
             });
         }
 
@@ -289,10 +289,10 @@ namespace NorvoFen.AutomationServer.ProjectRead
                     resolvedProjectPath,
                     "zp_user_management_user_delete",
                     "delete_user",
-                    userChanged: true,
-                    mutatedProperties: ["User", "UserMemberships"],
+                    changed: true,
+                    changedFields: ["User", "UserMemberships"],
                     warnings: Array.Empty<string>(),
-                    affectedUser: null);
+                    user: null);
             });
         }
 
@@ -461,14 +461,14 @@ namespace NorvoFen.AutomationServer.ProjectRead
                         "When maxPixelsToCompare forces sampling, metrics are approximate and diff image generation may be skipped."
                     ],
                     false),
-                project: screenshot.Project,
-                page: screenshot.Page,
-                screenshot: screenshot.Screenshot,
-                comparison: comparison,
-                backgroundJobAlternative: CreateBackgroundJobAlternative(
+                Project: screenshot.Project,
+                Page: screenshot.Page,
+                Screenshot: screenshot.Screenshot,
+                Comparison: comparison,
+                BackgroundJobAlternative: CreateBackgroundJobAlternative(
                     "zp_project_visual_regression_compare_start",
                     "Start the same screenshot visual-regression comparison as a process-local background job and poll zp_automation_job_get until status is final."),
-                warnings: warnings);
+                Warnings: warnings);
         }
 
         /// <summary>
@@ -577,25 +577,25 @@ namespace NorvoFen.AutomationServer.ProjectRead
                 return new ProjectVisualRegressionComparisonInfo(
                     Compared: true,
                     Passed: imageSizeMatches && differenceRatio <= allowedDifferenceRatio,
-                    BaselinePngFilePath: baselineFile.FullName,
-                    ActualPngFilePath: actualFile.FullName,
-                    DiffPngFilePath: diffFile?.FullName,
-                    DiffPngCreated: diffPngCreated,
+                    BaselinePngPath: baselineFile.FullName,
+                    ActualPngPath: actualFile.FullName,
+                    DiffPngPath: diffFile?.FullName,
+                    DiffPngWritten: diffPngCreated,
                     BaselineWidth: baselineImage.Width,
                     BaselineHeight: baselineImage.Height,
                     ActualWidth: actualImage.Width,
                     ActualHeight: actualImage.Height,
-                    ImageSizeMatches: imageSizeMatches,
-                    TotalPixels: totalPixels,
-                    ComparedPixels: comparedPixels,
+                    DimensionsEqual: imageSizeMatches,
+                    TotalCommonPixelCount: totalPixels,
+                    ComparedPixelCount: comparedPixels,
                     Sampled: sampled,
                     SampleStep: sampleStep,
-                    DifferentPixels: differingPixels,
+                    DifferentPixelCount: differingPixels,
                     DifferenceRatio: Math.Round(differenceRatio, 8),
                     AllowedDifferenceRatio: allowedDifferenceRatio,
                     PixelTolerance: pixelTolerance,
-                    MaxPixelDelta: maxDelta,
-                    AverageExactDelta: comparedPixels == 0 ? 0d : Math.Round(totalDelta / (double)(comparedPixels * 4), 4),
+                    MaxChannelDelta: maxDelta,
+                    AverageChannelDelta: comparedPixels == 0 ? 0d : Math.Round(totalDelta / (double)(comparedPixels * 4), 4),
                     ErrorMessage: null);
             }
             catch (OperationCanceledException)
@@ -673,25 +673,25 @@ namespace NorvoFen.AutomationServer.ProjectRead
             return new ProjectVisualRegressionComparisonInfo(
                 Compared: false,
                 Passed: false,
-                BaselinePngFilePath: baselineFile.FullName,
-                ActualPngFilePath: actualFile.FullName,
-                DiffPngFilePath: diffFile?.FullName,
-                DiffPngCreated: false,
+                BaselinePngPath: baselineFile.FullName,
+                ActualPngPath: actualFile.FullName,
+                DiffPngPath: diffFile?.FullName,
+                DiffPngWritten: false,
                 BaselineWidth: null,
                 BaselineHeight: null,
                 ActualWidth: null,
                 ActualHeight: null,
-                ImageSizeMatches: false,
-                TotalPixels: 0,
-                ComparedPixels: 0,
+                DimensionsEqual: false,
+                TotalCommonPixelCount: 0,
+                ComparedPixelCount: 0,
                 Sampled: false,
                 SampleStep: 1,
-                DifferentPixels: 0,
+                DifferentPixelCount: 0,
                 DifferenceRatio: 1,
                 AllowedDifferenceRatio: allowedDifferenceRatio,
                 PixelTolerance: pixelTolerance,
-                MaxPixelDelta: 0,
-                AverageExactDelta: 0,
+                MaxChannelDelta: 0,
+                AverageChannelDelta: 0,
                 ErrorMessage: errorMessage);
         }
 

@@ -57,5 +57,5 @@ public sealed record ContentLayoutElementMutationResult(
     [property: JsonPropertyName("content_layout")]
     ContentLayoutCssInfo ContentLayout,
     [property: JsonPropertyName("deleted_content_layout")]
-    ContentLayoutCssInfo? DeletedContentLayout
+    ContentLayoutCssInfo? DeletedContentLayout = null
 );

@@ -25,7 +25,7 @@ public sealed record PublishConnectionTestInfo(
         [property: JsonPropertyName("error_message")]
         string? ErrorMessage,
         [property: JsonPropertyName("error_detail")]
-        string? ErrorDetail
+        string? ErrorDetail = null
     );
 
 /// <summary>

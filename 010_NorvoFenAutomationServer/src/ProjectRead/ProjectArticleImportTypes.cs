@@ -14,7 +14,7 @@ public sealed record ArticleMutationResult(
     [property: JsonPropertyName("project")] ProjectInfo Project,
     [property: JsonPropertyName("page")] PageInfo Page,
     [property: JsonPropertyName("article")] ArticleInfo? Article,
-    [property: JsonPropertyName("deleted_article")] ArticleInfo? DeletedArticle);
+    [property: JsonPropertyName("deleted_article")] ArticleInfo? DeletedArticle = null);
 
 /// <summary>
 /// Counts and ids of content brought in by an article-group import. Each count sits beside its id

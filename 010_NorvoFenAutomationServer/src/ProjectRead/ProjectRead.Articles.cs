@@ -129,7 +129,7 @@ public sealed partial class ProjectReadService
                     {
                         "Deletion is permanent in this automation layer and does not move the article into the UI recycler.",
                     }),
-                AutomationMutation: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "delete_article",
                     true,
                     new[] { "Article" },

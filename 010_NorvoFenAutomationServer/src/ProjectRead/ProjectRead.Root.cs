@@ -53,6 +53,6 @@ public sealed record PageMutationResult(
   [property: JsonPropertyName("mutation")] AutomationMutationInfo Mutation,
   [property: JsonPropertyName("project")] ProjectInfo Project,
   [property: JsonPropertyName("page")] PageInfo Page,
-  [property: JsonPropertyName("deleted_page")] PageInfo? DeletedPage)
+  [property: JsonPropertyName("deleted_page")] PageInfo? DeletedPage = null)
 {
 }

@@ -584,7 +584,7 @@ public sealed partial class ProjectReadService
         // Any permission change marks all pages dirty, because permissions can affect every page's
         // output. Unchanged calls skip this step.
         AutomationMutationRefreshInfo? pageUpdateWarmup = changed
-            ? MarkAllPagesDirtyForAutomation(project, "Seitenberechtigungen wurden per AutomationServer geändert.", mutableWarnings, forcePreviewModePageRender: false)
+            ? MarkAllPagesDirtyForAutomation(project, "Seitenberechtigungen wurden per AutomationServer geändert.", mutableWarnings, requiresPreviewSmoke: false)
             : null;
 
         return new PagePermissionMutationResult(

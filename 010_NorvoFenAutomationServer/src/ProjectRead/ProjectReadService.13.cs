@@ -95,13 +95,13 @@ public sealed partial class ProjectReadService
             // cleared and all pages dirty. PagesMarkedDirty stays empty because
             // AllPagesMarkedDirty already covers every page.
             AutomationMutationRefreshInfo refresh = new(
-                RenderCacheCleared: true,
-                PublishCacheCleared: true,
-                PagesMarkedDirty: Array.Empty<int>(),
-                AllPagesMarkedDirty: true,
-                RebuildRecommended: false,
+                OutputStateChanged: true,
+                RequiresBuild: true,
+                DirtyPageIds: Array.Empty<int>(),
+                AllPagesChanged: true,
+                RequiresPreviewSmoke: false,
                 RecommendedTools: BuildRecommendedTools,
-                Message: "Alle Seiten wurden für Preview/Output als geändert markiert. Starte zp_build_website, damit Favicon-Dateien und HTML-Verweise neu erzeugt werden.");
+                UsageHint: "Alle Seiten wurden für Preview/Output als geändert markiert. Starte zp_build_website, damit Favicon-Dateien und HTML-Verweise neu erzeugt werden.");
 
             // Favicon info is read again from the project after the import, so it shows the stored
             // result, which may be downscaled or differently named, next to the caller's input
@@ -132,11 +132,11 @@ public sealed partial class ProjectReadService
                     refresh),
                 BuildProjectInfo(project, resolvedProjectPath),
                 new ProjectFaviconsImportInfo(
-                    SourceImageFilePath: sourceFile.FullName,
-                    SourceWidth: sourceSize.Width,
-                    SourceHeight: sourceSize.Height,
+                    SourceFilePath: sourceFile.FullName,
+                    SourceWidthBeforeImport: sourceSize.Width,
+                    SourceHeightBeforeImport: sourceSize.Height,
                     Alternative32x32PngFilePath: alternative32x32PngFile?.FullName,
-                    Alternative32x32PngWasCleared: clearAlternative32x32Png,
+                    ClearedAlternative32x32Png: clearAlternative32x32Png,
                     favicons.SourceImageFilePath,
                     favicons.SourceWidth,
                     favicons.SourceHeight,
@@ -452,7 +452,7 @@ public sealed partial class ProjectReadService
             }
 
             AutomationMutationRefreshInfo? refresh = changedFields.Count > 0
-                ? MarkAllPagesDirtyForAutomation(project, "Projektordner-Einstellungen wurden per AutomationServer geändert.", warnings, markAllPagesDirty: false, renderOptions: null, widgetLimit: null)
+                ? MarkAllPagesDirtyForAutomation(project, "Projektordner-Einstellungen wurden per AutomationServer geändert.", warnings, requiresPreviewSmoke: false, recommendedTools: null, usageHint: null)
                 : null;
 
             return new ProjectFolderSettingsMutationResult(
@@ -560,15 +560,15 @@ public sealed partial class ProjectReadService
             {
                 // maxFoldersPerLayout 1 keeps the check cheap. Only the summary flags are used,
                 // and any truncation is passed on through DependencyTruncated.
-                ProjectDependencyStatusResult dependencyStatus = GetProjectDependencyStatus(normalizedProjectPath, maxFoldersPerLayout: 1);
+                ProjectDependencyStatusResult dependencyStatus = GetProjectDependencyStatus(normalizedProjectPath, maxWidgets: 1);
                 AddWarnings(warnings, dependencyStatus.Warnings);
                 dependencies = new ProjectHealthDependencyInfo(
-                    Checked: true,
+                    Requested: true,
                     NeedsDependencyDownload: dependencyStatus.Summary.NeedsDependencyDownload,
                     CurrentLayoutIncomplete: dependencyStatus.Summary.CurrentLayoutIncomplete,
                     SharedLayoutIncomplete: dependencyStatus.Summary.SharedLayoutIncomplete,
                     IncompleteWidgetCount: dependencyStatus.Summary.IncompleteWidgetCount,
-                    DependencyTruncated: dependencyStatus.Summary.Truncated);
+                    Truncated: dependencyStatus.Summary.Truncated);
 
                 if (dependencyStatus.Summary.NeedsDependencyDownload)
                 {
@@ -593,14 +593,14 @@ public sealed partial class ProjectReadService
             {
                 PublishPreflightCheckResult preflight = CheckPublishPreflight(normalizedProjectPath, includeShopValidation, quickShopValidation);
                 publish = new ProjectHealthPublishInfo(
-                    Checked: true,
+                    Requested: true,
                     PublishConfigured: preflight.PublishConfigured,
                     CanBuild: preflight.Readiness.CanBuild,
                     CanPublishAfterBuild: preflight.Readiness.CanPublishAfterBuild,
                     BlockingIssueCount: preflight.Readiness.BlockingIssueCount,
                     WarningCount: preflight.Readiness.WarningCount,
-                    ShopValidationOnline: includeShopValidation,
-                    ShopValidationQuickMode: quickShopValidation);
+                    IncludeShopValidation: includeShopValidation,
+                    QuickShopValidation: quickShopValidation);
 
                 foreach (PublishPreflightIssueInfo issue in preflight.Readiness.Issues)
                 {
@@ -630,7 +630,7 @@ public sealed partial class ProjectReadService
                 InternalListsResult lists = GetInternalLists(normalizedProjectPath, maxItemsPerList: 1);
                 bool hasPendingInternalWork = lists.Summary.PublishJobCount > 0 || lists.Summary.RenderJobCount > 0 || lists.Summary.DirtyPageCount > 0;
                 internalState = new ProjectHealthInternalStateInfo(
-                    Checked: true,
+                    Requested: true,
                     PublishJobCount: lists.Summary.PublishJobCount,
                     RenderJobCount: lists.Summary.RenderJobCount,
                     DirtyPageCount: lists.Summary.DirtyPageCount,
@@ -664,8 +664,8 @@ public sealed partial class ProjectReadService
                 if (persisted.Scan == null)
                 {
                     persistedLinkCheck = new ProjectHealthPersistedLinkCheckInfo(
-                        Read: true,
-                        HasResult: false,
+                        Requested: true,
+                        Exists: false,
                         IsCompleted: null,
                         IsTooOld: null,
                         LastScanUtc: null,
@@ -683,8 +683,8 @@ public sealed partial class ProjectReadService
                 else
                 {
                     persistedLinkCheck = new ProjectHealthPersistedLinkCheckInfo(
-                        Read: true,
-                        HasResult: true,
+                        Requested: true,
+                        Exists: true,
                         IsCompleted: persisted.Scan.IsCompleted,
                         IsTooOld: persisted.Scan.IsTooOld,
                         LastScanUtc: persisted.Scan.LastScanUtc,

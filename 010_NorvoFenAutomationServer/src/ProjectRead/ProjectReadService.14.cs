@@ -406,10 +406,10 @@ public sealed partial class ProjectReadService
         string[] filePaths = files.Select(file => file.FullName).ToArray();
         return new ProjectAgentInstructionsSummary(
             Found: filePaths.Length > 0,
-            FileCount: filePaths.Length,
-            FilePaths: filePaths,
+            Count: filePaths.Length,
+            Paths: filePaths,
             RecommendedTool: "zp_project_agent_instructions_get",
-            Message: filePaths.Length > 0
+            UsageHint: filePaths.Length > 0
                 ? "Project-local agent instruction files were found. Call zp_project_agent_instructions_get and apply them before content, layout, widget, heading, or asset mutations."
                 : "No project-local AGENTS.md, CODEX.md, or .codex/project.md instruction file was found for this project.");
     }

@@ -724,7 +724,7 @@ public sealed partial class ProjectReadService
                 upgradeCheck.NeedLegacyConverter,
                 upgradeCheck.MajorUpgradeFromVersion,
                 upgradeCheck.ShouldAskConfirm,
-                IsReadyForNormalOpen: !upgradeCheck.NeedUpgrade && !upgradeCheck.NeedLegacyConverter && !upgradeCheck.IsMajorVersionUpgrade,
+                CanOpenWithCurrentRuntime: !upgradeCheck.NeedUpgrade && !upgradeCheck.NeedLegacyConverter && !upgradeCheck.IsMajorVersionUpgrade,
                 DateTime.UtcNow),
             warnings);
     }
@@ -871,7 +871,7 @@ public sealed partial class ProjectReadService
             throw new ArgumentOutOfRangeException(nameof(maxWidgets), maxWidgets, "maxWidgets muss zwischen 1 und 10000 liegen.");
         }
 
-        return OpenProject(projectPath, ReadOnlyMode.ReadOnly, refreshGlobalFolders: true, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.ReadOnly, fullLoad: true, (project, resolvedProjectPath) =>
         {
             List<string> warnings = [];
             ProjectDependencyStatusInspection inspection = InspectProjectDependencies(project, warnings, maxWidgets);
@@ -929,7 +929,7 @@ public sealed partial class ProjectReadService
             throw new ArgumentException("Mindestens einer der Parameter repairCurrentLayout, repairSharedLayout oder repairWidgets muss true sein.");
         }
 
-        return OpenProject(projectPath, ReadOnlyMode.None, refreshGlobalFolders: true, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.None, fullLoad: true, (project, resolvedProjectPath) =>
         {
             List<string> warnings = [];
             List<string> completedActions = [];

@@ -458,7 +458,7 @@ public sealed partial class ProjectReadService
                     project,
                     warnings,
                     "Der lokale Output-Basisordner wurde geändert. Es wurden keine Seiten dirty markiert; starte zp_build_website, damit die Ausgabe in den konfigurierten Ordner geschrieben wird.",
-                    writesLocalOutputFiles: true)
+                    requiresBuild: true)
                 : null;
 
             return new ProjectOutputSettingsMutationResult(

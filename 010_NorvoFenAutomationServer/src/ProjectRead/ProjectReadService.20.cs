@@ -467,8 +467,8 @@ public sealed partial class ProjectReadService
             wantFullBuild
                 ? "Das Projekt wurde aus einer Vorlage erstellt und ein vollständiger Build wurde angefordert. Prüfe das neue Projekt mit zp_project_info oder zp_project_health_check und nutze zp_preview_smoke/link_check bei visueller oder HTML-relevanter Weiterarbeit."
                 : "Das Projekt wurde aus einer Vorlage erstellt, aber noch nicht vollständig gebaut. Prüfe das neue Projekt mit zp_project_info oder zp_project_health_check und starte zp_build_website, bevor Preview/Output verbindlich beurteilt wird.",
-            clientSyncNotRequired: !wantFullBuild,
-            found: true,
+            requiresBuild: !wantFullBuild,
+            requiresPreviewSmoke: true,
             recommendedTools: wantFullBuild
                 ? ProjectCreationBuiltRecommendedTools
                 : ProjectCreationRecommendedTools);

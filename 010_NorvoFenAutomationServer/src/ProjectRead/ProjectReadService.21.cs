@@ -77,11 +77,11 @@ public sealed partial class ProjectReadService
                             "This tool opens the project writable because the runtime publish-job planner only returns jobs in writable mode, but it does not call PublishEngineManager.Process and does not upload anything.",
                             "It is a point-in-time plan; build or content changes can change the result immediately."
                         }),
-                    project: BuildProjectInfo(project, resolvedProjectPath),
-                    publishServerConfigured: false,
-                    server: null,
-                    plan: emptyPlan,
-                    fileCopyDestinationDiff: null);
+                    Project: BuildProjectInfo(project, resolvedProjectPath),
+                    Configured: false,
+                    Server: null,
+                    Plan: emptyPlan,
+                    FileCopyDestinationDiff: null);
             }
 
             var parameterInfo = new StoreInformation(selectedOutputFlavor);
@@ -156,11 +156,11 @@ public sealed partial class ProjectReadService
                         "For non-FileCopy protocols it cannot compare remote destination files because that would require protocol-specific remote reads.",
                         "The plan is point-in-time; builds, content edits, or cleared internal lists can change it immediately."
                     }),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                publishServerConfigured: true,
-                server: ToPublishServerInfo(server),
-                plan: plan,
-                fileCopyDestinationDiff: fileCopyDestinationDiff);
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Configured: true,
+                Server: ToPublishServerInfo(server),
+                Plan: plan,
+                FileCopyDestinationDiff: fileCopyDestinationDiff);
         });
     }
 
@@ -176,28 +176,28 @@ public sealed partial class ProjectReadService
         int maxJobs)
     {
         return new PublishDryRunPlanInfo(
-            hasPlan: false,
-            mode: publishMode.ToString(),
-            outputFlavor: outputFlavor.ToString(),
-            protocolName: null,
-            serverLocation: null,
-            uploadBlockStyle: null,
-            wholeProjectFolderUpload: false,
-            outputFolder: outputFolder?.FullName,
-            outputFolderExists: outputFolder?.Exists,
-            outputFileCount: CountFilesOrNull(outputFolder),
-            rawPageJobCount: 0,
-            rawNonPageJobCount: 0,
-            effectivePageJobCount: 0,
-            effectiveNonPageJobCount: 0,
-            totalJobCount: 0,
-            operationSummaries: Array.Empty<PublishDryRunSummaryInfo>(),
-            categorySummaries: Array.Empty<PublishDryRunSummaryInfo>(),
-            sourceSummary: new PublishDryRunSourceSummaryInfo(0, 0, 0, 0, 0),
-            jobs: Array.Empty<PublishDryRunJobInfo>(),
-            hasMoreJobs: false,
-            maxJobs: maxJobs,
-            warnings: warnings);
+            WouldUploadOrCopy: false,
+            Mode: publishMode.ToString(),
+            OutputFlavor: outputFlavor.ToString(),
+            Protocol: null,
+            ServerFolder: null,
+            UploadBlockStyle: null,
+            WholeProjectFolderUpload: false,
+            OutputFolder: outputFolder?.FullName,
+            OutputFolderExists: outputFolder?.Exists,
+            OutputFolderFileCount: CountFilesOrNull(outputFolder),
+            RawPageJobCount: 0,
+            RawNonPageJobCount: 0,
+            EffectivePageJobCount: 0,
+            EffectiveNonPageJobCount: 0,
+            TotalJobCount: 0,
+            OperationSummaries: Array.Empty<PublishDryRunSummaryInfo>(),
+            OriginalTypeSummaries: Array.Empty<PublishDryRunSummaryInfo>(),
+            SourceSummary: new PublishDryRunSourceSummaryInfo(0, 0, 0, 0, 0),
+            Jobs: Array.Empty<PublishDryRunJobInfo>(),
+            JobsTruncated: false,
+            MaxJobs: maxJobs,
+            Warnings: warnings);
     }
 
     private static PublishDryRunPlanInfo CreatePublishDryRunPlan(
@@ -233,35 +233,35 @@ public sealed partial class ProjectReadService
             .ToArray();
 
         var sourceSummary = new PublishDryRunSourceSummaryInfo(
-            totalFiles: sources.Count(source => source.State == "file"),
-            totalDirectories: sources.Count(source => source.State == "directory"),
-            missingSources: sources.Count(source => source.State == "missing"),
-            unknownSources: sources.Count(source => source.State == "unknown"),
-            totalKnownFileBytes: sources.Sum(source => source.SizeBytes ?? 0L));
+            ExistingFileCount: sources.Count(source => source.State == "file"),
+            ExistingDirectoryCount: sources.Count(source => source.State == "directory"),
+            MissingSourceCount: sources.Count(source => source.State == "missing"),
+            UnknownSourceCount: sources.Count(source => source.State == "unknown"),
+            ExistingFileBytes: sources.Sum(source => source.SizeBytes ?? 0L));
 
         return new PublishDryRunPlanInfo(
-            hasPlan: effectiveJobs.Count > 0,
-            mode: publishMode.ToString(),
-            outputFlavor: outputFlavor.ToString(),
-            protocolName: server.WebPublishingProtocol.ToString(),
-            serverLocation: server.ServerFolder,
-            uploadBlockStyle: server.UploadBlockStyle.ToString(),
-            wholeProjectFolderUpload: server.UploadBlockStyle == WebPublishingProtocolUploadBlockStyle.WholeProjectFolder,
-            outputFolder: outputFolder?.FullName,
-            outputFolderExists: outputFolder?.Exists,
-            outputFileCount: CountFilesOrNull(outputFolder),
-            rawPageJobCount: rawPageJobCount,
-            rawNonPageJobCount: rawNonPageJobCount,
-            effectivePageJobCount: effectiveJobs.Count(job => job.Category == "page"),
-            effectiveNonPageJobCount: effectiveJobs.Count(job => job.Category == "non_page"),
-            totalJobCount: effectiveJobs.Count,
-            operationSummaries: operationSummaries,
-            categorySummaries: categorySummaries,
-            sourceSummary: sourceSummary,
-            jobs: jobInfos,
-            hasMoreJobs: effectiveJobs.Count > jobInfos.Length,
-            maxJobs: maxJobs,
-            warnings: warnings);
+            WouldUploadOrCopy: effectiveJobs.Count > 0,
+            Mode: publishMode.ToString(),
+            OutputFlavor: outputFlavor.ToString(),
+            Protocol: server.WebPublishingProtocol.ToString(),
+            ServerFolder: server.ServerFolder,
+            UploadBlockStyle: server.UploadBlockStyle.ToString(),
+            WholeProjectFolderUpload: server.UploadBlockStyle == WebPublishingProtocolUploadBlockStyle.WholeProjectFolder,
+            OutputFolder: outputFolder?.FullName,
+            OutputFolderExists: outputFolder?.Exists,
+            OutputFolderFileCount: CountFilesOrNull(outputFolder),
+            RawPageJobCount: rawPageJobCount,
+            RawNonPageJobCount: rawNonPageJobCount,
+            EffectivePageJobCount: effectiveJobs.Count(job => job.Category == "page"),
+            EffectiveNonPageJobCount: effectiveJobs.Count(job => job.Category == "non_page"),
+            TotalJobCount: effectiveJobs.Count,
+            OperationSummaries: operationSummaries,
+            OriginalTypeSummaries: categorySummaries,
+            SourceSummary: sourceSummary,
+            Jobs: jobInfos,
+            JobsTruncated: effectiveJobs.Count > jobInfos.Length,
+            MaxJobs: maxJobs,
+            Warnings: warnings);
     }
 
     private static IReadOnlyList<PublishDryRunJobEnvelope> CreateEffectivePublishDryRunJobs(
@@ -279,21 +279,21 @@ public sealed partial class ProjectReadService
             {
                 new PublishDryRunJobEnvelope(
                     Category: "non_page",
-                    id: -1,
-                    operationType: PublishFileOperationType.Copy.ToString(),
-                    relativePath: null,
-                    absolutePath: outputFolder.FullName,
-                    dateUtc: null,
-                    originalType: FileOperationOriginalType.PublishAssets.ToString(),
-                    originalId: 0,
-                    originalSubType: 0,
-                    projectFolderId: 0,
-                    userReadableName: outputFolder.FullName,
-                    imageCompressionType: null,
-                    isPublishingAsset: false,
-                    isShopJob: false,
-                    isServerBackendJob: false,
-                    isWebFontJob: false)
+                    Id: -1,
+                    OperationType: PublishFileOperationType.Copy.ToString(),
+                    RelativePath: null,
+                    AbsolutePath: outputFolder.FullName,
+                    DateUtc: null,
+                    OriginalType: FileOperationOriginalType.PublishAssets.ToString(),
+                    OriginalId: 0,
+                    OriginalSubType: 0,
+                    ProjectFolderId: 0,
+                    UserReadableName: outputFolder.FullName,
+                    ImageCompressionType: null,
+                    IsPublishingAsset: false,
+                    IsShopJob: false,
+                    IsServerBackendJob: false,
+                    IsWebFontJob: false)
             };
         }
 
@@ -308,21 +308,21 @@ public sealed partial class ProjectReadService
     {
         return new PublishDryRunJobEnvelope(
             Category: category,
-            id: job.ID,
-            operationType: job.OperationType.ToString(),
-            relativePath: NormalizeOptionalText(job.RelativePath),
-            absolutePath: NormalizeFullPathOrNull(GetPublishJobAbsolutePath(job)),
-            dateUtc: ToNullableUtc(job.Date),
-            originalType: job.OriginalType.ToString(),
-            originalId: job.OriginalID,
-            originalSubType: job.OriginalSubType,
-            projectFolderId: job.ProjectFolderID,
-            userReadableName: NormalizeOptionalText(job.UserReadableName),
-            imageCompressionType: job.ImageCompressionType.ToString(),
-            isPublishingAsset: job.IsPublishingAsset,
-            isShopJob: job.IsShopJob,
-            isServerBackendJob: job.IsServerBackendJob,
-            isWebFontJob: job.IsWebFontJob);
+            Id: job.ID,
+            OperationType: job.OperationType.ToString(),
+            RelativePath: NormalizeOptionalText(job.RelativePath),
+            AbsolutePath: NormalizeFullPathOrNull(GetPublishJobAbsolutePath(job)),
+            DateUtc: ToNullableUtc(job.Date),
+            OriginalType: job.OriginalType.ToString(),
+            OriginalId: job.OriginalID,
+            OriginalSubType: job.OriginalSubType,
+            ProjectFolderId: job.ProjectFolderID,
+            UserReadableName: NormalizeOptionalText(job.UserReadableName),
+            ImageCompressionType: job.ImageCompressionType.ToString(),
+            IsPublishingAsset: job.IsPublishingAsset,
+            IsShopJob: job.IsShopJob,
+            IsServerBackendJob: job.IsServerBackendJob,
+            IsWebFontJob: job.IsWebFontJob);
     }
 
     /// <summary>
@@ -337,27 +337,27 @@ public sealed partial class ProjectReadService
 
         return new PublishDryRunJobInfo(
             Category: job.Category,
-            id: job.Id,
-            operationType: job.OperationType,
-            relativePath: job.RelativePath,
-            absolutePath: job.AbsolutePath,
-            sourceState: source.State,
-            sourceSizeBytes: source.SizeBytes,
-            remoteRelativePath: remoteRelativePath,
-            fileCopyDestinationPath: server.WebPublishingProtocol == WebPublishingProtocolType.FileCopy
+            Id: job.Id,
+            OperationType: job.OperationType,
+            RelativePath: job.RelativePath,
+            AbsolutePath: job.AbsolutePath,
+            SourceState: source.State,
+            SourceSizeBytes: source.SizeBytes,
+            RemoteRelativePath: remoteRelativePath,
+            FileCopyDestinationPath: server.WebPublishingProtocol == WebPublishingProtocolType.FileCopy
                 ? CombineFileCopyDestinationPath(server.ServerFolder, remoteRelativePath)
                 : null,
-            dateUtc: job.DateUtc,
-            originalType: job.OriginalType,
-            originalId: job.OriginalId,
-            originalSubType: job.OriginalSubType,
-            projectFolderId: job.ProjectFolderId,
-            userReadableName: job.UserReadableName,
-            imageCompressionType: job.ImageCompressionType,
-            isPublishingAsset: job.IsPublishingAsset,
-            isShopJob: job.IsShopJob,
-            isServerBackendJob: job.IsServerBackendJob,
-            isWebFontJob: job.IsWebFontJob);
+            DateUtc: job.DateUtc,
+            OriginalType: job.OriginalType,
+            OriginalId: job.OriginalId,
+            OriginalSubType: job.OriginalSubType,
+            ProjectFolderId: job.ProjectFolderId,
+            UserReadableName: job.UserReadableName,
+            ImageCompressionType: job.ImageCompressionType,
+            IsPublishingAsset: job.IsPublishingAsset,
+            IsShopJob: job.IsShopJob,
+            IsServerBackendJob: job.IsServerBackendJob,
+            IsWebFontJob: job.IsWebFontJob);
     }
 
     /// <summary>

@@ -360,8 +360,8 @@ public sealed partial class ProjectReadService
             var shopWarnings = shopValidation.Issues.Count - shopErrors;
 
             shopInfo = new PublishPreflightShopValidationInfo(
-                Included: true,
-                Quick: quickShopValidation,
+                Requested: true,
+                QuickMode: quickShopValidation,
                 Success: shopValidation.Success,
                 IssueCount: shopValidation.IssueCount,
                 ErrorCount: shopErrors,
@@ -415,17 +415,17 @@ public sealed partial class ProjectReadService
                     "Shop validation is local and does not contact the online shop backend."
                 ],
                 true),
-            WebProject: publishSettings.Project,
+            Project: publishSettings.Project,
             Readiness: new PublishPreflightReadinessInfo(
-                Passed: errorCount == 0,
+                Success: errorCount == 0,
                 CanPublishAfterBuild: passed,
-                CanBuildAndPublish: canPublishAfterBuild,
+                CanBuild: canPublishAfterBuild,
                 BlockingIssueCount: errorCount,
                 WarningCount: warningCount,
                 Issues: issues,
-                NextSteps: nextSteps),
+                RecommendedNextSteps: nextSteps),
             PublishConfigured: publishSettings.Configured,
-            PublishServer: publishSettings.Server,
+            Server: publishSettings.Server,
             LastServerRequirementsCheck: publishSettings.LastServerRequirementsCheck,
             ShopValidation: shopInfo);
     }
@@ -572,7 +572,7 @@ public sealed partial class ProjectReadService
                             "This tool only reads publish configuration; it does not test the connection, build output, or upload files."
                         ],
                         true),
-                    WebProject: BuildProjectInfo(project, resolvedProjectPath),
+                    Project: BuildProjectInfo(project, resolvedProjectPath),
                     Configured: configured,
                     DidEverShowPublishDialogSuccessfully: publishSettings.DidEverShowPublishDialogSuccessfully,
                     LastServerRequirementsCheck: ToPublishServerRequirementsCheckInfo(publishSettings),
@@ -765,9 +765,9 @@ public sealed partial class ProjectReadService
                         project,
                         warnings,
                         "Publishing-Einstellungen wurden geändert. Es wurden keine Seiten dirty markiert; prüfe die Verbindung mit zp_publish_connection_test und starte vor einem Upload bei Bedarf zp_build_website.",
-                        markDirty: false,
-                        markNeedsFullBuild: false,
-                        toolNames:
+                        requiresPreviewSmoke: false,
+                        requiresBuild: false,
+                        recommendedTools:
                         [
                             "zp_publish_connection_test",
                             "zp_build_website"
@@ -802,7 +802,7 @@ public sealed partial class ProjectReadService
                         changedFields.Distinct().ToArray(),
                         warnings,
                         refresh),
-                    WebProject: BuildProjectInfo(project, resolvedProjectPath),
+                    Project: BuildProjectInfo(project, resolvedProjectPath),
                     Configured: true,
                     DidEverShowPublishDialogSuccessfully: publishSettings.DidEverShowPublishDialogSuccessfully,
                     LastServerRequirementsCheck: ToPublishServerRequirementsCheckInfo(publishSettings),

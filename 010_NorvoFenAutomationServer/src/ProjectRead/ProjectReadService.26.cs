@@ -166,7 +166,7 @@ public sealed partial class ProjectReadService
         IReadOnlyList<string> warnings,
         ShopArticleAttributeSetInfo? attributeSet,
         ShopArticleAttributeInfo? attribute,
-        ShopArticleAttributeInfo? deletedAttribute)
+        ShopArticleAttributeInfo? deletedAttribute = null)
     {
         // Copied for the same reason as the set result: the caller's warnings list stays
         // unchanged.

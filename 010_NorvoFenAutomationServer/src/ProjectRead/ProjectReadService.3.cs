@@ -82,7 +82,7 @@ public AttributeMutationResult UpsertAttributeByName(
             {
                 // The name check runs only on the create path, and it runs before any field is
                 // set, so a conflict throws before anything is stored.
-                EnsureAttributeNameAvailable(project, normalizedName, pageIdForStore);
+                EnsureAttributeNameAvailable(project, normalizedName, pageIdForStore, 0);
                 existing = page is null
                     ? new WebAttribute(project)
                     : new WebAttribute(page);

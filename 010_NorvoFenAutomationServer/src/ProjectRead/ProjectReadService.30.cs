@@ -81,9 +81,9 @@ public sealed partial class ProjectReadService
         IReadOnlyList<string> warnings,
         ShopArticleInfo? article,
         ShopArticleOptionInfo? option,
-        ShopArticleOptionInfo? deletedOption,
-        ShopArticleOptionValueInfo? value,
-        ShopArticleOptionValueInfo? deletedValue)
+        ShopArticleOptionInfo? deletedOption = null,
+        ShopArticleOptionValueInfo? value = null,
+        ShopArticleOptionValueInfo? deletedValue = null)
     {
         // The list is copied because the warnings are appended to before they go into the result.
         var warningList = warnings.ToList();
@@ -92,7 +92,7 @@ public sealed partial class ProjectReadService
         var autoRefresh = MarkShopOutputDirtyForAutomation(project, changed, warningList, "Shop-Artikeloptionen wurden per AutomationServer geändert.");
 
         return new ShopArticleOptionMutationResult(
-            Meta: AutomationServerDiscovery.CreateMetadata(
+            Metadata: AutomationServerDiscovery.CreateMetadata(
                 toolName,
                 usageHint,
                 new[]

@@ -248,7 +248,7 @@ public sealed partial class ProjectReadService
         IReadOnlyList<string> warnings,
         ShopArticleInfo? article,
         ShopArticleVariantInfo? variant,
-        ShopArticleVariantInfo? deletedVariant)
+        ShopArticleVariantInfo? deletedVariant = null)
     {
         // The caller's warnings are copied, so adding publication warnings does not change the
         // caller's list.

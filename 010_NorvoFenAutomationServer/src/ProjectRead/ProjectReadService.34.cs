@@ -217,11 +217,11 @@ private static ShopDiscountMutationResult CreateShopDiscountMutationResult(
                 ],
                 ["zp_shop_discounts_list", "zp_shop_discount_restrictions_update", "zp_shop_summary_get", "zp_usage_guide"],
                 limitations ?? ["Shop discount writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.", "Use zp_shop_discount_restrictions_update for article/category restrictions; basic create/update only edit voucher master data."]),
-            mutation: new AutomationMutationInfo(operation, changed, changedFields, resultWarnings, refresh),
-            project: BuildProjectInfo(project, projectPath),
-            state: ToShopStateInfo(project),
-            discount: discount,
-            deletedDiscount: deletedDiscount);
+            Mutation: new AutomationMutationInfo(operation, changed, changedFields, resultWarnings, refresh),
+            Project: BuildProjectInfo(project, projectPath),
+            Shop: ToShopStateInfo(project),
+            Discount: discount,
+            DeletedDiscount: deletedDiscount);
     }
 
 /// <summary>
@@ -538,14 +538,14 @@ public ShopRemoteDataExportCreateResult CreateShopRemoteDataExport(
                         "The destination file must be outside the project tree and existing files are rejected unless overwrite=true."
                     ],
                     false),
-                mutation: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "create_shop_remote_data_export",
                     true,
                     new[] { "ExportFile" },
                     Array.Empty<string>()),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                state: ToShopStateInfo(project),
-                export: new ShopRemoteDataExportInfo(
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                Export: new ShopRemoteDataExportInfo(
                     destinationFile.FullName,
                     destinationFile.Name,
                     destinationDirectory.FullName,
@@ -617,14 +617,14 @@ public ShopRemoteBackendSessionCreateResult CreateShopRemoteBackendSession(
                         "It opens no browser window and does not import remote order/customer/stock data into the project."
                     ],
                     false),
-                mutation: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "create_shop_remote_backend_session",
                     true,
                     new[] { "RemoteBackendSession" },
                     Array.Empty<string>()),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                state: ToShopStateInfo(project),
-                session: new ShopRemoteBackendSessionInfo(
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                Session: new ShopRemoteBackendSessionInfo(
                     export.DashboardUrl,
                     export.StockManagementOverviewUrl,
                     hasToken,

@@ -295,7 +295,7 @@ public sealed partial class ProjectReadService
                     .ToList();
 
                 return new ShopDiscountsListResult(
-                    result: Mcp.AutomationServerDiscovery.CreateMetadata(
+                    Metadata: Mcp.AutomationServerDiscovery.CreateMetadata(
                         "zp_shop_discounts_list",
                         "Use this result to inspect shop discount voucher IDs, codes, amount modes, validity windows, usage limits, and article/category restrictions before changing discounts.",
                         [
@@ -315,10 +315,10 @@ public sealed partial class ProjectReadService
                             "Article/category restrictions are ID lists; call zp_shop_articles_list and zp_shop_categories_list before replacing them."
                         ],
                         true),
-                    project: BuildProjectInfo(project, resolvedProjectPath),
-                    shop: ToShopStateInfo(project),
-                    discountCount: discounts.Count,
-                    discounts: discounts);
+                    Project: BuildProjectInfo(project, resolvedProjectPath),
+                    Shop: ToShopStateInfo(project),
+                    Count: discounts.Count,
+                    Discounts: discounts);
             });
     }
 
@@ -339,7 +339,7 @@ public sealed partial class ProjectReadService
         List<string> outputWarnings = warnings.ToList();
         AutomationMutationRefreshInfo outputRefresh = MarkShopOutputDirtyForAutomation(project, changed, outputWarnings, "Shop-Mandanten wurden per AutomationServer geändert.");
         return new ShopLegalEntityMutationResult(
-            result: Mcp.AutomationServerDiscovery.CreateMetadata(
+            Metadata: Mcp.AutomationServerDiscovery.CreateMetadata(
                 toolName,
                 usageHint,
                 [
@@ -360,11 +360,11 @@ public sealed partial class ProjectReadService
                     "Shop legal entity writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.",
                     "Legal page/file reference updates can validate and normalize existing page/article/file IDs through zp_shop_legal_entity_references_update."
                 ]),
-            mutation: new AutomationMutationInfo(operation, changed, changedFields, outputWarnings, outputRefresh),
-            project: BuildProjectInfo(project, resolvedProjectPath),
-            shop: ToShopStateInfo(project),
-            legalEntity: legalEntity,
-            deletedLegalEntity: deletedLegalEntity);
+            Mutation: new AutomationMutationInfo(operation, changed, changedFields, outputWarnings, outputRefresh),
+            Project: BuildProjectInfo(project, resolvedProjectPath),
+            Shop: ToShopStateInfo(project),
+            LegalEntity: legalEntity,
+            DeletedLegalEntity: deletedLegalEntity);
     }
 
     private static ShopLegalEntityInfo ToShopLegalEntityInfo(ShopLegalEntityModel legalEntity)

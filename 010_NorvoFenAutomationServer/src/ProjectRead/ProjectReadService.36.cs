@@ -397,8 +397,8 @@ public sealed partial class ProjectReadService
         bool changed,
         IReadOnlyList<string> changedFields,
         IReadOnlyList<string> warnings,
-        ShopShipmentCostSetInfo? shipmentCostSet,
-        ShopShipmentCostSetInfo? deletedShipmentCostSet)
+        ShopShipmentCostSetInfo? shipmentCostSet = null,
+        ShopShipmentCostSetInfo? deletedShipmentCostSet = null)
     {
         // The list of warnings is copied so that MarkShopOutputDirtyForAutomation can append to it
         // without changing the caller's list.

@@ -304,7 +304,7 @@ public sealed partial class ProjectReadService
                 "A shop shipment cost set was created through the runtime shop shipment model.",
                 "create_shop_shipment_cost_set",
                 changed: true,
-                updatedFields: ["ShipmentCostSet"],
+                changedFields: ["ShipmentCostSet"],
                 warnings: warnings,
                 shipmentCostSet: ToShopShipmentCostSetInfo(shipmentCostSet));
         });
@@ -380,7 +380,7 @@ public sealed partial class ProjectReadService
                 "The requested shop shipment cost set was updated through the runtime shop shipment model.",
                 "update_shop_shipment_cost_set",
                 changed: changedFields.Count > 0,
-                updatedFields: changedFields,
+                changedFields: changedFields,
                 warnings: warnings,
                 shipmentCostSet: ToShopShipmentCostSetInfo(shipmentCostSet));
         });
@@ -431,7 +431,7 @@ public sealed partial class ProjectReadService
                 "The requested shop shipment cost set was permanently deleted through the runtime shop shipment model.",
                 "delete_shop_shipment_cost_set",
                 changed: true,
-                updatedFields: ["ShipmentCostSet"],
+                changedFields: ["ShipmentCostSet"],
                 warnings: warnings,
                 deletedShipmentCostSet: deletedShipmentCostSet);
         });

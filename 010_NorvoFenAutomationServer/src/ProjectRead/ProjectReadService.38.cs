@@ -80,7 +80,7 @@ public sealed partial class ProjectReadService
                     true),
                 Project: BuildProjectInfo(project, resolvedProjectPath),
                 Shop: ToShopStateInfo(project),
-                RequestedLanguageCode: requestedLanguageCode,
+                LanguageCode: requestedLanguageCode,
                 Count: textInfos.Count,
                 Texts: textInfos);
         });
@@ -228,7 +228,7 @@ public sealed partial class ProjectReadService
             .ToList();
         return new ShopTextInfo(
             Key: NormalizeRequired(knownText.Key, nameof(knownText.Key)),
-            TextId: persistedText?.Id,
+            PersistedId: persistedText?.Id,
             Category: knownText.Category,
             Description: knownText.Description,
             Kind: knownText.Kind.ToString(),
@@ -258,10 +258,10 @@ public sealed partial class ProjectReadService
             : storedValue;
         return new ShopTextLanguageInfo(
             LanguageCode: normalizedLanguageCode,
-            StoredValue: storedValue,
+            Value: storedValue,
             DefaultValue: defaultValue,
             EffectiveValue: effectiveValue,
-            HasOverride: !string.IsNullOrEmpty(storedValue));
+            IsCustomized: !string.IsNullOrEmpty(storedValue));
     }
 
     private static IReadOnlyList<ShopTextInfoBase> GetKnownShopTexts(WebProject project)
@@ -422,7 +422,7 @@ public sealed partial class ProjectReadService
             BuildProjectInfo(project, resolvedProjectPath),
             ToShopStateInfo(project),
             QuickMode: quickMode,
-            Valid: issues.Count == 0,
+            Success: issues.Count == 0,
             IssueCount: issues.Count,
             Issues: issues);
     }

@@ -22,9 +22,9 @@ public sealed partial class ProjectReadService
         string title,
         string description,
         string targetKind,
-        int? targetId,
-        string relatedTool,
-        string fixTool,
+        int? targetId = null,
+        string? relatedTool = null,
+        string? fixTool = null,
         string severity = "error")
     {
         // Issues are appended in call order, so the list order follows the validation order.

@@ -208,13 +208,13 @@ public sealed partial class ProjectReadService
                     true,
                     false,
                     ProjectCreationRecommendedTools)),
-            Backup: new ProjectBackupRestoreInfo(
+            Restore: new ProjectBackupRestoreInfo(
                 BackupFilePath: backupFile.FullName,
                 BackupFileName: backupFile.Name,
                 BackupSizeBytes: backupFile.Length,
                 DestinationFolderPath: destinationFolder.FullName,
-                ExtractedEntryCount: extractedEntryCount,
-                CreatedDirectoryCount: createdDirectoryCount,
+                RestoredFileCount: extractedEntryCount,
+                RestoredDirectoryCount: createdDirectoryCount,
                 SkippedEntryCount: skippedEntryCount,
                 ProjectConfigurationFilePaths: projectConfigurationFiles,
                 StartedUtc: startedUtc,
@@ -384,7 +384,7 @@ public sealed partial class ProjectReadService
         }
 
         // The export opens the project read-only, because it only reads project content.
-        return OpenProject(projectPath, ReadOnlyMode.ReadOnly, setAsCurrent: true, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.ReadOnly, fullLoad: true, (project, resolvedProjectPath) =>
         {
             var destinationFolder = new DirectoryInfo(Environment.ExpandEnvironmentVariables(destinationFolderPath.Trim()));
             var projectFolder = new DirectoryInfo(resolvedProjectPath);
@@ -630,9 +630,9 @@ public sealed partial class ProjectReadService
                     ClearImageAssetsBefore: clearImageAssetsBefore,
                     ClearFileAssetsBefore: clearFileAssetsBefore,
                     ImportedFileAssetCount: importedFileAssetCount,
-                    ImportedLogo: importLogo,
-                    MarkedAllPagesDirty: markAllPagesDirty,
-                    KeywordsUpdated: updateKeywords,
+                    ImportLogo: importLogo,
+                    MarkAllPagesDirty: markAllPagesDirty,
+                    UpdateKeywords: updateKeywords,
                     StartedUtc: startedUtc,
                     FinishedUtc: finishedUtc));
         });
@@ -690,24 +690,24 @@ public sealed partial class ProjectReadService
             SourcePath: resolvedSourcePath,
             XmlFilePath: xmlFile.FullName,
             PackageKind: likelyBranchFolder ? "folder" : "single_file",
-            Name: ReadXmlAttribute(root, "name"),
-            Version: ReadXmlAttribute(root, "version"),
-            PageNodeCount: allPageNodeCount,
-            FolderPageCount: folderPageCount,
-            HtmlPageNodeCount: htmlPageNodeCount,
+            BranchName: ReadXmlAttribute(root, "name"),
+            BranchVersion: ReadXmlAttribute(root, "version"),
+            PageCount: allPageNodeCount,
+            ProjectFolderCount: folderPageCount,
+            NormalPageCount: htmlPageNodeCount,
             PageItemCount: pageItemCount,
             ContainerCount: containerCount,
             ParagraphCount: paragraphCount,
-            ColumnCount: columnCount,
-            AttributeCount: attributeCount,
+            ParagraphColumnCount: columnCount,
+            GlobalAttributeCount: attributeCount,
             ImageAssetCount: imageAssetCount,
             FileAssetCount: fileAssetCount,
             ImageCategoryCount: imageCategoryCount,
             HasLogo: hasLogo,
-            HasOnlineDataNodes: hasOnlineDataNodes,
-            MediaFileCount: mediaFileCount,
+            ContainsEmbeddedMediaData: hasOnlineDataNodes,
+            ExternalMediaFileCount: mediaFileCount,
             FileCount: fileCount,
-            TotalSizeBytes: totalSizeBytes);
+            SizeBytes: totalSizeBytes);
     }
 
 

@@ -475,16 +475,16 @@ public sealed partial class ProjectReadService
                 rebuildAfterImport
                     ? "Der Website-Import hat ein neues Projekt angelegt und RebuildAfterImport war aktiv. Prüfe das Ergebnis mit zp_project_info, zp_project_health_check, zp_preview_smoke oder zp_link_check, bevor weitere Inhaltsänderungen oder Publishing folgen."
                     : "Der Website-Import hat ein neues Projekt angelegt, aber keinen Rebuild ausgeführt. Starte zp_build_website und prüfe danach mit zp_preview_smoke oder zp_link_check, bevor weitere Inhaltsänderungen oder Publishing folgen.",
-                requiresCatalogReload: !rebuildAfterImport,
-                requiresProjectReload: true,
+                requiresBuild: !rebuildAfterImport,
+                requiresPreviewSmoke: true,
                 recommendedTools: rebuildAfterImport
                     ? ProjectCreationBuiltRecommendedTools
                     : ProjectCreationRecommendedTools)
             : changedAreas.Count > 0
                 ? CreateProjectCreationRefreshInfo(
                     "Der Website-Import hat lokale Import-/Projektvorlagen-Abhängigkeiten geändert, aber kein neues Projekt angelegt. Lese bei Bedarf zp_project_templates_list neu oder starte den Import erneut mit downloadOnlyNoImport=false.",
-                    requiresCatalogReload: false,
-                    requiresProjectReload: false,
+                    requiresBuild: false,
+                    requiresPreviewSmoke: false,
                     recommendedTools: new[]
                     {
                         "zp_project_templates_list",
@@ -493,9 +493,9 @@ public sealed partial class ProjectReadService
                     })
                 : null;
         AutomationMutationInfo mutation = new(
-            ToolName: "website_import",
+            Operation: "website_import",
             Changed: changedAreas.Count > 0,
-            ChangedAreas: changedAreas,
+            ChangedFields: changedAreas,
             Warnings: warnings,
             Refresh: refresh);
 
@@ -521,15 +521,15 @@ public sealed partial class ProjectReadService
             TempFolderPath: resolvedTempFolderPath ?? string.Empty);
 
         WebsiteImportSummaryInfo summary = new(
-            ProjectCreated: projectInfo is not null,
-            ProjectTemplateChanged: templateDownloadChanged,
+            ImportedProjectCreated: projectInfo is not null,
+            TemplateDownloadChanged: templateDownloadChanged,
             PageCount: projectInfo?.PageCount ?? 0,
             ArticleCount: projectInfo?.ArticleCount ?? 0,
             ImageAssetCount: projectInfo?.ImageAssetCount ?? 0,
             FileAssetCount: projectInfo?.FileAssetCount ?? 0,
             StartedUtc: startedUtc,
             FinishedUtc: finishedUtc,
-            ElapsedMilliseconds: stopwatch.ElapsedMilliseconds);
+            DurationMs: stopwatch.ElapsedMilliseconds);
 
         return new WebsiteImportResult(
             Metadata: AutomationServerDiscovery.CreateMetadata(
@@ -562,7 +562,7 @@ public sealed partial class ProjectReadService
             Mutation: mutation,
             Source: source,
             Project: projectInfo,
-            ProjectTemplate: templateInfo,
+            Template: templateInfo,
             Options: options,
             Paths: paths,
             Summary: summary,

@@ -90,7 +90,7 @@ public sealed partial class ProjectReadService
                     configurationInfo.Name,
                     startedAtUtc,
                     completedAtUtc,
-                    Succeeded: true));
+                    RequiresBuild: true));
         }
         internal void ReportProgress(float current, float total, string message)
         {
@@ -346,7 +346,7 @@ IDisposable)?.Dispose();
                     importedFileAssetCount,
                     importLogo,
                     markAllPagesDirty,
-                    Completed: true,
+                    UpdateKeywords: true,
                     startedAtUtc,
                     completedAtUtc),
                 cleanupPrepare);
@@ -722,15 +722,15 @@ existing ?? new ShopOptionValueModel
         /// </summary>
         internal string CheckHtmlSpiderModule()
         {
-            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("htmlspider", cancellationToken, checkCurrentVersionOnly: true);
+            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("htmlspider", cancellationToken, preferConsoleVersion: true);
         }
         internal string CheckHtmlImporterModule()
         {
-            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("htmlimporter", cancellationToken, checkCurrentVersionOnly: true);
+            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("htmlimporter", cancellationToken, preferConsoleVersion: true);
         }
         internal string CheckUpgradeModule()
         {
-            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("upgrade", cancellationToken, checkCurrentVersionOnly: true);
+            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("upgrade", cancellationToken, preferConsoleVersion: true);
         }
         internal System.Threading.Tasks.Task<bool> OnCmsTypeDetected(string cmsType)
         {

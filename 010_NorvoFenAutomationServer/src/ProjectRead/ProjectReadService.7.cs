@@ -34,7 +34,7 @@ public sealed partial class ProjectReadService
 			Progress = 0f,
 			Message = "Linkprüfung: Projekt wird geöffnet."
 		});
-		return OpenProject(projectPath, ReadOnlyMode.ReadOnly, checkWriteAccess: true, (WebProject project, string resolvedProjectPath) =>
+		return OpenProject(projectPath, ReadOnlyMode.ReadOnly, fullLoad: true, (WebProject project, string resolvedProjectPath) =>
 		{
 			DateTime utcNow = DateTime.UtcNow;
 			Stopwatch stopwatch = Stopwatch.StartNew();
@@ -120,7 +120,7 @@ public sealed partial class ProjectReadService
 		{
 			throw new ArgumentOutOfRangeException("maxIssues", maxIssues, "maxIssues muss zwischen 1 und 1000 liegen.");
 		}
-		return OpenProject(projectPath, ReadOnlyMode.ReadOnly, checkWriteAccess: true, (WebProject project, string resolvedProjectPath) =>
+		return OpenProject(projectPath, ReadOnlyMode.ReadOnly, fullLoad: true, (WebProject project, string resolvedProjectPath) =>
 		{
 			LinkCheckingPersistanceData linkCheckingPersistanceData = new LinkCheckingPersistanceManager(project.BaseFolderPath).TryRestore(importIfNotThere: false);
 			// Missing saved data and saved data without results both yield an empty issue list;
@@ -181,7 +181,7 @@ public sealed partial class ProjectReadService
 	{
 		if (previous != null)
 		{
-			return new LinkCheckPreviousScanInfo(ScanDataPresent: true, previous.IsCompleted, previous.IsTooOld, ToNullableUtc(previous.LastScanDate), previous.LastScanGenerator, previous.LastScanResults?.Length ?? 0);
+			return new LinkCheckPreviousScanInfo(Exists: true, previous.IsCompleted, previous.IsTooOld, ToNullableUtc(previous.LastScanDate), previous.LastScanGenerator, previous.LastScanResults?.Length ?? 0);
 		}
 		return null;
 	}
@@ -351,20 +351,20 @@ public sealed partial class ProjectReadService
 			IEnumerable<int> pageIds;
 			if (assetType == AssetType.Files)
 			{
-				WebFileAsset webFileAsset = GetFileAsset(project, assetId);
+				WebFileAsset webFileAsset = GetFileAsset(project, assetId, nameof(assetId));
 				// The cancelable always continues and progress is ignored, so the usage search
 				// runs to the end even for large projects.
 				pageIds = from usage in FileAssetUsageDeterminationController.GetUsages([webFileAsset], new Cancelable(_ => CancelMode.ContinueRun), delegate
 					{
-					}, ignoreDraftMode: false)
+					}, includeNonGotoable: false)
 					select usage.PageID;
 			}
 			else if (assetType == AssetType.Images)
 			{
-				WebImageAsset webImageAsset = GetImageAsset(project, assetId);
+				WebImageAsset webImageAsset = GetImageAsset(project, assetId, nameof(assetId));
 				pageIds = from usage in ImageAssetUsageDeterminationController.GetUsages([webImageAsset], new Cancelable(_ => CancelMode.ContinueRun), delegate
 					{
-					}, ignoreDraftMode: false)
+					}, includeNonGotoable: false)
 					select usage.PageID;
 			}
 			else

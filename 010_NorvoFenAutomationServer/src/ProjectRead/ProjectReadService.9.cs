@@ -160,7 +160,11 @@ public sealed partial class ProjectReadService
                     refresh),
                 BuildProjectInfo(project, resolvedProjectPath),
                 ToPageInfo(page),
-                ToArticleInfo(article));
+                ToArticleInfo(article),
+                GetArticleFieldDefinitions(article).Count,
+                GetArticleFieldDefinitions(article),
+                GetArticleFieldValues(article).Count,
+                GetArticleFieldValues(article));
         });
     }
 

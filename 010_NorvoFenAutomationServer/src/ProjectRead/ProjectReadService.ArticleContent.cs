@@ -191,7 +191,7 @@ public sealed partial class ProjectReadService
 		}
 
 		resolvedFields.Add(new ArticleTextResolvedFieldInfo(
-			SemanticSlot: slotName,
+			Slot: slotName,
 			FieldName: resolved.FieldName,
 			OldValue: oldValue,
 			NewValue: value,
@@ -250,7 +250,7 @@ public sealed partial class ProjectReadService
 		}
 
 		return new ArticleTextResolvedFieldInfo(
-			SemanticSlot: slotName,
+			Slot: slotName,
 			FieldName: best.Candidate.FieldName,
 			OldValue: null,
 			NewValue: null,

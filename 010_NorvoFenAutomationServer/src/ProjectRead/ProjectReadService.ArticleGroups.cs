@@ -136,7 +136,7 @@ public sealed partial class ProjectReadService
             var nextUsefulActions = new List<string>();
             // The page is marked dirty and refreshed for preview. Any follow-up hints are
             // collected in nextUsefulActions, which is passed on in the mutation info.
-            var mutation = MarkPageDirtyForAutomation(project, page, "Artikelgruppe wurde per AutomationServer eingefügt.", nextUsefulActions, refreshPageSoThatItMightBePreviewed: true);
+            var mutation = MarkPageDirtyForAutomation(project, page, "Artikelgruppe wurde per AutomationServer eingefügt.", nextUsefulActions, requiresPreviewSmoke: true);
 
             return new ArticleGroupInsertResult(
                 AutomationServerDiscovery.CreateMetadata(
@@ -206,20 +206,20 @@ public sealed partial class ProjectReadService
         return new ArticleGroupInfo(
             Name: group.Name,
             UiName: group.UIName,
-            UINameIntelligent: group.UINameIntelligent,
-            FolderNameIntelligent: group.FolderNameIntelligent,
-            LoadedFromJsonFolderPath: group.LoadedFromJsonFolderPath,
+            UiNameIntelligent: group.UINameIntelligent,
+            FolderName: group.FolderNameIntelligent,
+            SourceFolderPath: group.LoadedFromJsonFolderPath,
             Scope: readArticleGroup.Scope.ToString(),
             RequiredFeature: group.RequiredFeature.ToString(),
             HasSufficientLicense: ArticleGroupHelper.HasSufficientLicenseToInsertArticleGroup(group),
             IsDeprecated: group.IsDeprecated,
             IsIncomplete: IncompleteArticleGroupHelper.IsArticleGroupIncomplete(group),
             WasDownloaded: group.WasDownloaded,
-            AllowsFastInserts: group.FastInserts,
+            FastInserts: group.FastInserts,
             OrderPosition: group.OrderPosition,
-            RootCategoryInternalName: group.RootCategoryInternalName,
-            ChildCategoryInternalName: group.ChildCategoryInternalName,
-            FilterAndSearchKeywords: group.FilterAndSearchKeywords,
+            RootCategory: group.RootCategoryInternalName,
+            ChildCategory: group.ChildCategoryInternalName,
+            SearchKeywords: group.FilterAndSearchKeywords,
             AllowedAreaNames: group.AllowedAreaNames,
             AttributeCount: attributes.Count,
             Attributes: attributes);

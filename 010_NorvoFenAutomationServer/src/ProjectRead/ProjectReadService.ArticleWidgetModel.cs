@@ -200,7 +200,7 @@ public sealed partial class ProjectReadService
 			Supported: supported,
 			EditorType: article.EditorType.ToString(),
 			StyleName: article.StyleName,
-			CurrentArticleName: article.Name,
+			ArticleName: article.Name,
 			FieldCount: fields.Count,
 			Fields: fields,
 			ItemCount: items.Count,

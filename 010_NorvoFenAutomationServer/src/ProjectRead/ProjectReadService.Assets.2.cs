@@ -58,7 +58,7 @@ public sealed partial class ProjectReadService
                 // with no effective change returns a null refresh and leaves the build state
                 // untouched.
                 var refresh = changedFields.Count > 0
-                    ? MarkAssetUsagePagesDirtyForAutomation(project, type, assetId, "Bild-Asset-Metadaten wurden per AutomationServer geändert.", warnings, requestPreviewSmoke: true)
+                    ? MarkAssetUsagePagesDirtyForAutomation(project, type, assetId, "Bild-Asset-Metadaten wurden per AutomationServer geändert.", warnings, requiresPreviewSmoke: true)
                     : null;
                 return CreateAssetUpdateResult(project, resolvedProjectPath, ToAssetInfo(image), changedFields, warnings, refresh);
             }
@@ -100,7 +100,7 @@ public sealed partial class ProjectReadService
             // Pages using the file are marked dirty only after a change, mirroring the image
             // branch.
             var fileRefresh = changedFields.Count > 0
-                ? MarkAssetUsagePagesDirtyForAutomation(project, type, assetId, "Datei-Asset-Metadaten wurden per AutomationServer geändert.", warnings, requestPreviewSmoke: true)
+                ? MarkAssetUsagePagesDirtyForAutomation(project, type, assetId, "Datei-Asset-Metadaten wurden per AutomationServer geändert.", warnings, requiresPreviewSmoke: true)
                 : null;
             return CreateAssetUpdateResult(project, resolvedProjectPath, ToAssetInfo(file), changedFields, warnings, fileRefresh);
         });
@@ -132,7 +132,7 @@ public sealed partial class ProjectReadService
             AddProjectAgentInstructionsMutationWarning(project, warnings);
             // Usage pages are resolved and marked dirty before the delete, while the asset's usage
             // references can still be found.
-            var deletedRefresh = MarkAssetUsagePagesDirtyForAutomation(project, type, assetId, "Asset wurde per AutomationServer gelöscht.", warnings, requestPreviewSmoke: true);
+            var deletedRefresh = MarkAssetUsagePagesDirtyForAutomation(project, type, assetId, "Asset wurde per AutomationServer gelöscht.", warnings, requiresPreviewSmoke: true);
 
             // Deletion is permanent in this deliberately narrow protocol.
             if (type == AssetType.Image)

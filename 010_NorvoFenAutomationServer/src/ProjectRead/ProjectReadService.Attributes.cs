@@ -402,7 +402,7 @@ public sealed partial class ProjectReadService
         WebAttribute? attribute,
         AttributeInfo? deletedAttribute,
         string usageHint,
-        bool readOnly)
+        bool readOnly = false)
     {
         var warningList = warnings.ToList();
         // Any attribute change marks every page dirty, since an attribute may affect rendering
@@ -412,7 +412,7 @@ public sealed partial class ProjectReadService
                 project,
                 reason: "Projekt-/Seitenattribute wurden per AutomationServer geändert.",
                 warnings: warningList,
-                requestPreviewSmoke: RequiresPreviewSmokeFromWarnings(warningList))
+                requiresPreviewSmoke: RequiresPreviewSmokeFromWarnings(warningList))
             : null;
 
         return new AttributeMutationResult(

@@ -84,7 +84,7 @@ public sealed partial class ProjectReadService
                         "If either snapshot was truncated, detailed row changes can be incomplete even when top-level fingerprints differ.",
                         "Does not build, render, publish, or inspect remote destinations.",
                     ]),
-                ProjectInfo: BuildProjectInfo(project, resolvedProjectPath),
+                Project: BuildProjectInfo(project, resolvedProjectPath),
                 Summary: new ProjectSnapshotCompareSummaryInfo(
                     fingerprintChanged,
                     baseline.Fingerprint,
@@ -96,8 +96,8 @@ public sealed partial class ProjectReadService
                     truncated,
                     maxChanges,
                     DateTime.UtcNow),
-                BaselineSnapshot: CreateSnapshotReference(baseline, baselineSource),
-                CurrentSnapshot: CreateSnapshotReference(current, "current_project"),
+                Baseline: CreateSnapshotReference(baseline, baselineSource),
+                Current: CreateSnapshotReference(current, "current_project"),
                 Changes: returnedChanges,
                 Warnings: warnings);
         });
@@ -150,14 +150,14 @@ public sealed partial class ProjectReadService
                 CanOpenProject: canOpenProject,
                 CanBuild: publish?.CanBuild,
                 CanPublishAfterBuild: publish?.CanPublishAfterBuild,
-                NeedsProjectUpgrade: upgrade?.NeedUpgrade,
+                NeedsUpgrade: upgrade?.NeedUpgrade,
                 NeedsDependencyDownload: dependencies?.NeedsDependencyDownload,
-                HasPendingInternalWork: internalState?.HasPendingWork,
-                ExistingLinkCheckIssueCount: persistedLinkCheck?.IssueCount,
-                ErrorChecks: errorCount,
-                WarningChecks: warningCount,
-                InfoChecks: infoCount,
-                GeneratedAtUtc: DateTime.UtcNow,
+                HasInternalPendingWork: internalState?.HasPendingWork,
+                PersistedLinkIssues: persistedLinkCheck?.IssueCount,
+                ErrorCount: errorCount,
+                WarningCount: warningCount,
+                InfoCount: infoCount,
+                CheckedUtc: DateTime.UtcNow,
                 RecommendedNextSteps: BuildHealthNextSteps(status, checks)),
             Upgrade: upgrade,
             Publish: publish,
@@ -206,7 +206,7 @@ public sealed partial class ProjectReadService
             Code: code,
             Severity: "warning",
             Title: title,
-            Message: exception.Message,
+            Description: exception.Message,
             RelatedTool: relatedTool,
             FixTool: "zp_error_diagnose"));
     }
@@ -280,12 +280,12 @@ public sealed partial class ProjectReadService
         // The Returned* counts match the Take(maxItemsPerSection) used on each section below. For
         // example, 250 pages with a limit of 200 gives ReturnedPages 200 and Truncated true.
         var summary = new ProjectSnapshotSummaryInfo(
-            TotalPages: pageSnapshots.Length,
-            ReturnedPages: Math.Min(pageSnapshots.Length, maxItemsPerSection),
-            TotalArticles: articleSnapshots.Length,
-            ReturnedArticles: Math.Min(articleSnapshots.Length, maxItemsPerSection),
-            TotalAssets: assetSnapshots.Length,
-            ReturnedAssets: Math.Min(assetSnapshots.Length, maxItemsPerSection),
+            PageCount: pageSnapshots.Length,
+            PagesReturned: Math.Min(pageSnapshots.Length, maxItemsPerSection),
+            ArticleCount: articleSnapshots.Length,
+            ArticlesReturned: Math.Min(articleSnapshots.Length, maxItemsPerSection),
+            AssetCount: assetSnapshots.Length,
+            AssetsReturned: Math.Min(assetSnapshots.Length, maxItemsPerSection),
             Truncated: pageSnapshots.Length > maxItemsPerSection || articleSnapshots.Length > maxItemsPerSection || assetSnapshots.Length > maxItemsPerSection);
         var projectSnapshot = new ProjectSnapshotProjectInfo(
             projectInfo.ProjectPath,
@@ -305,7 +305,7 @@ public sealed partial class ProjectReadService
 
         return new ProjectSnapshotInfo(
             SchemaVersion: "1",
-            GeneratedAtUtc: DateTime.UtcNow,
+            CreatedUtc: DateTime.UtcNow,
             Fingerprint: fingerprint,
             Options: options,
             Project: projectSnapshot,
@@ -323,11 +323,11 @@ public sealed partial class ProjectReadService
             WwwAddress: settings.WwwAddress,
             SitemapGenerationOption: settings.SitemapGenerationOption.ToString(),
             RssGenerationOption: settings.RssGenerationOption.ToString(),
-            WantGenerateRobotsTxt: settings.WantGenerateRobotsTxt,
+            GenerateRobotsTxt: settings.WantGenerateRobotsTxt,
             CompressCssFiles: settings.CompressCssFiles,
             CompressJavaScriptFiles: settings.CompressJavaScriptFiles,
             CompressHtmlFiles: settings.CompressHtmlFiles,
-            RawWrittenTextFileEncoding: settings.RawWrittenTextFileEncoding);
+            WrittenTextFileEncoding: settings.RawWrittenTextFileEncoding);
     }
 
     private static ProjectPageSnapshotInfo CreatePageSnapshot(WebProject project, NorvoFen.RuntimeBusinessLogic.Webbing.Pages.WebPage page)

@@ -100,11 +100,11 @@ public sealed partial class ProjectReadService
 						effects,
 						warnings),
 					Scope: parsedScope.ToString().ToLowerInvariant(),
-					requestedIds: requestedIds.ToArray(),
-					before: before.Summary,
-					after: after.Summary,
-					cleared: cleared,
-					warnings: warnings);
+					RequestedIds: requestedIds.ToArray(),
+					Before: before.Summary,
+					After: after.Summary,
+					Cleared: cleared,
+					Warnings: warnings);
 			});
 	}
 
@@ -128,12 +128,12 @@ public sealed partial class ProjectReadService
 				PublishJobCount: allPublishJobs.Count,
 				RenderJobCount: allRenderJobs.Count,
 				DirtyPageCount: allDirtyPages.Count,
-				ReturnedPublishJobCount: publishJobs.Length,
-				ReturnedRenderJobCount: renderJobs.Length,
-				ReturnedDirtyPageCount: dirtyPages.Length,
+				PublishJobsReturned: publishJobs.Length,
+				RenderJobsReturned: renderJobs.Length,
+				DirtyPagesReturned: dirtyPages.Length,
 				Truncated: truncated,
 				MaxItemsPerList: maxItemsPerList,
-				ReadAtUtc: DateTime.UtcNow),
+				GeneratedUtc: DateTime.UtcNow),
 			publishJobs,
 			renderJobs,
 			dirtyPages,

@@ -346,7 +346,7 @@ public sealed partial class ProjectReadService
                     refreshedPages),
                 BuildProjectInfo(project, resolvedProjectPath),
                 Page: null,
-                deletedPage: deletedPage);
+                DeletedPage: deletedPage);
         });
     }
 }

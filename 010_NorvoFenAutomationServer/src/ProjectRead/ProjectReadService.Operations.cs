@@ -63,14 +63,14 @@ public sealed partial class ProjectReadService
                     {
                         "This tool changes the activation flag only. It does not build local output, publish files, or fill the rewrite history table that the desktop UI may fill on first activation.",
                     }),
-                changes: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "update_project_url_rewriting",
                     updatedProperties.Count > 0,
                     updatedProperties,
                     requestedMissingProperties,
                     refresh),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                urlRewriting: ToProjectUrlRewritingInfo(project));
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                UrlRewriting: ToProjectUrlRewritingInfo(project));
         });
 
     public ProjectUrlRewritingInitialFillMutationResult FillInitialUrlRewritingRecords(
@@ -165,17 +165,17 @@ public sealed partial class ProjectReadService
                         "It fills only when the initial-fill flag was not set yet; repeated calls are idempotent no-ops.",
                         "It does not build local output or publish files.",
                     }),
-                changes: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "fill_initial_url_rewriting_records",
                     updatedProperties.Count > 0,
                     updatedProperties,
                     requestedMissingProperties,
                     refresh),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                urlRewriting: ToProjectUrlRewritingInfo(project),
-                pageRecordsFilled: pageRecordsFilled,
-                pageRecordsBeforeFill: pageRecordsBeforeFill,
-                pageRecordsAfterFill: pageRecordsAfterFill);
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                UrlRewriting: ToProjectUrlRewritingInfo(project),
+                ProcessedPageCount: pageRecordsFilled,
+                RewriteRecordCountBefore: pageRecordsBeforeFill,
+                RewriteRecordCountAfter: pageRecordsAfterFill);
         });
     }
 
@@ -291,7 +291,7 @@ public sealed partial class ProjectReadService
             StatusTool: "zp_automation_job_get",
             ListTool: "zp_automation_jobs_list",
             CancelTool: "zp_automation_job_cancel",
-            When: new[]
+            RecommendedWhen: new[]
             {
                 "The operation may exceed the MCP client's per-tool timeout.",
                 "The project is large, real-world, or stored on a UNC/SMB network path.",
@@ -375,17 +375,17 @@ public sealed partial class ProjectReadService
                         {
                             "No network connection was attempted because the project has no configured publish server.",
                         }),
-                    project: BuildProjectInfo(project, resolvedProjectPath),
-                    configured: false,
-                    server: null,
-                    test: new PublishConnectionTestInfo(
+                    Project: BuildProjectInfo(project, resolvedProjectPath),
+                    Configured: false,
+                    Server: null,
+                    Test: new PublishConnectionTestInfo(
                         Success: false,
                         QuickTestOnly: quickTestOnly,
-                        RemoteTestFileUploaded: false,
-                        WwwAddressUsed: effectiveWwwAddress,
+                        RemoteTestFileWasSent: false,
+                        WwwAddress: effectiveWwwAddress,
                         StartedAtUtc: now,
                         FinishedAtUtc: now,
-                        DurationMilliseconds: 0,
+                        DurationMs: 0,
                         ErrorType: "PublishSettingsMissing",
                         ErrorMessage: "Es ist keine Publishing-Konfiguration vorhanden."));
             }
@@ -456,17 +456,17 @@ public sealed partial class ProjectReadService
                         "quickTestOnly=false writes and removes a temporary remote test file and may perform DNS/PHP requirement checks.",
                         "This tool never uploads generated website output.",
                     }),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                configured: true,
-                server: ToPublishServerInfo(serverForTest),
-                test: new PublishConnectionTestInfo(
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Configured: true,
+                Server: ToPublishServerInfo(serverForTest),
+                Test: new PublishConnectionTestInfo(
                     Success: error is null,
                     QuickTestOnly: quickTestOnly,
-                    RemoteTestFileUploaded: !quickTestOnly,
-                    WwwAddressUsed: effectiveWwwAddress,
+                    RemoteTestFileWasSent: !quickTestOnly,
+                    WwwAddress: effectiveWwwAddress,
                     StartedAtUtc: started,
                     FinishedAtUtc: finished,
-                    DurationMilliseconds: stopwatch.ElapsedMilliseconds,
+                    DurationMs: stopwatch.ElapsedMilliseconds,
                     ErrorType: error?.GetType().FullName,
                     ErrorMessage: error?.Message,
                     ErrorDetail: error?.ToString()));
@@ -603,15 +603,15 @@ public sealed partial class ProjectReadService
                     "For FileCopy, browsing is limited to the configured local serverFolder tree.",
                 },
                 true),
-            project: BuildProjectInfo(project, resolvedProjectPath),
-            configured: configured,
-            server: server is null ? null : ToPublishServerInfo(server),
-            browse: new PublishFolderBrowseInfo(
+            Project: BuildProjectInfo(project, resolvedProjectPath),
+            Configured: configured,
+            Server: server is null ? null : ToPublishServerInfo(server),
+            Browse: new PublishFolderBrowseInfo(
                 Success: success,
                 Supported: supported,
                 StartFolder: startFolder,
                 AllowRoot: allowRoot,
-                Count: items.Count,
+                ItemCount: items.Count,
                 Items: items,
                 ErrorType: error?.GetType().FullName,
                 ErrorMessage: error?.Message,

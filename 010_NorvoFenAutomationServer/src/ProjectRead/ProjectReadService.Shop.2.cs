@@ -192,12 +192,12 @@ public sealed partial class ProjectReadService
                         nameof(invoiceLogoImageOid));
                 }
 
-                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.ShopName), () => settings.ShopName, value => settings.ShopName = value, shopName, allowEmpty: true);
-                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.EMailAddress), () => settings.EMailAddress, value => settings.EMailAddress = value, emailAddress, allowEmpty: true);
-                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.OwnerPostalAddressMultiLine), () => settings.OwnerPostalAddressMultiLine, value => settings.OwnerPostalAddressMultiLine = value, ownerPostalAddressMultiLine, allowEmpty: true);
-                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.OwnerPostalAddressSingleLine), () => settings.OwnerPostalAddressSingleLine, value => settings.OwnerPostalAddressSingleLine = value, ownerPostalAddressSingleLine, allowEmpty: true);
+                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.ShopName), () => settings.ShopName, value => settings.ShopName = value, shopName, allowClear: true);
+                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.EMailAddress), () => settings.EMailAddress, value => settings.EMailAddress = value, emailAddress, allowClear: true);
+                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.OwnerPostalAddressMultiLine), () => settings.OwnerPostalAddressMultiLine, value => settings.OwnerPostalAddressMultiLine = value, ownerPostalAddressMultiLine, allowClear: true);
+                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.OwnerPostalAddressSingleLine), () => settings.OwnerPostalAddressSingleLine, value => settings.OwnerPostalAddressSingleLine = value, ownerPostalAddressSingleLine, allowClear: true);
                 // The secret fields, BackendPassword here and ReCaptchaSecretKey below, are passed
-                // without allowEmpty: true, unlike the plain text fields around them.
+                // without allowClear: true, unlike the plain text fields around them.
                 SetStringIfProvided(changedFields, nameof(ShopSettingsModel.BackendPassword), () => settings.BackendPassword, value => settings.BackendPassword = value, backendPassword);
                 if (invoiceLogoImageOid is not null)
                 {
@@ -230,7 +230,7 @@ public sealed partial class ProjectReadService
                 SetNullableIfProvided(changedFields, nameof(ShopSettingsModel.UseStockManagement), () => settings.UseStockManagement, value => settings.UseStockManagement = value, useStockManagement);
                 SetNullableIfProvided(changedFields, nameof(ShopSettingsModel.AllowOrdersWithZeroInStock), () => settings.AllowOrdersWithZeroInStock, value => settings.AllowOrdersWithZeroInStock = value, allowOrdersWithZeroInStock);
                 SetNullableIfProvided(changedFields, nameof(ShopSettingsModel.ShowHelpMenu), () => settings.ShowHelpMenu, value => settings.ShowHelpMenu = value, showHelpMenu);
-                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.ReCaptchaWebsiteKey), () => settings.ReCaptchaWebsiteKey, value => settings.ReCaptchaWebsiteKey = value, recaptchaWebsiteKey, allowEmpty: true);
+                SetStringIfProvided(changedFields, nameof(ShopSettingsModel.ReCaptchaWebsiteKey), () => settings.ReCaptchaWebsiteKey, value => settings.ReCaptchaWebsiteKey = value, recaptchaWebsiteKey, allowClear: true);
                 SetStringIfProvided(changedFields, nameof(ShopSettingsModel.ReCaptchaSecretKey), () => settings.ReCaptchaSecretKey, value => settings.ReCaptchaSecretKey = value, recaptchaSecretKey);
 
                 if (wantOnlineShopAttributes.HasValue &&
@@ -390,20 +390,20 @@ public sealed partial class ProjectReadService
         }
 
         return new ShopStateInfo(
-            ShopEnabled: shopEnabled,
+            Enabled: shopEnabled,
             WasEverEnabled: controller.WasEverEnabled,
-            OnlineShopAttributesEnabled: controller.WantOnlineShopAttributes,
-            AllowOnlySimpleOnlineShop: controller.AllowOnlySimpleOnlineShop,
-            CalculatedUseSimpleOnlineShop: controller.CalculatedUseSimpleOnlineShop,
+            AttributesEnabled: controller.WantOnlineShopAttributes,
+            AllowOnlySimpleShop: controller.AllowOnlySimpleOnlineShop,
+            CalculatedUseSimpleShop: controller.CalculatedUseSimpleOnlineShop,
             DefaultLanguageCode: new ShopLegalEntityController(shopContext).DefaultLanguageCode,
             DefaultCurrencyCode: ToStringOrDefault(project.SettingsDynamic["shop-default-currency-code"], "EUR"),
             DefaultDecimalSeparator: ToStringOrDefault(project.SettingsDynamic["shop-default-decimal-separator"], ","),
             DefaultThousandsSeparator: ToStringOrDefault(project.SettingsDynamic["shop-default-thousands-separator"], "."),
             DatabasePath: dbPath?.FullName,
             DatabaseExists: databaseExists,
-            DatabaseSizeBytes: databaseExists ? dbPath!.Length : null,
+            DatabaseSizeInBytes: databaseExists ? dbPath!.Length : null,
             DatabaseReadable: databaseReadable,
-            ApiKeyConfigured: HasConfiguredSecret(ToStringOrDefault(project.SettingsDynamic["shop-api-key"], null)),
+            ServerApiKeyConfigured: HasConfiguredSecret(ToStringOrDefault(project.SettingsDynamic["shop-api-key"], null)),
             Settings: settingsInfo,
             Counts: countsInfo,
             Warnings: warnings);
@@ -564,15 +564,15 @@ public sealed partial class ProjectReadService
                     BuildProjectInfo(project, resolvedProjectPath),
                     ToShopStateInfo(project),
                     new ShopFullExportInfo(
-                        ExportFolderPath: exportFolder.FullName,
-                        ExportFolderName: exportFolder.Name,
+                        FolderPath: exportFolder.FullName,
+                        FolderName: exportFolder.Name,
                         DestinationRootFolderPath: destinationRootFolder.FullName,
                         FileCount: stats.FileCount,
-                        TotalBytes: stats.TotalBytes,
-                        StartedAtUtc: startedUtc,
-                        CompletedAtUtc: completedUtc,
-                        ShopDatabasePath: shopDb?.FullName,
-                        ShopDatabaseExists: shopDb is { Exists: true }));
+                        SizeBytes: stats.TotalBytes,
+                        StartedUtc: startedUtc,
+                        FinishedUtc: completedUtc,
+                        DatabaseFilePath: shopDb?.FullName,
+                        ContainsShopDatabase: shopDb is { Exists: true }));
             });
     }
     /// <summary>
@@ -695,12 +695,12 @@ public sealed partial class ProjectReadService
                         FilePath: destinationFile.FullName,
                         FileName: destinationFile.Name,
                         DestinationFolderPath: destinationFolder.FullName,
-                        FileLengthBytes: destinationFile.Length,
+                        SizeBytes: destinationFile.Length,
                         WorksheetCount: worksheetNames.Count,
                         WorksheetNames: worksheetNames,
-                        ExcelFileExists: true,
-                        StartedAtUtc: startedUtc,
-                        CompletedAtUtc: completedUtc));
+                        RemoteBackendDataSkipped: true,
+                        StartedUtc: startedUtc,
+                        FinishedUtc: completedUtc));
             });
     }
 

@@ -195,10 +195,10 @@ public sealed partial class ProjectReadService
                         "It reads remote backend data only and does not import it into the local project."
                     },
                     true),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                shop: ToShopStateInfo(project),
-                remote: CreateRemoteShopQueryInfo(source, customBaseUrl, normalizedMaxResults, orders.Count, returnedOrders.Length, requestedAtUtc, completedAtUtc),
-                orders: returnedOrders);
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                Query: CreateRemoteShopQueryInfo(source, customBaseUrl, normalizedMaxResults, orders.Count, returnedOrders.Length, requestedAtUtc, completedAtUtc),
+                Orders: returnedOrders);
         });
     }
 
@@ -246,12 +246,12 @@ public sealed partial class ProjectReadService
                         "It reads remote backend data only and does not import it into the local project."
                     },
                     true),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                shop: ToShopStateInfo(project),
-                remote: CreateRemoteShopQueryInfo(source, customBaseUrl, requestedAtUtc: requestedAtUtc, completedAtUtc: completedAtUtc),
-                order: ParseJsonElement(response.OrderJson),
-                positions: ParseJsonArrayElements(response.PositionsJson),
-                events: ParseJsonArrayElements(response.EventsJson));
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                Query: CreateRemoteShopQueryInfo(source, customBaseUrl, null, null, null, requestedAtUtc, completedAtUtc),
+                Order: ParseJsonElement(response.OrderJson),
+                Positions: ParseJsonArrayElements(response.PositionsJson),
+                Events: ParseJsonArrayElements(response.EventsJson));
         });
     }
 
@@ -300,10 +300,10 @@ public sealed partial class ProjectReadService
                         "It reads remote backend data only and does not import it into the local project."
                     },
                     true),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                shop: ToShopStateInfo(project),
-                remote: CreateRemoteShopQueryInfo(source, customBaseUrl, normalizedMaxResults, accounts.Count, returnedAccounts.Length, requestedAtUtc, completedAtUtc),
-                accounts: returnedAccounts);
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                Query: CreateRemoteShopQueryInfo(source, customBaseUrl, normalizedMaxResults, accounts.Count, returnedAccounts.Length, requestedAtUtc, completedAtUtc),
+                Accounts: returnedAccounts);
         });
     }
 
@@ -349,10 +349,10 @@ public sealed partial class ProjectReadService
                         "It reads remote backend data only and does not import it into the local project."
                     },
                     true),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                shop: ToShopStateInfo(project),
-                remote: CreateRemoteShopQueryInfo(source, customBaseUrl, requestedAtUtc: requestedAtUtc, completedAtUtc: completedAtUtc),
-                account: ParseJsonElement(response.AccountJson));
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                Query: CreateRemoteShopQueryInfo(source, customBaseUrl, null, null, null, requestedAtUtc, completedAtUtc),
+                Account: ParseJsonElement(response.AccountJson));
         });
     }
 
@@ -405,7 +405,7 @@ public sealed partial class ProjectReadService
             var completedAtUtc = DateTime.UtcNow;
 
             return new ShopRemoteOrderBackendMutationResult(
-                metadata: AutomationServerDiscovery.CreateMetadata(
+                Metadata: AutomationServerDiscovery.CreateMetadata(
                     "zp_shop_remote_order_event_add",
                     "A remote order backend event was appended through the published shop backend API.",
                     new[] { "Call zp_shop_remote_order_get to verify the new event if needed.", "Do not repeat this call unless duplicate order events are intended." },
@@ -417,10 +417,10 @@ public sealed partial class ProjectReadService
                         "It requires confirmAddOrderEvent=true because the remote backend change is persistent."
                     },
                     false),
-                mutation: new AutomationMutationInfo("add_remote_shop_order_event", true, new[] { "RemoteOrderEvent" }, [], CreateRemoteShopBackendRefreshInfo("Die veröffentlichte Remote-Shop-Backend-Datenbank wurde geändert; lokale Projektdateien, Preview und generierte Website-Ausgabe sind dadurch nicht dirty. Rufe zp_shop_remote_order_get auf, um das neue Event zu prüfen, und wiederhole diese Mutation nur, wenn ein weiteres persistentes Event beabsichtigt ist.")),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                shop: ToShopStateInfo(project),
-                backendMutation: new ShopRemoteOrderBackendMutationInfo("add_order_event", orderId, source.ToString(), customBaseUrl, requestedAtUtc, completedAtUtc, true));
+                Mutation: new AutomationMutationInfo("add_remote_shop_order_event", true, new[] { "RemoteOrderEvent" }, [], CreateRemoteShopBackendRefreshInfo("Die veröffentlichte Remote-Shop-Backend-Datenbank wurde geändert; lokale Projektdateien, Preview und generierte Website-Ausgabe sind dadurch nicht dirty. Rufe zp_shop_remote_order_get auf, um das neue Event zu prüfen, und wiederhole diese Mutation nur, wenn ein weiteres persistentes Event beabsichtigt ist.")),
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                RemoteOperation: new ShopRemoteOrderBackendMutationInfo("add_order_event", orderId, source.ToString(), customBaseUrl, requestedAtUtc, completedAtUtc, true));
         });
     }
 }

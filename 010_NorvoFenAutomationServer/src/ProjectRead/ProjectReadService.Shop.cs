@@ -106,7 +106,7 @@ public sealed partial class ProjectReadService
         IReadOnlyList<string> changedFields,
         IReadOnlyList<string> warnings,
         ShopCategoryInfo? category,
-        ShopCategoryInfo? deletedCategory)
+        ShopCategoryInfo? deletedCategory = null)
     {
         // The warnings are copied into a new list so the refresh step can append its own messages
         // without altering the caller's collection.

@@ -309,7 +309,7 @@ namespace NorvoFen.AutomationServer.ProjectRead
                             true),
                         Project: BuildProjectInfo(project, resolvedProjectPath),
                         Shop: ToShopStateInfo(project),
-                        TotalCategories: categories.Count,
+                        Count: categories.Count,
                         Categories: categories);
                 });
         }

@@ -365,7 +365,7 @@ public sealed partial class ProjectReadService
                 project,
                 warningList,
                 "Active-Directory-Import-Konfigurationen wurden geändert. Das ändert noch keine Benutzer, Gruppen oder generierte Ausgabe; lese zp_user_management_ad_import_configs_list neu, bevor ein späterer AD-Import geplant wird.",
-                requiresGeneratedOutputRefresh: false,
+                requiresBuild: false,
                 false,
                 UserManagementConfigurationRecommendedTools)
             : null;

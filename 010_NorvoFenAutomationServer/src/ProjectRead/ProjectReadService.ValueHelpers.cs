@@ -62,7 +62,7 @@ public sealed partial class ProjectReadService
     /// A null value leaves the field as it is; an empty value clears it only with allowClear (a
     /// password is not cleared by an empty argument). The value is taken as given.
     /// </summary>
-    private static void SetStringIfProvided(ICollection<string> changedFields, string fieldName, Func<string?> getter, Action<string> setter, string? value, bool allowClear)
+    private static void SetStringIfProvided(ICollection<string> changedFields, string fieldName, Func<string?> getter, Action<string> setter, string? value, bool allowClear = false)
     {
         if (value is null || (value.Length == 0 && !allowClear))
         {

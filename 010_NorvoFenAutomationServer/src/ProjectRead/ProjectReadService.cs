@@ -141,7 +141,7 @@ public sealed partial class ProjectReadService
 
             // The page is only marked dirty here; savePage is false, so the page itself is not
             // saved by this call.
-            AutomationMutationRefreshInfo refresh = MarkPageDirtyForAutomation(project, page, "Artikel wurde per AutomationServer erstellt.", warnings, savePage: false);
+            AutomationMutationRefreshInfo refresh = MarkPageDirtyForAutomation(project, page, "Artikel wurde per AutomationServer erstellt.", warnings, requiresPreviewSmoke: false);
             // The location and style fields are always reported as set for a new article; the
             // optional flags are listed only when they differ from their defaults (name given,
             // inactive, alwaysBuild on).
@@ -252,7 +252,7 @@ public sealed partial class ProjectReadService
             }
 
             AutomationMutationRefreshInfo? refresh = updatedProperties.Count > 0
-               ? MarkPageDirtyForAutomation(project, page, "Artikel-Metadaten wurden per AutomationServer geändert.", null, savePage: false)
+               ? MarkPageDirtyForAutomation(project, page, "Artikel-Metadaten wurden per AutomationServer geändert.", null, requiresPreviewSmoke: false)
                : null;
 
             return new ArticleMutationResult(
@@ -347,7 +347,7 @@ public sealed partial class ProjectReadService
             }
 
             AutomationMutationRefreshInfo? refresh = updatedProperties.Count > 0
-               ? MarkPagesDirtyForAutomation(project, new[] { originalPage, page }, "Artikel wurde per AutomationServer verschoben.", null, savePage: false)
+               ? MarkPagesDirtyForAutomation(project, new[] { originalPage, page }, "Artikel wurde per AutomationServer verschoben.", null, requiresPreviewSmoke: false)
                : null;
 
             return new ArticleMutationResult(
