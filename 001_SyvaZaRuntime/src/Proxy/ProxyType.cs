@@ -9,6 +9,12 @@ namespace SyvaZa.Runtime.Proxy
         Socks4,
         Socks4A,
         Socks5,
-        Http
+        Http,
+
+        // The names the automation server's publish settings use: no proxy, and a proxy the user
+        // sets up (address, port, login), which goes out as an HTTP proxy.
+        NONE = None,
+        NoProxy = None,
+        Customproxy = Http
     }
 }

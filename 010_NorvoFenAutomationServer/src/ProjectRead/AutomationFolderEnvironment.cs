@@ -73,7 +73,7 @@ internal sealed class AutomationFolderEnvironment : IGlobalFolderEnvironment, IF
 
     DirectoryInfo IAdditionalClientSettingsEnvironment.MiscSettingsFolderPath => FolderStorageManager.MiscSettingsFolderPath;
 
-    FolderStorageManager IPhpCheckEnvironment.FolderStorageManager => FolderStorageManager;
+    FolderStorageManager IGlobalFolderEnvironment.FolderStorageManager => FolderStorageManager;
 
     public AutomationFolderEnvironment(DirectoryInfo rootInstallationFolderPath = null, DirectoryInfo packagingFolderPath = null, IBackendServerCaller webFontsBackend = null)
     {

@@ -437,16 +437,16 @@ public sealed partial class ProjectReadService
                     // Operations other than Copy and Delete are still counted and listed, so the
                     // counters add up to all processed jobs.
                     AddDiffItem(items, counters, maxItems, new PublishFileCopyDestinationDiffItemInfo(
-                        comparisonType: "other_operation",
-                        operationType: job.OperationType,
-                        remoteRelativePath: GetRemoteRelativePath(outputFolder, job.AbsolutePath),
-                        sourcePath: job.AbsolutePath,
-                        destinationPath: CombineFileCopyDestinationPath(destinationRoot, GetRemoteRelativePath(outputFolder, job.AbsolutePath)),
-                        sourceSizeBytes: null,
-                        destinationSizeBytes: null,
-                        sourceDateUtc: null,
-                        destinationDateUtc: null,
-                        status: "Diese Publish-Operation wird nicht als lokale FileCopy-Dateidifferenz simuliert."));
+                        Status: "other_operation",
+                        OperationType: job.OperationType,
+                        RelativePath: GetRemoteRelativePath(outputFolder, job.AbsolutePath),
+                        SourcePath: job.AbsolutePath,
+                        DestinationPath: CombineFileCopyDestinationPath(destinationRoot, GetRemoteRelativePath(outputFolder, job.AbsolutePath)),
+                        SourceLength: null,
+                        DestinationLength: null,
+                        SourceLastWriteTimeUtc: null,
+                        DestinationLastWriteTimeUtc: null,
+                        Message: "Diese Publish-Operation wird nicht als lokale FileCopy-Dateidifferenz simuliert."));
                     break;
             }
         }

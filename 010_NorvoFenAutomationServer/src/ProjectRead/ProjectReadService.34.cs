@@ -402,7 +402,7 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
                             Array.Empty<ShopHeadstartArticleImportMediaResult>()));
                     }
                 }
-                if (zipFile is System.IO.IDisposable disposable)
+                if (zipFile is IDisposable disposable)
                 {
                     disposable.Dispose();
                 }

@@ -51,7 +51,7 @@ public sealed partial class ProjectReadService
         IProgress<ProgressNotificationValue>? modelContextProgress = null,
         CancellationToken requestCancellationToken = default,
         string? operationName = null)
-        : IRenderGui, IProgressLogTarget
+        : IRenderGui, IProgressLogTarget, IExceptionHandler
     {
         private const int MaximumLogEntryCount = 200;
 

@@ -114,7 +114,7 @@ public sealed partial class ProjectReadService
 
         public SqlCeConversionScope() { }
 
-        internal c<
+        internal ValueTuple<
                 NorvoFen.AutomationServer.ProjectRead.ProjectInfo, NorvoFen.AutomationServer.ProjectRead.ProjectDatabaseStateInfo, bool, DateTime, DateTime,
                 string> ConvertToSqlCe(NorvoFen.RuntimeBusinessLogic.Webbing.Projects.WebProject project, string resolvedProjectPath)
         {
