@@ -23,7 +23,7 @@ public sealed class WebPageImageGenerationController
     {
         if (information == null) throw new ArgumentNullException(nameof(information));
         var project = _context.WebProject ?? throw new InvalidOperationException("Der Render-Kontext hat kein Projekt.");
-        var flavor = information.UsePreview ? OutputFlavor.Preview : OutputFlavor.Output;
+        var flavor = information.UsePreview ? OutputFlavor.Preview : OutputFlavor.Production;
 
         if (information.AllowBuild)
         {
