@@ -258,7 +258,7 @@ public sealed partial class ProjectReadService
             Enum.GetValues<UserRole>().Select(role => new UserManagementRoleInfo(
                 role.ToString(),
                 (int)role,
-                role.GetEnumDescription() ?? role.ToString())).ToArray());
+                role.GetEnumDescription(true) ?? role.ToString())).ToArray());
     }
 
     /// <summary>
@@ -295,7 +295,7 @@ public sealed partial class ProjectReadService
             group.CategoryName,
             group.Role.ToString(),
             (int)group.Role,
-            group.Role.GetEnumDescription() ?? group.Role.ToString(),
+            group.Role.GetEnumDescription(true) ?? group.Role.ToString(),
             group.IsActive,
             group.IsActiveDirectoryGroup,
             group.HasUsers,
