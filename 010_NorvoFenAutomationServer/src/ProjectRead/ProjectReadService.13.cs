@@ -162,7 +162,7 @@ public sealed partial class ProjectReadService
 
         FaviconsEtAlController widget = new(project);
         return new ProjectFaviconsInfo(
-            MediaFaviconsEtAlFolderPath: project.SettingsGeneral.MediaFaviconsEtAlFolder?.FullName,
+            MediaFolderPath: project.SettingsGeneral.MediaFaviconsEtAlFolder?.FullName,
             SourceImageFilePath: sourceImageFile != null && sourceImageFile.Exists ? sourceImageFile.FullName : null,
             SourceImageFileName: sourceImageFile != null && sourceImageFile.Exists ? sourceImageFile.Name : null,
             SourceWidth: sourceSize.Width,
@@ -174,10 +174,10 @@ public sealed partial class ProjectReadService
             Alternative32x32PngFileName: alternativeFile != null && alternativeFile.Exists ? alternativeFile.Name : null,
             Alternative32x32PngWidth: alternativeSize.Width,
             Alternative32x32PngHeight: alternativeSize.Height,
-            NeedGenerateOutput: widget.NeedGenerateFaviconsEtAl,
+            NeedGenerate: widget.NeedGenerateFaviconsEtAl,
             DidEverSetNewFavicons: widget.DidEverSetNewFavicons,
-            LatestImportDateUtc: ToDateTime(project.SettingsDynamic["FaviconsEtAl.LatestImportDate"]),
-            LatestBuildDateUtc: ToDateTime(project.SettingsDynamic["FaviconsEtAl.LatestBuildDate"]));
+            LatestImportDate: ToDateTime(project.SettingsDynamic["FaviconsEtAl.LatestImportDate"]),
+            LatestBuildDate: ToDateTime(project.SettingsDynamic["FaviconsEtAl.LatestBuildDate"]));
     }
 
     /// <summary>

@@ -240,7 +240,7 @@ public sealed partial class ProjectReadService
 
         // The project is opened with ForceOpen and becomes the current project. All backup work
         // runs inside the callback, while the project is open.
-        return await OpenProjectAsync(projectPath, ReadOnlyMode.ForceOpen, setAsCurrent: true, async (project, resolvedProjectPath) =>
+        return await OpenProjectAsync(projectPath, ReadOnlyMode.ForceOpen, fullLoad: true, async (project, resolvedProjectPath) =>
         {
             var destinationFolder = new DirectoryInfo(Environment.ExpandEnvironmentVariables(destinationFolderPath.Trim()));
             var projectFolder = new DirectoryInfo(resolvedProjectPath);
@@ -465,13 +465,13 @@ public sealed partial class ProjectReadService
                     null),
                 Project: BuildProjectInfo(project, resolvedProjectPath),
                 Export: new BranchContentExportInfo(
-                    DestinationFolderPath: destinationFolder.FullName,
-                    ExportName: resolvedExportName,
+                    DestinationRootFolderPath: destinationFolder.FullName,
+                    Name: resolvedExportName,
                     ExportAsSingleFile: exportAsSingleFile,
                     FilePath: exportAsSingleFile ? destinationFile.FullName : null,
                     FolderPath: destinationFolderPathAfterExport?.FullName,
                     FileCount: fileCount,
-                    TotalSizeBytes: totalSizeBytes,
+                    SizeBytes: totalSizeBytes,
                     StartedUtc: exportStartedUtc,
                     FinishedUtc: exportFinishedUtc),
                 Package: packageInfo);
@@ -499,7 +499,7 @@ public sealed partial class ProjectReadService
         // The package is parsed before the project is opened. An unreadable or rootless package
         // therefore fails without touching the project.
         var packageInfo = ReadBranchContentPackageInfo(sourcePath);
-        return OpenProject(projectPath, ReadOnlyMode.ForceOpen, setAsCurrent: true, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.ForceOpen, fullLoad: true, (project, resolvedProjectPath) =>
         {
             // Project info is captured before the import, so the result can report both the state
             // before and the state after.

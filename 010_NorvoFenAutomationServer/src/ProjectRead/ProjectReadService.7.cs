@@ -60,7 +60,7 @@ public sealed partial class ProjectReadService
 				// A skipped scan reports Completed true with zero found and returned issues, so
 				// callers must read SkippedBecauseProjectWasNeverPublished to tell it apart from a
 				// clean result.
-				return new LinkCheckResult(CreateLinkCheckMetadata("zp_link_check", !persistResults, checkExternalLinks), BuildProjectInfo(project, resolvedProjectPath), new LinkCheckScanInfo(checkInternalLinks, checkExternalLinks, persistResults, Completed: true, SkippedBecauseProjectWasNeverPublished: true, "Projekt wurde noch nie veröffentlicht; skipIfProjectWasNeverPublished=true hat die Linkprüfung übersprungen.", utcNow, utcNow2, stopwatch.ElapsedMilliseconds, project.WasEverPublished, linkCheckingController.ExcludeWildcardsCount, linkCheckingController.ExcludeWildcards, count, number, 0, 0, IssuesTruncated: false, CreatePreviousScanInfo(previous), null), Array.Empty<LinkCheckIssueInfo>(), CreateBackgroundJobAlternative("zp_link_check_start", "Start the same link check as a process-local background job and poll zp_automation_job_get until status is final."));
+				return new LinkCheckResult(CreateLinkCheckMetadata("zp_link_check", !persistResults, checkExternalLinks), BuildProjectInfo(project, resolvedProjectPath), new LinkCheckScanInfo(checkInternalLinks, checkExternalLinks, persistResults, Success: true, Skipped: true, "Projekt wurde noch nie veröffentlicht; skipIfProjectWasNeverPublished=true hat die Linkprüfung übersprungen.", utcNow, utcNow2, stopwatch.ElapsedMilliseconds, project.WasEverPublished, linkCheckingController.ExcludeWildcardsCount, linkCheckingController.ExcludeWildcards, count, number, 0, 0, Truncated: false, CreatePreviousScanInfo(previous), null), Array.Empty<LinkCheckIssueInfo>(), CreateBackgroundJobAlternative("zp_link_check_start", "Start the same link check as a process-local background job and poll zp_automation_job_get until status is final."));
 			}
 			AutomationLinkCheckerEnvironment automationLinkCheckerEnvironment = new AutomationLinkCheckerEnvironment(progress, cancellationToken);
 			linkCheckingController = new LinkCheckingController(automationLinkCheckerEnvironment, project);
@@ -109,7 +109,7 @@ public sealed partial class ProjectReadService
 			LinkCheckErrorInfo error = ((linkCheckingProcessResult.Exception == null) ? null : new LinkCheckErrorInfo(linkCheckingProcessResult.Exception.GetType().FullName ?? linkCheckingProcessResult.Exception.GetType().Name, linkCheckingProcessResult.Exception.Message, linkCheckingProcessResult.Exception.ToString()));
 			// The metadata is flagged read-only only when nothing was persisted, because
 			// persistResults writes into the project folder.
-			return new LinkCheckResult(CreateLinkCheckMetadata("zp_link_check", !persistResults, checkExternalLinks), BuildProjectInfo(project, resolvedProjectPath), new LinkCheckScanInfo(checkInternalLinks, checkExternalLinks, persistResults, error == null, SkippedBecauseProjectWasNeverPublished: false, null, utcNow, utcNow3, stopwatch.ElapsedMilliseconds, project.WasEverPublished, linkCheckingController.ExcludeWildcardsCount, linkCheckingController.ExcludeWildcards, count, number, list.Count, issues.Length, list.Count > issues.Length, CreatePreviousScanInfo(previous), error), issues, CreateBackgroundJobAlternative("zp_link_check_start", "Start the same link check as a process-local background job and poll zp_automation_job_get until status is final."));
+			return new LinkCheckResult(CreateLinkCheckMetadata("zp_link_check", !persistResults, checkExternalLinks), BuildProjectInfo(project, resolvedProjectPath), new LinkCheckScanInfo(checkInternalLinks, checkExternalLinks, persistResults, error == null, Skipped: false, null, utcNow, utcNow3, stopwatch.ElapsedMilliseconds, project.WasEverPublished, linkCheckingController.ExcludeWildcardsCount, linkCheckingController.ExcludeWildcards, count, number, list.Count, issues.Length, list.Count > issues.Length, CreatePreviousScanInfo(previous), error), issues, CreateBackgroundJobAlternative("zp_link_check_start", "Start the same link check as a process-local background job and poll zp_automation_job_get until status is final."));
 		});
 	}
 
@@ -144,7 +144,7 @@ public sealed partial class ProjectReadService
 			{
 				"Returns only persisted link-check data written by the main GUI, Task-Bar-Buddy, or AutomationServer scans with persistResults=true.",
 				"Does not contact external URLs and does not validate whether the project changed after the saved scan."
-			}, true), BuildProjectInfo(project, resolvedProjectPath), (linkCheckingPersistanceData == null) ? null : new LinkCheckPersistedScanInfo(ScanDataPresent: true, linkCheckingPersistanceData.IsCompleted, linkCheckingPersistanceData.IsTooOld, ToNullableUtc(linkCheckingPersistanceData.LastScanDate), linkCheckingPersistanceData.LastScanGenerator, array.Length, issues.Length, array.Length > issues.Length, 24), issues);
+			}, true), BuildProjectInfo(project, resolvedProjectPath), (linkCheckingPersistanceData == null) ? null : new LinkCheckPersistedScanInfo(Exists: true, linkCheckingPersistanceData.IsCompleted, linkCheckingPersistanceData.IsTooOld, ToNullableUtc(linkCheckingPersistanceData.LastScanDate), linkCheckingPersistanceData.LastScanGenerator, array.Length, issues.Length, array.Length > issues.Length, 24), issues);
 		});
 	}
 

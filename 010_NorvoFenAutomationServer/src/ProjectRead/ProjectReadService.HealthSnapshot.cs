@@ -32,7 +32,7 @@ public sealed partial class ProjectReadService
         if (!string.Equals(baseline.SchemaVersion, "1", StringComparison.Ordinal))
             throw new InvalidOperationException($"Snapshot-Schema „{baseline.SchemaVersion}“ wird nicht unterstützt.");
 
-        return OpenProject(projectPath, ReadOnlyMode.SubstitutePlaceholders, includeDetails: true, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.SubstitutePlaceholders, fullLoad: true, (project, resolvedProjectPath) =>
         {
             var warnings = new List<string>();
             // The current snapshot is built with the baseline's own options (article fingerprints,

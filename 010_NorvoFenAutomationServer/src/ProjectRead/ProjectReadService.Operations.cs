@@ -193,10 +193,10 @@ public sealed partial class ProjectReadService
         return new ProjectUrlRewritingInfo(
             IsActive: settings.IsActive,
             NeedGenerateUrlRewrite: generator.NeedGenerateUrlRewrite,
-            LatestBuildDateUtc: ToDateTime(project.SettingsDynamic[UrlRewriteLatestBuildDateKey]),
-            LastChangeDateUtc: ToDateTime(project.SettingsDynamic[UrlRewriteLastChangeDateKey]),
+            LatestBuildDate: ToDateTime(project.SettingsDynamic[UrlRewriteLatestBuildDateKey]),
+            LastChangeDate: ToDateTime(project.SettingsDynamic[UrlRewriteLastChangeDateKey]),
             EverCreatedRewriteFile: ToBool(project.SettingsDynamic[UrlRewriteEverCreatedRewriteFileKey]),
-            UrlRewriteInitialDbFillerEverFilled: ToBool(project.SettingsDynamic[UrlRewriteInitialDbFillerEverFilledKey]));
+            InitialRewriteDatabaseFilled: ToBool(project.SettingsDynamic[UrlRewriteInitialDbFillerEverFilledKey]));
     }
 
     private static int CountUrlRewriteRecords(WebProject project)
@@ -343,7 +343,7 @@ public sealed partial class ProjectReadService
 
         // Full read-only mode with no prior synchronization. The test works only on a clone of the
         // settings and never saves the project.
-        var result = await OpenProjectAsync(projectPath, ReadOnlyMode.Full, synchronizeFirst: false, async (project, resolvedProjectPath) =>
+        var result = await OpenProjectAsync(projectPath, ReadOnlyMode.Full, fullLoad: false, async (project, resolvedProjectPath) =>
         {
             var publishingSettings = project.SettingsPublishing;
             var server = publishingSettings.PublishingServer;
@@ -483,7 +483,7 @@ public sealed partial class ProjectReadService
     {
         // The project is opened the same way as in the connection test. Browsing reads the
         // destination only and never changes the project.
-        var result = await OpenProjectAsync(projectPath, ReadOnlyMode.Full, synchronizeFirst: false, async (project, resolvedProjectPath) =>
+        var result = await OpenProjectAsync(projectPath, ReadOnlyMode.Full, fullLoad: false, async (project, resolvedProjectPath) =>
         {
             var server = project.SettingsPublishing.PublishingServer;
             if (server is null || server.IsEmpty)

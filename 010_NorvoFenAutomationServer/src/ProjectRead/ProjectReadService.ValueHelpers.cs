@@ -120,13 +120,13 @@ public sealed partial class ProjectReadService
             _ => value.ToString()!.Trim() is var text && (text.Equals("true", StringComparison.OrdinalIgnoreCase) || text == "1"),
         };
 
-    /// <summary>A stored date (a DateTime or its invariant text); null when missing or unreadable.</summary>
-    private static DateTime? ToDateTime(object? value) =>
+    /// <summary>A stored date (a DateTime or its invariant text); the default date when missing or unreadable.</summary>
+    private static DateTime ToDateTime(object? value) =>
         value switch
         {
             DateTime date => date,
             string text when DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out var parsed) => parsed,
-            _ => null,
+            _ => default,
         };
 
     private static int CountXmlNodes(XmlNode root, string xpath) => root.SelectNodes(xpath)?.Count ?? 0;
