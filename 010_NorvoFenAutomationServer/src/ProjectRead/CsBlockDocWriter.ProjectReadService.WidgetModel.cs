@@ -359,7 +359,7 @@ public sealed partial class ProjectReadService
 			SetArticleWidgetValue(context, itemSpec.CountFieldName, itemElements.Length.ToString(CultureInfo.InvariantCulture));
 			for (int removeIndex = itemElements.Length + 1; removeIndex <= originalCount; removeIndex++)
 			{
-				ArticleWidgetIndexedFieldSpec[] fields = itemSpec.Fields;
+				IReadOnlyList<ArticleWidgetIndexedFieldSpec> fields = itemSpec.Fields;
 				foreach (ArticleWidgetIndexedFieldSpec field in fields)
 				{
 					RemoveArticleWidgetValue(context, string.Format(CultureInfo.InvariantCulture, field.FieldNameFormat, removeIndex));

@@ -247,7 +247,7 @@ public sealed partial class ProjectReadService
             field.IsForGuiOnly,
             field.IncludeInSearchIndex,
             field.PlaceholderText,
-            field.ListValues);
+            string.Join("\n", field.ListValues));
     }
 
     /// <summary>
