@@ -17,4 +17,32 @@ public abstract class ProjectDatabaseInformationBase
 
     /// <summary>Compacts the database; a failure is thrown only when <paramref name="throwOnError"/> is set, else logged.</summary>
     public abstract void CompactDatabase(bool throwOnError);
+
+    /// <summary>The database file; null for a database on a server.</summary>
+    public virtual FileInfo? DatabaseFilePath => null;
+
+    /// <summary>The path of the database configuration file when it is there, else null (never throws).</summary>
+    public string? SafeConfigFilePath
+    {
+        get
+        {
+            try
+            {
+                var path = ConfigurationFileSettings.ConfigFilePath;
+                return !string.IsNullOrEmpty(path) && File.Exists(path) ? path : null;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Makes sure that what was saved lies in the database. The queriers open a connection for each
+    /// statement and close it afterwards, which writes the data, so nothing is held back.
+    /// </summary>
+    public virtual void FlushSavedData()
+    {
+    }
 }

@@ -27,7 +27,7 @@ public sealed class ProjectDatabaseInformationSqlCe : ProjectDatabaseInformation
 
     public DirectoryInfo ProjectFolder { get; }
 
-    public FileInfo DatabaseFilePath => new(Path.Combine(ProjectFolder.FullName, DatabaseFolderName, FixDatabaseFileName));
+    public override FileInfo DatabaseFilePath => new(Path.Combine(ProjectFolder.FullName, DatabaseFolderName, FixDatabaseFileName));
 
     public override bool Exists => DatabaseFilePath.Exists;
 

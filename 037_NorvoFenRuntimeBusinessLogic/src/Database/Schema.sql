@@ -348,3 +348,25 @@ CREATE TABLE [ShopArticleAttributeValue] (
     [Data] NTEXT NULL,
     CONSTRAINT [PK_ShopArticleAttributeValue] PRIMARY KEY ([ID])
 )
+GO
+-- the publish queue: the files of a running (or failed) publish not sent yet (Publishing.PublishFileOperationJobInfo)
+CREATE TABLE [PublishFileOperationJob] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [OperationType] INT NOT NULL DEFAULT 0,
+    [RelativePath] NVARCHAR(1000) NULL,
+    [AbsolutePath] NVARCHAR(2000) NULL,
+    [Date] DATETIME NULL,
+    [OriginalType] INT NOT NULL DEFAULT 0,
+    [OriginalID] INT NOT NULL DEFAULT 0,
+    [OriginalSubType] INT NOT NULL DEFAULT 0,
+    [ProjectFolderID] INT NOT NULL DEFAULT 0,
+    [UserReadableName] NVARCHAR(1000) NULL,
+    [ImageCompressionType] INT NOT NULL DEFAULT 0,
+    [IsPublishingAsset] BIT NOT NULL DEFAULT 0,
+    [IsShopJob] BIT NOT NULL DEFAULT 0,
+    [IsServerBackendJob] BIT NOT NULL DEFAULT 0,
+    [IsWebFontJob] BIT NOT NULL DEFAULT 0,
+    [Digest] NVARCHAR(100) NULL,
+    [FileSize] BIGINT NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_PublishFileOperationJob] PRIMARY KEY ([ID])
+)

@@ -120,6 +120,23 @@ public sealed class FolderStorageManager
         }
     }
 
+    /// <summary>
+    /// The resources the installation ships for the programs (e.g. "InlineEditing", the scripts of the
+    /// preview's inline editing): "Resources" in the program's folder, else in the installation
+    /// folder; null when there is none.
+    /// </summary>
+    public DirectoryInfo? ApplicationResourcesFolder
+    {
+        get
+        {
+            var own = new DirectoryInfo(Path.Combine(AppContext.BaseDirectory, @"Resources"));
+            if (own.Exists) return own;
+            var root = RootInstallationFolder;
+            var installed = root == null ? null : new DirectoryInfo(Path.Combine(root.FullName, @"Resources"));
+            return installed is { Exists: true } ? installed : null;
+        }
+    }
+
     private DirectoryInfo? packaging(string name)
     {
         var folder = PackagingFolder;

@@ -60,6 +60,7 @@ public sealed class PublishEngineManager : IAsyncDisposable, IDisposable, IPubli
             }
             else
             {
+                PublishFileOperationManager.Enqueue(_webProject, jobs);
                 _engine = PublishingEngineFactory.Create(server, this);
                 await _engine.OpenAsync(new OpenInformation(), cancellationToken).ConfigureAwait(false);
 
@@ -84,6 +85,8 @@ public sealed class PublishEngineManager : IAsyncDisposable, IDisposable, IPubli
                 {
                     manager.MarkPublished(server, jobs);
                 }
+
+                foreach (var job in jobs.Where(j => !j.IsNew)) job.Delete();
 
                 _logTarget?.Log($"{jobs.Count} Dateien veröffentlicht nach {server}.");
             }

@@ -48,13 +48,14 @@ public sealed class PublishFileOperationManager : IDisposable
             var digest = makeDigest(file);
             if (!all && sameTarget && state.Files.TryGetValue(relative, out var sent) && sent == digest) continue;
 
-            jobs.Add(new PublishFileOperationJobInfo
+            jobs.Add(new PublishFileOperationJobInfo(_webProject)
             {
                 LocalFilePath = file.FullName,
                 RemoteRelativeFilePath = relative,
                 FileSize = file.Length,
                 Digest = digest,
                 OriginalType = originalType(relative),
+                UserReadableName = relative,
             });
         }
 
@@ -83,6 +84,31 @@ public sealed class PublishFileOperationManager : IDisposable
     {
         _state = new PublishState();
         if (StateFilePath.Exists) StateFilePath.Delete();
+    }
+
+    /// <summary>
+    /// Forgets the publish lists of <paramref name="webProject"/>: the queued jobs ([PublishFileOperationJob])
+    /// and what was sent (the next publish sends all files).
+    /// </summary>
+    public static void ClearCacheAll(WebProject webProject)
+    {
+        if (webProject == null) throw new ArgumentNullException(nameof(webProject));
+        webProject.CheckThrowCanStoreContent();
+        webProject.DataQuerier?.ExecuteNonQuery($"DELETE FROM [{PublishFileOperationJobInfo.RealTableName}]",
+            new NorvoFen.Data.Caching.DataCacheInformation(PublishFileOperationJobInfo.RealTableName));
+        using var manager = new PublishFileOperationManager(webProject, StoreInformation.All);
+        manager.DeleteAll();
+    }
+
+    /// <summary>Puts the jobs into the publish queue (stored rows) while the project may be written.</summary>
+    public static void Enqueue(WebProject webProject, IEnumerable<PublishFileOperationJobInfo> jobs)
+    {
+        if (webProject.ReadOnlyMode != ReadOnlyMode.Off) return;
+        foreach (var job in jobs)
+        {
+            job.Date = DateTime.Now;
+            job.Store();
+        }
     }
 
     public void Dispose()

@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 /// project's) is copied into an automatic variant of the project first when it is protected (the
 /// project then uses the copy), the values are set and the variant is stored.
 /// </summary>
-public static class LayoutController
+public static partial class LayoutController
 {
     /// <summary>Stores a display size in the two items that hold it (an empty ID or a size of 0 leaves that one).</summary>
     public static LayoutFileOperationResult HighLevelSetImageDimensionToAdditionalPropertyFile(

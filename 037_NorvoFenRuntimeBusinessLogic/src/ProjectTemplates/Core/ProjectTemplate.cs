@@ -32,7 +32,7 @@ public sealed class ProjectTemplate
 
     public DirectoryInfo BaseFolderPath { get; }
 
-    public FolderScope Scope { get; }
+    public FolderScope Scope { get; set; }
 
     public string FolderName => BaseFolderPath.Name;
 

@@ -1,4 +1,5 @@
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 
 namespace NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;

@@ -33,9 +33,7 @@ public sealed class RenderFileOperationManager : IDisposable
 
     public IEnumerable<RenderFileOperationJobInfo> GetAllDirtyJobsForGui()
     {
-        var flavors = _storeInformation.OutputFlavor == OutputFlavor.All
-            ? new[] { OutputFlavor.Production, OutputFlavor.Preview }
-            : new[] { _storeInformation.OutputFlavor };
+        var flavors = _storeInformation.OutputFlavor.AsArray();
         return flavors.SelectMany(getDirtyJobs).ToList();
     }
 

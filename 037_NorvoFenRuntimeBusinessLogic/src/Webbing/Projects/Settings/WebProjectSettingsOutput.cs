@@ -7,7 +7,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 /// sub-folder "output", the preview in "preview" of the project folder, unless another output
 /// folder is set.
 /// </summary>
-public sealed class WebProjectSettingsOutput : WebProjectSettingsBase
+public sealed partial class WebProjectSettingsOutput : WebProjectSettingsBase
 {
     public const string DefaultOutputFolderName = @"output";
     public const string DefaultPreviewFolderName = @"preview";

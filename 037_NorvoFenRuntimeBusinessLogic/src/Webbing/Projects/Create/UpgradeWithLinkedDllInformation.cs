@@ -1,4 +1,6 @@
-namespace NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
+using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
 
 /// <summary>What a caller (e.g. the creation from a template) hands to the program's upgrade of a project folder.</summary>
 public sealed class UpgradeWithLinkedDllInformation
