@@ -359,6 +359,7 @@ CREATE TABLE [PageDynamicSetting] (
 )
 GO
 CREATE INDEX [IX_PageDynamicSetting_PageID] ON [PageDynamicSetting] ([PageID])
+GO
 -- shop option values: a project's own value of a known option (Shop.Models.OptionValues), by key
 CREATE TABLE [ShopOptionValue] (
     [ID] INT IDENTITY(1,1) NOT NULL,
@@ -373,4 +374,26 @@ CREATE TABLE [ShopText] (
     [ParentID] INT NOT NULL DEFAULT 0,
     [Data] NTEXT NULL,
     CONSTRAINT [PK_ShopText] PRIMARY KEY ([ID])
+)
+GO
+-- the publish queue: the files of a running (or failed) publish not sent yet (Publishing.PublishFileOperationJobInfo)
+CREATE TABLE [PublishFileOperationJob] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [OperationType] INT NOT NULL DEFAULT 0,
+    [RelativePath] NVARCHAR(1000) NULL,
+    [AbsolutePath] NVARCHAR(2000) NULL,
+    [Date] DATETIME NULL,
+    [OriginalType] INT NOT NULL DEFAULT 0,
+    [OriginalID] INT NOT NULL DEFAULT 0,
+    [OriginalSubType] INT NOT NULL DEFAULT 0,
+    [ProjectFolderID] INT NOT NULL DEFAULT 0,
+    [UserReadableName] NVARCHAR(1000) NULL,
+    [ImageCompressionType] INT NOT NULL DEFAULT 0,
+    [IsPublishingAsset] BIT NOT NULL DEFAULT 0,
+    [IsShopJob] BIT NOT NULL DEFAULT 0,
+    [IsServerBackendJob] BIT NOT NULL DEFAULT 0,
+    [IsWebFontJob] BIT NOT NULL DEFAULT 0,
+    [Digest] NVARCHAR(100) NULL,
+    [FileSize] BIGINT NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_PublishFileOperationJob] PRIMARY KEY ([ID])
 )
