@@ -15,18 +15,6 @@ public abstract class ProjectDatabaseInformationBase
 
     public abstract ProjectDatabaseConfigurationFileSettings ConfigurationFileSettings { get; }
 
-    /// <summary>The database file; null for a database on a server.</summary>
-    public virtual FileInfo? DatabaseFilePath => null;
-
-    /// <summary>The database configuration file when there is one; null else.</summary>
-    public string? SafeConfigFilePath =>
-        ConfigurationFileSettings?.ConfigFilePath is { Length: > 0 } path && File.Exists(path) ? path : null;
-
-    /// <summary>Makes sure that every write reached the database (each statement is written at once here).</summary>
-    public virtual void FlushSavedData()
-    {
-    }
-
     /// <summary>Compacts the database; a failure is thrown only when <paramref name="throwOnError"/> is set, else logged.</summary>
     public abstract void CompactDatabase(bool throwOnError);
 

@@ -33,37 +33,6 @@ public partial class WebProject
     public const string BuildStateModifiedDateKey = @"BuildStateModifiedDate";
 
     /// <summary>
-    /// Fills the macros of a path or address template for <paramref name="page"/> in the output of
-    /// the flavour of <paramref name="storeInformation"/>; the host's URL parameters are expanded
-    /// at last. Empty for an empty template.
-    /// </summary>
-    public string CompletePaths(string? template, WebPage page, StoreInformation storeInformation)
-    {
-        if (string.IsNullOrWhiteSpace(template)) return string.Empty;
-        if (page == null) throw new ArgumentNullException(nameof(page));
-
-        var result = template!;
-        if (result.Contains(OutputFolderMacro))
-        {
-            result = result.Replace(OutputFolderMacro,
-                new NormalRenderingInputOutputContexts(this).GetOutputBaseFolder(storeInformation).FullName.TrimEnd('/', '\\'));
-        }
-
-        if (result.Contains(PageFilePathMacro))
-        {
-            result = result.Replace(PageFilePathMacro, new SiteOutputMap(this).GetRelativeOutputFilePath(page) ?? string.Empty);
-        }
-
-        var environment = Context.PreviewOutputWebServerEnvironment;
-        result = result
-            .Replace(PreviewBaseUrlMacro, environment?.InternalPreviewBaseFullAbsoluteUrl?.TrimEnd('/') ?? string.Empty)
-            .Replace(OutputBaseUrlMacro, environment?.ExternalPreviewBaseFullAbsoluteUrl?.TrimEnd('/') ?? string.Empty)
-            .Replace(PageIDMacro, page.ID.ToString(CultureInfo.InvariantCulture));
-
-        return Context.WebEnvironment?.ExpandCommonUrlParameters(result) ?? result;
-    }
-
-    /// <summary>
     /// Something that the build reads changed without a page being marked (e.g. the output folder):
     /// kept in the dynamic settings with the date of the change until the next build.
     /// </summary>

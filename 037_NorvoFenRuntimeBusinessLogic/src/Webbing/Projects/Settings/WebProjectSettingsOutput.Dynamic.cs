@@ -12,12 +12,6 @@ public sealed partial class WebProjectSettingsOutput
     public const string OutputSettingsKey = @"outputSettings";
     public const string OutputBaseFolderAttributeName = @"outputBaseFolder";
 
-    /// <summary>
-    /// The file of a page in the preview folder, for <see cref="WebProject.CompletePaths"/> with the
-    /// preview flavour.
-    /// </summary>
-    public static string LocalPreviewFilePath => WebProject.OutputFolderMacro + @"/" + WebProject.PageFilePathMacro;
-
     /// <summary>Sets the folder of the built website for this session; null for the default one.</summary>
     public void SetOutputBaseFolder(DirectoryInfo? folder) => OutputFolderPath = folder?.FullName;
 
