@@ -8,7 +8,6 @@ using NorvoFen.AutomationServer.Mcp;
 using NorvoFen.RuntimeBusinessLogic.Webbing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Resources;
 using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 
 namespace NorvoFen.AutomationServer.ProjectRead

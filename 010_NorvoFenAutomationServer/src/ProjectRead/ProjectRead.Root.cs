@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using ModelContextProtocol.Server;
-using NorvoFen.RuntimeBusinessLogic.Configuration;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

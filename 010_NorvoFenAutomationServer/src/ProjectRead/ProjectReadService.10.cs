@@ -5,8 +5,6 @@ using Microsoft.AspNetCore.Routing;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeApp;
 using NorvoFen.RuntimeBusinessLogic;
-using NorvoFen.RuntimeBusinessLogic.Licensing;
-using NorvoFen.RuntimeBusinessLogic.Logging;
 using NorvoFen.RuntimeBusinessLogic.Rendering;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;

@@ -9,14 +9,12 @@ using NorvoFen.AutomationServer.Mcp;
 using ZetaShortPaths;
 using NorvoFen.RuntimeBase;
 using NorvoFen.RuntimeBase.Logging;
-using NorvoFen.RuntimeBusinessLogic.Licensing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Variables;
 using SyvaZa;
 
 namespace NorvoFen.AutomationServer.ProjectRead;

@@ -11,15 +11,11 @@ using NorvoFen.RuntimeBusinessLogic.BuildPublish.Preview;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Gui;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
-using NorvoFen.RuntimeBusinessLogic.Licensing;
-using NorvoFen.RuntimeBusinessLogic.Projects;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental.FreewareVersionNotices;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Settings;
 using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead;

@@ -5,7 +5,6 @@ using System.Text.Json;
 using NorvoFen.AutomationServer.Mcp;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
-using NorvoFen.RuntimeBusinessLogic.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;

@@ -9,7 +9,6 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using CoreHelper = NorvoFen.RuntimeBusinessLogic.Core.Helper;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 

@@ -7,8 +7,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Templates;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Variables;
 using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead;

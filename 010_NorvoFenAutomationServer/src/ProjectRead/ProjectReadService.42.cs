@@ -9,7 +9,6 @@ using NorvoFen.BackendRuntime;
 using NorvoFen.CommonInterfaces;
 using LogLevel = NorvoFen.CommonInterfaces.LogLevel;
 using NorvoFen.RuntimeBase.Logging;
-using NorvoFen.RuntimeBase.Paths;
 using SyvaZa;
 using CommonTools = Zeta.VoyagerLibrary.Core.Tools.Tools;
 using NorvoFen.Data;

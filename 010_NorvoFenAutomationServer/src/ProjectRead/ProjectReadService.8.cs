@@ -2,7 +2,6 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeApp;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;

@@ -7,7 +7,6 @@ using NorvoFen.CommonInterfaces;
 
 using NorvoFen.RuntimeBase;
 
-using NorvoFen.RuntimeBusinessLogic.Helpers;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Export.Excel;
 using NorvoFen.RuntimeBusinessLogic.Shop.Export.Full;
@@ -17,7 +16,6 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Shop.RemoteWebApi;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Structure;
 
 using Zeta.VoyagerLibrary.Core.Common.IO;
 using Zeta.VoyagerLibrary.Core.Tools;

@@ -1,7 +1,6 @@
 using System.Text.Json;
 using NorvoFen.AutomationServer.Mcp;
 using NorvoFen.RuntimeBusinessLogic;
-using NorvoFen.RuntimeBusinessLogic.Localization;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
