@@ -63,13 +63,13 @@ internal sealed class AutomationWidgetDownloadController : NorvoFen.RuntimeBusin
 
         // Unlike the layout version, the categories.json step below still runs even when every
         // widget is already current.
-        if (results != null && results.Count > 0 && results.Any(result => !result.YourVersionIsUpToDate))
+        if (results != null && results.Count > 0 && results.Any(result => result.YourVersionIsUpToDate == false))
         {
             foreach (var result in results)
             {
-                if (result.NotAllowedToSelectWidget)
+                if (result.NotAllowedToSelectWidget != false)
                 {
-                    if (!result.YourVersionIsUpToDate && GetBool(additionalInfos, "__widgetExists"))
+                    if (result.YourVersionIsUpToDate == false && GetBool(additionalInfos, "__widgetExists"))
                     {
                         someForbidden = true;
                     }
@@ -77,7 +77,7 @@ internal sealed class AutomationWidgetDownloadController : NorvoFen.RuntimeBusin
                     continue;
                 }
 
-                if (result.YourVersionIsUpToDate)
+                if (result.YourVersionIsUpToDate != false)
                 {
                     continue;
                 }

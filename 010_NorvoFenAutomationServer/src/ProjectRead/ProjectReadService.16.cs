@@ -65,7 +65,7 @@ public sealed partial class ProjectReadService
                 UpgradeModuleDownloader = DownloadAndInstallUpgradeModule,
                 ParentProcessID = Process.GetCurrentProcess().Id,
                 ParentWindowHandle = IntPtr.Zero,
-                Progress = new Cancelable(() => cancellationToken.IsCancellationRequested)
+                Progress = new Cancelable(cancellationToken)
             });
         }
 
@@ -75,7 +75,7 @@ public sealed partial class ProjectReadService
             QuickLoadWebProjectFunc = path => LoadWebProjectForUpgrade(path, ReadOnlyMode.WRITE_SETTINGS_DIGEST_FILES_AND_PAGESTATES_ONLY, upgradeEnvironment),
             Force = force,
             ForceRealWebProjectBaseFolder = forceRealWebProjectBaseFolder,
-            Progress = new Cancelable(() => cancellationToken.IsCancellationRequested),
+            Progress = new Cancelable(cancellationToken),
             IsMajorUpgrade = beforeRuntimeCheck.IsMajorVersionUpgrade,
             NeedLegacyConverter = beforeRuntimeCheck.NeedLegacyConverter,
             ShowUI = false,

@@ -572,22 +572,22 @@ public sealed partial class ProjectReadService
                     project,
                     "Branchen-/Content-Paket wurde per AutomationServer importiert.",
                     warnings,
-                    recommendBuildWebsite: true,
+                    requiresPreviewSmoke: true,
                     BranchContentImportRecommendedTools,
                     "Ein Branchen-/Content-Paket wurde importiert und alle Seiten wurden für Preview/Output als geändert markiert. Lese Seiten und Assets neu und starte zp_build_website; nutze zp_preview_smoke oder zp_link_check zur Migrationskontrolle.")
                     ?? CreateBuildOnlyRefreshInfo(
                         project,
                         warnings,
                         "Ein Branchen-/Content-Paket wurde importiert. Das Dirty-Markieren aller Seiten konnte nicht bestätigt werden; starte zp_build_website und prüfe das Ergebnis mit zp_preview_smoke oder zp_link_check.",
-                        recommendBuildWebsite: true,
-                        recommendPreviewCheck: true,
+                        requiresBuild: true,
+                        requiresPreviewSmoke: true,
                         BranchContentImportRecommendedTools)
                 : CreateBuildOnlyRefreshInfo(
                     project,
                     warnings,
                     "Ein Branchen-/Content-Paket wurde importiert, aber markAllPagesDirty=false gesetzt. Lese Seiten und Assets neu und starte zp_build_website, damit generierte Ausgabe das importierte Projekt reflektiert.",
-                    recommendBuildWebsite: true,
-                    recommendPreviewCheck: true,
+                    requiresBuild: true,
+                    requiresPreviewSmoke: true,
                     BranchContentImportRecommendedTools);
 
             var metadata = AutomationServerDiscovery.CreateMetadata(
@@ -622,7 +622,7 @@ public sealed partial class ProjectReadService
                     warnings,
                     refresh),
                 Package: packageInfo,
-                Project: projectInfo,
+                BeforeProject: projectInfo,
                 BuildProjectInfo(project, resolvedProjectPath),
                 Import: new BranchContentImportInfo(
                     SourcePath: packageInfo.SourcePath,

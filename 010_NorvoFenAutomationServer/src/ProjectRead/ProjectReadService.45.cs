@@ -177,7 +177,7 @@ DateTime.UtcNow;
             }
             finally
             {
-                (mover as
+                ((object)mover as
 IDisposable)?.Dispose();
             }
         }

@@ -15,7 +15,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Locator;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Core;
-using NorvoFen.RuntimeBusinessLogic.Logging;
+using NorvoFen.RuntimeBusinessLogic.Database;
 using NorvoFen.RuntimeBusinessLogic.Preview;
 using NorvoFen.RuntimeBusinessLogic.Layouts;
 using NorvoFen.RuntimeBusinessLogic.Persistance;

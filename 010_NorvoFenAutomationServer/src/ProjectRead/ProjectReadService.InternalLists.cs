@@ -241,7 +241,7 @@ public sealed partial class ProjectReadService
 			page.PreviewBuildState == NorvoFen.RuntimeBusinessLogic.Webbing.Pages.PageBuildState.NeedsBuild,
 			page.OutputBuildState.ToString(),
 			page.PreviewBuildState.ToString(),
-			ToNullableUtc(page.ModifyDate));
+			ToNullableUtc(page.ModifyDate ?? default));
 	}
 
 	private static InternalListsClearCountsInfo ClearInternalListsCore(WebProject project, InternalListsScope scope, IReadOnlyList<long> requestedIds, InternalListsSnapshot before, ICollection<string> warnings)
@@ -278,7 +278,7 @@ public sealed partial class ProjectReadService
 			job.Delete();
 		}
 
-		AddMissingIdWarnings("PublishFileOperationJob", requestedIds, matched.Select(job => job.ID), warnings);
+		AddMissingIdWarnings("PublishFileOperationJob", requestedIds, matched.Select(job => (long)job.ID), warnings);
 		return matched.Length;
 	}
 

@@ -309,7 +309,7 @@ public sealed partial class ProjectReadService
             .Select(mode => new ActiveDirectoryImportModeInfo(
                 mode.ToString(),
                 (int)mode,
-                mode.GetEnumDescription() ?? mode.ToString()))
+                mode.GetEnumDescription(true) ?? mode.ToString()))
             .ToArray();
     }
 

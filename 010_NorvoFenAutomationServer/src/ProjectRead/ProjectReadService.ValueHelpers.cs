@@ -53,6 +53,33 @@ public sealed partial class ProjectReadService
         }
     }
 
+    /// <summary>A null value leaves the field as it is (text fields: null is "not given", "" clears).</summary>
+    private static void SetValueIfChanged<T>(ICollection<string> changedFields, string fieldName, Func<T?> getter, Action<T?> setter, T? value)
+        where T : class
+    {
+        if (value != null && !Equals(getter(), value))
+        {
+            setter(value);
+            changedFields.Add(fieldName);
+        }
+    }
+
+    /// <summary>The same for a field that may hold no value itself (a nullable model property).</summary>
+    private static void SetValueIfChanged<T>(ICollection<string> changedFields, string fieldName, Func<T?> getter, Action<T?> setter, T? value)
+        where T : struct
+    {
+        if (value.HasValue && !Nullable.Equals(getter(), value))
+        {
+            setter(value);
+            changedFields.Add(fieldName);
+        }
+    }
+
+    /// <summary>A null value leaves the field as it is.</summary>
+    private static void SetNullableIfProvided<T>(ICollection<string> changedFields, string fieldName, Func<T?> getter, Action<T?> setter, T? value)
+        where T : struct =>
+        SetValueIfChanged(changedFields, fieldName, getter, setter, value);
+
     /// <summary>A null value leaves the field as it is.</summary>
     private static void SetNullableIfProvided<T>(ICollection<string> changedFields, string fieldName, Func<T> getter, Action<T> setter, T? value)
         where T : struct =>
