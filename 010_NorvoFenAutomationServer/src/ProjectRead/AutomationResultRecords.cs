@@ -7,7 +7,7 @@ namespace NorvoFen.AutomationServer.ProjectRead;
 /// property. The before and after counts share one type, so a caller can compare them field by
 /// field to see what the import changed.
 /// </summary>
-public sealed record UserManagementActiveDirectoryImportRunResult(
+public sealed partial record UserManagementActiveDirectoryImportRunResult(
     [property: JsonPropertyName("metadata")] AutomationToolResultMetadata Metadata,
     [property: JsonPropertyName("mutation")] AutomationMutationInfo Mutation,
     [property: JsonPropertyName("project")] ProjectInfo Project,

@@ -5,7 +5,7 @@ using NorvoFen.AutomationServer.Mcp;
 using NorvoFen.RuntimeBase.Logging;
 using NorvoFen.RuntimeBusinessLogic.Layouts;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
-using NorvoFen.RuntimeBusinessLogic.Logging;
+using StyleCompatibilityAdapters = NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StyleCompatibilityAdapters;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.Rendering;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
