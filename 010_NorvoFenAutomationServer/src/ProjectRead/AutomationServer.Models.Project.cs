@@ -19,7 +19,7 @@ public sealed record ProjectLogoResult(
 /// <param name="Project">Minimal identity of the targeted project.</param>
 /// <param name="Import">Details about the reopened relocated project and cleanup.</param>
 /// <param name="Logo">Effective project-level logo after the matching helper save and reopen.</param>
-public sealed record ProjectLogoImportResult(
+public sealed partial record ProjectLogoImportResult(
     [property: System.Text.Json.Serialization.JsonPropertyName("metadata")] AutomationToolResultMetadata Metadata,
     [property: System.Text.Json.Serialization.JsonPropertyName("mutation")] AutomationMutationInfo Mutation,
     [property: System.Text.Json.Serialization.JsonPropertyName("project")] ProjectInfo Project,

@@ -116,4 +116,8 @@ public sealed partial class ProjectReadService
     /// <summary>Reports a step of a long tool call to the client, after checking for cancellation.</summary>
     private static void ReportProgress(IProgress<ModelContextProtocol.ProgressNotificationValue>? progress, float current, float total, string message) =>
         progress?.Report(new ModelContextProtocol.ProgressNotificationValue { Progress = current, Total = total, Message = message });
+
+    /// <summary>The program of the upgrade module (a dynamic module), downloaded when it is missing or old.</summary>
+    private static string DownloadAndInstallUpgradeModule() =>
+        AutomationDynamicModuleDownloadController.CheckAndDownloadModule(@"upgrade", CancellationToken.None, preferConsoleVersion: true);
 }
