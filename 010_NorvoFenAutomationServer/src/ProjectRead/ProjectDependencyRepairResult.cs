@@ -6,7 +6,7 @@ using System.Text.Json.Serialization;
 /// Outcome of a dependency repair. Each summary and layout appears twice, before and after, so a
 /// client can compare the state on either side of the listed operations.
 /// </summary>
-public sealed record ProjectDependencyRepairResult(
+public sealed partial record ProjectDependencyRepairResult(
     [property: JsonPropertyName("metadata")] AutomationToolResultMetadata Metadata,
     [property: JsonPropertyName("mutation")] AutomationMutationInfo Mutation,
     [property: JsonPropertyName("project")] ProjectInfo Project,
