@@ -157,7 +157,7 @@ public sealed partial class ProjectReadService
     {
         return new ShopArticleOptionValueInfo(
             Id: value.Id.GetValueOrDefault(),
-            ArticleOptionId: value.ArticleOptionId,
+            ArticleOptionId: value.ArticleOptionId.GetValueOrDefault(),
             Position: position,
             OrderPosition: value.OrderPosition,
             Languages: (value.Languages ?? new List<ShopArticleOptionValueLanguageModel>())
@@ -213,7 +213,7 @@ public sealed partial class ProjectReadService
             .FirstOrDefault(item => item.Id.GetValueOrDefault() == articleOptionValueId)
             ?? throw new InvalidOperationException($"Der Shop-Artikeloptionswert mit ID {articleOptionValueId} wurde nicht gefunden.");
 
-        var (article, option) = GetShopArticleOption(context, storedValue.ArticleOptionId, parameterName);
+        var (article, option) = GetShopArticleOption(context, storedValue.ArticleOptionId.GetValueOrDefault(), parameterName);
         // As with options, the instance in the option's Values collection is preferred over the
         // separately loaded one.
         var value = GetSortedShopArticleOptionValues(option)

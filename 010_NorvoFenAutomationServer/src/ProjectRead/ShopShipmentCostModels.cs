@@ -18,7 +18,7 @@ public sealed record ShopShipmentCostInfo(
     [property: JsonPropertyName("start_weight")] decimal StartWeight,
     [property: JsonPropertyName("end_weight")] decimal EndWeight,
     [property: JsonPropertyName("is_active")] bool IsActive,
-    [property: JsonPropertyName("order_position")] bool OrderPosition,
+    [property: JsonPropertyName("order_position")] int OrderPosition,
     [property: JsonPropertyName("is_free_shipping")] bool IsFreeShipping,
     [property: JsonPropertyName("amount")] decimal Amount,
     [property: JsonPropertyName("amount_mode")] string AmountMode);
