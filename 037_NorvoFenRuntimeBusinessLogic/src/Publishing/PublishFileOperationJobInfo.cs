@@ -22,6 +22,9 @@ public sealed class PublishFileOperationJobInfo : WebEntityBase
 
     protected override string TableName => RealTableName;
 
+    /// <summary>The row's ID (0 while the job is not queued), as the job lists count it.</summary>
+    public new long ID => base.ID;
+
     public string LocalFilePath { get; set; } = string.Empty;
 
     /// <summary>With "/" separators, e.g. "layout/css/site.css".</summary>
@@ -70,7 +73,7 @@ public sealed class PublishFileOperationJobInfo : WebEntityBase
 
     protected internal override void LoadFrom(DataRow row)
     {
-        ID = GetInt(row, @"ID");
+        base.ID = GetInt(row, @"ID");
         OperationType = (PublishFileOperationType)GetInt(row, @"OperationType");
         RemoteRelativeFilePath = GetString(row, @"RelativePath") ?? string.Empty;
         LocalFilePath = GetString(row, @"AbsolutePath") ?? string.Empty;

@@ -1,0 +1,265 @@
+using Newtonsoft.Json;
+using NorvoFen.HtmlImporter.ClientLibrary;
+using NorvoFen.HtmlImporter.MainConsole.Shared;
+using NorvoFen.HtmlSpider.ClientLibrary;
+using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Import;
+using ZetaShortPaths;
+
+namespace NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
+
+/// <summary>
+/// Imports a website from its address into a new project, in four stages: the HTML spider module (obrizo.exe,
+/// through 023's client) downloads the website into the working folder; the HTML import module
+/// (zetahtmlimporter.exe, through 008's client) reads its pages, texts and menu; a new project is made from
+/// the import project template (named after the website); each imported page becomes a page of the project's
+/// first project folder (the start page fills the template's first page) with its text as a "text" article
+/// in the area "content" (fields title, text). The CMS the source was made with is kept in the dynamic setting
+/// "ImportedFromCmsType". With <see cref="WebProjectImportInformation.RebuildAfterImport"/> the website is built.
+/// </summary>
+public sealed class WebsiteImportController
+{
+    public const string ImportedFromCmsTypeSettingName = @"ImportedFromCmsType";
+    public const string ImportArticleStyleName = @"text";
+    public const string ImportAreaName = @"content";
+
+    private const int StageCount = 4;
+
+    public Task<WebProjectImportResult> ImportAsync(StoreInformation storeInformation, WebProjectImportInformation information,
+        CancellationToken cancellationToken = default) =>
+        Task.Run(() => Import(storeInformation, information, cancellationToken), cancellationToken);
+
+    public WebProjectImportResult Import(StoreInformation storeInformation, WebProjectImportInformation information) =>
+        Import(storeInformation, information, CancellationToken.None);
+
+    private WebProjectImportResult Import(StoreInformation storeInformation, WebProjectImportInformation information, CancellationToken cancellationToken)
+    {
+        if (information == null) throw new ArgumentNullException(nameof(information));
+        if (!Uri.TryCreate(information.SourceUrl?.Trim(), UriKind.Absolute, out var sourceUrl) ||
+            (sourceUrl.Scheme != Uri.UriSchemeHttp && sourceUrl.Scheme != Uri.UriSchemeHttps))
+        {
+            throw new ArgumentException($"„{information.SourceUrl}“ ist keine gültige Web-Adresse (http oder https).", nameof(information));
+        }
+
+        if (!information.DownloadOnlyNoImport && information.ProjectTemplate == null)
+        {
+            throw new ArgumentException("Es ist keine Import-Projektvorlage angegeben.", nameof(information));
+        }
+
+        var workFolder = new DirectoryInfo(string.IsNullOrWhiteSpace(information.TempPath)
+            ? Path.Combine(Path.GetTempPath(), @"zp-import-" + Guid.NewGuid().ToString("N"))
+            : information.TempPath!);
+        var result = new WebProjectImportResult();
+        try
+        {
+            // 1: download.
+            checkCancel(information, cancellationToken);
+            notify(information, 1, "Die Website wird heruntergeladen …", sourceUrl.ToString());
+            var spiderExe = information.HtmlSpiderModuleDownloader?.Invoke()
+                            ?? throw new InvalidOperationException("Das Modul zum Herunterladen von Websites ist nicht verfügbar.");
+            var cmsTypeRefused = false;
+            var spiderResult = HtmlSpiderManager.Process(new HtmlSpiderProcessInformation
+            {
+                ExecutableFolderPath = moduleFolder(spiderExe),
+                DownloadUrl = sourceUrl.ToString(),
+                DestinationFolderPath = Path.Combine(workFolder.FullName, @"download"),
+                LogFolderLocation = Path.Combine(workFolder.FullName, @"logs"),
+                ProgressAction = values =>
+                {
+                    checkCancel(information, cancellationToken);
+                    notify(information, 1, null, logText(values));
+                },
+                NotifyAboutCmsTypeDetected = cmsType =>
+                {
+                    result.SourceCmsType = cmsType;
+                    var go = information.CmsTypeDetected?.Invoke(new CmsTypeDetectedInformation(cmsType)) ?? true;
+                    cmsTypeRefused |= !go;
+                    return Task.FromResult(go);
+                },
+            });
+            if (spiderResult.Aborted || cmsTypeRefused)
+            {
+                checkCancel(information, cancellationToken);
+                result.Aborted = true;
+                return result;
+            }
+
+            var downloadFolder = new DirectoryInfo(string.IsNullOrEmpty(spiderResult.BaseFolderPath)
+                ? Path.Combine(workFolder.FullName, @"download")
+                : spiderResult.BaseFolderPath);
+            result.DownloadedToFolderPath = downloadFolder.FullName;
+            if (information.DownloadOnlyNoImport) return result;
+
+            // 2: read the pages.
+            checkCancel(information, cancellationToken);
+            notify(information, 2, "Die Inhalte der Website werden gelesen …");
+            var importerExe = information.HtmlImportModuleDownloader?.Invoke()
+                              ?? throw new InvalidOperationException("Das Modul zum Einlesen von Websites ist nicht verfügbar.");
+            string? json = null;
+            Exception? importerFailure = null;
+            HtmlImporterManager.Process(new HtmlImporterProcessInformation
+            {
+                ExecutableFolderPath = moduleFolder(importerExe),
+                SourceFolderPath = downloadFolder.FullName,
+                LogFolderLocation = Path.Combine(workFolder.FullName, @"logs"),
+                ProgressAction = values => notify(information, 2, null, logText(values)),
+                FinishedImporting = text => json = text,
+                NotifyAboutException = x => importerFailure = x,
+            });
+            if (importerFailure != null) throw new InvalidOperationException($"Die Website ließ sich nicht einlesen: {importerFailure.Message}", importerFailure);
+            var model = JsonConvert.DeserializeObject<ImportedModel>(json ?? string.Empty)
+                        ?? throw new InvalidOperationException("Das Einlesen der Website gab kein Ergebnis.");
+            if (string.IsNullOrEmpty(result.SourceCmsType)) result.SourceCmsType = model.SourceCmsType;
+
+            // 3: the project from the template.
+            checkCancel(information, cancellationToken);
+            var webName = string.IsNullOrWhiteSpace(information.WebNameOverride) ? MakeWebName(sourceUrl) : information.WebNameOverride!.Trim();
+            notify(information, 3, $"Das Webprojekt „{webName}“ wird angelegt …");
+            var created = new WebProjectCreationController(new WebProjectCreateContext
+            {
+                Context = information.Context,
+                BackupEnvironment = information.BackupEnvironment,
+                ProgressAction = i => notify(information, 3, null, i.ProgressText, i.FooterText),
+            }).CreateProject(new WebProjectCreateInformation2
+            {
+                WebName = webName,
+                GlobalFolderEnvironment = information.Context?.GlobalFolderEnvironment,
+                ProjectTemplate = information.ProjectTemplate,
+                IsOnlineChecker = information.IsOnlineChecker,
+                UpgradeWithLinkedDll = information.UpgradeWithLinkedDll,
+                GetOnlineCommandUrl = information.GetOnlineCommandUrl,
+                LoggingInfos = information.LoggingInfos,
+            });
+            result.ProjectFileOrFolderPath = created.ProjectFileOrFolderPath;
+
+            // 4: the pages and texts.
+            notify(information, 4, "Die Seiten werden übernommen …");
+            var context = information.Context ?? new WebProjectContext();
+            using var project = new WebProject(context, ReadOnlyMode.Off);
+            project.Events.CheckOpen.Add((_, e) => e.Success = true, true);
+            project.QuickLoad(created.ProjectFileOrFolderPath);
+            fill(project, model, storeInformation ?? StoreInformation.All, result, information, cancellationToken);
+            project.SettingsDynamic.PersistValue(ImportedFromCmsTypeSettingName, result.SourceCmsType ?? string.Empty);
+            project.SettingsDynamic.Flush();
+
+            if (information.RebuildAfterImport)
+            {
+                notify(information, 4, "Die Website wird erzeugt …");
+                var parameters = new ImportBuildParameterInfo(project);
+                parameters.AutoConfigureForRebuild(null!, ProgressGuiMode.ToStdoutOnly);
+                new RenderEngine(new RenderEngineContext { WebProject = project }).Process(parameters);
+            }
+
+            information.FinishAction?.Invoke(project);
+            project.Close(RuntimeBase.ThreadPooling.WaitFinishedInfo.None, true);
+            notify(information, 4, "Die Website wurde übernommen.", $"{result.ImportedPageCount} Seiten, {result.ImportedArticleCount} Artikel.");
+            return result;
+        }
+        finally
+        {
+            if (information.Cleanup && workFolder.Exists)
+            {
+                try
+                {
+                    workFolder.Delete(true);
+                    result.DownloadedToFolderPath = null;
+                }
+                catch (IOException)
+                {
+                }
+            }
+        }
+    }
+
+    /// <summary>"https://www.example.com/x" -> "example.com".</summary>
+    public static string MakeWebName(Uri sourceUrl)
+    {
+        var host = sourceUrl.Host;
+        return host.StartsWith(@"www.", StringComparison.OrdinalIgnoreCase) && host.Length > 4 ? host.Substring(4) : host;
+    }
+
+    private static void fill(WebProject project, ImportedModel model, StoreInformation storeInformation, WebProjectImportResult result,
+        WebProjectImportInformation information, CancellationToken cancellationToken)
+    {
+        var folder = project.PageManager.RootProjectFolder ?? throw new InvalidOperationException("Die Import-Projektvorlage hat keinen Projektordner.");
+        var startPageID = model.RootPageUniqueImportIDs.FirstOrDefault();
+        var order = Enumerable.Range(0, model.AllPages.Length)
+            .OrderBy(i => model.AllPages[i].UniqueImportID == startPageID ? 0 : 1).ThenBy(i => i).ToList();
+        var existing = project.PageManager.GetPageChildPages(folder).FirstOrDefault();
+        var position = project.PageManager.GetMaxChildPosition(folder);
+        foreach (var index in order)
+        {
+            checkCancel(information, cancellationToken);
+            var imported = model.AllPages[index];
+            var title = index < model.PageTitles.Length && !string.IsNullOrWhiteSpace(model.PageTitles[index])
+                ? model.PageTitles[index].Trim()
+                : Path.GetFileNameWithoutExtension(imported.UniqueImportID);
+
+            WebPage page;
+            if (imported.UniqueImportID == startPageID && existing != null) page = existing;
+            else
+            {
+                page = WebPageManager.FactorNewPage(folder);
+                page.OrderPosition = ++position;
+            }
+
+            page.Name = title;
+            page.Title = title;
+            page.Store(storeInformation);
+            result.ImportedPageCount++;
+            notify(information, 4, null, title);
+
+            foreach (var article in model.AllArticles.Where(a => a.UniqueImportID.StartsWith(imported.UniqueImportID + "#", StringComparison.Ordinal)))
+            {
+                addArticle(project, page, article);
+                result.ImportedArticleCount++;
+            }
+        }
+    }
+
+    private static void addArticle(WebProject project, WebPage page, ImportedArticleModel imported)
+    {
+        var container = new WebContainer(project) { Page = page, AreaName = ImportAreaName };
+        container.Store();
+        var paragraph = new WebParagraph(project) { Container = container };
+        paragraph.Store();
+        var column = new WebParagraphColumn(project) { Paragraph = paragraph };
+        column.Store();
+        var article = new WebArticle(project) { ParagraphColumn = column, Name = imported.Heading, StyleName = ImportArticleStyleName };
+        article.Values[@"title"] = imported.Heading;
+        article.Values[@"text"] = imported.HtmlContent;
+        article.Store();
+    }
+
+    private static string moduleFolder(string exeOrFolder) =>
+        Directory.Exists(exeOrFolder) ? exeOrFolder : Path.GetDirectoryName(Path.GetFullPath(exeOrFolder))!;
+
+    private static string? logText(Dictionary<string, string> values) =>
+        values.TryGetValue(@"logtext", out var text) ? text : null;
+
+    private static void notify(WebProjectImportInformation information, int stage, string? stageText, string? progressText = null, string? footerText = null) =>
+        information.Progress?.Invoke(new ImportNotifyInfo(stage, StageCount, stageText, progressText, footerText));
+
+    private static void checkCancel(WebProjectImportInformation information, CancellationToken cancellationToken)
+    {
+        cancellationToken.ThrowIfCancellationRequested();
+        information.WantCancel?.CheckThrowCancel();
+    }
+
+    private sealed class ImportBuildParameterInfo : BuildParameterInfo
+    {
+        public ImportBuildParameterInfo(WebProject webProject)
+            : base(webProject, new StoreInformation(OutputFlavor.Production), true)
+        {
+        }
+    }
+}

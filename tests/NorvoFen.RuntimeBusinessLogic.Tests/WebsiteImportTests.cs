@@ -1,0 +1,156 @@
+using System.Net;
+using NorvoFen.HtmlImporter.Tests;
+using NorvoFen.RuntimeBusinessLogic.FolderStorages;
+using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Import;
+using ZetaShortPaths;
+
+namespace NorvoFen.RuntimeBusinessLogic.Tests;
+
+/// <summary>
+/// A website served on 127.0.0.1 is imported into a new project through the HTML spider (043) and the HTML
+/// importer (042), net48 programs that are started here under Mono through a small script of their name.
+/// </summary>
+public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, IFolderStorageEnvironment
+{
+    private readonly ProjectFixture _fixture = new();
+    private readonly DirectoryInfo _modules;
+
+    public WebsiteImportTests()
+    {
+        FolderStorageManager = new FolderStorageManager(this);
+        using (var project = _fixture.Open())
+        {
+            var infos = Directory.CreateDirectory(Path.Combine(_fixture.ProjectFolder.FullName, ProjectTemplate.InfosFolderName));
+            File.WriteAllText(Path.Combine(infos.FullName, ProjectTemplate.ConfigurationFileName), "{\"name\":\"Import\",\"version\":\"1.0\",\"isSelectable\":false}");
+        }
+
+        _modules = Directory.CreateDirectory(Path.Combine(_fixture.Root.FullName, "modules"));
+        var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        foreach (var (part, exe) in new[] { ("043_NorvoFenHtmlSpiderTool", "obrizo.exe"), ("042_NorvoFenHtmlImporterTool", "zetahtmlimporter.exe") })
+        {
+            var real = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", part, "bin", output.Parent!.Name, "net48", exe));
+            var script = Path.Combine(_modules.FullName, exe);
+            File.WriteAllText(script, $"#!/bin/sh\nexec mono \"{real}\" \"$@\"\n");
+            File.SetUnixFileMode(script, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        }
+    }
+
+    public void Dispose() => _fixture.Dispose();
+
+    public FolderStorageManager FolderStorageManager { get; }
+
+    public DirectoryInfo? GetAlternativeFolderPath(FolderStorageKind kind) => new(Path.Combine(_fixture.Root.FullName, "global", kind.ToString()));
+
+    public string ExpandCommonUrlParameters(string url) => url;
+
+    private WebProjectImportInformation information(string url, Func<CmsTypeDetectedInformation, bool>? cmsTypeDetected = null) => new()
+    {
+        SourceUrl = url,
+        ProjectTemplate = new ProjectTemplate(_fixture.ProjectFolder),
+        TempPath = Path.Combine(_fixture.Root.FullName, "import"),
+        RebuildAfterImport = true,
+        Cleanup = true,
+        Context = new WebProjectContext { GlobalFolderEnvironment = this },
+        HtmlSpiderModuleDownloader = () => Path.Combine(_modules.FullName, "obrizo.exe"),
+        HtmlImportModuleDownloader = () => Path.Combine(_modules.FullName, "zetahtmlimporter.exe"),
+        CmsTypeDetected = cmsTypeDetected,
+    };
+
+    [Fact]
+    public async Task TheWebsitesPagesAndTextsBecomeANewProjectAndItsWebsite()
+    {
+        using var server = new SiteServer();
+        var stages = new List<int>();
+        var info = information(server.Url + "index.html");
+        info.Progress = i => stages.Add(i.Stage);
+
+        var result = await new WebsiteImportController().ImportAsync(StoreInformation.All, info);
+
+        Assert.Equal("TestCMS 1.0", result.SourceCmsType);
+        Assert.Equal(2, result.ImportedPageCount);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, stages.Distinct());
+        Assert.Equal(Path.Combine(FolderStorageManager.ProjectsFolder.FullName, "127.0.0.1"), result.ProjectFileOrFolderPath!.FullName);
+        Assert.False(Directory.Exists(info.TempPath));
+
+        using var project = new WebProject(new WebProjectContext(), ReadOnlyMode.ReadOnly);
+        project.Load(result.ProjectFileOrFolderPath);
+        Assert.Equal("127.0.0.1", project.SettingsGeneral.WebName);
+        Assert.Equal("TestCMS 1.0", project.SettingsDynamic.RetrieveValue(WebsiteImportController.ImportedFromCmsTypeSettingName, null));
+        // The start page fills the template's start page, the other page follows it.
+        var pages = project.PageManager.GetPageChildPages(project.PageManager.RootProjectFolder!);
+        Assert.Equal(new[] { "Home", "Second" }, pages.Select(p => p.Name));
+        var article = Assert.Single(project.PageManager.GetArticles(pages[1], PageActiveMode.All));
+        Assert.Equal("Second page", article.Values["title"]);
+        Assert.Contains("Back</a>", (string)article.Values["text"]!);
+        var index = File.ReadAllText(Path.Combine(project.SettingsOutput.GetOutputBaseFolder().FullName, "index.html"));
+        Assert.Contains("<h1>Welcome</h1>", index);
+    }
+
+    [Fact]
+    public void DecliningTheDetectedCmsStopsTheImportBeforeAProjectIsMade()
+    {
+        using var server = new SiteServer();
+        string? asked = null;
+        var result = new WebsiteImportController().Import(StoreInformation.All, information(server.Url + "index.html", i =>
+        {
+            asked = i.CmsType;
+            return false;
+        }));
+
+        Assert.Equal("TestCMS 1.0", asked);
+        Assert.True(result.Aborted);
+        Assert.Null(result.ProjectFileOrFolderPath);
+        Assert.False(FolderStorageManager.ProjectsFolder.Exists && FolderStorageManager.ProjectsFolder.EnumerateDirectories().Any());
+    }
+
+    /// <summary>The test site on a free loopback port.</summary>
+    private sealed class SiteServer : IDisposable
+    {
+        private readonly HttpListener _listener = new();
+
+        public SiteServer()
+        {
+            Url = $"http://127.0.0.1:{ZetaIpc.Runtime.Helper.FreePortHelper.GetFreePort()}/";
+            _listener.Prefixes.Add(Url);
+            _listener.Start();
+            Task.Run(serve);
+        }
+
+        public string Url { get; }
+
+        public void Dispose() => _listener.Close();
+
+        private void serve()
+        {
+            while (_listener.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = _listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
+
+                var path = context.Request.Url!.AbsolutePath.TrimStart('/');
+                if (TestSite.Files.TryGetValue(path, out var content))
+                {
+                    context.Response.ContentType = path.EndsWith(".html") ? "text/html; charset=utf-8" : "image/png";
+                    context.Response.OutputStream.Write(content, 0, content.Length);
+                }
+                else
+                {
+                    context.Response.StatusCode = 404;
+                }
+
+                context.Response.Close();
+            }
+        }
+    }
+}
