@@ -20,7 +20,6 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
 using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Articles;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Import;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
@@ -500,8 +499,8 @@ public sealed partial class ProjectReadService
             Refresh: refresh);
 
         WebsiteImportSourceInfo source = new(
-            OriginalUrl: normalizedSourceUrl,
-            StoreUrl: importResult?.DownloadedToFolderPath is null ? null : normalizedSourceUrl,
+            SourceUrl: normalizedSourceUrl,
+            NormalizedSourceUrl: importResult?.DownloadedToFolderPath is null ? null : normalizedSourceUrl,
             IsLocalSource: IsLocalImportSource(normalizedSourceUrl),
             DetectedCmsType: detectedCmsType ?? importResult?.SourceCmsType);
 

@@ -11,4 +11,4 @@ public sealed record ProjectUpgradeExternalProcessInfo(
     [property: JsonPropertyName("path")] string Path,
     [property: JsonPropertyName("arguments")] string Arguments,
     [property: JsonPropertyName("working_directory")] string WorkingDirectory,
-    [property: JsonPropertyName("exit_code")] int ExitCode);
+    [property: JsonPropertyName("exit_code")] int? ExitCode);
