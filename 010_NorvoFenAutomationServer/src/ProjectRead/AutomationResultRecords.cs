@@ -37,7 +37,7 @@ public sealed record ProjectDatabaseMaintenanceResult(
 /// state is reported from before and after the import. Cleanup reuses the shape returned by the
 /// standalone cleanup preparation.
 /// </summary>
-public sealed record BranchContentReApplyResult(
+public sealed partial record BranchContentReApplyResult(
     [property: JsonPropertyName("metadata")] AutomationToolResultMetadata Metadata,
     [property: JsonPropertyName("mutation")] AutomationMutationInfo Mutation,
     [property: JsonPropertyName("backup")] ProjectBackupInfo Backup,

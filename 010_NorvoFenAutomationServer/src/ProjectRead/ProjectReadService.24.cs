@@ -208,12 +208,9 @@ public sealed partial class ProjectReadService
                 var rootFolderIdBefore = project.PageManager.RootProjectFolder?.ID;
                 var assetsBefore = CountBranchAssets(project);
 
-                // Import keeps the loaded source in shared state. MainWebProject is read
-                // immediately after LoadProject so the action receives the package that was just
-                // loaded.
-                Import.LoadProject(sourcePath);
-                var sourceProject = Import.MainWebProject
-                    ?? throw new InvalidOperationException("Branchpaket konnte nicht als WebProject geladen werden.");
+                // The action reads the package from the job's source path itself; it is handed the
+                // project opened here, so that it applies the package to this open project.
+                var sourceProject = project;
 
                 // Keywords are refreshed on the destination before the package is applied.
                 // Failures for individual pages go into warnings and do not stop the re-apply.
