@@ -15,6 +15,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Publishing;
+using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 using DbType = NorvoFen.RuntimeBusinessLogic.Webbing.ProjectStorage.WebDatabaseType;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
