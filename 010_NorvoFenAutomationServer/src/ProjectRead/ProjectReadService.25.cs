@@ -166,7 +166,7 @@ public sealed partial class ProjectReadService
 	{
 		return OpenProject(
 			projectPath,
-			ReadOnlyMode.ReadOnly,
+			ReadOnlyMode.ReadWrite,
 			(
 				project,
 				resolvedProjectPath

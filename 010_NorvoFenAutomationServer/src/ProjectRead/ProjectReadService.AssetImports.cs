@@ -16,7 +16,7 @@ public sealed partial class ProjectReadService
 {
   public AssetMutationResult ImportImageAsset(string projectPath, string sourceFilePath, int? categoryId = null, string? categoryName = null, string? name = null, string? suggestedFileName = null, int? maxWidth = null, int? maxHeight = null)
   {
-    return OpenProject(projectPath, ReadOnlyMode.ReadOnly, (project, resolvedProjectPath) =>
+    return OpenProject(projectPath, ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
       {
         // One store-information instance is used both for creating the category and for storing
         // the asset.
@@ -77,7 +77,7 @@ public sealed partial class ProjectReadService
 
   public AssetMutationResult ImportFileAsset(string projectPath, string sourceFilePath, int? categoryId = null, string? categoryPath = null, string? name = null, string? visualOutputFileName = null)
   {
-    return OpenProject(projectPath, ReadOnlyMode.ReadOnly, (project, resolvedProjectPath) =>
+    return OpenProject(projectPath, ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
       {
         var sourceFile = ResolveExistingFile(sourceFilePath, nameof(sourceFilePath));
         // The category is resolved before the import because the import controller takes the

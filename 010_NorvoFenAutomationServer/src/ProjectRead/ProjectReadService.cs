@@ -81,11 +81,10 @@ public sealed partial class ProjectReadService
       bool alwaysBuild = false,
       int? paragraphColumnId = null)
    {
-      // ReadOnlyMode.ReadOnly is passed although the article is stored; the writes go through
-      // Store with the shared StoreInformation rather than through the opened project mode.
+      // The article is stored, so the project is opened writable.
       return OpenProject(
          projectPath,
-         ReadOnlyMode.ReadOnly,
+         ReadOnlyMode.ReadWrite,
          (project, resolvedProjectPath) =>
          {
             var page = GetNormalPage(project, pageId, nameof(pageId));
@@ -216,7 +215,7 @@ public sealed partial class ProjectReadService
    {
       return OpenProject(
          projectPath,
-         ReadOnlyMode.ReadOnly,
+         ReadOnlyMode.ReadWrite,
          (project, resolvedProjectPath) =>
          {
             WebArticle article = GetArticle(project, articleId, nameof(articleId));
@@ -288,7 +287,7 @@ public sealed partial class ProjectReadService
    {
       return OpenProject(
          projectPath,
-         ReadOnlyMode.ReadOnly,
+         ReadOnlyMode.ReadWrite,
          (project, resolvedProjectPath) =>
          {
             // Checked before the project is touched, so a negative position fails without loading
