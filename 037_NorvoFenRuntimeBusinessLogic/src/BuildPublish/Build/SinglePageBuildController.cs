@@ -45,6 +45,7 @@ public sealed class SinglePageBuildController
         {
             PageID = _pageID,
             WantProcessCopyJobs = true,
+            WantProcessNonCopyJobs = true,
             WantAllTemplateJobs = wantAllTemplateJobs,
             OriginalTypes = _originalTypes,
         };
