@@ -134,7 +134,7 @@ public sealed partial class ProjectReadService
     /// not matched.
     /// </summary>
     private static readonly Regex HtmlReferenceRegex = new(
-        @"(?<attribute>src|href)\s*=\s*(['""])(?<url>.*?)\2",
+        @"(?<attribute>src|href)\s*=\s*(['""])(?<url>.*?)\1",
         RegexOptions.IgnoreCase | RegexOptions.Singleline | RegexOptions.CultureInvariant);
 
     private static readonly Regex HtmlTitleRegex = new(
