@@ -100,10 +100,15 @@ public sealed class PublishFileOperationManager : IDisposable
         manager.DeleteAll();
     }
 
-    /// <summary>Puts the jobs into the publish queue (stored rows) while the project may be written.</summary>
+    /// <summary>
+    /// Makes the jobs the publish queue (stored rows) while the project may be written; they replace the jobs
+    /// left by an earlier publish, as the new lists hold every file not sent yet.
+    /// </summary>
     public static void Enqueue(WebProject webProject, IEnumerable<PublishFileOperationJobInfo> jobs)
     {
         if (webProject.ReadOnlyMode != ReadOnlyMode.Off) return;
+        webProject.DataQuerier?.ExecuteNonQuery($"DELETE FROM [{PublishFileOperationJobInfo.RealTableName}]",
+            new NorvoFen.Data.Caching.DataCacheInformation(PublishFileOperationJobInfo.RealTableName));
         foreach (var job in jobs)
         {
             job.Date = DateTime.Now;
