@@ -45,6 +45,14 @@ public sealed class Cancelable
     }
 
     /// <summary>
+    /// Says cancel while <paramref name="wantCancel"/> is true.
+    /// </summary>
+    public Cancelable(Func<bool> wantCancel)
+        : this(_ => wantCancel() ? CancelMode.Cancel : CancelMode.Continue)
+    {
+    }
+
+    /// <summary>
     /// Says cancel once the token is canceled.
     /// </summary>
     public Cancelable(CancellationToken cancellationToken)
