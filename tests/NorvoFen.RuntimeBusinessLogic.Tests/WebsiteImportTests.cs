@@ -85,7 +85,10 @@ public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, 
         Assert.Equal(new[] { "Home", "Second" }, pages.Select(p => p.Name));
         var article = Assert.Single(project.PageManager.GetArticles(pages[1], PageActiveMode.All));
         Assert.Equal("Second page", article.Values["title"]);
-        Assert.Contains("Back</a>", (string)article.Values["text"]!);
+        Assert.Contains("<a href=\"index.html\">Back</a>", (string)article.Values["text"]!);
+        // The link of the start page to the second page leads to its new file.
+        var home = Assert.Single(project.PageManager.GetArticles(pages[0], PageActiveMode.All));
+        Assert.Contains("href=\"second.html#more\"", (string)home.Values["text"]!);
         var index = File.ReadAllText(Path.Combine(project.SettingsOutput.GetOutputBaseFolder().FullName, "index.html"));
         Assert.Contains("<h1>Welcome</h1>", index);
     }

@@ -23,7 +23,7 @@ namespace NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
 /// (zetahtmlimporter.exe, through 008's client) reads its pages, texts and menu; a new project is made from
 /// the import project template (named after the website); each imported page becomes a page of the project's
 /// first project folder (the start page fills the template's first page) with its text as a "text" article
-/// in the area "content" (fields title, text). The CMS the source was made with is kept in the dynamic setting
+/// in the area "content" (fields title, text), its links to the other imported pages pointed at their files. The CMS the source was made with is kept in the dynamic setting
 /// "ImportedFromCmsType". With <see cref="WebProjectImportInformation.RebuildAfterImport"/> the website is built.
 /// </summary>
 public sealed class WebsiteImportController
@@ -147,7 +147,7 @@ public sealed class WebsiteImportController
             using var project = new WebProject(context, ReadOnlyMode.Off);
             project.Events.CheckOpen.Add((_, e) => e.Success = true, true);
             project.QuickLoad(created.ProjectFileOrFolderPath);
-            fill(project, model, storeInformation ?? StoreInformation.All, result, information, cancellationToken);
+            fill(project, model, downloadFolder, storeInformation ?? StoreInformation.All, result, information, cancellationToken);
             project.SettingsDynamic.PersistValue(ImportedFromCmsTypeSettingName, result.SourceCmsType ?? string.Empty);
             project.SettingsDynamic.Flush();
 
@@ -187,9 +187,11 @@ public sealed class WebsiteImportController
         return host.StartsWith(@"www.", StringComparison.OrdinalIgnoreCase) && host.Length > 4 ? host.Substring(4) : host;
     }
 
-    private static void fill(WebProject project, ImportedModel model, StoreInformation storeInformation, WebProjectImportResult result,
-        WebProjectImportInformation information, CancellationToken cancellationToken)
+    private static void fill(WebProject project, ImportedModel model, DirectoryInfo downloadFolder, StoreInformation storeInformation,
+        WebProjectImportResult result, WebProjectImportInformation information, CancellationToken cancellationToken)
     {
+        var pages = new Dictionary<string, WebPage>(StringComparer.OrdinalIgnoreCase);
+        var articles = new List<(WebArticle Article, string SourcePage, WebPage Page)>();
         var folder = project.PageManager.RootProjectFolder ?? throw new InvalidOperationException("Die Import-Projektvorlage hat keinen Projektordner.");
         var startPageID = model.RootPageUniqueImportIDs.FirstOrDefault();
         var order = Enumerable.Range(0, model.AllPages.Length)
@@ -215,18 +217,61 @@ public sealed class WebsiteImportController
             page.Name = title;
             page.Title = title;
             page.Store(storeInformation);
+            pages[Path.GetFullPath(imported.UniqueImportID)] = page;
             result.ImportedPageCount++;
             notify(information, 4, null, title);
 
             foreach (var article in model.AllArticles.Where(a => a.UniqueImportID.StartsWith(imported.UniqueImportID + "#", StringComparison.Ordinal)))
             {
-                addArticle(project, page, article);
+                articles.Add((addArticle(project, page, article), imported.UniqueImportID, page));
                 result.ImportedArticleCount++;
             }
         }
+
+        // The links between the imported pages lead to the pages' files in the new website.
+        var map = new SiteOutputMap(project);
+        foreach (var (article, sourcePage, page) in articles)
+        {
+            var from = map.GetRelativeOutputFilePath(page);
+            var text = article.Values[@"text"] as string;
+            if (from == null || string.IsNullOrEmpty(text)) continue;
+            var changed = HrefRegex.Replace(text, m =>
+            {
+                var target = resolvePage(m.Groups[@"url"].Value, sourcePage, downloadFolder, pages, out var fragment);
+                var to = target == null ? null : map.GetRelativeOutputFilePath(target);
+                return to == null ? m.Value : m.Groups[@"before"].Value + SiteOutputMap.MakeRelativeUrl(from, to) + fragment + m.Groups[@"after"].Value;
+            });
+            if (changed == text) continue;
+            article.Values[@"text"] = changed;
+            article.Store();
+        }
     }
 
-    private static void addArticle(WebProject project, WebPage page, ImportedArticleModel imported)
+    private static readonly System.Text.RegularExpressions.Regex HrefRegex = new(
+        @"(?<before>\bhref\s*=\s*"")(?<url>[^""]*)(?<after>"")", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+    /// <summary>The imported page a link of the source page leads to (relative, or from the website's root); null for any other address.</summary>
+    private static WebPage? resolvePage(string url, string sourcePage, DirectoryInfo downloadFolder, Dictionary<string, WebPage> pages, out string fragment)
+    {
+        fragment = string.Empty;
+        var hash = url.IndexOf('#');
+        if (hash >= 0)
+        {
+            fragment = url.Substring(hash);
+            url = url.Substring(0, hash);
+        }
+
+        if (url.Length == 0 || url.Contains(':') || url.StartsWith(@"//", StringComparison.Ordinal)) return null;
+        var query = url.IndexOf('?');
+        if (query >= 0) url = url.Substring(0, query);
+        var relative = Uri.UnescapeDataString(url).Replace('/', Path.DirectorySeparatorChar);
+        var path = url.StartsWith(@"/", StringComparison.Ordinal)
+            ? Path.Combine(downloadFolder.FullName, relative.TrimStart(Path.DirectorySeparatorChar))
+            : Path.Combine(Path.GetDirectoryName(sourcePage) ?? downloadFolder.FullName, relative);
+        return pages.TryGetValue(Path.GetFullPath(path), out var page) ? page : null;
+    }
+
+    private static WebArticle addArticle(WebProject project, WebPage page, ImportedArticleModel imported)
     {
         var container = new WebContainer(project) { Page = page, AreaName = ImportAreaName };
         container.Store();
@@ -238,6 +283,7 @@ public sealed class WebsiteImportController
         article.Values[@"title"] = imported.Heading;
         article.Values[@"text"] = imported.HtmlContent;
         article.Store();
+        return article;
     }
 
     private static string moduleFolder(string exeOrFolder) =>
