@@ -8,6 +8,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Webbing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany;
 using static NorvoFen.AutomationServer.Mcp.AutomationServerDiscovery;
 
 namespace NorvoFen.AutomationServer.ProjectRead;

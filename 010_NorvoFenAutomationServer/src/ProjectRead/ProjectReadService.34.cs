@@ -6,7 +6,9 @@ using Zeta.VoyagerLibrary.Core.Common.IO;
 
 using NorvoFen.BackendRuntime;
 using NorvoFen.AutomationServer.Mcp;
+#if AUTOMATION_SERVER_HEADSTART_ZIP
 using NorvoFen.RuntimeBusinessLogic.Helper;
+#endif
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
@@ -281,6 +283,10 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
         {
             throw new ArgumentException("Ein Quelldateipfad für den Headstart-Shop-Artikelimport muss angegeben werden.", nameof(sourceFilePath));
         }
+        // The import runs over the shop's XLSX head-start import (ShopHeadstartArticlesImportScope),
+        // the form the tool describes; the ZIP/XML form below stands on a shop data layer that is not
+        // part of this build.
+#if AUTOMATION_SERVER_HEADSTART_ZIP
         return OpenProject(projectPath, ReadOnlyMode.ReadOnlyIndexWrite, (project, resolvedProjectPath) =>
         {
             var context = EnsureReadableShop(project);
@@ -450,6 +456,10 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
                 failedCount: failedCount,
                 results: results.ToArray());
         });
+#else
+        var scope = new ShopHeadstartArticlesImportScope { sourceFilePath = sourceFilePath, destinationCategoryId = destinationCategoryId };
+        return OpenProject(projectPath, ReadOnlyMode.ReadOnlyIndexWrite, scope.ImportHeadstartArticles);
+#endif
     }
 
 /// <summary>

@@ -119,7 +119,7 @@ public sealed partial class ProjectReadService
     {
         // Only the custom source needs an explicit URL; for other sources customBaseUrl is not
         // checked here and is passed through as given.
-        if (fetchSource == ShopBackendWebApiCallerFetchSource.custom && string.IsNullOrWhiteSpace(customBaseUrl))
+        if (fetchSource == ShopBackendWebApiCallerFetchSource.CustomUrl && string.IsNullOrWhiteSpace(customBaseUrl))
         {
             throw new ArgumentException("customBaseUrl muss angegeben werden, wenn fetchSource=custom ist.", nameof(customBaseUrl));
         }
