@@ -132,6 +132,24 @@ public sealed class PublishQueueAndPreviewTests : IDisposable, IPreviewOutputWeb
     }
 
     [Fact]
+    public void TheInternalAddressesOfATextLeadToThePagesAndArticlesInTheOutput()
+    {
+        var home = _project.PageManager.GetPageChildPages(_project.PageManager.RootProjectFolder!)[0];
+        var target = _project.PageManager.GetArticles(_about, PageActiveMode.All)[0];
+        var article = PageContentTests.AddArticle(_project, PageContentTests.AddColumn(_project, home), "Links");
+        article.Values["text"] = $"<a href=\"oid://page/{_about.ObjectID}\">Über uns</a> <a href=\"oid://article/{target.ObjectID}\">Geschichte</a> <img src=\"oid://image/weg\">";
+        article.Store();
+
+        build();
+
+        var index = File.ReadAllText(Path.Combine(_project.SettingsOutput.GetOutputBaseFolder().FullName, "index.html"));
+        Assert.Contains("<a href=\"ueber-uns.html\">Über uns</a>", index);
+        Assert.Contains($"<a href=\"ueber-uns.html#article-{target.ObjectID}\">Geschichte</a>", index);
+        // An image that is gone keeps its address.
+        Assert.Contains("<img src=\"oid://image/weg\">", index);
+    }
+
+    [Fact]
     public void ForcingTheTemplateAssetsByCleanRemovesTheCopiesAndTheNextBuildCopiesThemAgain()
     {
         build();

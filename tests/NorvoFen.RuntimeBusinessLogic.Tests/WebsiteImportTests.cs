@@ -89,8 +89,14 @@ public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, 
         // The link of the start page to the second page leads to its new file.
         var home = Assert.Single(project.PageManager.GetArticles(pages[0], PageActiveMode.All));
         Assert.Contains("href=\"second.html#more\"", (string)home.Values["text"]!);
+        // The picture both pages show is one image asset, named by its internal address; the website shows its copy.
+        Assert.Equal(1, result.ImportedImageCount);
+        var logo = Assert.Single(project.AssetManager.GetAllImageAssets());
+        Assert.Contains($"src=\"oid://image/{logo.ObjectID}\"", (string)home.Values["text"]!);
         var index = File.ReadAllText(Path.Combine(project.SettingsOutput.GetOutputBaseFolder().FullName, "index.html"));
         Assert.Contains("<h1>Welcome</h1>", index);
+        Assert.Contains($"src=\"media/images/{logo.GetVisualOutputFileName()}\"", index);
+        Assert.True(File.Exists(Path.Combine(project.SettingsOutput.GetOutputBaseFolder().FullName, "media", "images", logo.GetVisualOutputFileName()!)));
     }
 
     [Fact]

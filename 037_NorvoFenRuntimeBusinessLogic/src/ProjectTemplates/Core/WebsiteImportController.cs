@@ -5,6 +5,8 @@ using NorvoFen.HtmlSpider.ClientLibrary;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
@@ -23,7 +25,8 @@ namespace NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
 /// (zetahtmlimporter.exe, through 008's client) reads its pages, texts and menu; a new project is made from
 /// the import project template (named after the website); each imported page becomes a page of the project's
 /// first project folder (the start page fills the template's first page) with its text as a "text" article
-/// in the area "content" (fields title, text), its links to the other imported pages pointed at their files. The CMS the source was made with is kept in the dynamic setting
+/// in the area "content" (fields title, text), its links to the other imported pages pointed at their files and its
+/// downloaded pictures imported as image assets (named by their internal address). The CMS the source was made with is kept in the dynamic setting
 /// "ImportedFromCmsType". With <see cref="WebProjectImportInformation.RebuildAfterImport"/> the website is built.
 /// </summary>
 public sealed class WebsiteImportController
@@ -191,6 +194,7 @@ public sealed class WebsiteImportController
         WebProjectImportResult result, WebProjectImportInformation information, CancellationToken cancellationToken)
     {
         var pages = new Dictionary<string, WebPage>(StringComparer.OrdinalIgnoreCase);
+        var images = new Dictionary<string, WebImageAsset?>(StringComparer.OrdinalIgnoreCase);
         var articles = new List<(WebArticle Article, string SourcePage, WebPage Page)>();
         var folder = project.PageManager.RootProjectFolder ?? throw new InvalidOperationException("Die Import-Projektvorlage hat keinen Projektordner.");
         var startPageID = model.RootPageUniqueImportIDs.FirstOrDefault();
@@ -223,7 +227,7 @@ public sealed class WebsiteImportController
 
             foreach (var article in model.AllArticles.Where(a => a.UniqueImportID.StartsWith(imported.UniqueImportID + "#", StringComparison.Ordinal)))
             {
-                articles.Add((addArticle(project, page, article), imported.UniqueImportID, page));
+                articles.Add((addArticle(project, page, article, imported.UniqueImportID, images, storeInformation, result), imported.UniqueImportID, page));
                 result.ImportedArticleCount++;
             }
         }
@@ -271,7 +275,8 @@ public sealed class WebsiteImportController
         return pages.TryGetValue(Path.GetFullPath(path), out var page) ? page : null;
     }
 
-    private static WebArticle addArticle(WebProject project, WebPage page, ImportedArticleModel imported)
+    private static WebArticle addArticle(WebProject project, WebPage page, ImportedArticleModel imported, string sourcePage,
+        Dictionary<string, WebImageAsset?> images, StoreInformation storeInformation, WebProjectImportResult result)
     {
         var container = new WebContainer(project) { Page = page, AreaName = ImportAreaName };
         container.Store();
@@ -281,9 +286,52 @@ public sealed class WebsiteImportController
         column.Store();
         var article = new WebArticle(project) { ParagraphColumn = column, Name = imported.Heading, StyleName = ImportArticleStyleName };
         article.Values[@"title"] = imported.Heading;
-        article.Values[@"text"] = imported.HtmlContent;
+        article.Values[@"text"] = importImages(project, imported, sourcePage, images, storeInformation, result);
         article.Store();
         return article;
+    }
+
+    private static readonly System.Text.RegularExpressions.Regex SrcRegex = new(
+        @"(?<before>\bsrc\s*=\s*"")(?<url>[^""]*)(?<after>"")", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+    private static readonly string[] ImageExtensions = { @".png", @".jpg", @".jpeg", @".gif", @".bmp", @".webp" };
+
+    /// <summary>
+    /// The downloaded pictures of the text become image assets (each once); the text names them by their internal
+    /// address (<c>oid://image/&lt;ObjectID&gt;</c>), which the build turns into the picture's copy in the output.
+    /// </summary>
+    private static string importImages(WebProject project, ImportedArticleModel imported, string sourcePage,
+        Dictionary<string, WebImageAsset?> images, StoreInformation storeInformation, WebProjectImportResult result)
+    {
+        var resources = new HashSet<string>(imported.LinkedResourceUniqueImportIDs.Select(Path.GetFullPath), StringComparer.OrdinalIgnoreCase);
+        return SrcRegex.Replace(imported.HtmlContent ?? string.Empty, m =>
+        {
+            var url = m.Groups[@"url"].Value.Trim();
+            if (url.Length == 0 || url.Contains(':') || url.StartsWith(@"//", StringComparison.Ordinal)) return m.Value;
+            var query = url.IndexOfAny(new[] { '?', '#' });
+            var relative = Uri.UnescapeDataString(query >= 0 ? url.Substring(0, query) : url).Replace('/', Path.DirectorySeparatorChar);
+            var path = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourcePage) ?? string.Empty, relative.TrimStart(Path.DirectorySeparatorChar)));
+            if (!resources.Contains(path) || !ImageExtensions.Contains(Path.GetExtension(path).ToLowerInvariant()) || !File.Exists(path)) return m.Value;
+
+            if (!images.TryGetValue(path, out var image))
+            {
+                image = new WebImageAsset(project) { Name = Path.GetFileNameWithoutExtension(path), CategoryID = project.AssetManager.GetRootAssetCategories(AssetType.Image).FirstOrDefault()?.ID ?? 0 };
+                try
+                {
+                    WebImageAssetImportController.SafeImport(storeInformation, image, path, Path.GetFileName(path), null);
+                    result.ImportedImageCount++;
+                }
+                catch (InvalidOperationException)
+                {
+                    // Not a picture that can be read: the text keeps its address.
+                    image = null;
+                }
+
+                images[path] = image;
+            }
+
+            return image?.ObjectID is { Length: > 0 } objectID ? m.Groups[@"before"].Value + @"oid://image/" + objectID + m.Groups[@"after"].Value : m.Value;
+        });
     }
 
     private static string moduleFolder(string exeOrFolder) =>

@@ -19,7 +19,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 /// through the item template of its article style (<c>{{field:&lt;name&gt;}}</c>). Files the page needs
 /// (the images its articles name, the logo) are collected in <see cref="FilesToCopy"/>.
 /// </summary>
-public sealed class PageHtmlRenderer
+public sealed partial class PageHtmlRenderer
 {
     /// <summary>Where the layout's files (css/, images/ ...) lie in the output.</summary>
     public const string LayoutOutputFolderName = @"layout";
@@ -141,7 +141,7 @@ public sealed class PageHtmlRenderer
             }
         }
 
-        return value;
+        return resolveObjectIdUrls(value, pagePath);
     }
 
     private string renderNavigation(WebPage current, string pagePath)

@@ -18,6 +18,8 @@ public sealed class WebProjectImportResult
 
     public int ImportedArticleCount { get; set; }
 
+    public int ImportedImageCount { get; set; }
+
     /// <summary>True when the import stopped before a project was made.</summary>
     public bool Aborted { get; set; }
 }
