@@ -93,6 +93,7 @@ public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, 
         Assert.Equal(1, result.ImportedImageCount);
         var logo = Assert.Single(project.AssetManager.GetAllImageAssets());
         Assert.Contains($"src=\"oid://image/{logo.ObjectID}\"", (string)home.Values["text"]!);
+        Assert.Equal(2, NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images.Usages.ImageAssetUsageDeterminationController.GetUsages(new[] { logo }, true).Length);
         var index = File.ReadAllText(Path.Combine(project.SettingsOutput.GetOutputBaseFolder().FullName, "index.html"));
         Assert.Contains("<h1>Welcome</h1>", index);
         Assert.Contains($"src=\"media/images/{logo.GetVisualOutputFileName()}\"", index);

@@ -44,7 +44,9 @@ internal static class AssetUsageScanner
             cancelable?.CheckThrowCancel(asset);
             progress?.Invoke(asset);
             var objectID = asset.ObjectID;
-            var paths = addresses(asset).Where(a => !string.IsNullOrWhiteSpace(a)).ToArray();
+            // The asset's output addresses, and its internal address as the editors store it in a text.
+            var paths = addresses(asset).Append(string.IsNullOrWhiteSpace(objectID) ? null : $"oid://{(asset.Type == AssetType.Image ? "image" : "file")}/{objectID}")
+                .Where(a => !string.IsNullOrWhiteSpace(a)).Select(a => a!).ToArray();
 
             bool isUsedBy(string? text, bool mayBeObjectID)
             {
