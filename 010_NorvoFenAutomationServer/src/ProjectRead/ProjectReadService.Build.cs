@@ -148,6 +148,7 @@ public sealed partial class ProjectReadService
         var started = DateTime.UtcNow;
         var stopwatch = System.Diagnostics.Stopwatch.StartNew();
         var configuredPageCount = 0;
+        RenderEngineResult? renderResult = null;
         Exception? buildException = null;
         try
         {
@@ -155,7 +156,7 @@ public sealed partial class ProjectReadService
             if (pageId is > 0)
             {
                 configuredPageCount = 1;
-                await new SinglePageBuildController(renderContext, pageId.Value, flavor, buildMode == AutomationBuildMode.All, null, Array.Empty<FileOperationOriginalType>())
+                renderResult = await new SinglePageBuildController(renderContext, pageId.Value, flavor, buildMode == AutomationBuildMode.All, null, Array.Empty<FileOperationOriginalType>())
                     .RunAsync(CreateCancelable(cancellationToken), false, cancellationToken).ConfigureAwait(false);
             }
             else
@@ -166,7 +167,7 @@ public sealed partial class ProjectReadService
                 else
                     parameterInfo.AutoConfigureForBuild(environment, ProgressGuiMode.ShowProgress);
                 configuredPageCount = parameterInfo.ForcedPageIDs.Count;
-                await new RenderEngine(renderContext).ProcessAsync(parameterInfo, cancellationToken).ConfigureAwait(false);
+                renderResult = await new RenderEngine(renderContext).ProcessAsync(parameterInfo, cancellationToken).ConfigureAwait(false);
             }
         }
         catch (OperationCanceledException)
@@ -198,7 +199,7 @@ public sealed partial class ProjectReadService
             previewFolder.FullName,
             configuredPageCount,
             buildLog.ProcessedPageCount,
-            0,
+            renderResult?.CopiedFiles.Count ?? 0,
             buildLog.WarningCount,
             buildLog.ErrorCount,
             CountFilesOrNull(outputFolder),
