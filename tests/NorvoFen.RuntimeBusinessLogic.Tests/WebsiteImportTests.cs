@@ -1,68 +1,166 @@
-using System.Drawing;
-using System.Drawing.Imaging;
-using NorvoFen.HtmlImporter.MainConsole.Shared;
+using System.Net;
+using NorvoFen.HtmlImporter.Tests;
+using NorvoFen.RuntimeBusinessLogic.FolderStorages;
+using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Import;
+using ZetaShortPaths;
 
 namespace NorvoFen.RuntimeBusinessLogic.Tests;
 
-public sealed class WebsiteImportTests : IDisposable
+/// <summary>
+/// A website served on 127.0.0.1 is imported into a new project through the HTML spider (043) and the HTML
+/// importer (042), net48 programs that are started here under Mono through a small script of their name.
+/// </summary>
+public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, IFolderStorageEnvironment
 {
     private readonly ProjectFixture _fixture = new();
-    private readonly WebProject _project;
+    private readonly DirectoryInfo _modules;
 
     public WebsiteImportTests()
     {
-        _project = _fixture.Open();
+        FolderStorageManager = new FolderStorageManager(this);
+        using (var project = _fixture.Open())
+        {
+            var infos = Directory.CreateDirectory(Path.Combine(_fixture.ProjectFolder.FullName, ProjectTemplate.InfosFolderName));
+            File.WriteAllText(Path.Combine(infos.FullName, ProjectTemplate.ConfigurationFileName), "{\"name\":\"Import\",\"version\":\"1.0\",\"isSelectable\":false}");
+        }
+
+        _modules = Directory.CreateDirectory(Path.Combine(_fixture.Root.FullName, "modules"));
+        var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        foreach (var (part, exe) in new[] { ("043_NorvoFenHtmlSpiderTool", "obrizo.exe"), ("042_NorvoFenHtmlImporterTool", "zetahtmlimporter.exe") })
+        {
+            var real = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", part, "bin", output.Parent!.Name, "net48", exe));
+            var script = Path.Combine(_modules.FullName, exe);
+            File.WriteAllText(script, $"#!/bin/sh\nexec mono \"{real}\" \"$@\"\n");
+            File.SetUnixFileMode(script, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        }
     }
 
-    public void Dispose()
+    public void Dispose() => _fixture.Dispose();
+
+    public FolderStorageManager FolderStorageManager { get; }
+
+    public DirectoryInfo? GetAlternativeFolderPath(FolderStorageKind kind) => new(Path.Combine(_fixture.Root.FullName, "global", kind.ToString()));
+
+    public string ExpandCommonUrlParameters(string url) => url;
+
+    private WebProjectImportInformation information(string url, Func<CmsTypeDetectedInformation, bool>? cmsTypeDetected = null) => new()
     {
-        _project.Dispose();
-        _fixture.Dispose();
+        SourceUrl = url,
+        ProjectTemplate = new ProjectTemplate(_fixture.ProjectFolder),
+        TempPath = Path.Combine(_fixture.Root.FullName, "import"),
+        RebuildAfterImport = true,
+        Cleanup = true,
+        Context = new WebProjectContext { GlobalFolderEnvironment = this },
+        HtmlSpiderModuleDownloader = () => Path.Combine(_modules.FullName, "obrizo.exe"),
+        HtmlImportModuleDownloader = () => Path.Combine(_modules.FullName, "zetahtmlimporter.exe"),
+        CmsTypeDetected = cmsTypeDetected,
+    };
+
+    [Fact]
+    public async Task TheWebsitesPagesAndTextsBecomeANewProjectAndItsWebsite()
+    {
+        using var server = new SiteServer();
+        var stages = new List<int>();
+        var info = information(server.Url + "index.html");
+        info.Progress = i => stages.Add(i.Stage);
+
+        var result = await new WebsiteImportController().ImportAsync(StoreInformation.All, info);
+
+        Assert.Equal("TestCMS 1.0", result.SourceCmsType);
+        Assert.Equal(2, result.ImportedPageCount);
+        Assert.Equal(new[] { 1, 2, 3, 4 }, stages.Distinct());
+        Assert.Equal(Path.Combine(FolderStorageManager.ProjectsFolder.FullName, "127.0.0.1"), result.ProjectFileOrFolderPath!.FullName);
+        Assert.False(Directory.Exists(info.TempPath));
+
+        using var project = new WebProject(new WebProjectContext(), ReadOnlyMode.ReadOnly);
+        project.Load(result.ProjectFileOrFolderPath);
+        Assert.Equal("127.0.0.1", project.SettingsGeneral.WebName);
+        Assert.Equal("TestCMS 1.0", project.SettingsDynamic.RetrieveValue(WebsiteImportController.ImportedFromCmsTypeSettingName, null));
+        // The start page fills the template's start page, the other page follows it.
+        var pages = project.PageManager.GetPageChildPages(project.PageManager.RootProjectFolder!);
+        Assert.Equal(new[] { "Home", "Second" }, pages.Select(p => p.Name));
+        var article = Assert.Single(project.PageManager.GetArticles(pages[1], PageActiveMode.All));
+        Assert.Equal("Second page", article.Values["title"]);
+        Assert.Contains("<a href=\"index.html\">Back</a>", (string)article.Values["text"]!);
+        // The link of the start page to the second page leads to its new file.
+        var home = Assert.Single(project.PageManager.GetArticles(pages[0], PageActiveMode.All));
+        Assert.Contains("href=\"second.html#more\"", (string)home.Values["text"]!);
+        // The picture both pages show is one image asset, named by its internal address; the website shows its copy.
+        Assert.Equal(1, result.ImportedImageCount);
+        var logo = Assert.Single(project.AssetManager.GetAllImageAssets());
+        Assert.Contains($"src=\"oid://image/{logo.ObjectID}\"", (string)home.Values["text"]!);
+        Assert.Equal(2, NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images.Usages.ImageAssetUsageDeterminationController.GetUsages(new[] { logo }, true).Length);
+        var index = File.ReadAllText(Path.Combine(project.SettingsOutput.GetOutputBaseFolder().FullName, "index.html"));
+        Assert.Contains("<h1>Welcome</h1>", index);
+        Assert.Contains($"src=\"media/images/{logo.GetVisualOutputFileName()}\"", index);
+        Assert.True(File.Exists(Path.Combine(project.SettingsOutput.GetOutputBaseFolder().FullName, "media", "images", logo.GetVisualOutputFileName()!)));
     }
 
     [Fact]
-    public void AReadWebsiteBecomesPagesInItsMenuTreeWithLinksToTheNewPagesAndItsImagesAsAssets()
+    public void DecliningTheDetectedCmsStopsTheImportBeforeAProjectIsMade()
     {
-        // What the importer reads from a downloaded site: the start page, a page in the menu below it, one outside the menu.
-        var site = Directory.CreateDirectory(Path.Combine(_fixture.Root.FullName, "site")).FullName;
-        string file(string name) => Path.Combine(site, name);
-        using (var bitmap = new Bitmap(10, 10)) bitmap.Save(file("logo.png"), ImageFormat.Png);
-        var model = new ImportedModel
+        using var server = new SiteServer();
+        string? asked = null;
+        var result = new WebsiteImportController().Import(StoreInformation.All, information(server.Url + "index.html", i =>
         {
-            RootPageUniqueImportIDs = new[] { file("index.html") },
-            AllPages = new[] { file("index.html"), file("team.html"), file("impressum.html") }.Select(p => new ImportedPageModel { UniqueImportID = p }).ToArray(),
-            PageTitles = new[] { "Willkommen", "Team", "Impressum" },
-            AllArticles = new[]
+            asked = i.CmsType;
+            return false;
+        }));
+
+        Assert.Equal("TestCMS 1.0", asked);
+        Assert.True(result.Aborted);
+        Assert.Null(result.ProjectFileOrFolderPath);
+        Assert.False(FolderStorageManager.ProjectsFolder.Exists && FolderStorageManager.ProjectsFolder.EnumerateDirectories().Any());
+    }
+
+    /// <summary>The test site on a free loopback port.</summary>
+    private sealed class SiteServer : IDisposable
+    {
+        private readonly HttpListener _listener = new();
+
+        public SiteServer()
+        {
+            Url = $"http://127.0.0.1:{ZetaIpc.Runtime.Helper.FreePortHelper.GetFreePort()}/";
+            _listener.Prefixes.Add(Url);
+            _listener.Start();
+            Task.Run(serve);
+        }
+
+        public string Url { get; }
+
+        public void Dispose() => _listener.Close();
+
+        private void serve()
+        {
+            while (_listener.IsListening)
             {
-                new ImportedArticleModel { UniqueImportID = file("index.html") + "#article", Heading = "Hallo", HtmlContent = "<h1>Hallo</h1><p><a href=\"team.html\">Team</a><img src=\"logo.png\"></p>" },
-                new ImportedArticleModel { UniqueImportID = file("team.html") + "#article", Heading = "Wir", HtmlContent = "<p>Wir sind <a href=\"index.html#oben\">hier</a>.</p>" },
-                new ImportedArticleModel { UniqueImportID = file("impressum.html") + "#article", Heading = "Impressum", HtmlContent = "<p>Adresse</p>" },
-            },
-            RootMenuItemUniqueImportIDs = new[] { "menu1" },
-            AllMenuItems = new[]
-            {
-                new ImportedMenuModel { UniqueImportID = "menu1", OriginalUrl = "index.html", BaseUrlWithFolder = new Uri(site + "/").AbsoluteUri, ChildItemUniqueImportIDs = new[] { "menu2" } },
-                new ImportedMenuModel { UniqueImportID = "menu2", OriginalUrl = "team.html", BaseUrlWithFolder = new Uri(site + "/").AbsoluteUri, ParentItemUniqueImportID = "menu1" },
-            },
-        };
+                HttpListenerContext context;
+                try
+                {
+                    context = _listener.GetContext();
+                }
+                catch (Exception)
+                {
+                    return;
+                }
 
-        new WebsiteImportContentWriter(_project, model, StoreInformation.All, (_, _) => { }).Write();
+                var path = context.Request.Url!.AbsolutePath.TrimStart('/');
+                if (TestSite.Files.TryGetValue(path, out var content))
+                {
+                    context.Response.ContentType = path.EndsWith(".html") ? "text/html; charset=utf-8" : "image/png";
+                    context.Response.OutputStream.Write(content, 0, content.Length);
+                }
+                else
+                {
+                    context.Response.StatusCode = 404;
+                }
 
-        var folder = _project.PageManager.RootProjectFolder!;
-        var start = Assert.Single(_project.PageManager.GetPageChildPages(folder), p => p.Name == "Willkommen");
-        var team = Assert.Single(_project.PageManager.GetPageChildPages(start));
-        var imprint = Assert.Single(_project.PageManager.GetPageChildPages(folder), p => p.Name == "Impressum");
-        Assert.Equal("Team", team.Name);
-        Assert.False(imprint.IsVisible);
-
-        var home = Assert.Single(_project.PageManager.GetArticles(start, PageActiveMode.All));
-        Assert.Equal("Hallo", home.Values["title"]);
-        var image = Assert.Single(_project.AssetManager.GetImageAssetsByCategoryID(_project.AssetManager.GetRootAssetCategories(Webbing.Assets.AssetType.Image)[0].ID));
-        Assert.Equal($"<p><a href=\"team.html\">Team</a><img src=\"media/images/{image.GetVisualOutputFileName()}\"></p>", home.Values["text"]);
-        Assert.Contains($"href=\"{start.FileName}.html\"", (string)_project.PageManager.GetArticles(team, PageActiveMode.All)[0].Values["text"]!);
+                context.Response.Close();
+            }
+        }
     }
 }

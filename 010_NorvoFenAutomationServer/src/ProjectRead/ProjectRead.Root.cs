@@ -1,6 +1,5 @@
 using System.Text.Json.Serialization;
 using ModelContextProtocol.Server;
-using NorvoFen.RuntimeBusinessLogic.Configuration;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
 
@@ -53,6 +52,6 @@ public sealed record PageMutationResult(
   [property: JsonPropertyName("mutation")] AutomationMutationInfo Mutation,
   [property: JsonPropertyName("project")] ProjectInfo Project,
   [property: JsonPropertyName("page")] PageInfo Page,
-  [property: JsonPropertyName("deleted_page")] PageInfo? DeletedPage)
+  [property: JsonPropertyName("deleted_page")] PageInfo? DeletedPage = null)
 {
 }

@@ -7,8 +7,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Templates;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Variables;
 using ZetaShortPaths;
 
 namespace NorvoFen.AutomationServer.ProjectRead;
@@ -82,7 +80,7 @@ public AttributeMutationResult UpsertAttributeByName(
             {
                 // The name check runs only on the create path, and it runs before any field is
                 // set, so a conflict throws before anything is stored.
-                EnsureAttributeNameAvailable(project, normalizedName, pageIdForStore);
+                EnsureAttributeNameAvailable(project, normalizedName, pageIdForStore, 0);
                 existing = page is null
                     ? new WebAttribute(project)
                     : new WebAttribute(page);

@@ -6,7 +6,9 @@ using Zeta.VoyagerLibrary.Core.Common.IO;
 
 using NorvoFen.BackendRuntime;
 using NorvoFen.AutomationServer.Mcp;
+#if AUTOMATION_SERVER_HEADSTART_ZIP
 using NorvoFen.RuntimeBusinessLogic.Helper;
+#endif
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
@@ -217,11 +219,11 @@ private static ShopDiscountMutationResult CreateShopDiscountMutationResult(
                 ],
                 ["zp_shop_discounts_list", "zp_shop_discount_restrictions_update", "zp_shop_summary_get", "zp_usage_guide"],
                 limitations ?? ["Shop discount writes skip immediate shop HTML rendering in the AutomationServer; later build/publish tooling must regenerate output.", "Use zp_shop_discount_restrictions_update for article/category restrictions; basic create/update only edit voucher master data."]),
-            mutation: new AutomationMutationInfo(operation, changed, changedFields, resultWarnings, refresh),
-            project: BuildProjectInfo(project, projectPath),
-            state: ToShopStateInfo(project),
-            discount: discount,
-            deletedDiscount: deletedDiscount);
+            Mutation: new AutomationMutationInfo(operation, changed, changedFields, resultWarnings, refresh),
+            Project: BuildProjectInfo(project, projectPath),
+            Shop: ToShopStateInfo(project),
+            Discount: discount,
+            DeletedDiscount: deletedDiscount);
     }
 
 /// <summary>
@@ -281,6 +283,10 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
         {
             throw new ArgumentException("Ein Quelldateipfad für den Headstart-Shop-Artikelimport muss angegeben werden.", nameof(sourceFilePath));
         }
+        // The import runs over the shop's XLSX head-start import (ShopHeadstartArticlesImportScope),
+        // the form the tool describes; the ZIP/XML form below stands on a shop data layer that is not
+        // part of this build.
+#if AUTOMATION_SERVER_HEADSTART_ZIP
         return OpenProject(projectPath, ReadOnlyMode.ReadOnlyIndexWrite, (project, resolvedProjectPath) =>
         {
             var context = EnsureReadableShop(project);
@@ -402,7 +408,7 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
                             Array.Empty<ShopHeadstartArticleImportMediaResult>()));
                     }
                 }
-                if (zipFile is System.IO.IDisposable disposable)
+                if (zipFile is IDisposable disposable)
                 {
                     disposable.Dispose();
                 }
@@ -450,6 +456,10 @@ public ShopHeadstartArticlesImportResult ImportShopHeadstartArticles(
                 failedCount: failedCount,
                 results: results.ToArray());
         });
+#else
+        var scope = new ShopHeadstartArticlesImportScope { sourceFilePath = sourceFilePath, destinationCategoryId = destinationCategoryId };
+        return OpenProject(projectPath, ReadOnlyMode.ReadOnlyIndexWrite, scope.ImportHeadstartArticles);
+#endif
     }
 
 /// <summary>
@@ -538,14 +548,14 @@ public ShopRemoteDataExportCreateResult CreateShopRemoteDataExport(
                         "The destination file must be outside the project tree and existing files are rejected unless overwrite=true."
                     ],
                     false),
-                mutation: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "create_shop_remote_data_export",
                     true,
                     new[] { "ExportFile" },
                     Array.Empty<string>()),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                state: ToShopStateInfo(project),
-                export: new ShopRemoteDataExportInfo(
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                Export: new ShopRemoteDataExportInfo(
                     destinationFile.FullName,
                     destinationFile.Name,
                     destinationDirectory.FullName,
@@ -617,14 +627,14 @@ public ShopRemoteBackendSessionCreateResult CreateShopRemoteBackendSession(
                         "It opens no browser window and does not import remote order/customer/stock data into the project."
                     ],
                     false),
-                mutation: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "create_shop_remote_backend_session",
                     true,
                     new[] { "RemoteBackendSession" },
                     Array.Empty<string>()),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                state: ToShopStateInfo(project),
-                session: new ShopRemoteBackendSessionInfo(
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Shop: ToShopStateInfo(project),
+                Session: new ShopRemoteBackendSessionInfo(
                     export.DashboardUrl,
                     export.StockManagementOverviewUrl,
                     hasToken,

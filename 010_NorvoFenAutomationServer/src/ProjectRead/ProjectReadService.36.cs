@@ -119,7 +119,7 @@ public sealed partial class ProjectReadService
     {
         // Only the custom source needs an explicit URL; for other sources customBaseUrl is not
         // checked here and is passed through as given.
-        if (fetchSource == ShopBackendWebApiCallerFetchSource.custom && string.IsNullOrWhiteSpace(customBaseUrl))
+        if (fetchSource == ShopBackendWebApiCallerFetchSource.CustomUrl && string.IsNullOrWhiteSpace(customBaseUrl))
         {
             throw new ArgumentException("customBaseUrl muss angegeben werden, wenn fetchSource=custom ist.", nameof(customBaseUrl));
         }
@@ -397,8 +397,8 @@ public sealed partial class ProjectReadService
         bool changed,
         IReadOnlyList<string> changedFields,
         IReadOnlyList<string> warnings,
-        ShopShipmentCostSetInfo? shipmentCostSet,
-        ShopShipmentCostSetInfo? deletedShipmentCostSet)
+        ShopShipmentCostSetInfo? shipmentCostSet = null,
+        ShopShipmentCostSetInfo? deletedShipmentCostSet = null)
     {
         // The list of warnings is copied so that MarkShopOutputDirtyForAutomation can append to it
         // without changing the caller's list.

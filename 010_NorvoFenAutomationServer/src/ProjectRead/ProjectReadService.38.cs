@@ -10,9 +10,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Texts;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Globals;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using Wit = NorvoFen.RuntimeBusinessLogic.Webbing.Websites.WebsiteItem;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using ZetaShortPaths;
 using DateTime = System.DateTime;
@@ -80,7 +78,7 @@ public sealed partial class ProjectReadService
                     true),
                 Project: BuildProjectInfo(project, resolvedProjectPath),
                 Shop: ToShopStateInfo(project),
-                RequestedLanguageCode: requestedLanguageCode,
+                LanguageCode: requestedLanguageCode,
                 Count: textInfos.Count,
                 Texts: textInfos);
         });
@@ -228,7 +226,7 @@ public sealed partial class ProjectReadService
             .ToList();
         return new ShopTextInfo(
             Key: NormalizeRequired(knownText.Key, nameof(knownText.Key)),
-            TextId: persistedText?.Id,
+            PersistedId: persistedText?.Id,
             Category: knownText.Category,
             Description: knownText.Description,
             Kind: knownText.Kind.ToString(),
@@ -258,10 +256,10 @@ public sealed partial class ProjectReadService
             : storedValue;
         return new ShopTextLanguageInfo(
             LanguageCode: normalizedLanguageCode,
-            StoredValue: storedValue,
+            Value: storedValue,
             DefaultValue: defaultValue,
             EffectiveValue: effectiveValue,
-            HasOverride: !string.IsNullOrEmpty(storedValue));
+            IsCustomized: !string.IsNullOrEmpty(storedValue));
     }
 
     private static IReadOnlyList<ShopTextInfoBase> GetKnownShopTexts(WebProject project)
@@ -422,7 +420,7 @@ public sealed partial class ProjectReadService
             BuildProjectInfo(project, resolvedProjectPath),
             ToShopStateInfo(project),
             QuickMode: quickMode,
-            Valid: issues.Count == 0,
+            Success: issues.Count == 0,
             IssueCount: issues.Count,
             Issues: issues);
     }

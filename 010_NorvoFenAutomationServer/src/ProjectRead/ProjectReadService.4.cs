@@ -208,13 +208,13 @@ public sealed partial class ProjectReadService
                     true,
                     false,
                     ProjectCreationRecommendedTools)),
-            Backup: new ProjectBackupRestoreInfo(
+            Restore: new ProjectBackupRestoreInfo(
                 BackupFilePath: backupFile.FullName,
                 BackupFileName: backupFile.Name,
                 BackupSizeBytes: backupFile.Length,
                 DestinationFolderPath: destinationFolder.FullName,
-                ExtractedEntryCount: extractedEntryCount,
-                CreatedDirectoryCount: createdDirectoryCount,
+                RestoredFileCount: extractedEntryCount,
+                RestoredDirectoryCount: createdDirectoryCount,
                 SkippedEntryCount: skippedEntryCount,
                 ProjectConfigurationFilePaths: projectConfigurationFiles,
                 StartedUtc: startedUtc,
@@ -240,7 +240,7 @@ public sealed partial class ProjectReadService
 
         // The project is opened with ForceOpen and becomes the current project. All backup work
         // runs inside the callback, while the project is open.
-        return await OpenProjectAsync(projectPath, ReadOnlyMode.ForceOpen, setAsCurrent: true, async (project, resolvedProjectPath) =>
+        return await OpenProjectAsync(projectPath, ReadOnlyMode.ForceOpen, fullLoad: true, async (project, resolvedProjectPath) =>
         {
             var destinationFolder = new DirectoryInfo(Environment.ExpandEnvironmentVariables(destinationFolderPath.Trim()));
             var projectFolder = new DirectoryInfo(resolvedProjectPath);
@@ -384,7 +384,7 @@ public sealed partial class ProjectReadService
         }
 
         // The export opens the project read-only, because it only reads project content.
-        return OpenProject(projectPath, ReadOnlyMode.ReadOnly, setAsCurrent: true, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.ReadOnly, fullLoad: true, (project, resolvedProjectPath) =>
         {
             var destinationFolder = new DirectoryInfo(Environment.ExpandEnvironmentVariables(destinationFolderPath.Trim()));
             var projectFolder = new DirectoryInfo(resolvedProjectPath);
@@ -465,13 +465,13 @@ public sealed partial class ProjectReadService
                     null),
                 Project: BuildProjectInfo(project, resolvedProjectPath),
                 Export: new BranchContentExportInfo(
-                    DestinationFolderPath: destinationFolder.FullName,
-                    ExportName: resolvedExportName,
+                    DestinationRootFolderPath: destinationFolder.FullName,
+                    Name: resolvedExportName,
                     ExportAsSingleFile: exportAsSingleFile,
                     FilePath: exportAsSingleFile ? destinationFile.FullName : null,
                     FolderPath: destinationFolderPathAfterExport?.FullName,
                     FileCount: fileCount,
-                    TotalSizeBytes: totalSizeBytes,
+                    SizeBytes: totalSizeBytes,
                     StartedUtc: exportStartedUtc,
                     FinishedUtc: exportFinishedUtc),
                 Package: packageInfo);
@@ -499,7 +499,7 @@ public sealed partial class ProjectReadService
         // The package is parsed before the project is opened. An unreadable or rootless package
         // therefore fails without touching the project.
         var packageInfo = ReadBranchContentPackageInfo(sourcePath);
-        return OpenProject(projectPath, ReadOnlyMode.ForceOpen, setAsCurrent: true, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.ForceOpen, fullLoad: true, (project, resolvedProjectPath) =>
         {
             // Project info is captured before the import, so the result can report both the state
             // before and the state after.
@@ -572,22 +572,22 @@ public sealed partial class ProjectReadService
                     project,
                     "Branchen-/Content-Paket wurde per AutomationServer importiert.",
                     warnings,
-                    recommendBuildWebsite: true,
+                    requiresPreviewSmoke: true,
                     BranchContentImportRecommendedTools,
                     "Ein Branchen-/Content-Paket wurde importiert und alle Seiten wurden für Preview/Output als geändert markiert. Lese Seiten und Assets neu und starte zp_build_website; nutze zp_preview_smoke oder zp_link_check zur Migrationskontrolle.")
                     ?? CreateBuildOnlyRefreshInfo(
                         project,
                         warnings,
                         "Ein Branchen-/Content-Paket wurde importiert. Das Dirty-Markieren aller Seiten konnte nicht bestätigt werden; starte zp_build_website und prüfe das Ergebnis mit zp_preview_smoke oder zp_link_check.",
-                        recommendBuildWebsite: true,
-                        recommendPreviewCheck: true,
+                        requiresBuild: true,
+                        requiresPreviewSmoke: true,
                         BranchContentImportRecommendedTools)
                 : CreateBuildOnlyRefreshInfo(
                     project,
                     warnings,
                     "Ein Branchen-/Content-Paket wurde importiert, aber markAllPagesDirty=false gesetzt. Lese Seiten und Assets neu und starte zp_build_website, damit generierte Ausgabe das importierte Projekt reflektiert.",
-                    recommendBuildWebsite: true,
-                    recommendPreviewCheck: true,
+                    requiresBuild: true,
+                    requiresPreviewSmoke: true,
                     BranchContentImportRecommendedTools);
 
             var metadata = AutomationServerDiscovery.CreateMetadata(
@@ -622,7 +622,7 @@ public sealed partial class ProjectReadService
                     warnings,
                     refresh),
                 Package: packageInfo,
-                Project: projectInfo,
+                BeforeProject: projectInfo,
                 BuildProjectInfo(project, resolvedProjectPath),
                 Import: new BranchContentImportInfo(
                     SourcePath: packageInfo.SourcePath,
@@ -630,9 +630,9 @@ public sealed partial class ProjectReadService
                     ClearImageAssetsBefore: clearImageAssetsBefore,
                     ClearFileAssetsBefore: clearFileAssetsBefore,
                     ImportedFileAssetCount: importedFileAssetCount,
-                    ImportedLogo: importLogo,
-                    MarkedAllPagesDirty: markAllPagesDirty,
-                    KeywordsUpdated: updateKeywords,
+                    ImportLogo: importLogo,
+                    MarkAllPagesDirty: markAllPagesDirty,
+                    UpdateKeywords: updateKeywords,
                     StartedUtc: startedUtc,
                     FinishedUtc: finishedUtc));
         });
@@ -690,24 +690,24 @@ public sealed partial class ProjectReadService
             SourcePath: resolvedSourcePath,
             XmlFilePath: xmlFile.FullName,
             PackageKind: likelyBranchFolder ? "folder" : "single_file",
-            Name: ReadXmlAttribute(root, "name"),
-            Version: ReadXmlAttribute(root, "version"),
-            PageNodeCount: allPageNodeCount,
-            FolderPageCount: folderPageCount,
-            HtmlPageNodeCount: htmlPageNodeCount,
+            BranchName: ReadXmlAttribute(root, "name"),
+            BranchVersion: ReadXmlAttribute(root, "version"),
+            PageCount: allPageNodeCount,
+            ProjectFolderCount: folderPageCount,
+            NormalPageCount: htmlPageNodeCount,
             PageItemCount: pageItemCount,
             ContainerCount: containerCount,
             ParagraphCount: paragraphCount,
-            ColumnCount: columnCount,
-            AttributeCount: attributeCount,
+            ParagraphColumnCount: columnCount,
+            GlobalAttributeCount: attributeCount,
             ImageAssetCount: imageAssetCount,
             FileAssetCount: fileAssetCount,
             ImageCategoryCount: imageCategoryCount,
             HasLogo: hasLogo,
-            HasOnlineDataNodes: hasOnlineDataNodes,
-            MediaFileCount: mediaFileCount,
+            ContainsEmbeddedMediaData: hasOnlineDataNodes,
+            ExternalMediaFileCount: mediaFileCount,
             FileCount: fileCount,
-            TotalSizeBytes: totalSizeBytes);
+            SizeBytes: totalSizeBytes);
     }
 
 

@@ -9,7 +9,6 @@ using NorvoFen.BackendRuntime;
 using NorvoFen.CommonInterfaces;
 using LogLevel = NorvoFen.CommonInterfaces.LogLevel;
 using NorvoFen.RuntimeBase.Logging;
-using NorvoFen.RuntimeBase.Paths;
 using SyvaZa;
 using CommonTools = Zeta.VoyagerLibrary.Core.Tools.Tools;
 using NorvoFen.Data;
@@ -51,7 +50,7 @@ public sealed partial class ProjectReadService
         IProgress<ProgressNotificationValue>? modelContextProgress = null,
         CancellationToken requestCancellationToken = default,
         string? operationName = null)
-        : IRenderGui, IProgressLogTarget
+        : IRenderGui, IProgressLogTarget, IExceptionHandler
     {
         private const int MaximumLogEntryCount = 200;
 

@@ -90,7 +90,7 @@ public sealed partial class ProjectReadService
                     configurationInfo.Name,
                     startedAtUtc,
                     completedAtUtc,
-                    Succeeded: true));
+                    RequiresBuild: true));
         }
         internal void ReportProgress(float current, float total, string message)
         {
@@ -114,7 +114,7 @@ public sealed partial class ProjectReadService
 
         public SqlCeConversionScope() { }
 
-        internal c<
+        internal ValueTuple<
                 NorvoFen.AutomationServer.ProjectRead.ProjectInfo, NorvoFen.AutomationServer.ProjectRead.ProjectDatabaseStateInfo, bool, DateTime, DateTime,
                 string> ConvertToSqlCe(NorvoFen.RuntimeBusinessLogic.Webbing.Projects.WebProject project, string resolvedProjectPath)
         {
@@ -177,7 +177,7 @@ DateTime.UtcNow;
             }
             finally
             {
-                (mover as
+                ((object)mover as
 IDisposable)?.Dispose();
             }
         }
@@ -346,7 +346,7 @@ IDisposable)?.Dispose();
                     importedFileAssetCount,
                     importLogo,
                     markAllPagesDirty,
-                    Completed: true,
+                    UpdateKeywords: true,
                     startedAtUtc,
                     completedAtUtc),
                 cleanupPrepare);
@@ -722,15 +722,15 @@ existing ?? new ShopOptionValueModel
         /// </summary>
         internal string CheckHtmlSpiderModule()
         {
-            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("htmlspider", cancellationToken, checkCurrentVersionOnly: true);
+            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("htmlspider", cancellationToken, preferConsoleVersion: true);
         }
         internal string CheckHtmlImporterModule()
         {
-            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("htmlimporter", cancellationToken, checkCurrentVersionOnly: true);
+            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("htmlimporter", cancellationToken, preferConsoleVersion: true);
         }
         internal string CheckUpgradeModule()
         {
-            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("upgrade", cancellationToken, checkCurrentVersionOnly: true);
+            return AutomationDynamicModuleDownloadController.CheckAndDownloadModule("upgrade", cancellationToken, preferConsoleVersion: true);
         }
         internal System.Threading.Tasks.Task<bool> OnCmsTypeDetected(string cmsType)
         {

@@ -34,7 +34,7 @@ public sealed partial class ProjectReadService
 			Progress = 0f,
 			Message = "Linkprüfung: Projekt wird geöffnet."
 		});
-		return OpenProject(projectPath, ReadOnlyMode.ReadOnly, checkWriteAccess: true, (WebProject project, string resolvedProjectPath) =>
+		return OpenProject(projectPath, ReadOnlyMode.ReadOnly, fullLoad: true, (WebProject project, string resolvedProjectPath) =>
 		{
 			DateTime utcNow = DateTime.UtcNow;
 			Stopwatch stopwatch = Stopwatch.StartNew();
@@ -60,7 +60,7 @@ public sealed partial class ProjectReadService
 				// A skipped scan reports Completed true with zero found and returned issues, so
 				// callers must read SkippedBecauseProjectWasNeverPublished to tell it apart from a
 				// clean result.
-				return new LinkCheckResult(CreateLinkCheckMetadata("zp_link_check", !persistResults, checkExternalLinks), BuildProjectInfo(project, resolvedProjectPath), new LinkCheckScanInfo(checkInternalLinks, checkExternalLinks, persistResults, Completed: true, SkippedBecauseProjectWasNeverPublished: true, "Projekt wurde noch nie veröffentlicht; skipIfProjectWasNeverPublished=true hat die Linkprüfung übersprungen.", utcNow, utcNow2, stopwatch.ElapsedMilliseconds, project.WasEverPublished, linkCheckingController.ExcludeWildcardsCount, linkCheckingController.ExcludeWildcards, count, number, 0, 0, IssuesTruncated: false, CreatePreviousScanInfo(previous), null), Array.Empty<LinkCheckIssueInfo>(), CreateBackgroundJobAlternative("zp_link_check_start", "Start the same link check as a process-local background job and poll zp_automation_job_get until status is final."));
+				return new LinkCheckResult(CreateLinkCheckMetadata("zp_link_check", !persistResults, checkExternalLinks), BuildProjectInfo(project, resolvedProjectPath), new LinkCheckScanInfo(checkInternalLinks, checkExternalLinks, persistResults, Success: true, Skipped: true, "Projekt wurde noch nie veröffentlicht; skipIfProjectWasNeverPublished=true hat die Linkprüfung übersprungen.", utcNow, utcNow2, stopwatch.ElapsedMilliseconds, project.WasEverPublished, linkCheckingController.ExcludeWildcardsCount, linkCheckingController.ExcludeWildcards, count, number, 0, 0, Truncated: false, CreatePreviousScanInfo(previous), null), Array.Empty<LinkCheckIssueInfo>(), CreateBackgroundJobAlternative("zp_link_check_start", "Start the same link check as a process-local background job and poll zp_automation_job_get until status is final."));
 			}
 			AutomationLinkCheckerEnvironment automationLinkCheckerEnvironment = new AutomationLinkCheckerEnvironment(progress, cancellationToken);
 			linkCheckingController = new LinkCheckingController(automationLinkCheckerEnvironment, project);
@@ -109,7 +109,7 @@ public sealed partial class ProjectReadService
 			LinkCheckErrorInfo error = ((linkCheckingProcessResult.Exception == null) ? null : new LinkCheckErrorInfo(linkCheckingProcessResult.Exception.GetType().FullName ?? linkCheckingProcessResult.Exception.GetType().Name, linkCheckingProcessResult.Exception.Message, linkCheckingProcessResult.Exception.ToString()));
 			// The metadata is flagged read-only only when nothing was persisted, because
 			// persistResults writes into the project folder.
-			return new LinkCheckResult(CreateLinkCheckMetadata("zp_link_check", !persistResults, checkExternalLinks), BuildProjectInfo(project, resolvedProjectPath), new LinkCheckScanInfo(checkInternalLinks, checkExternalLinks, persistResults, error == null, SkippedBecauseProjectWasNeverPublished: false, null, utcNow, utcNow3, stopwatch.ElapsedMilliseconds, project.WasEverPublished, linkCheckingController.ExcludeWildcardsCount, linkCheckingController.ExcludeWildcards, count, number, list.Count, issues.Length, list.Count > issues.Length, CreatePreviousScanInfo(previous), error), issues, CreateBackgroundJobAlternative("zp_link_check_start", "Start the same link check as a process-local background job and poll zp_automation_job_get until status is final."));
+			return new LinkCheckResult(CreateLinkCheckMetadata("zp_link_check", !persistResults, checkExternalLinks), BuildProjectInfo(project, resolvedProjectPath), new LinkCheckScanInfo(checkInternalLinks, checkExternalLinks, persistResults, error == null, Skipped: false, null, utcNow, utcNow3, stopwatch.ElapsedMilliseconds, project.WasEverPublished, linkCheckingController.ExcludeWildcardsCount, linkCheckingController.ExcludeWildcards, count, number, list.Count, issues.Length, list.Count > issues.Length, CreatePreviousScanInfo(previous), error), issues, CreateBackgroundJobAlternative("zp_link_check_start", "Start the same link check as a process-local background job and poll zp_automation_job_get until status is final."));
 		});
 	}
 
@@ -120,7 +120,7 @@ public sealed partial class ProjectReadService
 		{
 			throw new ArgumentOutOfRangeException("maxIssues", maxIssues, "maxIssues muss zwischen 1 und 1000 liegen.");
 		}
-		return OpenProject(projectPath, ReadOnlyMode.ReadOnly, checkWriteAccess: true, (WebProject project, string resolvedProjectPath) =>
+		return OpenProject(projectPath, ReadOnlyMode.ReadOnly, fullLoad: true, (WebProject project, string resolvedProjectPath) =>
 		{
 			LinkCheckingPersistanceData linkCheckingPersistanceData = new LinkCheckingPersistanceManager(project.BaseFolderPath).TryRestore(importIfNotThere: false);
 			// Missing saved data and saved data without results both yield an empty issue list;
@@ -144,7 +144,7 @@ public sealed partial class ProjectReadService
 			{
 				"Returns only persisted link-check data written by the main GUI, Task-Bar-Buddy, or AutomationServer scans with persistResults=true.",
 				"Does not contact external URLs and does not validate whether the project changed after the saved scan."
-			}, true), BuildProjectInfo(project, resolvedProjectPath), (linkCheckingPersistanceData == null) ? null : new LinkCheckPersistedScanInfo(ScanDataPresent: true, linkCheckingPersistanceData.IsCompleted, linkCheckingPersistanceData.IsTooOld, ToNullableUtc(linkCheckingPersistanceData.LastScanDate), linkCheckingPersistanceData.LastScanGenerator, array.Length, issues.Length, array.Length > issues.Length, 24), issues);
+			}, true), BuildProjectInfo(project, resolvedProjectPath), (linkCheckingPersistanceData == null) ? null : new LinkCheckPersistedScanInfo(Exists: true, linkCheckingPersistanceData.IsCompleted, linkCheckingPersistanceData.IsTooOld, ToNullableUtc(linkCheckingPersistanceData.LastScanDate), linkCheckingPersistanceData.LastScanGenerator, array.Length, issues.Length, array.Length > issues.Length, 24), issues);
 		});
 	}
 
@@ -181,7 +181,7 @@ public sealed partial class ProjectReadService
 	{
 		if (previous != null)
 		{
-			return new LinkCheckPreviousScanInfo(ScanDataPresent: true, previous.IsCompleted, previous.IsTooOld, ToNullableUtc(previous.LastScanDate), previous.LastScanGenerator, previous.LastScanResults?.Length ?? 0);
+			return new LinkCheckPreviousScanInfo(Exists: true, previous.IsCompleted, previous.IsTooOld, ToNullableUtc(previous.LastScanDate), previous.LastScanGenerator, previous.LastScanResults?.Length ?? 0);
 		}
 		return null;
 	}
@@ -351,20 +351,20 @@ public sealed partial class ProjectReadService
 			IEnumerable<int> pageIds;
 			if (assetType == AssetType.Files)
 			{
-				WebFileAsset webFileAsset = GetFileAsset(project, assetId);
+				WebFileAsset webFileAsset = GetFileAsset(project, assetId, nameof(assetId));
 				// The cancelable always continues and progress is ignored, so the usage search
 				// runs to the end even for large projects.
 				pageIds = from usage in FileAssetUsageDeterminationController.GetUsages([webFileAsset], new Cancelable(_ => CancelMode.ContinueRun), delegate
 					{
-					}, ignoreDraftMode: false)
+					}, includeNonGotoable: false)
 					select usage.PageID;
 			}
 			else if (assetType == AssetType.Images)
 			{
-				WebImageAsset webImageAsset = GetImageAsset(project, assetId);
+				WebImageAsset webImageAsset = GetImageAsset(project, assetId, nameof(assetId));
 				pageIds = from usage in ImageAssetUsageDeterminationController.GetUsages([webImageAsset], new Cancelable(_ => CancelMode.ContinueRun), delegate
 					{
-					}, ignoreDraftMode: false)
+					}, includeNonGotoable: false)
 					select usage.PageID;
 			}
 			else

@@ -100,11 +100,11 @@ public sealed partial class ProjectReadService
 						effects,
 						warnings),
 					Scope: parsedScope.ToString().ToLowerInvariant(),
-					requestedIds: requestedIds.ToArray(),
-					before: before.Summary,
-					after: after.Summary,
-					cleared: cleared,
-					warnings: warnings);
+					RequestedIds: requestedIds.ToArray(),
+					Before: before.Summary,
+					After: after.Summary,
+					Cleared: cleared,
+					Warnings: warnings);
 			});
 	}
 
@@ -128,12 +128,12 @@ public sealed partial class ProjectReadService
 				PublishJobCount: allPublishJobs.Count,
 				RenderJobCount: allRenderJobs.Count,
 				DirtyPageCount: allDirtyPages.Count,
-				ReturnedPublishJobCount: publishJobs.Length,
-				ReturnedRenderJobCount: renderJobs.Length,
-				ReturnedDirtyPageCount: dirtyPages.Length,
+				PublishJobsReturned: publishJobs.Length,
+				RenderJobsReturned: renderJobs.Length,
+				DirtyPagesReturned: dirtyPages.Length,
 				Truncated: truncated,
 				MaxItemsPerList: maxItemsPerList,
-				ReadAtUtc: DateTime.UtcNow),
+				GeneratedUtc: DateTime.UtcNow),
 			publishJobs,
 			renderJobs,
 			dirtyPages,
@@ -241,7 +241,7 @@ public sealed partial class ProjectReadService
 			page.PreviewBuildState == NorvoFen.RuntimeBusinessLogic.Webbing.Pages.PageBuildState.NeedsBuild,
 			page.OutputBuildState.ToString(),
 			page.PreviewBuildState.ToString(),
-			ToNullableUtc(page.ModifyDate));
+			ToNullableUtc(page.ModifyDate ?? default));
 	}
 
 	private static InternalListsClearCountsInfo ClearInternalListsCore(WebProject project, InternalListsScope scope, IReadOnlyList<long> requestedIds, InternalListsSnapshot before, ICollection<string> warnings)
@@ -278,7 +278,7 @@ public sealed partial class ProjectReadService
 			job.Delete();
 		}
 
-		AddMissingIdWarnings("PublishFileOperationJob", requestedIds, matched.Select(job => job.ID), warnings);
+		AddMissingIdWarnings("PublishFileOperationJob", requestedIds, matched.Select(job => (long)job.ID), warnings);
 		return matched.Length;
 	}
 

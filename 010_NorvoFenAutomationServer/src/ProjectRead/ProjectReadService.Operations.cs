@@ -63,14 +63,14 @@ public sealed partial class ProjectReadService
                     {
                         "This tool changes the activation flag only. It does not build local output, publish files, or fill the rewrite history table that the desktop UI may fill on first activation.",
                     }),
-                changes: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "update_project_url_rewriting",
                     updatedProperties.Count > 0,
                     updatedProperties,
                     requestedMissingProperties,
                     refresh),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                urlRewriting: ToProjectUrlRewritingInfo(project));
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                UrlRewriting: ToProjectUrlRewritingInfo(project));
         });
 
     public ProjectUrlRewritingInitialFillMutationResult FillInitialUrlRewritingRecords(
@@ -165,17 +165,17 @@ public sealed partial class ProjectReadService
                         "It fills only when the initial-fill flag was not set yet; repeated calls are idempotent no-ops.",
                         "It does not build local output or publish files.",
                     }),
-                changes: new AutomationMutationInfo(
+                Mutation: new AutomationMutationInfo(
                     "fill_initial_url_rewriting_records",
                     updatedProperties.Count > 0,
                     updatedProperties,
                     requestedMissingProperties,
                     refresh),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                urlRewriting: ToProjectUrlRewritingInfo(project),
-                pageRecordsFilled: pageRecordsFilled,
-                pageRecordsBeforeFill: pageRecordsBeforeFill,
-                pageRecordsAfterFill: pageRecordsAfterFill);
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                UrlRewriting: ToProjectUrlRewritingInfo(project),
+                ProcessedPageCount: pageRecordsFilled,
+                RewriteRecordCountBefore: pageRecordsBeforeFill,
+                RewriteRecordCountAfter: pageRecordsAfterFill);
         });
     }
 
@@ -193,10 +193,10 @@ public sealed partial class ProjectReadService
         return new ProjectUrlRewritingInfo(
             IsActive: settings.IsActive,
             NeedGenerateUrlRewrite: generator.NeedGenerateUrlRewrite,
-            LatestBuildDateUtc: ToDateTime(project.SettingsDynamic[UrlRewriteLatestBuildDateKey]),
-            LastChangeDateUtc: ToDateTime(project.SettingsDynamic[UrlRewriteLastChangeDateKey]),
+            LatestBuildDate: ToDateTime(project.SettingsDynamic[UrlRewriteLatestBuildDateKey]),
+            LastChangeDate: ToDateTime(project.SettingsDynamic[UrlRewriteLastChangeDateKey]),
             EverCreatedRewriteFile: ToBool(project.SettingsDynamic[UrlRewriteEverCreatedRewriteFileKey]),
-            UrlRewriteInitialDbFillerEverFilled: ToBool(project.SettingsDynamic[UrlRewriteInitialDbFillerEverFilledKey]));
+            InitialRewriteDatabaseFilled: ToBool(project.SettingsDynamic[UrlRewriteInitialDbFillerEverFilledKey]));
     }
 
     private static int CountUrlRewriteRecords(WebProject project)
@@ -291,7 +291,7 @@ public sealed partial class ProjectReadService
             StatusTool: "zp_automation_job_get",
             ListTool: "zp_automation_jobs_list",
             CancelTool: "zp_automation_job_cancel",
-            When: new[]
+            RecommendedWhen: new[]
             {
                 "The operation may exceed the MCP client's per-tool timeout.",
                 "The project is large, real-world, or stored on a UNC/SMB network path.",
@@ -343,7 +343,7 @@ public sealed partial class ProjectReadService
 
         // Full read-only mode with no prior synchronization. The test works only on a clone of the
         // settings and never saves the project.
-        var result = await OpenProjectAsync(projectPath, ReadOnlyMode.Full, synchronizeFirst: false, async (project, resolvedProjectPath) =>
+        var result = await OpenProjectAsync(projectPath, ReadOnlyMode.Full, fullLoad: false, async (project, resolvedProjectPath) =>
         {
             var publishingSettings = project.SettingsPublishing;
             var server = publishingSettings.PublishingServer;
@@ -375,17 +375,17 @@ public sealed partial class ProjectReadService
                         {
                             "No network connection was attempted because the project has no configured publish server.",
                         }),
-                    project: BuildProjectInfo(project, resolvedProjectPath),
-                    configured: false,
-                    server: null,
-                    test: new PublishConnectionTestInfo(
+                    Project: BuildProjectInfo(project, resolvedProjectPath),
+                    Configured: false,
+                    Server: null,
+                    Test: new PublishConnectionTestInfo(
                         Success: false,
                         QuickTestOnly: quickTestOnly,
-                        RemoteTestFileUploaded: false,
-                        WwwAddressUsed: effectiveWwwAddress,
+                        RemoteTestFileWasSent: false,
+                        WwwAddress: effectiveWwwAddress,
                         StartedAtUtc: now,
                         FinishedAtUtc: now,
-                        DurationMilliseconds: 0,
+                        DurationMs: 0,
                         ErrorType: "PublishSettingsMissing",
                         ErrorMessage: "Es ist keine Publishing-Konfiguration vorhanden."));
             }
@@ -456,17 +456,17 @@ public sealed partial class ProjectReadService
                         "quickTestOnly=false writes and removes a temporary remote test file and may perform DNS/PHP requirement checks.",
                         "This tool never uploads generated website output.",
                     }),
-                project: BuildProjectInfo(project, resolvedProjectPath),
-                configured: true,
-                server: ToPublishServerInfo(serverForTest),
-                test: new PublishConnectionTestInfo(
+                Project: BuildProjectInfo(project, resolvedProjectPath),
+                Configured: true,
+                Server: ToPublishServerInfo(serverForTest),
+                Test: new PublishConnectionTestInfo(
                     Success: error is null,
                     QuickTestOnly: quickTestOnly,
-                    RemoteTestFileUploaded: !quickTestOnly,
-                    WwwAddressUsed: effectiveWwwAddress,
+                    RemoteTestFileWasSent: !quickTestOnly,
+                    WwwAddress: effectiveWwwAddress,
                     StartedAtUtc: started,
                     FinishedAtUtc: finished,
-                    DurationMilliseconds: stopwatch.ElapsedMilliseconds,
+                    DurationMs: stopwatch.ElapsedMilliseconds,
                     ErrorType: error?.GetType().FullName,
                     ErrorMessage: error?.Message,
                     ErrorDetail: error?.ToString()));
@@ -483,7 +483,7 @@ public sealed partial class ProjectReadService
     {
         // The project is opened the same way as in the connection test. Browsing reads the
         // destination only and never changes the project.
-        var result = await OpenProjectAsync(projectPath, ReadOnlyMode.Full, synchronizeFirst: false, async (project, resolvedProjectPath) =>
+        var result = await OpenProjectAsync(projectPath, ReadOnlyMode.Full, fullLoad: false, async (project, resolvedProjectPath) =>
         {
             var server = project.SettingsPublishing.PublishingServer;
             if (server is null || server.IsEmpty)
@@ -603,15 +603,15 @@ public sealed partial class ProjectReadService
                     "For FileCopy, browsing is limited to the configured local serverFolder tree.",
                 },
                 true),
-            project: BuildProjectInfo(project, resolvedProjectPath),
-            configured: configured,
-            server: server is null ? null : ToPublishServerInfo(server),
-            browse: new PublishFolderBrowseInfo(
+            Project: BuildProjectInfo(project, resolvedProjectPath),
+            Configured: configured,
+            Server: server is null ? null : ToPublishServerInfo(server),
+            Browse: new PublishFolderBrowseInfo(
                 Success: success,
                 Supported: supported,
                 StartFolder: startFolder,
                 AllowRoot: allowRoot,
-                Count: items.Count,
+                ItemCount: items.Count,
                 Items: items,
                 ErrorType: error?.GetType().FullName,
                 ErrorMessage: error?.Message,

@@ -5,7 +5,7 @@ using NorvoFen.AutomationServer.Mcp;
 using NorvoFen.RuntimeBase.Logging;
 using NorvoFen.RuntimeBusinessLogic.Layouts;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
-using NorvoFen.RuntimeBusinessLogic.Logging;
+using StyleCompatibilityAdapters = NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StyleCompatibilityAdapters;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.Rendering;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
@@ -106,7 +106,7 @@ public sealed partial class ProjectReadService
         IReadOnlyList<string> changedFields,
         IReadOnlyList<string> warnings,
         ShopCategoryInfo? category,
-        ShopCategoryInfo? deletedCategory)
+        ShopCategoryInfo? deletedCategory = null)
     {
         // The warnings are copied into a new list so the refresh step can append its own messages
         // without altering the caller's collection.

@@ -258,7 +258,7 @@ public sealed partial class ProjectReadService
             Enum.GetValues<UserRole>().Select(role => new UserManagementRoleInfo(
                 role.ToString(),
                 (int)role,
-                role.GetEnumDescription() ?? role.ToString())).ToArray());
+                role.GetEnumDescription(true) ?? role.ToString())).ToArray());
     }
 
     /// <summary>
@@ -295,7 +295,7 @@ public sealed partial class ProjectReadService
             group.CategoryName,
             group.Role.ToString(),
             (int)group.Role,
-            group.Role.GetEnumDescription() ?? group.Role.ToString(),
+            group.Role.GetEnumDescription(true) ?? group.Role.ToString(),
             group.IsActive,
             group.IsActiveDirectoryGroup,
             group.HasUsers,
@@ -309,7 +309,7 @@ public sealed partial class ProjectReadService
             .Select(mode => new ActiveDirectoryImportModeInfo(
                 mode.ToString(),
                 (int)mode,
-                mode.GetEnumDescription() ?? mode.ToString()))
+                mode.GetEnumDescription(true) ?? mode.ToString()))
             .ToArray();
     }
 
@@ -365,7 +365,7 @@ public sealed partial class ProjectReadService
                 project,
                 warningList,
                 "Active-Directory-Import-Konfigurationen wurden geändert. Das ändert noch keine Benutzer, Gruppen oder generierte Ausgabe; lese zp_user_management_ad_import_configs_list neu, bevor ein späterer AD-Import geplant wird.",
-                requiresGeneratedOutputRefresh: false,
+                requiresBuild: false,
                 false,
                 UserManagementConfigurationRecommendedTools)
             : null;

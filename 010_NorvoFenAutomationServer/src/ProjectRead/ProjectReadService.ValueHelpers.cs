@@ -53,6 +53,33 @@ public sealed partial class ProjectReadService
         }
     }
 
+    /// <summary>A null value leaves the field as it is (text fields: null is "not given", "" clears).</summary>
+    private static void SetValueIfChanged<T>(ICollection<string> changedFields, string fieldName, Func<T?> getter, Action<T?> setter, T? value)
+        where T : class
+    {
+        if (value != null && !Equals(getter(), value))
+        {
+            setter(value);
+            changedFields.Add(fieldName);
+        }
+    }
+
+    /// <summary>The same for a field that may hold no value itself (a nullable model property).</summary>
+    private static void SetValueIfChanged<T>(ICollection<string> changedFields, string fieldName, Func<T?> getter, Action<T?> setter, T? value)
+        where T : struct
+    {
+        if (value.HasValue && !Nullable.Equals(getter(), value))
+        {
+            setter(value);
+            changedFields.Add(fieldName);
+        }
+    }
+
+    /// <summary>A null value leaves the field as it is.</summary>
+    private static void SetNullableIfProvided<T>(ICollection<string> changedFields, string fieldName, Func<T?> getter, Action<T?> setter, T? value)
+        where T : struct =>
+        SetValueIfChanged(changedFields, fieldName, getter, setter, value);
+
     /// <summary>A null value leaves the field as it is.</summary>
     private static void SetNullableIfProvided<T>(ICollection<string> changedFields, string fieldName, Func<T> getter, Action<T> setter, T? value)
         where T : struct =>
@@ -62,7 +89,7 @@ public sealed partial class ProjectReadService
     /// A null value leaves the field as it is; an empty value clears it only with allowClear (a
     /// password is not cleared by an empty argument). The value is taken as given.
     /// </summary>
-    private static void SetStringIfProvided(ICollection<string> changedFields, string fieldName, Func<string?> getter, Action<string> setter, string? value, bool allowClear)
+    private static void SetStringIfProvided(ICollection<string> changedFields, string fieldName, Func<string?> getter, Action<string> setter, string? value, bool allowClear = false)
     {
         if (value is null || (value.Length == 0 && !allowClear))
         {
@@ -120,13 +147,13 @@ public sealed partial class ProjectReadService
             _ => value.ToString()!.Trim() is var text && (text.Equals("true", StringComparison.OrdinalIgnoreCase) || text == "1"),
         };
 
-    /// <summary>A stored date (a DateTime or its invariant text); null when missing or unreadable.</summary>
-    private static DateTime? ToDateTime(object? value) =>
+    /// <summary>A stored date (a DateTime or its invariant text); the default date when missing or unreadable.</summary>
+    private static DateTime ToDateTime(object? value) =>
         value switch
         {
             DateTime date => date,
             string text when DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out var parsed) => parsed,
-            _ => null,
+            _ => default,
         };
 
     private static int CountXmlNodes(XmlNode root, string xpath) => root.SelectNodes(xpath)?.Count ?? 0;

@@ -81,11 +81,10 @@ public sealed partial class ProjectReadService
       bool alwaysBuild = false,
       int? paragraphColumnId = null)
    {
-      // ReadOnlyMode.ReadOnly is passed although the article is stored; the writes go through
-      // Store with the shared StoreInformation rather than through the opened project mode.
+      // The article is stored, so the project is opened writable.
       return OpenProject(
          projectPath,
-         ReadOnlyMode.ReadOnly,
+         ReadOnlyMode.ReadWrite,
          (project, resolvedProjectPath) =>
          {
             var page = GetNormalPage(project, pageId, nameof(pageId));
@@ -141,7 +140,7 @@ public sealed partial class ProjectReadService
 
             // The page is only marked dirty here; savePage is false, so the page itself is not
             // saved by this call.
-            AutomationMutationRefreshInfo refresh = MarkPageDirtyForAutomation(project, page, "Artikel wurde per AutomationServer erstellt.", warnings, savePage: false);
+            AutomationMutationRefreshInfo refresh = MarkPageDirtyForAutomation(project, page, "Artikel wurde per AutomationServer erstellt.", warnings, requiresPreviewSmoke: false);
             // The location and style fields are always reported as set for a new article; the
             // optional flags are listed only when they differ from their defaults (name given,
             // inactive, alwaysBuild on).
@@ -216,7 +215,7 @@ public sealed partial class ProjectReadService
    {
       return OpenProject(
          projectPath,
-         ReadOnlyMode.ReadOnly,
+         ReadOnlyMode.ReadWrite,
          (project, resolvedProjectPath) =>
          {
             WebArticle article = GetArticle(project, articleId, nameof(articleId));
@@ -252,7 +251,7 @@ public sealed partial class ProjectReadService
             }
 
             AutomationMutationRefreshInfo? refresh = updatedProperties.Count > 0
-               ? MarkPageDirtyForAutomation(project, page, "Artikel-Metadaten wurden per AutomationServer geändert.", null, savePage: false)
+               ? MarkPageDirtyForAutomation(project, page, "Artikel-Metadaten wurden per AutomationServer geändert.", null, requiresPreviewSmoke: false)
                : null;
 
             return new ArticleMutationResult(
@@ -288,7 +287,7 @@ public sealed partial class ProjectReadService
    {
       return OpenProject(
          projectPath,
-         ReadOnlyMode.ReadOnly,
+         ReadOnlyMode.ReadWrite,
          (project, resolvedProjectPath) =>
          {
             // Checked before the project is touched, so a negative position fails without loading
@@ -347,7 +346,7 @@ public sealed partial class ProjectReadService
             }
 
             AutomationMutationRefreshInfo? refresh = updatedProperties.Count > 0
-               ? MarkPagesDirtyForAutomation(project, new[] { originalPage, page }, "Artikel wurde per AutomationServer verschoben.", null, savePage: false)
+               ? MarkPagesDirtyForAutomation(project, new[] { originalPage, page }, "Artikel wurde per AutomationServer verschoben.", null, requiresPreviewSmoke: false)
                : null;
 
             return new ArticleMutationResult(

@@ -15,18 +15,34 @@ public abstract class ProjectDatabaseInformationBase
 
     public abstract ProjectDatabaseConfigurationFileSettings ConfigurationFileSettings { get; }
 
+    /// <summary>Compacts the database; a failure is thrown only when <paramref name="throwOnError"/> is set, else logged.</summary>
+    public abstract void CompactDatabase(bool throwOnError);
+
     /// <summary>The database file; null for a database on a server.</summary>
     public virtual FileInfo? DatabaseFilePath => null;
 
-    /// <summary>The database configuration file when there is one; null else.</summary>
-    public string? SafeConfigFilePath =>
-        ConfigurationFileSettings?.ConfigFilePath is { Length: > 0 } path && File.Exists(path) ? path : null;
+    /// <summary>The path of the database configuration file when it is there, else null (never throws).</summary>
+    public string? SafeConfigFilePath
+    {
+        get
+        {
+            try
+            {
+                var path = ConfigurationFileSettings.ConfigFilePath;
+                return !string.IsNullOrEmpty(path) && File.Exists(path) ? path : null;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+    }
 
-    /// <summary>Makes sure that every write reached the database (each statement is written at once here).</summary>
+    /// <summary>
+    /// Makes sure that what was saved lies in the database. The queriers open a connection for each
+    /// statement and close it afterwards, which writes the data, so nothing is held back.
+    /// </summary>
     public virtual void FlushSavedData()
     {
     }
-
-    /// <summary>Compacts the database; a failure is thrown only when <paramref name="throwOnError"/> is set, else logged.</summary>
-    public abstract void CompactDatabase(bool throwOnError);
 }
