@@ -30,6 +30,21 @@ public sealed partial class PageHtmlRenderer
         });
     }
 
+    /// <summary>For the page digest: the images a text names by their internal address, with their working copies' times.</summary>
+    internal static void AppendObjectIdImagesDigest(Webbing.Projects.WebProject project, string? value, System.Text.StringBuilder sb)
+    {
+        if (string.IsNullOrEmpty(value) || value!.IndexOf(@"oid://image/", StringComparison.OrdinalIgnoreCase) < 0) return;
+        foreach (Match m in ObjectIdUrlRegex.Matches(value))
+        {
+            if (!m.Groups[@"type"].Value.Equals(@"image", StringComparison.OrdinalIgnoreCase)) continue;
+            var image = project.AssetManager.GetImageAssetByObjectID(Uri.UnescapeDataString(m.Groups[@"id"].Value));
+            if (image?.GetFilePath(ImageFileVersion1.WorkingCopy) is { } path && File.Exists(path))
+            {
+                sb.Append(image.GetVisualOutputFileName()).Append(File.GetLastWriteTimeUtc(path).Ticks).Append('\n');
+            }
+        }
+    }
+
     private string? imageTarget(string objectID)
     {
         var image = _webProject.AssetManager.GetImageAssetByObjectID(objectID);

@@ -243,6 +243,8 @@ public sealed class RenderEngine
                 {
                     sb.Append(image.GetVisualOutputFileName()).Append(File.GetLastWriteTimeUtc(path).Ticks).Append('\n');
                 }
+
+                PageHtmlRenderer.AppendObjectIdImagesDigest(project, value.Value, sb);
             }
         }
 
