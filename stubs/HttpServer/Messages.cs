@@ -19,6 +19,9 @@ public interface IHttpRequest
     RequestCookies Cookies { get; }
 
     Stream Body { get; }
+
+    /// <summary>The values of the address's query string.</summary>
+    HttpInput QueryString { get; }
 }
 
 public interface IHttpResponse
@@ -52,7 +55,10 @@ internal sealed class HttpRequest : IHttpRequest
             request.InputStream.CopyTo(body);
         body.Position = 0;
         Body = body;
+        QueryString = new HttpInput(request.QueryString);
     }
+
+    public HttpInput QueryString { get; }
 
     public Uri Uri { get; }
 

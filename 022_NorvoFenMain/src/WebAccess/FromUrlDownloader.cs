@@ -112,8 +112,8 @@ namespace NorvoFen.Main.WebAccess
                 // Throws on a non-success status before the destination file is created.
                 response.EnsureSuccessStatusCode();
                 
-                await using var responseStream = await response.Content.ReadAsStreamAsync(cancellationToken);
-                await using var destinationStream = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None);
+                using var responseStream = await response.Content.ReadAsStreamAsync(cancellationToken);
+                using var destinationStream = new FileStream(filePath, FileMode.Create, FileAccess.Write, FileShare.None);
                 await responseStream.CopyToAsync(destinationStream, cancellationToken);
             }, ZspSimpleFileAccessProtectorInformation.Default.SetInfo($"Error while downloading from URL „{url}“ to file „{filePath}“."));
         }

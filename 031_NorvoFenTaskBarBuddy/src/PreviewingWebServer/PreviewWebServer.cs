@@ -23,7 +23,6 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.SingleWidgetFile;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Resources;
 using NorvoFen.RuntimeWebServer.ExtendedWebServer;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.TaskBarBuddy.PreviewingWebServer.PhpInterpreter;

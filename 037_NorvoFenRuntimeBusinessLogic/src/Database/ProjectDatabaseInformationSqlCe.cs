@@ -57,7 +57,7 @@ public sealed class ProjectDatabaseInformationSqlCe : ProjectDatabaseInformation
 
     public override IDataQuerier CreateQuerier(DataCacheManager? cacheManager, bool isReadOnly = false)
     {
-        var connectionString = DataSqlCeQuerier.GetSqlCeFilePathConnectionString(DatabaseFilePath.FullName, true, null, null, isReadOnly);
+        var connectionString = DataSqlCeQuerier.GetSqlCeFilePathConnectionString(DatabaseFilePath.FullName, true, NorvoFen.RuntimeBase.Data.SqlCeHelper.FlushInterval, NorvoFen.RuntimeBase.Data.SqlCeHelper.MaxBufferSize, isReadOnly);
         var querier = new ConnectionStringInfo(connectionString).CreateQuerierInstance();
         querier.Initialize(cacheManager!, connectionString);
         return querier;

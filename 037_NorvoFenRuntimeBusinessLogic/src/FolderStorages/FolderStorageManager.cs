@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.FolderStorages;
 /// packaging folder) the persisted values "alternativeProjectsFolderPath" and
 /// "alternativePackagingFolderPath" do.
 /// </summary>
-public sealed class FolderStorageManager
+public sealed partial class FolderStorageManager
 {
     public const string BaseFolderName = @"NorvoFen";
 

@@ -72,7 +72,7 @@ namespace NorvoFen.TaskBarBuddy.Processing.HyperLinkChecking
         {
             get
             {
-                if (cancelable != null && cancelable(null) == CancelMode.Cancel) {
+                if (cancelable != null && cancelable.Invoke(null) == CancelMode.Cancel) {
                     return new Cancelable(o => CancelMode.Cancel);
                 }
 

@@ -124,7 +124,7 @@ namespace NorvoFen.TaskBarBuddy.Processing.ScreenshotGeneration
             get
             {
                 if (this._cancelable != null &&
-                    this._cancelable(null) == CancelMode.Canceled)
+                    this._cancelable.Invoke(null) == CancelMode.Canceled)
                 {
                     return new Cancelable(_ => CancelMode.Canceled);
                 }

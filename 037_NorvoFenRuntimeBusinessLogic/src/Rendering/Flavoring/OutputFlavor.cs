@@ -17,4 +17,5 @@ public enum OutputFlavor
 
     /// <summary>The website as it is published.</summary>
     WebRaw,
+    Website = WebRaw,
 }

@@ -4,7 +4,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 /// Handed to every Store/Delete of a project's objects: for which output flavour the change is
 /// made (the rendering area reads it to mark the output dirty).
 /// </summary>
-public sealed class StoreInformation
+public sealed partial class StoreInformation
 {
     public static readonly StoreInformation All = new(OutputFlavor.All);
 

@@ -13,6 +13,7 @@ public enum PageActiveMode
     Active = 1,
     ActiveOnly = Active,
     OnlyActive = Active,
+    WorkOnlyOnActive = Active,
 }
 
 /// <summary>Which pages a query returns by their visible flag.</summary>
@@ -35,6 +36,8 @@ public enum PageBuildState
 {
     Unknown = 0,
     Dirty = 1,
+    /// <summary>The page must be built again (its output is dirty).</summary>
+    Rebuild = Dirty,
     Built = 2,
 }
 

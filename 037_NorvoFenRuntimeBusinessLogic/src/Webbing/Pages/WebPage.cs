@@ -13,7 +13,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 /// ID); every other page has a parent page and belongs to the project folder above it.
 /// Siblings are ordered by OrderPosition.
 /// </summary>
-public class WebPage : WebEntityBase
+public partial class WebPage : WebEntityBase
 {
     public const string PageTableName = @"Page";
 

@@ -7,7 +7,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 /// Marks a project folder as being written by one program (or one thread of it) on this
 /// computer: the handle holds the file content/usage.lock open exclusively until it is disposed.
 /// </summary>
-public static class ProjectUsageHelper
+public static partial class ProjectUsageHelper
 {
     public const string UsageFileName = @"usage.lock";
 

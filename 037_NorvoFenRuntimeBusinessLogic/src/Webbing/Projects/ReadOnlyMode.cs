@@ -29,6 +29,8 @@ public enum ReadOnlyMode
     YESasAdmin = ReadOnly,
     /// <summary>The scheduler's SimpleLoadWebProject: a read-only QuickLoad.</summary>
     QuickLoadAndForgetDirectory = ReadOnly,
+    /// <summary>The taskbar buddy's scans: read-only; a project that needs an upgrade is left to the main program.</summary>
+    ReadOnlyWithRequiredUpgrades = ReadOnly,
 
     /// <summary>
     /// Read-only for the content; only the settings, the digest files and the build states of the

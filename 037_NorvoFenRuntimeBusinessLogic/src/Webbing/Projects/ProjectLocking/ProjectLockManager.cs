@@ -13,7 +13,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ProjectLocking;
 /// younger than <see cref="StaleAfter"/>. The mode is switched per project (dynamic setting
 /// "ProjectLockMode").
 /// </summary>
-public sealed class ProjectLockManager
+public sealed partial class ProjectLockManager
 {
     public const string LockFileName = @"project.lock";
     public const string LockModeSettingName = @"ProjectLockMode";

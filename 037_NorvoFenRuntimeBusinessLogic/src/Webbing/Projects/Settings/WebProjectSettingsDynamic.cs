@@ -6,7 +6,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 /// Free name/value settings of a website project that any part may keep
 /// (settings/dynamic.xml); read and written through PersistanceHelper.
 /// </summary>
-public sealed class WebProjectSettingsDynamic : PersistentXmlFilePairStorage
+public sealed partial class WebProjectSettingsDynamic : PersistentXmlFilePairStorage
 {
     public const string DefaultFileName = @"dynamic.xml";
 

@@ -1,0 +1,9 @@
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ProjectLocking;
+
+public sealed partial class ProjectLockManager
+{
+    public ProjectLockManager(WebProject? project, DirectoryInfo projectBaseFolderPath)
+        : this(project, projectBaseFolderPath?.FullName!)
+    {
+    }
+}
