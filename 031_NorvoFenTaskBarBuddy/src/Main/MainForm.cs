@@ -58,8 +58,9 @@ namespace NorvoFen.TaskBarBuddy.Main
         }
 
         /// <summary>
-        /// The window itself is never shown; the form lives for its icon, its timer and as the UI thread's
-        /// owner of the notifications.
+        /// The window is hidden at once; the form lives for its icon, its timer and as the UI thread's
+        /// owner of the notifications. It is shown (minimized, outside the taskbar) for that first moment
+        /// only, because Mono's WinForms runs a thread's timers only once one of its windows was shown.
         /// </summary>
         protected override void SetVisibleCore(bool value)
         {
@@ -68,6 +69,7 @@ namespace NorvoFen.TaskBarBuddy.Main
                 CreateHandle();
                 workTimer.Start();
                 LogAndTraceHelper.LogInfo("Taskbar Buddy main window created, background jobs started.");
+                base.SetVisibleCore(value);
             }
 
             base.SetVisibleCore(false);
