@@ -598,7 +598,7 @@ public sealed class TaskBarBuddyHost
         var p = Process.GetCurrentProcess();
         // Only the process name is compared, so any other process with the same executable name
         // counts as a running instance, whoever started it.
-        return Process.GetProcesses().Where(q => q.ProcessName.EqualsNoCase(p.ProcessName) && q.Id != p.Id).Any();
+        return Process.GetProcessesByName(p.ProcessName).Any(q => q.Id != p.Id);
     }
 
     private static void logProjectLoadedTelemetry(WebProject project)

@@ -50,12 +50,12 @@ namespace NorvoFen.TaskBarBuddy.Processing.ScreenshotGeneration
                     // could happen as exception from above ..
                     project.CheckThrowTbbProjectMonitoringPaused();
 
+                    TaskBarBuddyHost.Current.PreviewWebServer.Initialize(project);
+
                     TaskBarBuddyHost.Current.PageUrlLookup.InitializeAndRefill(project, ((IPreviewOutputWebServerEnvironment)TaskBarBuddyHost.Current).InternalPreviewBaseFullAbsoluteUrl, ((IPreviewOutputWebServerEnvironment)TaskBarBuddyHost.Current).ExternalPreviewBaseFullAbsoluteUrl);
 
                     // could happen as exception from above ..
                     project.CheckThrowTbbProjectMonitoringPaused();
-
-                    TaskBarBuddyHost.Current.PreviewWebServer.Initialize(project);
 
                     if (ApacheWebServerProcessController.WantRunApache)
                     {
