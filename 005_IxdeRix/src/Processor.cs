@@ -89,7 +89,7 @@ namespace IxdeRix
                         if (!process.HasExited)
                         {
                             QuickLogger.Log($"About to wait for {4000} milliseconds for Taskbar Buddy process at location „{process.MainModule?.FileName}“ to exit.");
-                            process.WaitForExit(4000);
+                            SpinWait.SpinUntil(() => process.HasExited, 4000); // polls: WaitForExit does not wait for a process that is not a child (Mono)
                         }
                     }
                     catch (Exception e)

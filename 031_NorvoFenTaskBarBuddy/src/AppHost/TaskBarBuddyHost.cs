@@ -374,6 +374,10 @@ public sealed class TaskBarBuddyHost
         PreviewWebServer.Uninitialize("Anwendung wird terminiert.");
         ApacheWebServer.Uninitialize("Anwendung wird terminiert.");
 
+        // The pool's idle workers end first, as in ExitInstance: Mono's Environment.Exit never returns
+        // while a thread waits in Monitor.Wait.
+        ThreadPoolManager.Instance.Finish(WaitFinishedInfo.None);
+
         Environment.Exit(-1246);
     }
 

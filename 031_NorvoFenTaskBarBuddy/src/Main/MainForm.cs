@@ -20,9 +20,10 @@ namespace NorvoFen.TaskBarBuddy.Main
     public sealed class MainForm : FormBase
     {
         /// <summary>
-        /// The jobs keep their own intervals; the timer only gives them the chance to start.
+        /// The jobs keep their own intervals; the timer only gives them the chance to start. A terminate
+        /// request is seen within this time, before 005 IxdeRix, which waits 4 seconds, ends the program hard.
         /// </summary>
-        private const int TickIntervalMilliseconds = 5000;
+        private const int TickIntervalMilliseconds = 2000;
 
         private readonly NotifyIcon notifyIcon;
         private readonly System.Windows.Forms.Timer workTimer;
