@@ -1,3 +1,5 @@
+using System.Net;
+using System.Text.RegularExpressions;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
@@ -21,6 +23,12 @@ public sealed class BuddyJobsFixture : IDisposable
     public BuddyProcess Buddy { get; } = new();
 
     public string Project { get; }
+
+    /// <summary>
+    /// What a browser got from the buddy's preview web server for the website's start page in the external
+    /// preview ("/external-preview/index.html"), asked while the server runs for the screenshot job.
+    /// </summary>
+    public Task<(HttpStatusCode Status, string Body)> ExternalPreview { get; }
 
     public BuddyJobsFixture()
     {
@@ -49,6 +57,21 @@ public sealed class BuddyJobsFixture : IDisposable
             "alternativeScreenshotModuleFolderPath=" + BuddyProcess.OutputFolder,
             "alternativePackagingFolderPath=" + packaging,
             "tbb.forceTimePlanningCheck=true");
+
+        ExternalPreview = Task.Run(() =>
+        {
+            string? url = null;
+            Buddy.WaitFor(() => (url = Regex.Match(Buddy.Log, "Initialisiere Primär Webserver an URL „([^“]+)“").Groups[1].Value) != string.Empty, 120);
+            try
+            {
+                using var client = new WebClient { Encoding = System.Text.Encoding.UTF8 };
+                return (HttpStatusCode.OK, client.DownloadString(url + "external-preview/index.html"));
+            }
+            catch (WebException x) when (x.Response is HttpWebResponse response)
+            {
+                return (response.StatusCode, x.Message);
+            }
+        });
     }
 
     public void Dispose()
@@ -75,6 +98,17 @@ public sealed class BuddyJobsTests(BuddyJobsFixture fixture) : IClassFixture<Bud
         Assert.Contains($"Sent file „{Path.Combine(fixture.Project, "preview", "index.html")}“", Buddy.Log);
         // The wish is done.
         Assert.Null(WebProjectScreenshotHelper.GetWantScreenshot(new DirectoryInfo(fixture.Project)));
+    }
+
+    [Fact]
+    public async Task PageAskedFromTheExternalPreviewIsBuiltOnDemandAndServed()
+    {
+        var (status, body) = await fixture.ExternalPreview;
+
+        Assert.Equal(HttpStatusCode.OK, status);
+        Assert.Contains("<title>Startseite - Testseite</title>", body);
+        // Built into the output folder by the buddy's BuildController when it was asked for.
+        Assert.True(File.Exists(Path.Combine(fixture.Project, "output", "index.html")));
     }
 
     [Fact]
