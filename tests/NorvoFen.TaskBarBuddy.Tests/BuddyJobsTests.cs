@@ -24,6 +24,9 @@ public sealed class BuddyJobsFixture : IDisposable
 
     public string Project { get; }
 
+    /// <summary>Where the main program's stand-in (producer.exe) writes the arguments the buddy started it with.</summary>
+    public string MainProgramRecord => Path.Combine(_root, "main-program-arguments.txt");
+
     /// <summary>
     /// What a browser got from the buddy's preview web server for the website's start page in the external
     /// preview ("/external-preview/index.html"), asked while the server runs for the screenshot job.
@@ -52,6 +55,7 @@ public sealed class BuddyJobsFixture : IDisposable
         TbbWebProjectHelper.EnsureProjectMonitored(Project);
         Directory.Delete(gone);
 
+        Buddy.Environment["TBB_TESTS_MAIN_PROGRAM_RECORD"] = MainProgramRecord;
         var packaging = Path.GetFullPath(Path.Combine(BuddyProcess.OutputFolder, "..", "..", "..", "..", "..", "stubs", "Packaging"));
         Buddy.Start(
             "alternativeScreenshotModuleFolderPath=" + BuddyProcess.OutputFolder,
@@ -127,5 +131,13 @@ public sealed class BuddyJobsTests(BuddyJobsFixture fixture) : IClassFixture<Bud
 
         Assert.Contains("Title = „Startseite“", Buddy.Log);
         Assert.Contains("was NOT notified", Buddy.Log);
+
+        // A click on the notice (lower right of the screen) opens the project's time planning in the main
+        // program: none runs, so the buddy starts producer.exe beside itself with the command and the project.
+        Thread.Sleep(1500);
+        XTest.ClickFromLowerRight(150, 60);
+
+        Assert.True(Buddy.WaitFor(() => File.Exists(fixture.MainProgramRecord), 30), Buddy.Log);
+        Assert.Equal(new[] { "-command", "show-time-planning-dialog", fixture.Project }, File.ReadAllLines(fixture.MainProgramRecord));
     }
 }

@@ -27,6 +27,9 @@ public sealed class BuddyProcess : IDisposable
 
     public Process? Process { get; private set; }
 
+    /// <summary>Environment variables the buddy (and what it starts) gets besides the test's.</summary>
+    public Dictionary<string, string> Environment { get; } = new();
+
     public BuddyProcess()
     {
         TbbLoggingHelper.SetLoggingActive();
@@ -53,6 +56,7 @@ public sealed class BuddyProcess : IDisposable
         start.UseShellExecute = false;
         start.RedirectStandardOutput = true;
         start.RedirectStandardError = true;
+        foreach (var variable in Environment) start.EnvironmentVariables[variable.Key] = variable.Value;
         Process = Process.Start(start)!;
         Process.OutputDataReceived += (_, _) => { };
         Process.ErrorDataReceived += (_, _) => { };
