@@ -23,7 +23,7 @@ namespace NorvoFen.RuntimeTaskBarBuddy
         /// </summary>
         public static void EnsureStarted()
         {
-            if (Process.GetProcesses().Where(q => q.ProcessName.EqualsNoCase(ProcessName) && !q.SafeHasExited()).ToArray().None())
+            if (Process.GetProcessesByName(ProcessName).Where(q => !q.SafeHasExited()).ToArray().None())
             {
                 FileInfo currentLocation = new(Assembly.GetEntryAssembly()?.Location ?? string.Empty);
                 FileInfo? exeFile = currentLocation.Directory?.CombineFile(ProcessName + ".exe");
@@ -38,7 +38,7 @@ namespace NorvoFen.RuntimeTaskBarBuddy
         /// </summary>
         public static void EnsureStopped()
         {
-            foreach (Process taskbarProcess in Process.GetProcesses().Where(q => q.ProcessName.EqualsNoCase(ProcessName) && !q.SafeHasExited()).ToArray())
+            foreach (Process taskbarProcess in Process.GetProcessesByName(ProcessName).Where(q => !q.SafeHasExited()).ToArray())
             {
                 // The process may have exited since the list was taken.
                 if (taskbarProcess.SafeHasExited())

@@ -18,7 +18,9 @@ public sealed class BuddyProcess : IDisposable
 {
     public static readonly string OutputFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
 
-    private static string Exe => Path.Combine(OutputFolder, "producer-tbb-1.exe");
+    private readonly string _folder;
+
+    private string Exe => Path.Combine(_folder, "producer-tbb-1.exe");
 
     private readonly string? _savedProjects = TbbSettings.GetValue("projects");
     private readonly bool _loggingWasActive = File.Exists(TbbLoggingHelper.LogConfigurationFilePath.FullName);
@@ -30,8 +32,10 @@ public sealed class BuddyProcess : IDisposable
     /// <summary>Environment variables the buddy (and what it starts) gets besides the test's.</summary>
     public Dictionary<string, string> Environment { get; } = new();
 
-    public BuddyProcess()
+    /// <param name="folder">The folder of the program (default: this output folder, where the build put it).</param>
+    public BuddyProcess(string? folder = null)
     {
+        _folder = folder ?? OutputFolder;
         TbbLoggingHelper.SetLoggingActive();
         if (Directory.Exists(_logFolder))
         {
@@ -42,7 +46,7 @@ public sealed class BuddyProcess : IDisposable
     /// <summary>Starts the buddy with the command-line settings given (-clientsetting name=value each).</summary>
     public void Start(params string[] clientSettings)
     {
-        var runtime = Path.Combine(OutputFolder, "producer-tbb-1");
+        var runtime = Path.Combine(_folder, "producer-tbb-1");
         if (Type.GetType("Mono.Runtime") != null)
         {
             File.Copy("/proc/self/exe", runtime, true);
