@@ -374,6 +374,10 @@ public sealed class TaskBarBuddyHost
         PreviewWebServer.Uninitialize("Anwendung wird terminiert.");
         ApacheWebServer.Uninitialize("Anwendung wird terminiert.");
 
+        // The pool's idle workers end first, as in ExitInstance: Mono's Environment.Exit never returns
+        // while a thread waits in Monitor.Wait.
+        ThreadPoolManager.Instance.Finish(WaitFinishedInfo.None);
+
         Environment.Exit(-1246);
     }
 
@@ -598,7 +602,7 @@ public sealed class TaskBarBuddyHost
         var p = Process.GetCurrentProcess();
         // Only the process name is compared, so any other process with the same executable name
         // counts as a running instance, whoever started it.
-        return Process.GetProcesses().Where(q => q.ProcessName.EqualsNoCase(p.ProcessName) && q.Id != p.Id).Any();
+        return Process.GetProcessesByName(p.ProcessName).Any(q => q.Id != p.Id);
     }
 
     private static void logProjectLoadedTelemetry(WebProject project)

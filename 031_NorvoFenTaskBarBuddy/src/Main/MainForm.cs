@@ -20,9 +20,10 @@ namespace NorvoFen.TaskBarBuddy.Main
     public sealed class MainForm : FormBase
     {
         /// <summary>
-        /// The jobs keep their own intervals; the timer only gives them the chance to start.
+        /// The jobs keep their own intervals; the timer only gives them the chance to start. A terminate
+        /// request is seen within this time, before 005 IxdeRix, which waits 4 seconds, ends the program hard.
         /// </summary>
-        private const int TickIntervalMilliseconds = 5000;
+        private const int TickIntervalMilliseconds = 2000;
 
         private readonly NotifyIcon notifyIcon;
         private readonly System.Windows.Forms.Timer workTimer;
@@ -58,8 +59,9 @@ namespace NorvoFen.TaskBarBuddy.Main
         }
 
         /// <summary>
-        /// The window itself is never shown; the form lives for its icon, its timer and as the UI thread's
-        /// owner of the notifications.
+        /// The window is hidden at once; the form lives for its icon, its timer and as the UI thread's
+        /// owner of the notifications. It is shown (minimized, outside the taskbar) for that first moment
+        /// only, because Mono's WinForms runs a thread's timers only once one of its windows was shown.
         /// </summary>
         protected override void SetVisibleCore(bool value)
         {
@@ -68,6 +70,7 @@ namespace NorvoFen.TaskBarBuddy.Main
                 CreateHandle();
                 workTimer.Start();
                 LogAndTraceHelper.LogInfo("Taskbar Buddy main window created, background jobs started.");
+                base.SetVisibleCore(value);
             }
 
             base.SetVisibleCore(false);

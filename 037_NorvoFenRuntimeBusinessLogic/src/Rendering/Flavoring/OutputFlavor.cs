@@ -19,6 +19,7 @@ public enum OutputFlavor
 
     /// <summary>The website as it is published.</summary>
     WebRaw = 16 | Production,
+    Website = WebRaw,
 
     /// <summary>The output folder (the bit of every flavour built there).</summary>
     Output = Production,

@@ -15,6 +15,7 @@ public enum PageActiveMode
     OnlyActive = Active,
     /// <summary>What the website shows: the active ones.</summary>
     Standard = Active,
+    WorkOnlyOnActive = Active,
 }
 
 /// <summary>Which pages a query returns by their visible flag.</summary>
@@ -38,6 +39,8 @@ public enum PageBuildState
     Unknown = 0,
     Dirty = 1,
     NeedsBuild = Dirty,
+    /// <summary>The page must be built again (its output is dirty).</summary>
+    Rebuild = Dirty,
     Built = 2,
 }
 

@@ -36,6 +36,8 @@ public enum ReadOnlyMode
     /// <summary>The automation server's names of a reading tool's opening.</summary>
     Read = ReadOnly, ForceReadOnly = ReadOnly, Inspection = ReadOnly, ReadGlobals = ReadOnly,
     NoMergeIfPossible = ReadOnly, ReadOnlyExceptPageInstances = ReadOnly, SubstitutePlaceholders = ReadOnly,
+    /// <summary>The taskbar buddy's scans: read-only; a project that needs an upgrade is left to the main program.</summary>
+    ReadOnlyWithRequiredUpgrades = ReadOnly,
 
     /// <summary>
     /// Read-only for the content; only the settings, the digest files and the build states of the
