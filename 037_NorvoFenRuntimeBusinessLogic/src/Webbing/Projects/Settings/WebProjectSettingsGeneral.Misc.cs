@@ -26,7 +26,7 @@ public sealed partial class WebProjectSettingsGeneral
 
     public bool CompressHtmlFiles { get; set; }
 
-    /// <summary>The name of the encoding of the written text files as the user set it; empty for UTF-8.</summary>
+    /// <summary>The name of the encoding of the written text files as the user set it (UTF-8 when none is set).</summary>
     public string? RawWrittenTextFileEncoding { get; set; }
 
     /// <summary>The encoding of the written text files (<see cref="RawWrittenTextFileEncoding"/>, else UTF-8).</summary>
@@ -85,7 +85,7 @@ public sealed partial class WebProjectSettingsGeneral
         CompressCssInline = ReadBool(storage, nameof(CompressCssInline), false);
         CompressJavaScriptInline = ReadBool(storage, nameof(CompressJavaScriptInline), false);
         CompressHtmlFiles = ReadBool(storage, nameof(CompressHtmlFiles), false);
-        RawWrittenTextFileEncoding = ReadString(storage, nameof(RawWrittenTextFileEncoding));
+        RawWrittenTextFileEncoding = ReadString(storage, nameof(RawWrittenTextFileEncoding), DefaultRawWrittenTextFileEncoding);
         WriteTextFilesWithBomIfApplicable = ReadBool(storage, nameof(WriteTextFilesWithBomIfApplicable), false);
         ShowInheritedAttributes = ReadBool(storage, nameof(ShowInheritedAttributes), true);
         AllowChangingOfLayout = ReadBool(storage, nameof(AllowChangingOfLayout), true);

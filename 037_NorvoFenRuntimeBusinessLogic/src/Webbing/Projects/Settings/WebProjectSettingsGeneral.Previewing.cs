@@ -6,14 +6,4 @@ public sealed partial class WebProjectSettingsGeneral
 
     /// <summary><see cref="WwwAddress"/> with a scheme ("https://" when none), without a closing "/"; empty when none is set.</summary>
     public string WwwAddressWithProtocol => BeautifiedWwwAddress?.TrimEnd('/') ?? string.Empty;
-
-    /// <summary>
-    /// The name of the encoding in which the website's text files are written (the build writes UTF-8), kept in
-    /// the project's dynamic settings ("RawWrittenTextFileEncoding"); setting it stores it.
-    /// </summary>
-    public string RawWrittenTextFileEncoding
-    {
-        get => WebProject.SettingsDynamic[nameof(RawWrittenTextFileEncoding)] as string is { Length: > 0 } name ? name : DefaultRawWrittenTextFileEncoding;
-        set => WebProject.SettingsDynamic[nameof(RawWrittenTextFileEncoding)] = string.IsNullOrWhiteSpace(value) ? null : value.Trim();
-    }
 }
