@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.ComponentModel;
 using TellaRa.ColorSelectionNewControlsWithAlpha.FullFeaturedColorSelectForm;
 using TellaRa.ColorSelectionNewControlsWithAlpha.Swatches.Frontend;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;

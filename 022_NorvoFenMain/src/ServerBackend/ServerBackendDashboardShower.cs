@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.Net;
 using Zeta.VoyagerLibrary.Core.Logging;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;

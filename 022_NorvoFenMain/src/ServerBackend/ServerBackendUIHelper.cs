@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.Logging;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ErrorHandling.UI.TextView;

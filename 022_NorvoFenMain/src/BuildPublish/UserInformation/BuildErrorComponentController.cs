@@ -1,5 +1,6 @@
 namespace NorvoFen.Main.BuildPublish.UserInformation;
 
+using System.Windows.Forms;
 using Blazored.Modal.Services;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;

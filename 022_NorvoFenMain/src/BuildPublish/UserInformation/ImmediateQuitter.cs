@@ -1,5 +1,6 @@
 namespace NorvoFen.Main.BuildPublish.UserInformation;
 
+using System.Windows.Forms;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.UI.MessageBoxes;

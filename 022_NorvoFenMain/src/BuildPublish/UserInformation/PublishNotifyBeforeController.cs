@@ -1,5 +1,6 @@
 namespace NorvoFen.Main.BuildPublish.UserInformation;
 
+using System.Windows.Forms;
 using System.Configuration;
 using Blazored.Modal.Services;
 using NorvoFen.Main.AppHost;

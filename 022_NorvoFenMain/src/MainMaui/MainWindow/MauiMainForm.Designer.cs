@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.Main.MainMaui.MainWindow.WebView;
 
 namespace NorvoFen.Main.MainMaui.MainWindow

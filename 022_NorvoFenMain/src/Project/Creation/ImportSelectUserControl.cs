@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;

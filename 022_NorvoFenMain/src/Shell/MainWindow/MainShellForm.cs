@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.Text.Json;
 using CurrieTechnologies.Razor.Clipboard;
 using CurrieTechnologies.Razor.SweetAlert2;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 namespace NorvoFen.Main.Shop.ArticleOptions
 {
     /// <summary>

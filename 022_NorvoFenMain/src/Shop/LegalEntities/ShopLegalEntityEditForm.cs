@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using DevExpress.XtraTab;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;

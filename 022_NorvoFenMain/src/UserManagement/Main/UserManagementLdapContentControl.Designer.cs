@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using DevExpress.Utils.Layout;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;

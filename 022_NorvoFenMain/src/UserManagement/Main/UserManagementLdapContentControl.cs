@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core;

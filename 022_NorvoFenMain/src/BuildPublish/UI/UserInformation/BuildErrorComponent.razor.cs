@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Blazored.Modal;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.Linq;
 using MoreLinq;
 using NorvoFen.Main.AppHost;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.UI.Containers.Edit;
 using NorvoFen.Main.Shell.UI.Main;

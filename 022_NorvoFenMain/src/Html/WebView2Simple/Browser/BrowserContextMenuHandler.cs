@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Html;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.FormControllers;
 using NorvoFen.LicensingV17;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.MainMaui.ContentOperations.Symlink.Delete;
 using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 
 using Newtonsoft.Json;

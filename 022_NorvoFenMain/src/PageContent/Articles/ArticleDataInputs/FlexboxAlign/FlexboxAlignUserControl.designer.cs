@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FlexboxAlign;
 
 partial class FlexboxAlignUserControl

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.MiscControls;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.Tools.Imaging;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding4 {
     partial class Padding4UserControlContentControl
     {

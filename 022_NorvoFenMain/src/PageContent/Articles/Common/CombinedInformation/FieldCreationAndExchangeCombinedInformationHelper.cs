@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomToolTip;
 using NorvoFen.Main.PageContent.Articles.Common.Creation;
 using NorvoFen.Main.PageContent.Articles.Common.DataExchange;

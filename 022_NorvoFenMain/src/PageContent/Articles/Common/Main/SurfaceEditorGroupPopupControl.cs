@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.ComponentModel;
 using System.Diagnostics;
 using DevExpress.Utils;

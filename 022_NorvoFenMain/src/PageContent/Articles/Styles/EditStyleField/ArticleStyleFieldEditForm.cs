@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.Diagnostics;
 using DevExpress.Utils;
 using DevExpress.XtraVerticalGrid.Events;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.Collections;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.Shop.SearchResults
 {
     partial class ShopSearchResultsWidgetEditForm

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.ComponentModel;
 using MoreLinq;
 using NorvoFen.ExtendedControls.Core;

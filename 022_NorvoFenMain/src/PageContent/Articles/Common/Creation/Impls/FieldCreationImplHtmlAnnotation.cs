@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 using System.Text.RegularExpressions;
 using DevExpress.XtraEditors;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TokenEdit;
 using NorvoFen.Main.PageContent.Articles.Common.CombinedInformation;
 using NorvoFen.Main.PageContent.Articles.Common.DataExchange;

@@ -1,3 +1,4 @@
+using System.Windows.Forms;
 using NorvoFen.Main.Html.WebView2Simple;
 using NorvoFen.Main.PageContent.Articles.Common.CombinedInformation;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
