@@ -32,6 +32,7 @@ namespace NorvoFen.Main.AppHost
     using NorvoFen.Main.BuildPublish.UserInformation;
     using NorvoFen.Main.CommandRouting.Core;
     using NorvoFen.Main.ErrorHandling;
+    using NorvoFen.RuntimeGui.MiscTools;
     using NorvoFen.Main.ErrorHandling.UI.TextView;
     using NorvoFen.Main.HyperLinkChecking;
     using NorvoFen.Main.InternalWebServer;
@@ -249,7 +250,7 @@ namespace NorvoFen.Main.AppHost
             closeActiveProjectBeforeExit();
             drainIdleQueueBeforeExit();
 
-            PreviewWebServer.Uninitialize(detail: "Anwendung wird beendet.");
+            PreviewWebServer.Uninitialize(reason: "Anwendung wird beendet.");
             ApacheWebServer.Uninitialize(detail: "Anwendung wird beendet.");
             DeveloperModeMainManager.Instance.Shutdown(terminateProcesses: true);
 
@@ -2007,7 +2008,7 @@ namespace NorvoFen.Main.AppHost
                 {
                     var detail = $"Webprojekt '{_project?.BaseFolderPath}' wurde geschlossen.";
 
-                    PreviewWebServer.Uninitialize(detail: detail);
+                    PreviewWebServer.Uninitialize(reason: detail);
                     ApacheWebServer.Uninitialize(detail: detail);
                     disposeProjectUsageHandle();
                 }, true);

@@ -12,6 +12,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.CommandRouting.Core;
 using NorvoFen.Main.DynamicModules;
 using NorvoFen.Main.ErrorHandling;
+using NorvoFen.RuntimeGui.MiscTools;
 using NorvoFen.Main.Logging;
 using NorvoFen.Main.ProjectUpgrading.UI;
 using NorvoFen.Main.Properties;

@@ -6,6 +6,7 @@ using NorvoFen.Main.CommandRouting.Core;
 using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.ErrorHandling;
+using NorvoFen.RuntimeGui.MiscTools;
 using NorvoFen.Main.Pages.Selection;
 using NorvoFen.Main.Preview.UrlHandling;
 using NorvoFen.Main.Shell.MainWindow;

@@ -4,6 +4,7 @@ using NorvoFen.Main.App;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ContentOperations.ArticleGroup.Add;
 using NorvoFen.Main.ErrorHandling;
+using NorvoFen.RuntimeGui.MiscTools;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.Base;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.Core;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.ImageAlbum;

@@ -9,6 +9,7 @@ using NorvoFen.Main.PageContent.Paragraphs;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.Base;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.SingleImage;
 using NorvoFen.Main.ErrorHandling;
+using NorvoFen.RuntimeGui.MiscTools;
 using NorvoFen.Main.PageContent.Articles;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.Shop;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.Core;

@@ -10,6 +10,7 @@ using NorvoFen.Main.Clipboard.Ipc;
 using NorvoFen.Main.Clipboard.Models;
 using NorvoFen.Main.ContentOperations.Article.Add;
 using NorvoFen.Main.ErrorHandling;
+using NorvoFen.RuntimeGui.MiscTools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Symlinks.Helper;

@@ -320,7 +320,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.UI.AssetSelection
 			if (isWebPImage)
 			{
 				var imageSize = default(System.Drawing.Size);
-				if (!ProducerImageHelper.TryGetWebPImageDimensions(selectedFilePath, ref imageSize))
+				if (!ProducerImageHelper.TryGetWebPImageDimensions(selectedFilePath, out imageSize))
 				{
 					return;
 				}

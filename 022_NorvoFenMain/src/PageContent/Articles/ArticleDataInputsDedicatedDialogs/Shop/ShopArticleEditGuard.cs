@@ -3,6 +3,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Shop.Context;
 using NorvoFen.Main.ErrorHandling;
+using NorvoFen.RuntimeGui.MiscTools;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.Shop
 {
