@@ -8,5 +8,6 @@ public enum DxBlazorStringId
     CommonNowButton,
     DatePickerFormatDatePlaceholder,
     DatePickerFormatTimePlaceholder,
-    FilterRowOperatorsIsNull
+    FilterRowOperatorsIsNull,
+    DataGridEmpty
 }

@@ -1,5 +1,6 @@
 // Stand-in for the DevExpress Blazor grid's interface, template contexts and event arguments.
 
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 
 namespace DevExpress.Blazor;
@@ -61,6 +62,26 @@ public class GridDataColumnCellDisplayTemplateContext
     public object DataItem { get; }
     public object? Value { get; }
     public string DisplayText { get; }
+
+    /// <summary>The display text with each match of the grid's search text marked (as the grid's own cells show it).</summary>
+    public RenderFragment HighlightedDisplayText => builder =>
+    {
+        var search = Grid.SearchText;
+        var text = DisplayText ?? string.Empty;
+        var start = 0;
+        while (!string.IsNullOrEmpty(search))
+        {
+            var at = text.IndexOf(search, start, StringComparison.CurrentCultureIgnoreCase);
+            if (at < 0) break;
+            builder.AddContent(0, text.Substring(start, at - start));
+            builder.OpenElement(1, "mark");
+            builder.AddAttribute(2, "class", "dxbl-text-highlighted");
+            builder.AddContent(3, text.Substring(at, search.Length));
+            builder.CloseElement();
+            start = at + search.Length;
+        }
+        builder.AddContent(4, text.Substring(start));
+    };
 }
 
 public class GridDataColumnGroupRowTemplateContext

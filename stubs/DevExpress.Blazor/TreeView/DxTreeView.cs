@@ -19,6 +19,7 @@ public interface ITreeViewNodeInfo
     bool Selected { get; }
     bool IsLeaf { get; }
     ITreeViewNodeInfo? Parent { get; }
+    IEnumerable<ITreeViewNodeInfo> Children { get; }
 }
 
 public class TreeViewNodeEventArgs : EventArgs
@@ -54,6 +55,7 @@ public class DxTreeView : DxComponentBase
         public Node? ParentNode { get; init; }
         public ITreeViewNodeInfo? Parent => ParentNode;
         public List<Node> Children { get; } = new();
+        IEnumerable<ITreeViewNodeInfo> ITreeViewNodeInfo.Children => Children;
     }
 
     private DxTreeViewDataMapping? _mapping;
