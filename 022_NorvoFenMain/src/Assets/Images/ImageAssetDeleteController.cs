@@ -9,7 +9,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Recycler.Controllers.Serializing;
 using NorvoFen.RuntimeGui.CommonDialogs;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;
+using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.Project.Deletion;
 using NorvoFen.RuntimeGui.Progress;
 
@@ -127,7 +127,7 @@ namespace NorvoFen.Main.Assets.Images
                                     form.DialogResult = DialogResult.Cancel;
                                     form.Close();
                                 }
-                                MauiTreeGotoController.Goto(new NorvoFen.Main.PageContent.ColumnView.Implementation.GotoSelectInfo() { PageID = deleteForm.PageID, ID = deleteForm.ArticleID, Type = NorvoFen.Main.PageContent.ColumnView.Implementation.AreaNodeType.Article });
+                                MainTreeGotoController.Goto(new NorvoFen.Main.PageContent.ColumnView.Implementation.GotoSelectInfo() { PageID = deleteForm.PageID, ID = deleteForm.ArticleID, Type = NorvoFen.Main.PageContent.ColumnView.Implementation.AreaNodeType.Article });
                                 result = DeleteResult.Goto;
                             }
                             break;

@@ -19,7 +19,7 @@ namespace NorvoFen.Main.Main.LeftPageSection
     using NorvoFen.Main.Clipboard;
     using NorvoFen.Main.CommandRouting;
     using NorvoFen.Main.CommandRouting.Core;
-    using NorvoFen.Main.MainMaui.MainWindow;
+    using NorvoFen.Main.Shell.MainWindow;
     using NorvoFen.Main.Project.Import;
     using NorvoFen.Main.Tools;
     using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
@@ -666,10 +666,10 @@ namespace NorvoFen.Main.Main.LeftPageSection
 
         private void treeView_BeforeSelect(object sender, ExtendedTreeListControl.BeforeSelectEventArgs e)
         {
-            var producerMainForm = (MainHost.Instance.ApplicationContext?.MainForm) as MauiMainForm;
+            var producerMainForm = (MainHost.Instance.ApplicationContext?.MainForm) as MainShellForm;
             // Selection is cancelled only after SetEnableMainPageTree has turned on
             // ListenToChangePreventer. From then on, the selection moves only when the main form
-            // is a MauiMainForm whose change preventer exists and returns true. A missing form, a
+            // is a MainShellForm whose change preventer exists and returns true. A missing form, a
             // missing preventer, or a false result all keep the current node selected.
             e.Cancel = ListenToChangePreventer &&
                        (producerMainForm == null || producerMainForm.UIContextChangePreventer?.CheckNotifyChangeAllowed(false) != true);

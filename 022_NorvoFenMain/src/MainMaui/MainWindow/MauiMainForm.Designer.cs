@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using NorvoFen.Main.MainMaui.MainWindow.WebView;
 
 namespace NorvoFen.Main.MainMaui.MainWindow

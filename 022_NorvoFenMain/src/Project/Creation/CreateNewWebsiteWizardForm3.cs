@@ -38,7 +38,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.DynamicModules;
 using NorvoFen.Main.ErrorHandling;
 using NorvoFen.Main.Logging;
-using NorvoFen.Main.MainMaui.MainWindow;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Project.Import;
 using NorvoFen.Main.ProjectUpgrading;
 using NorvoFen.Main.Properties;

@@ -14,8 +14,8 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Main.MainMaui.Components.Main;
-using NorvoFen.Main.MainMaui.MainWindow;
+using NorvoFen.Main.Shell.UI.Main;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Tools.Licensing;
 using NorvoFen.Main.Tools.Splash;
 using NorvoFen.ToolsConverterRuntime.Tools;
@@ -66,7 +66,7 @@ namespace NorvoFen.Main.Updating.Program
 				// in its own modal host. Nothing happens when there is no main form.
 				MainHost.Instance.IdleQueueProcessor.AddAsync("Lizenzdialog", async () =>
 				{
-					MauiMainForm? mainMauiForm = MainHost.Instance.ApplicationContext?.MainForm;
+					MainShellForm? mainMauiForm = MainHost.Instance.ApplicationContext?.MainForm;
 					if (mainMauiForm is not null)
 					{
 						await mainMauiForm.Context.Communication.OnAsyncActionMessageFromWinForms.InvokeAsync(new()

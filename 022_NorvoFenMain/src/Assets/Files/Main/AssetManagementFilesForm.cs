@@ -14,7 +14,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.Files.Edit;
 using NorvoFen.Main.Assets.Files.Other;
 using NorvoFen.Main.Assets.Files.Usage;
-using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;
+using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
 using NorvoFen.Main.Project.Deletion;
 using NorvoFen.Main.Tools;
@@ -547,7 +547,7 @@ namespace NorvoFen.Main.Assets.Files.Main
                                     DialogResult = DialogResult.Cancel;
                                     Close();
 
-                                    MauiTreeGotoController.Goto(
+                                    MainTreeGotoController.Goto(
                                         new GotoSelectInfo
                                         {
                                             PageID = form.PageID,
@@ -958,7 +958,7 @@ namespace NorvoFen.Main.Assets.Files.Main
                         parent.DialogResult = DialogResult.Cancel;
                         parent.Close();
 
-                        MauiTreeGotoController.Goto(
+                        MainTreeGotoController.Goto(
                             new GotoSelectInfo
                                 {
                                     PageID = form.PageID,

@@ -35,7 +35,7 @@ using NorvoFen.Main.PageContent.ColumnView.Implementation;
 using NorvoFen.CommonInterfaces;
 using ZetaAsync;
 using NorvoFen.RuntimeBase.Collections;
-using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;
+using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.AppHost;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
@@ -786,7 +786,7 @@ namespace NorvoFen.Main.Assets.Images.Main
                         form.DialogResult = DialogResult.Cancel;
                         form.Close();
 
-                        MauiTreeGotoController.Goto(new GotoSelectInfo() { PageID = dlg.PageID, ID = dlg.ArticleID, Type = AreaNodeType.Article });
+                        MainTreeGotoController.Goto(new GotoSelectInfo() { PageID = dlg.PageID, ID = dlg.ArticleID, Type = AreaNodeType.Article });
                     }
                 }
             }

@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.Main.AppHost;

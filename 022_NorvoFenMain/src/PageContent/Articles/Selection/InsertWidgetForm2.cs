@@ -20,7 +20,7 @@ using NorvoFen.ExtendedControls.Core.Specialized.WidgetSelection.Configuration;
 using NorvoFen.ExtendedControls.Core.Specialized.WidgetSelection.Frontend;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.App;
-using NorvoFen.Main.MainMaui.MainWindow;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
@@ -371,7 +371,7 @@ public partial class InsertWidgetForm : DevExpressXtraFormBase
     {
         try
         {
-            MauiMainForm mainForm = AppHost.MainHost.Instance.ApplicationContext.MainForm;
+            MainShellForm mainForm = AppHost.MainHost.Instance.ApplicationContext.MainForm;
             Screen monitorWorkaroundMainForm = Screen.FromControl(mainForm);
 
             Rectangle wa = monitorWorkaroundMainForm.WorkingArea;

@@ -42,7 +42,7 @@ using NorvoFen.Main.Layout.LayoutDesigner.Main.FormControllers;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.FormPreviewBrowser;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.Helper;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.StateMachine;
-using NorvoFen.Main.MainMaui.MainWindow;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBase.ErrorHandling;
 using NorvoFen.RuntimeBase.Sys;

@@ -7,10 +7,10 @@ using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using ZetaAsync;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.Main.RightPreviewing.Helper;
-using NorvoFen.Main.MainMaui.Components.Preview.InlineEditing.OnPageEditing;
-using NorvoFen.Main.MainMaui.Components.Preview.InlineEditing.OnPageEditing.GeneralPurpose;
-using NorvoFen.Main.MainMaui.Components.Preview.InlineEditing.OnPageEditing.LayoutEditing;
-using NorvoFen.Main.MainMaui.MainWindow;
+using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing;
+using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.GeneralPurpose;
+using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBase.Sys.Json;
@@ -25,7 +25,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
     /// </summary>
     internal sealed class OnPageEditingScriptCommunicator
     {
-        private readonly MauiMainForm owner;
+        private readonly MainShellForm owner;
         private readonly WebView2 browser;
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
         /// implementation instance it creates. A null browser disables script calls back to the
         /// page.
         /// </summary>
-        public OnPageEditingScriptCommunicator(MauiMainForm owner, WebView2 browser)
+        public OnPageEditingScriptCommunicator(MainShellForm owner, WebView2 browser)
         {
             this.owner = owner;
             this.browser = browser;

@@ -2,7 +2,7 @@ using System.ComponentModel.Design;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.CommandRouting.Core;
-using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;
+using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
@@ -124,7 +124,7 @@ internal sealed class ArticleEditController
                     // navigation opens that block's editor.
                     if (form.WantEditArticle != null)
                     {
-                        MauiTreeGotoController.Goto(new GotoSelectInfo
+                        MainTreeGotoController.Goto(new GotoSelectInfo
                         {
                             PageID = form.WantEditArticle.PageID,
                             ID = form.WantEditArticle.ID,

@@ -9,7 +9,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Clipboard;
 using NorvoFen.Main.Clipboard.Ipc;
 using NorvoFen.Main.Clipboard.Models;
-using NorvoFen.Main.MainMaui.Components.Main;
+using NorvoFen.Main.Shell.UI.Main;
 using NorvoFen.Main.MainMaui.ContentOperations.Article.Add;
 using NorvoFen.Main.Properties;
 using NorvoFen.RuntimeBase.Configuration;

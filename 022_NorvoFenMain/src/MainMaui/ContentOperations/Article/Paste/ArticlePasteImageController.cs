@@ -9,7 +9,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.Images.Other;
 using NorvoFen.Main.Clipboard;
 using NorvoFen.Main.Html.Helper;
-using NorvoFen.Main.MainMaui.Components.Main;
+using NorvoFen.Main.Shell.UI.Main;
 using NorvoFen.Main.MainMaui.ContentOperations.Article.Add;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.Updating.Widget;

@@ -3,7 +3,7 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.App;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Html.Helper;
-using NorvoFen.Main.MainMaui.Components.Main;
+using NorvoFen.Main.Shell.UI.Main;
 using NorvoFen.Main.MainMaui.ContentOperations.Article.Add;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Webbing.AccessControl;

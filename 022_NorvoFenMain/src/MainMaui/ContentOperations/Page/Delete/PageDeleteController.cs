@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.MainMaui.ContentOperations.Symlink.Delete;
-using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;
-using NorvoFen.Main.MainMaui.MainWindow.Context;
+using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
+using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.Project.Deletion;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.AccessControl;

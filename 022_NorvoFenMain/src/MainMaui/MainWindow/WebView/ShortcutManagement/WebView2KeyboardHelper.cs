@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 
 using Newtonsoft.Json;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal;
-using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;
+using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.MainMaui.ContentOperations.Article.Delete;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
@@ -53,7 +53,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Operations.Article
                     // WantGoto moves the main tree selection to the article and page that the
                     // delete result names.
                     case ArticleDeleteResult.WantGoto:
-                        MauiTreeGotoController.Goto(new GotoSelectInfo
+                        MainTreeGotoController.Goto(new GotoSelectInfo
                         {
                             PageID = deleteResult.PageID,
                             ID = deleteResult.ArticleID,

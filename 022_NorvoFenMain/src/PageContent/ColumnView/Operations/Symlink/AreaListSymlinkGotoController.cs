@@ -1,7 +1,7 @@
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
-using NorvoFen.Main.MainMaui.Components.Preview.Operations.Symlink;
-using NorvoFen.Main.MainMaui.Components.Main.BusinessLogic;
+using NorvoFen.Main.Preview.UI.Operations.Symlink;
+using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.MainMaui.ContentOperations.Symlink.Goto;
 
 namespace NorvoFen.Main.PageContent.ColumnView.Operations.Symlink
@@ -18,7 +18,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Operations.Symlink
             si.PageID = information.GetPageID();
             si.ID = information.TargetContextID;
             si.Type = information.SymlinkContext;
-            MauiTreeGotoController.Goto(si);
+            MainTreeGotoController.Goto(si);
         }
 
         internal static SymlinkGotoInformation CreateSymlinkGotoInformation(AreaArticleListUserControl list)

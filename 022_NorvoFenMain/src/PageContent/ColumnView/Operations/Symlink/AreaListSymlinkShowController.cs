@@ -2,7 +2,7 @@ using System;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.AppHost;
 using NorvoFen.CommonInterfaces;
-using NorvoFen.Main.MainMaui.Components.Preview.Operations.Symlink;
+using NorvoFen.Main.Preview.UI.Operations.Symlink;
 using NorvoFen.Main.MainMaui.ContentOperations.Symlink.Show;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
 using NorvoFen.Main.PageContent.Symlink;

@@ -9,7 +9,7 @@ using ZetaAsync;
 using ZetaShortPaths;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Html.WebView2;
-using NorvoFen.Main.MainMaui.Components.Preview;
+using NorvoFen.Main.Preview.UI;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor.EditorBrowserScriptCommunication;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.Sys;

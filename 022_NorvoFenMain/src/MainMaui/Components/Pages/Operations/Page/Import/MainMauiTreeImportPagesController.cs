@@ -1,6 +1,5 @@
 #nullable disable
 
-using System.Windows.Forms;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.MainMaui.MainWindow.Context;
