@@ -92,8 +92,6 @@ namespace DevExpress.XtraEditors.Controls
         public int ImageIndex { get; set; } = -1;
     }
 
-    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
-
     public class EditorButtonCollection : Collection<EditorButton>
     {
         public EditorButtonCollection() { }
@@ -263,4 +261,7 @@ namespace DevExpress.XtraEditors
     /// <summary>When an editor shows its NullValuePrompt.</summary>
     [Flags]
     public enum ImageLocation { Default, MiddleLeft, MiddleCenter, MiddleRight, TopCenter, BottomCenter, TopLeft, Top = TopCenter }
+
+    /// <summary>Where a button's image stands beside its text (callers name it in this namespace).</summary>
+    public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
 }

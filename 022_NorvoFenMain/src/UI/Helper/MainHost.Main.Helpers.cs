@@ -8,7 +8,6 @@ using Blazored.Modal.Services;
 using CurrieTechnologies.Razor.SweetAlert2;
 using DevExpress.Blazor;
 using DevExpress.Utils.Localization;
-using DevExpress.Utils.Localization.Internal;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using NorvoFen.CommonInterfaces;

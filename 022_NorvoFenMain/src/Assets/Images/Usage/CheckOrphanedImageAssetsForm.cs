@@ -27,7 +27,6 @@ using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
 using NorvoFen.Main.Assets.Foundry;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
-using DevExpress.Data.Filtering;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;

@@ -311,7 +311,6 @@ using PureZeta.IO.FileUtils;
 using Image = System.Drawing.Image;
 using System.Threading.Tasks;
 using NorvoFen.ExtendedControls.Core.Specialized.Ai;
-using DevExpress.XtraPrinting;
 using DevExpress.XtraVerticalGrid;
 using QuickUploader.WebApiAccessor;
 using NorvoFen.Main.Layout.DeveloperMode.Helper;

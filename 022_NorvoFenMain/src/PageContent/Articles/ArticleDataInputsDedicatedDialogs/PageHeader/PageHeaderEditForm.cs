@@ -45,7 +45,6 @@ using System.Drawing;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using DevExpress.Utils.MVVM;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using NorvoFen.ExtendedControls.Core;

@@ -1,7 +1,6 @@
 using CurrieTechnologies.Razor.SweetAlert2;
 
 using DevExpress.Blazor;
-using DevExpress.Mvvm.Native;
 
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
