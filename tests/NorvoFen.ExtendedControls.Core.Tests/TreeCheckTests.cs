@@ -57,3 +57,30 @@ public class TreeSelectionPreserverTests
         Assert.Same(tree.FocusedNode, tree.Selection[0]);
     }
 }
+
+public class TreeTraversalTests
+{
+    [Fact]
+    public void Skipping_a_node_leaves_out_its_children_and_stopping_ends_the_walk()
+    {
+        using var tree = new NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.ExtendedTreeListControl();
+        var first = tree.AppendNode(new object[] { "first" }, null);
+        tree.AppendNode(new object[] { "first child" }, first);
+        var second = tree.AppendNode(new object[] { "second" }, null);
+        tree.AppendNode(new object[] { "second child" }, second);
+        tree.AppendNode(new object[] { "third" }, null);
+
+        var visited = new List<string>();
+        tree.Traverse(info =>
+        {
+            visited.Add((string)info.Node[0]);
+            info.TreeTraversalContinueType = info.Node == first
+                ? NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.ExtendedTreeTraversalContinueType.SkipChilds
+                : (string)info.Node[0] == "second child"
+                    ? NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.ExtendedTreeTraversalContinueType.Stop
+                    : NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.ExtendedTreeTraversalContinueType.WalkChilds;
+        });
+
+        Assert.Equal(new[] { "first", "second", "second child" }, visited);
+    }
+}

@@ -11,9 +11,5 @@ namespace NorvoFen.ExtendedControls.Core.General.UIUpdating
             return information == null || controller.LastInformation == null ||
                    information.Token == controller.LastInformation.Token;
         }
-
-        /// <summary>The same check, asked from the update request's side.</summary>
-        public static bool CanDoUpdateUI(this UpdateUIInformation information, UpdateUIController controller)
-            => controller.ShouldProcess(information);
     }
 }

@@ -4,7 +4,7 @@ namespace NorvoFen.ExtendedControls.Core.General.UIUpdating
     /// Every instance gets a fresh Token, so two requests with equal UserState still differ.
     /// CreatedAt is local time.
     /// </summary>
-    public class UpdateUIInformation
+    public partial class UpdateUIInformation
     {
         public UpdateUIInformation(object userState = null)
         {

@@ -4,7 +4,7 @@ using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 
 namespace NorvoFen.ExtendedControls.Core.Skinning.CustomHyperLinkEdit;
 
-public class MyColoredHyperLinkEdit: AutoWidthHyperLinkEdit
+public partial class MyColoredHyperLinkEdit: AutoWidthHyperLinkEdit
 {
     protected override Padding DefaultMargin => new Padding(0, 3, 0, 3);
 

@@ -6,7 +6,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 /// What a skinned message box shows: text, caption, icon, buttons and the default button, and the
 /// window it belongs to.
 /// </summary>
-public sealed class MyMessageBoxInformation
+public sealed partial class MyMessageBoxInformation
 {
     /// <summary>The window the box is shown for; null means the active window.</summary>
     public IWin32Window? Owner { get; set; }

@@ -51,10 +51,10 @@ internal sealed class MyMessageBoxTemplateForm : MyXtraForm
             left = picture.Right + margin;
         }
 
-        var textSize = TextMeasurer.MeasureText(this, info.Text ?? string.Empty, new Size(maxTextWidth, 10000));
+        var textSize = TextMeasurer.MeasureText(this, info.DisplayText, new Size(maxTextWidth, 10000));
         var label = new Label
         {
-            Text = info.Text ?? string.Empty,
+            Text = info.DisplayText,
             Location = new Point(left, margin),
             Size = new Size(textSize.Width + 4, textSize.Height + 4),
             Font = ProducerSkinManager.Instance.Common.DialogNormalControlFont,
@@ -73,11 +73,33 @@ internal sealed class MyMessageBoxTemplateForm : MyXtraForm
         {
             var button = new MySimpleButton
             {
-                Text = getButtonText(result),
+                Text = info.ButtonTexts.TryGetValue(result, out var own) && !string.IsNullOrWhiteSpace(own) ? own : getButtonText(result),
                 DialogResult = result,
                 Bounds = new Rectangle(x, buttonsTop, buttonWidth, buttonHeight),
             };
             Controls.Add(button);
+            x += buttonWidth + margin / 2;
+        }
+
+        // The actions stand left of the buttons; they run without closing the box.
+        var actionLeft = margin;
+        foreach (var action in info.DropDownActions ?? Array.Empty<MyMessageBoxInformation.DropDownAction>())
+        {
+            var actionButton = new MySimpleButton
+            {
+                Text = action.Name ?? string.Empty,
+                Enabled = action.Enabled,
+                Bounds = new Rectangle(actionLeft, buttonsTop, buttonWidth, buttonHeight),
+            };
+            actionButton.Click += (_, _) => action.Click?.Invoke(action);
+            Controls.Add(actionButton);
+            actionLeft += buttonWidth + margin / 2;
+        }
+        width = Math.Max(width, actionLeft + buttonsWidth + margin);
+        x = width - margin - buttonsWidth;
+        foreach (var button in Controls.OfType<MySimpleButton>().Where(b => b.DialogResult != DialogResult.None))
+        {
+            button.Left = x;
             x += buttonWidth + margin / 2;
         }
 
@@ -89,7 +111,7 @@ internal sealed class MyMessageBoxTemplateForm : MyXtraForm
             MessageBoxDefaultButton.Button3 => 2,
             _ => 0,
         };
-        var buttonControls = Controls.OfType<MySimpleButton>().ToArray();
+        var buttonControls = Controls.OfType<MySimpleButton>().Where(b => b.DialogResult != DialogResult.None).ToArray();
         var defaultButton = buttonControls[Math.Min(defaultIndex, buttonControls.Length - 1)];
         AcceptButton = defaultButton;
         ActiveControl = defaultButton;
@@ -99,6 +121,24 @@ internal sealed class MyMessageBoxTemplateForm : MyXtraForm
         if (cancel != null)
         {
             CancelButton = cancel;
+        }
+
+        if (info.AllowToolTipOnText && textSize.Height > label.Height)
+        {
+            new ToolTip().SetToolTip(label, info.DisplayText);
+        }
+
+        // The countdown closes the box as if its default button had been clicked.
+        if (info.CloseCountDown > TimeSpan.Zero)
+        {
+            var countDown = new Timer { Interval = (int)Math.Max(1, info.CloseCountDown.TotalMilliseconds) };
+            countDown.Tick += (_, _) =>
+            {
+                countDown.Stop();
+                DialogResult = defaultButton.DialogResult;
+            };
+            Shown += (_, _) => countDown.Start();
+            FormClosed += (_, _) => countDown.Dispose();
         }
     }
 

@@ -164,7 +164,7 @@ public class ExtendedTreeListControl : TreeList
             var info = new ExtendedTreeTraverseInfo(node, tag);
             visit(info);
             if (info.TreeTraversalContinueType == ExtendedTreeTraversalContinueType.Abort ||
-                !traverse(node.Nodes, visit, tag))
+                (info.TreeTraversalContinueType != ExtendedTreeTraversalContinueType.SkipChilds && !traverse(node.Nodes, visit, tag)))
             {
                 return false;
             }
