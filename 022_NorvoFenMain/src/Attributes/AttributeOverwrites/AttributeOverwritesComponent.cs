@@ -6,6 +6,7 @@ using Microsoft.Extensions.Logging;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
+using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.Attributes.AttributeOverwrites
 {

@@ -9,6 +9,7 @@ using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.Attributes.GlobalAttributes
 {

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using Blazored.Modal;
 using Blazored.Modal.Services;
 using NorvoFen.Main.UI.Modals;
+using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.Assets.UI.Files.Other.EditName;
 public static class EditNameComponentHelper

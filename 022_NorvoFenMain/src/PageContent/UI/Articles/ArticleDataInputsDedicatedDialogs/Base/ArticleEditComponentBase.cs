@@ -9,6 +9,7 @@ using Main.UI.Base;
 using Main.UI.Helper;
 using NorvoFen.Main.PageContent.Articles.Helper;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.Main.UI.Helper;
 
 /// <summary>
 /// Shared base for the edit dialogs. It guards OK and Cancel against double triggering and keeps

@@ -24,6 +24,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSe
 
 	using Main.UI.Base;
 	using Main.UI.Helper;
+	using NorvoFen.Main.UI.Helper;
 
 	public sealed partial class MultiplePageSelectionEditComponent : LanteDex, IAsyncDisposable
 	{
