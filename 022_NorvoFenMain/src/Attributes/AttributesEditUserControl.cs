@@ -42,6 +42,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
+using Timer = System.Windows.Forms.Timer;
 
 namespace NorvoFen.Main.Attributes
 {

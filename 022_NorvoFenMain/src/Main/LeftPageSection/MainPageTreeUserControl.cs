@@ -25,6 +25,7 @@ namespace NorvoFen.Main.Main.LeftPageSection
     using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
     using NorvoFen.RuntimeBusinessLogic.Webbing.AccessControl;
     using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+    using LicenseManager = NorvoFen.LicensingV17.LicenseManager;
 
     /// <summary>
     /// Side panel holding the project tree of folders and pages. It serves context menus and takes

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using DevExpress.XtraBars;
+using Timer = System.Windows.Forms.Timer;
 
 namespace NorvoFen.Main.Main.LeftPageSection;
 

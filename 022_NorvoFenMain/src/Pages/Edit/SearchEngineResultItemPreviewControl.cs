@@ -5,6 +5,7 @@ using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBase.Sys;
 using ZetaShortPaths;
+using Timer = System.Windows.Forms.Timer;
 
 namespace NorvoFen.Main.Pages.Edit
 {

@@ -68,6 +68,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Import;
 using NorvoFen.RuntimeTaskBarBuddy;
 using ZetaShortPaths;
+using LicenseManager = NorvoFen.LicensingV17.LicenseManager;
 
 #endregion
 

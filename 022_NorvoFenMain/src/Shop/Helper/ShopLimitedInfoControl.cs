@@ -12,6 +12,7 @@ using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.Main.AppHost;
 using NorvoFen.LicensingV17;
 using NorvoFen.RuntimeBase.Sys;
+using LicenseManager = NorvoFen.LicensingV17.LicenseManager;
 
 namespace NorvoFen.Main.Shop.Helper
 {

@@ -10,6 +10,7 @@ using NorvoFen.Main.Properties;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeGui.Progress;
+using LicenseManager = NorvoFen.LicensingV16.LicenseManager;
 
 namespace NorvoFen.Main.Tools.Licensing
 {

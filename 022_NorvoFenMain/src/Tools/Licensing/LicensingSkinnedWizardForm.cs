@@ -25,6 +25,7 @@ using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeGui.MiscControls;
 using Zeta.VoyagerLibrary.Core.Logging;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
+using LicenseManager = NorvoFen.LicensingV16.LicenseManager;
 
 namespace NorvoFen.Main.Tools.Licensing
 {

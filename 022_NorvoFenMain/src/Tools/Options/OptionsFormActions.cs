@@ -61,6 +61,7 @@ using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
+using LicenseManager = NorvoFen.LicensingV16.LicenseManager;
 
 namespace NorvoFen.Main.Tools.Options
 {

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.Main.Tools.Splash;
+using Timer = System.Windows.Forms.Timer;
 
 #endregion
 

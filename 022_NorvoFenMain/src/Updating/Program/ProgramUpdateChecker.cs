@@ -39,6 +39,7 @@ using NorvoFen.LicensingV17;
 
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.Tools.Licensing;
+using LicenseManager = NorvoFen.LicensingV17.LicenseManager;
 
 namespace NorvoFen.Main.Updating.Program
 {

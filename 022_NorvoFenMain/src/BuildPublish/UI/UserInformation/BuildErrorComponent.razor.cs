@@ -12,6 +12,7 @@ using NorvoFen.Main.Properties;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Scripting.ErrorHandling;
 using ZetaShortPaths;
+using MouseEventArgs = Microsoft.AspNetCore.Components.Web.MouseEventArgs;
 using Resources = NorvoFen.Main.Properties.Resources;
 
 namespace NorvoFen.Main.BuildPublish.UI.UserInformation;

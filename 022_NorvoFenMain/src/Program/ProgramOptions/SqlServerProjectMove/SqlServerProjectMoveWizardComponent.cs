@@ -24,6 +24,7 @@ using Zeta.VoyagerLibrary.Core.Logging;
 using NorvoFen.Main.UI.MessageBoxes;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using LicenseManager = NorvoFen.LicensingV17.LicenseManager;
 
 public sealed class SqlServerProjectMoveWizardComponent : LanteDex, IAsyncDisposable
 {

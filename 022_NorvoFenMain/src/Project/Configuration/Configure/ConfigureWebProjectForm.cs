@@ -21,6 +21,7 @@ using NorvoFen.RuntimeBusinessLogic;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
+using LicenseManager = NorvoFen.LicensingV16.LicenseManager;
 
 namespace NorvoFen.Main.Project.Configuration.Configure
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 
 namespace NorvoFen.Main.Assets.Images.GenericSelection.FromOnlineHelper;
 

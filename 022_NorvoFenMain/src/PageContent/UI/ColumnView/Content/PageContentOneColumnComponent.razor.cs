@@ -44,6 +44,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Stateless;
+using MouseEventArgs = Microsoft.AspNetCore.Components.Web.MouseEventArgs;
 using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace NorvoFen.Main.PageContent.UI.ColumnView.Content

@@ -12,6 +12,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.HtmlForm;
+using Timer = System.Windows.Forms.Timer;
 
 #endregion
 

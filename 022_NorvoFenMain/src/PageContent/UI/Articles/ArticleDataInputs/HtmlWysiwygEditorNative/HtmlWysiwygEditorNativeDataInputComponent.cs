@@ -1,4 +1,5 @@
 using NorvoFen.Main.Shell.MainWindow.Context;
+using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.Base;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.HtmlWysiwygEditorNative;
 
