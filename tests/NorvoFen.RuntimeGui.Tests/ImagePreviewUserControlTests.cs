@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeGui.Tests;
 public class ImagePreviewUserControlTests
 {
     [Fact]
-    public void AFileIsShownAsBitmapOrSvgAndHiddenAgain()
+    public void AFileIsShownAsBitmapOrSvgAndABrokenOneAsItsError()
     {
         var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "preview-" + Guid.NewGuid().ToString("N")));
         try
@@ -29,8 +29,14 @@ public class ImagePreviewUserControlTests
             Assert.Equal(File.ReadAllBytes(svg), control.SvgImage);
             Assert.Null(control.BitmapImage);
 
-            control.HideImage();
+            var broken = Path.Combine(folder.FullName, "broken.png");
+            File.WriteAllText(broken, "no picture");
+            control.DisplayFile(new FileInfo(broken), false);
             Assert.False(control.HasImage());
+            Assert.NotNull(control.Error);
+
+            control.ResetError();
+            Assert.Null(control.Error);
         }
         finally
         {

@@ -15,6 +15,7 @@ public class ImagePreviewUserControl : XtraUserControl
 	private Image? _bitmapImage;
 	private byte[]? _svgImage;
 	private Image? _svgRendered;
+	private string? _error;
 
 	public ImagePreviewUserControl()
 	{
@@ -56,23 +57,46 @@ public class ImagePreviewUserControl : XtraUserControl
 	/// <summary>
 	/// Shows the picture of a file: an .svg file as SVG image, any other as bitmap (with the colour
 	/// profile embedded in the file when <paramref name="useColorProfile"/> is set). The file is not kept open.
+	/// A file that cannot be read shows the error's message instead of a picture.
 	/// </summary>
 	public void DisplayFile(FileInfo file, bool useColorProfile)
 	{
-		if (string.Equals(file.Extension, ".svg", StringComparison.OrdinalIgnoreCase))
+		try
 		{
-			SvgImage = File.ReadAllBytes(file.FullName);
-			return;
-		}
+			if (string.Equals(file.Extension, ".svg", StringComparison.OrdinalIgnoreCase))
+			{
+				var svg = File.ReadAllBytes(file.FullName);
+				using (new DevExpress.Utils.Svg.SvgImage(new MemoryStream(svg))) { }
+				SvgImage = svg;
+			}
+			else
+			{
+				using var stream = new MemoryStream(File.ReadAllBytes(file.FullName));
+				using var loaded = Image.FromStream(stream, useColorProfile);
+				BitmapImage = new Bitmap(loaded);
+			}
 
-		using var stream = new MemoryStream(File.ReadAllBytes(file.FullName));
-		using var loaded = Image.FromStream(stream, useColorProfile);
-		BitmapImage = new Bitmap(loaded);
+			_error = null;
+		}
+		catch (Exception x) when (x is IOException or UnauthorizedAccessException or ArgumentException or System.Xml.XmlException)
+		{
+			_bitmapImage = null;
+			clearSvg();
+			_error = x.Message;
+			Invalidate();
+		}
 	}
+
+	/// <summary>The message of the last file that could not be shown, or null.</summary>
+	public string? Error => _error;
+
+	/// <summary>Clears a shown error (and the picture with it).</summary>
+	public void ResetError() => HideImage();
 
 	public void HideImage()
 	{
 		_bitmapImage = null;
+		_error = null;
 		clearSvg();
 		Invalidate();
 	}
@@ -85,6 +109,12 @@ public class ImagePreviewUserControl : XtraUserControl
 		if (image == null && _svgImage != null)
 		{
 			image = _svgRendered ??= renderSvg(_svgImage, ClientSize);
+		}
+
+		if (image == null && _error != null)
+		{
+			TextRenderer.DrawText(e.Graphics, _error, Font, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak);
+			return;
 		}
 
 		if (image == null || image.Width <= 0 || image.Height <= 0) return;
