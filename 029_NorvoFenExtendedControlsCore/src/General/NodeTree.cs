@@ -20,6 +20,9 @@ namespace NorvoFen.ExtendedControls.Core.General
 
         /// <summary>Appends a child holding the value and returns it.</summary>
         INode<T> AddChild(T data);
+
+        /// <summary>The child nodes of this node, in order (as the command routing walks the siblings).</summary>
+        IEnumerable<INode<T>> Nodes { get; }
     }
 
     /// <summary>
@@ -27,6 +30,11 @@ namespace NorvoFen.ExtendedControls.Core.General
     /// </summary>
     public interface ITree<T> : INode<T>
     {
+        /// <summary>The first node below the root (depth first) whose value matches, or null.</summary>
+        INode<T> Find(Predicate<T> predicate);
+
+        /// <summary>Removes all nodes below the root.</summary>
+        void Clear();
     }
 
     /// <summary>
@@ -54,6 +62,12 @@ namespace NorvoFen.ExtendedControls.Core.General
         public IEnumerableCollectionPair<T> DirectChildren => new NodeCollectionPair(() => _children);
 
         public IEnumerableCollectionPair<T> AllChildren => new NodeCollectionPair(allChildren);
+
+        public IEnumerable<INode<T>> Nodes => _children;
+
+        public INode<T> Find(Predicate<T> predicate) => AllChildren.Find(predicate);
+
+        public void Clear() => _children.Clear();
 
         public INode<T> AddChild(T data)
         {

@@ -1,6 +1,6 @@
 namespace NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 
-public static class ProducerSkinManager
+public static partial class ProducerSkinManager
 {
     private static ProducerSkinManagerImpl coreInstance;
 

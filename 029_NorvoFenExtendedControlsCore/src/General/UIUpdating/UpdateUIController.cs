@@ -21,6 +21,12 @@ namespace NorvoFen.ExtendedControls.Core.General.UIUpdating
         /// </summary>
         public UpdateUIInformation LastInformation { get; private set; }
 
+        /// <summary>
+        /// Asked before any update request is processed; false (e.g. while the program exits) skips
+        /// all UI updates. The program's host sets it at start-up.
+        /// </summary>
+        public static Func<bool> WantShouldProcess { get; set; }
+
         public void PerformUpdateUI(IUpdateUI target, object userState = null)
         {
             var information = new UpdateUIInformation(userState);

@@ -8,6 +8,7 @@ namespace NorvoFen.ExtendedControls.Core.General.UIUpdating
         /// </summary>
         public static bool ShouldProcess(this UpdateUIController controller, UpdateUIInformation information)
         {
+            if (UpdateUIController.WantShouldProcess?.Invoke() == false) return false;
             return information == null || controller.LastInformation == null ||
                    information.Token == controller.LastInformation.Token;
         }

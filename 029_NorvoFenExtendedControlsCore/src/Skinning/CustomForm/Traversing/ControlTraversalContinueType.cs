@@ -6,6 +6,9 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm.Traversing
     public enum ControlTraversalContinueType
     {
         Continue,
-        Abort
+        Abort,
+
+        /// <summary>Leaves out the control's children and goes on with its next sibling (what Abort does here).</summary>
+        TraverseNextSilbling = Abort
     }
 }
