@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Base {
+namespace NorvoFen.Main.UI.Base {
 
 	/// <summary>
 	/// Matches the JavaScript console method names log, info, warn, error, debug.

@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Display {
+namespace NorvoFen.Main.Display {
 
 	/// <summary>
 	/// Kinds of extra fields added beside the regular display settings.

@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.HyperLinkChecking {
+namespace NorvoFen.Main.HyperLinkChecking {
 
 	/// <summary>
 	/// FinishedResults and FinishedSuccess are separate end states.

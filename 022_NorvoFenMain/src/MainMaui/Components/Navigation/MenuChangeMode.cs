@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Navigation {
+namespace NorvoFen.Main.Shell.UI.Navigation {
 
 	/// <summary>
 	/// Tells whether a menu change came from code or from a user click.

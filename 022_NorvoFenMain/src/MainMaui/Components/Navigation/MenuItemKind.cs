@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace NorvoFen.Main.MainMaui.Components.Navigation;
+namespace NorvoFen.Main.Shell.UI.Navigation;
 
 /// <summary>
 /// The Display names are the German captions shown in the menu, so renaming a member does not

@@ -1,6 +1,6 @@
 using Microsoft.AspNetCore.Components;
 
-namespace NorvoFen.Main.MainMaui.Components.NotifyBars;
+namespace NorvoFen.Main.UI.NotifyBars;
 
 /// <summary>
 /// Callbacks are raised by the matching show, hide and change-text calls, keyed by a bar's unique

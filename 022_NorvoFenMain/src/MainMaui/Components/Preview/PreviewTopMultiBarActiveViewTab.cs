@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Preview;
+namespace NorvoFen.Main.Preview.UI;
 
 /// <summary>
 /// The tab currently active in the preview's top bar.

@@ -125,7 +125,7 @@ public sealed class ShopCategoriesAndArticlesComponent : LanteDex, IAsyncDisposa
 		selectedArticleItems?.OfType<ShopArticleListRow>().ToList()
 		?? (selectedArticle != null ? new List<ShopArticleListRow> { selectedArticle } : new List<ShopArticleListRow>());
 
-	private RalvenorDxTreeView? categoryTree;
+	private ZetaDxTreeView? categoryTree;
 	private DxGrid? articleGrid;
 	private DxContextMenu? categoryContextMenu;
 	private DxContextMenu? articleContextMenu;
@@ -1495,7 +1495,7 @@ public sealed class ShopCategoriesAndArticlesComponent : LanteDex, IAsyncDisposa
 	{
 		builder.OpenElement(0, "div");
 		builder.AddAttribute(1, "class", "zp-shop-categories-articles-tree-host zp-scrollbar");
-		builder.OpenComponent<RalvenorDxTreeView>(2);
+		builder.OpenComponent<ZetaDxTreeView>(2);
 		builder.AddComponentParameter(3, "Data", categories);
 		builder.AddComponentParameter(4, "CssClass", "zp-shop-categories-articles-tree");
 		builder.AddComponentParameter(5, "ExpandButtonIconCssClass", "bi bi-chevron-right");
@@ -1514,7 +1514,7 @@ public sealed class ShopCategoriesAndArticlesComponent : LanteDex, IAsyncDisposa
 		// Each node renders its own text so that icon, CSS and the context-menu handler can be
 		// attached per row.
 		builder.AddAttribute(11, "NodeTextTemplate", (RenderFragment<ITreeViewNodeInfo>)(nodeContext => node => renderCategoryNode(node, (ShopCategoryTreeRow)nodeContext.DataItem)));
-		builder.AddComponentReferenceCapture(12, value => categoryTree = (RalvenorDxTreeView)value);
+		builder.AddComponentReferenceCapture(12, value => categoryTree = (ZetaDxTreeView)value);
 		builder.CloseComponent();
 		builder.CloseElement();
 	}

@@ -25,7 +25,7 @@ using NorvoFen.Main.Layout.LayoutDesigner.Helper;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.Form;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.Helper;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.StateMachine;
-using NorvoFen.Main.MainMaui.Components.NotifyBars;
+using NorvoFen.Main.UI.NotifyBars;
 using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Shell.MainWindow.Extensions;
 using NorvoFen.Main.Project.Creation;

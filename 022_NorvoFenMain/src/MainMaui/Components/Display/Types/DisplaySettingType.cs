@@ -1,6 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
-namespace NorvoFen.Main.MainMaui.Components.Display.Types {
+namespace NorvoFen.Main.Display.Types {
 
 	/// <summary>
 	/// Display names are the German labels shown in the UI.

@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget;
+namespace NorvoFen.Main.PageContent.UI.InsertWidget;
 
 /// <summary>
 /// Selects which source fills the widget picker list.

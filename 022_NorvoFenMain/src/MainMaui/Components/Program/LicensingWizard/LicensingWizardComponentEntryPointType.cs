@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard;
+namespace NorvoFen.Main.Program.LicensingWizard;
 
 /// <summary>
 /// Selects the first step the licensing wizard shows.

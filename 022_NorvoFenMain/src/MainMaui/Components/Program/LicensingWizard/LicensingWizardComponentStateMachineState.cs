@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard;
+namespace NorvoFen.Main.Program.LicensingWizard;
 
 /// <summary>
 /// The two Finished states and UserCancelled end the wizard.

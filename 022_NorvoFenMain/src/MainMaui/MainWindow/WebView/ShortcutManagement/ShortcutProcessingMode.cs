@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.MainWindow.WebView.ShortcutManagement;
+namespace NorvoFen.Main.Shell.MainWindow.WebView.ShortcutManagement;
 
 /// <summary>
 /// Where a keyboard shortcut may be handled.

@@ -28,7 +28,7 @@ public sealed partial class SymlinkCopyToPagesComponent : LanteDex, IAsyncDispos
 	private const string PersistenceKey = "locationComboBoxEdit.SelectedIndex";
 	private const int MaxInitiallyCheckedRowsToReveal = 20;
 
-	private RalvenorDxTreeView? tree;
+	private ZetaDxTreeView? tree;
 	private Exception? loadException;
 	private bool didOkOrCancel;
 	private bool initialized;

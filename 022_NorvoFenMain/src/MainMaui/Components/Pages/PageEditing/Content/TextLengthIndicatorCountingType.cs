@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing.Content;
+namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 
 /// <summary>
 /// Selects which length limits the text indicator counts against.

@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Pages.SeoCheck.BusinessLogic;
+namespace NorvoFen.Main.Pages.UI.SeoCheck.BusinessLogic;
 
 /// <summary>
 /// Implemented by whoever hosts an SEO check run, to show its progress.

@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Pages.SeoCheck.Models;
+namespace NorvoFen.Main.Pages.UI.SeoCheck.Models;
 
 /// <summary>
 /// Severity of one SEO check message.

@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Program.ProgramOptions.Actions;
+namespace NorvoFen.Main.Program.ProgramOptions.Actions;
 
 /// <summary>
 /// Lets a program options page act on the dialog that hosts it.

@@ -63,7 +63,7 @@ public sealed class ImageAssetCategoriesComponent : LanteDex
     [Parameter]
     public IntermediateGenericSelectionComponentResult? Results { get; set; }
 
-    private RalvenorDxTreeView? tree;
+    private ZetaDxTreeView? tree;
 
     private WebAssetCategoryCompactViewModel? _treeNodeToSelect;
 
@@ -209,7 +209,7 @@ public sealed class ImageAssetCategoriesComponent : LanteDex
         }
         else
         {
-            builder.OpenComponent<RalvenorDxTreeView>(6);
+            builder.OpenComponent<ZetaDxTreeView>(6);
             builder.AddComponentParameter(7, "Data", (IEnumerable)Model.FromImported_TreeDataSource);
             builder.AddComponentParameter(8, "CssClass", "zp-treeview-no-button");
             builder.AddComponentParameter(9, "ExpandButtonIconCssClass", "bi bi-chevron-right");
@@ -239,7 +239,7 @@ public sealed class ImageAssetCategoriesComponent : LanteDex
             }));
             // The captured reference is what OnAfterRender uses to select and expand the
             // preselected node.
-            builder.AddComponentReferenceCapture(25, value => tree = (RalvenorDxTreeView)value);
+            builder.AddComponentReferenceCapture(25, value => tree = (ZetaDxTreeView)value);
             builder.CloseComponent();
         }
 
