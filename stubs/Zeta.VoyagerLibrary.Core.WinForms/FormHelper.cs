@@ -54,7 +54,7 @@ public static class FormHelper
     /// Runs the action on the control's UI thread: directly when already there (or when the control
     /// has no handle yet), else through Invoke (blocking) or BeginInvoke (non-blocking).
     /// </summary>
-    public static void InvokeOnUiThread(Control? control, InvokeMode mode, Action action)
+    public static void InvokeOnUiThread(this Control? control, InvokeMode mode, Action action)
     {
         if (control == null || control.IsDisposed || !control.IsHandleCreated || !control.InvokeRequired)
         {
@@ -70,11 +70,14 @@ public static class FormHelper
         }
     }
 
-    public static void InvokeBlockingOnUiThread(Control? control, Action action) => InvokeOnUiThread(control, InvokeMode.Blocking, action);
+    /// <summary>The callers' short form on the control itself: waits for the action.</summary>
+    public static void InvokeOnUiThread(this Control? control, Action action) => InvokeOnUiThread(control, InvokeMode.Blocking, action);
 
-    public static void InvokeNonBlockingOnUiThread(Control? control, Action action) => InvokeOnUiThread(control, InvokeMode.NonBlocking, action);
+    public static void InvokeBlockingOnUiThread(this Control? control, Action action) => InvokeOnUiThread(control, InvokeMode.Blocking, action);
 
-    public static T InvokeBlockingOnUiThread<T>(Control? control, Func<T> func)
+    public static void InvokeNonBlockingOnUiThread(this Control? control, Action action) => InvokeOnUiThread(control, InvokeMode.NonBlocking, action);
+
+    public static T InvokeBlockingOnUiThread<T>(this Control? control, Func<T> func)
     {
         var result = default(T)!;
         InvokeOnUiThread(control, InvokeMode.Blocking, () => result = func());
