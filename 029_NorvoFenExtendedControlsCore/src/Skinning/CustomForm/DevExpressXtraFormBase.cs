@@ -6,7 +6,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 /// Base of the dialog forms: a skinned form with the UI update cycle (<see cref="IUpdateUI"/>).
 /// The main program's forms use it too.
 /// </summary>
-public class DevExpressXtraFormBase : MyXtraForm, IUpdateUI
+public partial class DevExpressXtraFormBase : MyXtraForm, IUpdateUI
 {
     private UpdateUIController _uuiController;
 
