@@ -38,7 +38,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.DynamicModules;
 using NorvoFen.Main.ErrorHandling;
 using NorvoFen.Main.Logging;
-using NorvoFen.Main.MainMaui.MainWindow;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Project.Import;
 using NorvoFen.Main.ProjectUpgrading;
 using NorvoFen.Main.Properties;
@@ -68,6 +68,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Import;
 using NorvoFen.RuntimeTaskBarBuddy;
 using ZetaShortPaths;
+using LicenseManager = NorvoFen.LicensingV17.LicenseManager;
 
 #endregion
 
