@@ -24,7 +24,7 @@ public sealed record RenderInternalJobInfo(
     [property: JsonPropertyName("original_id")]
     int OriginalId,
     [property: JsonPropertyName("original_sub_type")]
-    int OriginalSubType,
+    string? OriginalSubType,
     [property: JsonPropertyName("project_folder_id")]
     int ProjectFolderId,
     [property: JsonPropertyName("user_readable_name")]

@@ -39,7 +39,7 @@ public static class PublishingEngineFactory
                     Port = server.Port > 0 ? server.Port : 21,
                     UserName = server.UserName!,
                     Password = server.Password!,
-                    PassiveMode = server.PassiveMode ? PassiveMode.Passive : PassiveMode.Active,
+                    PassiveMode = server.PassiveMode,
                     UseCompression = server.UseCompression,
                     MaxUploadSpeed = server.MaxTransferRate,
                     Proxy = makeProxy(server),

@@ -28,7 +28,7 @@ public sealed partial class WebPublishingServer
     /// <summary>The address of the published website.</summary>
     public string? Domain { get; set; }
 
-    public bool PassiveMode { get; set; } = true;
+    public SyvaZa.Runtime.Protocols.Base.PassiveMode PassiveMode { get; set; } = SyvaZa.Runtime.Protocols.Base.PassiveMode.Passive;
 
     public bool UseCompression { get; set; }
 
