@@ -123,9 +123,16 @@ public sealed class AutomationServerTests : IClassFixture<TestProject>
     public void BranchContentIsExportedAsAPackage()
     {
         var destination = Directory.CreateTempSubdirectory("norvofen-branch-export-");
-        var result = NorvoFenProjectTools.CreateBranchContentExport(_project.Service, P, destination.FullName, "Paket");
-        Assert.True(File.Exists(result.Export.FilePath));
-        Assert.True(result.Package.PageCount > 0);
+        try
+        {
+            var result = NorvoFenProjectTools.CreateBranchContentExport(_project.Service, P, destination.FullName, "Paket");
+            Assert.True(File.Exists(result.Export.FilePath));
+            Assert.True(result.Package.PageCount > 0);
+        }
+        finally
+        {
+            destination.Delete(true);
+        }
     }
 
     [Fact]
