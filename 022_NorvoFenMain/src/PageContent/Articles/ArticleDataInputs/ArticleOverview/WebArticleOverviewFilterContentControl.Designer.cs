@@ -471,5 +471,26 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ArticleOverview
         }
 
         #endregion
+
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit.MyLabelControl labelControl1;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomGrid.MyGridControl includePagesGridControl;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomGrid.MyGridView includePagesGridView;
+        private DevExpress.XtraGrid.Columns.GridColumn pageGridColumn;
+        private DevExpress.XtraGrid.Columns.GridColumn withChildrenGridColumn;
+        private DevExpress.XtraGrid.Columns.GridColumn pathGridColumn;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomGrid.MyGridView myGridView1;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Footer.MyFormFooterSimpleButton buttonDelete;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Footer.MyFormFooterSimpleButton buttonAdd;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomPanel.MyNormalTablePanel myNormalTablePanel2;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit.MyLabelControl label4;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomSpinEdit.MySpinEdit numberOfArticlesToShowControl;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit.MyCheckEdit allArticlesCheckEdit;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomComboBoxEdit.MyComboBoxEdit areaComboBox;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit.MyLabelControl label7;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit.MyCheckEdit label6;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomDateEdit.MyDateEdit createDateToDateTimePicker;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit.MyCheckEdit label5;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomDateEdit.MyDateEdit createDateFromDateTimePicker;
+        private NorvoFen.ExtendedControls.Core.Skinning.CustomPanel.MyNormalTablePanel myNormalTablePanel1;
     }
 }
