@@ -84,7 +84,7 @@ namespace NorvoFen.Main.ErrorHandling
         {
             using (new WaitCursor(this))
             {
-                Clipboard.SetText(string.IsNullOrEmpty(textTextBox.SelectedText)
+                System.Windows.Forms.Clipboard.SetText(string.IsNullOrEmpty(textTextBox.SelectedText)
                     ? textTextBox.Text
                     : textTextBox.SelectedText);
             }

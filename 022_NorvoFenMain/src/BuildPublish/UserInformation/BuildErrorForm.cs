@@ -187,7 +187,7 @@ namespace NorvoFen.Main.BuildPublish.UserInformation
         {
             using (new WaitCursor(this))
             {
-                Clipboard.SetText(Logger.MakeTraceMessage(_emi?.Exception?.GetInterpreterException() ?? _emi?.Exception));
+                System.Windows.Forms.Clipboard.SetText(Logger.MakeTraceMessage(_emi?.Exception?.GetInterpreterException() ?? _emi?.Exception));
             }
         }
 

@@ -144,7 +144,7 @@ namespace NorvoFen.Main.Tools.Licensing
                 {
                     // The ID is trimmed before copying so stray whitespace does not end up in the
                     // request.
-                    Clipboard.SetText(this.textEditInstallationID.Text.Trim());
+                    System.Windows.Forms.Clipboard.SetText(this.textEditInstallationID.Text.Trim());
                 }
             }
         }

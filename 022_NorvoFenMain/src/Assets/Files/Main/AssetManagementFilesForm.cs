@@ -897,11 +897,11 @@ namespace NorvoFen.Main.Assets.Files.Main
                         : assetToOpen.SourceFilePath.FullName;
                     if (string.IsNullOrEmpty(filePath))
                     {
-                        Clipboard.Clear();
+                        System.Windows.Forms.Clipboard.Clear();
                     }
                     else
                     {
-                        Clipboard.SetText(filePath);
+                        System.Windows.Forms.Clipboard.SetText(filePath);
                     }
                 }
             }
@@ -919,7 +919,7 @@ namespace NorvoFen.Main.Assets.Files.Main
                 if (assetToOpen != null)
                 {
                     string objectID = "oid://file/" + assetToOpen.ObjectID;
-                    Clipboard.SetText(objectID);
+                    System.Windows.Forms.Clipboard.SetText(objectID);
                 }
             }
         }

@@ -1,0 +1,8 @@
+namespace NorvoFen.Main.Clipboard.Models;
+
+/// <summary>
+/// ImageAssets on the clipboard.
+/// </summary>
+public sealed class ModelProducerImageAssetsClipboard : ModelBaseClipboard
+{
+}

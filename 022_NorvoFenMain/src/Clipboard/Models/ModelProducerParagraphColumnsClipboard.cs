@@ -1,0 +1,8 @@
+namespace NorvoFen.Main.Clipboard.Models;
+
+/// <summary>
+/// ParagraphColumns on the clipboard.
+/// </summary>
+public sealed class ModelProducerParagraphColumnsClipboard : ModelBaseClipboard
+{
+}

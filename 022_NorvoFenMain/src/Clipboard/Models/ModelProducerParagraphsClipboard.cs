@@ -1,0 +1,8 @@
+namespace NorvoFen.Main.Clipboard.Models;
+
+/// <summary>
+/// Paragraphs on the clipboard.
+/// </summary>
+public sealed class ModelProducerParagraphsClipboard : ModelBaseClipboard
+{
+}
