@@ -1412,6 +1412,15 @@ namespace NorvoFen.Main.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Es wird gerade noch ein Vorgang ausgeführt. Möchten Sie ihn abbrechen und das....
+        /// </summary>
+        internal static string SR_CancelProcessing {
+            get {
+                return ResourceManager.GetString("SR_CancelProcessing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Schließen.
         /// </summary>
         internal static string SR_Close {
@@ -1916,6 +1925,15 @@ namespace NorvoFen.Main.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Wurde die Website richtig importiert?.
+        /// </summary>
+        internal static string SR_WasImportedCorrectly {
+            get {
+                return ResourceManager.GetString("SR_WasImportedCorrectly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Schließen.
         /// </summary>
         internal static string SR_WebProjectCreateWizardForm_Close {
@@ -2002,6 +2020,15 @@ namespace NorvoFen.Main.Properties {
         internal static string Str_FilterAllFiles {
             get {
                 return ResourceManager.GetString("Str_FilterAllFiles", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Nein.
+        /// </summary>
+        internal static string Str_No {
+            get {
+                return ResourceManager.GetString("Str_No", resourceCulture);
             }
         }
         
@@ -3028,6 +3055,15 @@ namespace NorvoFen.Main.Properties {
         internal static string WebSettingsPublishingProxyServerAdvancedForm_ValidateContent_Please_enter_a_postive_port_number_ {
             get {
                 return ResourceManager.GetString("WebSettingsPublishingProxyServerAdvancedForm_ValidateContent_Please_enter_a_postive_port_number_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Die Website wurde nicht gefunden..
+        /// </summary>
+        internal static string WelcomeForm_performOpen_NotFound {
+            get {
+                return ResourceManager.GetString("WelcomeForm_performOpen_NotFound", resourceCulture);
             }
         }
         
