@@ -59,7 +59,7 @@ namespace NorvoFen.Main.Logging
 			}
 		}
 
-		private static String ApplicationBaseName => ZspPathHelper.GetFileNameWithoutExtension(App.ProducerAssemblyInformation.EntryAssemblyLocation);
+		private static String ApplicationBaseName => ZspPathHelper.GetFileNameWithoutExtension(RuntimeBase.App.ProducerAssemblyInformation.EntryAssemblyLocation);
 		private static String DefaultLogFolderPath => "${CurrentUserStorageBaseFolderPath}\\LogFiles";
 
 		/// <summary>

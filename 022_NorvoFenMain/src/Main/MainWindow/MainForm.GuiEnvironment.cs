@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Main.MainWindow
             // Yields null when the context is not an ApplicationContextDi or has no main form yet,
             // so dialogs fall back to a default icon.
             return (NorvoFen.Main.AppHost.MainHost.Instance.ApplicationContext
-              as NorvoFen.Main.IoC.Di.ApplicationContextDi)?.MainForm?.Icon;
+              as NorvoFen.Main.AppHost.MainApplicationContext)?.MainForm?.Icon;
         }
 
         void ExtendedControls.Core.General.IGuiEnvironment.HideSplash()
