@@ -16,16 +16,16 @@ namespace NorvoFen.Main.Shop.PaymentMethods
         /// </summary>
         public void FillList<T>(bool addEmptyEntry) where T : struct, Enum
         {
-            Properties.Items.Clear();
+            this.Properties.Items.Clear();
 
             if (addEmptyEntry)
             {
-                Properties.Items.Add(new EnumItem(null, string.Empty));
+                this.Properties.Items.Add(new EnumItem(null, string.Empty));
             }
 
             foreach (var value in Enum.GetValues(typeof(T)).Cast<Enum>())
             {
-                Properties.Items.Add(new EnumItem(value, value.GetEnumDescription(true)));
+                this.Properties.Items.Add(new EnumItem(value, value.GetEnumDescription(true)));
             }
         }
 
@@ -33,7 +33,7 @@ namespace NorvoFen.Main.Shop.PaymentMethods
         /// The selected value, or null when nothing or the empty entry is selected.
         /// </summary>
         public T? GetValue<T>() where T : struct, Enum =>
-            SelectedItem is EnumItem { Value: T value } ? value : null;
+            this.SelectedItem is EnumItem { Value: T value } ? value : null;
 
         /// <summary>
         /// Selects the entry of <paramref name="value"/>; a value that is not in the list clears the
@@ -41,7 +41,7 @@ namespace NorvoFen.Main.Shop.PaymentMethods
         /// </summary>
         public void SetValue(object value)
         {
-            SelectedItem = Properties.Items.OfType<EnumItem>().FirstOrDefault(i => Equals(i.Value, value));
+            this.SelectedItem = this.Properties.Items.OfType<EnumItem>().FirstOrDefault(i => Equals(i.Value, value));
         }
 
         private sealed class EnumItem
