@@ -4,7 +4,7 @@ using Microsoft.Web.WebView2.WinForms;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Html;
 using NorvoFen.Main.Html.WebView2;
-using Helper = NorvoFen.Main.Main.RightPreviewing.Helper;
+using Helper = NorvoFen.Main.Shell.MainWindow.WebView.ContextMenuManagement;
 
 namespace NorvoFen.Main.WebNotifications.Browser;
 

@@ -6,7 +6,7 @@ using Microsoft.Web.WebView2.Core;
 using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Main.RightPreviewing.Helper;
-using PreviewContextMenuHandler = NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.BrowserContextMenuHandler;
+using PreviewContextMenuHandler = NorvoFen.Main.Shell.MainWindow.WebView.ContextMenuManagement.BrowserContextMenuHandler;
 
 namespace NorvoFen.Main.Html.CefSharpSimple.Browser;
 

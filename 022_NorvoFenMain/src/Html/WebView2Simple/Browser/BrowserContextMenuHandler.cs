@@ -3,7 +3,7 @@ using Microsoft.Web.WebView2.Core;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Html;
 using NorvoFen.Main.Html.WebView2;
-using PreviewContextMenuHelper = NorvoFen.Main.Main.RightPreviewing.Helper.BrowserContextMenuHandler;
+using PreviewContextMenuHelper = NorvoFen.Main.Shell.MainWindow.WebView.ContextMenuManagement.BrowserContextMenuHandler;
 
 namespace NorvoFen.Main.Html.WebView2Simple.Browser
 {

@@ -9,7 +9,7 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction.Browser
     using Zeta.VoyagerLibrary.Core.Tools.Storage;
     using NorvoFen.Main.WebAccess;
     using NorvoFen.Main.Main.RightPreviewing.Helper;
-    using PreviewContextMenuHandler = NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.BrowserContextMenuHandler;
+    using PreviewContextMenuHandler = NorvoFen.Main.Shell.MainWindow.WebView.ContextMenuManagement.BrowserContextMenuHandler;
 
     /// <summary>
     /// The context menu handler.

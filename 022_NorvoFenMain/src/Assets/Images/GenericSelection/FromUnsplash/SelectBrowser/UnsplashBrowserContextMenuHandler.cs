@@ -7,6 +7,7 @@ using Microsoft.Web.WebView2.WinForms;
 using NorvoFen.Main.Html;
 using NorvoFen.Main.Html.WebView2;
 using NorvoFen.Main.Main.RightPreviewing.Helper;
+using BrowserContextMenuHandler = NorvoFen.Main.Shell.MainWindow.WebView.ContextMenuManagement.BrowserContextMenuHandler;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 /// <summary>

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Microsoft.Web.WebView2.Core;
 using NorvoFen.Main.Html.WebView2;
 using NorvoFen.Main.Main.RightPreviewing.Helper;
+using BrowserContextMenuHandler = NorvoFen.Main.Shell.MainWindow.WebView.ContextMenuManagement.BrowserContextMenuHandler;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor.EditorBrowser;

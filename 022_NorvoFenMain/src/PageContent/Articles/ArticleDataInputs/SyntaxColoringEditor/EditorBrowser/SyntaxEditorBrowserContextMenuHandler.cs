@@ -5,6 +5,7 @@ using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.Html;
 using NorvoFen.Main.Html.WebView2;
 using NorvoFen.Main.Main.RightPreviewing.Helper;
+using BrowserContextMenuHandler = NorvoFen.Main.Shell.MainWindow.WebView.ContextMenuManagement.BrowserContextMenuHandler;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.SyntaxColoringEditor.EditorBrowser
 {
