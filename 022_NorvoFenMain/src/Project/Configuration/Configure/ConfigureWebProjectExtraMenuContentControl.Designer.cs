@@ -28,14 +28,14 @@ namespace NorvoFen.Main.Project.Configuration.Configure
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.name6TextBox = new NorvoFen.Main.Project.Configuration.Configure.ExtraMenuLinkSelectButtonEdit();
-			this.name5TextBox = new NorvoFen.Main.Project.Configuration.Configure.ExtraMenuLinkSelectButtonEdit();
-			this.name3TextBox = new NorvoFen.Main.Project.Configuration.Configure.ExtraMenuLinkSelectButtonEdit();
-			this.name4TextBox = new NorvoFen.Main.Project.Configuration.Configure.ExtraMenuLinkSelectButtonEdit();
+			this.name6TextBox = new NorvoFen.Main.Project.Configuration.ExtraMenuLinkSelectButtonEdit();
+			this.name5TextBox = new NorvoFen.Main.Project.Configuration.ExtraMenuLinkSelectButtonEdit();
+			this.name3TextBox = new NorvoFen.Main.Project.Configuration.ExtraMenuLinkSelectButtonEdit();
+			this.name4TextBox = new NorvoFen.Main.Project.Configuration.ExtraMenuLinkSelectButtonEdit();
 			this.myLabelControl4 = new NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit.MyLabelControl();
-			this.name2TextBox = new NorvoFen.Main.Project.Configuration.Configure.ExtraMenuLinkSelectButtonEdit();
+			this.name2TextBox = new NorvoFen.Main.Project.Configuration.ExtraMenuLinkSelectButtonEdit();
 			this.myLabelControl3 = new NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit.MyLabelControl();
-			this.name1TextBox = new NorvoFen.Main.Project.Configuration.Configure.ExtraMenuLinkSelectButtonEdit();
+			this.name1TextBox = new NorvoFen.Main.Project.Configuration.ExtraMenuLinkSelectButtonEdit();
 			this.myLabelControl2 = new NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit.MyLabelControl();
 			this.labelControl20 = new NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit.MyLabelControl();
 			this.labelControl18 = new NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit.MyLabelControl();
