@@ -1,5 +1,5 @@
 namespace NorvoFen.Main.Layout.Create;
-using Main.PageContent.Articles.Styles.Storing;
+using NorvoFen.Main.PageContent.Articles.Styles.Storing;
 using System;
 using System.ComponentModel;
 using System.Drawing;

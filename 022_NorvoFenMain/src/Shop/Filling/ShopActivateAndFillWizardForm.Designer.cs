@@ -119,7 +119,7 @@ public partial class ShopActivateAndFillWizardForm
         }
         catch (Exception exc)
         {
-            Main.AppHost.MainHost.Instance.NotifyAboutException(exc);
+            NorvoFen.Main.AppHost.MainHost.Instance.NotifyAboutException(exc);
         }
     }
     #endregion
@@ -140,7 +140,7 @@ public partial class ShopActivateAndFillWizardForm
         }
         catch (Exception exc)
         {
-            Main.AppHost.MainHost.Instance.NotifyAboutException(exc);
+            NorvoFen.Main.AppHost.MainHost.Instance.NotifyAboutException(exc);
         }
     }
 
@@ -154,12 +154,12 @@ public partial class ShopActivateAndFillWizardForm
     #region ScanningBackgroundWorker
     private void scanningBackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
     {
-        Main.AppHost.MainHost.Instance.ApplyCulture();
+        NorvoFen.Main.AppHost.MainHost.Instance.ApplyCulture();
         var info = (Info) e.Argument!;
 
         var information = new ShopFillingInformation
         {
-            Context = Main.AppHost.MainHost.Instance.ShopContext,
+            Context = NorvoFen.Main.AppHost.MainHost.Instance.ShopContext,
             EMail = info.EMail,
             Cancelable = scanningBackgroundWorker.GetCancelable(),
         };

@@ -406,13 +406,13 @@ namespace NorvoFen.Main.Shop.LegalEntities {
         private NorvoFen.ExtendedControls.Core.Skinning.CustomGroup.MyGroupControlForArrowDialogs myGroupControlForArrowDialogs2;
         private NorvoFen.ExtendedControls.Core.Skinning.CustomTabControl.MyHelperXtraTabPage shipmentCostsTabPage;
         private NorvoFen.ExtendedControls.Core.Skinning.CustomGroup.MyGroupControlForArrowDialogs myGroupControlForArrowDialogs1;
-        private Main.Shop.PaymentMethods.MainShopPaymentMethodsControl paymentMethodsControl;
-        private Main.Shop.ShipmentCosts.MainShopShipmentCostSetsControl shipmentCostsControl;
+        private NorvoFen.Main.Shop.PaymentMethods.MainShopPaymentMethodsControl paymentMethodsControl;
+        private NorvoFen.Main.Shop.ShipmentCosts.MainShopShipmentCostSetsControl shipmentCostsControl;
         private ShopLegalEntityCoreEditControl legalEntityControl;
         private ExtendedControls.Core.Skinning.CustomTabControl.MyHelperXtraTabPage moreTabPage;
         private ExtendedControls.Core.Skinning.CustomGroup.MyGroupControlForArrowDialogs myGroupControlForArrowDialogs3;
         private ShopLegalEntityMoreEditControl moreEditControl;
-        private Main.Shop.Helper.ShopLimitedInfoControl shopLimitedInfoControl1;
+        private NorvoFen.Main.Shop.Helper.ShopLimitedInfoControl shopLimitedInfoControl1;
         private ExtendedControls.Core.Skinning.CustomPanel.MyPanelControl panelControl1;
         private NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormTopHorizontalLine formTopHorizontalLine;
         private NorvoFen.ExtendedControls.Core.Skinning.CustomPanel.MyFooterTablePanel tablePanel1;

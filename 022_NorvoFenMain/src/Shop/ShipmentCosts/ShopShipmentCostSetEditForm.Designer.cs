@@ -7,7 +7,7 @@ namespace NorvoFen.Main.Shop.ShipmentCosts {
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        Main.Shop.Helper.ShopLimitedInfoControl shopLimitedInfoControl1;
+        NorvoFen.Main.Shop.Helper.ShopLimitedInfoControl shopLimitedInfoControl1;
         private NorvoFen.ExtendedControls.Core.Skinning.CustomPanel.MyPanelControl panel1;
         private NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormBottomPanel formBottomPanel1;
         private NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal.MySimpleButton CmdCancel;

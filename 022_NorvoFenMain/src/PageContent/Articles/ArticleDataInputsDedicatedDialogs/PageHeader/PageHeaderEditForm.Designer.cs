@@ -480,8 +480,8 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.P
 		
 		#endregion
 		
-		private Main.PageContent.Articles.ArticleDataInputs.Headline.SingleHeadlineUserControlNew headlineControl;
-		private Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor.BrowserBasedHtmlEditor descriptionTextBox;
+		private NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Headline.SingleHeadlineUserControlNew headlineControl;
+		private NorvoFen.Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor.BrowserBasedHtmlEditor descriptionTextBox;
 		private NorvoFen.ExtendedControls.Core.Skinning.CustomPictureBox.MyPictureBox imagePictureBox;
 		private NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.PageHeader.SelectionNew.ItemsSelectControl itemsSelectControl;
 		private MoreInformationControl optionsControl;
@@ -500,7 +500,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.P
 		private NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.SingleImage.SimpleUrlEnterUserControl clickThroughUrlControl;
 		private DevExpress.XtraBars.BarButtonItem buttonNoImage;
 		private NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormTopHorizontalLine formTopHorizontalLine;
-		private Main.PageContent.Symlink.SymlinkInfoControl symlinkInfoControl1;
+		private NorvoFen.Main.PageContent.Symlink.SymlinkInfoControl symlinkInfoControl1;
 		private NorvoFen.ExtendedControls.Core.Skinning.CustomPanel.MyFooterTablePanel tablePanel2;
 		private NorvoFen.ExtendedControls.Core.Skinning.CustomPanel.MyFormMainContentTablePanel mainTablePanel;
 		private NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormBottomPanel formBottomPanel1;
