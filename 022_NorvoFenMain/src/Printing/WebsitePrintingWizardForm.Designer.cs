@@ -24,7 +24,7 @@ namespace NorvoFen.Main.Printing
         private MyWizardTopHeaderPanelControl wizardTopPanel;
         private System.Windows.Forms.Timer autoClosingTimer;
         private FormTopHorizontalLine formTopHorizontalLine;
-        private ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
+        private NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
         private WebsitePrintingWelcomeWizardPageContentControl welcomeContent;
 #pragma warning restore RCS1213 // Remove unused member declaration.
 
@@ -56,7 +56,7 @@ namespace NorvoFen.Main.Printing
             progressWizardPage = new MyWizardTabPage();
             progressControl = new WizardProgressUserControlSimple();
             errorOccurredWizardPage = new MyWizardTabPage();
-            errorOccurredInsideWizardUserControl1 = new ErrorOccurredInsideWizardUserControl();
+            errorOccurredInsideWizardUserControl1 = new NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl();
             successWizardPage = new MyWizardTabPage();
             myWizardFooterPanelControl1 = new MyWizardFooterPanelControl();
             wizardTopPanel = new MyWizardTopHeaderPanelControl();

@@ -23,7 +23,7 @@ partial class RestoreBackupSkinnedWizardForm
     private System.ComponentModel.BackgroundWorker restoreBackgroundWorker;
     private NorvoFen.ExtendedControls.Core.Skinning.CustomPictureBox.MyPictureBox warningsPictureBox;
     private NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormTopHorizontalLine formTopHorizontalLine;
-    private ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
+    private NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
     private RestoreBackupWelcomeWizardPageContentControl welcomeWizardPageContent;
     private RestoreBackupDestinationWizardPageContentControl destinationWizardPageContent;
 
@@ -58,7 +58,7 @@ partial class RestoreBackupSkinnedWizardForm
         this.progressWizardPage = new MyWizardTabPage();
         this.progressControl = new WizardProgressUserControlSimple();
         this.errorOccurredWizardPage = new MyWizardTabPage();
-        this.errorOccurredInsideWizardUserControl1 = new ErrorOccurredInsideWizardUserControl();
+        this.errorOccurredInsideWizardUserControl1 = new NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl();
         this.successWizardPage = new MyWizardTabPage();
         this.warningsPictureBox = new MyPictureBox();
         this.myWizardFooterPanelControl1 = new MyWizardFooterPanelControl();
