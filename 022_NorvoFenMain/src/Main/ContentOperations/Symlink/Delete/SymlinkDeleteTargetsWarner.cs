@@ -12,7 +12,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using NorvoFen.Main.Main.ContentOperations.General;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.Main.Properties;
-using NorvoFen.Main.Main.ContentOperations.Page.Delete;
 
 namespace NorvoFen.Main.Main.ContentOperations.Symlink.Delete
 {

@@ -26,7 +26,6 @@ using NorvoFen.Main.Layout.Fonts.Selection;
 using NorvoFen.Main.Main.LeftLayoutSection;
 using NorvoFen.Main.Main.MainWindow.Core;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.OnPageEditing.GeneralPurpose;
-using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.OnPageEditing.LayoutEditing;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImageSelectSimple;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link;
 using NorvoFen.Main.Pages.Edit;

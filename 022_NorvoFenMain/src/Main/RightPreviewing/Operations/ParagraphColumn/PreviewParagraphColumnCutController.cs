@@ -2,7 +2,6 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Main.ContentOperations.Article.Add;
 using NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Cut;
-using NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Paste;
 using NorvoFen.Main.App;
 using NorvoFen.RuntimeBase.Model;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
