@@ -1816,10 +1816,10 @@ namespace NorvoFen.Main.AppHost
         {
             TextViewComponentHelper.QueueShowTextViewComponentFromWinForms(
                 text: description,
-                caption: title,
-                textType: 0,
-                readOnly: false,
-                detail: "Text anzeigen.");
+                title: title,
+                zoomPercentage: 0,
+                canQuit: false,
+                description: "Text anzeigen.");
         }
 
         /// <summary>

@@ -33,7 +33,7 @@ public static class HighLevelUpgradeWithLinkedDllHelper
                 {
                     WebProjectBaseFolderPath = information.WebProjectBaseFolderPath,
                     QuickLoadWebProjectFunc = path => MainHost.Instance.SimpleLoadWebProject(
-                        path, readOnlyMode: ReadOnlyMode.Disabled),
+                        path, mode: ReadOnlyMode.Disabled),
                     Force = information.Force,
                     ForceRealWebProjectBaseFolder = false,
                     Progress = _ =>
@@ -61,7 +61,7 @@ public static class HighLevelUpgradeWithLinkedDllHelper
                     GlobalFolderEnvironment = MainHost.Instance,
                     PhpCheckEnvironment = MainHost.Instance,
                     QuickLoadWebProjectReadOnlyFunc = path => MainHost.Instance.SimpleLoadWebProject(
-                        path, readOnlyMode: ReadOnlyMode.Enabled)
+                        path, mode: ReadOnlyMode.Enabled)
                 });
     }
 

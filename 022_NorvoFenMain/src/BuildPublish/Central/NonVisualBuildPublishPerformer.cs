@@ -866,18 +866,18 @@ public class NonVisualBuildPublishPerformer
     /// Konfiguriert die Ausführung, ohne einen Build/Publish direkt auszulösen.
     /// Der Aufruf <see cref="RunAsync(CancellationToken)"/> muss separat erfolgen.
     /// </summary>
-    /// <param name="thingsToExecuteBeforeProcessing">
+    /// <param name="beforePerforming">
     /// Optionale Aktion, die vor Build oder Publish ausgeführt wird.
     /// </param>
-    /// <param name="thingsToExecuteAfterSuccessfulProcessing">
+    /// <param name="afterPerforming">
     /// Optionale Aktion, die nach erfolgreicher Verarbeitung ausgeführt wird.
     /// </param>
     public void Initialize(
-        Action? thingsToExecuteBeforeProcessing,
-        Action? thingsToExecuteAfterSuccessfulProcessing = null)
+        Action? beforePerforming = null,
+        Action? afterPerforming = null)
     {
-        _thingsToExecuteBeforeProcessing = thingsToExecuteBeforeProcessing;
-        _thingsToExecuteAfterSuccessfulProcessing = thingsToExecuteAfterSuccessfulProcessing;
+        _thingsToExecuteBeforeProcessing = beforePerforming;
+        _thingsToExecuteAfterSuccessfulProcessing = afterPerforming;
     }
 
     /// <summary>
@@ -896,12 +896,12 @@ public class NonVisualBuildPublishPerformer
     /// </summary>
     public void Initialize(
         BuildParameterInfo buildParameters,
-        Action? thingsToExecuteBeforeProcessing = null,
-        Action? thingsToExecuteAfterSuccessfulProcessing = null)
+        Action? beforePerforming = null,
+        Action? afterPerforming = null)
     {
         _buildParameters = buildParameters;
-        _thingsToExecuteBeforeProcessing = thingsToExecuteBeforeProcessing;
-        _thingsToExecuteAfterSuccessfulProcessing = thingsToExecuteAfterSuccessfulProcessing;
+        _thingsToExecuteBeforeProcessing = beforePerforming;
+        _thingsToExecuteAfterSuccessfulProcessing = afterPerforming;
     }
 
     /// <summary>

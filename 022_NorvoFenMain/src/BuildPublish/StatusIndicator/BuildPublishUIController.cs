@@ -658,7 +658,7 @@ namespace NorvoFen.Main.BuildPublish.StatusIndicator
                 return;
             }
 
-            BuildErrorComponentController.ShowErrorToUser(error, showAdvancedInformation: () => this.forceShowLogForm(wantTopMost: true));
+            BuildErrorComponentController.ShowErrorToUser(error, forceShowLogForm: () => this.forceShowLogForm(wantTopMost: true));
         }
 
         private void forceShowLogForm(bool wantTopMost, Action? additionalAction = null)

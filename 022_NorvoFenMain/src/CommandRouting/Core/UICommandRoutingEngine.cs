@@ -155,10 +155,10 @@ public sealed class UICommandRoutingEngine
                 return UICommandResultInformation.ContinueRouting;
             }
 
-            // A Handled result marks the UI for refresh on the next idle pass.
+            // A WasProcessed result marks the UI for refresh on the next idle pass.
             var res = target.Target?.ExecuteCommand(command, args);
 
-            if (res?.CommandResult == UICommandResult.Handled)
+            if (res?.CommandResult == UICommandResult.WasProcessed)
             {
                 NotifyNeedUpdateUI();
             }
@@ -248,7 +248,7 @@ public sealed class UICommandRoutingEngine
         context.AddVisitedTarget(focusedNode.Data.Target);
 
         var res = action(focusedNode.Data, args);
-        if ((res != null) && (res.CommandResult == UICommandResult.Handled))
+        if ((res != null) && (res.CommandResult == UICommandResult.WasProcessed))
         {
             return res;
         }
@@ -260,7 +260,7 @@ public sealed class UICommandRoutingEngine
             if (otherChild != focusedNode)
             {
                 res = action(otherChild.Data, args);
-                if ((res != null) && (res.CommandResult == UICommandResult.Handled))
+                if ((res != null) && (res.CommandResult == UICommandResult.WasProcessed))
                 {
                     return res;
                 }
@@ -276,7 +276,7 @@ public sealed class UICommandRoutingEngine
                     if (node != null)
                     {
                         var contRes = doPerformCoreRouting(context, node, action, args);
-                        if (contRes.CommandResult == UICommandResult.Handled)
+                        if (contRes.CommandResult == UICommandResult.WasProcessed)
                         {
                             return contRes;
                         }

@@ -309,7 +309,7 @@ namespace NorvoFen.Main.Preview.UI
             LogAndTraceHelper.LogInfo("[DOM&CO] Reload inner IFrame URL '" + url + "'.");
             // The URL sent to the iframe carries the apibaseurl parameter, so the page can reach
             // the internal web API.
-            await _internalPreview.PostMessageToInnerIFrame("reloadInnerIFrameUrl", new bl<string>(CheckAddBaseUrl(url)));
+            await _internalPreview.PostMessageToInnerIFrame("reloadInnerIFrameUrl", new { url = CheckAddBaseUrl(url) });
         }
 
         public static string AppendIntendedPreviewLoadMarker(string url)

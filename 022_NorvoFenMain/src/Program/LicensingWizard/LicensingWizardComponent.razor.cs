@@ -456,7 +456,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
         // Automatic mode defaults to network activation; interactive mode defaults to manual
         // activation by e-mail.
         Model.ActivationType = Automatic
-            ? LicensingWizardComponentActivationType.OverNetwork
+            ? LicensingWizardComponentActivationType.Automatic
             : LicensingWizardComponentActivationType.ManualByEMail;
         // The licence state when the wizard opened is kept as the baseline for checkClearCache and
         // checkTerminate.
@@ -934,7 +934,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
 
         // The two checks are independent. An activation type other than these two leaves the
         // result null, and pressing Next then does nothing.
-        if (Model.ActivationType == LicensingWizardComponentActivationType.OverNetwork)
+        if (Model.ActivationType == LicensingWizardComponentActivationType.Automatic)
         {
             retval = LicensingWizardComponentStateMachineState.ProcessingActivation;
         }

@@ -198,7 +198,7 @@ namespace NorvoFen.Main.Tools.Licensing
                 {
                 versionName = string.Format(Resources.VersionName, RuntimeBaseConfiguration.ApplicationTitle, lm.CurrentVersion.Name);
                 }
-            else if (LicensePreviousVersionChecker.IsPrevVersion(this.TextEditLicenseKeyValue, pvn: out string prevVersionName))
+            else if (LicensePreviousVersionChecker.IsPrevVersion(this.TextEditLicenseKeyValue, versionText: out string prevVersionName))
                 {
                 versionName = prevVersionName;  /* Version name is already prepared by IsPrevVersion(). */
                 }

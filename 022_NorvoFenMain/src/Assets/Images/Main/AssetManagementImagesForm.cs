@@ -308,7 +308,7 @@ namespace NorvoFen.Main.Assets.Images.Main
                 form.ShowDialog(this);
                 // The grid is always reloaded after the dialog closes, because the check may have
                 // removed images.
-                this.imageListView.ReloadGrid(forceReload: true);
+                this.imageListView.ReloadGrid(force: true);
             }
         }
 

@@ -1129,7 +1129,7 @@ namespace NorvoFen.Main.Assets.Images.Main
                 }
 
                 // Applies the saved view mode, or thumbnails when none was saved.
-                _viewInfoController?.RestoreViewInfo(defaultMode: ViewInfoMode.Thumbnails);
+                _viewInfoController?.RestoreViewInfo(fallback: ViewInfoMode.Thumbnails);
             }
         }
 

@@ -668,9 +668,9 @@ public sealed class WidgetSelectCoreComponent : LanteDex, IDisposable, IAsyncDis
 
 		if (list.Length == 0)
 		{
-			// Grouped and flat modes only report emptiness. Other modes offer a link that clears
+			// The category and recently-used modes only report emptiness. Other modes offer a link that clears
 			// the search via the consumer.
-			if (Mode is WidgetSelectCoreMode.Grouped or WidgetSelectCoreMode.Flat)
+			if (Mode is WidgetSelectCoreMode.Category or WidgetSelectCoreMode.MruCategory)
 			{
 				builder.AddMarkupContent(2, "<div class=\"alert alert-warning\" role=\"alert\">Keine Widgets vorhanden.</div>");
 				return;
@@ -699,7 +699,7 @@ public sealed class WidgetSelectCoreComponent : LanteDex, IDisposable, IAsyncDis
 		{
 			// A heading is written whenever the category name changes from the previous card. This
 			// depends on the sort keeping each category together.
-			if (Mode == WidgetSelectCoreMode.Grouped && !card.CategoryName.EqualsNoCase(lastCategoryName))
+			if (Mode == WidgetSelectCoreMode.Category && !card.CategoryName.EqualsNoCase(lastCategoryName))
 			{
 				lastCategoryName = card.CategoryName;
 				builder.OpenElement(15, "div");

@@ -415,7 +415,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 								return cachedB;
 
 							var article = hasItemArticle ? project.ArticleManager.GetArticleByID(itemArticleId) : null;
-							var can = ArticleEditController.CanEditArticle(article);
+							var can = ArticleEditController.CanEditArticle(article, true);
 							project.Context.CachingEnvironment?.MemCacheManager.SetData(key, can);
 
 							return can;
@@ -429,7 +429,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 								return cachedB;
 
 							var article = hasItemArticle ? project.ArticleManager.GetArticleByID(itemArticleId) : null;
-							var can = ContainerEditController.CanEditContainer(article?.Container);
+							var can = ContainerEditController.CanEditContainer(article?.Container, true);
 							project.Context.CachingEnvironment?.MemCacheManager.SetData(key, can);
 
 							return can;
@@ -443,7 +443,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 								return cachedB;
 
 							var article = hasItemArticle ? project.ArticleManager.GetArticleByID(itemArticleId) : null;
-							var can = ParagraphEditController.CanEditParagraph(article?.Paragraph);
+							var can = ParagraphEditController.CanEditParagraph(article?.Paragraph, true);
 							project.Context.CachingEnvironment?.MemCacheManager.SetData(key, can);
 
 							return can;
@@ -457,7 +457,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 								return cachedB;
 
 							var article = hasItemArticle ? project.ArticleManager.GetArticleByID(itemArticleId) : null;
-							var can = ParagraphColumnEditController.CanEditParagraphColumn(article?.ParagraphColumn);
+							var can = ParagraphColumnEditController.CanEditParagraphColumn(article?.ParagraphColumn, true);
 							project.Context.CachingEnvironment?.MemCacheManager.SetData(key, can);
 
 							return can;

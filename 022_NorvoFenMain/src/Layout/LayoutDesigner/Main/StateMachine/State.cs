@@ -4,7 +4,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.StateMachine {
 	/// States of the layout designer state machine.
 	/// </summary>
 	internal enum State {
-		Initial,
+		Waiting,
 		ModifiedSimpleOrFullEditorValue,
 		EnsuringAutomaticVariantPresent,
 		OKButtonClickInMainForm,

@@ -35,7 +35,7 @@ public class FieldCreationImplColorSelect(WebStyleFieldDefinitionBase fieldDefin
             var loc = new ColorSelectWithFormUserControl();
             control = loc;
             if (def.ShowAutomaticButton)
-                loc.SetAdditionalButtonText(text: "Leer", color: Color.Empty);
+                loc.SetAdditionalButtonText(value: "Leer", clickColor: Color.Empty);
             loc.SetColorScheme(ColorSchemeCentral.GetCurrentColorScheme);
 
             // The reset value is the first default's value, or null when there are no defaults or

@@ -30,7 +30,7 @@ public class DataExchangeImplTokenEdit : DataExchangeImplBase
             tc.Initialize();
         }
             
-        if (exchangeDirection == DataExchangeDirection.FromControlsToBusiness)
+        if (exchangeDirection == DataExchangeDirection.FromControlToItem)
         {
             tc.GetInformation(exchangeContext.Host.ElementValues, FieldDefinition.Name);
         }

@@ -46,7 +46,7 @@ public class DataExchangeImplUrlSelect : DataExchangeImplBase
             uc.Initialize(ei);
         }
 
-        if (exchangeDirection == DataExchangeDirection.FromControlsToBusiness)
+        if (exchangeDirection == DataExchangeDirection.FromControlToItem)
         {
             UrlEnterResult resultInformation = uc.GetResult();
                 

@@ -23,7 +23,7 @@ public class DataExchangeImplWebArticleOverview : DataExchangeImplBase
         ExchangeResult result = new ExchangeResult();
         IGetSetValueArray getSetter = (IGetSetValueArray)control;
 
-        if (exchangeDirection == DataExchangeDirection.FromControlsToBusiness)
+        if (exchangeDirection == DataExchangeDirection.FromControlToItem)
         {
             getSetter.GetValues(exchangeContext.Host.ElementValues);
                 

@@ -38,6 +38,9 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
     /// </summary>
     internal sealed class OnPageEditingLayoutScriptCommunicatonImplementation
     {
+        /// <summary>A stored value as a key and its JSON-ready value, before the values go into the dictionaries sent to the script.</summary>
+        private sealed record KeyValue(string key, object value);
+
         /// <summary>
         /// Read from the host on every access, so each call works on whatever project is open at
         /// that moment.
@@ -93,8 +96,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                 
                 // Expanded and unexpanded are built from the same keys. The script gets both the
                 // resolved form and the raw stored form.
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
 
                 // CSS class and inline CSS are appended after the stored values. A stored key with
                 // exactly the same name would make ToDictionary throw on the duplicate.
@@ -123,8 +126,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
                 
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
 
                 expanded.Add(new("CssClass", webContainer.CssClass));
                 expanded.Add(new("InlineCss", webContainer.InlineCss));
@@ -151,8 +154,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
                 
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
                 
                 expanded.Add(new("CssClass", webRow.CssClass));
                 expanded.Add(new("InlineCss", webRow.InlineCss));
@@ -179,8 +182,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
                 
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
                 
                 expanded.Add(new("CssClass", webColumn.CssClass));
                 expanded.Add(new("InlineCss", webColumn.InlineCss));
@@ -209,8 +212,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
                 
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
                 
                 expanded.Add(new("CssClass", webArticle.CssClass));
                 expanded.Add(new("InlineCss", webArticle.InlineCss));
