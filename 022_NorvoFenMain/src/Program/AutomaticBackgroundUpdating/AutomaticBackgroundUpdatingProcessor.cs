@@ -70,7 +70,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
 				ct.ThrowIfCancellationRequested();
 				AutomaticBackgroundUpdatingProcessorResult result = new AutomaticBackgroundUpdatingProcessorResult();
 				InternetConnectionCheckerHelper.CheckOrThrowIfNotConnected("Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.", true, false);
-				InternetConnectionCheckerHelper.CheckOrThrowRalvenorWebServerNotAvailable("Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.", true, false);
+				InternetConnectionCheckerHelper.CheckOrThrowZetaWebServerNotAvailable("Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.", true, false);
 				ProgramUpdatesRestAccess restAccess = new ProgramUpdatesRestAccess();
 				// A failed web call does not abort the run: CheckResult gets CheckFailed set and
 				// the cumulative download still proceeds.

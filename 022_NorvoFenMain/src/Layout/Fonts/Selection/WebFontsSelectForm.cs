@@ -48,7 +48,7 @@ public class WebFontsSelectForm : DevExpressXtraFormBase
 
             // Checked once at construction; the offline notice does not update while the dialog is
             // open.
-            this.offlineInfoControl.Visible = !NorvoFen.Main.WebAccess.InternetConnectionChecker.IsRalvenorWebServerAvailable(false, true);
+            this.offlineInfoControl.Visible = !NorvoFen.Main.WebAccess.InternetConnectionChecker.IsZetaWebServerAvailable(false, true);
         }
     }
 

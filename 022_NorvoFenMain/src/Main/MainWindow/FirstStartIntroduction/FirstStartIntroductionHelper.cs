@@ -34,7 +34,7 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction
                 // a modal dialog.
                 if (!(MainHost.Instance?.IsNonblockingGui ?? false))
                 {
-                    if (InternetConnectionChecker.IsRalvenorWebServerAvailable(false, false))
+                    if (InternetConnectionChecker.IsZetaWebServerAvailable(false, false))
                     {
                         // Showing is deferred to the idle queue so it does not hold up startup.
                         MainHost.Instance?.IdleQueueProcessor?.Enqueue(DoShowDialog);
@@ -50,7 +50,7 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction
         {
             // Availability is checked again when the dialog is due to open, since the connection
             // may have dropped after queueing.
-            if (InternetConnectionChecker.IsRalvenorWebServerAvailable(false, true))
+            if (InternetConnectionChecker.IsZetaWebServerAvailable(false, true))
             {
                 using (var f = new FirstStartIntroductionForm())
                 {

@@ -39,7 +39,7 @@ internal static class BlazorWebFontsSelectionComponentHelper
 				AvailableFonts = fonts ?? Array.Empty<GoogleFontModel>(),
 				InitiallySelectedFamily = WebFontsQuotationHelper.ExtractPrimaryFamily(initiallySelectedFamily),
 				WantPreview = ConvertHelper.ToBoolean(PersistanceHelper.RestoreValue("webFonts.drawListPreview"), true),
-				IsOnline = InternetConnectionChecker.IsRalvenorWebServerAvailable(false, true),
+				IsOnline = InternetConnectionChecker.IsZetaWebServerAvailable(false, true),
 				HasTooManyFonts = WebFontsTooManyInfoHelper.GetHasTooManyFonts(additionalWebFontFamiliesToTakeIntoAccount)
 			};
 			ModalOptions options = new ModalOptions
