@@ -15,7 +15,7 @@ namespace NorvoFen.Main.Program.ProgramOptions.Actions
 	/// step and a foreground step after. Any step may set Context.WantCancel to stop the steps that
 	/// follow.
 	/// </summary>
-	public sealed class ProgramOptionsActionToPerform
+	public sealed partial class ProgramOptionsActionToPerform
 	{
 		private readonly Func<ProgramOptionsActionToPerformContext, Task> _foregroundBeforeThreadAction;
 		private readonly Action<ProgramOptionsActionToPerformContext> _backgroundThreadAction;
