@@ -38,12 +38,12 @@ namespace NorvoFen.Main.Shop.MultiLanguageOrCurrencyEditor
             if (information == null) { throw new ArgumentNullException("information"); }
             if (legalEntity == null) { throw new ArgumentNullException("legalEntity"); }
 
-            // Only PropertyMode.Language maps to a code; every other mode throws
+            // Only PropertyMode.LanguageCode maps to a code; every other mode throws
             // ArgumentOutOfRangeException, so callers must not resolve codes for currency bindings
             // here.
             switch (information.PropertyMode)
             {
-                case PropertyMode.Language: return legalEntity.LanguageCode;
+                case PropertyMode.LanguageCode: return legalEntity.LanguageCode;
                 default: throw new ArgumentOutOfRangeException();
             }
         }

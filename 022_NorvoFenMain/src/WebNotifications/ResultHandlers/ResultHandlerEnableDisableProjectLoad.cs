@@ -6,6 +6,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.WebAccess.MiscCommunicationModels;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Loading;
 using NorvoFen.Main.WebNotifications.UI;
+using NorvoFen.Main.UI.MessageBoxes;
 
 namespace NorvoFen.Main.WebNotifications.ResultHandlers;
 

@@ -8,7 +8,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Main.PageContent.Articles.Common.DataExchange
 {
-    public static class DataExchangeController
+    public static partial class DataExchangeController
     {
         /// <summary>
         /// Checks a multi-value field against the project. Required fields must always pass;
