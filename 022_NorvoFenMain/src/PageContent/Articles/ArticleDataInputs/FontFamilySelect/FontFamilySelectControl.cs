@@ -86,7 +86,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontFamilySelect
             }
         }
 
-        object IGetSetValue.ControlValue
+        public object ControlValue
         {
             get
             {

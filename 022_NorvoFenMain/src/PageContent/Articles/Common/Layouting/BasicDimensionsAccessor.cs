@@ -60,7 +60,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Layouting
                    };
         }
 
-        public static int OneLineHeight(Control control)
+        public static int OneLineHeight(this Control control)
         {
             return HighDpiFormCalculationHelper.CalculateDpiAwareSize(control, BasicDimensions96Dpi.OneLineHeight);
         }

@@ -196,7 +196,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Main
         /// A true edit-mode flag forces the control to report as modified; otherwise the state of
         /// the child controls decides.
         /// </summary>
-        bool IModifyAware.IsModified
+        public bool IsModified
         {
             get
             {

@@ -50,7 +50,7 @@ public interface IDynamicDialogPartOwner
     bool AllowChangeHeightOfHostControl { get; }
 
     /// <summary>
-    /// isLive marks a value still being edited rather than committed.
+    /// live marks a value still being edited rather than committed. Callers that have no new value at hand give none (null).
     /// </summary>
-    void NotifyControlValueChanged(WebStyleFieldDefinitionBase fieldDefinition, object control, object newControlValue, bool isLive);
+    void NotifyControlValueChanged(WebStyleFieldDefinitionBase fieldDefinition, object control, object newControlValue = null, bool live = false);
 }

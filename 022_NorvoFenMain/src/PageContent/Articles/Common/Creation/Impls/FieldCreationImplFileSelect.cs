@@ -59,7 +59,7 @@ public class FieldCreationImplFileSelect : FieldCreationImplBase
                 {
                     // The live handler sends the same value but flags it as a live notification.
                     allControlsCreationContext.Owner.NotifyControlValueChanged(def, control, control.ControlValue,
-                        asLiveNotification: true);
+                        live: true);
                 };
         }
         else

@@ -75,7 +75,7 @@ public class FieldCreationImplFlexboxAlign : FieldCreationImplBase
                     // The value argument is null, so whoever handles the notification has to read
                     // it from the control.
                     allControlsCreationContext.Owner?.NotifyControlValueChanged(def, control, null,
-                        asLiveNotification: true);
+                        live: true);
                 };
         }
         else

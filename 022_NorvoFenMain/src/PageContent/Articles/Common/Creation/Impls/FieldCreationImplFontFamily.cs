@@ -55,7 +55,7 @@ public class FieldCreationImplFontFamily : FieldCreationImplBase
                 {
                     // Live changes send the same value with the live flag set.
                     allControlsCreationContext.Owner.NotifyControlValueChanged(def, control, control.ControlValue,
-                        asLiveNotification: true);
+                        live: true);
                 };
         }
         else

@@ -55,7 +55,7 @@ public class FieldCreationImplFontSize : FieldCreationImplBase
                 += (_, _) =>
                 {
                     allControlsCreationContext.Owner.NotifyControlValueChanged(def, control, null,
-                        asLiveNotification: true);
+                        live: true);
                 };
         }
         else

@@ -79,7 +79,7 @@ public class FieldCreationImplImageSelect : FieldCreationImplBase
                     += (_, _) =>
                        {
                            // This control type sends live changes with the live flag set.
-                           allControlsCreationContext.Owner.NotifyControlValueChanged(def, loc, loc.ControlValue, asLiveNotification: true);
+                           allControlsCreationContext.Owner.NotifyControlValueChanged(def, loc, loc.ControlValue, live: true);
                        };
             }
         }
