@@ -384,7 +384,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Main
         }
 
         public void Connect(IDynamicDialogPartOwner owner, IDynamicDialogPartProvider provider,
-            WebStyleFieldDefinitionStyleGroup parentGroup)
+            WebStyleFieldDefinitionStyleGroup parentGroup = null)
         {
             _owner = owner;
             _provider = provider;
@@ -415,8 +415,8 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Main
         }
 
         public Task ExchangeControlsData(
-            DataExchangeDirection exchangeDirection, bool onlyArticleStyle,
-            bool wantValidate, ISimpleLiveNameValueStorage liveOtherValues, AdditionalExchangeOptions options = null)
+            DataExchangeDirection exchangeDirection, bool onlyArticleStyle = false,
+            bool wantValidate = true, ISimpleLiveNameValueStorage liveOtherValues = null, AdditionalExchangeOptions options = null)
         {
             return doExchangeControlsData(exchangeDirection, onlyArticleStyle, wantValidate, liveOtherValues, options);
         }
