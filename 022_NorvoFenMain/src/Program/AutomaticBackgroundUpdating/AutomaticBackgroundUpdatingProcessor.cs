@@ -54,7 +54,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
 				LogAndTraceHelper.LogInfo("Keine Update-Prüfung notwendig. Beende Hintergrund-Update-Prüfung.");
 				return;
 			}
-			if (!InternetConnectionChecker.IsConnectedToInternet(onlyInformMessageIfNotConnected: false))
+			if (!InternetConnectionChecker.IsConnectedToInternet())
 			{
 				LogAndTraceHelper.LogWarn("Keine Internetverbindung vorhanden. Beende Hintergrund-Update-Prüfung.");
 				return;

@@ -70,7 +70,7 @@ public sealed class ManualCumulatedUpdateCheckingProcessor(MainFormContext conte
         WebProject? project = MainHost.Instance.Project;
         result.FinishedInfo = await CoreCumulatedDownloadController.PerformAsync(
                 project: project,
-                updateToken: ct
+                actionAfterFinished: null, cancelable: null, cancellationToken: ct
             );
 
         if (result.FinishedInfo.NeedApplyLayout)
@@ -94,7 +94,7 @@ public sealed class ManualCumulatedUpdateCheckingProcessor(MainFormContext conte
         if (result.FinishedInfo.MustRebuild)
         {
             WidgetDownloadController.NotifyNeedRebuildWebsite(
-                reasonOfNotification: "Notifying to need rebuild website after cumulated update downloading."
+                reason: "Notifying to need rebuild website after cumulated update downloading."
             );
         }
         await Task.CompletedTask;

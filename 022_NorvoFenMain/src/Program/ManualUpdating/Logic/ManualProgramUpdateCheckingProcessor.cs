@@ -74,7 +74,7 @@ internal sealed class ManualProgramUpdateCheckingProcessor
         // callers get a result object on every path that returns normally.
         await WebServiceManager.GuardWebServiceCallAsync
         (
-            simpleAction: async () =>
+            action: async () =>
             {
                 result.CheckResult = await restAccess.IsUpdatePresentAsync(
                     context.MainForm,
@@ -82,14 +82,14 @@ internal sealed class ManualProgramUpdateCheckingProcessor
                     configureProxyAsync
                 );
             },
-            simpleActionFailure: (exception) =>
+            onFailure: (exception) =>
             {
                 result.CheckResult = new UpdatePresentCheckResult
                 {
                     CheckFailed = true
                 };
             },
-            simpleActionSuccess: () =>
+            onSuccess: () =>
             {
                 //do nothing
             }
