@@ -7,6 +7,7 @@ using NorvoFen.Main.Preview.InternalWebServer;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 using Zeta.VoyagerLibrary.Core.Common;
+using NorvoFen.Main.Main.RightPreviewing.InternalAndExternalPreviewWebServer;
 
 namespace NorvoFen.Main.Layout.DeveloperMode;
 

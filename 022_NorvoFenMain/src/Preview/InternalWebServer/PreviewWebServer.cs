@@ -33,6 +33,7 @@ using NorvoFen.RuntimeWebServer.ExtendedWebServer;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using ZetaShortPaths;
+using NorvoFen.Main.Main.RightPreviewing.InternalAndExternalPreviewWebServer;
 
 namespace NorvoFen.Main.Preview.InternalWebServer
 {

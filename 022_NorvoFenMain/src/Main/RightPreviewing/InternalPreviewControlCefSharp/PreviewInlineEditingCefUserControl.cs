@@ -31,6 +31,7 @@ using NorvoFen.Main.Main.MainWindow.Operations.EditProject;
 using NorvoFen.Main.Main.RightAreaSection.Combined;
 using NorvoFen.Main.Main.RightAreaSection.General;
 using NorvoFen.Main.Main.RightPreviewing.Helper;
+using NorvoFen.Main.Main.RightPreviewing.InternalAndExternalPreviewWebServer;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.AppCommand;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.JavaScriptCommunication;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.UrlHandling;

@@ -1,4 +1,5 @@
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Main.RightPreviewing.InternalAndExternalPreviewWebServer;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Preview;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
