@@ -103,7 +103,7 @@ namespace NorvoFen.Main.AppHost
     /// <summary>
     /// Hauptklasse der NorvoFen-Anwendung. Implementiert die RuntimeAppBaseHost-Klasse.
     /// </summary>
-    public sealed class MainHost : RuntimeAppBaseHost, IReadOnlyDescriptionDisplayer, Caching.ICachingEnvironment, IPreviewOutputWebServerEnvironment, IPersistanceEnvironment, IBackupEnvironment, Rendering.Supplemental.FreewareVersionNotices.IFreewareVersionNoticeFetcher, ILicensingAppHostConnector, IMessageBoxProvider, IWebEnvironment, IWebNotificationEnvironment
+    public sealed partial class MainHost : RuntimeAppBaseHost, IReadOnlyDescriptionDisplayer, Caching.ICachingEnvironment, IPreviewOutputWebServerEnvironment, IPersistanceEnvironment, IBackupEnvironment, Rendering.Supplemental.FreewareVersionNotices.IFreewareVersionNoticeFetcher, ILicensingAppHostConnector, IMessageBoxProvider, IWebEnvironment, IWebNotificationEnvironment
     {
         private AdditionalClientSettingsController _additionalClientSettingsController;
         private CommandLineClientSettingsController _commandLineClientSettingsController;
