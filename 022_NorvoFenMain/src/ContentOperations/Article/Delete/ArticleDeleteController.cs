@@ -78,9 +78,9 @@ namespace NorvoFen.Main.ContentOperations.Article.Delete
                 articles.Length,
                 () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(articles),
                 showMessageBoxAsync);
-            // Any answer other than Delete cancels the whole batch before the first article is
+            // Any answer other than Continue cancels the whole batch before the first article is
             // removed.
-            if (decision != SymlinkDeleteWarnResult.Delete)
+            if (decision != SymlinkDeleteWarnResult.Continue)
             {
                 return new ArticleDeleteResultInformation { DeleteResult = ArticleDeleteResult.WasCanceled };
             }

@@ -99,7 +99,7 @@ internal sealed class PageDeleteController
             showMessageBoxAsync);
         
         // Any other warner outcome falls through to WasCanceled.
-        if (checkForSymlinkTargetsWarnResult == SymlinkDeleteWarnResult.DeleteTargetsChecked)
+        if (checkForSymlinkTargetsWarnResult == SymlinkDeleteWarnResult.Continue)
         {
             // Only used in the log below, to tell whether the worker lambda ever ran.
             var everEnteredWorker = false;

@@ -63,11 +63,11 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Delete
                     // WasCanceled.
                     var result = new ParagraphDeleteResultInformation() { DeleteResult = ParagraphDeleteResult.None };
                     SymlinkDeleteWarnResult warnResult = await SymlinkDeleteTargetsWarner.CheckWarnDeleteTargetAsync(
-                        parent: MainHost.GetIntelligentActiveForm(),
+                        owner: MainHost.GetIntelligentActiveForm(),
                         count: paragraphs.Length,
-                        doesContainSymlinkTargetArticlesFunc: () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(paragraphs),
+                        checkHasLinkTargets: () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(paragraphs),
                         confirmAsync: info.ConfirmAsync);
-                    if (warnResult == SymlinkDeleteWarnResult.Ok)
+                    if (warnResult == SymlinkDeleteWarnResult.Continue)
                     {
                         // Deletion runs in the long progress runner; a cancel becomes WasCanceled
                         // instead of an exception.

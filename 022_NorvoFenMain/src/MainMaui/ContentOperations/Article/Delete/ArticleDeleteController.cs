@@ -39,9 +39,9 @@ internal sealed class ArticleDeleteController
                 case DialogResult.OK:
                     {
                         // Asks whether symlinked targets may go; any answer other than
-                        // DeleteSymlinks cancels the whole batch.
+                        // Continue cancels the whole batch.
                         var result = SymlinkDeleteTargetsWarner.CheckWarnDeleteTarget(MainHost.GetIntelligentActiveForm(), articles.Length, () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(articles));
-                        if (result == SymlinkDeleteWarnResult.DeleteSymlinks)
+                        if (result == SymlinkDeleteWarnResult.Continue)
                         {
                             foreach (var article in articles)
                             {

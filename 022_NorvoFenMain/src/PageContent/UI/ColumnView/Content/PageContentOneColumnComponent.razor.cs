@@ -748,7 +748,7 @@ namespace NorvoFen.Main.PageContent.UI.ColumnView.Content
                         null,
                         null,
                         null);
-                    r = r2 == null ? ArticleDeleteResult.User : ArticleDeleteResult.None;
+                    r = r2 == null ? ArticleDeleteResult.WasCanceled : ArticleDeleteResult.None;
                 }
 
                 // The other kinds are deleted only after the articles have gone through. They are

@@ -55,7 +55,7 @@ internal sealed class PreviewArticleDeleteController
             // the preview update.
             switch (deleteResult.DeleteResult)
             {
-                case ArticleDeleteResult.WasDone:
+                case ArticleDeleteResult.WasDeleted:
                 case ArticleDeleteResult.WasCanceled:
                     // Do nothing.
                     break;

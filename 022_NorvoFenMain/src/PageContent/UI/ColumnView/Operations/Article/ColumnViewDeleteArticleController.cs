@@ -52,7 +52,7 @@ internal sealed class ColumnViewDeleteArticleController(PageContentOneColumnComp
             switch (result.DeleteResult)
             {
                 case ArticleDeleteResult.None:
-                case ArticleDeleteResult.Deleted:
+                case ArticleDeleteResult.WasDeleted:
                     break;
 
                 // WantGoto navigates the main tree to the related article reported in the result.
