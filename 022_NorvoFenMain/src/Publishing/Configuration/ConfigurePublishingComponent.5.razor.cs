@@ -17,6 +17,7 @@ public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDispo
 
     private enum ProxyPopupKind
     {
+        None,
         FtpFamily,
         ProducerHosting
     }

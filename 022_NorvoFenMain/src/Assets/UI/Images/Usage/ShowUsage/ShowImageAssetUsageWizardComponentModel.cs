@@ -17,7 +17,7 @@ public sealed class ShowImageAssetUsageWizardComponentModel
     /// A new wizard always starts on the welcome step.
     /// </summary>
     public ShowImageAssetUsageWizardComponentStateMachineState CurrentState { get; set; }
-        = ShowImageAssetUsageWizardComponentStateMachineState.Welcome;
+        = ShowImageAssetUsageWizardComponentStateMachineState.WelcomePage;
 
     /// <summary>
     /// Get-only so steps fill in the same result object instead of replacing it.
