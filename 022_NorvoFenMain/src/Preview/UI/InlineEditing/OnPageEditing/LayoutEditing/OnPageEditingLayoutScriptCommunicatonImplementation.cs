@@ -28,7 +28,7 @@ using NorvoFen.Main.Display.Editors;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Common;
-using NorvoFen.Main.Main.LeftLayoutSection;
+using NotifyMode = NorvoFen.Main.Main.LeftLayoutSection.NotifyMode;
 
 namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
 {
