@@ -95,7 +95,7 @@ internal sealed class FirstStartPerformer : ICopyFileEventsSink2, ICopyFileEvent
 					}
 
 					return Task.CompletedTask;
-				}, Main.Properties.Resources.InitializingFirstStartPerformer);
+				}, NorvoFen.Main.Properties.Resources.InitializingFirstStartPerformer);
 			}
 		}
 

@@ -40,11 +40,11 @@ internal static class CheckHyperLinksWizardComponentHelper
         {
             // The goto always targets the article node; PageID only locates the page that holds
             // it.
-            var info = new Main.PageContent.UI.ColumnView.GotoSelectInfo
+            var info = new NorvoFen.Main.PageContent.UI.ColumnView.GotoSelectInfo
             {
                 PageID = data.PageID,
                 ID = data.ArticleID,
-                Type = Main.PageContent.UI.ColumnView.AreaNodeType.Article,
+                Type = NorvoFen.Main.PageContent.UI.ColumnView.AreaNodeType.Article,
             };
             MainTreeGotoController.Goto(info);
         }

@@ -50,7 +50,7 @@ namespace NorvoFen.Main.ProjectUpgrading
         {
             CenterToParent();
 
-            Main.Tools.Splash.SplashScreenController.HideSplashScreen();
+            NorvoFen.Main.Tools.Splash.SplashScreenController.HideSplashScreen();
         }
 
         public static DialogResult DoShowDialog(IWin32Window owner, string projectName, out bool errorTolerantUpgradingForManufacturer)

@@ -210,7 +210,7 @@ namespace NorvoFen.Main.WebAccess
             {
                 string ping = Guid.NewGuid().ToString("D");
                 var pingResult = new MiscRestAccess().Ping(
-                    Main.AppHost.MainHost.GetIntelligentActiveForm(),
+                    NorvoFen.Main.AppHost.MainHost.GetIntelligentActiveForm(),
                     new MiscCommunicationModels.MiscPingInformation { Ping = ping });
                 // Drops every cached result after the interactive ping, since new credentials may
                 // change them.
@@ -243,9 +243,9 @@ namespace NorvoFen.Main.WebAccess
             try
             {
                 using var client = WebServiceManager.Current.NewWebClient();
-                Main.WebAccess.ProxyProtect.DoProxyProtect(
+                NorvoFen.Main.WebAccess.ProxyProtect.DoProxyProtect(
                     client,
-                    Main.AppHost.MainHost.GetIntelligentActiveForm(),
+                    NorvoFen.Main.AppHost.MainHost.GetIntelligentActiveForm(),
                     () =>
                     {
                         using var stream = client.OpenRead(url);

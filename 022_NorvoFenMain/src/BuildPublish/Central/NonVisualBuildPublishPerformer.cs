@@ -531,15 +531,15 @@ public class NonVisualBuildPublishPerformer
             _host.ProgressValue = 1;
 
             _host.ProgressText = this.hasAnyWarnings
-                ? (this.hasAnyErrors ? Main.Properties.Resources.ErrorsWarningsOccurred : Main.Properties.Resources.HasWarnings)
-                : (this.hasAnyErrors ? Main.Properties.Resources.HasErrors : string.Empty);
+                ? (this.hasAnyErrors ? NorvoFen.Main.Properties.Resources.ErrorsWarningsOccurred : NorvoFen.Main.Properties.Resources.HasWarnings)
+                : (this.hasAnyErrors ? NorvoFen.Main.Properties.Resources.HasErrors : string.Empty);
 
             _host.Log(string.Empty);
 
             // The resource format receives the error count first, then the warning count.
             _host.Log(
                 string.Format(
-                    Main.Properties.Resources.ErrorsWarnings,
+                    NorvoFen.Main.Properties.Resources.ErrorsWarnings,
                     this.ErrorCount,
                     this.WarningCount));
 
@@ -729,8 +729,8 @@ public class NonVisualBuildPublishPerformer
             // A cancel requested before the run starts is honoured before any progress is shown.
             cancellationToken.ThrowIfCancellationRequested();
 
-            ((IProgressLogTarget?)_async)?.SetProgressText(Main.Properties.Resources.PreparingOperations);
-            ((ILogTarget?)_async)?.Log(Main.Properties.Resources.PreparingOperations);
+            ((IProgressLogTarget?)_async)?.SetProgressText(NorvoFen.Main.Properties.Resources.PreparingOperations);
+            ((ILogTarget?)_async)?.Log(NorvoFen.Main.Properties.Resources.PreparingOperations);
 
             await Task.Run(
                 () =>
@@ -823,7 +823,7 @@ public class NonVisualBuildPublishPerformer
     {
         try
         {
-            _host.ProgressText = Main.Properties.Resources.Error;
+            _host.ProgressText = NorvoFen.Main.Properties.Resources.Error;
 
             // Marks the exception as handled, so the application continues and this run ends as
             // failed.
@@ -931,8 +931,8 @@ public class NonVisualBuildPublishPerformer
             // timeout and is reported as a user cancel, without running any stage.
             if (!ThreadPoolManager.Instance.IsIdle)
             {
-                _host.ProgressText = Main.Properties.Resources.Preparing;
-                _host.Log(Main.Properties.Resources.Preparing);
+                _host.ProgressText = NorvoFen.Main.Properties.Resources.Preparing;
+                _host.Log(NorvoFen.Main.Properties.Resources.Preparing);
 
                 bool idle = await BuildPreparationWaiter
                     .WaitAsync(

@@ -175,7 +175,7 @@ public sealed class DisplayEditorPadding4 : MainComponentChildPanelsBase
 	public WebStyleFieldDefinitionPadding4 Definition { get; set; }
 
 	[Inject]
-	private Main.Shell.MainWindow.Context.MainFormContext Context { get; set; }
+	private NorvoFen.Main.Shell.MainWindow.Context.MainFormContext Context { get; set; }
 
 	private string CssClass
 	{

@@ -1,8 +1,8 @@
 namespace NorvoFen.Main.Layout.Create;
 
 using ExtendedControls.Core.Skinning.CustomForm;
-using Main.PageContent.Articles.Styles.Storing;
-using Main.Tools;
+using NorvoFen.Main.PageContent.Articles.Styles.Storing;
+using NorvoFen.Main.Tools;
 using RuntimeBusinessLogic.Layouts.Scopes;
 using System;
 using System.Threading.Tasks;
@@ -68,7 +68,7 @@ public partial class CreateNewLayoutForm : DevExpressXtraFormBase
         }
         catch (Exception exp)
         {
-            Main.AppHost.MainHost.Instance.NotifyAboutException(exp);
+            NorvoFen.Main.AppHost.MainHost.Instance.NotifyAboutException(exp);
         }
     }
 
@@ -88,7 +88,7 @@ public partial class CreateNewLayoutForm : DevExpressXtraFormBase
         }
         catch (Exception exp)
         {
-            Main.AppHost.MainHost.Instance.NotifyAboutException(exp);
+            NorvoFen.Main.AppHost.MainHost.Instance.NotifyAboutException(exp);
         }
     }
 

@@ -12,7 +12,7 @@ internal static class MainFormDeveloperModeHelper
 {
     public static void HideDeveloperModeNotifyBar()
     {
-        var ctx = Main.AppHost.MainHost.Instance.ApplicationContext;
+        var ctx = NorvoFen.Main.AppHost.MainHost.Instance.ApplicationContext;
         var mainForm = ctx?.MainForm;
         mainForm?.HideNotifyBar(UniqueID);
     }
@@ -23,7 +23,7 @@ internal static class MainFormDeveloperModeHelper
         // repeatedly.
         HideDeveloperModeNotifyBar();
 
-        var ctx = Main.AppHost.MainHost.Instance.ApplicationContext;
+        var ctx = NorvoFen.Main.AppHost.MainHost.Instance.ApplicationContext;
         var mainForm = ctx?.MainForm;
 
         mainForm?.ShowNotifyBar(new UI.NotifyBars.NotifyBarShowInfo
@@ -50,7 +50,7 @@ internal static class MainFormDeveloperModeHelper
             RightLinkClick = () =>
             {
 
-                Main.AppHost.MainHost.Instance.ExecuteOnlineCommand("DeveloperLiveMode");
+                NorvoFen.Main.AppHost.MainHost.Instance.ExecuteOnlineCommand("DeveloperLiveMode");
                 return Task.CompletedTask;
             } 
         });

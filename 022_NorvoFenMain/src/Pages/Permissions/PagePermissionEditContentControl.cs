@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Pages.Permissions
     using ExtendedControls.Core.Skinning.CustomListBox.Checked;
     using ExtendedControls.Core.Skinning.CustomPanel;
     using ExtendedControls.Core.Skinning.CustomTextEdit.Normal;
-    using Main.AppHost;
+    using NorvoFen.Main.AppHost;
     using Properties;
     using RuntimeBase.Model;
     using RuntimeBusinessLogic.Webbing.Pages;

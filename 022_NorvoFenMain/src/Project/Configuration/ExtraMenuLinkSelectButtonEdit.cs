@@ -32,10 +32,10 @@ namespace NorvoFen.Main.Project.Configuration {
         }
         protected override void OnClickButton(EditorButtonObjectInfoArgs buttonInfo) {
             base.OnClickButton(buttonInfo);
-            using Main.PageContent.Articles.ArticleDataInputs.Link.SelectInsertUrlHyperLinkForm linkGuiInput = new Main.PageContent.Articles.ArticleDataInputs.Link.SelectInsertUrlHyperLinkForm();
+            using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link.SelectInsertUrlHyperLinkForm linkGuiInput = new NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link.SelectInsertUrlHyperLinkForm();
             // The dialog starts from the current UrlInfo, so cancelling leaves the stored link as
             // it was.
-            linkGuiInput.Initialize(new Main.PageContent.Articles.ArticleDataInputs.Link.UrlEnterInformation() {
+            linkGuiInput.Initialize(new NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link.UrlEnterInformation() {
                 Url = UrlInfo.Url,
                 Target = UrlInfo.Target,
                 NoFollow = UrlInfo.NoFollow,

@@ -86,7 +86,7 @@ namespace NorvoFen.Main.Project.Import
                     info.ApplicationBuildVersionShort = RuntimeBase.App.ProducerAssemblyInformation.ApplicationBuildVersionShort;
                     info.Website = ConvertHelper.ToString(NorvoFen.Main.AppHost.MainHost.Instance.Project.SettingsDynamic["ImportedFromUrl"]);
                     info.CmsType = ConvertHelper.ToString(NorvoFen.Main.AppHost.MainHost.Instance.Project.SettingsDynamic["ImportedFromCmsType"]);
-                    info.EnvironmentInfo = Main.Assets.Images.GenericSelection.FromOnline.WebServiceHelper.GetEnvironmentInfo4();
+                    info.EnvironmentInfo = NorvoFen.Main.Assets.Images.GenericSelection.FromOnline.WebServiceHelper.GetEnvironmentInfo4();
                     var ws = WebAccess.WebServiceManager.Current.MiscHelperWS;
                     result = ws.ReportImport(info);
                     return Task.CompletedTask;

@@ -75,7 +75,7 @@ namespace NorvoFen.Main.Shop.ArticleOptions
             }
             catch (Exception ex)
             {
-                Main.AppHost.MainHost.Instance.NotifyAboutException(ex);
+                NorvoFen.Main.AppHost.MainHost.Instance.NotifyAboutException(ex);
             }
         }
 
@@ -108,7 +108,7 @@ namespace NorvoFen.Main.Shop.ArticleOptions
             }
             catch (Exception ex)
             {
-                Main.AppHost.MainHost.Instance.NotifyAboutException(ex);
+                NorvoFen.Main.AppHost.MainHost.Instance.NotifyAboutException(ex);
             }
         }
 

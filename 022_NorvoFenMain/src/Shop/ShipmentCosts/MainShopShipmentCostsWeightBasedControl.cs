@@ -164,7 +164,7 @@ namespace NorvoFen.Main.Shop.ShipmentCosts
 
         private void buttonDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            DialogResult result = MainHost.Instance.MessageBoxShow(new MyMessageBoxInformation {Owner = this, Text = "Möchten Sie die Versandkosten wirklich endgültig löschen?", Caption = RuntimeBaseConfiguration.ApplicationTitle, Buttons = MessageBoxButtons.YesNo, Icon = MessageBoxIcon.Question, DefaultButton = MessageBoxDefaultButton.Button2}.SetButtonText(DialogResult.Yes, "Versandkosten löschen").SetButtonText(DialogResult.No, Main.Properties.Resources.CancelButton));
+            DialogResult result = MainHost.Instance.MessageBoxShow(new MyMessageBoxInformation {Owner = this, Text = "Möchten Sie die Versandkosten wirklich endgültig löschen?", Caption = RuntimeBaseConfiguration.ApplicationTitle, Buttons = MessageBoxButtons.YesNo, Icon = MessageBoxIcon.Question, DefaultButton = MessageBoxDefaultButton.Button2}.SetButtonText(DialogResult.Yes, "Versandkosten löschen").SetButtonText(DialogResult.No, NorvoFen.Main.Properties.Resources.CancelButton));
             if (result == DialogResult.Yes)
             {
                 using (new WaitCursor(this))

@@ -72,7 +72,7 @@ namespace NorvoFen.Main.Snapshots.Create
                 {
                     wizardControl.PreviousButton.Visible = false;
                     wizardControl.NextButton.Enabled = welcomeWizardContent.CanNext();
-                    wizardControl.NextButton.Text = Main.Properties.Resources.Start;
+                    wizardControl.NextButton.Text = NorvoFen.Main.Properties.Resources.Start;
                 }
                 else if (this.wizardControl.SelectedTabPage == this.progressWizardPage)
                 {
@@ -87,7 +87,7 @@ namespace NorvoFen.Main.Snapshots.Create
                 {
                     wizardControl.PreviousButton.Visible = false;
                     wizardControl.NextButton.Visible = false;
-                    wizardControl.CancelButton.Text = Main.Properties.Resources.SR_WebProjectCreateWizardForm_Close;
+                    wizardControl.CancelButton.Text = NorvoFen.Main.Properties.Resources.SR_WebProjectCreateWizardForm_Close;
                 }
                 else
                 {
@@ -236,7 +236,7 @@ namespace NorvoFen.Main.Snapshots.Create
             }
             else if (this.wizardControl.SelectedTabPage == this.progressWizardPage)
             {
-                if ((MainHost.Instance?.MessageBoxShow(this, Main.Properties.Resources.ConfirmCancel,
+                if ((MainHost.Instance?.MessageBoxShow(this, NorvoFen.Main.Properties.Resources.ConfirmCancel,
                        NorvoFen.RuntimeBase.Configuration.RuntimeBaseConfiguration.ApplicationTitle,
                        MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)) == DialogResult.Yes)
                 {

@@ -129,7 +129,7 @@ namespace NorvoFen.Main.Snapshots.Restore
                 }
                 else
                 {
-                    throw new Main.App.ZpMainException();
+                    throw new NorvoFen.Main.App.ZpMainException();
                 }
             }
         }

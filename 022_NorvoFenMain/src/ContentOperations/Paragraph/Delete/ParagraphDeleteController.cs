@@ -147,7 +147,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Delete
             // A caller-supplied ConfirmAsync replaces the standard message box, so the prompt can
             // be redirected.
             var dr0 = info.ConfirmAsync == null
-                ? Main.AppHost.MainHost.Instance.MessageBoxShow(information)
+                ? NorvoFen.Main.AppHost.MainHost.Instance.MessageBoxShow(information)
                 : await info.ConfirmAsync(information);
             return dr0 == System.Windows.Forms.DialogResult.Yes;
         }

@@ -58,7 +58,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Edit
             {
                 // The ACL is queried only when the style test already passed, so a negative result
                 // is never widened.
-                can = Main.AppHost.MainHost.Instance.Project.AccessControlCentral.Can(AccessOperation.Edit, paragraph);
+                can = NorvoFen.Main.AppHost.MainHost.Instance.Project.AccessControlCentral.Can(AccessOperation.Edit, paragraph);
             }
             
             return can;
@@ -69,7 +69,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Edit
             if (CanEditParagraph(paragraph, checkAcl))
             {
                 // The dialog stays inside the page edit check for as long as it is open.
-                using (Main.AppHost.MainHost.Instance.Project.AccessControlCentral.Check(AccessOperation.Edit,
+                using (NorvoFen.Main.AppHost.MainHost.Instance.Project.AccessControlCentral.Check(AccessOperation.Edit,
                      paragraph.Page))
                 {
                     var resultDialog = await ParagraphEditComponentHelper.ShowParagraphEditComponent(mui.Modal, paragraph);
@@ -82,7 +82,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Edit
             {
                 // Any refusal, from style or from access, shows the same notice and returns
                 // Cancel.
-                Main.AppHost.MainHost.Instance.MessageBoxShow(MainHost.GetIntelligentActiveForm(), "Diese Reihe kann nicht bearbeitet werden.",
+                NorvoFen.Main.AppHost.MainHost.Instance.MessageBoxShow(MainHost.GetIntelligentActiveForm(), "Diese Reihe kann nicht bearbeitet werden.",
                     RuntimeBaseConfiguration.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             

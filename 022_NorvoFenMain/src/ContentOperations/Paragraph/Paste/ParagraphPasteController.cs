@@ -35,7 +35,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Paste
         {
         }
 
-        private static WebProject destinationWebProject => Main.AppHost.MainHost.Instance.Project;
+        private static WebProject destinationWebProject => NorvoFen.Main.AppHost.MainHost.Instance.Project;
 
         /// <summary>
         /// Returns false only when the clipboard holds no paragraphs; otherwise true, or an

@@ -14,7 +14,7 @@ internal static class FileChangedProjectStorage
     {
         get
         {
-            var wpc = Main.AppHost.MainHost.Instance.Project;
+            var wpc = NorvoFen.Main.AppHost.MainHost.Instance.Project;
             // Only a loaded, non-empty project is used; without one, reads return false and writes
             // are dropped.
             if (wpc?.IsLoaded == true && wpc.IsEmpty == false)

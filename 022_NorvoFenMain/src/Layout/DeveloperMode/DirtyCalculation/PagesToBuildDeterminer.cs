@@ -14,8 +14,8 @@ internal static class PagesToBuildDeterminer
     {
         var coll = new List<int>
         {
-            Main.AppHost.MainHost.Instance.PreviewWebServer.LastPreviewPageID,
-            Main.AppHost.MainHost.Instance.ApplicationContext?.MainForm?.Context.PagesAndPreview.TreeCurrentPageId ?? 0
+            NorvoFen.Main.AppHost.MainHost.Instance.PreviewWebServer.LastPreviewPageID,
+            NorvoFen.Main.AppHost.MainHost.Instance.ApplicationContext?.MainForm?.Context.PagesAndPreview.TreeCurrentPageId ?? 0
         };
 
         var res = coll

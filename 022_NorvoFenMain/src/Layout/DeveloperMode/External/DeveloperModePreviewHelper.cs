@@ -33,7 +33,7 @@ internal static class DeveloperModePreviewHelper
 
         // Each page load gets a new browser key, so every tab polls under its own entry.
         script = script
-            .Replace("[[WebServerBaseUrl]]", Main.AppHost.MainHost.Instance.PreviewWebServer.CoreBaseFullAbsoluteUrl.TrimEnd('/'))
+            .Replace("[[WebServerBaseUrl]]", NorvoFen.Main.AppHost.MainHost.Instance.PreviewWebServer.CoreBaseFullAbsoluteUrl.TrimEnd('/'))
             .Replace("[[BrowserUnique]]", Guid.NewGuid().ToString("N"))
             .Replace("[[UrlHash]]", NormalizeUrl(urlAbsolute));
 

@@ -15,13 +15,13 @@ internal static class DeveloperModeSwitchController
     {
         get
         {
-            var webProject = Main.AppHost.MainHost.Instance.Project;
+            var webProject = NorvoFen.Main.AppHost.MainHost.Instance.Project;
             return DeveloperModeHelper.IsDeveloperModeActive(webProject);
         }
 
         set
         {
-            var webProject = Main.AppHost.MainHost.Instance.Project;
+            var webProject = NorvoFen.Main.AppHost.MainHost.Instance.Project;
             DeveloperModeHelper.SetDeveloperModeActive(webProject, value);
         }
     }

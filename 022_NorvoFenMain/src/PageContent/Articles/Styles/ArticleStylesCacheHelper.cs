@@ -2,7 +2,7 @@
 namespace NorvoFen.Main.PageContent.Articles.Styles;
 
 using AppHost;
-using Main.UI.CachingOperations;
+using NorvoFen.Main.UI.CachingOperations;
 
 public static class ArticleStylesCacheHelper
 {

@@ -1,12 +1,12 @@
 namespace NorvoFen.Main.Preview.UI.InlineEditing
 {
     using System.Threading.Tasks;
-    using Main.Shell.MainWindow.Context;
+    using NorvoFen.Main.Shell.MainWindow.Context;
 
     public sealed class
     InternalPreviewInlineEditingMessageHandler
     {
-        public InternalPreviewInlineEditingMessageHandler(Main.Shell.MainWindow.Context.MainFormContext context) { }
+        public InternalPreviewInlineEditingMessageHandler(NorvoFen.Main.Shell.MainWindow.Context.MainFormContext context) { }
 
         public Task HandleInlineEditingCommand(CommonInterfaces.StringStringDictionary data)
         {

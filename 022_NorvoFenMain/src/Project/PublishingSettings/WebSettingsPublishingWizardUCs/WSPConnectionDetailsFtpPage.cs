@@ -344,14 +344,14 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
         {
             if (!WwwHelper.IsValidEnteredWwwAddress(wwwAddressTextBox.Text.Trim()))
             {
-                notifyAboutValidationError(Main.Properties.Resources.Str_WebSettingsForm_EnsureHttp);
+                notifyAboutValidationError(NorvoFen.Main.Properties.Resources.Str_WebSettingsForm_EnsureHttp);
                 wwwAddressTextBox.Focus();
                 return false;
             }
 
             if (!WwwHelper.IsValidEnteredFtpAddress(ftpAddressTextBox.Text.Trim()))
             {
-                notifyAboutValidationError(Main.Properties.Resources.SR_WSPConnectionDetailsFtpPage_PleaseEnterServername);
+                notifyAboutValidationError(NorvoFen.Main.Properties.Resources.SR_WSPConnectionDetailsFtpPage_PleaseEnterServername);
                 ftpAddressTextBox.Focus();
                 return false;
             }
@@ -361,7 +361,7 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
             // already passed.
             if (_hasInternet && ftpAddressStateIndicator.GetState() == RedGreenLabelControl.RedGreenState.Red)
             {
-                notifyAboutValidationError(Main.Properties.Resources.SR_WSPConnectionDetailsFtpPage_PleaseEnterServername);
+                notifyAboutValidationError(NorvoFen.Main.Properties.Resources.SR_WSPConnectionDetailsFtpPage_PleaseEnterServername);
                 ftpAddressTextBox.Focus();
                 return false;
             }

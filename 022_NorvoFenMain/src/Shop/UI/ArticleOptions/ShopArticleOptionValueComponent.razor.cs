@@ -62,7 +62,7 @@ public sealed class ShopArticleOptionValueComponent : LanteDex, IAsyncDisposable
 	private ShopArticleOptionValueEditModel? originalEditModel;
 
 
-	private ShopContext shopContext => Main.AppHost.MainHost.Instance.ShopContext ?? throw new InvalidOperationException( "Es ist kein Shop-Kontext verfügbar." );
+	private ShopContext shopContext => NorvoFen.Main.AppHost.MainHost.Instance.ShopContext ?? throw new InvalidOperationException( "Es ist kein Shop-Kontext verfügbar." );
 
 	/// <summary>
 	/// A new coordinator is created on every access, so nothing persists between calls through it.

@@ -18,11 +18,11 @@ namespace NorvoFen.Main.Shop.UI.Articles
     /// <summary>
     /// Blazor-Editor für Shop-Artikel.
     /// </summary>
-    public sealed partial class ShopArticleComponent : Main.UI.Base.LanteDex, IAsyncDisposable
+    public sealed partial class ShopArticleComponent : NorvoFen.Main.UI.Base.LanteDex, IAsyncDisposable
     {
         #region Dependencies / Controls
 
-        private Main.UI.Base.ZetaDxTreeView? categoryTree;
+        private NorvoFen.Main.UI.Base.ZetaDxTreeView? categoryTree;
 
         private DevExpress.Blazor.DxContextMenu? imageContextMenu;
         private bool deleteImagesAfterContextMenuHidden;

@@ -541,7 +541,7 @@ public sealed class ShopCategoryComponent : LanteDex, IAsyncDisposable
                     DefaultButton = MessageBoxDefaultButton.Button2
                 }
                 .SetButtonText(DialogResult.Yes, rows.Count == 1 ? "Entfernen" : "Artikel entfernen")
-                .SetButtonText(DialogResult.No, Main.Properties.Resources.CancelButton));
+                .SetButtonText(DialogResult.No, NorvoFen.Main.Properties.Resources.CancelButton));
 
         if (result.Result != DialogResult.Yes)
         {
@@ -654,7 +654,7 @@ public sealed class ShopCategoryComponent : LanteDex, IAsyncDisposable
                     DefaultButton = MessageBoxDefaultButton.Button2
                 }
                 .SetButtonText(DialogResult.Yes, "Artikel löschen")
-                .SetButtonText(DialogResult.No, Main.Properties.Resources.CancelButton));
+                .SetButtonText(DialogResult.No, NorvoFen.Main.Properties.Resources.CancelButton));
 
         if (result.Result != DialogResult.Yes)
         {

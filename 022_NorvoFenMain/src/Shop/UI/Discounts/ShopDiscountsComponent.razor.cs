@@ -197,7 +197,7 @@ public sealed partial class ShopDiscountsComponent : LanteDex, IAsyncDisposable
 				Icon = System.Windows.Forms.MessageBoxIcon.Question,
 				DefaultButton = System.Windows.Forms.MessageBoxDefaultButton.Button2
 			}.SetButtonText(System.Windows.Forms.DialogResult.Yes, rows.Count == 1 ? "Gutschein löschen" : "Gutscheine löschen")
-			.SetButtonText(System.Windows.Forms.DialogResult.No, Main.Properties.Resources.CancelButton));
+			.SetButtonText(System.Windows.Forms.DialogResult.No, NorvoFen.Main.Properties.Resources.CancelButton));
 		// Any result other than Yes, including closing the box, leaves the vouchers untouched.
 		if (result.Result != System.Windows.Forms.DialogResult.Yes)
 			return;

@@ -73,7 +73,7 @@ namespace NorvoFen.Main.Shop.UI.Export
 			// empty.
 			browser.SelectedPath      = lastTargetDirectory ?? string.Empty;
 			browser.ShowNewFolderButton = false;
-			browser.Description       = Main.Properties.Resources.SelectFolderToExportTo;
+			browser.Description       = NorvoFen.Main.Properties.Resources.SelectFolderToExportTo;
 
 			if (browser.ShowDialog(owner) != DialogResult.OK)
 			{

@@ -31,7 +31,7 @@ namespace NorvoFen.Main.Shop.UI.Filling
 		{
 			// The guard wraps the whole show-and-await, so the counted modal stays registered
 			// until the user closes it.
-			return await Main.UI.Modals.ModalRefCountGuard.GuardCallAsync
+			return await NorvoFen.Main.UI.Modals.ModalRefCountGuard.GuardCallAsync
 			(
 				async () =>
 				{

@@ -53,7 +53,7 @@ public sealed class ConfigureWebProjectComponentModel
 
 public sealed class ConfigureWebProjectComponentExtraMenuLinkModel
 {
-    public Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Modal.Content.UrlEnterResult ExtraMenuLinkResult { get; set; }
+    public NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Modal.Content.UrlEnterResult ExtraMenuLinkResult { get; set; }
     public string ExtraMenuLinkText { get; set; }
 }
 

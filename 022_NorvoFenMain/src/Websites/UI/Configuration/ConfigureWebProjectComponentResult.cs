@@ -78,27 +78,27 @@ public static class ConfigureWebProjectInlineEditingModeExtensions
         switch (mode)
         {
             case ConfigureWebProjectInlineEditingMode.Logo:
-                Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditLogoSettings();
+                NorvoFen.Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditLogoSettings();
                 break;
 
             case ConfigureWebProjectInlineEditingMode.WebsiteName:
-                Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditTitleSettings();
+                NorvoFen.Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditTitleSettings();
                 break;
 
             case ConfigureWebProjectInlineEditingMode.SearchField:
-                Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditSearchSettings();
+                NorvoFen.Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditSearchSettings();
                 break;
 
             case ConfigureWebProjectInlineEditingMode.Breadcrumb:
-                Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditBreadCrumbSettings();
+                NorvoFen.Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditBreadCrumbSettings();
                 break;
 
             case ConfigureWebProjectInlineEditingMode.ExtraMenu:
-                Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditExtraMenuSettings();
+                NorvoFen.Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditExtraMenuSettings();
                 break;
 
             case ConfigureWebProjectInlineEditingMode.Footer:
-                Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditFreewareSettings();
+                NorvoFen.Main.Layout.LayoutDesigner.Main.Form.LayoutEditingQuickHelper.EditFreewareSettings();
                 break;
 
             // A value with no case here throws, so every new inline mode needs its own case added.

@@ -22,7 +22,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using Categories;
 using ExtendedControls.Core.General.UIUpdating;
 using ExtendedControls.Core.Specialized.MessageBox;
-using Main.Properties;
+using NorvoFen.Main.Properties;
 using RuntimeBase.Configuration;
 using LicensingV17;
 

@@ -5,11 +5,11 @@ using Newtonsoft.Json.Linq;
 using RuntimeBase.Sys;
 using RuntimeBase.Sys.Json;
 using RuntimeBusinessLogic.Webbing.Projects;
-using Main.Project.TimePlanning;
+using NorvoFen.Main.Project.TimePlanning;
 
 internal sealed class InternalPreviewTimePlanningScriptCommunicator
 {
-  public InternalPreviewTimePlanningScriptCommunicator(Main.Shell.MainWindow.MainShellForm owner, Microsoft.Web.WebView2.WinForms.WebView2 browser) { }
+  public InternalPreviewTimePlanningScriptCommunicator(NorvoFen.Main.Shell.MainWindow.MainShellForm owner, Microsoft.Web.WebView2.WinForms.WebView2 browser) { }
 
   private static WebProject Project => AppHost.MainHost.Instance.Project;
 

@@ -6,7 +6,7 @@ namespace NorvoFen.Main.Shop.UI.Filling.Content
 	/// <summary>
 	/// Shows the processing error page.
 	/// </summary>
-	public sealed class ShopActivateAndFillWizardErrorComponent : Main.UI.Base.LanteDex
+	public sealed class ShopActivateAndFillWizardErrorComponent : NorvoFen.Main.UI.Base.LanteDex
 	{
 		/// <summary>
 		/// Controller reference.
@@ -26,7 +26,7 @@ namespace NorvoFen.Main.Shop.UI.Filling.Content
 		{
 			// Null texts fall back to the shared error state; the title uses DefaultTitle when the
 			// model gives none.
-			builder.OpenComponent<Main.UI.Shared.WizardFinishedErrorState>(0);
+			builder.OpenComponent<NorvoFen.Main.UI.Shared.WizardFinishedErrorState>(0);
 			builder.AddComponentParameter(1, "Title", Model?.ProcessingErrorTitle);
 			builder.AddComponentParameter(2, "DefaultTitle", "Shop-Einrichtung fehlgeschlagen");
 			builder.AddComponentParameter(3, "Message", Model?.ProcessingErrorText);

@@ -6,7 +6,7 @@ namespace NorvoFen.Main.Shop.UI.Filling.Content
 	/// <summary>
 	/// Shows progress while the blocking shop filling step is running.
 	/// </summary>
-	public sealed class ShopActivateAndFillWizardProgressComponent : Main.UI.Base.LanteDex
+	public sealed class ShopActivateAndFillWizardProgressComponent : NorvoFen.Main.UI.Base.LanteDex
 	{
 		/// <summary>
 		/// Guards against re-entry while the host callback is still running, so a render triggered
@@ -84,7 +84,7 @@ namespace NorvoFen.Main.Shop.UI.Filling.Content
 		{
 			builder.OpenElement(0, "div");
 			builder.AddAttribute(1, "class", "d-flex flex-column justify-content-center align-items-center gap-3 h-100 w-100");
-			builder.OpenComponent<Main.UI.Shared.LoadingSpinner>(2);
+			builder.OpenComponent<NorvoFen.Main.UI.Shared.LoadingSpinner>(2);
 			builder.AddComponentParameter(3, "AlternativeText", _progressText);
 			builder.CloseComponent();
 			builder.CloseElement();

@@ -175,7 +175,7 @@ public sealed class ExtendedWebSettingsEncodingComponent : LanteDex
 		// instance, even if Model is still null at that point.
 		_modelFilled = true;
 
-		var project = Main.AppHost.MainHost.Instance.Project;
+		var project = NorvoFen.Main.AppHost.MainHost.Instance.Project;
 
 		// Dynamic settings are reloaded before the general settings are read, so the model starts
 		// from the current stored state.
@@ -196,7 +196,7 @@ public sealed class ExtendedWebSettingsEncodingComponent : LanteDex
 
 	public void StoreModel()
 	{
-		var project = Main.AppHost.MainHost.Instance.Project;
+		var project = NorvoFen.Main.AppHost.MainHost.Instance.Project;
 
 		// A comma-joined snapshot of all eight stored values. Comparing it with the snapshot taken
 		// after writing tells whether anything actually changed, e.g.

@@ -123,7 +123,7 @@ public sealed class ExtendedWebSettingsImagesComponent : LanteDex
 		// later parameter updates.
 		_modelFilled = true;
 
-		var project = Main.AppHost.MainHost.Instance.Project;
+		var project = NorvoFen.Main.AppHost.MainHost.Instance.Project;
 
 		if (Model != null)
 		{
@@ -142,7 +142,7 @@ public sealed class ExtendedWebSettingsImagesComponent : LanteDex
 
 	public void StoreModel()
 	{
-		var project = Main.AppHost.MainHost.Instance.Project;
+		var project = NorvoFen.Main.AppHost.MainHost.Instance.Project;
 
 		if (Model != null)
 		{

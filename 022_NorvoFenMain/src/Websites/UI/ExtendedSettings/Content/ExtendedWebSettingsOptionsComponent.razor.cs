@@ -206,7 +206,7 @@ public sealed class ExtendedWebSettingsOptionsComponent : LanteDex, IDisposable,
 					RuntimeTaskBarBuddy.TbbWebProjectHelper.EnsureProjectMonitored(project.BaseFolderPath?.FullName);
 					// The monitoring helper process is started only when its auto-start setting is
 					// on; otherwise the project is just registered.
-					if (Main.Project.TaskBarBuddy.TbbMainHelper.AutoStartTaskBarBuddy == true)
+					if (NorvoFen.Main.Project.TaskBarBuddy.TbbMainHelper.AutoStartTaskBarBuddy == true)
 					{
 			            RuntimeTaskBarBuddy.TbbProcessHelper.EnsureStarted();
 		            }

@@ -5,7 +5,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSe
 	using System.Globalization;
 	using System.Linq;
 
-	using Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSelection.Edit.Content;
+	using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSelection.Edit.Content;
 
 	using CommonInterfaces;
 

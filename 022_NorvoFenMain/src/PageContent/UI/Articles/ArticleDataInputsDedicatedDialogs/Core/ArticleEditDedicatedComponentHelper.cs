@@ -8,7 +8,7 @@ using RuntimeBusinessLogic.Layouts.Styles.Definitions;
 using RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using RuntimeBusinessLogic.Webbing.Misc;
-using Main.UI.Modals;
+using NorvoFen.Main.UI.Modals;
 using NorvoFen.Main.PageContent.Articles.Helper;
 using Zeta.VoyagerLibrary.Core.Common;
 
@@ -50,7 +50,7 @@ public static class ArticleEditDedicatedComponentHelper
 
         article.Values["header-count"] = 1;
 
-        var image = await Main.Assets.UI.Images.Other.AssetManagementImagesComponentUiHelper.QuickImportImageSized(modal, GetPageHeaderImportImageSize(article));
+        var image = await NorvoFen.Main.Assets.UI.Images.Other.AssetManagementImagesComponentUiHelper.QuickImportImageSized(modal, GetPageHeaderImportImageSize(article));
 
         // A cancelled import still sets "header-image-1", to null, so the header count of 1 stays
         // paired with an image slot.

@@ -515,7 +515,7 @@ public static class ArticleEditNormalComponentHelper
 	{
 		// The modal is shown inside the ref-count guard, and the guarded call returns only after
 		// the dialog has closed.
-		return await Main.UI.Modals.ModalRefCountGuard.GuardCallAsync(async () =>
+		return await NorvoFen.Main.UI.Modals.ModalRefCountGuard.GuardCallAsync(async () =>
 		{
 			var modalOptions = new Blazored.Modal.ModalOptions
 			{

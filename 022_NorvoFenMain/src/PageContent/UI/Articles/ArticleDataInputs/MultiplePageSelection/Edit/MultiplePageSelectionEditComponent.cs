@@ -22,8 +22,8 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSe
 
 	using Shell.MainWindow.Context;
 
-	using Main.UI.Base;
-	using Main.UI.Helper;
+	using NorvoFen.Main.UI.Base;
+	using NorvoFen.Main.UI.Helper;
 	using NorvoFen.Main.UI.Helper;
 
 	public sealed partial class MultiplePageSelectionEditComponent : LanteDex, IAsyncDisposable

@@ -9,7 +9,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSe
 	using Microsoft.AspNetCore.Components.Rendering;
 	using Microsoft.AspNetCore.Components.Web;
 
-	using Main.UI.Base;
+	using NorvoFen.Main.UI.Base;
 
 	public sealed partial class MultiplePageSelectionEditComponent
 	{

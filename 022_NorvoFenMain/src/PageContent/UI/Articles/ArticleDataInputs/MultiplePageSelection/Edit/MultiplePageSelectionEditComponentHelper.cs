@@ -8,7 +8,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSe
 	using Blazored.Modal;
 	using Blazored.Modal.Services;
 
-	using Main.UI.Modals;
+	using NorvoFen.Main.UI.Modals;
 
 	public static class MultiplePageSelectionEditComponentHelper
 	{
