@@ -276,7 +276,7 @@ namespace NorvoFen.Main.Publishing
 			MainHost.Instance.IdleQueueProcessor.AddAsync("Configure Publishing.", async () =>
 			{
 				// The edit component seems to work only using a (re)new object all the time.
-				var editController = new Main.Project.EditProject.EditProjectController(Context.MainForm, Modal);
+				var editController = new NorvoFen.Main.Project.EditProject.EditProjectController(Context.MainForm, Modal);
 				await editController.ConfigurePublishing(async () =>
 				{
 					await this.InvokeAsync(() => checkInitialize(true));

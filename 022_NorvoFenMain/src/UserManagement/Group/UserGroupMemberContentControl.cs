@@ -59,7 +59,7 @@ namespace NorvoFen.Main.UserManagement.Group
 
 
             myNormalTablePanel1.ShowGrid =
-                Main.PageContent.Articles.Common.Creation.Impls.FieldCreationImplTablePanel.ConfigShowGridTyped();
+                NorvoFen.Main.PageContent.Articles.Common.Creation.Impls.FieldCreationImplTablePanel.ConfigShowGridTyped();
         }
 
         public void Initialize(UserGroupEditForm owner)
