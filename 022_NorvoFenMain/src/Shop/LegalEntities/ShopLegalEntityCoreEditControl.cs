@@ -80,7 +80,7 @@ namespace NorvoFen.Main.Shop.LegalEntities
                 vatFactorsListBox.Items.Clear();
                 // Index pairs each rate with its zero-based position, so the list starts with
                 // positions 0, 1, 2 and so on in model order.
-                vatFactors.Index().ForEach(vf =>
+                vatFactors.Index(0).ForEach(vf =>
                     vatFactorsListBox.Items.Add(new ElementWrapper(vf.Value, vf.Key)));
             }
             finally

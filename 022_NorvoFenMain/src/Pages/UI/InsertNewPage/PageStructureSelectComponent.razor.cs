@@ -134,7 +134,7 @@ public sealed partial class PageStructureSelectComponent : NorvoFen.Main.UI.Base
 		// Using the list indexes of card models actually requires that this is a single column layout. If we want to make multiple columns possible
 		// left and right should skip cards directly left and right and also down and up should then navigate to the next/previous possible row.
 #pragma warning disable MA0118 // Either Single, Count, First or other Link methods should be used to access the item.
-		int selectedIndex = list?.Index().FirstOrDefault(c => c.Item.IsSelected).Index ?? -1;
+		int selectedIndex = list?.Select((item, index) => (Index: index, Item: item)).FirstOrDefault(c => c.Item.IsSelected).Index ?? -1;
 #pragma warning restore MA0118 // Either Single, Count, First or other Link methods should be used to access the item.
 
 		// Key presses are ignored until the list is filled and a card is selected.

@@ -347,7 +347,7 @@ public sealed class MruProjectListComponent
 
 		// TabIndex is the position after filtering, so the cards are numbered 0, 1, 2… with no
 		// gaps.
-		return items?.Index()
+		return items?.Index(0)
 				.Select(ps => new CardModel
 				{
 					TabIndex = ps.Key,

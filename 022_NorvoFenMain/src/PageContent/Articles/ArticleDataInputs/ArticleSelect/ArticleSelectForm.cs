@@ -155,7 +155,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ArticleSelect
                     // Index pairs each article with its zero-based position, which becomes the
                     // fallback title number.
                     articlesGrid.DataSource = arkticleList
-                        .Index()
+                        .Index(0)
                         .Select(item => new Wrapper(item.Value, item.Key))
                         .ToArray();
                 }

@@ -128,7 +128,7 @@ public sealed class InsertNewPageMruHelper
 		var entryModels = mostRecentlyUseForCurrentFolder
 			.Where(x => x.PageId > 0)
 			.OrderBy(x => x.DateAdded)
-			.Index()
+			.Select((item, index) => (Index: index, Item: item))
 			.Select(x => new InsertNewPageMruEntryModel()
 			{
 				PageId = x.Item.PageId,

@@ -293,7 +293,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration.Content
 				// Index() pairs each link with its zero-based position; the label shows Key + 1,
 				// so the first link reads "Link 1". Sequence numbers 58–69 repeat per iteration,
 				// which Blazor accepts inside a loop.
-				foreach (var eml in Model.ExtraMenuLinks.Index())
+				foreach (var eml in Model.ExtraMenuLinks.Index(0))
 				{
 					var link = eml.Value;
 					builder.OpenElement(58, "div");

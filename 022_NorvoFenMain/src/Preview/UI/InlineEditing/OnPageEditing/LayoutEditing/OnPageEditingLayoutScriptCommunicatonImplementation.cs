@@ -551,7 +551,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     var orderPosition = previousContainer.Paragraphs?.LastOrDefault()?.OrderPosition + 1 ?? 1;
 
                     // Absätze in den vorigen Container verschieben, hinter dessen letzten Absatz.
-                    (sourceContainer?.Paragraphs ?? new WebParagraphCollection()).Index().ForEach(p =>
+                    (sourceContainer?.Paragraphs ?? new WebParagraphCollection()).Index(0).ForEach(p =>
                     {
                         p.Value.OrderPosition = orderPosition + p.Key;
                         p.Value.ContainerID = previousContainer.ID;
