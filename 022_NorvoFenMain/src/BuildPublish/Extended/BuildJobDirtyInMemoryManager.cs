@@ -92,7 +92,7 @@ public partial class BuildJobDirtyInMemoryManager : BaseInMemoryManager<RenderFi
    /// <summary>
    /// Disposing a second time does nothing because the manager is set to null.
    /// </summary>
-   void IDisposable.Dispose()
+   public void Dispose()
    {
       if (_fileOperationManager != null)
       {

@@ -273,7 +273,7 @@ namespace NorvoFen.Main.BuildPublish.UserInformation
 
         private void buttonReportError_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            LogFileManager.SendLogFilesToRalvenorSoftware(_emi?.Exception);
+            LogFileManager.SendLogFilesToElteVan(_emi?.Exception);
         }
 
         private void buttonQuit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
