@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Preview.InlineEditing.OnPageEditing;
+namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing;
 
 /// <summary>
 /// Mirrors SelectionType member for member; keep both lists in the same order if values are cast

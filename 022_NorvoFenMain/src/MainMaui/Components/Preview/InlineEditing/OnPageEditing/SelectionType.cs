@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Preview.InlineEditing.OnPageEditing;
+namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing;
 
 /// <summary>
 /// None means nothing is selected in the preview.
