@@ -1,4 +1,4 @@
-namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing;
+namespace NorvoFen.Main.Pages.UI.PageEditing;
 
 /// <summary>
 /// Selects which tab the page editing dialog opens on.
@@ -7,5 +7,6 @@ public enum StartAtPage
 {
     Default,
     Seo,
-    OpenGraph
+    OpenGraph,
+    Attributes
 }
