@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.InternalWebServer.Controllers.Base;
 
 namespace NorvoFen.Main.InternalWebServer.Controllers

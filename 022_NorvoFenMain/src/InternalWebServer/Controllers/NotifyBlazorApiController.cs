@@ -10,6 +10,7 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.InternalWebServer.Controllers.Base;
 using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing;
+using NorvoFen.Main.Shell.MainWindow.Context;
 
 namespace NorvoFen.Main.InternalWebServer.Controllers
 {
