@@ -120,7 +120,7 @@ namespace NorvoFen.Main.InternalWebServer
 
          string baseDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-         IWebHostBuilder builder = WebHost.CreateDefaultBuilder()
+         IWebHost builder = WebHost.CreateDefaultBuilder()
             .UseKestrel(options =>
             {
                options.Listen(System.Net.IPAddress.Parse(LocalWebServerHost), LocalWebServerPort);
