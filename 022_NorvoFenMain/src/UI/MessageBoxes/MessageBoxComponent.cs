@@ -112,7 +112,7 @@ namespace NorvoFen.Main.UI.MessageBoxes
 				MessageBoxButtons.YesNoCancel => button is DialogResult.Yes or DialogResult.No or DialogResult.Cancel,
 				MessageBoxButtons.RetryCancel => button is DialogResult.Retry or DialogResult.Cancel,
 				MessageBoxButtons.AbortRetryIgnore => button is DialogResult.Abort or DialogResult.Retry or DialogResult.Ignore,
-				MessageBoxButtons.CancelTryAgainContinue => button is DialogResult.Cancel or DialogResult.TryAgain or DialogResult.Continue,
+				MessageBoxButtons.CancelTryContinue => button is DialogResult.Cancel or DialogResult.TryAgain or DialogResult.Continue,
 				_ => throw new ArgumentOutOfRangeException()
 			};
 		}
@@ -170,7 +170,7 @@ namespace NorvoFen.Main.UI.MessageBoxes
 					_wantShowCloseButton = true;
 					_wantCloseOnEscape = true;
 					break;
-				case MessageBoxButtons.CancelTryAgainContinue:
+				case MessageBoxButtons.CancelTryContinue:
 					_wantShowCloseButton = true;
 					_wantCloseOnEscape = true;
 					break;

@@ -1687,7 +1687,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.Edit {
 			// Target size fallback order: forced size, then stored size, then current image size,
 			// then 1 × 1. Every later division by the target size then stays at 1 or more.
 			Size cropZoomFallbackSize = hasForcedCropZoomSize
-				? Parameters!.ForceCropZoomSize!.Value
+				? Parameters!.ForceCropZoomSize
 				: cropSize.Width > 0 && cropSize.Height > 0
 					? cropSize
 					: currentDimensions.Width > 0 && currentDimensions.Height > 0
