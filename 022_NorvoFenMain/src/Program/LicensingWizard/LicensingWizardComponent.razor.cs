@@ -821,7 +821,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
                 // Waits until the background run signals, or until the helper's timeout expires.
                 // The close then goes ahead even if the run is still going.
                 await BlazorWizardCancelCompletionHelper.WaitForSignalOrTimeoutAsync(
-                    _waitUntilCancelledHandle, logModuleName: "LicensingWizardComponent");
+                    _waitUntilCancelledHandle, owner: "LicensingWizardComponent");
 
                 // The state is captured before the switch to UserCancelled, so the modal result
                 // below reflects the state at the moment of cancel. For this path that state is
@@ -1025,7 +1025,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
             await showCancellationRequestedAsync();
 
             await BlazorWizardCancelCompletionHelper.WaitForSignalOrTimeoutAsync(
-                _waitUntilCancelledHandle, logModuleName: "LicensingWizardComponent");
+                _waitUntilCancelledHandle, owner: "LicensingWizardComponent");
 
             await InvokeAsync(async () =>
             {

@@ -50,8 +50,8 @@ namespace NorvoFen.Main.ContentOperations.Article.Delete
                     _modal,
                     _swal,
                     info,
-                    articles: articles.Where(a => a != null).Select(a => a).ToList(),
-                    additionalCount: info?.AdditionalCount ?? 0);
+                    articlesToDelete: articles.Where(a => a != null).Select(a => a).ToList(),
+                    count: info?.AdditionalCount ?? 0);
             // A null result means the dialog was dismissed, so nothing is deleted.
             if (deleteResult == null)
             {

@@ -364,7 +364,7 @@ namespace NorvoFen.Main.Shop.UI.ArticleAttributes
 			var result = await ShopArticleAttributeSetComponentHelper.ShowShopArticleAttributeSetComponent(
 				Modal,
 				model,
-				isNew: true,
+				isNewModel: true,
 				caption: "Attributsatz anlegen");
 
 			if (result?.SavedChanges == true)

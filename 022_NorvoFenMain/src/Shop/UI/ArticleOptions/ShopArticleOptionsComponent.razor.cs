@@ -192,7 +192,7 @@ namespace NorvoFen.Main.Shop.UI.ArticleOptions
 			}
 
 			var model = this.coordinator.CreateOption( this.Article );
-			var result = await ShopArticleOptionComponentHelper.ShowShopArticleOptionComponent( this.Modal, this.Article, model, isNewOption: true, caption: "Artikeloption anlegen" );
+			var result = await ShopArticleOptionComponentHelper.ShowShopArticleOptionComponent( this.Modal, this.Article, model, isNewModel: true, caption: "Artikeloption anlegen" );
 			if (result?.SavedChanges == true)
 			{
 				this.hasSavedChanges = true;

@@ -378,7 +378,7 @@ public sealed class ShopCategoryComponent : LanteDex, IAsyncDisposable
                 article,
                 isNewModel: true,
                 caption: "Artikel anlegen",
-                category: Category);
+                initialCategory: Category);
 
             if (result?.SavedChanges == true)
             {

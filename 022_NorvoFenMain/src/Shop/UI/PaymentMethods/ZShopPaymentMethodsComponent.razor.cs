@@ -212,7 +212,7 @@ public sealed partial class ShopPaymentMethodsComponent : LanteDex, IAsyncDispos
 			Modal,
 			legalEntity,
 			model,
-			createNew: true,
+			isNewModel: true,
 			caption: "Zahlungsart anlegen");
 
 		if (result?.SavedChanges == true)

@@ -714,7 +714,7 @@ public sealed partial class WebsiteCreateWizardComponent : LanteDex, IAsyncDispo
 					{
 						await BlazorWizardCancelCompletionHelper.WaitForCompletionOrTimeoutAsync(
 							_cancelledTcs,
-							logPrefix: nameof(WebsiteCreateWizardComponent));
+							owner: nameof(WebsiteCreateWizardComponent));
 					}
 
 					// The state is captured before the switch to UserCancelled and passed to
@@ -801,7 +801,7 @@ public sealed partial class WebsiteCreateWizardComponent : LanteDex, IAsyncDispo
 		await showCancellationRequestedAsync();
 		bool completed = await BlazorWizardCancelCompletionHelper.WaitForCompletionOrTimeoutAsync(
 			_cancelledTcs,
-			logPrefix: nameof(WebsiteCreateWizardComponent));
+			owner: nameof(WebsiteCreateWizardComponent));
 
 		// On timeout the state stays Processing; the normal end of the background task then
 		// decides the final state.

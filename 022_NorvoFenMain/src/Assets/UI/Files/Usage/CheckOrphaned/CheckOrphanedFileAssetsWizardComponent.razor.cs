@@ -461,7 +461,7 @@ public sealed partial class CheckOrphanedFileAssetsWizardComponent :
 
                     await BlazorWizardCancelCompletionHelper.WaitForSignalOrTimeoutAsync(
                         _waitUntilCancelledHandle,
-                        logPrefix: "CheckOrphanedFileAssetsWizardComponent");
+                        owner: "CheckOrphanedFileAssetsWizardComponent");
 
                     // The state is read after the wait. coreClose yields Ok only for
                     // FinishedSuccess, so a dialog cancelled during Processing returns Cancel.
@@ -506,7 +506,7 @@ public sealed partial class CheckOrphanedFileAssetsWizardComponent :
 
             await BlazorWizardCancelCompletionHelper.WaitForSignalOrTimeoutAsync(
                 _waitUntilCancelledHandle,
-                logPrefix: "CheckOrphanedFileAssetsWizardComponent");
+                owner: "CheckOrphanedFileAssetsWizardComponent");
 
             // UserCancelled is entered on the renderer. Its updateUi branch then closes the
             // dialog.

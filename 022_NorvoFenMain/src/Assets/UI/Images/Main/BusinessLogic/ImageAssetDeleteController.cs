@@ -111,7 +111,7 @@ public static class ImageAssetDeleteController
 
         if (convertedImageAssets != null && convertedImageAssets.Count > 0)
         {
-            var deletionResult = await DeleteUsedElementComponentHelper.ShowDeleteUsedElementComponentIntelli(owner.Modal, owner.Swal, imageAssets: convertedImageAssets, ignoredRefererArticleIDs: ignoredRefererArticleIDs, ignoredRefererShopArticleIDs: ignoredRefererShopArticleIDs, runWithLocalProgressAsync: runWithLocalProgressAsync);
+            var deletionResult = await DeleteUsedElementComponentHelper.ShowDeleteUsedElementComponentIntelli(owner.Modal, owner.Swal, imagesToDelete: convertedImageAssets, ignoredRefererArticleIDs: ignoredRefererArticleIDs, ignoredRefererShopArticleIDs: ignoredRefererShopArticleIDs, runWithLocalProgressAsync: runWithLocalProgressAsync);
 
             // A jump request returns at once and deletes nothing, carrying the page and article
             // IDs for the caller.
