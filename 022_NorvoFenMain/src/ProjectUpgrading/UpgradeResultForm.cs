@@ -103,7 +103,7 @@ public partial class UpgradeResultForm : ExtendedControls.Core.Skinning.CustomFo
 		    exceptionText += Environment.NewLine;
 	    }
 
-		using var errorDialog = new TextBoxForm(exceptionText.Trim(), Text, onOptionsClick: onOptionsClick);
+		using var errorDialog = new TextBoxForm(exceptionText.Trim(), Text, onNeedDetails: onOptionsClick);
         errorDialog.ShowDialog(this);
     }
 

@@ -131,8 +131,8 @@ namespace NorvoFen.Main.Program.ProgramOptions.Content
 			return await inlineProgress.RunAsync(
 				worker,
 				text,
-				showCancelButton: false,
-				initialDelay: TimeSpan.FromMilliseconds(300));
+				canCancel: false,
+				showIfWorksLongerThan: TimeSpan.FromMilliseconds(300));
 		}
 
 		private async Task NotifyBusyStateChangedAsync()

@@ -56,7 +56,7 @@ public abstract class DataInputComponentBase : LanteDex
 	/// Writes only when the value differs from the current one under
 	/// EqualityComparer&lt;T&gt;.Default, so setting the same value raises no change events.
 	/// </summary>
-	protected void SetCoreValue<T>(T value, EventCallback<T>? valueChanged, string? additionalFieldSuffix = null)
+	protected void SetCoreValue<T>(T value, EventCallback<T>? valueChanged = null, string? additionalFieldSuffix = null)
 	{
 		if (Model?.Provider?.Values is null)
 		{

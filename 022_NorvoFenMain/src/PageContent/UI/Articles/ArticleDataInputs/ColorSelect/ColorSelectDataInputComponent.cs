@@ -26,16 +26,16 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ColorSelect
 		{
 			// When there is no stored value, the style's first default colour string is shown.
 			get => this.GetCoreValue<string?>(
-				invoker: null,
+				additionalFieldSuffix: null,
 				defaultValue: this.defaultColorString,
-				transform: null
+				convertFunc: null
 				);
 			// Null is stored as an empty string. Clearing therefore records an explicit empty
 			// value, kept apart from "unset".
 			set => this.SetCoreValue(
 				NormalizeStoredColor(value),
 				this.ValueChanged,
-				invoker: null
+				additionalFieldSuffix: null
 				);
 		}
 		[Parameter]
