@@ -26,7 +26,7 @@ internal static class RestoreBackupHelper
                 form,
                 fileOrFolderPath,
                 false,
-                beforeAskDelegate: async () =>
+                beforeAsk: async () =>
                 {
                     cancellationToken.ThrowIfCancellationRequested();
                     await Task.CompletedTask;
@@ -51,7 +51,7 @@ internal static class RestoreBackupHelper
                         fileOrFolderPath,
                         false,
                         true,
-                        beforeAskDelegate: async () =>
+                        beforeAsk: async () =>
                         {
                             cancellationToken.ThrowIfCancellationRequested();
                             await Task.CompletedTask;

@@ -143,7 +143,7 @@ public sealed class FileAssetCategoriesComponent : NorvoFen.Main.UI.Base.LanteDe
         }
 
         var forb = getForbiddenNames(ignore: null);
-        var res = await EditNameComponentHelper.ShowAssetManagementEditNameComponentIntelli(Modal, isNew: true, 0, forbiddenNames: forb);
+        var res = await EditNameComponentHelper.ShowAssetManagementEditNameComponentIntelli(Modal, isNew: true, 0, forbidden: forb);
         if (res == null)
         {
             return;
