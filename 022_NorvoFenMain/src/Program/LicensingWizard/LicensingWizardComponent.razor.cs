@@ -456,7 +456,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
         // Automatic mode defaults to network activation; interactive mode defaults to manual
         // activation by e-mail.
         Model.ActivationType = Automatic
-            ? LicensingWizardComponentActivationType.OverNetwork
+            ? LicensingWizardComponentActivationType.Automatic
             : LicensingWizardComponentActivationType.ManualByEMail;
         // The licence state when the wizard opened is kept as the baseline for checkClearCache and
         // checkTerminate.
@@ -821,7 +821,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
                 // Waits until the background run signals, or until the helper's timeout expires.
                 // The close then goes ahead even if the run is still going.
                 await BlazorWizardCancelCompletionHelper.WaitForSignalOrTimeoutAsync(
-                    _waitUntilCancelledHandle, logModuleName: "LicensingWizardComponent");
+                    _waitUntilCancelledHandle, owner: "LicensingWizardComponent");
 
                 // The state is captured before the switch to UserCancelled, so the modal result
                 // below reflects the state at the moment of cancel. For this path that state is
@@ -934,7 +934,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
 
         // The two checks are independent. An activation type other than these two leaves the
         // result null, and pressing Next then does nothing.
-        if (Model.ActivationType == LicensingWizardComponentActivationType.OverNetwork)
+        if (Model.ActivationType == LicensingWizardComponentActivationType.Automatic)
         {
             retval = LicensingWizardComponentStateMachineState.ProcessingActivation;
         }
@@ -1025,7 +1025,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
             await showCancellationRequestedAsync();
 
             await BlazorWizardCancelCompletionHelper.WaitForSignalOrTimeoutAsync(
-                _waitUntilCancelledHandle, logModuleName: "LicensingWizardComponent");
+                _waitUntilCancelledHandle, owner: "LicensingWizardComponent");
 
             await InvokeAsync(async () =>
             {

@@ -50,8 +50,8 @@ namespace NorvoFen.Main.ContentOperations.Article.Delete
                     _modal,
                     _swal,
                     info,
-                    articles: articles.Where(a => a != null).Select(a => a).ToList(),
-                    additionalCount: info?.AdditionalCount ?? 0);
+                    articlesToDelete: articles.Where(a => a != null).Select(a => a).ToList(),
+                    count: info?.AdditionalCount ?? 0);
             // A null result means the dialog was dismissed, so nothing is deleted.
             if (deleteResult == null)
             {
@@ -66,7 +66,7 @@ namespace NorvoFen.Main.ContentOperations.Article.Delete
                     DeleteResult = ArticleDeleteResult.WantGoto,
                     PageID = deleteResult.PageID,
                     ArticleID = deleteResult.ArticleID,
-                    GotoType = deleteResult.Type.GetValueOrDefault(Main.PageContent.UI.ColumnView.AreaNodeType.Article)
+                    GotoType = deleteResult.Type.GetValueOrDefault(NorvoFen.Main.PageContent.UI.ColumnView.AreaNodeType.Article)
                 };
 
                 return result;
@@ -78,9 +78,9 @@ namespace NorvoFen.Main.ContentOperations.Article.Delete
                 articles.Length,
                 () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(articles),
                 showMessageBoxAsync);
-            // Any answer other than Delete cancels the whole batch before the first article is
+            // Any answer other than Continue cancels the whole batch before the first article is
             // removed.
-            if (decision != SymlinkDeleteWarnResult.Delete)
+            if (decision != SymlinkDeleteWarnResult.Continue)
             {
                 return new ArticleDeleteResultInformation { DeleteResult = ArticleDeleteResult.WasCanceled };
             }

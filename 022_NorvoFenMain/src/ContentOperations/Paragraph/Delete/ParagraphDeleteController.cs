@@ -63,11 +63,11 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Delete
                     // WasCanceled.
                     var result = new ParagraphDeleteResultInformation() { DeleteResult = ParagraphDeleteResult.None };
                     SymlinkDeleteWarnResult warnResult = await SymlinkDeleteTargetsWarner.CheckWarnDeleteTargetAsync(
-                        parent: MainHost.GetIntelligentActiveForm(),
+                        owner: MainHost.GetIntelligentActiveForm(),
                         count: paragraphs.Length,
-                        doesContainSymlinkTargetArticlesFunc: () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(paragraphs),
+                        checkHasLinkTargets: () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(paragraphs),
                         confirmAsync: info.ConfirmAsync);
-                    if (warnResult == SymlinkDeleteWarnResult.Ok)
+                    if (warnResult == SymlinkDeleteWarnResult.Continue)
                     {
                         // Deletion runs in the long progress runner; a cancel becomes WasCanceled
                         // instead of an exception.
@@ -147,7 +147,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Delete
             // A caller-supplied ConfirmAsync replaces the standard message box, so the prompt can
             // be redirected.
             var dr0 = info.ConfirmAsync == null
-                ? Main.AppHost.MainHost.Instance.MessageBoxShow(information)
+                ? NorvoFen.Main.AppHost.MainHost.Instance.MessageBoxShow(information)
                 : await info.ConfirmAsync(information);
             return dr0 == System.Windows.Forms.DialogResult.Yes;
         }

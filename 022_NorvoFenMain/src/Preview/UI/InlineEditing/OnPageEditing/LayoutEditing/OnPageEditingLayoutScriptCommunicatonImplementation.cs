@@ -28,6 +28,7 @@ using NorvoFen.Main.Display.Editors;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Common;
+using NotifyMode = NorvoFen.Main.Main.LeftLayoutSection.NotifyMode;
 
 namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
 {
@@ -38,6 +39,9 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
     /// </summary>
     internal sealed class OnPageEditingLayoutScriptCommunicatonImplementation
     {
+        /// <summary>A stored value as a key and its JSON-ready value, before the values go into the dictionaries sent to the script.</summary>
+        private sealed record KeyValue(string key, object value);
+
         /// <summary>
         /// Read from the host on every access, so each call works on whatever project is open at
         /// that moment.
@@ -93,8 +97,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                 
                 // Expanded and unexpanded are built from the same keys. The script gets both the
                 // resolved form and the raw stored form.
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
 
                 // CSS class and inline CSS are appended after the stored values. A stored key with
                 // exactly the same name would make ToDictionary throw on the duplicate.
@@ -123,8 +127,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
                 
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
 
                 expanded.Add(new("CssClass", webContainer.CssClass));
                 expanded.Add(new("InlineCss", webContainer.InlineCss));
@@ -151,8 +155,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
                 
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
                 
                 expanded.Add(new("CssClass", webRow.CssClass));
                 expanded.Add(new("InlineCss", webRow.InlineCss));
@@ -179,8 +183,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
                 
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
                 
                 expanded.Add(new("CssClass", webColumn.CssClass));
                 expanded.Add(new("InlineCss", webColumn.InlineCss));
@@ -209,8 +213,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
                 
-                var expanded = values.Select(v => new bf<string, object>(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
-                var unexpanded = values.Select(v => new bf<string, object>(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
+                var expanded = values.Select(v => new KeyValue(v.Key, (v.Value?.ToString()).ExpandImageOidsAndTheLike().GetRealTypedForJson())).ToList();
+                var unexpanded = values.Select(v => new KeyValue(v.Key, v.Value?.ToString().GetRealTypedForJson())).ToList();
                 
                 expanded.Add(new("CssClass", webArticle.CssClass));
                 expanded.Add(new("InlineCss", webArticle.InlineCss));
@@ -547,7 +551,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     var orderPosition = previousContainer.Paragraphs?.LastOrDefault()?.OrderPosition + 1 ?? 1;
 
                     // Absätze in den vorigen Container verschieben, hinter dessen letzten Absatz.
-                    (sourceContainer?.Paragraphs ?? new WebParagraphCollection()).Index().ForEach(p =>
+                    (sourceContainer?.Paragraphs ?? new WebParagraphCollection()).Index(0).ForEach(p =>
                     {
                         p.Value.OrderPosition = orderPosition + p.Key;
                         p.Value.ContainerID = previousContainer.ID;
