@@ -14,7 +14,16 @@ namespace NorvoFen.LicensingV16
             InvalidInstallationID = 3,
             KeyBlocked = 4,
             TooManyActivations = 5,
-            TooManyDifferentActivations = 6
+            TooManyDifferentActivations = 6,
+
+            // What kind of problem stopped an activation, as the main program's licensing wizard tells them apart.
+            UnknownProblem = Unknown,
+            UserError = 7,
+            BackendLicensingServerError = 8,
+            UserBackendCommunicationProblem = 9,
+            LicensingClientProgramError = 10,
+            RuntimeProgramError = 11,
+            SoftwareModificationDetected = 12
         }
 
         public LicenseActivationFailedException(LicenseActivationFailedErrorCode errorCode, string message)

@@ -39,7 +39,12 @@ namespace NorvoFen.LicensingV16
 
         Enterprise = 16,
 
-        Manufacturer = 32
+        Manufacturer = 32,
+
+        // Editions of other product lines that the main program asks for; no key of this version gives them.
+        Demo = 64,
+
+        Trial = 128
     }
 
     public enum FeatureTypes
@@ -92,7 +97,21 @@ namespace NorvoFen.LicensingV16
 
         HasCustomPageSettings = 0x90, // 144
 
-        Manufacturer = 0x99 // 153
+        Manufacturer = 0x99, // 153
+
+        // Other names the main program uses for the features above.
+        [LocalizableDescription("FeatureTypes_LimitCountProjectFolders", typeof(Resources))] NumberOfProjectFolders = LimitCountProjectFolders,
+        FtRobotsTxtGeneration = HasRobotsTxt,
+        GenerateSitemap = HasSitemaps,
+        Rss = HasRssFeeds,
+        SEOSupport = HasUrlRewrite,
+        PrintPreview = CanPrintWebsite,
+        Shop = HasOnlineshop,
+        UserManagement = HasUserManagement,
+        UserGroups = HasUserManagement,
+        Login = HasUserManagement,
+        SitesAndRights_PagePermissions = HasUserManagement,
+        SitesAndRights_Visibility = HasCustomPageSettings
     }
 
     public interface ILicensingAppHostConnector

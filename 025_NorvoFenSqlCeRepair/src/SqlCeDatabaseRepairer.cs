@@ -433,7 +433,8 @@ public enum SqlCeRepairMessageKind
 {
     Output,
     Error,
-    Verbose
+    Verbose,
+    Detail = Verbose
 }
 
 public sealed record SqlCeRepairMessage(SqlCeRepairMessageKind Kind, string Text);

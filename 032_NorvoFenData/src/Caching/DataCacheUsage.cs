@@ -7,6 +7,11 @@ namespace NorvoFen.Data.Caching
   {
     Default,
     BypassCache,
-    UseCache
+    UseCache,
+
+    // Other names the main program uses for the ones above.
+    Dynamic = Default,
+    ForceReload = BypassCache,
+    CacheAndUse = UseCache
   }
 }
