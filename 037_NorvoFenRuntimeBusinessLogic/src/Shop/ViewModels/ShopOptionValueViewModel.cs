@@ -31,6 +31,9 @@ public sealed class ShopOptionValueViewModel
     /// <summary>The project's own value (empty: the default holds).</summary>
     public string? ValueFromDB => Model.Value;
 
+    /// <summary>The known default of the option.</summary>
+    public string? ValueDefault => Info.DefaultValue;
+
     /// <summary>The value that holds, shortened to one line (a password only as dots).</summary>
     public string? ValueExcerpt { get; set; }
 

@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 /// <summary>A set of article attributes ([ShopArticleAttributeSet]); an article names one set and has values of its attributes.</summary>
-public class ShopArticleAttributeSetModel : IShopEntity
+public partial class ShopArticleAttributeSetModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }
@@ -20,7 +20,7 @@ public class ShopArticleAttributeSetModel : IShopEntity
 }
 
 /// <summary>An attribute of a set, e.g. "Material" ([ShopArticleAttribute], parent: the set).</summary>
-public class ShopArticleAttributeModel : IShopEntity
+public partial class ShopArticleAttributeModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 /// is the index of the VAT rate of the legal entity that applies. Options, variants and pictures
 /// are rows of their own tables, read with it.
 /// </summary>
-public class ShopArticleModel : IShopEntity
+public partial class ShopArticleModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }
@@ -78,7 +78,7 @@ public class ShopArticleModel : IShopEntity
     public override string ToString() => $"{Number} {Languages?.FirstOrDefault()?.Name} ({Id})";
 }
 
-public class ShopArticleLanguageModel : IShopLanguageEntry
+public partial class ShopArticleLanguageModel : IShopLanguageEntry
 {
     public string LanguageCode { get; set; } = string.Empty;
 

@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 /// <summary>An option of an article, e.g. "Größe" ([ShopArticleOption], parent: the article).</summary>
-public class ShopArticleOptionModel : IShopEntity
+public partial class ShopArticleOptionModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }
@@ -46,7 +46,7 @@ public class ShopArticleOptionLanguageModel : IShopLanguageEntry
 }
 
 /// <summary>A value of an article option, e.g. "XL" ([ShopArticleOptionValue], parent: the option).</summary>
-public class ShopArticleOptionValueModel : IShopEntity
+public partial class ShopArticleOptionValueModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }

@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 /// number, picture, unit price ("Grundpreis") data and prices per language
 /// ([ShopArticleVariant], parent: the article; the option values are kept by their IDs).
 /// </summary>
-public class ShopArticleVariantModel : IShopEntity, Grundpreis.IShopGrundpreisCapable
+public partial class ShopArticleVariantModel : IShopEntity, Grundpreis.IShopGrundpreisCapable
 {
     [JsonIgnore]
     public int? Id { get; set; }
@@ -68,7 +68,7 @@ public class ShopArticleVariantModel : IShopEntity, Grundpreis.IShopGrundpreisCa
         ShopLanguageList.Get(Languages ??= new(), languageCode);
 }
 
-public class ShopArticleVariantLanguageModel : IShopLanguageEntry
+public partial class ShopArticleVariantLanguageModel : IShopLanguageEntry
 {
     public string LanguageCode { get; set; } = string.Empty;
 

@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 /// <summary>A category of the shop ([ShopCategory]); categories form a tree through ParentId (null at the top).</summary>
-public class ShopCategoryModel : IShopEntity
+public partial class ShopCategoryModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }

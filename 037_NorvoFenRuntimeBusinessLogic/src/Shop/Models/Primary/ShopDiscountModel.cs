@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 /// number of uses, and optionally restricted to articles and categories
 /// ([ShopDiscountRestriction], read into <see cref="Articles"/> and <see cref="Categories"/>).
 /// </summary>
-public class ShopDiscountModel : IShopEntity
+public partial class ShopDiscountModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }

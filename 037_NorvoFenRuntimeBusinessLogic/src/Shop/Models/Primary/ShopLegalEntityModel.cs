@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 /// its number format, VAT rates, legal pages, e-mail attachments, payment methods and shipment
 /// cost sets (the latter two rows of their own tables, parent: the legal entity).
 /// </summary>
-public class ShopLegalEntityModel : IShopEntity
+public partial class ShopLegalEntityModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }

@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 /// <summary>A payment method of a legal entity ([ShopPaymentMethod], parent: the legal entity), with its fee and the provider's access data.</summary>
-public class ShopPaymentMethodModel : IShopEntity
+public partial class ShopPaymentMethodModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }

@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 /// <summary>The shop's own settings ([ShopSettings], one row): owner, invoices, stock, spam protection.</summary>
-public class ShopSettingsModel : IShopEntity
+public partial class ShopSettingsModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }

@@ -9,7 +9,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 /// The shipment costs of a legal entity for some countries (or all others: catch-all)
 /// ([ShopShipmentCostSet], parent: the legal entity); its costs are rows of [ShopShipmentCost].
 /// </summary>
-public class ShopShipmentCostSetModel : IShopEntity
+public partial class ShopShipmentCostSetModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }
@@ -43,7 +43,7 @@ public class ShopShipmentCostSetModel : IShopEntity
 }
 
 /// <summary>One cost of a shipment cost set: an amount for orders within a price or weight range ([ShopShipmentCost], parent: the set).</summary>
-public class ShopShipmentCostModel : IShopEntity
+public partial class ShopShipmentCostModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }

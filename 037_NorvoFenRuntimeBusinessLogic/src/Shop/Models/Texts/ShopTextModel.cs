@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Texts;
 
 /// <summary>The project's own wordings of a known shop text ([ShopText], one row per key), per language.</summary>
-public class ShopTextModel : IShopEntity
+public partial class ShopTextModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }
