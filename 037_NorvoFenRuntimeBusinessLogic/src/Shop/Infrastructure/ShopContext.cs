@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 /// (whose database holds the shop tables) and the cache of the rows read, which each write to a
 /// table drops (and callers drop with <c>InMemCache.Clear()</c> after changes made elsewhere).
 /// </summary>
-public sealed class ShopContext
+public sealed partial class ShopContext
 {
     public ShopContext(WebProject project)
     {

@@ -6,7 +6,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
 /// <summary>The shop's articles, read with their options (and the options' values), variants and pictures.</summary>
-public class ShopArticleController : ShopControllerBase<ShopArticleModel>
+public partial class ShopArticleController : ShopControllerBase<ShopArticleModel>
 {
     public ShopArticleController(ShopContext context) : base(context)
     {

@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
 /// <summary>The shop's category tree; siblings in the order of OrderPosition, then ID.</summary>
-public class ShopCategoryController : ShopControllerBase<ShopCategoryModel>
+public partial class ShopCategoryController : ShopControllerBase<ShopCategoryModel>
 {
     public ShopCategoryController(ShopContext context) : base(context)
     {

@@ -4,9 +4,9 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
 /// <summary>The shipment cost sets of the legal entities.</summary>
-public class ShopShipmentCostSetController : ShopControllerBase<ShopShipmentCostSetModel>
+public partial class ShopShipmentCostSetController : ShopControllerBase<ShopShipmentCostSetModel>
 {
-    public ShopShipmentCostSetController(ShopContext context) : base(context)
+    public ShopShipmentCostSetController(ShopContext shopContext) : base(shopContext)
     {
     }
 
@@ -47,7 +47,7 @@ public class ShopShipmentCostSetController : ShopControllerBase<ShopShipmentCost
 /// <summary>The costs of the shipment cost sets.</summary>
 public class ShopShipmentCostController : ShopControllerBase<ShopShipmentCostModel>
 {
-    public ShopShipmentCostController(ShopContext context) : base(context)
+    public ShopShipmentCostController(ShopContext shopContext) : base(shopContext)
     {
     }
 

@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 /// The project's own value of a known shop option ([ShopOptionValue], one row per key); an empty
 /// <see cref="Value"/> means the option's default.
 /// </summary>
-public class ShopOptionValueModel : IShopEntity
+public partial class ShopOptionValueModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }
@@ -40,7 +40,7 @@ public class ShopOptionValueModel : IShopEntity
     public void SetTypedOptionValue(object? value) => Value = GetInfo().ToRaw(value);
 }
 
-public static class ShopOptionValueModelExtensions
+internal static class ShopOptionValueModelRules
 {
     /// <summary>Gives the model the key's spelling of the known option (refuses an unknown key).</summary>
     public static ShopOptionValueModel Initialize(this ShopOptionValueModel model, ShopContext context)
