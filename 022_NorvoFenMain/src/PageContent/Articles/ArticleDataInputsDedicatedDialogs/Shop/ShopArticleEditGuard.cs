@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.Main.AppHost;
-using NorvoFen.RuntimeBusinessLogic.Shop.Context;
+using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.Main.ErrorHandling;
 using NorvoFen.RuntimeGui.MiscTools;
 
