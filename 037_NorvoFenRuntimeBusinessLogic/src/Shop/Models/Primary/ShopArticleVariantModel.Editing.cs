@@ -7,7 +7,8 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 // What the main program's variant editors read and write: prices per language as one group, the guarantee documents, the list row.
 public partial class ShopArticleVariantModel
 {
-    public int GaranMode { get; set; }
+    /// <summary>The guarantee documents of the variant (see <see cref="ModelsHelper.ShopGuaranteeDocuments"/>); a new variant takes the article's.</summary>
+    public int GaranMode { get; set; } = ModelsHelper.ShopGuaranteeDocuments.ModeInherited;
 
     public string? GaranLabelFileOid { get; set; }
 
