@@ -50,6 +50,27 @@ public class ShopEditingTests : IDisposable
     }
 
     [Fact]
+    public void EmptyValuesOfOtherLegalEntitiesAreFilledFromTheMainOnePricesOnlyInItsCurrency()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        var entities = new ShopLegalEntityController(shop);
+        entities.EnsureLegalEntitesSetUp();
+        entities.Store(new ShopLegalEntityModel { Name = "AT", LanguageCode = "AT", CurrencyCode = "EUR" });
+        entities.Store(new ShopLegalEntityModel { Name = "CH", LanguageCode = "CH", CurrencyCode = "CHF" });
+        var article = new ShopArticleModel().Initialize(shop);
+        article.GetLanguage("DE", shop).Name = "Tasse";
+        article.GetLanguage("DE", shop).Price = 9.9m;
+        article.GetLanguage("CH", shop).Name = "Häferl";
+
+        var filler = new NorvoFen.RuntimeBusinessLogic.Shop.Preparation.All.ShopFillMissingLanguagesController(shop);
+        Assert.True(filler.Fill(article));
+        Assert.Equal(("Tasse", 9.9m), (article.GetLanguage("AT", shop).Name, article.GetLanguage("AT", shop).Price));
+        Assert.Equal(("Häferl", 0m), (article.GetLanguage("CH", shop).Name, article.GetLanguage("CH", shop).Price));
+        Assert.False(filler.Fill(article));
+    }
+
+    [Fact]
     public void CategoriesGetOneWhenEmptyAndMoveOnlyBelowOthersThanThemselves()
     {
         using var project = _fixture.Open();

@@ -1,7 +1,7 @@
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Optimized;
 
 /// <summary>A category as the category tree shows it.</summary>
-public sealed class ShopCategoryInListModel
+public sealed partial class ShopCategoryInListModel
 {
     public int Id { get; set; }
 

@@ -20,3 +20,13 @@ public partial class ShopArticleAttributeSetModel
 {
     public ShopArticleAttributeSetViewModel ToViewModel(ShopContext context) => new(this);
 }
+
+public partial class ShopArticleAttributeModel
+{
+    // The editors bind the texts by these names (nameof); each gives the first language entry's value.
+    [Newtonsoft.Json.JsonIgnore]
+    public string? Name => Languages?.FirstOrDefault()?.Name;
+
+    [Newtonsoft.Json.JsonIgnore]
+    public string? SelectListValues => Languages?.FirstOrDefault()?.SelectListValues;
+}

@@ -31,3 +31,10 @@ public partial class ShopArticleOptionValueModel
 
     public ShopArticleOptionValueViewModel ToViewModel(ShopContext context, string? languageCode, bool useFallback = true) => new(this, context, languageCode, useFallback);
 }
+
+public partial class ShopArticleOptionValueModel
+{
+    /// <summary>The first language entry's text (the editors bind the texts by this name).</summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public string? Value => Languages?.FirstOrDefault()?.Value;
+}

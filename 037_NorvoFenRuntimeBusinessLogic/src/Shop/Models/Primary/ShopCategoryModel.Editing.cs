@@ -14,3 +14,19 @@ public partial class ShopCategoryModel
     public void FromMultiLanguageText(MultiLanguageTextGroup group, ShopContext context) =>
         ShopMultiLanguageBinding.FromGroup(group, Languages ??= new(), code => GetLanguage(code, context));
 }
+
+public partial class ShopCategoryModel
+{
+    // The editors bind the texts by these names (nameof); each gives the first language entry's value.
+    [Newtonsoft.Json.JsonIgnore]
+    public string? Name => Languages?.FirstOrDefault()?.Name;
+
+    [Newtonsoft.Json.JsonIgnore]
+    public string? Description => Languages?.FirstOrDefault()?.Description;
+
+    [Newtonsoft.Json.JsonIgnore]
+    public string? SeoName => Languages?.FirstOrDefault()?.SeoName;
+
+    [Newtonsoft.Json.JsonIgnore]
+    public string? SeoDescription => Languages?.FirstOrDefault()?.SeoDescription;
+}
