@@ -35,10 +35,10 @@ public abstract class ShopControllerBase<T> where T : class, IShopEntity
     {
     }
 
-    /// <summary>All objects; <paramref name="readCache"/> false reads the table again.</summary>
-    public T[] GetAll(bool readCache = true)
+    /// <summary>All objects; <paramref name="readCache"/> false reads the table again (null: as true).</summary>
+    public T[] GetAll(bool? readCache = true)
     {
-        if (!readCache) Context.InMemCache.TryRemove(TableName, out _);
+        if (readCache == false) Context.InMemCache.TryRemove(TableName, out _);
         return Storage.ReadAll<T>(TableName).Select(Complete).ToArray();
     }
 

@@ -38,3 +38,29 @@ public partial class ShopArticleOptionValueModel
     [Newtonsoft.Json.JsonIgnore]
     public string? Value => Languages?.FirstOrDefault()?.Value;
 }
+
+public partial class ShopArticleOptionModel
+{
+    /// <summary>A new option of the article; with <paramref name="placeAtEnd"/> it comes after the article's options.</summary>
+    public ShopArticleOptionModel Initialize(ShopArticleModel article, ShopContext context, bool placeAtEnd)
+    {
+        Initialize(article, context);
+        if (placeAtEnd) OrderPosition = (article.Options ?? new List<ShopArticleOptionModel>()).Where(o => !ReferenceEquals(o, this)).Select(o => o.OrderPosition + 1).DefaultIfEmpty(0).Max();
+        return this;
+    }
+
+    /// <summary>The entry of the default legal entity's language, else the first one (for showing the name).</summary>
+    public ShopArticleOptionLanguageModel GetLanguage(ShopContext context) =>
+        ShopLanguageList.Get(Languages ??= new(), new Controllers.Primary.ShopLegalEntityController(context).DefaultLanguageCode, context, null, true);
+}
+
+public partial class ShopArticleOptionValueModel
+{
+    /// <summary>A new value of the option; with <paramref name="placeAtEnd"/> it comes after the option's values.</summary>
+    public ShopArticleOptionValueModel Initialize(ShopArticleOptionModel option, ShopContext context, bool placeAtEnd)
+    {
+        Initialize(option, context);
+        if (placeAtEnd) OrderPosition = (option.Values ?? new List<ShopArticleOptionValueModel>()).Where(v => !ReferenceEquals(v, this)).Select(v => v.OrderPosition + 1).DefaultIfEmpty(0).Max();
+        return this;
+    }
+}
