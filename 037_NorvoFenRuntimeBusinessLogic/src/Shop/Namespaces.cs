@@ -104,3 +104,17 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Shops
     {
     }
 }
+
+namespace NorvoFen.RuntimeBusinessLogic.Shop.Rendering.FileOperations
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Shop.SingleRendering
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -22,6 +22,7 @@ using NorvoFen.Main.Tools.ImagesListViewingForShop;
 using NorvoFen.RuntimeBase.Images;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using NorvoFen.Main.Shop.UI.Common;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany;
 
 namespace NorvoFen.Main.Shop.UI.Articles
 {
