@@ -4,6 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Rendering;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using Xunit;
 
 namespace NorvoFen.RuntimeBusinessLogic.Tests;
@@ -68,6 +69,35 @@ public class ShopEditingTests : IDisposable
         Assert.Equal(("Tasse", 9.9m), (article.GetLanguage("AT", shop).Name, article.GetLanguage("AT", shop).Price));
         Assert.Equal(("Häferl", 0m), (article.GetLanguage("CH", shop).Name, article.GetLanguage("CH", shop).Price));
         Assert.False(filler.Fill(article));
+    }
+
+    [Fact]
+    public void AnArticlesThumbnailIsDroppedUnderTheKeyTheListsUse()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        new ShopCategoryController(shop).EnsureAtLeastOneCategory();
+        var article = new ShopArticleModel().Initialize(shop);
+        article.GetLanguage("DE", shop).Name = "Tasse";
+        new ShopArticleController(shop).Store(article);
+
+        var cache = new RecordingImageCache();
+        article.InvalidateImageCache(cache, shop);
+        Assert.Equal(new[] { $"{project.UniqueID}|{article.Id}" }, cache.Removed.ToArray());
+        using var again = _fixture.Open(ReadOnlyMode.ReadOnly);
+        Assert.Equal(project.UniqueID, again.UniqueID);
+    }
+
+    private sealed class RecordingImageCache : NorvoFen.RuntimeBusinessLogic.Common.IGenericImageCachingContext
+    {
+        public List<string> Removed { get; } = new();
+
+        public System.Drawing.Image? GetScaledImageFromCache(string key, string? originatingImageFilePath, bool loadImagesWithColorProfile) => null;
+
+        public void PutScaledImageToCache(string key, System.Drawing.Image? image)
+        {
+            if (image == null) Removed.Add(key);
+        }
     }
 
     [Fact]

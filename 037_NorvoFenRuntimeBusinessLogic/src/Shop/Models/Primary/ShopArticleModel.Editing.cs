@@ -70,3 +70,18 @@ public partial class ShopArticleLanguageModel
 
     public string? LocalizedGaranAlternativeText { get; set; }
 }
+
+public partial class ShopArticleModel
+{
+    /// <summary>
+    /// Drops the article's thumbnail from the host's picture cache (key: the project's
+    /// <see cref="Webbing.Projects.WebProject.UniqueID"/> and the article's ID, as the lists keep it),
+    /// so that the next list shows its picture as it is now.
+    /// </summary>
+    public void InvalidateImageCache(Common.IGenericImageCachingContext cachingContext, ShopContext context)
+    {
+        if (cachingContext == null) throw new ArgumentNullException(nameof(cachingContext));
+        if ((Id ?? 0) <= 0) return;
+        cachingContext.PutScaledImageToCache(RuntimeBase.Caching.MemCacheHelper.MakeKey(context.Project.UniqueID, Id!.Value), null);
+    }
+}
