@@ -37,7 +37,7 @@ public partial class ShopCategoryController : ShopControllerBase<ShopCategoryMod
     /// Deletes the category with its sub-categories and their article links; articles that were
     /// in no other category are deleted too.
     /// </summary>
-    public void Delete(ShopCategoryModel category, object? cancelable)
+    public override void Delete(ShopCategoryModel category, object? cancelable)
     {
         if (category == null) throw new ArgumentNullException(nameof(category));
         WrapInTransaction(() =>

@@ -42,7 +42,7 @@ public abstract class ShopControllerBase<T> where T : class, IShopEntity
         return Storage.ReadAll<T>(TableName).Select(Complete).ToArray();
     }
 
-    protected T? GetById(int id) => id <= 0 ? null : Storage.Read<T>(TableName, id) is { } item ? Complete(item) : null;
+    public T? GetById(int id) => id <= 0 ? null : Storage.Read<T>(TableName, id) is { } item ? Complete(item) : null;
 
     public void Store(T item)
     {
@@ -54,6 +54,9 @@ public abstract class ShopControllerBase<T> where T : class, IShopEntity
     public void StoreForAutomation(T item) => Store(item);
 
     public void Delete(T item) => delete(item);
+
+    /// <summary>Deletes the object; the editors hand over their cancel token, which a single delete does not need.</summary>
+    public virtual void Delete(T item, object? cancelable) => delete(item);
 
     public void DeleteForAutomation(T item) => delete(item);
 
