@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
 /// <summary>The shop's category tree; siblings in the order of OrderPosition, then ID.</summary>
-public class ShopCategoryController : ShopControllerBase<ShopCategoryModel>
+public partial class ShopCategoryController : ShopControllerBase<ShopCategoryModel>
 {
     public ShopCategoryController(ShopContext context) : base(context)
     {
@@ -37,7 +37,7 @@ public class ShopCategoryController : ShopControllerBase<ShopCategoryModel>
     /// Deletes the category with its sub-categories and their article links; articles that were
     /// in no other category are deleted too.
     /// </summary>
-    public void Delete(ShopCategoryModel category, object? cancelable)
+    public override void Delete(ShopCategoryModel category, object? cancelable)
     {
         if (category == null) throw new ArgumentNullException(nameof(category));
         WrapInTransaction(() =>

@@ -35,14 +35,14 @@ public abstract class ShopControllerBase<T> where T : class, IShopEntity
     {
     }
 
-    /// <summary>All objects; <paramref name="readCache"/> false reads the table again.</summary>
-    public T[] GetAll(bool readCache = true)
+    /// <summary>All objects; <paramref name="readCache"/> false reads the table again (null: as true).</summary>
+    public T[] GetAll(bool? readCache = true)
     {
-        if (!readCache) Context.InMemCache.TryRemove(TableName, out _);
+        if (readCache == false) Context.InMemCache.TryRemove(TableName, out _);
         return Storage.ReadAll<T>(TableName).Select(Complete).ToArray();
     }
 
-    protected T? GetById(int id) => id <= 0 ? null : Storage.Read<T>(TableName, id) is { } item ? Complete(item) : null;
+    public T? GetById(int id) => id <= 0 ? null : Storage.Read<T>(TableName, id) is { } item ? Complete(item) : null;
 
     public void Store(T item)
     {
@@ -54,6 +54,9 @@ public abstract class ShopControllerBase<T> where T : class, IShopEntity
     public void StoreForAutomation(T item) => Store(item);
 
     public void Delete(T item) => delete(item);
+
+    /// <summary>Deletes the object; the editors hand over their cancel token, which a single delete does not need.</summary>
+    public virtual void Delete(T item, object? cancelable) => delete(item);
 
     public void DeleteForAutomation(T item) => delete(item);
 
