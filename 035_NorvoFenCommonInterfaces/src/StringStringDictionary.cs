@@ -10,4 +10,12 @@ public class StringStringDictionary : Dictionary<string, string>
 		get => key != null && TryGetValue(key, out var value) ? value : null;
 		set => base[key] = value;
 	}
+
+	/// <summary>
+	/// The text of the name; the default when the name is not there.
+	/// </summary>
+	public string GetValue(string key, string defaultValue = null)
+	{
+		return key != null && TryGetValue(key, out var value) ? value : defaultValue;
+	}
 }

@@ -51,6 +51,9 @@ public sealed class ZspFileOrDirectoryInfo
     /// <summary>The folder itself, or the folder that holds the file.</summary>
     public DirectoryInfo? EffectiveDirectory => Directory ?? File?.Directory;
 
+    /// <summary>True when it stands for a folder (not a file).</summary>
+    public bool IsDirectory => Directory != null;
+
     public string? FullName => File?.FullName ?? Directory?.FullName;
 
     public bool Exists => File != null ? System.IO.File.Exists(File.FullName) : Directory != null && System.IO.Directory.Exists(Directory.FullName);

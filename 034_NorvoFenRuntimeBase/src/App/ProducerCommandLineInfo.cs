@@ -15,7 +15,7 @@ namespace NorvoFen.RuntimeBase.App
     /// -importfromactivedirectory "Main office" "C:\Websites\Example"
     /// </code>
     /// </summary>
-    public sealed class ProducerCommandLineInfo
+    public sealed partial class ProducerCommandLineInfo
     {
         private static readonly Dictionary<string, CommandLineCommands> _commandSwitches = new(StringComparer.OrdinalIgnoreCase)
         {
@@ -54,7 +54,7 @@ namespace NorvoFen.RuntimeBase.App
                 if (!isOption(arg))
                 {
                     // The first free argument is the project; further ones are ignored.
-                    _webFileOrFolderPath ??= arg;
+                    if (isUrl(arg)) _url ??= arg; else _webFileOrFolderPath ??= arg;
                     continue;
                 }
 

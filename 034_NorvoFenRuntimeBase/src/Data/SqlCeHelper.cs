@@ -14,5 +14,16 @@ namespace NorvoFen.RuntimeBase.Data
 
         /// <summary>KB the database buffers before it writes ("Max Buffer Size"); 0 keeps the provider's default.</summary>
         public static int MaxBufferSize { get; set; }
+
+        /// <summary>Whether the provider's durability logging is on (the programs log the value with the others).</summary>
+        public static bool DurabilityLoggingEnabled { get; set; }
+
+        /// <summary>Seconds a program waits beyond the flush interval when it closes a project database.</summary>
+        public static int CloseAdditionalWaitSeconds { get; set; }
+
+        /// <summary>How often a failed flush on closing is tried again, and the pause between the tries.</summary>
+        public static int CloseFlushRetryCount { get; set; }
+
+        public static int CloseFlushRetryDelayMilliseconds { get; set; }
     }
 }

@@ -17,7 +17,7 @@ namespace NorvoFen.RuntimeApp.AppHost
     /// fills in the steps that only it knows: the thread pool, the licensing, the folders, the
     /// expansion of URLs and the handling of errors.
     /// </summary>
-    public abstract class RuntimeAppBaseHost : IFolderStorageEnvironment, IGlobalFolderEnvironment, IThreadPoolEnvironment, RuntimeBusinessLogic.Publishing.Testing.IPhpCheckEnvironment
+    public abstract partial class RuntimeAppBaseHost : IFolderStorageEnvironment, IGlobalFolderEnvironment, IThreadPoolEnvironment, RuntimeBusinessLogic.Publishing.Testing.IPhpCheckEnvironment
     {
         /// <summary>
         /// The name of the file of the settings that a program keeps for the current user alone,

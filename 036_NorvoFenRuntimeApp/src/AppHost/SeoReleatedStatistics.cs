@@ -9,7 +9,7 @@ namespace NorvoFen.RuntimeApp.AppHost
     /// (<see cref="PersistanceHelper.Storage"/>, set by the host's start), e.g. when downloaded
     /// content (layouts, widgets, article groups) was last installed.
     /// </summary>
-    public sealed class SeoReleatedStatistics
+    public sealed partial class SeoReleatedStatistics
     {
         private const string DateLastInstalledContentUpdateName = @"SeoReleatedStatistics.DateLastInstalledContentUpdate";
 
