@@ -6,5 +6,10 @@ namespace NorvoFen.RuntimeBase.Logging
     /// </summary>
     public interface IProgressLogTargetUser
     {
+        /// <summary>
+        /// The display stays open when the work has ended (so that the user reads the log), and the
+        /// end is reported as finished.
+        /// </summary>
+        bool KeepOutputWindowOpenAtEnd { get; }
     }
 }

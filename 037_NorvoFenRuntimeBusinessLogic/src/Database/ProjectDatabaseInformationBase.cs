@@ -18,6 +18,9 @@ public abstract class ProjectDatabaseInformationBase
     /// <summary>Compacts the database; a failure is thrown only when <paramref name="throwOnError"/> is set, else logged.</summary>
     public abstract void CompactDatabase(bool throwOnError);
 
+    /// <summary>How the database is reached (as its querier is opened, without the program's buffer settings).</summary>
+    public virtual string? ConnectionString => null;
+
     /// <summary>The database file; null for a database on a server.</summary>
     public virtual FileInfo? DatabaseFilePath => null;
 

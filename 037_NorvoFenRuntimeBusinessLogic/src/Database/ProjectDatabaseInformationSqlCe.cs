@@ -31,6 +31,8 @@ public sealed class ProjectDatabaseInformationSqlCe : ProjectDatabaseInformation
 
     public override bool Exists => DatabaseFilePath.Exists;
 
+    public override string ConnectionString => DataSqlCeQuerier.MakeCsb(DatabaseFilePath.FullName, null, null).ConnectionString;
+
     /// <summary>
     /// Makes the empty database file and runs the schema script on it.
     /// </summary>

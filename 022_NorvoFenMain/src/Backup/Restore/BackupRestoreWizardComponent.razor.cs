@@ -307,7 +307,7 @@ namespace NorvoFen.Main.Backup.Restore
 					AppHost.MainHost.Instance.Project,
 					new RestoreBackupInformation
 					{
-						BackupZipFilePath = model.SelectedBackup?.UnderlyingInfo?.File,
+						BackupZipFilePath = model.SelectedBackup?.UnderlyingInfo?.File?.FullName,
 						NewWebName = this.Model.NewFolderName,
 						Progress = ct.ToCancelable(),
 						CancellationToken = ct,

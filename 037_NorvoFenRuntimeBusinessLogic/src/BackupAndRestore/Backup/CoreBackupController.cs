@@ -58,6 +58,7 @@ public sealed class CoreBackupController
     public CoreBackupResult CreateBackup(CoreBackupInformation information, Cancelable? cancelable = null)
     {
         if (information == null) throw new ArgumentNullException(nameof(information));
+        cancelable ??= information.Progress ?? (information.CancellationToken.CanBeCanceled ? new Cancelable(information.CancellationToken) : null);
         if (!_project.IsLoaded || _project.BaseFolderPath == null) throw new InvalidOperationException("Das Webprojekt ist nicht geladen.");
         if (information.WantPublishToWebServer) throw new NotSupportedException("Eine Sicherung auf den Webserver ist hier nicht möglich.");
         if (information.DownloadOnlineData) throw new NotSupportedException("Die Online-Daten der Website können hier nicht mitgesichert werden.");

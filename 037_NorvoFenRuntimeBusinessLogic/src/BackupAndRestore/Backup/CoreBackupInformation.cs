@@ -42,4 +42,10 @@ public sealed class CoreBackupInformation
 
     /// <summary>Keep the written backup file (only cloud locations could take its place).</summary>
     public bool KeepDestination { get; set; } = true;
+
+    /// <summary>Asked between the steps (and told of them); the cancelable handed to CreateBackup comes first.</summary>
+    public Zeta.VoyagerLibrary.Core.Common.IO.Cancelable? Progress { get; set; }
+
+    /// <summary>Cancels the backup (when neither a cancelable nor <see cref="Progress"/> is given).</summary>
+    public CancellationToken CancellationToken { get; set; }
 }

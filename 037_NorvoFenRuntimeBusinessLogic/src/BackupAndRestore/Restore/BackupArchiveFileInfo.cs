@@ -16,6 +16,8 @@ public sealed class BackupArchiveFileInfo
 
     public string FilePath { get; }
 
+    public FileInfo File => new(FilePath);
+
     public string Name { get; }
 
     public long FileSize { get; }

@@ -49,11 +49,16 @@ public sealed class ProjectRestoreBackupController
 
     public ICachingEnvironment? CachingEnvironment { get; }
 
+    /// <summary>Restores on a worker thread (see <see cref="RestoreBackup"/>).</summary>
+    public Task<RestoreBackupResult> RestoreBackupAsync(WebProject? currentProject, RestoreBackupInformation information, CancellationToken cancellationToken = default) =>
+        Task.Run(() => RestoreBackup(currentProject, information), cancellationToken);
+
     /// <param name="currentProject">The project open in the program (its context serves when none was given); it stays untouched.</param>
     public RestoreBackupResult RestoreBackup(WebProject? currentProject, RestoreBackupInformation information)
     {
         if (information == null) throw new ArgumentNullException(nameof(information));
-        var cancelable = information.Progress ?? _cancelable;
+        var cancelable = information.Progress ?? _cancelable ??
+                         (information.CancellationToken.CanBeCanceled ? new Cancelable(information.CancellationToken) : null);
         var zip = new FileInfo(information.BackupZipFilePath ?? throw new ArgumentException("Es ist keine Sicherungsdatei angegeben.", nameof(information)));
         if (!zip.Exists) throw new FileNotFoundException($"Die Sicherungsdatei „{zip.FullName}“ wurde nicht gefunden.", zip.FullName);
 
@@ -109,7 +114,7 @@ public sealed class ProjectRestoreBackupController
             // The backup usually holds no output: the website is built again.
             result.WantRebuild = !Directory.Exists(Path.Combine(destination.FullName, WebProjectSettingsOutput.DefaultOutputFolderName));
             if (_upgradeProject != null &&
-                _upgradeProject(new ZspFileOrDirectoryInfo(destination), CancellationToken.None).GetAwaiter().GetResult())
+                _upgradeProject(new ZspFileOrDirectoryInfo(destination), information.CancellationToken).GetAwaiter().GetResult())
             {
                 result.WantRebuild = true;
             }

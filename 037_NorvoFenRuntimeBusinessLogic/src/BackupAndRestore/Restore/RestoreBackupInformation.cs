@@ -11,4 +11,7 @@ public sealed class RestoreBackupInformation
     public string? NewWebName { get; set; }
 
     public Cancelable? Progress { get; set; }
+
+    /// <summary>Cancels the restore (when no cancelable is given) and the upgrade of the restored project.</summary>
+    public CancellationToken CancellationToken { get; set; }
 }

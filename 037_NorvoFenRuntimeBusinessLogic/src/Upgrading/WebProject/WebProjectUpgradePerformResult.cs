@@ -39,7 +39,7 @@ public sealed class WebProjectUpgradePerformResultExternalProcessInfos
 }
 
 /// <summary>How an upgrade went.</summary>
-public sealed class WebProjectUpgradePerformResult
+public sealed partial class WebProjectUpgradePerformResult
 {
     public string? ProjectBasePath { get; set; }
 

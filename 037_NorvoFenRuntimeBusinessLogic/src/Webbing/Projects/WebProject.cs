@@ -121,6 +121,7 @@ public partial class WebProject : IDisposable
         ProjectDatabaseInformationBase database = new ProjectDatabaseInformationSqlCe(folder);
         if (database.SafeConfigFilePath != null) database = new Publishing.SqlServerProjectDatabaseInformation(folder);
         var isReadOnly = ReadOnlyMode is ReadOnlyMode.ReadOnly or ReadOnlyMode.READ_SINGLE_FILES_FROM_DISK;
+        if (!isReadOnly) Upgrading.Core.UpdateProgramRequiredException.CheckThrow(folder);
         var querier = database.CreateQuerier(Context.CachingEnvironment?.SqlCacheManager, isReadOnly);
         if (!isReadOnly) ProjectDatabaseSchema.Update(querier);
 

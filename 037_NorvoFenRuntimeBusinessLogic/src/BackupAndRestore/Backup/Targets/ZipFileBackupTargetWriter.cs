@@ -19,7 +19,7 @@ public sealed class ZipFileBackupTargetWriter : BackupTargetWriterBase
     private readonly string? _destinationPart;
     private readonly CompressHeterogeneousInfos _entries = new();
 
-    public ZipFileBackupTargetWriter(IGlobalFolderEnvironment? environment, WebProject project, string? destinationPart)
+    public ZipFileBackupTargetWriter(IGlobalFolderEnvironment? environment, WebProject project, string? destinationPart = null)
         : base(environment, project)
     {
         _destinationPart = destinationPart;
