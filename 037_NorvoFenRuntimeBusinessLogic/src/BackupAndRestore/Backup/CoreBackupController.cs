@@ -62,8 +62,7 @@ public sealed class CoreBackupController
         if (!_project.IsLoaded || _project.BaseFolderPath == null) throw new InvalidOperationException("Das Webprojekt ist nicht geladen.");
         if (information.WantPublishToWebServer) throw new NotSupportedException("Eine Sicherung auf den Webserver ist hier nicht möglich.");
         if (information.DownloadOnlineData) throw new NotSupportedException("Die Online-Daten der Website können hier nicht mitgesichert werden.");
-        // The cloud locations (BackupAndRestore.Cloud) are not written yet.
-        if (information.CloudLocationUniqueNames?.Any(n => !string.IsNullOrWhiteSpace(n)) == true) throw new NotSupportedException("Eine Sicherung in die Cloud ist hier nicht möglich.");
+        var cloudFolders = cloudBackupFolders(information);
 
         var root = _project.BaseFolderPath;
         cancelable?.CheckThrowCancel("Sammle die Dateien des Projekts …");
@@ -85,14 +84,38 @@ public sealed class CoreBackupController
             IncludeOutputFolder = information.IncludeOutputFolder || information.CopyWholeProjectRootTree,
         }, Formatting.Indented), BackupInfoFileName);
 
-        var destination = information.BackupDestinationFolderPath
-                          ?? _environment?.FolderStorageManager.BackupFolder
-                          ?? throw new InvalidOperationException("Es ist kein Zielordner für die Sicherung angegeben.");
+        var destination = !information.WantRegularDestination && cloudFolders.Count > 0
+            ? cloudFolders[0]
+            : information.BackupDestinationFolderPath
+              ?? _environment?.FolderStorageManager.BackupFolder
+              ?? throw new InvalidOperationException("Es ist kein Zielordner für die Sicherung angegeben.");
         cancelable?.CheckThrowCancel("Schreibe die Sicherung …");
         var filePath = _target.Finish(destination, cancelable);
 
+        // The cloud services synchronise their folders themselves: a copy there goes to the cloud.
+        foreach (var cloudFolder in cloudFolders.Where(f => !string.Equals(f.FullName, destination.FullName, StringComparison.OrdinalIgnoreCase)))
+        {
+            cancelable?.CheckThrowCancel("Kopiere die Sicherung in die Cloud …");
+            cloudFolder.Create();
+            File.Copy(filePath, Path.Combine(cloudFolder.FullName, Path.GetFileName(filePath)), true);
+        }
+
         var result = new CoreBackupResult { ResultingFileOrFolderPath = filePath };
         return result;
+    }
+
+    /// <summary>The backup folders of the chosen cloud services; a service that is not on this computer fails the backup.</summary>
+    private static List<DirectoryInfo> cloudBackupFolders(CoreBackupInformation information)
+    {
+        var folders = new List<DirectoryInfo>();
+        foreach (var name in information.CloudLocationUniqueNames?.Where(n => !string.IsNullOrWhiteSpace(n)) ?? Enumerable.Empty<string>())
+        {
+            var folder = Cloud.CloudLocationController.GetLocation(name)?.BackupFolderPath
+                         ?? throw new InvalidOperationException($"Der Cloud-Speicher „{name}“ ist auf diesem Computer nicht eingerichtet.");
+            folders.Add(folder);
+        }
+
+        return folders;
     }
 
     private static bool wantFile(string relative, CoreBackupInformation information)
