@@ -44,4 +44,19 @@ public class AppTests
         Assert.Null(none);
         Assert.False(settings.GetValue("NoValueSeparator", out _));
     }
+
+    [Fact]
+    public void ALinkOnTheCommandLineIsNoProjectAndIsHandledOnce()
+    {
+        var info = new ProducerCommandLineInfo(new[] { "norvofen://enterlicensenumber/AB%2012", "/tmp/Websites/Example" });
+
+        Assert.Equal("/tmp/Websites/Example", info.WebFileOrFolderPath);
+        var link = info.GetObjectViaUrlInfo();
+        Assert.Equal("enterlicensenumber", link.GetPart(0, null));
+        Assert.Equal("AB 12", link.GetPart(1, null));
+        Assert.Null(link.GetPart(2, null));
+
+        info.ClearUrl();
+        Assert.Null(info.GetObjectViaUrlInfo().GetPart(0, null));
+    }
 }

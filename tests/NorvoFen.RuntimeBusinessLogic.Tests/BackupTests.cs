@@ -137,4 +137,25 @@ public sealed class BackupTests : IDisposable, IBackupEnvironment, IGlobalFolder
         Assert.Contains(Path.GetFileName(result.ResultingFileOrFolderPath), kept);
         Assert.DoesNotContain("Testseite-2020-01-01-12-00-00.zip", kept);
     }
+
+    [Fact]
+    public void ABackupForACloudGoesIntoItsSynchronisedFolderAndAnUnknownCloudFails()
+    {
+        var oneDrive = Directory.CreateDirectory(Path.Combine(_fixture.Root.FullName, "OneDrive"));
+        var previous = Environment.GetEnvironmentVariable("OneDrive");
+        Environment.SetEnvironmentVariable("OneDrive", oneDrive.FullName);
+        try
+        {
+            using var project = _fixture.Open();
+            var zip = backup(project, new CoreBackupInformation { CloudLocationUniqueNames = new[] { "onedrive" }, WantRegularDestination = false });
+
+            Assert.Equal(Path.Combine(oneDrive.FullName, "NorvoFen", "Backups"), Path.GetDirectoryName(zip));
+            Assert.False(FolderStorageManager.BackupFolder.Exists);
+            Assert.Throws<InvalidOperationException>(() => backup(project, new CoreBackupInformation { CloudLocationUniqueNames = new[] { "NoSuchCloud" } }));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("OneDrive", previous);
+        }
+    }
 }

@@ -91,4 +91,39 @@ public sealed class UpgradeTests : IDisposable, IBackupEnvironment, IGlobalFolde
         Assert.Equal(1, result.ExternalProcessInfos!.ExternalProcessExitCode);
         Assert.False(WebProjectUpgradeController.PerformUpgradeThroughExternalUpgradeProcessInDynamicModule(new WebProjectUpgradePerformInformation()).DidSucceed());
     }
+
+    [Fact]
+    public void AProjectOfANewerVersionIsNotOpenedForWriting()
+    {
+        using (var project = _fixture.Open())
+        {
+            WebProjectUpgradeController.ForceDbVersion(project, WebProjectUpgradeController.CurrentDbVersion + 100);
+        }
+
+        Assert.Throws<UpdateProgramRequiredException>(() => _fixture.Open().Dispose());
+        using (var readOnly = _fixture.Open(ReadOnlyMode.ReadOnly))
+        {
+            Assert.True(readOnly.IsLoaded);
+        }
+        Assert.False(check().AllowUpgrade);
+    }
+
+    [Fact]
+    public void AnUpgradeResultTellsInformationFromErrors()
+    {
+        var infos = new WebProjectUpgradePerformResult { EndUserInfos = "Das Layout wurde ersetzt." };
+        infos.ErrorsAndWarnings.Add(new WebProjectUpgradeErrorWarningInfo { Type = WebProjectUpgradeErrorWarningType.Information, Text = "Tabellen ergänzt." });
+        Assert.True(infos.AnythingToShowToEndUser);
+        Assert.True(infos.HasEndUserInfosOnly());
+        Assert.True(infos.DidSucceed(null));
+        Assert.False(infos.DidSucceed(new IOException("Zugriff verweigert")));
+
+        var failed = new WebProjectUpgradePerformResult();
+        Assert.False(failed.AnythingToShowToEndUser);
+        var error = new InvalidOperationException("Schema kaputt");
+        failed.ErrorsAndWarnings.Add(new WebProjectUpgradeErrorWarningInfo { Type = WebProjectUpgradeErrorWarningType.Error, Text = error.Message, Error = error });
+        Assert.True(failed.HasErrors);
+        Assert.False(failed.HasEndUserInfosOnly());
+        Assert.Same(error, failed.GetException());
+    }
 }

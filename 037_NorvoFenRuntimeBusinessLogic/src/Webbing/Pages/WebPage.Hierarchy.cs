@@ -5,7 +5,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 /// <summary>
 /// A page as an item of the page tree: its parent page (a project folder at the top) and its
-/// sub-pages. Moving it below another page also moves its sub-pages into that page's project folder.
+/// sub-pages.
 /// </summary>
 public partial class WebPage : IHierarchy
 {
@@ -47,11 +47,10 @@ public partial class WebPage : IHierarchy
     void IHierarchy.SetAndStoreNewParent(IHierarchy? parent)
     {
         if (parent is not WebPage newParent) throw new ArgumentException("Eine Seite kann nur unter eine Seite oder einen Projektordner verschoben werden.", nameof(parent));
-        if (WebPageHierarchyHelper.IsPageIndirectChildOfOtherPage(newParent, this)) throw new InvalidOperationException("Eine Seite kann nicht unter sich selbst verschoben werden.");
 
+        // Storing takes the sub-pages into the new project folder and refuses a move below itself.
         ParentPage = newParent;
         Store(StoreInformation.All);
-        ((IHierarchy)this).RecalculateParentHierarchyIDs();
     }
 
     private WebPage? topFolder()

@@ -7,11 +7,10 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 public partial class WebPageManager
 {
     /// <summary>The IDs of all pages of all project folders, at any depth (see <see cref="GetAllProjectFolderPagesDeep"/>).</summary>
-    public List<int> GetAllPageIDsDeep(PageActiveMode activeMode, PageDirtyMode dirtyMode, StoreInformation storeInformation) =>
-        GetAllProjectFolders(activeMode)
+    public RuntimeBase.Collections.IntCollection GetAllPageIDsDeep(PageActiveMode activeMode, PageDirtyMode dirtyMode, StoreInformation storeInformation) =>
+        new(GetAllProjectFolders(activeMode)
             .SelectMany(f => GetAllProjectFolderPagesDeep(f.ID, activeMode, dirtyMode, storeInformation))
-            .Select(p => p.ID)
-            .ToList();
+            .Select(p => p.ID));
 
     /// <summary>
     /// The path of the page's HTML file as the build writes it (<see cref="SiteOutputMap"/>), relative to the
