@@ -135,6 +135,22 @@ public static class StringHelper
 
     public static string? DefaultIfEmpty(this string? text, string? defaultText) => string.IsNullOrEmpty(text) ? defaultText : text;
 
+    /// <summary>
+    /// The text shortened to at most maxLength characters for display: cut at the last space in its
+    /// second half where there is one, then the ellipsis (when given) appended within the length.
+    /// Null stays null; a short enough text stays as it is.
+    /// </summary>
+    public static string? SubstringIntelligent(this string? text, int maxLength, string? ellipsis = null)
+    {
+        if (text == null || text.Length <= maxLength) return text;
+
+        var suffix = ellipsis ?? string.Empty;
+        var length = Math.Max(0, maxLength - suffix.Length);
+        var space = text.LastIndexOf(' ', Math.Max(0, Math.Min(length, text.Length - 1)));
+        if (space > length / 2) length = space;
+        return text.Substring(0, length).TrimEnd() + suffix;
+    }
+
     public static string EscapeRXPattern(this string? text) => Regex.Escape(text ?? string.Empty);
 
     public static string EscapeRXReplacement(this string? text) => (text ?? string.Empty).Replace(@"$", @"$$");
