@@ -112,6 +112,20 @@ public sealed class RuntimeAppBaseHostTests : IDisposable
         }
     }
 
+    [Fact]
+    public void A_message_for_the_user_links_to_its_exception()
+    {
+        var host = new TestHost(Path.Combine(_folder, "settings"));
+        var inner = new IOException("Die Datei ist gesperrt.");
+        var message = host.GetFormattedMessagePlusHelpLink(new System.Reflection.TargetInvocationException(inner), true);
+
+        Assert.StartsWith("Die Datei ist gesperrt.", message);
+        var id = int.Parse(System.Text.RegularExpressions.Regex.Match(message, @"app:ShowExceptionContextMenu\((\d+)\)").Groups[1].Value);
+        Assert.IsType<System.Reflection.TargetInvocationException>(host.GetExceptionForStoredLinkID(id));
+        Assert.Null(host.GetExceptionForStoredLinkID(id + 1));
+        Assert.Equal("Die Datei ist gesperrt.", host.GetFormattedMessagePlusHelpLink(inner, false));
+    }
+
     private sealed class TestHost : RuntimeAppBaseHost
     {
         private readonly string _settingsFolder;
