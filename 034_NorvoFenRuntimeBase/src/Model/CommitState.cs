@@ -17,6 +17,7 @@ namespace NorvoFen.RuntimeBase.Model
         /// <summary>Changed, to be written.</summary>
         Modified = 2,
         JustChanged = Modified,
+        Changed = Modified,
         ToWrite = Modified,
         Commit = Modified,
 

@@ -16,7 +16,7 @@ namespace NorvoFen.RuntimeBase.Sys
     /// Text helpers of the product (names, paths, HTML excerpts); most can also be called as
     /// extensions of the text.
     /// </summary>
-    public static class ProducerStringHelper
+    public static partial class ProducerStringHelper
     {
         /// <summary>
         /// The characters a file name may hold, as a regular expression character group.
