@@ -49,6 +49,12 @@ public sealed class WaitCursor : IDisposable
     {
     }
 
+    /// <summary>On the window when it is a control, else application-wide.</summary>
+    public WaitCursor(IWin32Window? owner)
+        : this(owner as Control, WaitCursorOption.None)
+    {
+    }
+
     public WaitCursor(Control? control, WaitCursorOption option)
     {
         _control = control;

@@ -77,6 +77,8 @@ public static class WinFormsPersistanceHelper
 
     public static RestoreResult RestoreState(this IPersistentPairStorage? storage, Form form) => RestoreState(storage, form, null);
 
+    public static RestoreResult RestoreState(Form form, RestoreInformation? information) => RestoreState(PersistanceHelper.Storage, form, information);
+
     /// <summary>
     /// Applies the stored bounds when they lie on a screen; without stored bounds, zooms the form
     /// as the information suggests.
