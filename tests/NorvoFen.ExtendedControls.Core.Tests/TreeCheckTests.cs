@@ -47,7 +47,7 @@ public class TreeSelectionPreserverTests
         fill();
         tree.SelectedNode = tree.Nodes[1];
 
-        using (new NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.TreeListSelectionPreserver(tree))
+        using (new NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal.TreeListSelectionPreserver(tree))
         {
             fill();
         }

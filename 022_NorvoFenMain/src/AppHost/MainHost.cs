@@ -1119,7 +1119,7 @@ namespace NorvoFen.Main.AppHost
             {
                 InitializeInstance();
 
-                ProducerSkinManager.Instance.Initialize(UserPersistentStorage, ProducerSkinType.Bootstrap4, HighDpiSwitchingHelper.AllowHighDpiInGeneral(), HighDpiSwitchingHelper.AllowHighDpiPerMonitor(NorvoFen.Main.App.ScreenConfiguration.ScreenConfigurationReaderCaller.AreAllScreensSameDpiAndScaling(true)), SplashScreenController.ShowSplashScreen);
+                ProducerSkinManager.Instance.Initialize(UserPersistentStorage, ProducerSkinType.Automatic, HighDpiSwitchingHelper.AllowHighDpiInGeneral(), HighDpiSwitchingHelper.AllowHighDpiPerMonitor(NorvoFen.Main.App.ScreenConfiguration.ScreenConfigurationReaderCaller.AreAllScreensSameDpiAndScaling(true)), SplashScreenController.ShowSplashScreen);
 
                 Thread.CurrentThread.Name = RuntimeBaseConfiguration.ApplicationTitle + " main thread";
 

@@ -300,8 +300,8 @@ namespace NorvoFen.Main.WebAccess
                 // system.
                 var prefColorScheme = ProducerSkinManager.Instance.WhichSystemSkin switch
                 {
-                    ProducerSkinType.ZetaLight => CoreWebView2PreferredColorScheme.Light,
-                    ProducerSkinType.ZetaDark => CoreWebView2PreferredColorScheme.Dark,
+                    ProducerSkinType.Light => CoreWebView2PreferredColorScheme.Light,
+                    ProducerSkinType.Dark => CoreWebView2PreferredColorScheme.Dark,
                     _ => CoreWebView2PreferredColorScheme.Auto,
                 };
 

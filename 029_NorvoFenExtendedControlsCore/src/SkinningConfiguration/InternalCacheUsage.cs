@@ -6,6 +6,9 @@ namespace NorvoFen.ExtendedControls.Core.SkinningConfiguration
     public enum InternalCacheUsage
     {
         Use,
-        Bypass
+        Bypass,
+
+        // The caches hold the images of the current skin only (they are emptied on a skin switch).
+        CurrentSkin = Use
     }
 }

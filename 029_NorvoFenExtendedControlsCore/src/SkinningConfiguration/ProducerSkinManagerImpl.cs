@@ -10,7 +10,7 @@ namespace NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 /// Holds the chosen design (light, dark or following Windows), the skin built for it, the shared
 /// fonts, and caches of brushes, pens and rendered SVG images of the current skin.
 /// </summary>
-public sealed class ProducerSkinManagerImpl
+public sealed partial class ProducerSkinManagerImpl
 {
     /// <summary>
     /// Key of the chosen design in the user storage; the value is the number of the

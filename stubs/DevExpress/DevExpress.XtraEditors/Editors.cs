@@ -504,6 +504,11 @@ namespace DevExpress.XtraEditors
 
         public SpinEdit() { EditValue = 0m; }
 
+        /// <summary>Raised when the value changed (after EditValueChanged).</summary>
+        public event EventHandler ValueChanged;
+
+        protected override void OnEditValueChanged() { base.OnEditValueChanged(); ValueChanged?.Invoke(this, EventArgs.Empty); }
+
         private decimal Clamp(decimal v)
         {
             if (Properties.MinValue != 0 || Properties.MaxValue != 0) v = Math.Max(Properties.MinValue, Math.Min(Properties.MaxValue, v));

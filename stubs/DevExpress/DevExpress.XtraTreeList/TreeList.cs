@@ -369,6 +369,12 @@ namespace DevExpress.XtraTreeList
         public event BeforeDragNodeEventHandler BeforeDragNode { add => Events.AddHandler(beforeDragNode, value); remove => Events.RemoveHandler(beforeDragNode, value); }
 
         protected virtual void RaiseFocusedNodeChanged(TreeListNode oldNode, TreeListNode node) => (Events[focusedNodeChanged] as FocusedNodeChangedEventHandler)?.Invoke(this, new FocusedNodeChangedEventArgs(oldNode, node));
+        /// <summary>Raises BeforeDragNode before a drag starts; derived trees may veto it there.</summary>
+        protected internal virtual void RaiseBeforeDragNode(BeforeDragNodeEventArgs e) => (Events[beforeDragNode] as BeforeDragNodeEventHandler)?.Invoke(this, e);
+
+        /// <summary>Runs operations over all nodes.</summary>
+        public DevExpress.XtraTreeList.Nodes.Operations.TreeListNodesIterator NodesIterator => new(this);
+
         protected virtual void RaiseSelectionChanged() => (Events[selectionChanged] as EventHandler)?.Invoke(this, EventArgs.Empty);
         protected internal virtual void RaiseCustomDrawNodeCell(CustomDrawNodeCellEventArgs e) => (Events[customDrawNodeCell] as CustomDrawNodeCellEventHandler)?.Invoke(this, e);
         protected internal virtual void RaiseCustomDrawNodeImages(CustomDrawNodeImagesEventArgs e) => (Events[customDrawNodeImages] as CustomDrawNodeImagesEventHandler)?.Invoke(this, e);
@@ -800,7 +806,7 @@ namespace DevExpress.XtraTreeList
             if (node == null) return;
             var nodes = OptionsDragAndDrop.DragNodesMode == DragNodesMode.Multiple ? Selection.ToArray() : new[] { node };
             var before = new BeforeDragNodeEventArgs(node, nodes);
-            (Events[beforeDragNode] as BeforeDragNodeEventHandler)?.Invoke(this, before);
+            RaiseBeforeDragNode(before);
             if (!before.CanDrag) return;
             _dragNode = node;
             try { DoDragDrop(new DataObject(node), DragDropEffects.Move | DragDropEffects.Copy | DragDropEffects.Scroll); }

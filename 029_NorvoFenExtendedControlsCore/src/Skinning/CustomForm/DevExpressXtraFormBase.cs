@@ -18,7 +18,7 @@ public partial class DevExpressXtraFormBase : MyXtraForm, IUpdateUI
     }
 
     /// <summary>Centers the form on the screen, for callers outside the form.</summary>
-    public void PublicCenterToScreen() => CenterToScreen();
+    public virtual void PublicCenterToScreen() => CenterToScreen();
 
     /// <summary>Centers the form on its parent (or owner), for callers outside the form.</summary>
     public void PublicCenterToParent() => CenterToParent();

@@ -61,6 +61,12 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm
 
         public Color IconNormalColor { get; set; }
 
+        /// <summary>Colour the lists' monochrome item images are tinted with.</summary>
+        public Color NormalImageColor { get; set; }
+
+        /// <summary>Background a shade darker than the dialog's, e.g. for category splitters.</summary>
+        public Color DialogDarkerBackgroundColor { get; set; }
+
         /// <summary>Class-typed like ButtonAppearanceInfos: null until assigned.</summary>
         public MyTextBoxAppearanceInfos TextBoxAppearanceInfos { get; set; }
 

@@ -2,6 +2,7 @@ using NorvoFen.ExtendedControls.ExternalResourcesBase;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomAdorner;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomBar;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
+using NorvoFen.ExtendedControls.Core.Skinning.CustomMisc;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.ArrowImage;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomRibbon;
@@ -72,6 +73,12 @@ public abstract class ProducerSingleSkinInfoBase
     public MyGeneralChildTabHeaderCoreControlAppearanceInfos GeneralChildTabHeaderCoreControlAppearanceInfos { get; protected init; }
 
     public MyGoogleAppearanceInfos GoogleAppearanceInfos { get; protected init; }
+
+    /// <summary>Colours of the padding editors' delete button.</summary>
+    public MyPadding4AppearanceInfos Padding4AppearanceInfos { get; protected init; }
+
+    /// <summary>Colours around the built-in browser (shown while a page loads).</summary>
+    public MyHtmlBrowserAppearanceInfos HtmlBrowserAppearanceInfos { get; protected init; }
 
     public MyGradientSelectionColors GradientSelectionColors { get; protected init; }
 

@@ -5,6 +5,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomAdorner;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomBar;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
+using NorvoFen.ExtendedControls.Core.Skinning.CustomMisc;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.ArrowImage;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomRibbon;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal;
@@ -147,6 +148,8 @@ internal abstract class ProducerStandardSkinInfoBase : ProducerSingleSkinInfoBas
             GrayedTextColor = p.GrayedText,
             LinkColor = p.Link,
             IconNormalColor = p.GrayedText,
+            NormalImageColor = p.GrayedText,
+            DialogDarkerBackgroundColor = p.AreaBackground,
             TextBoxAppearanceInfos = new MyTextBoxAppearanceInfos
             {
                 DialogTextBoxFocusedBorderColor = p.Accent,
@@ -193,6 +196,8 @@ internal abstract class ProducerStandardSkinInfoBase : ProducerSingleSkinInfoBas
             LineColorUnselected = p.Separator,
         };
 
+        Padding4AppearanceInfos = new MyPadding4AppearanceInfos { DeleteColorNormal = p.GrayedText, DeleteColorHover = p.Accent, ExpandCollapseColorNormal = p.GrayedText, ExpandCollapseColorHover = p.Text };
+        HtmlBrowserAppearanceInfos = new MyHtmlBrowserAppearanceInfos { BackgroundColor = p.Background, TextColor = p.Text };
         GoogleAppearanceInfos = new MyGoogleAppearanceInfos
         {
             GoogleTitleColor = p.Link,

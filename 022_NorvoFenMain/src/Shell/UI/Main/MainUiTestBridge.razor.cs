@@ -161,7 +161,7 @@ namespace NorvoFen.Main.Shell.UI.Main
         // If no skin is set, GetValueOrDefault yields the enum's default value as the skin to
         // restore.
         var restoreSkin = skin.WhichSkinUnexpanded().GetValueOrDefault();
-        skin.SwitchSkin(action == "theme-dark" ? ProducerSkinType.Ultramarine : ProducerSkinType.Ecru, true);
+        skin.SwitchSkin(action == "theme-dark" ? ProducerSkinType.Dark : ProducerSkinType.Light, true);
         skin.SwitchSkin(restoreSkin, false);
         return new { themeName = skin.CurrentSkin?.InternalNameShort };
       }

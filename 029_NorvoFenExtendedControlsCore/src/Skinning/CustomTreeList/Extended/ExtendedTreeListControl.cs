@@ -18,7 +18,7 @@ public interface IExtendedTreeTraverser
 /// traversal and children loaded on first expand: a node gets a dummy child so it shows the
 /// expand button, and expanding it raises RefreshDynamicChildren to fill the real children.
 /// </summary>
-public class ExtendedTreeListControl : TreeList
+public partial class ExtendedTreeListControl : TreeList
 {
     /// <summary>Tag of the dummy child that stands for children not loaded yet.</summary>
     private static readonly object DynamicChildDummyTag = new();
@@ -33,6 +33,7 @@ public class ExtendedTreeListControl : TreeList
             e.CanFocus = !args.Cancel;
         };
         BeforeExpand += (_, e) => refreshDynamicChildren(e.Node);
+        initializeSelectionEvents();
     }
 
     /// <summary>
@@ -132,9 +133,15 @@ public class ExtendedTreeListControl : TreeList
     }
 
     /// <summary>Visits all nodes depth first (a node before its children).</summary>
-    public void Traverse(Action<ExtendedTreeTraverseInfo> action)
+    public void Traverse(ExtendedTreeTraverser action)
     {
         traverse(Nodes, info => action(info), null);
+    }
+
+    /// <summary>Visits all nodes depth first with the traverser.</summary>
+    public void Traverse(IExtendedTreeTraverser traverser, object tag = null)
+    {
+        Traverse(null, traverser, tag);
     }
 
     /// <summary>Visits node and all nodes below it depth first; a null node visits the whole tree.</summary>
@@ -173,10 +180,11 @@ public class ExtendedTreeListControl : TreeList
         return true;
     }
 
-    private void refreshDynamicChildren(TreeListNode node)
+    /// <summary>Loads the children of the node if they were not loaded yet; true when it did.</summary>
+    private bool refreshDynamicChildren(TreeListNode node)
     {
         var dummies = node?.Nodes.Cast<TreeListNode>().Where(n => n.Tag == DynamicChildDummyTag).ToList();
-        if (dummies == null || dummies.Count == 0) return;
+        if (dummies == null || dummies.Count == 0) return false;
 
         foreach (var dummy in dummies)
         {
@@ -184,7 +192,10 @@ public class ExtendedTreeListControl : TreeList
         }
 
         OnRefreshDynamicChildren(new RefreshExtendedTreeDynamicChildrenEventArgs(node));
-        AfterRefreshDynamicChildren?.Invoke(this, new AfterRefreshExtendedTreeDynamicChildrenEventArgs(node));
+        var afterArgs = new AfterRefreshExtendedTreeDynamicChildrenEventArgs(node);
+        AfterRefreshDynamicChildren?.Invoke(this, afterArgs);
+        AfterRefreshExtendedDynamicChildren?.Invoke(this, afterArgs);
+        return true;
     }
 
     /// <summary>Fills the children of an expanded node: raises <see cref="RefreshDynamicChildren"/>;

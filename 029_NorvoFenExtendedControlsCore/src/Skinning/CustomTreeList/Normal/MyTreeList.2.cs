@@ -48,6 +48,9 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
         int _focusedNodeId;
         int _selectedNodeId;
         int _topNodeIndex;
+        string _keyFieldName;
+        object _focusedKey;
+        object _selectedKey;
 
 
         public TreeListSelectionPreserver(MyTreeList treeList)
@@ -66,7 +69,18 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
             _focusedNodeId = _treeList.FocusedNode?.Id ?? -1; 
             _selectedNodeId = _treeList.SelectedNode?.Id ?? -1;
             _topNodeIndex = _treeList.TopVisibleNodeIndex;
+            // A tree bound to data gets new nodes when it is filled again: there the nodes are
+            // found again by their key field value.
+            _keyFieldName = _treeList.KeyFieldName;
+            if (!string.IsNullOrEmpty(_keyFieldName))
+            {
+                _focusedKey = _treeList.FocusedNode?[_keyFieldName];
+                _selectedKey = _treeList.SelectedNode?[_keyFieldName];
+            }
         }
+
+        bool isNode(TreeListNode node, int id, object key) =>
+            node != null && (string.IsNullOrEmpty(_keyFieldName) ? node.Id == id : key != null && Equals(node[_keyFieldName], key));
 
 
         /// <summary>
@@ -79,7 +93,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
             { 
                 _treeList.Traverse(traverseInfo =>
                 {
-                    if(traverseInfo.Node != null && traverseInfo.Node.Id == _focusedNodeId)
+                    if(isNode(traverseInfo.Node, _focusedNodeId, _focusedKey))
                     {
                         _treeList.FocusedNode = traverseInfo.Node;
                         _treeList.FocusedNode.EnsureVisible();
@@ -92,7 +106,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
             {
                 _treeList.Traverse(traverseInfo =>
                 {
-                    if (traverseInfo.Node != null && traverseInfo.Node.Id == _selectedNodeId)
+                    if (isNode(traverseInfo.Node, _selectedNodeId, _selectedKey))
                     {
                         _treeList.SelectedNode = traverseInfo.Node;
                         _treeList.SelectedNode.EnsureVisible();

@@ -14,7 +14,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
     /// Tree list that can highlight the row under the mouse, draw a gear icon in one column of a
     /// hovered row, and report gear clicks and single row clicks as events.
     /// </summary>
-    public class MyTreeList : ExtendedTreeListControl
+    public partial class MyTreeList : ExtendedTreeListControl
     {
         private TreeListNode _hotTrackNode;
         private Image _imageBearbeitenNormal;

@@ -6,6 +6,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.TagSelect
 public enum InitialSelectionType
 {
     New,
+    NewWebsite = New,
     Open,
     Project
 }
