@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Manina.Windows.Forms;
 
-public class ImageListView : ScrollableControl
+public partial class ImageListView : ScrollableControl
 {
     // Read by name through reflection by callers that need the current renderer.
     private ImageListViewRenderer mRenderer;

@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace Manina.Windows.Forms;
 
-public class ImageListViewColor
+public partial class ImageListViewColor
 {
     /// <summary>A new set of the default (system) colours; callers change their copy.</summary>
     public static ImageListViewColor Default => new ImageListViewColor();

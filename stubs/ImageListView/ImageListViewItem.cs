@@ -5,7 +5,7 @@ using System.IO;
 
 namespace Manina.Windows.Forms;
 
-public class ImageListViewItem
+public partial class ImageListViewItem
 {
     private string _text;
     private bool _selected;
@@ -44,7 +44,7 @@ public class ImageListViewItem
     }
 
     /// <summary>Texts of the custom columns, by column key.</summary>
-    public Dictionary<string, string> SubItems { get; } = new();
+    public ImageListViewSubItemCollection SubItems { get; } = new();
 
     public bool Selected
     {
@@ -97,8 +97,9 @@ public class ImageListViewItem
             _thumbnail = new Bitmap(source, bounds.Size);
             return _thumbnail;
         }
-        catch (Exception)
+        catch (Exception error)
         {
+            ImageListView?.RaiseCacheError(this, error, CacheThread.Thumbnail);
             return ImageListView?.ErrorImage;
         }
     }
@@ -136,7 +137,7 @@ public class ImageListViewItem
     /// <summary>The text of a custom column.</summary>
     public string GetSubItemText(string key)
     {
-        return key != null && SubItems.TryGetValue(key, out var text) ? text : string.Empty;
+        return key != null ? SubItems[key]?.Text ?? string.Empty : string.Empty;
     }
 
     /// <summary>

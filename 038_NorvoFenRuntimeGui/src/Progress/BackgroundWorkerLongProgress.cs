@@ -40,4 +40,13 @@ public class BackgroundWorkerLongProgress : BackgroundWorker
 	public void ForceHideOwningForm() => _form?.SetHidden(true);
 
 	public void ForceShowOwningForm() => _form?.SetHidden(false);
+
+	/// <summary>The progress window of the job; null when it runs without one.</summary>
+	public System.Windows.Forms.Form? OwningForm => _form;
+
+	/// <summary>Lets the user cancel again (after <see cref="DisableCancelButton"/>).</summary>
+	public void EnableCancelButton() => _form?.SetCancelButtonEnabled(true);
+
+	/// <summary>Greys out the cancel button, e.g. during a step that must not be interrupted.</summary>
+	public void DisableCancelButton() => _form?.SetCancelButtonEnabled(false);
 }

@@ -81,6 +81,8 @@ internal sealed class BackgroundWorkerLongProgressForm : XtraForm
 
 	public void SetProgressText(string text) => onUiThread(() => _textLabel.Text = text);
 
+	public void SetCancelButtonEnabled(bool enabled) => onUiThread(() => _cancelButton.Enabled = enabled);
+
 	public void SetHidden(bool hidden) => onUiThread(() =>
 	{
 		if (IsHandleCreated)

@@ -370,6 +370,10 @@ public class DxGrid : DxComponentBase, IGrid
             {
                 builder.AddContent(33, EmptyDataAreaTemplate(new GridEmptyDataAreaTemplateContext(this)));
             }
+            else
+            {
+                builder.AddContent(33, DevExpress.Utils.Localization.XtraLocalizer.GetString(DevExpress.Blazor.Localization.DxBlazorStringId.DataGridEmpty, "No data to display"));
+            }
 
             builder.CloseElement();
             builder.CloseElement();

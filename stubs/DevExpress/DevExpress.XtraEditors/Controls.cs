@@ -37,8 +37,6 @@ namespace DevExpress.XtraEditors.Controls
     public enum ProgressKind { Horizontal, Vertical }
     public enum PopupCloseMode { Normal, Immediate, ButtonClick, CloseUpKey, Cancel }
 
-    public enum TokenEditMode { Default, Manual, TokenList }
-    public enum TokenEditValueType { Default, String, List }
 
     public class CheckBoxOptions
     {
@@ -212,19 +210,6 @@ namespace DevExpress.XtraEditors.Controls
         protected override void ClearItems() { base.ClearItems(); ListChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Refresh, null)); }
     }
 
-    public class TokenEditToken
-    {
-        public TokenEditToken() { }
-        public TokenEditToken(string description, object value) { Description = description; Value = value; }
-        public string Description { get; set; }
-        public object Value { get; set; }
-    }
-
-    public class TokenEditTokenCollection : Collection<TokenEditToken>
-    {
-        public void AddToken(object value) => Add(new TokenEditToken(value?.ToString(), value));
-        public void AddRange(IEnumerable<TokenEditToken> tokens) { foreach (var t in tokens) Add(t); }
-    }
 }
 
 namespace DevExpress.XtraEditors.Calendar
@@ -264,4 +249,40 @@ namespace DevExpress.XtraEditors
 
     /// <summary>Where a button's image stands beside its text (callers name it in this namespace).</summary>
     public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
+}
+
+namespace DevExpress.XtraEditors
+{
+    // The token editor's types live in DevExpress.XtraEditors, beside the editor.
+    public enum TokenEditMode { Default, Manual, TokenList }
+    public enum TokenEditValueType { Default, String, List }
+
+    public class TokenEditToken
+    {
+        public TokenEditToken() { }
+        public TokenEditToken(string description, object value) { Description = description; Value = value; }
+        public string Description { get; set; }
+        public object Value { get; set; }
+    }
+
+    public class TokenEditTokenCollection : Collection<TokenEditToken>
+    {
+        public void AddToken(object value) => Add(new TokenEditToken(value?.ToString(), value));
+        public void AddRange(IEnumerable<TokenEditToken> tokens) { foreach (var t in tokens) Add(t); }
+    }
+
+    /// <summary>Asks whether a token typed in manual mode is accepted.</summary>
+    public class TokenEditValidateTokenEventArgs : EventArgs
+    {
+        public TokenEditValidateTokenEventArgs(string description, object value) { Description = description; Value = value; }
+        public string Description { get; }
+        public object Value { get; }
+        /// <summary>Whether the token is accepted; a rejected one is dropped.</summary>
+        public bool IsValid { get; set; }
+    }
+
+    public delegate void TokenEditValidateTokenEventHandler(object sender, TokenEditValidateTokenEventArgs e);
+
+    /// <summary>How a list box's hot-tracked item relates to its selection.</summary>
+    public enum HotTrackSelectMode { SelectItemOnHotTrack, SelectItemOnHotTrackEx, SelectItemOnClick }
 }

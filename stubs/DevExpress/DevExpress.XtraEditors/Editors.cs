@@ -23,6 +23,9 @@ namespace DevExpress.XtraEditors
         void ISupportInitialize.BeginInit() => SuspendLayout();
         void ISupportInitialize.EndInit() => ResumeLayout(true);
 
+        /// <summary>Lets the owner change the text shown for a value (the repository item's event).</summary>
+        public event CustomDisplayTextEventHandler CustomDisplayText { add => Properties.CustomDisplayText += value; remove => Properties.CustomDisplayText -= value; }
+
         private RepositoryItem _properties;
         private BaseEditViewInfo _viewInfo;
         private BaseEditPainter _painter;
@@ -400,6 +403,8 @@ namespace DevExpress.XtraEditors
         public bool IsPopupOpen { get; private set; }
         public event EventHandler Popup { add => Properties.Popup += value; remove => Properties.Popup -= value; }
         public event ClosedEventHandler Closed { add => Properties.Closed += value; remove => Properties.Closed -= value; }
+        /// <summary>Raised before the popup opens; Cancel keeps it closed.</summary>
+        public event CancelEventHandler QueryPopUp { add => Properties.QueryPopUp += value; remove => Properties.QueryPopUp -= value; }
 
         public virtual void ShowPopup() { if (IsPopupOpen || Properties.RaiseQueryPopUp()) return; IsPopupOpen = true; OnPopupShown(); Properties.RaisePopup(); }
         public virtual void ClosePopup() => ClosePopup(PopupCloseMode.Normal);
@@ -453,7 +458,7 @@ namespace DevExpress.XtraEditors
             foreach (var item in Properties.Items)
             {
                 var captured = item;
-                _dropDown.Items.Add(new ToolStripMenuItem(Convert.ToString(item), null, (s, e) => { EditValue = captured; ClosePopup(); }));
+                _dropDown.Items.Add(new ToolStripMenuItem(Properties.GetDisplayText(item), null, (s, e) => { EditValue = captured; ClosePopup(); }));
             }
             _dropDown.Closed += (s, e) => { if (IsPopupOpen) ClosePopup(PopupCloseMode.Immediate); };
             PopupWindow = _dropDown;
@@ -664,7 +669,19 @@ namespace DevExpress.XtraEditors
         public IEnumerable<TokenEditToken> SelectedItems => (Convert.ToString(EditValue) ?? string.Empty)
             .Split(Properties.Separators.ToArray(), StringSplitOptions.RemoveEmptyEntries)
             .Select(s => s.Trim()).Where(s => s.Length > 0)
-            .Select(s => Properties.Tokens.FirstOrDefault(t => Equals(Convert.ToString(t.Value), s)) ?? new TokenEditToken(s, s));
+            .Select(s => Properties.Tokens.FirstOrDefault(t => Equals(Convert.ToString(t.Value), s)) ?? (isValidTypedToken(s) ? new TokenEditToken(s, s) : null))
+            .Where(t => t != null);
+
+        /// <summary>In manual mode, asked for each typed text that is no token of the list; without a handler every text is accepted.</summary>
+        public event TokenEditValidateTokenEventHandler ValidateToken;
+
+        private bool isValidTypedToken(string text)
+        {
+            if (ValidateToken == null) return true;
+            var e = new TokenEditValidateTokenEventArgs(text, text);
+            ValidateToken(this, e);
+            return e.IsValid;
+        }
     }
 
     /// <summary>Check box editor: a click or Space toggles it.</summary>

@@ -63,7 +63,7 @@ namespace DevExpress.XtraEditors
         public AppearanceObject AppearanceDisabled { get; } = new();
         public AppearanceObject AppearanceHovered { get; } = new();
         public bool HotTrackItems { get; set; }
-        public bool HotTrackSelectMode { get; set; }
+        public HotTrackSelectMode HotTrackSelectMode { get; set; } = HotTrackSelectMode.SelectItemOnClick;
         public HighlightStyle HighlightedItemStyle { get; set; }
         public bool MultiColumn { get; set; }
         public bool IncrementalSearch { get; set; }
@@ -163,7 +163,7 @@ namespace DevExpress.XtraEditors
         {
             base.OnMouseMove(e);
             var index = ViewInfo.GetItemInfoByPoint(e.Location)?.Index ?? -1;
-            if (HotItemIndex != index) { HotItemIndex = index; if (HotTrackItems) { if (HotTrackSelectMode) SelectedIndex = index; Invalidate(); } }
+            if (HotItemIndex != index) { HotItemIndex = index; if (HotTrackItems) { if (HotTrackSelectMode != HotTrackSelectMode.SelectItemOnClick) SelectedIndex = index; Invalidate(); } }
         }
 
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); HotItemIndex = -1; Invalidate(); }

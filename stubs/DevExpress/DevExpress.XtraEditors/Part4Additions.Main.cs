@@ -149,7 +149,7 @@ namespace DevExpress.XtraEditors.Mask
     }
 }
 
-namespace DevExpress.XtraEditors.Controls
+namespace DevExpress.XtraEditors
 {
     public enum TokenEditAutoHeightMode { Default, Expand, RestrictedExpand }
     public enum TokenEditPopupFilterMode { Default, StartWith, Contains }

@@ -159,6 +159,8 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "ComboBoxEdit";
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public int DropDownRows { get; set; } = 7;
+        /// <summary>Whether typed text must match an item's case to find it (used when text is typed into the box).</summary>
+        public bool CaseSensitiveSearch { get; set; }
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
         protected internal void RaiseSelectedIndexChanged() { SelectedIndexChanged?.Invoke(OwnerEdit, EventArgs.Empty); SelectedValueChanged?.Invoke(OwnerEdit, EventArgs.Empty); }

@@ -13,6 +13,9 @@ namespace DevExpress.XtraTreeList.Nodes.Operations
             _treeList = treeList;
         }
 
+        /// <summary>All nodes, depth first.</summary>
+        public System.Collections.Generic.IEnumerable<TreeListNode> All => _treeList.AllNodes();
+
         /// <summary>Calls the operation for every node (a node before its children).</summary>
         public void DoOperation(Action<TreeListNode> operation)
         {

@@ -43,7 +43,6 @@ using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 using CustomButton = NorvoFen.ExtendedControls.Core.Skinning.CustomButton;
 using CustomCheckEdit = NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit;
 using CustomDropDownButton = NorvoFen.ExtendedControls.Core.Skinning.CustomDropDownButton;
-using CustomForm = NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using CustomGroup = NorvoFen.ExtendedControls.Core.Skinning.CustomGroup;
 using CustomHyperLinkEdit = NorvoFen.ExtendedControls.Core.Skinning.CustomHyperLinkEdit;
 using CustomListBox = NorvoFen.ExtendedControls.Core.Skinning.CustomListBox;

@@ -79,16 +79,49 @@ public class MyComboBoxEdit : ExtendedManagedCueComboBoxEdit, IMyBorderSkinInfoP
      DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public override Size MinimumSize
     {
-        get => new(10, calcHeight());
-        set => base.MinimumSize = new Size(10, calcHeight());
+        get => new(base.MinimumSize.Width, calcHeight());
+        set => base.MinimumSize = new Size(value.Width, calcHeight());
     }
 
     [Browsable(false), EditorBrowsable(EditorBrowsableState.Never),
      DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public override Size MaximumSize
     {
-        get => new(16384, calcHeight());
-        set => base.MaximumSize = new Size(16384, calcHeight());
+        get => new(base.MaximumSize.Width, calcHeight());
+        set => base.MaximumSize = new Size(value.Width, calcHeight());
+    }
+
+    /// <summary>Smallest width (0: none); the height is always the skin's.</summary>
+    [Category("Layout")]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+    public int MinWidth
+    {
+        get => MinimumSize.Width;
+        set => MinimumSize = new Size(value, MinimumSize.Height);
+    }
+
+    /// <summary>Largest width (0: none); the height is always the skin's.</summary>
+    [Category("Layout")]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+    public int MaxWidth
+    {
+        get => MaximumSize.Width;
+        set => MaximumSize = new Size(value, MaximumSize.Height);
+    }
+
+    /// <summary>
+    /// Name of the items' property whose value is shown for an item; empty, an item shows as its
+    /// ToString().
+    /// </summary>
+    [DefaultValue(null)]
+    public string DisplayMember { get; set; }
+
+    /// <summary>The text shown for the item by <see cref="DisplayMember"/>; null without one.</summary>
+    internal string GetDisplayMemberText(object item)
+    {
+        if (item == null || string.IsNullOrEmpty(DisplayMember)) return null;
+        var property = TypeDescriptor.GetProperties(item)[DisplayMember];
+        return property == null ? null : Convert.ToString(property.GetValue(item));
     }
 
     private int calcHeight()

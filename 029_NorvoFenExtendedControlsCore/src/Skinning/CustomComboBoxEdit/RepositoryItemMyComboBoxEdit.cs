@@ -29,6 +29,13 @@ public class RepositoryItemMyComboBoxEdit : RepositoryItemComboBox
         return new MyPopupContainerEditViewInfo(this, OwnerEdit as IMyBorderSkinInfoProvider);
     }
 
+    /// <summary>An item shows the value of the owner's DisplayMember property, when it names one.</summary>
+    public override string GetDisplayText(object editValue)
+    {
+        var text = (OwnerEdit as MyComboBoxEdit)?.GetDisplayMemberText(editValue);
+        return text == null ? base.GetDisplayText(editValue) : RaiseCustomDisplayText(editValue, text);
+    }
+
     public static void Register()
     {
         EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo(EditorName, typeof(MyComboBoxEdit),

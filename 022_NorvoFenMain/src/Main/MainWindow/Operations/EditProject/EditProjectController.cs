@@ -149,7 +149,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
                                         // Cancelling leaves the fill incomplete without raising an
                                         // error; MustFill is checked again the next time rewriting
                                         // is switched on.
-                                        try { initialFiller.CheckFill(bw?.ToCancelable()); } catch (OperationCanceledException) { }
+                                        try { initialFiller.CheckFill(bw?.GetCancelable()); } catch (OperationCanceledException) { }
 
                                         return Task.CompletedTask;
                                     },
