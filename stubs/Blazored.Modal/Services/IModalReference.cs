@@ -1,6 +1,9 @@
-// Stand-in for Blazored.Modal's IModalReference: an open modal, whose Result completes when it closes.
+// Stand-in for Blazored.Modal's IModalReference (namespace Blazored.Modal, as in the library): an open modal, whose Result
+// completes when it closes.
 
-namespace Blazored.Modal.Services;
+using Blazored.Modal.Services;
+
+namespace Blazored.Modal;
 
 public interface IModalReference
 {

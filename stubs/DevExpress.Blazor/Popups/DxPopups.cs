@@ -16,11 +16,10 @@ public interface IPopupElementInfo
     EventCallback CloseCallback { get; }
 }
 
-public class PopupClosingEventArgs : EventArgs
+public class PopupClosingEventArgs : System.ComponentModel.CancelEventArgs
 {
     internal PopupClosingEventArgs(PopupCloseReason closeReason) => CloseReason = closeReason;
     public PopupCloseReason CloseReason { get; }
-    public bool Cancel { get; set; }
 }
 
 public class PopupClosedEventArgs : EventArgs

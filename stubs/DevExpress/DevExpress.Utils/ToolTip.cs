@@ -11,7 +11,7 @@ namespace DevExpress.Utils
     public enum ToolTipType { Default, Standard, SuperTip, Flyout }
     public enum ToolTipLocation { Default, BottomLeft, BottomCenter, BottomRight, TopLeft, TopCenter, TopRight, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom }
 
-    public class ToolTipItem { public string Text { get; set; } public Image Image { get; set; } public AppearanceObject Appearance { get; } = new(); }
+    public class ToolTipItem { public string Text { get; set; } public Image Image { get; set; } public AppearanceObject Appearance { get; } = new(); public DefaultBoolean AllowHtmlText { get; set; } }
     public class ToolTipTitleItem : ToolTipItem { }
     public class ToolTipSeparatorItem : ToolTipItem { }
 
@@ -19,7 +19,7 @@ namespace DevExpress.Utils
     {
         public List<ToolTipItem> Items { get; } = new();
         public int MaxWidth { get; set; }
-        public bool AllowHtmlText { get; set; }
+        public DefaultBoolean AllowHtmlText { get; set; }
         public override string ToString() => string.Join(Environment.NewLine, Items.Select(i => i.Text).Where(t => !string.IsNullOrEmpty(t)));
     }
 
@@ -92,6 +92,20 @@ namespace DevExpress.Utils
         }
 
         public void ShowHint(string text, Point screenLocation) { }
+
+        /// <summary>Shows the text beside the control, on the side the location names.</summary>
+        public void ShowHint(string text, Control control, ToolTipLocation location)
+        {
+            var bounds = control.RectangleToScreen(control.ClientRectangle);
+            var point = location switch
+            {
+                ToolTipLocation.RightTop or ToolTipLocation.RightCenter or ToolTipLocation.RightBottom => new Point(bounds.Right, location == ToolTipLocation.RightTop ? bounds.Top : location == ToolTipLocation.RightBottom ? bounds.Bottom : bounds.Top + bounds.Height / 2),
+                ToolTipLocation.LeftTop or ToolTipLocation.LeftCenter or ToolTipLocation.LeftBottom => new Point(bounds.Left, bounds.Top + bounds.Height / 2),
+                ToolTipLocation.TopLeft or ToolTipLocation.TopCenter or ToolTipLocation.TopRight => new Point(bounds.Left + bounds.Width / 2, bounds.Top),
+                _ => new Point(bounds.Left + bounds.Width / 2, bounds.Bottom)
+            };
+            ShowHint(new ToolTipControllerShowEventArgs { ToolTip = text, ToolTipLocation = location }, control, point);
+        }
         public void HideHint() { foreach (Form f in Application.OpenForms) _toolTip.Hide(f); }
 
         private void activeControl_MouseDown(object sender, MouseEventArgs e)

@@ -150,7 +150,7 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
         public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
         public DefaultBoolean ShowExpandCollapseButton { get; set; }
-        public DefaultBoolean ShowToolbarCustomizeItem { get; set; }
+        public bool ShowToolbarCustomizeItem { get; set; } = true;
         public bool AllowMinimizeRibbon { get; set; } = true;
         public RibbonOptionsPageCategories OptionsPageCategories { get; } = new();
         public bool AllowKeyTips { get; set; } = true;

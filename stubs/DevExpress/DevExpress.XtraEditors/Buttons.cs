@@ -82,7 +82,7 @@ namespace DevExpress.XtraEditors
         public DefaultBoolean AllowHtmlDraw { get; set; } = DefaultBoolean.Default;
         public bool AutoWidthInLayoutControl { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; } = DefaultBoolean.Default;
-        public bool AllowHtmlTextInToolTip { get; set; }
+        public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
         public PaintStyles PaintStyle { get; set; }
         public override string Text { get => base.Text; set => base.Text = value; }
 

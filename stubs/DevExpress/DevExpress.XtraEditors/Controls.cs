@@ -178,6 +178,7 @@ namespace DevExpress.XtraEditors.Controls
         public CheckedListBoxItem(object value, bool isChecked) : base(value) { CheckState = isChecked ? CheckState.Checked : CheckState.Unchecked; }
         public CheckedListBoxItem(object value, string description) : base(value) { Description = description; }
         public CheckedListBoxItem(object value, string description, CheckState state) : this(value, description) { CheckState = state; }
+        public CheckedListBoxItem(object value, string description, CheckState state, object tag) : this(value, description, state) { Tag = tag; }
         public string Description { get; set; }
         public CheckState CheckState { get; set; }
         public bool Enabled { get; set; } = true;

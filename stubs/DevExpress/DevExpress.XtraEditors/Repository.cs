@@ -105,7 +105,8 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get; set; }
         public bool UseSystemPasswordChar { get; set; }
         public CharacterCasing CharacterCasing { get; set; }
-        public bool AllowNullInput { get; set; } = true;
+        /// <summary>Whether the value may be emptied (Ctrl+Del, Ctrl+0); Default allows it.</summary>
+        public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public HorzAlignment TextAlignment { get; set; }
         public string EditFormat { get; set; }
         public bool HideSelection { get; set; } = true;

@@ -597,6 +597,13 @@ namespace DevExpress.XtraTreeList
             }
         }
 
+        /// <summary>The vertical scroll position in pixels (rows scroll whole, so it is a multiple of the row height).</summary>
+        public int TopVisibleNodePixel
+        {
+            get => TopVisibleNodeIndex * RowHeightCalculated;
+            set => TopVisibleNodeIndex = Math.Max(0, value) / Math.Max(1, RowHeightCalculated);
+        }
+
         private int VisibleRowCount => Math.Max(1, (ClientSize.Height - (OptionsView.ShowColumns ? RowHeightCalculated : 0)) / Math.Max(1, RowHeightCalculated));
 
         /// <summary>Expands the node's parents and scrolls it into view.</summary>

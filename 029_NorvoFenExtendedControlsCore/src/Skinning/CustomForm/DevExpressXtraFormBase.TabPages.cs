@@ -25,6 +25,15 @@ public partial class DevExpressXtraFormBase
         raiseInitializeTabPage(tabControl.SelectedTabPage);
     }
 
+    /// <summary>
+    /// Counts the page as filled, so that showing it raises no <see cref="InitializeTabPage"/>
+    /// (for a page the form fills itself before it is shown).
+    /// </summary>
+    protected void MarkTabAsInitialized(XtraTabPage page)
+    {
+        if (page != null) _initializedTabPages.Add(page);
+    }
+
     private void raiseInitializeTabPage(XtraTabPage page)
     {
         if (page != null && _initializedTabPages.Add(page))

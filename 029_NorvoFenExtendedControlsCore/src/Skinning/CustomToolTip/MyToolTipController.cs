@@ -72,6 +72,9 @@ public class MyToolTipController : ToolTipController
 	[System.ComponentModel.DefaultValue(0)]
 	public int NormalToolTipMaxWidth { get; set; }
 
+	/// <summary>Sets the skin's delays and sizes again (see <see cref="ToolTipExtensions.ConfigureMetrics"/>).</summary>
+	public void ConfigureMetrics() => ToolTipExtensions.ConfigureMetrics(this);
+
 	protected override ToolTipViewInfoBase CreateViewInfo()
 	{
 		if (DesignModeHelper.IsDesignMode)

@@ -1,0 +1,25 @@
+using NorvoFen.ExtendedControls.Core.General;
+
+namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
+
+/// <summary>
+/// The program's environment of the dialogs (set once by the main program): a dialog hides the
+/// splash screen when it opens, and takes the program's icon.
+/// </summary>
+public partial class DevExpressXtraFormBase
+{
+    /// <summary>Set by the program at start; null: dialogs keep their own icon and no splash is hidden.</summary>
+    public static IGuiEnvironment InternalHost { get; set; }
+
+    protected override void OnLoad(EventArgs e)
+    {
+        if (!DesignModeHelper.IsDesignMode && InternalHost != null)
+        {
+            InternalHost.HideSplash();
+            var icon = InternalHost.GetIconForDialogs();
+            if (icon != null) Icon = icon;
+        }
+
+        base.OnLoad(e);
+    }
+}
