@@ -38,7 +38,7 @@ public class MoveProjectFromToSqlServerSkinnedWizardForm :
     private ConfigureSqlServerConnectionUserControl configureSqlServerConnectionControl;
     private System.ComponentModel.BackgroundWorker moveBackgroundWorker;
     private FormTopHorizontalLine formTopHorizontalLine;
-    private global::NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
+    private global::NorvoFen.RuntimeGui.MiscControls.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
     private MoveProjectFromToSqlServerWelcomeWizardPageContentControl
         welcomeContent;
 

@@ -46,7 +46,7 @@ namespace NorvoFen.Main.Shop.PaymentMethods
                 _normalForeColor = ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.DialogElementTextColor;
                 // The helper is created for its side effect on contextPopupMenu, and the instance
                 // itself is discarded.
-                NorvoFen.Main.Main.LeftPageSection.PopupMenuCloseHelper _ = new(contextPopupMenu);
+                NorvoFen.ExtendedControls.Core.PopupMenuCloseHelper _ = new(contextPopupMenu);
                 paymentMethodsGridView.Init();
             }
         }

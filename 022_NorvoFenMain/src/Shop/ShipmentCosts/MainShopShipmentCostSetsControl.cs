@@ -48,7 +48,7 @@ namespace NorvoFen.Main.Shop.ShipmentCosts
       {
         _grayForeColor = SkinningConfiguration.ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.DisabledTextColor;
         _normalForeColor = SkinningConfiguration.ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.DialogElementTextColor;
-        new Main.LeftPageSection.PopupMenuCloseHelper(contextPopupMenu);
+        new NorvoFen.ExtendedControls.Core.PopupMenuCloseHelper(contextPopupMenu);
 
         shipmentCostSetsGridView.Init();
       }

@@ -21,7 +21,7 @@ namespace NorvoFen.Main.Tools.HyperLinkChecking
             this.progressWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
             this.progressControl = new NorvoFen.RuntimeGui.MiscControls.WizardProgressUserControlSimple();
             this.errorOccurredWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
-            this.errorOccurredInsideWizardUserControl1 = new NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl();
+            this.errorOccurredInsideWizardUserControl1 = new NorvoFen.RuntimeGui.MiscControls.ErrorOccurredInsideWizardUserControl();
             this.successWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
             this.invalidHyperlinksWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
             this.resultsContent = new CheckHyperlinksResultWizardContentControl();
@@ -263,7 +263,7 @@ namespace NorvoFen.Main.Tools.HyperLinkChecking
         private NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage invalidHyperlinksWizardPage;
         private System.ComponentModel.BackgroundWorker scanningBackgroundWorker;
         private NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormTopHorizontalLine formTopHorizontalLine;
-        private NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
+        private NorvoFen.RuntimeGui.MiscControls.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
         private CheckHyperlinksWelcomeWizardContentControl welcomeContent;
         private CheckHyperlinksResultWizardContentControl resultsContent;
     }

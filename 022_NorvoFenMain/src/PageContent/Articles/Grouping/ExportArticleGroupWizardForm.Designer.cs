@@ -28,7 +28,7 @@ partial class ExportArticleGroupWizardForm
         this.progressWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
         this.progressControl = new NorvoFen.RuntimeGui.MiscControls.WizardProgressUserControlSimple();
         this.errorOccurredWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
-        this.errorOccurredInsideWizardUserControl1 = new NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl();
+        this.errorOccurredInsideWizardUserControl1 = new NorvoFen.RuntimeGui.MiscControls.ErrorOccurredInsideWizardUserControl();
         this.successWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
         this.myWizardFooterPanelControl1 = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardFooterPanelControl();
         this.wizardTopPanel = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTopHeaderPanelControl();
@@ -303,7 +303,7 @@ partial class ExportArticleGroupWizardForm
     private NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage saveWizardPage = null!;
     private NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage selectPageAttributesWizardPage = null!;
     private NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormTopHorizontalLine formTopHorizontalLine = null!;
-    private NorvoFen.Main.ErrorHandling.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1 = null!;
+    private NorvoFen.RuntimeGui.MiscControls.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1 = null!;
     private ExportArticleGroupWelcomeWizardContentControl welcomeWizardContent = null!;
     private ExportArticleGroupAttributesWizardContentControl attributesWizardContent = null!;
     private ExportArticleGroupSaveWizardContentControl saveWizardContent = null!;
