@@ -27,7 +27,7 @@ namespace NorvoFen.Main.Backup.Create
 			this.progressWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
 			this.progressControl = new NorvoFen.RuntimeGui.MiscControls.WizardProgressUserControlSimple();
 			this.errorOccurredWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
-			this.errorOccurredInsideWizardUserControl1 = new ErrorOccurredInsideWizardUserControl();
+			this.errorOccurredInsideWizardUserControl1 = new NorvoFen.RuntimeGui.MiscControls.ErrorOccurredInsideWizardUserControl();
 			this.successWizardPage = new NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage();
 			this.createBackupBackgroundWorker = new System.ComponentModel.BackgroundWorker();
 			this.formTopHorizontalLine = new NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormTopHorizontalLine();
@@ -263,7 +263,7 @@ namespace NorvoFen.Main.Backup.Create
 		private System.ComponentModel.BackgroundWorker createBackupBackgroundWorker;
 		private NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade.MyWizardTabPage cloudWizardPage;
 		private NorvoFen.ExtendedControls.Core.Skinning.CustomForm.FormTopHorizontalLine formTopHorizontalLine;
-		private ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
+		private NorvoFen.RuntimeGui.MiscControls.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
 		private CreateBackupWelcomeWizardPageContentControl welcomeWizardContent;
 		private CreateBackupCloudWizardPageContentControl cloudWizardContent;
 	}

@@ -28,7 +28,7 @@ namespace NorvoFen.Main.Pages.ProjectFolder
     /// Open Graph page of the folder edit dialog: title, description and preview image, loaded and
     /// stored through OpenGraphHelper.
     /// </summary>
-    public class ProjectFolderEditOpenGraphContentControl : DevExpressXtraUserControlBase
+    public class ProjectFolderEditOpenGraphContentControl : MyUserControl
     {
         WebProjectFolder _elementToEdit;
         ProjectFolderEditForm _owner;

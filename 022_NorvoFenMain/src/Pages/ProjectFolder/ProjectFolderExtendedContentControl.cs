@@ -10,7 +10,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.Pages.ProjectFolder
 {
-    public partial class ProjectFolderExtendedContentControl : DevExpressXtraUserControlBase
+    public partial class ProjectFolderExtendedContentControl : MyUserControl
     {
         private WebProjectFolder _elementToEdit;
         private ProjectFolderEditForm _owner;

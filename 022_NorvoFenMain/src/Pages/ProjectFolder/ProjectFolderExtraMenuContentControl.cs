@@ -15,7 +15,7 @@ using NorvoFen.Main.Tools;
 
 namespace NorvoFen.Main.Pages.ProjectFolder
 {
-    public partial class ProjectFolderExtraMenuContentControl : DevExpressXtraUserControlBase
+    public partial class ProjectFolderExtraMenuContentControl : MyUserControl
     {
         private ProjectFolderEditForm _owner;
         private WebProjectFolder _elementToEdit;

@@ -23,7 +23,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Pages.ProjectFolder
 {
-    public class ProjectFolderFileContentControl : DevExpressXtraUserControlBase
+    public class ProjectFolderFileContentControl : MyUserControl
     {
         private WebProjectFolder? _elementToEdit;
 

@@ -36,7 +36,7 @@ public partial class ShopActivateAndFillWizardForm
     private bool _closeOnCancel = false;
     private FormTopHorizontalLine formTopHorizontalLine;
 
-    private ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
+    private NorvoFen.RuntimeGui.MiscControls.ErrorOccurredInsideWizardUserControl errorOccurredInsideWizardUserControl1;
     private ShopActivateWelcomeWizardContentControl welcomeContent;
     private ShopActivateSuccessWizardContentControl successContent;
 

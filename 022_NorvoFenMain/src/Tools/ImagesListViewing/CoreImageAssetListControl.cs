@@ -10,7 +10,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 
 namespace NorvoFen.Main.Tools.ImagesListViewing {
-	public class CoreImageAssetListControl : ThumbnailImageListControl {
+	public class CoreImageAssetListControl : NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList.AssetManagementImageList {
 		private bool _insideReload;
 
 		public WebAssetCategory SelectedAssetCategory {

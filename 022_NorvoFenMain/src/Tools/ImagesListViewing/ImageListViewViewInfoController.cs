@@ -7,7 +7,7 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 namespace NorvoFen.Main.Tools.ImagesListViewing {
 	internal sealed class ImageListViewViewInfoController {
 		private readonly IUpdateUI _control;
-		private readonly ThumbnailImageListControl _listView;
+		private readonly NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList.AssetManagementImageList _listView;
 		private bool _isDetailsRenderer;
 		private ImageListViewInfo _viewInfo;
 		/// <summary>
@@ -16,7 +16,7 @@ namespace NorvoFen.Main.Tools.ImagesListViewing {
 		/// </summary>
 		private string _prefix;
 
-		public ImageListViewViewInfoController( ThumbnailImageListControl listView, IUpdateUI control ) {
+		public ImageListViewViewInfoController( NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList.AssetManagementImageList listView, IUpdateUI control ) {
 			_control = control;
 			_listView = listView;
 		}
