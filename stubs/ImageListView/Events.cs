@@ -151,6 +151,7 @@ public partial class ImageListViewItem
     {
         _thumbnail?.Dispose();
         _thumbnail = null;
+        _failed = false;
         ImageListView?.Invalidate();
     }
 }

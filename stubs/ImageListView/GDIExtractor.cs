@@ -47,7 +47,7 @@ public class GDIExtractor
         return new Bitmap(Image.FromStream(stream));
     }
 
-    private static int readOrientation(Image source)
+    internal static int readOrientation(Image source)
     {
         if (Array.IndexOf(source.PropertyIdList, ExifOrientationTag) < 0) return 1;
         var value = source.GetPropertyItem(ExifOrientationTag)?.Value;
@@ -55,7 +55,7 @@ public class GDIExtractor
     }
 
     /// <summary>Turns the image as the EXIF orientation (1-8) says.</summary>
-    private static void rotateByOrientation(Image image, int orientation)
+    internal static void rotateByOrientation(Image image, int orientation)
     {
         var flip = orientation switch
         {

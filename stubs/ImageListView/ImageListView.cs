@@ -239,7 +239,7 @@ public partial class ImageListView : ScrollableControl
         }
 
         Invalidate();
-        SelectionChanged?.Invoke(this, EventArgs.Empty);
+        OnSelectionChanged(EventArgs.Empty);
     }
 
     internal void OnItemFocused(ImageListViewItem item)

@@ -12,6 +12,7 @@ public partial class ImageListViewItem
     private bool _focused;
     private Image _thumbnail;
     private Size _thumbnailSize;
+    private bool _failed;
 
     public ImageListViewItem()
     {
@@ -81,6 +82,13 @@ public partial class ImageListViewItem
             return _thumbnail;
         }
 
+        if (_failed && _thumbnailSize == size && ImageListView is { RetryOnError: false })
+        {
+            return ImageListView.ErrorImage;
+        }
+
+        _failed = false;
+
         _thumbnail?.Dispose();
         _thumbnail = null;
         _thumbnailSize = size;
@@ -95,10 +103,12 @@ public partial class ImageListViewItem
             using var source = Image.FromFile(FileName);
             var bounds = Utility.GetSizedImageBounds(source, new Rectangle(Point.Empty, size));
             _thumbnail = new Bitmap(source, bounds.Size);
+            if (ImageListView is { AutoRotateThumbnails: true }) GDIExtractor.rotateByOrientation(_thumbnail, GDIExtractor.readOrientation(source));
             return _thumbnail;
         }
         catch (Exception error)
         {
+            _failed = true;
             ImageListView?.RaiseCacheError(this, error, CacheThread.Thumbnail);
             return ImageListView?.ErrorImage;
         }

@@ -17,7 +17,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.Image
     /// Thumbnail list with the skin's colours and placeholder images, plus an optional gear icon on
     /// each item that asks for a context menu.
     /// </summary>
-    public class AssetManagementImageList : ZetaImageListView
+    public partial class AssetManagementImageList : ZetaImageListView
     {
         public AssetManagementImageList()
         {
