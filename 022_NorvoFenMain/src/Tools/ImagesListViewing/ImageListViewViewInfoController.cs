@@ -35,7 +35,7 @@ namespace NorvoFen.Main.Tools.ImagesListViewing {
 			this._viewInfo = ImageListViewInfoHelper.Deserialize( this._listView, PersistanceHelper.RestoreValue( this._prefix + "AssetManagementImagesForm.ViewInfo" ) as string );
 			// Sets a known renderer and flag first, so the flag comparisons in applyViewInfo match
 			// the real renderer.
-			this._listView?.DoSetRenderer( new MyThumbnailsWithDetailsRenderer() );
+			this._listView?.DoSetRenderer( new NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList.MyThumbnailsRenderer( true, true ) );
 			this._isDetailsRenderer = true;
 			this._control?.PerformUpdateUI( null );
 
@@ -114,12 +114,12 @@ namespace NorvoFen.Main.Tools.ImagesListViewing {
 						// The renderer is swapped only when its kind changes, as tracked by
 						// _isDetailsRenderer.
 						if ( this._isDetailsRenderer == false ) {
-							this._listView.DoSetRenderer( new MyThumbnailsWithDetailsRenderer() );
+							this._listView.DoSetRenderer( new NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList.MyThumbnailsRenderer( true, true ) );
 							this._isDetailsRenderer = true;
 						}
 					}
 					else if ( this._isDetailsRenderer ) {
-						this._listView.DoSetRenderer( new MyThumbnailsRenderer() );
+						this._listView.DoSetRenderer( new NorvoFen.ExtendedControls.Core.Specialized.AssetManagementImages.ImageList.MyThumbnailsRenderer() );
 						this._isDetailsRenderer = false;
 					}
 					break;
