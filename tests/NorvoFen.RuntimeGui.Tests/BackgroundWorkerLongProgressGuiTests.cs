@@ -91,6 +91,37 @@ public class BackgroundWorkerLongProgressGuiTests
     }
 
     [Fact]
+    public void JobLocksTheCancelButtonDuringAStepThatMustNotBeInterrupted()
+    {
+        var cancelEnabled = new List<bool>();
+        var hadOwningForm = false;
+
+        using (new BackgroundWorkerLongProgressGui(new BackgroundWorkerLongProgressGuiParameters
+        {
+            ShowIfWorksLongerThan = TimeSpan.Zero,
+            CancellationMode = BackgroundWorkerLongProgressCancellationMode.Cancellable,
+            Worker = (sender, _) =>
+            {
+                var worker = (BackgroundWorkerLongProgress)sender;
+                hadOwningForm = worker.OwningForm != null;
+                worker.DisableCancelButton();
+                worker.ReportProgress(50);
+                Thread.Sleep(150);
+                worker.EnableCancelButton();
+                worker.ReportProgress(100);
+                Thread.Sleep(150);
+                return Task.CompletedTask;
+            },
+            ProgressChanged = (_, _) => cancelEnabled.Add(Find<SimpleButton>(OpenProgressForm(), "cancelButton").Enabled)
+        }))
+        {
+        }
+
+        Assert.True(hadOwningForm);
+        Assert.Equal(new[] { false, true }, cancelEnabled);
+    }
+
+    [Fact]
     public void JobWithoutCancellationHasNoCancelButtonAndItsErrorReachesTheCaller()
     {
         var cancelButtonVisible = true;
