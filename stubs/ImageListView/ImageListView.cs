@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Manina.Windows.Forms;
 
-public class ImageListView : ScrollableControl
+public partial class ImageListView : ScrollableControl
 {
     // Read by name through reflection by callers that need the current renderer.
     private ImageListViewRenderer mRenderer;
@@ -239,7 +239,7 @@ public class ImageListView : ScrollableControl
         }
 
         Invalidate();
-        SelectionChanged?.Invoke(this, EventArgs.Empty);
+        OnSelectionChanged(EventArgs.Empty);
     }
 
     internal void OnItemFocused(ImageListViewItem item)

@@ -5,13 +5,14 @@ using System.IO;
 
 namespace Manina.Windows.Forms;
 
-public class ImageListViewItem
+public partial class ImageListViewItem
 {
     private string _text;
     private bool _selected;
     private bool _focused;
     private Image _thumbnail;
     private Size _thumbnailSize;
+    private bool _failed;
 
     public ImageListViewItem()
     {
@@ -44,7 +45,7 @@ public class ImageListViewItem
     }
 
     /// <summary>Texts of the custom columns, by column key.</summary>
-    public Dictionary<string, string> SubItems { get; } = new();
+    public ImageListViewSubItemCollection SubItems { get; } = new();
 
     public bool Selected
     {
@@ -81,6 +82,13 @@ public class ImageListViewItem
             return _thumbnail;
         }
 
+        if (_failed && _thumbnailSize == size && ImageListView is { RetryOnError: false })
+        {
+            return ImageListView.ErrorImage;
+        }
+
+        _failed = false;
+
         _thumbnail?.Dispose();
         _thumbnail = null;
         _thumbnailSize = size;
@@ -95,10 +103,13 @@ public class ImageListViewItem
             using var source = Image.FromFile(FileName);
             var bounds = Utility.GetSizedImageBounds(source, new Rectangle(Point.Empty, size));
             _thumbnail = new Bitmap(source, bounds.Size);
+            if (ImageListView is { AutoRotateThumbnails: true }) GDIExtractor.rotateByOrientation(_thumbnail, GDIExtractor.readOrientation(source));
             return _thumbnail;
         }
-        catch (Exception)
+        catch (Exception error)
         {
+            _failed = true;
+            ImageListView?.RaiseCacheError(this, error, CacheThread.Thumbnail);
             return ImageListView?.ErrorImage;
         }
     }
@@ -136,7 +147,7 @@ public class ImageListViewItem
     /// <summary>The text of a custom column.</summary>
     public string GetSubItemText(string key)
     {
-        return key != null && SubItems.TryGetValue(key, out var text) ? text : string.Empty;
+        return key != null ? SubItems[key]?.Text ?? string.Empty : string.Empty;
     }
 
     /// <summary>

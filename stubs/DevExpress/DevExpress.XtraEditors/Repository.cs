@@ -105,7 +105,8 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get; set; }
         public bool UseSystemPasswordChar { get; set; }
         public CharacterCasing CharacterCasing { get; set; }
-        public bool AllowNullInput { get; set; } = true;
+        /// <summary>Whether the value may be emptied (Ctrl+Del, Ctrl+0); Default allows it.</summary>
+        public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public HorzAlignment TextAlignment { get; set; }
         public string EditFormat { get; set; }
         public bool HideSelection { get; set; } = true;
@@ -159,6 +160,8 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName => "ComboBoxEdit";
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
         public int DropDownRows { get; set; } = 7;
+        /// <summary>Whether typed text must match an item's case to find it (used when text is typed into the box).</summary>
+        public bool CaseSensitiveSearch { get; set; }
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
         protected internal void RaiseSelectedIndexChanged() { SelectedIndexChanged?.Invoke(OwnerEdit, EventArgs.Empty); SelectedValueChanged?.Invoke(OwnerEdit, EventArgs.Empty); }
