@@ -45,7 +45,7 @@ public class RestoreBackupDestinationWizardPageContentControl : DevExpressXtraUs
         PerformUpdateUI(null);
     }
 
-    public void FillInfos(RestoreBackupSkinnedWizardForm.RestoreWorkerInformation information)
+    internal void FillInfos(RestoreBackupSkinnedWizardForm.RestoreWorkerInformation information)
     {
         information.NewWebsiteName = nameTextBox.Text.Trim();
     }

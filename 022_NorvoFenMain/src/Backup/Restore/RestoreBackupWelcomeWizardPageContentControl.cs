@@ -90,7 +90,7 @@ public class RestoreBackupWelcomeWizardPageContentControl : DevExpressXtraUserCo
         }
     }
 
-    public void FillInfos(RestoreBackupSkinnedWizardForm.RestoreWorkerInformation information)
+    internal void FillInfos(RestoreBackupSkinnedWizardForm.RestoreWorkerInformation information)
     {
         var item = SelectedItem;
         information.ArchiveToRestore = item == null ? null! : new FileInfo(item.FilePath);
