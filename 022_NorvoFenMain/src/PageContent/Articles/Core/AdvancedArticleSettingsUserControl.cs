@@ -8,7 +8,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 namespace NorvoFen.Main.PageContent.Articles.Core;
 
 /// <summary>
-/// The row under an article edit form's fields: the article's RSS checkbox and the "Mehr" link
+/// The rows under an article edit form's fields: the article's RSS checkbox and the "Mehr" link
 /// that opens the further article settings. The form hands both to
 /// InlineAdvancedArticleSettingsController (through IAdvancedArticleSettingsHolder), which fills,
 /// stores and wires them.
@@ -34,13 +34,19 @@ public class AdvancedArticleSettingsUserControl : DevExpressXtraUserControlBase
     protected override Padding DefaultMargin => new(0, 0, 0, 0);
 
     /// <summary>
-    /// Hides the RSS checkbox (the project makes no RSS feeds); only the link stays, and the
-    /// control keeps its height so the form's rows do not move.
+    /// Hides the RSS checkbox (the project makes no RSS feeds): only the link's row stays, and the
+    /// control becomes lower by the checkbox's row, which the forms take off their panels.
     /// </summary>
     public void HideRssCheckEdit()
     {
+        if (!rssCheckEdit.Visible)
+        {
+            return;
+        }
+
         rssCheckEdit.Visible = false;
         rssCheckEdit.Checked = false;
+        Height -= rssCheckEdit.Height;
     }
 
     private void InitializeComponent()
@@ -53,7 +59,8 @@ public class AdvancedArticleSettingsUserControl : DevExpressXtraUserControlBase
         // 
         // rssCheckEdit
         // 
-        rssCheckEdit.Dock = DockStyle.Fill;
+        rssCheckEdit.Dock = DockStyle.Top;
+        rssCheckEdit.Height = 26;
         rssCheckEdit.Margin = new Padding(0);
         rssCheckEdit.Name = "rssCheckEdit";
         rssCheckEdit.Properties.Caption = "In RSS-Feed aufnehmen";
@@ -62,7 +69,7 @@ public class AdvancedArticleSettingsUserControl : DevExpressXtraUserControlBase
         // buttonMoreOptions
         // 
         buttonMoreOptions.CausesValidation = false;
-        buttonMoreOptions.Dock = DockStyle.Right;
+        buttonMoreOptions.Dock = DockStyle.Top;
         buttonMoreOptions.EditValue = "Mehr";
         buttonMoreOptions.Margin = new Padding(14, 0, 0, 0);
         buttonMoreOptions.Name = "buttonMoreOptions";
@@ -75,7 +82,7 @@ public class AdvancedArticleSettingsUserControl : DevExpressXtraUserControlBase
         buttonMoreOptions.Properties.Appearance.Options.UseForeColor = true;
         buttonMoreOptions.Properties.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
         buttonMoreOptions.Properties.ReadOnly = true;
-        buttonMoreOptions.Size = new Size(40, 22);
+        buttonMoreOptions.Size = new Size(40, 26);
         buttonMoreOptions.TabIndex = 1;
         buttonMoreOptions.ToolTip = "Strg+M";
         // 
@@ -89,11 +96,12 @@ public class AdvancedArticleSettingsUserControl : DevExpressXtraUserControlBase
         Appearance.Options.UseForeColor = true;
         AutoScaleDimensions = new SizeF(7F, 17F);
         AutoScaleMode = AutoScaleMode.Font;
-        Controls.Add(rssCheckEdit);
+        // Docked from the top in reverse order: the checkbox's row above the link's row.
         Controls.Add(buttonMoreOptions);
+        Controls.Add(rssCheckEdit);
         Margin = new Padding(0);
         Name = "AdvancedArticleSettingsUserControl";
-        Size = new Size(400, 26);
+        Size = new Size(400, 52);
         ((ISupportInitialize)rssCheckEdit.Properties).EndInit();
         ((ISupportInitialize)buttonMoreOptions.Properties).EndInit();
         ResumeLayout(false);

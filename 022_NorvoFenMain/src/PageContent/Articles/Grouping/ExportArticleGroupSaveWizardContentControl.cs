@@ -72,16 +72,9 @@ public class ExportArticleGroupSaveWizardContentControl : DevExpressXtraUserCont
         fillRootCategories();
     }
 
-    /// <summary>
-    /// Called each time the page is shown; the name is proposed from the page's name the first time.
-    /// </summary>
+    /// <summary>Called each time the page is shown: the name box gets the focus.</summary>
     public void NotifySelectedPageChanged()
     {
-        if (string.IsNullOrWhiteSpace(nameTextEdit.Text) && _page != null)
-        {
-            nameTextEdit.Text = _page.Name;
-        }
-
         nameTextEdit.Focus();
         PerformUpdateUI(null);
     }
