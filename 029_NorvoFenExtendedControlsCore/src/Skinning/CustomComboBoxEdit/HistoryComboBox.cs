@@ -1,58 +1,81 @@
-using System.ComponentModel;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
+using System;
+using System.Linq;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.ExtendedControls.Core.Skinning.CustomComboBoxEdit;
 
 /// <summary>
-/// A free-text drop-down that offers the texts entered before: the last entered text comes first,
-/// each text once, at most <see cref="MaxHistoryCount"/> of them. The history is kept in the
-/// program's storage (<see cref="PersistanceHelper.Storage"/>) under the control's name path.
+/// A text combo box that remembers what was entered: AddHistoryItem puts the current text at the
+/// top of its list (once, at most MaxHistoryCount entries), SaveHistory and LoadHistory keep the
+/// list between sessions under a name made of the form's and the control's names.
 /// </summary>
 public class HistoryComboBox : MyComboBoxEdit
 {
-    private const char HistorySeparator = '\n';
+    private const char Separator = '\n';
 
     [DefaultValue(20)]
     public int MaxHistoryCount { get; set; } = 20;
 
-    /// <summary>Puts the current text at the top of the history (an empty text is not kept).</summary>
+    /// <summary>Puts the current text at the top of the list; empty text is not kept.</summary>
     public void AddHistoryItem()
     {
         var text = Text;
-        if (string.IsNullOrWhiteSpace(text)) return;
-
-        var items = Properties.Items;
-        for (var i = items.Count - 1; i >= 0; i--)
+        if (string.IsNullOrWhiteSpace(text))
         {
-            if (string.Equals(Convert.ToString(items[i]), text, StringComparison.Ordinal)) items.RemoveAt(i);
+            return;
         }
 
-        items.Insert(0, text);
-        while (items.Count > MaxHistoryCount) items.RemoveAt(items.Count - 1);
+        var items = Properties.Items;
+        items.BeginUpdate();
+        try
+        {
+            for (var i = items.Count - 1; i >= 0; i--)
+            {
+                if (string.Equals(items[i]?.ToString(), text, StringComparison.Ordinal))
+                {
+                    items.RemoveAt(i);
+                }
+            }
+
+            items.Insert(0, text);
+            while (items.Count > MaxHistoryCount)
+            {
+                items.RemoveAt(items.Count - 1);
+            }
+        }
+        finally
+        {
+            items.EndUpdate();
+        }
+
         Text = text;
     }
 
     public void SaveHistory()
     {
-        PersistanceHelper.Storage?.PersistValue(historyKey(),
-            string.Join(HistorySeparator.ToString(), Properties.Items.Cast<object>().Select(Convert.ToString)));
+        var values = Properties.Items.Cast<object>().Select(i => i?.ToString()).Where(s => !string.IsNullOrEmpty(s));
+        PersistanceHelper.SaveValue(storageName, string.Join(Separator, values));
     }
 
-    /// <summary>Fills the list from the stored history; the current text stays.</summary>
+    /// <summary>Replaces the list by the stored one; the text is left as it is.</summary>
     public void LoadHistory()
     {
-        if (PersistanceHelper.Storage?.RetrieveValue(historyKey()) is not string value) return;
-
-        var text = Text;
-        Properties.Items.Clear();
-        foreach (var item in value.Split(new[] { HistorySeparator }, StringSplitOptions.RemoveEmptyEntries).Take(MaxHistoryCount))
+        var stored = PersistanceHelper.RestoreValue(storageName, string.Empty) as string ?? string.Empty;
+        var items = Properties.Items;
+        items.BeginUpdate();
+        try
         {
-            Properties.Items.Add(item);
+            items.Clear();
+            foreach (var value in stored.Split(Separator, StringSplitOptions.RemoveEmptyEntries).Take(MaxHistoryCount))
+            {
+                items.Add(value);
+            }
         }
-
-        Text = text;
+        finally
+        {
+            items.EndUpdate();
+        }
     }
 
-    private string historyKey() => DevExpressXtraFormBase.StateKey(this) + @".History";
+    private string storageName => $"HistoryComboBox.{FindForm()?.Name}.{Name}";
 }
