@@ -22,7 +22,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 /// (the fields: <see cref="WebStyleFieldDefinitionBase"/>).
 /// Without "itemTemplates" every *.html file of the folder is one (named by its file name).
 /// </summary>
-public sealed class WebArticleStyle
+public sealed partial class WebArticleStyle
 {
     public const string JsonFileName = @"widget.json";
 
@@ -147,6 +147,7 @@ public sealed class WebArticleStyle
             });
         }
 
+        style.readEditing(json);
         return style;
     }
 
@@ -182,7 +183,9 @@ public sealed class WebArticleStyle
             })),
             ["fields"] = new JArray(FieldDefinitions.Select(f => f.ToJson())),
         };
+        writeEditing(json);
         File.WriteAllText(filePath, json.ToString(Formatting.Indented));
+        writeImages(folder);
         if (!onlyJson)
         {
             foreach (var template in ItemTemplates)

@@ -9,7 +9,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
 /// The article styles a project's articles are rendered with (<c>project.StyleManager</c>): those of
 /// the project, the user's widgets and the project's layout, read once until <see cref="ClearCache"/>.
 /// </summary>
-public sealed class WebStyleManager : IWebProjectAreaCache
+public sealed partial class WebStyleManager : IWebProjectAreaCache
 {
     private readonly WebProject _project;
     private ScopedArticleStyles? _styles;
@@ -37,7 +37,7 @@ public sealed class WebStyleManager : IWebProjectAreaCache
     public bool IsArticleStyleUsed(string? name) =>
         !string.IsNullOrWhiteSpace(name) && _project.ArticleManager.GetArticlesByArticleStyleName(name!).Any();
 
-    public void ClearCache() => _styles = null;
+    public void ClearCache() => (_styles, _categories) = (null, null);
 
     private ScopedArticleStyles styles =>
         _styles ??= new ScopedStylesReadController(_project.Context.GetFolderScopeSearchContext(_project), _project.Context.WidgetDownloader)

@@ -12,7 +12,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 ///   "children": [ ... ] } ]</code>
 /// ("children" for a StyleGroup).
 /// </summary>
-public abstract class WebStyleFieldDefinitionBase
+public abstract partial class WebStyleFieldDefinitionBase
 {
     private string? _typeJsonName;
 
@@ -61,7 +61,7 @@ public abstract class WebStyleFieldDefinitionBase
             StyleFieldType.CheckBox => new WebStyleFieldDefinitionCheckBox(),
             StyleFieldType.DropDownList => new WebStyleFieldDefinitionDropDownList(),
             StyleFieldType.Label => new WebStyleFieldDefinitionLabel(),
-            _ => new WebStyleFieldDefinitionTextBoxSingleLine(),
+            var other => createByType(other),
         };
 
         field._typeJsonName = known && field.FieldType == type ? null : typeName;
@@ -72,6 +72,7 @@ public abstract class WebStyleFieldDefinitionBase
         field.PlaceholderText = (string?)json["placeholder"];
         field.DefaultValue = (string?)json["defaultValue"];
         field.ListValues = (json["listValues"] as JArray)?.Select(v => (string?)v ?? string.Empty).ToArray() ?? Array.Empty<string>();
+        field.readEditing(json);
         if (field is WebStyleFieldDefinitionContainerBase container)
         {
             foreach (var child in (json["children"] as JArray ?? new JArray()).OfType<JObject>())
@@ -96,6 +97,7 @@ public abstract class WebStyleFieldDefinitionBase
             ["defaultValue"] = DefaultValue,
             ["listValues"] = new JArray(ListValues.Cast<object>().ToArray()),
         };
+        writeEditing(json);
         if (this is WebStyleFieldDefinitionContainerBase container)
         {
             json["children"] = new JArray(container.Children.Select(c => c.ToJson()));

@@ -9,4 +9,11 @@ public sealed class WebStyleFieldDefinitionHtmlWysiwygEditor : WebStyleFieldDefi
     public override StyleFieldType FieldType => StyleFieldType.HtmlWysiwygEditor;
 
     public override bool IsHtmlFieldType => true;
+
+    /// <summary>The editor with its smallest tool bar (widget.json field "minimalEditor").</summary>
+    public bool MinimalEditor { get; set; }
+
+    protected override void readSpecific(Newtonsoft.Json.Linq.JObject json) => MinimalEditor = (bool?)json["minimalEditor"] ?? false;
+
+    protected override void writeSpecific(Newtonsoft.Json.Linq.JObject json) => json["minimalEditor"] = MinimalEditor;
 }

@@ -1,0 +1,10 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
+
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
+
+/// <summary>An article style field of the type ImageCategorySelect.</summary>
+public sealed class WebStyleFieldDefinitionImageCategorySelect : WebStyleFieldDefinitionBase
+{
+    public override StyleFieldType FieldType => StyleFieldType.ImageCategorySelect;
+}
