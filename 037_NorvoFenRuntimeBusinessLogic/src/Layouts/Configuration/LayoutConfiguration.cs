@@ -15,7 +15,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 ///   "areas": [ { "name": "content", "uiName": "Inhalt", "maxColumns": 4, "validArticleStyles": [ "*" ] } ] }
 /// </code>
 /// </summary>
-public sealed class LayoutConfiguration
+public sealed partial class LayoutConfiguration
 {
     public const string FileName = @"layout.json";
 
@@ -62,6 +62,7 @@ public sealed class LayoutConfiguration
             Name = (string?)json["name"],
             Description = (string?)json["description"],
             Version = parseVersion((string?)json["version"]),
+            _json = json,
         };
         configuration.Items = (json["items"] as JArray ?? new JArray())
             .OfType<JObject>()

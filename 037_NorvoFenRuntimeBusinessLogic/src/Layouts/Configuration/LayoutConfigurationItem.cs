@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 /// The editor is named by <see cref="EditorTypeName"/> (e.g. "zeta.colorselection"); the program
 /// that can edit values turns the name into an editor type through <see cref="ResolveEditorType"/>.
 /// </summary>
-public sealed class LayoutConfigurationItem
+public sealed partial class LayoutConfigurationItem
 {
     private bool _editorTypeResolved;
     private Type? _editorType;

@@ -13,7 +13,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 /// <item><c>article-styles/&lt;name&gt;/widget.json</c>: its article styles.</item>
 /// </list>
 /// </summary>
-public sealed class Layout
+public sealed partial class Layout
 {
     public const string TemplatesFolderName = @"templates";
     public const string PageTemplateFileName = @"page.html";

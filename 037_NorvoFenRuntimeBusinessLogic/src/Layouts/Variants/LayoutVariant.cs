@@ -16,7 +16,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 /// The variants shipped in a layout's folder are protected; a user's change goes into an
 /// automatic copy in the project (<see cref="LayoutVariantController.RecordAutomaticVariant"/>).
 /// </summary>
-public sealed class LayoutVariant
+public sealed partial class LayoutVariant
 {
     public const string FileName = @"variants.json";
 
@@ -69,6 +69,7 @@ public sealed class LayoutVariant
         IsAutomatic = (bool?)json["isAutomatic"] ?? false;
         NameIsStandAlone = (bool?)json["nameIsStandAlone"] ?? false;
         LayoutFolderName = (string?)json["layoutFolderName"];
+        loadEditing(json);
         if (IsAutomatic) Scope = FolderScope.Project;
 
         foreach (var value in (json["values"] as JArray ?? new JArray()).OfType<JObject>())
@@ -134,6 +135,7 @@ public sealed class LayoutVariant
                 ["manuallyModified"] = v.ManuallyModified,
             })),
         };
+        storeEditing(json);
         File.WriteAllText(Path.Combine(BaseFolderPath.FullName, FileName), json.ToString(Formatting.Indented));
     }
 

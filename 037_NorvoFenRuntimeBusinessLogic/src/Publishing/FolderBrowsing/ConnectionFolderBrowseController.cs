@@ -14,12 +14,16 @@ public sealed class ConnectionFolderBrowseController
 {
     private readonly WebPublishingServer _server;
 
-    public ConnectionFolderBrowseController(IPhpCheckEnvironment? environment, WebPublishingServer server, SimpleWwwAddressHolder? wwwAddressHolder, IWebRequestAbstractor? webRequestAbstractor)
+    public ConnectionFolderBrowseController(IPhpCheckEnvironment? environment, WebPublishingServer server, IWwwAddressHolder? wwwAddressHolder, IWebRequestAbstractor? webRequestAbstractor)
     {
         _server = server ?? throw new ArgumentNullException(nameof(server));
     }
 
     public Exception? FailedError { get; private set; }
+
+    /// <summary>The same as <see cref="BrowseAsync"/>, waiting for it (for a background worker).</summary>
+    public FolderBrowseResultItem[]? Browse(string startFolder, Cancelable? cancelable, bool allowRoot) =>
+        Task.Run(() => BrowseAsync(startFolder, cancelable, allowRoot)).GetAwaiter().GetResult();
 
     /// <summary>The folders directly below <paramref name="startFolder"/> ("" or "/" for the root, which only <paramref name="allowRoot"/> lists).</summary>
     public async Task<FolderBrowseResultItem[]?> BrowseAsync(string startFolder, Cancelable? cancelable, bool allowRoot, CancellationToken cancellationToken = default)

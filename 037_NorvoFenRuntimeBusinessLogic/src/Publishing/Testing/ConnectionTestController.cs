@@ -17,10 +17,10 @@ public sealed class ConnectionTestController
 
     private readonly IPhpCheckEnvironment? _environment;
     private readonly WebPublishingServer _server;
-    private readonly SimpleWwwAddressHolder? _wwwAddressHolder;
+    private readonly IWwwAddressHolder? _wwwAddressHolder;
     private readonly IWebRequestAbstractor? _webRequestAbstractor;
 
-    public ConnectionTestController(IPhpCheckEnvironment? environment, WebPublishingServer server, SimpleWwwAddressHolder? wwwAddressHolder, IWebRequestAbstractor? webRequestAbstractor)
+    public ConnectionTestController(IPhpCheckEnvironment? environment, WebPublishingServer server, IWwwAddressHolder? wwwAddressHolder, IWebRequestAbstractor? webRequestAbstractor)
     {
         _environment = environment;
         _server = server ?? throw new ArgumentNullException(nameof(server));

@@ -1,7 +1,7 @@
 namespace NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 
 /// <summary>The address under which the published website is reached (e.g. "https://www.example.com"); null when not known.</summary>
-public sealed class SimpleWwwAddressHolder
+public sealed class SimpleWwwAddressHolder : IWwwAddressHolder
 {
     public SimpleWwwAddressHolder()
     {
