@@ -7,4 +7,14 @@ public enum FolderKind
     LayoutVariants,
     Article,
     ProjectTemplates,
+
+    /// <summary>Other names of the same kinds, as the programs use them.</summary>
+    Layout = Layouts,
+    PresentationAndTemplateFolder = Layouts,
+    Variant = LayoutVariants,
+    Variants = LayoutVariants,
+    ProjectTemplate = ProjectTemplates,
+
+    /// <summary>The project templates a website import starts from (see ProjectTemplateSelectionController.GetImportBoilerplateProjectTemplate).</summary>
+    ImportTemplates = ProjectTemplates,
 }

@@ -19,4 +19,37 @@ public enum FolderScope
 
     /// <summary>Inside the website project's folder.</summary>
     Project,
+
+    /// <summary>Other names of the same scopes, as the programs use them.</summary>
+    None = Undefined,
+    Global = GlobalOnly,
+    GlobalLayouts = GlobalOnly,
+    Local = GlobalOnly,
+    ProjectSpecific = Project,
+    LocalProject = Project,
+    SiteProject = Project,
+    Variant = Layout,
+    CurrentLayout = Layout,
+    ExecutableScope = Application,
+
+    /// <summary>Scopes the programs name that no folder search of the core gives (kept for their choices and displays).</summary>
+    User = 100,
+    Drafts,
+    Production,
+    Internal,
+    Custom,
+    Boilerplates,
+    Base,
+    WorkingDirectory,
+    TemporaryHard,
+    StateStorageRoot,
+    GlobalStorageRoot,
+    AllLayouts,
+    LayouterIfElsePages,
+    LayouterIfModularPages,
+    System,
+    Group,
+    Account,
+    Folder,
+    MasterSite,
 }

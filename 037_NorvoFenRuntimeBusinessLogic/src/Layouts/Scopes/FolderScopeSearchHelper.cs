@@ -85,9 +85,13 @@ public sealed class FolderScopeSearchHelper
             if (root is not { Exists: true }) continue;
 
             IEnumerable<DirectoryInfo> children = root.GetDirectories();
-            children = sortOrder == FolderSortOrder.LeafAlphabetical
-                ? children.OrderBy(d => d.Name, StringComparer.OrdinalIgnoreCase)
-                : children.OrderBy(d => d.Name, StringComparer.Ordinal);
+            children = sortOrder switch
+            {
+                FolderSortOrder.LeafAlphabetical => children.OrderBy(d => d.Name, StringComparer.OrdinalIgnoreCase),
+                FolderSortOrder.FullPath => children.OrderBy(d => d.FullName, StringComparer.OrdinalIgnoreCase),
+                FolderSortOrder.ModificationDate => children.OrderByDescending(d => d.LastWriteTimeUtc),
+                _ => children.OrderBy(d => d.Name, StringComparer.Ordinal),
+            };
 
             foreach (var child in children)
             {

@@ -11,4 +11,15 @@ public enum FolderSortOrder
 
     /// <summary>Like <see cref="OfDisplay"/>, the extra folders handed in first.</summary>
     BoilerplateProjectTemplates,
+
+    /// <summary>By folder name, ignoring case (the same as <see cref="LeafAlphabetical"/>).</summary>
+    ByName = LeafAlphabetical,
+    NameAscending = LeafAlphabetical,
+
+    /// <summary>By the folder's full path, ignoring case.</summary>
+    FullPath,
+
+    /// <summary>The most recently changed folder first.</summary>
+    ModificationDate,
+    NewestFirst = ModificationDate,
 }
