@@ -6,7 +6,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Google;
 /// One font family of the web font catalogue (an entry of Google Fonts' "items":
 /// family, category, variants, subsets, files {variant: address}, version, lastModified).
 /// </summary>
-public sealed class GoogleFontModel
+public sealed partial class GoogleFontModel
 {
     public string? Kind { get; set; }
 
