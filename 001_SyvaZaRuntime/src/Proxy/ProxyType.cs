@@ -15,6 +15,7 @@ namespace SyvaZa.Runtime.Proxy
         // sets up (address, port, login), which goes out as an HTTP proxy.
         NONE = None,
         NoProxy = None,
+        Undefined = None,
         Customproxy = Http
     }
 }

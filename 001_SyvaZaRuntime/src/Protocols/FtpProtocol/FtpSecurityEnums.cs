@@ -9,13 +9,19 @@ namespace SyvaZa.Runtime.Protocols.FtpProtocol
     {
         Unsecure,
         Implicit,
-        Explicit
+        Explicit,
+
+        // FTPES: FTP over explicit TLS, the name the main program's publishing settings use.
+        FtpES = Explicit
     }
 
     public enum TlsCipherSuite
     {
         Secure,
-        All
+        All,
+
+        // No choice made: the secure suites.
+        None = Secure
     }
 
     /// <summary>
@@ -29,6 +35,12 @@ namespace SyvaZa.Runtime.Protocols.FtpProtocol
         TLS11 = 4,
         TLS12 = 8,
         TLS13 = 16,
-        Any = TLS10 | TLS11 | TLS12 | TLS13
+        Any = TLS10 | TLS11 | TLS12 | TLS13,
+
+        // No TLS version chosen; the names the main program uses for every TLS version (not SSL 3.0).
+        None = 0,
+        Default = Any,
+        DEFAULT = Any,
+        All = Any
     }
 }

@@ -17,6 +17,14 @@ namespace SyvaZa.Runtime.Protocols.SftpProtocol
     {
         None,
         File,
-        Imported
+        Imported,
+
+        // The names the main program's publishing settings use: password only, a key file's path,
+        // a key imported into the settings.
+        UsePassword = None,
+        UseCertificateFilePath = File,
+        FromFile = File,
+        UseCertificateFileContent = Imported,
+        Embedded = Imported
     }
 }
