@@ -11,4 +11,7 @@ public enum LayoutElementVisibility
     Disabled = 2,
     Hidden = 4,
     All = Enabled | Disabled | Hidden,
+
+    /// <summary>Everything, as the full (advanced) editor shows it.</summary>
+    Advanced = All,
 }

@@ -23,3 +23,10 @@ public sealed partial class Layout
     /// <summary>The colours the variant gives the layout's colour items (the editors offer them first).</summary>
     public Color[] GetColorSchemeOfAllUsedColors(LayoutVariant? variant) => variant?.GetUsedColors(this) ?? Array.Empty<Color>();
 }
+
+public sealed partial class Layout
+{
+    /// <summary>The layout's image an item's value names; null when the layout doesn't have it.</summary>
+    public Stocks.LayoutStockImage? GetStockImageByRelativeFilePath(string? relativeFilePath) =>
+        Stocks.LayoutStockImage.FromFolder(AssetsFolderPath, relativeFilePath);
+}

@@ -70,3 +70,10 @@ public sealed partial class LayoutVariant
         json["alternativeFolderName"] = AlternativeFolderName;
     }
 }
+
+public sealed partial class LayoutVariant
+{
+    /// <summary>The variant's image an item's value names; null when the variant doesn't have it.</summary>
+    public Stocks.LayoutStockImage? GetStockImageByRelativeFilePath(string? relativeFilePath) =>
+        Stocks.LayoutStockImage.FromFolder(AssetsFolderPath, relativeFilePath);
+}

@@ -28,4 +28,28 @@ public enum OutputFlavor
     PreviewOnly = Preview,
 
     OutputAndPreview = Output | PreviewOnly,
+
+    /// <summary>The names the main program uses: builds of the published website ...</summary>
+    ProductionNormal = Production,
+    Main = Production,
+    Web = Production,
+    Deploying = Production,
+    /// <summary>... flavours that only name where pages lie (the same for output and preview) ...</summary>
+    NoExtensions = Production,
+    IncludeProjectFolderLayoutPart = Production,
+    HTML_HTTracker = Production,
+    HTML_Browser_VirtualLocalServer = Production,
+    /// <summary>... and builds for the preview (the editor, the external browser, on request, the layout editor).</summary>
+    EditPreview = Preview,
+    ExternalBrowserPreview = Preview,
+    PreviewStarter = Preview,
+    Previewing = Preview,
+    RenderingOnly = Preview,
+    RunTimePerRequest = Preview,
+    Prerendering = Preview,
+    LayoutRefresh = Preview,
+    /// <summary>The developer-mode build (see <see cref="Developer_Onfolder"/>).</summary>
+    MicroAdjusted = Developer_Onfolder,
+    /// <summary>A build that leaves out what only serves the developer's needs (a bit the programs clear).</summary>
+    OptimizedForDevelopmentNeeds = 64,
 }

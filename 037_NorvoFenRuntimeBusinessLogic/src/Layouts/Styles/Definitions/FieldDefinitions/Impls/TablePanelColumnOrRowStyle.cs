@@ -1,0 +1,42 @@
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
+
+/// <summary>How a column or row of a table panel field is sized.</summary>
+public enum TablePanelColumnOrRowStyle
+{
+    /// <summary>In pixels.</summary>
+    Absolute,
+    Fixed = Absolute,
+
+    /// <summary>A share of the space left.</summary>
+    Relative,
+
+    /// <summary>As large as its content.</summary>
+    AutoSize,
+
+    /// <summary>A thin separating line.</summary>
+    Separator,
+}
+
+/// <summary>When a table panel adds an empty column (or row) that takes the space left.</summary>
+public enum AddStuffing
+{
+    Never,
+
+    /// <summary>Only when no column (row) is relative.</summary>
+    WhenNeeded,
+    Always,
+}
+
+public sealed class TablePanelColumn
+{
+    public TablePanelColumnOrRowStyle Style { get; set; } = TablePanelColumnOrRowStyle.Relative;
+
+    public float Width { get; set; } = 1;
+}
+
+public sealed class TablePanelRow
+{
+    public TablePanelColumnOrRowStyle Style { get; set; } = TablePanelColumnOrRowStyle.AutoSize;
+
+    public float Height { get; set; } = 1;
+}
