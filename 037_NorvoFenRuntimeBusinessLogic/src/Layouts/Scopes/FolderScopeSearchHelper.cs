@@ -40,7 +40,7 @@ public sealed class FolderScopeSearchHelper
             ? AppContext.BaseDirectory
             : Path.GetDirectoryName(typeof(FolderScopeSearchHelper).Assembly.Location)!;
 
-    public FolderScopeSearchFolders GetFolders(FolderKind kind, FolderSortOrder sortOrder, params string[]? extraFolders)
+    public FolderScopeSearchFolders GetFolders(FolderKind kind, FolderSortOrder sortOrder = FolderSortOrder.OfDisplay, params string[]? extraFolders)
     {
         var roots = new List<(FolderScope scope, DirectoryInfo? folder, Func<DirectoryInfo, bool> accept)>();
         var project = _context.Project is { IsLoaded: true } p ? p.BaseFolderPath : null;

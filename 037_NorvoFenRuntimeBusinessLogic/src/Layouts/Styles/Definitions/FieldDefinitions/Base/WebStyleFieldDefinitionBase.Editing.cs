@@ -21,6 +21,15 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 /// </summary>
 public abstract partial class WebStyleFieldDefinitionBase
 {
+    protected WebStyleFieldDefinitionBase()
+    {
+    }
+
+    protected WebStyleFieldDefinitionBase(IArticleStyleLike? styleLike)
+    {
+        StyleLike = styleLike;
+    }
+
     /// <summary>Unique among the fields of its style (given when the style is read or the field is added).</summary>
     public int ID { get; set; }
 
@@ -115,17 +124,17 @@ public abstract partial class WebStyleFieldDefinitionBase
         set => _defaults = value?.ToList();
     }
 
-    public double? GetWidth(IFieldLayoutSimpleExpressionEvaluator? evaluator) => evaluate(evaluator, WidthExpression);
+    public double? GetWidth(IFieldLayoutSimpleExpressionEvaluator? evaluator = null) => evaluate(evaluator, WidthExpression);
 
-    public double? GetHeight(IFieldLayoutSimpleExpressionEvaluator? evaluator) => evaluate(evaluator, HeightExpression);
+    public double? GetHeight(IFieldLayoutSimpleExpressionEvaluator? evaluator = null) => evaluate(evaluator, HeightExpression);
 
-    public double? GetMinWidth(IFieldLayoutSimpleExpressionEvaluator? evaluator) => evaluate(evaluator, MinWidthExpression);
+    public double? GetMinWidth(IFieldLayoutSimpleExpressionEvaluator? evaluator = null) => evaluate(evaluator, MinWidthExpression);
 
-    public double? GetMinHeight(IFieldLayoutSimpleExpressionEvaluator? evaluator) => evaluate(evaluator, MinHeightExpression);
+    public double? GetMinHeight(IFieldLayoutSimpleExpressionEvaluator? evaluator = null) => evaluate(evaluator, MinHeightExpression);
 
-    public double? GetMaxWidth(IFieldLayoutSimpleExpressionEvaluator? evaluator) => evaluate(evaluator, MaxWidthExpression);
+    public double? GetMaxWidth(IFieldLayoutSimpleExpressionEvaluator? evaluator = null) => evaluate(evaluator, MaxWidthExpression);
 
-    public double? GetMaxHeight(IFieldLayoutSimpleExpressionEvaluator? evaluator) => evaluate(evaluator, MaxHeightExpression);
+    public double? GetMaxHeight(IFieldLayoutSimpleExpressionEvaluator? evaluator = null) => evaluate(evaluator, MaxHeightExpression);
 
     /// <summary>Only in <see cref="FieldLayoutMode.Expression"/>; a plain number needs no evaluator.</summary>
     private double? evaluate(IFieldLayoutSimpleExpressionEvaluator? evaluator, string? expression)

@@ -26,17 +26,3 @@ public enum AddStuffing
     WhenNeeded,
     Always,
 }
-
-public sealed class TablePanelColumn
-{
-    public TablePanelColumnOrRowStyle Style { get; set; } = TablePanelColumnOrRowStyle.Relative;
-
-    public float Width { get; set; } = 1;
-}
-
-public sealed class TablePanelRow
-{
-    public TablePanelColumnOrRowStyle Style { get; set; } = TablePanelColumnOrRowStyle.AutoSize;
-
-    public float Height { get; set; } = 1;
-}

@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
 
@@ -6,5 +7,15 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 /// <summary>An article style field of the type ColumnWidths.</summary>
 public sealed class WebStyleFieldDefinitionColumnWidths : WebStyleFieldDefinitionBase
 {
+    public WebStyleFieldDefinitionColumnWidths()
+    {
+    }
+
+    /// <summary>A new field of the style (it gets its ID when it is added).</summary>
+    public WebStyleFieldDefinitionColumnWidths(IArticleStyleLike? styleLike)
+        : base(styleLike)
+    {
+    }
+
     public override StyleFieldType FieldType => StyleFieldType.ColumnWidths;
 }

@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using Newtonsoft.Json.Linq;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
@@ -10,6 +11,16 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 /// </summary>
 public sealed class WebStyleFieldDefinitionDropDownList : WebStyleFieldDefinitionBase
 {
+    public WebStyleFieldDefinitionDropDownList()
+    {
+    }
+
+    /// <summary>A new field of the style (it gets its ID when it is added).</summary>
+    public WebStyleFieldDefinitionDropDownList(IArticleStyleLike? styleLike)
+        : base(styleLike)
+    {
+    }
+
     public override StyleFieldType FieldType => StyleFieldType.DropDownList;
 
     public bool ShowEmptyListValue { get; set; }

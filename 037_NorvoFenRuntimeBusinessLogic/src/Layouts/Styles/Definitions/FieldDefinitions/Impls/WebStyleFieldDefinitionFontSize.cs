@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
 
@@ -6,5 +7,15 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 /// <summary>An article style field of the type FontSize.</summary>
 public sealed class WebStyleFieldDefinitionFontSize : WebStyleFieldDefinitionBase
 {
+    public WebStyleFieldDefinitionFontSize()
+    {
+    }
+
+    /// <summary>A new field of the style (it gets its ID when it is added).</summary>
+    public WebStyleFieldDefinitionFontSize(IArticleStyleLike? styleLike)
+        : base(styleLike)
+    {
+    }
+
     public override StyleFieldType FieldType => StyleFieldType.FontSize;
 }

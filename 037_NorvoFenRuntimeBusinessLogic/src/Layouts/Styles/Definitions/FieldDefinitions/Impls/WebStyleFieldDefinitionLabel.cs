@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using Newtonsoft.Json.Linq;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
@@ -7,6 +8,16 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 /// <summary>An article style field of the type Label ("title", "size": Normal/Small/Large, "bold", "isGrayed").</summary>
 public sealed class WebStyleFieldDefinitionLabel : WebStyleFieldDefinitionBase
 {
+    public WebStyleFieldDefinitionLabel()
+    {
+    }
+
+    /// <summary>A new field of the style (it gets its ID when it is added).</summary>
+    public WebStyleFieldDefinitionLabel(IArticleStyleLike? styleLike)
+        : base(styleLike)
+    {
+    }
+
     public enum LabelSize
     {
         Normal,

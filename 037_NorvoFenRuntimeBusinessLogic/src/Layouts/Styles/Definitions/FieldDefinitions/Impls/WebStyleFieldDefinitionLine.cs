@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
 
@@ -6,6 +7,16 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 /// <summary>An article style field of the type Line.</summary>
 public sealed class WebStyleFieldDefinitionLine : WebStyleFieldDefinitionBase
 {
+    public WebStyleFieldDefinitionLine()
+    {
+    }
+
+    /// <summary>A new field of the style (it gets its ID when it is added).</summary>
+    public WebStyleFieldDefinitionLine(IArticleStyleLike? styleLike)
+        : base(styleLike)
+    {
+    }
+
     public override StyleFieldType FieldType => StyleFieldType.Line;
 
     public override bool IsForGuiOnly => true;

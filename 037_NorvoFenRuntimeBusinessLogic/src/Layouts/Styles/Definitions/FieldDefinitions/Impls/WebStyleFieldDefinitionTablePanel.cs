@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using Newtonsoft.Json.Linq;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
 
@@ -10,7 +11,32 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 /// </summary>
 public sealed class WebStyleFieldDefinitionTablePanel : WebStyleFieldDefinitionContainerBase
 {
+    public WebStyleFieldDefinitionTablePanel()
+    {
+    }
+
+    /// <summary>A new field of the style (it gets its ID when it is added).</summary>
+    public WebStyleFieldDefinitionTablePanel(IArticleStyleLike? styleLike)
+        : base(styleLike)
+    {
+    }
+
     public override StyleFieldType FieldType => StyleFieldType.TablePanel;
+
+    /// <summary>A column of the panel (nested, as the DevExpress table panel's own column types share the name).</summary>
+    public sealed class TablePanelColumn
+    {
+        public TablePanelColumnOrRowStyle Style { get; set; } = TablePanelColumnOrRowStyle.Relative;
+
+        public float Width { get; set; } = 1;
+    }
+
+    public sealed class TablePanelRow
+    {
+        public TablePanelColumnOrRowStyle Style { get; set; } = TablePanelColumnOrRowStyle.AutoSize;
+
+        public float Height { get; set; } = 1;
+    }
 
     public List<TablePanelColumn> Columns { get; } = new();
 

@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using Newtonsoft.Json.Linq;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
@@ -7,6 +8,16 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefiniti
 /// <summary>An article style field of the type TextBoxSingleLine ("isPassword", "maxCharacters": 0 = no limit).</summary>
 public sealed class WebStyleFieldDefinitionTextBoxSingleLine : WebStyleFieldDefinitionBase
 {
+    public WebStyleFieldDefinitionTextBoxSingleLine()
+    {
+    }
+
+    /// <summary>A new field of the style (it gets its ID when it is added).</summary>
+    public WebStyleFieldDefinitionTextBoxSingleLine(IArticleStyleLike? styleLike)
+        : base(styleLike)
+    {
+    }
+
     public override StyleFieldType FieldType => StyleFieldType.TextBoxSingleLine;
 
     public bool IsPassword { get; set; }
