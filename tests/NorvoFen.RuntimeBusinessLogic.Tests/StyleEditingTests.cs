@@ -73,12 +73,28 @@ public sealed class StyleEditingTests : IDisposable
             writeStyle("b", """{ "name": "b", "rootCategory": "Media" }"""),
         };
 
-        var categories = WebStyleCategoriesStorage.Read(file, styles);
+        var categories = WebStyleCategoriesStorage.Read(new[] { null, file }, styles);
 
         Assert.Equal(new[] { "text", "media", "shop" }, categories.Select(c => c.InternalName));
         Assert.Equal("cart", categories.GetByInternalName("SHOP")!.ChildCategories.Single().InternalName);
         Assert.Equal("text", categories.GetForStyle("unknown")!.InternalName);
-        Assert.Equal("Allgemein", WebStyleCategoriesStorage.Read(null, Array.Empty<WebArticleStyle>()).Single().UIName);
+        Assert.Equal("Allgemein", WebStyleCategoriesStorage.Read(Array.Empty<string>(), Array.Empty<WebArticleStyle>()).Single().UIName);
+    }
+
+    [Fact]
+    public void TheInsertDialogOffersTheStylesTheAreaOfThePageAllows()
+    {
+        using var fixture = new ProjectFixture();
+        using var project = fixture.Open();
+        var page = project.PageManager.GetPageChildPages(project.PageManager.RootProjectFolder!).First();
+        var widgets = project.WidgetSelectionCacheManager;
+
+        Assert.Equal(new[] { "text", "image" }, widgets.GetArticleStyleNamesAllowedForPageInArea(page, "sidebar", false));
+        Assert.Equal(new[] { "*" }, widgets.GetArticleStyleNamesAllowedForPageInArea(page, "footer", false));
+        Assert.True(widgets.IsArticleStyleAllowedForPageInArea(page, "Sidebar", "TEXT"));
+        Assert.True(widgets.IsArticleStyleAllowedForPageInArea(page, "content", "image"));
+        Assert.False(widgets.IsArticleStyleAllowedForPageInArea(page, "content", "gallery"));
+        Assert.Equal(new[] { "image", "text" }, widgets.GetAllStylesBySearchTerm("E", "sidebar").Select(s => s.Name).OrderBy(n => n));
     }
 
     [Fact]

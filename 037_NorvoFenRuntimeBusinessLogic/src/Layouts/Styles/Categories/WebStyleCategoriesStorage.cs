@@ -1,12 +1,12 @@
-using Newtonsoft.Json;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
 
 /// <summary>
-/// The categories of a project's article styles: <c>&lt;project&gt;/article-styles/categories.json</c> (a JSON
-/// array of <see cref="WebStyleRootCategory"/>) once they were set; categories that styles name and the file
+/// The categories of a project's article styles: <c>&lt;project&gt;/article-styles/categories.json</c> once they
+/// were set for the project, else the user's <c>WidgetsFolder/categories.json</c> (downloaded with the widgets; see
+/// <see cref="WebStyleRootCategoryCollection"/>); categories that styles name and the file
 /// lacks (or all, without a file) are added from the styles' "rootCategory"/"childCategory", after the
 /// listed ones, with their internal name as UI name. Without any, one default category "Allgemein".
 /// </summary>
@@ -14,17 +14,18 @@ public static class WebStyleCategoriesStorage
 {
     public const string FileName = @"categories.json";
 
-    public static WebStyleRootCategoryCollection Read(string? filePath, IEnumerable<WebArticleStyle> styles)
+    /// <summary>The categories of the first file that is there (the project's, then the user's downloaded ones), completed from the styles.</summary>
+    public static WebStyleRootCategoryCollection Read(IEnumerable<string?> filePaths, IEnumerable<WebArticleStyle> styles)
     {
         var result = new WebStyleRootCategoryCollection();
-        if (filePath != null && File.Exists(filePath))
+        var paths = filePaths.ToList();
+        var index = paths.FindIndex(p => p != null && File.Exists(p));
+        if (index >= 0)
         {
-            foreach (var category in JsonConvert.DeserializeObject<List<WebStyleRootCategory>>(File.ReadAllText(filePath)) ?? new())
-            {
-                category.LoadedFromJsonFilePath = filePath;
-                category.Scope = FolderScope.Project;
-                result.Add(category);
-            }
+            result.LoadFromJsonFile(new FileInfo(paths[index]!));
+            // The first file is the project's own.
+            if (index == 0)
+                foreach (var category in result) category.Scope = FolderScope.Project;
         }
 
         var position = result.Count == 0 ? 0 : result.Max(c => c.OrderPosition) + 1;
@@ -56,9 +57,6 @@ public static class WebStyleCategoriesStorage
         return result;
     }
 
-    public static void Write(string filePath, IEnumerable<WebStyleRootCategory> categories)
-    {
-        Directory.CreateDirectory(Path.GetDirectoryName(filePath)!);
-        File.WriteAllText(filePath, JsonConvert.SerializeObject(categories.ToList(), Formatting.Indented));
-    }
+    public static void Write(string filePath, IEnumerable<WebStyleRootCategory> categories) =>
+        new WebStyleRootCategoryCollection(categories).StoreToJsonFile(new FileInfo(filePath));
 }

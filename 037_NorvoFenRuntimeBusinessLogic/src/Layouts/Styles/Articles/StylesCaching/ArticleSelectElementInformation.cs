@@ -1,11 +1,16 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
+
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
 
 /// <summary>One entry of the insert dialog: an article style with what the dialog shows and filters by.</summary>
 public sealed class ArticleSelectElementInformation
 {
-    public ArticleSelectElementInformation(WebArticleStyle articleStyle)
+    private readonly WebStyleRootCategoryCollection? _categories;
+
+    public ArticleSelectElementInformation(WebArticleStyle articleStyle, WebStyleRootCategoryCollection? categories = null)
     {
         ArticleStyle = articleStyle ?? throw new ArgumentNullException(nameof(articleStyle));
+        _categories = categories;
     }
 
     public WebArticleStyle ArticleStyle { get; }
@@ -15,6 +20,27 @@ public sealed class ArticleSelectElementInformation
     public string? UIName => ArticleStyle.UINameIntelligent;
 
     public string? Description => ArticleStyle.Description;
+
+    public string? NameIntelligent => ArticleStyle.UINameIntelligent;
+
+    public int OrderPosition => ArticleStyle.OrderPosition;
+
+    public string[] AllowedAreaNames => ArticleStyle.AllowedAreaNames;
+
+    /// <summary>An entry of a single style (not of an article group).</summary>
+    public bool IsArticleStyle => !IsArticleGroup;
+
+    /// <summary>The category the entry is listed under (the fallback or default one for an unknown category).</summary>
+    public string? RootCategoryUIName => rootCategory?.UIName ?? WebStyleRootCategory.DefaultName;
+
+    /// <summary>The sub-category's name; the default name without one.</summary>
+    public string? CategoryUIName => rootCategory?.ChildCategories.GetByInternalName(CategoryInternalName)?.UIName ?? WebStyleChildCategory.DefaultName;
+
+    /// <summary>What a search looks in: names, description and categories, separated by blanks.</summary>
+    public string FilterAndSearchKeywords =>
+        string.Join(" ", new[] { Name, UIName, Description, RootCategoryUIName, CategoryUIName }.Where(t => !string.IsNullOrWhiteSpace(t)));
+
+    private WebStyleRootCategory? rootCategory => _categories?.GetForStyle(RootCategoryInternalName);
 
     public string? RootCategoryInternalName => ArticleStyle.RootCategoryInternalName;
 
@@ -27,6 +53,8 @@ public sealed class ArticleSelectElementInformation
     public byte[]? BitmapImageBytes => ArticleStyle.GetBitmapImageBytes();
 
     public byte[]? SvgImageBytes => ArticleStyle.GetSvgImageBytes();
+
+    public byte[]? BitmapImage => BitmapImageBytes;
 
     /// <summary>The style may be put into that area: it names no areas, names "*" or names this one (case-insensitive).</summary>
     public bool IsAllowedForArea(string? areaName) =>

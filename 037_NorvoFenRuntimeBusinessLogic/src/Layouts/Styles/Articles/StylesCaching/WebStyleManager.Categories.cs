@@ -15,7 +15,11 @@ public sealed partial class WebStyleManager
 
     /// <summary>The categories of the project's styles (see <see cref="WebStyleCategoriesStorage"/>), read once until <see cref="ClearCache"/>.</summary>
     public WebStyleRootCategoryCollection GetCategories() =>
-        _categories ??= WebStyleCategoriesStorage.Read(categoriesFilePath, GetAllArticleStyles());
+        _categories ??= WebStyleCategoriesStorage.Read(new[]
+        {
+            categoriesFilePath,
+            _project.Context.GlobalFolderEnvironment?.FolderStorageManager?.WidgetsFolder is { } widgets ? Path.Combine(widgets.FullName, WebStyleCategoriesStorage.FileName) : null,
+        }, GetAllArticleStyles());
 
     /// <summary>Keeps these categories (in this order) for the project.</summary>
     public void SetCategories(IEnumerable<WebStyleRootCategory> categories)

@@ -1,4 +1,6 @@
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
@@ -26,7 +28,7 @@ public sealed class WidgetSelectionCacheManager
                      .ThenBy(s => s.UINameIntelligent, StringComparer.CurrentCultureIgnoreCase))
         {
             cancellationToken.ThrowIfCancellationRequested();
-            yield return new ArticleSelectElementInformation(style);
+            yield return new ArticleSelectElementInformation(style, _project.StyleManager.GetCategories());
         }
     }
 
@@ -47,4 +49,58 @@ public sealed class WidgetSelectionCacheManager
             (string.IsNullOrEmpty(areaName) || s.IsAllowedForArea(areaName)) &&
             new[] { s.Name, s.UIName, s.Description }.Any(t => t?.IndexOf(term, StringComparison.CurrentCultureIgnoreCase) >= 0));
     }
+
+    /// <summary>Reads the styles and categories again (after styles were downloaded, installed or edited).</summary>
+    public void Refill(bool onlyIfEmpty)
+    {
+        if (!onlyIfEmpty) _project.StyleManager.ClearCache();
+    }
+
+    /// <summary>The categories the insert dialog offers (those that are selectable).</summary>
+    public IEnumerable<WebStyleRootCategory> GetAllRootStyleCategories(CancellationToken cancellationToken = default) =>
+        _project.StyleManager.GetCategories().Where(c => c.IsSelectable);
+
+    /// <summary>The style's entry; null for a style the project doesn't have.</summary>
+    public ArticleSelectElementInformation? GetStyleByName(string? name, CancellationToken cancellationToken = default) =>
+        _project.StyleManager.GetArticleStyleByName(name) is { } style ? new ArticleSelectElementInformation(style, _project.StyleManager.GetCategories()) : null;
+
+    /// <summary>
+    /// The names of the styles the page's template allows in the area ("validArticleStyles" of layout.json; "*" for
+    /// every style, which an area without that list, an area the layout doesn't declare and a project without
+    /// layout allow). With <paramref name="onlyExisting"/> names of styles the project doesn't have are left out.
+    /// </summary>
+    public string[] GetArticleStyleNamesAllowedForPageInArea(WebPage? page, string? areaName, bool onlyExisting, CancellationToken cancellationToken = default)
+    {
+        var area = PageTemplateFileManager.GetPageTemplateInfo(page)?.AreaInfos
+            .FirstOrDefault(a => string.Equals(a.Name, areaName, StringComparison.OrdinalIgnoreCase));
+        var names = area == null || area.ValidArticleStyles.Length == 0 ? new[] { "*" } : area.ValidArticleStyles;
+        return onlyExisting
+            ? names.Where(n => isAll(n) || _project.StyleManager.GetArticleStyleByName(n) != null).ToArray()
+            : names;
+    }
+
+    /// <summary>
+    /// Whether an article of the style may be put into the page's area: the area allows its name (or all) and the
+    /// style allows the area; a deprecated style only with <paramref name="allowDeprecated"/> (e.g. when pasting
+    /// existing articles).
+    /// </summary>
+    public bool IsArticleStyleAllowedForPageInArea(WebPage? page, string? areaName, string? styleName, bool allowDeprecated = false)
+    {
+        var style = _project.StyleManager.GetArticleStyleByName(styleName);
+        if (style == null || (style.IsDeprecated && !allowDeprecated)) return false;
+        return isAllowedByNames(style, GetArticleStyleNamesAllowedForPageInArea(page, areaName, false)) &&
+               new ArticleSelectElementInformation(style).IsAllowedForArea(areaName);
+    }
+
+    /// <summary>Whether the category lists a style that the names allow.</summary>
+    public bool HasValidArticleStylesInRootCategory(WebStyleRootCategory rootCategory, IEnumerable<string> validArticleStyleNames, CancellationToken cancellationToken = default)
+    {
+        var names = validArticleStyleNames.ToArray();
+        return GetStylesForRootCategory(rootCategory, cancellationToken).Any(s => isAllowedByNames(s.ArticleStyle, names));
+    }
+
+    private static bool isAll(string name) => name == "*" || string.Equals(name, WebStyleManager.AllCategoryName, StringComparison.OrdinalIgnoreCase);
+
+    private static bool isAllowedByNames(WebArticleStyle style, IEnumerable<string> names) =>
+        names.Any(n => isAll(n) || string.Equals(n, style.Name, StringComparison.OrdinalIgnoreCase));
 }
