@@ -225,8 +225,28 @@ public abstract partial class WebStyleFieldDefinitionBase
         if (names != null) throw new ValidationException($"Der Feldname „{names.Key}“ kommt mehrfach vor.");
     }
 
+    private JObject _settings = new();
+
+    /// <summary>A setting of this kind of field from its widget.json declaration (kept as read, written back).</summary>
+    protected T setting<T>(string name, T defaultValue)
+    {
+        var token = _settings[name];
+        if (token == null || token.Type == JTokenType.Null) return defaultValue;
+        try
+        {
+            return token.ToObject<T>() ?? defaultValue;
+        }
+        catch (Exception x) when (x is FormatException or ArgumentException or Newtonsoft.Json.JsonException or InvalidCastException)
+        {
+            return defaultValue;
+        }
+    }
+
+    protected void setSetting<T>(string name, T value) => _settings[name] = value == null ? JValue.CreateNull() : JToken.FromObject(value);
+
     private void readEditing(JObject json)
     {
+        _settings = (JObject)json.DeepClone();
         ID = (int?)json["id"] ?? 0;
         OrderPosition = (int?)json["orderPosition"] ?? 0;
         RowIndex = (int?)json["rowIndex"] ?? 0;
@@ -261,6 +281,11 @@ public abstract partial class WebStyleFieldDefinitionBase
 
     private void writeEditing(JObject json)
     {
+        foreach (var property in _settings.Properties().Where(p => json[p.Name] == null && p.Name != "children"))
+        {
+            json[property.Name] = property.Value.DeepClone();
+        }
+
         json["id"] = ID;
         json["orderPosition"] = OrderPosition;
         json["rowIndex"] = RowIndex;

@@ -18,4 +18,13 @@ public sealed class WebStyleFieldDefinitionCheckedList : WebStyleFieldDefinition
     }
 
     public override StyleFieldType FieldType => StyleFieldType.CheckedList;
+
+    /// <summary>The entries to check (the field's "listValues").</summary>
+    public List<string> Values => ListValues.ToList();
+
+    /// <summary>Several entries may be checked. (widget.json field "multiSelect")</summary>
+    public bool MultiSelect { get => setting<bool>(@"multiSelect", true); set => setSetting(@"multiSelect", value); }
+
+    /// <summary>What separates the checked values in the article's value. (widget.json field "separator")</summary>
+    public string Separator { get => setting<string>(@"separator", ","); set => setSetting(@"separator", value); }
 }

@@ -18,4 +18,7 @@ public sealed class WebStyleFieldDefinitionColorSelect : WebStyleFieldDefinition
     }
 
     public override StyleFieldType FieldType => StyleFieldType.ColorSelect;
+
+    /// <summary>The input offers an empty (automatic) colour. (widget.json field "showAutomaticButton")</summary>
+    public bool ShowAutomaticButton { get => setting<bool>(@"showAutomaticButton", false); set => setSetting(@"showAutomaticButton", value); }
 }

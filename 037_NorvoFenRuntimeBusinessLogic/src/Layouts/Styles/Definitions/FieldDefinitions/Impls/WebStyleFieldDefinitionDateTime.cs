@@ -18,4 +18,7 @@ public sealed class WebStyleFieldDefinitionDateTime : WebStyleFieldDefinitionBas
     }
 
     public override StyleFieldType FieldType => StyleFieldType.DateTime;
+
+    /// <summary>The time is entered too. (widget.json field "alsoShowTime")</summary>
+    public bool AlsoShowTime { get => setting<bool>(@"alsoShowTime", false); set => setSetting(@"alsoShowTime", value); }
 }

@@ -18,4 +18,10 @@ public sealed class WebStyleFieldDefinitionFileSelect : WebStyleFieldDefinitionB
     }
 
     public override StyleFieldType FieldType => StyleFieldType.FileSelect;
+
+    /// <summary>The file types offered (e.g. "*.pdf;*.zip"); none: all. (widget.json field "allowedFileTypes")</summary>
+    public string? AllowedFileTypes { get => setting<string?>(@"allowedFileTypes", null); set => setSetting(@"allowedFileTypes", value); }
+
+    /// <summary>The input offers "no file". (widget.json field "enableNoneButton")</summary>
+    public bool EnableNoneButton { get => setting<bool>(@"enableNoneButton", true); set => setSetting(@"enableNoneButton", value); }
 }

@@ -18,4 +18,7 @@ public sealed class WebStyleFieldDefinitionFontFamily : WebStyleFieldDefinitionB
     }
 
     public override StyleFieldType FieldType => StyleFieldType.FontFamily;
+
+    /// <summary>The input also takes a family typed in. (widget.json field "hasTextField")</summary>
+    public bool EditorHasTextField { get => setting<bool>(@"hasTextField", false); set => setSetting(@"hasTextField", value); }
 }

@@ -20,4 +20,7 @@ public sealed class WebStyleFieldDefinitionHtmlSourceCodeEditor : WebStyleFieldD
     public override StyleFieldType FieldType => StyleFieldType.HtmlSourceCodeEditor;
 
     public override bool IsHtmlFieldType => true;
+
+    /// <summary>The language the editor colours ("html", "css", "javascript"). (widget.json field "language")</summary>
+    public string Language { get => setting<string>(@"language", "html"); set => setSetting(@"language", value); }
 }

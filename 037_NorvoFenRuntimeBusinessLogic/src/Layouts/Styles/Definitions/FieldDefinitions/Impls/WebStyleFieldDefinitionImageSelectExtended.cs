@@ -18,4 +18,10 @@ public sealed class WebStyleFieldDefinitionImageSelectExtended : WebStyleFieldDe
     }
 
     public override StyleFieldType FieldType => StyleFieldType.ImageSelectExtended;
+
+    /// <summary>The layout item that gives the image's width. (widget.json field "widthLookupUniqueID")</summary>
+    public string? WidthLookupUniqueID { get => setting<string?>(@"widthLookupUniqueID", null); set => setSetting(@"widthLookupUniqueID", value); }
+
+    /// <summary>The layout item that gives the image's height. (widget.json field "heightLookupUniqueID")</summary>
+    public string? HeightLookupUniqueID { get => setting<string?>(@"heightLookupUniqueID", null); set => setSetting(@"heightLookupUniqueID", value); }
 }

@@ -18,4 +18,7 @@ public sealed class WebStyleFieldDefinitionItemTemplateSelect : WebStyleFieldDef
     }
 
     public override StyleFieldType FieldType => StyleFieldType.ItemTemplateSelect;
+
+    /// <summary>What the input shows for no choice. (widget.json field "emptyValueText")</summary>
+    public string? EmptyValueText { get => setting<string?>(@"emptyValueText", null); set => setSetting(@"emptyValueText", value); }
 }

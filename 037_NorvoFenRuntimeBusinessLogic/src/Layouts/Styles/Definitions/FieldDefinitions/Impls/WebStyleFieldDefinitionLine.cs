@@ -20,4 +20,7 @@ public sealed class WebStyleFieldDefinitionLine : WebStyleFieldDefinitionBase
     public override StyleFieldType FieldType => StyleFieldType.Line;
 
     public override bool IsForGuiOnly => true;
+
+    /// <summary>The line is drawn (else only the space is kept). (widget.json field "showLine")</summary>
+    public bool ShowLine { get => setting<bool>(@"showLine", true); set => setSetting(@"showLine", value); }
 }

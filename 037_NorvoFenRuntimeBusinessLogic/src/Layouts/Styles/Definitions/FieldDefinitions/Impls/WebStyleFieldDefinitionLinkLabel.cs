@@ -20,4 +20,10 @@ public sealed class WebStyleFieldDefinitionLinkLabel : WebStyleFieldDefinitionBa
     public override StyleFieldType FieldType => StyleFieldType.LinkLabel;
 
     public override bool IsForGuiOnly => true;
+
+    /// <summary>The link's text. (widget.json field "title")</summary>
+    public string? Title { get => setting<string?>(@"title", null); set => setSetting(@"title", value); }
+
+    /// <summary>The address the link opens. (widget.json field "url")</summary>
+    public string? Url { get => setting<string?>(@"url", null); set => setSetting(@"url", value); }
 }

@@ -20,4 +20,13 @@ public sealed class WebStyleFieldDefinitionPictureBox : WebStyleFieldDefinitionB
     public override StyleFieldType FieldType => StyleFieldType.PictureBox;
 
     public override bool IsForGuiOnly => true;
+
+    /// <summary>The folder of the picture. (widget.json field "folderPath")</summary>
+    public string? FolderPath { get => setting<string?>(@"folderPath", null); set => setSetting(@"folderPath", value); }
+
+    /// <summary>The picture's file. (widget.json field "imageFileName")</summary>
+    public string? ImageFileName { get => setting<string?>(@"imageFileName", null); set => setSetting(@"imageFileName", value); }
+
+    /// <summary>How the picture is fitted (Normal, StretchImage, AutoSize, CenterImage, Zoom). (widget.json field "sizeMode")</summary>
+    public string SizeMode { get => setting<string>(@"sizeMode", "Zoom"); set => setSetting(@"sizeMode", value); }
 }

@@ -18,4 +18,13 @@ public sealed class WebStyleFieldDefinitionSingleHeadline : WebStyleFieldDefinit
     }
 
     public override StyleFieldType FieldType => StyleFieldType.SingleHeadline;
+
+    /// <summary>The alignment of a new headline. (widget.json field "defaultAlign")</summary>
+    public string? DefaultAlign { get => setting<string?>(@"defaultAlign", null); set => setSetting(@"defaultAlign", value); }
+
+    /// <summary>The colour of a new headline. (widget.json field "defaultColor")</summary>
+    public string? DefaultColor { get => setting<string?>(@"defaultColor", null); set => setSetting(@"defaultColor", value); }
+
+    /// <summary>The level of a new headline (2: h2). (widget.json field "defaultLevel")</summary>
+    public int DefaultLevel { get => setting<int>(@"defaultLevel", 2); set => setSetting(@"defaultLevel", value); }
 }

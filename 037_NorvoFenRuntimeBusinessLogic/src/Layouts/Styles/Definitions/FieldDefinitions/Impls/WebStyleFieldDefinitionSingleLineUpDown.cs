@@ -18,4 +18,10 @@ public sealed class WebStyleFieldDefinitionSingleLineUpDown : WebStyleFieldDefin
     }
 
     public override StyleFieldType FieldType => StyleFieldType.SingleLineUpDown;
+
+    /// <summary>The smallest value. (widget.json field "minimumValue")</summary>
+    public decimal MinimumValue { get => setting<decimal>(@"minimumValue", 0); set => setSetting(@"minimumValue", value); }
+
+    /// <summary>The largest value. (widget.json field "maximumValue")</summary>
+    public decimal MaximumValue { get => setting<decimal>(@"maximumValue", 100); set => setSetting(@"maximumValue", value); }
 }

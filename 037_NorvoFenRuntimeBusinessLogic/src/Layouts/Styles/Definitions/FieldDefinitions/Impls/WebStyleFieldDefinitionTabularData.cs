@@ -18,4 +18,13 @@ public sealed class WebStyleFieldDefinitionTabularData : WebStyleFieldDefinition
     }
 
     public override StyleFieldType FieldType => StyleFieldType.TabularData;
+
+    /// <summary>The user may change the columns. (widget.json field "columnStructureEditorVisible")</summary>
+    public bool ColumnStructureEditorVisible { get => setting<bool>(@"columnStructureEditorVisible", true); set => setSetting(@"columnStructureEditorVisible", value); }
+
+    /// <summary>The user may change the table's styles. (widget.json field "tableStylesEditorVisible")</summary>
+    public bool TableStylesEditorVisible { get => setting<bool>(@"tableStylesEditorVisible", true); set => setSetting(@"tableStylesEditorVisible", value); }
+
+    /// <summary>The user may change the table's HTML attributes. (widget.json field "tableHtmlAttributesEditorVisible")</summary>
+    public bool TableHtmlAttributesEditorVisible { get => setting<bool>(@"tableHtmlAttributesEditorVisible", false); set => setSetting(@"tableHtmlAttributesEditorVisible", value); }
 }

@@ -20,4 +20,16 @@ public sealed class WebStyleFieldDefinitionWebBrowser : WebStyleFieldDefinitionB
     public override StyleFieldType FieldType => StyleFieldType.WebBrowser;
 
     public override bool IsForGuiOnly => true;
+
+    /// <summary>The address to open: <see cref="InitialUrl"/> with the project's macros filled; about:blank without one.</summary>
+    public Uri GetInitialUri(NorvoFen.RuntimeBusinessLogic.Webbing.Projects.WebProject? project)
+    {
+        var url = InitialUrl;
+        if (string.IsNullOrWhiteSpace(url)) return new Uri(@"about:blank");
+        if (project != null) url = project.CompletePaths(url!);
+        return Uri.TryCreate(url, UriKind.Absolute, out var uri) ? uri : new Uri(@"about:blank");
+    }
+
+    /// <summary>The address the browser opens (the project macros are filled). (widget.json field "initialUrl")</summary>
+    public string? InitialUrl { get => setting<string?>(@"initialUrl", null); set => setSetting(@"initialUrl", value); }
 }
