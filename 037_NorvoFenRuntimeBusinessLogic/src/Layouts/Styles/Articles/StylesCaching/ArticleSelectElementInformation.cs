@@ -54,7 +54,11 @@ public sealed class ArticleSelectElementInformation
 
     public byte[]? SvgImageBytes => ArticleStyle.GetSvgImageBytes();
 
-    public byte[]? BitmapImage => BitmapImageBytes;
+    public NorvoFen.RuntimeBase.Images.MemoryStreamBitmapImageHolder? BitmapImage =>
+        BitmapImageBytes is { } bytes ? new NorvoFen.RuntimeBase.Images.MemoryStreamBitmapImageHolder(bytes) : null;
+
+    public NorvoFen.RuntimeBase.Images.MemoryStreamSvgImageHolder? SvgImage =>
+        SvgImageBytes is { } bytes ? new NorvoFen.RuntimeBase.Images.MemoryStreamSvgImageHolder(bytes) : null;
 
     /// <summary>The style may be put into that area: it names no areas, names "*" or names this one (case-insensitive).</summary>
     public bool IsAllowedForArea(string? areaName) =>

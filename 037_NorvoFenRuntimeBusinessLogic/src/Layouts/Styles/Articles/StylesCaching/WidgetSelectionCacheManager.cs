@@ -2,6 +2,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
 
@@ -50,10 +51,17 @@ public sealed class WidgetSelectionCacheManager
             new[] { s.Name, s.UIName, s.Description }.Any(t => t?.IndexOf(term, StringComparison.CurrentCultureIgnoreCase) >= 0));
     }
 
-    /// <summary>Reads the styles and categories again (after styles were downloaded, installed or edited).</summary>
-    public void Refill(bool onlyIfEmpty)
+    /// <summary>
+    /// Forgets the styles and categories read (after styles were downloaded, installed or edited); with
+    /// <paramref name="sync"/> they are read again at once, else on their next use.
+    /// </summary>
+    public void Refill(bool sync = true, Cancelable? wantCancel = null, CancellationToken cancellationToken = default)
     {
-        if (!onlyIfEmpty) _project.StyleManager.ClearCache();
+        _project.StyleManager.ClearCache();
+        if (!sync) return;
+        cancellationToken.ThrowIfCancellationRequested();
+        if (wantCancel?.WantCancel() == true) throw new OperationCanceledException();
+        _ = _project.StyleManager.GetCategories();
     }
 
     /// <summary>The categories the insert dialog offers (those that are selectable).</summary>
@@ -67,15 +75,16 @@ public sealed class WidgetSelectionCacheManager
     /// <summary>
     /// The names of the styles the page's template allows in the area ("validArticleStyles" of layout.json; "*" for
     /// every style, which an area without that list, an area the layout doesn't declare and a project without
-    /// layout allow). With <paramref name="onlyExisting"/> names of styles the project doesn't have are left out.
+    /// layout allow). With <paramref name="onlySelectable"/> names of styles the project doesn't have (or that are
+    /// deprecated) are left out.
     /// </summary>
-    public string[] GetArticleStyleNamesAllowedForPageInArea(WebPage? page, string? areaName, bool onlyExisting, CancellationToken cancellationToken = default)
+    public string[] GetArticleStyleNamesAllowedForPageInArea(WebPage? page, string? areaName, bool onlySelectable, CancellationToken cancellationToken = default)
     {
         var area = PageTemplateFileManager.GetPageTemplateInfo(page)?.AreaInfos
             .FirstOrDefault(a => string.Equals(a.Name, areaName, StringComparison.OrdinalIgnoreCase));
         var names = area == null || area.ValidArticleStyles.Length == 0 ? new[] { "*" } : area.ValidArticleStyles;
-        return onlyExisting
-            ? names.Where(n => isAll(n) || _project.StyleManager.GetArticleStyleByName(n) != null).ToArray()
+        return onlySelectable
+            ? names.Where(n => isAll(n) || _project.StyleManager.GetArticleStyleByName(n) is { IsDeprecated: false }).ToArray()
             : names;
     }
 
@@ -84,7 +93,8 @@ public sealed class WidgetSelectionCacheManager
     /// style allows the area; a deprecated style only with <paramref name="allowDeprecated"/> (e.g. when pasting
     /// existing articles).
     /// </summary>
-    public bool IsArticleStyleAllowedForPageInArea(WebPage? page, string? areaName, string? styleName, bool allowDeprecated = false)
+    public bool IsArticleStyleAllowedForPageInArea(WebPage? page, string? areaName, string? styleName, bool allowDeprecated = false,
+        CancellationToken cancellationToken = default)
     {
         var style = _project.StyleManager.GetArticleStyleByName(styleName);
         if (style == null || (style.IsDeprecated && !allowDeprecated)) return false;

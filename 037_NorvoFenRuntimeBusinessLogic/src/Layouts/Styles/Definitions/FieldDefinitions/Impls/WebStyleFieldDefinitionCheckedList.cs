@@ -19,8 +19,12 @@ public sealed class WebStyleFieldDefinitionCheckedList : WebStyleFieldDefinition
 
     public override StyleFieldType FieldType => StyleFieldType.CheckedList;
 
-    /// <summary>The entries to check (the field's "listValues").</summary>
-    public List<string> Values => ListValues.ToList();
+    /// <summary>The entries to check as (text, value): the field's "listValues", each "text" or "text|value".</summary>
+    public List<Tuple<string, string>> Values => ListValues.Select(v =>
+    {
+        var i = v.IndexOf('|');
+        return i < 0 ? Tuple.Create(v, v) : Tuple.Create(v.Substring(0, i), v.Substring(i + 1));
+    }).ToList();
 
     /// <summary>Several entries may be checked. (widget.json field "multiSelect")</summary>
     public bool MultiSelect { get => setting<bool>(@"multiSelect", true); set => setSetting(@"multiSelect", value); }
