@@ -156,6 +156,19 @@ public sealed class BuildPublishTests : IDisposable
     }
 
     [Fact]
+    public void ABuildOfChosenPagesBuildsOnlyThoseAndKeepsTheOthersFiles()
+    {
+        build(rebuild: true);
+        var bpi = new TestBuildParameterInfo(_project, true) { PageIDs = new NorvoFen.RuntimeBase.Collections.UniqueIntCollection(new[] { _about.ID }) };
+        bpi.AutoConfigureForRebuild(null!, ProgressGuiMode.ToStdoutOnly);
+        var result = new RenderEngine(new RenderEngineContext { WebProject = _project }).Process(bpi);
+
+        Assert.Equal(new[] { _about.ID }, result.BuiltPageIDs);
+        Assert.Empty(result.DeletedFiles);
+        Assert.True(File.Exists(Path.Combine(_project.SettingsOutput.GetOutputBaseFolder().FullName, "index.html")));
+    }
+
+    [Fact]
     public void TheFreewareNoticeOfTheHostGoesOntoEveryPage()
     {
         var bpi = new TestBuildParameterInfo(_project, false);

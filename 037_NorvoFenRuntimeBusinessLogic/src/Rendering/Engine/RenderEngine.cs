@@ -85,7 +85,9 @@ public sealed class RenderEngine
 
         if (parameterInfo.WantProcessNonCopyJobs)
         {
-            var pages = parameterInfo.PageID > 0 ? map.Pages.Where(p => p.ID == parameterInfo.PageID).ToList() : map.Pages;
+            var pages = parameterInfo.PageID > 0 ? map.Pages.Where(p => p.ID == parameterInfo.PageID).ToList()
+                : parameterInfo.PageIDs != null ? map.Pages.Where(p => parameterInfo.PageIDs.Contains(p.ID)).ToList()
+                : map.Pages;
             if (parameterInfo.PageID > 0 && pages.Count == 0)
             {
                 throw new InvalidOperationException($"Die Seite mit der ID {parameterInfo.PageID} gibt es nicht oder sie ist nicht aktiv.");
@@ -123,7 +125,7 @@ public sealed class RenderEngine
                 gui?.IncPage();
             }
 
-            if (parameterInfo.PageID <= 0)
+            if (parameterInfo.PageID <= 0 && parameterInfo.PageIDs == null)
             {
                 // Pages that are gone (deleted, switched off) leave the output as well.
                 foreach (var gone in state.Pages.Keys.Where(id => map.Pages.All(p => p.ID != id)).ToList())

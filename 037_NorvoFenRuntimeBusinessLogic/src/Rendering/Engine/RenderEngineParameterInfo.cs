@@ -36,6 +36,9 @@ public class RenderEngineParameterInfo
     /// <summary>Pages built even when unchanged (e.g. with time-dependent content).</summary>
     public HashSet<int> ForcedPageIDs { get; } = new();
 
+    /// <summary>The pages to build (chosen in the build's settings); null: all (or <see cref="PageID"/>). Pages not named stay as they are.</summary>
+    public NorvoFen.RuntimeBase.Collections.UniqueIntCollection? PageIDs { get; set; }
+
     /// <summary>Copy jobs: the layout's files into the output.</summary>
     public bool WantProcessCopyJobs { get; set; }
 

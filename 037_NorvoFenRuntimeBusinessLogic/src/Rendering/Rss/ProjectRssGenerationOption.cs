@@ -5,4 +5,19 @@ public enum ProjectRssGenerationOption
 {
     None = 0,
     Active = 1,
+
+    /// <summary>The names the main program uses: no feed ...</summary>
+    Disabled = None,
+    NoRss = None,
+
+    /// <summary>... the articles marked for the feed (an article is left out unless marked) ...</summary>
+    IncludeMarkedArticles = Active,
+    ExcludeByDefault = Active,
+    RssDerivingFromPages = Active,
+
+    /// <summary>... or every article of the areas open to feeds.</summary>
+    IncludeAllArticles = 2,
+    IncludeByDefault = IncludeAllArticles,
+    All = IncludeAllArticles,
+    AllPages = IncludeAllArticles,
 }

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.Rss;
 /// The RSS feed of a website (rss.xml in the output): written by each build while
 /// <c>SettingsGeneral.RssGenerationOption</c> is not None and the website has a www address (feed
 /// links are absolute). One item per active article of the built pages that is marked for the feed
-/// (<c>RssFlag</c>) and stands in an area that the layout does not close to feeds
+/// (<c>RssFlag</c>; with <see cref="ProjectRssGenerationOption.IncludeAllArticles"/> every one) and stands in an area that the layout does not close to feeds
 /// (<c>allowRssFeedFromArticles</c>); it links to the article on its page. Removed once by the next
 /// build after generating was switched off (<see cref="RssHelper.GetWantDeleteRss"/>).
 /// </summary>
@@ -57,7 +57,7 @@ public sealed class WebRssManager
             if (relative == null) continue;
             foreach (var article in _webProject.PageManager.GetArticles(page, PageActiveMode.Active))
             {
-                if (!article.RssFlag) continue;
+                if (!article.RssFlag && _webProject.SettingsGeneral.RssGenerationOption != ProjectRssGenerationOption.IncludeAllArticles) continue;
                 var area = areas?.FirstOrDefault(a => string.Equals(a.Name, article.AreaName, StringComparison.OrdinalIgnoreCase));
                 if (area != null && !area.AllowRssFeedFromArticles) continue;
 

@@ -6,4 +6,11 @@ public enum ProjectSitemapGenerationOption
     None = 0,
     DoNotGenerate = None,
     Generate = 1,
+
+    /// <summary>The names the main program uses.</summary>
+    Off = None,
+    PsgoNoSitemaps = None,
+    On = Generate,
+    AllPages = Generate,
+    PsgoLanguageSitemaps = Generate,
 }
