@@ -16,12 +16,7 @@ public static class LayoutVariantController
         if (variant == null) throw new ArgumentNullException(nameof(variant));
         if (parentFolderPath == null) throw new ArgumentNullException(nameof(parentFolderPath));
 
-        var baseName = $"{layout.FolderNameIntelligent}-{variant.FolderNameIntelligent}-auto";
-        var target = new DirectoryInfo(Path.Combine(parentFolderPath.FullName, baseName));
-        for (var index = 2; target.Exists; index++)
-        {
-            target = new DirectoryInfo(Path.Combine(parentFolderPath.FullName, $"{baseName}-{index}"));
-        }
+        var target = new DirectoryInfo(Path.Combine(parentFolderPath.FullName, GetAutomaticVariantName(layout, variant, parentFolderPath)));
 
         copyFolder(variant.BaseFolderPath, target);
 
@@ -38,6 +33,19 @@ public static class LayoutVariantController
         copy.LayoutFolderName = layout.FolderNameIntelligent;
         copy.Store();
         return target;
+    }
+
+    /// <summary>The folder name <see cref="RecordAutomaticVariant"/> gives the copy: "&lt;layout&gt;-&lt;variant&gt;-auto", "-2" ... when taken.</summary>
+    public static string GetAutomaticVariantName(Layout layout, LayoutVariant variant, DirectoryInfo parentFolderPath)
+    {
+        var baseName = $"{layout.FolderNameIntelligent}-{variant.FolderNameIntelligent}-auto";
+        var name = baseName;
+        for (var index = 2; Directory.Exists(Path.Combine(parentFolderPath.FullName, name)); index++)
+        {
+            name = $"{baseName}-{index}";
+        }
+
+        return name;
     }
 
     private static void copyFolder(DirectoryInfo source, DirectoryInfo target)

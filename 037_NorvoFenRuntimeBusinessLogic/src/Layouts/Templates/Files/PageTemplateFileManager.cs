@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 
 /// <summary>The page templates of the layouts and their article areas.</summary>
-public static class PageTemplateFileManager
+public static partial class PageTemplateFileManager
 {
     private static readonly Regex AreaPlaceholder = new(@"\{\{area:([^}\s]+)\}\}", RegexOptions.Compiled);
 
@@ -20,11 +20,12 @@ public static class PageTemplateFileManager
     /// The layout's page template: the areas layout.json declares, in the order the template
     /// places them, then the template's other {{area:…}} places as plain areas (name only).
     /// </summary>
-    public static PageTemplateInfo GetPageTemplateInfo(Layout layout)
-    {
-        if (layout == null) throw new ArgumentNullException(nameof(layout));
+    public static PageTemplateInfo GetPageTemplateInfo(Layout layout) =>
+        GetPageTemplateInfo(layout, (layout ?? throw new ArgumentNullException(nameof(layout))).PageTemplateFilePath);
 
-        var file = layout.PageTemplateFilePath;
+    /// <summary>The same for one of the layout's template files (templates/*.html).</summary>
+    public static PageTemplateInfo GetPageTemplateInfo(Layout layout, FileInfo file)
+    {
         var placed = file.Exists
             ? AreaPlaceholder.Matches(File.ReadAllText(file.FullName)).Cast<Match>().Select(m => m.Groups[1].Value)
                 .Distinct(StringComparer.OrdinalIgnoreCase).ToList()
