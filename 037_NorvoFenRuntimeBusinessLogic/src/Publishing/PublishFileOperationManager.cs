@@ -116,6 +116,20 @@ public sealed class PublishFileOperationManager : IDisposable
         }
     }
 
+    /// <summary>The publish queue: the jobs of the last publish that were not sent (none after a complete one).</summary>
+    public List<PublishFileOperationJobInfo> GetAllDirtyJobs()
+    {
+        var querier = _webProject.DataQuerier ?? throw new InvalidOperationException("Das Webprojekt ist nicht geladen.");
+        var table = querier.ExecuteTable($"SELECT * FROM [{PublishFileOperationJobInfo.RealTableName}] ORDER BY [ID]",
+            new NorvoFen.Data.Caching.DataCacheInformation(PublishFileOperationJobInfo.RealTableName));
+        return table.Rows.Cast<System.Data.DataRow>().Select(row =>
+        {
+            var job = new PublishFileOperationJobInfo(_webProject);
+            job.Load(row);
+            return job;
+        }).ToList();
+    }
+
     public void Dispose()
     {
         _state = null;

@@ -16,6 +16,9 @@ public sealed class PageTemplateAreaInfo
     /// <summary>The UI name, else the name.</summary>
     public string? UserReadableName => string.IsNullOrWhiteSpace(UIName) ? Name : UIName;
 
+    /// <summary>The same as <see cref="UserReadableName"/>.</summary>
+    public string? GetUiNameIntelli() => UserReadableName;
+
     /// <summary>The most columns a paragraph of the area may have (0: no limit).</summary>
     public int MaxColumns { get; set; }
 
