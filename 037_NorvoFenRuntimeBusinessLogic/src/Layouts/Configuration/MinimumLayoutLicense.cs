@@ -9,4 +9,19 @@ public enum MinimumLayoutLicense
     V3,
     Start,
     Shop,
+
+    // The names the main program uses: no requirement ...
+    None = Free,
+    Unknown = Free,
+    StandardEdition = V1,
+
+    // ... the middle and the highest level.
+    Professional = V2,
+    RequiresBasicLicense = V2,
+    LimitedWebpagesOnly = V2,
+    PortalOnly = V2,
+    Ultimate = V3,
+    RequiresProLicense = V3,
+    UnlimitedWebpages = V3,
+    ConciegeOnly = V3,
 }

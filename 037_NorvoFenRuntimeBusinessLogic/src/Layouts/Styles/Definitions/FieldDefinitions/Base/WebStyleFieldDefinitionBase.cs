@@ -26,7 +26,7 @@ public abstract partial class WebStyleFieldDefinitionBase
 
     public abstract StyleFieldType FieldType { get; }
 
-    public string TypeAsString => FieldType.ToString();
+    public string TypeAsString => StyleFieldTypeNames.GetName(FieldType);
 
     /// <summary>The type as widget.json names it (a name this version doesn't know is kept as it was).</summary>
     public string TypeJsonNameAsString => _typeJsonName ?? TypeAsString;
