@@ -40,7 +40,7 @@ public sealed class FolderScopeSearchHelper
             ? AppContext.BaseDirectory
             : Path.GetDirectoryName(typeof(FolderScopeSearchHelper).Assembly.Location)!;
 
-    public FolderScopeSearchFolders GetFolders(FolderKind kind, FolderSortOrder sortOrder, params string[]? extraFolders)
+    public FolderScopeSearchFolders GetFolders(FolderKind kind, FolderSortOrder sortOrder = FolderSortOrder.OfDisplay, params string[]? extraFolders)
     {
         var roots = new List<(FolderScope scope, DirectoryInfo? folder, Func<DirectoryInfo, bool> accept)>();
         var project = _context.Project is { IsLoaded: true } p ? p.BaseFolderPath : null;
@@ -85,9 +85,13 @@ public sealed class FolderScopeSearchHelper
             if (root is not { Exists: true }) continue;
 
             IEnumerable<DirectoryInfo> children = root.GetDirectories();
-            children = sortOrder == FolderSortOrder.LeafAlphabetical
-                ? children.OrderBy(d => d.Name, StringComparer.OrdinalIgnoreCase)
-                : children.OrderBy(d => d.Name, StringComparer.Ordinal);
+            children = sortOrder switch
+            {
+                FolderSortOrder.LeafAlphabetical => children.OrderBy(d => d.Name, StringComparer.OrdinalIgnoreCase),
+                FolderSortOrder.FullPath => children.OrderBy(d => d.FullName, StringComparer.OrdinalIgnoreCase),
+                FolderSortOrder.ModificationDate => children.OrderByDescending(d => d.LastWriteTimeUtc),
+                _ => children.OrderBy(d => d.Name, StringComparer.Ordinal),
+            };
 
             foreach (var child in children)
             {

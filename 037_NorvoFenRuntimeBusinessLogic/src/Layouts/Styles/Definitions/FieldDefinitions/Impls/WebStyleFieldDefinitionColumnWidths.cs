@@ -1,0 +1,21 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
+
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
+
+/// <summary>An article style field of the type ColumnWidths.</summary>
+public sealed class WebStyleFieldDefinitionColumnWidths : WebStyleFieldDefinitionBase
+{
+    public WebStyleFieldDefinitionColumnWidths()
+    {
+    }
+
+    /// <summary>A new field of the style (it gets its ID when it is added).</summary>
+    public WebStyleFieldDefinitionColumnWidths(IArticleStyleLike? styleLike)
+        : base(styleLike)
+    {
+    }
+
+    public override StyleFieldType FieldType => StyleFieldType.ColumnWidths;
+}
