@@ -14,7 +14,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 /// thumbnails made of the working copy in media/images/thumbnails/. Pages name the image by its
 /// ObjectID in their article values; the output holds the working copy as VisualOutputFileName.
 /// </summary>
-public class WebImageAsset : WebAsset
+public partial class WebImageAsset : WebAsset
 {
     public WebImageAsset(WebProject webProject) : base(webProject)
     {

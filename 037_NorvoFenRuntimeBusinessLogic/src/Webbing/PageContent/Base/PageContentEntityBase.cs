@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 /// columns' articles. Each lies on one page, in one area of the page's template, and is ordered
 /// among its siblings by OrderPosition.
 /// </summary>
-public abstract class PageContentEntityBase : WebEntityBase, Paragraphs.Core.ICssProps
+public abstract partial class PageContentEntityBase : WebEntityBase, Paragraphs.Core.ICssProps
 {
     protected PageContentEntityBase(WebProject webProject) : base(webProject)
     {

@@ -24,7 +24,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 /// A symbolic link (TargetArticleID &gt; 0) has no values of its own: it shows and edits the
 /// values of its target article.
 /// </summary>
-public class WebArticle : PageContentEntityBase, ISymlinkableEntity
+public partial class WebArticle : PageContentEntityBase, ISymlinkableEntity
 {
     public const string ArticleTableName = PageItem.RealTableName;
 

@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 /// <see cref="WebArticle.RawFieldValues"/>). A value that is set is stored as its invariant text;
 /// null removes the field. Field names are case-insensitive.
 /// </summary>
-public class WebArticleValues : IEnumerable<KeyValuePair<string, string>>
+public partial class WebArticleValues : IEnumerable<KeyValuePair<string, string>>
 {
     internal WebArticleValues(Dictionary<string, string> raw)
     {

@@ -9,7 +9,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 
 /// <summary>A container in an area of a page (row of [Container]); it holds paragraphs.</summary>
-public class WebContainer : PageContentEntityBase
+public partial class WebContainer : PageContentEntityBase
 {
     public const string ContainerTableName = @"Container";
 

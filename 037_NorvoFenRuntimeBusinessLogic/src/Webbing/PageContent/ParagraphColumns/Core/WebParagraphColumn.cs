@@ -11,7 +11,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 
 /// <summary>A column of a paragraph (row of [ParagraphColumn]); it holds the articles.</summary>
-public class WebParagraphColumn : PageContentEntityBase
+public partial class WebParagraphColumn : PageContentEntityBase
 {
     public const string ParagraphColumnTableName = @"ParagraphColumn";
 

@@ -9,7 +9,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 
 /// <summary>A paragraph (a row of columns) in a container (row of [Paragraph]).</summary>
-public class WebParagraph : PageContentEntityBase
+public partial class WebParagraph : PageContentEntityBase
 {
     public const string ParagraphTableName = @"Paragraph";
 
