@@ -160,4 +160,23 @@ public sealed class AssetTests : IDisposable
         article.Store();
         Assert.Equal(new[] { article.ID }, FileAssetUsageDeterminationController.GetUsages(new[] { file }, false).Select(u => u.ArticleID));
     }
+
+    [Fact]
+    public void AltTextsPerLanguageAreStoredAndTheDefaultLanguageReadsTheTextWithoutLanguage()
+    {
+        var image = import(drawPicture("Haus.png", 40, 30));
+        image.SetDynamicAltText("de", "Ein Haus");
+        image.SetDynamicAltText("en", "A house");
+        image.SetDynamicDescription("en", "House at the lake");
+        image.Description = "Haus am See";
+        image.Store();
+
+        var read = _project.AssetManager.GetImageAssetByID(image.ID)!;
+        Assert.Equal("Ein Haus", read.DynamicSettings["AltText"]);
+        Assert.Equal("Ein Haus", read.GetDynamicAltText(string.Empty));
+        Assert.Equal("A house", read.GetDynamicAltText("EN"));
+        Assert.Null(read.GetDynamicAltText("fr"));
+        Assert.Equal("Haus am See", read.GetDynamicDescription("de"));
+        Assert.Equal("House at the lake", read.GetDynamicDescription("en"));
+    }
 }

@@ -206,6 +206,7 @@ CREATE TABLE [Asset] (
     [Width] INT NOT NULL DEFAULT 0,
     [Height] INT NOT NULL DEFAULT 0,
     [IsNotDeletable] BIT NOT NULL DEFAULT 0,
+    [DynamicSettings] NTEXT NULL,
     [CreateDate] DATETIME NULL,
     [ModifyDate] DATETIME NULL,
     CONSTRAINT [PK_Asset] PRIMARY KEY ([ID])

@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -20,12 +21,16 @@ public class OrderPositionStoreInformation
 
     public ShopContext? ShopContext { get; set; }
 
+    /// <summary>Called after the position was stored.</summary>
+    public ThreadQueuePostExecuteCallback? PostExecuteCallback { get; set; }
+
     public StoreInformation StoreInformationIntelligent => StoreInformation ?? StoreInformation.All;
 
-    /// <summary>Runs the store as <see cref="AsynchronousMode"/> says.</summary>
-    public void Run(Action store)
-    {
-        if (AsynchronousMode == AsynchronousMode.Asynchronous) Task.Run(store);
-        else store();
-    }
+    /// <summary>Runs the store as <see cref="AsynchronousMode"/> says (asynchronously through the thread pool's queue), then the callback.</summary>
+    public void Run(Action store) =>
+        ThreadPoolManager.Instance.QueueWorkItem(@"Reihenfolge speichern", AsynchronousMode, p =>
+        {
+            store();
+            PostExecuteCallback?.Invoke(p);
+        });
 }

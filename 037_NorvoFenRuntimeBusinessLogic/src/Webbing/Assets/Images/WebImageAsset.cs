@@ -129,6 +129,7 @@ public partial class WebImageAsset : WebAsset
         WorkingCopyFileName = GetString(row, "WorkingCopyFileName");
         Width = GetInt(row, "Width");
         Height = GetInt(row, "Height");
+        DynamicSettings = WebImageAssetDynamicSettings.FromJson(GetString(row, "DynamicSettings"));
     }
 
     protected override void WriteTo(DataRow row)
@@ -138,6 +139,7 @@ public partial class WebImageAsset : WebAsset
         row["WorkingCopyFileName"] = ToDb(WorkingCopyFileName);
         row["Width"] = Width;
         row["Height"] = Height;
+        row["DynamicSettings"] = ToDb(DynamicSettings.ToJson());
     }
 
     public override void CopyFrom(WebObjectBase other, StoreInformation storeInformation)
@@ -148,5 +150,6 @@ public partial class WebImageAsset : WebAsset
         WorkingCopyFileName = source.WorkingCopyFileName;
         Width = source.Width;
         Height = source.Height;
+        DynamicSettings = WebImageAssetDynamicSettings.FromJson(source.DynamicSettings.ToJson());
     }
 }

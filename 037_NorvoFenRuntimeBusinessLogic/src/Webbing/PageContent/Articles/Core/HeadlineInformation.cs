@@ -11,3 +11,10 @@ public class HeadlineInformation
 
     public string? Color { get; set; }
 }
+
+public static class HeadlineInformationExtensions
+{
+    /// <summary>A copy with another text (the same alignment, level and colour); from null an empty headline with that text.</summary>
+    public static HeadlineInformation CloneSetText(this HeadlineInformation? headline, string? text) =>
+        new() { Text = text, Align = headline?.Align, Level = headline?.Level, Color = headline?.Color };
+}

@@ -31,5 +31,10 @@ public class TabularDataColumnModel
         (RawListValues ?? string.Empty).Split(new[] { ';', '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries)
         .Select(v => v.Trim()).Where(v => v.Length > 0).ToArray();
 
+    /// <summary>A column that has neither name nor type (not yet filled in).</summary>
+    public bool IsEmpty() => string.IsNullOrWhiteSpace(Name) && string.IsNullOrWhiteSpace(Type);
+
+    public TabularDataColumnModel Clone() => (TabularDataColumnModel)MemberwiseClone();
+
     public override string ToString() => $"{Name} ({Type})";
 }

@@ -1,0 +1,9 @@
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding2Lr;
+
+/// <summary>The left and right padding, each a CSS length; null for a side that is not set.</summary>
+public class Padding2LrSelectModel
+{
+    public string? PaddingLeft { get; set; }
+
+    public string? PaddingRight { get; set; }
+}

@@ -1,0 +1,9 @@
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding2Tb;
+
+/// <summary>The top and bottom padding, each a CSS length; null for a side that is not set.</summary>
+public class Padding2TbSelectModel
+{
+    public string? PaddingTop { get; set; }
+
+    public string? PaddingBottom { get; set; }
+}

@@ -1,0 +1,13 @@
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding4;
+
+/// <summary>The four sides of a padding, each a CSS length ("12px", "1.5em"); null for a side that is not set.</summary>
+public class Padding4SelectModel
+{
+    public string? PaddingTop { get; set; }
+
+    public string? PaddingRight { get; set; }
+
+    public string? PaddingBottom { get; set; }
+
+    public string? PaddingLeft { get; set; }
+}
