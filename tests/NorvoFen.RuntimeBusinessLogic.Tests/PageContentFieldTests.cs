@@ -1,4 +1,8 @@
 using NorvoFen.CommonInterfaces;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Deletion;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Deletion;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.HtmlForm;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding4;
@@ -79,5 +83,33 @@ public sealed class PageContentFieldTests : IDisposable
         Assert.Equal(expected, Padding4SelectHelper.Build(Padding4SelectHelper.ParseSingle(text)!));
         Assert.Equal(expected.Split(' ').Length == 4 && text.Split(' ').Length == 4, Padding4SelectHelper.IsValid(text, 4));
         Assert.Null(Padding4SelectHelper.ParseSingle("1px zwei"));
+    }
+
+    [Fact]
+    public void ACopiedContainerLinksToItsOriginalKeepsItsSettingsAndEmptiedElementsAreForeseenAndRemoved()
+    {
+        var page = PageContentTests.AddPage(_project, "Quelle");
+        var other = PageContentTests.AddPage(_project, "Ziel");
+        var column = PageContentTests.AddColumn(_project, page);
+        var article = PageContentTests.AddArticle(_project, column, "Text");
+        var container = column.Paragraph!.Container!;
+        container.Values["background"] = "#fff";
+        container.Store();
+
+        var link = ContainerCloneController.CopyContainerToPage(_project.ContainerManager.GetContainerByID(container.ID)!, other, StoreInformation.All, true);
+        var read = _project.ContainerManager.GetContainerByID(link.ID)!;
+        Assert.Equal(container.ID, read.TargetContainerID);
+        Assert.Equal("#fff", read.Values["background"]);
+        Assert.True(container.IsTarget);
+        Assert.True(read.GetFirstArticle()!.IsImplicitSymlink());
+
+        Assert.Equal(ArticleDeletionEffect.Container, ArticleDeletionController.CalcResultOnFutureDeletion(article).What);
+        PageContentTests.AddArticle(_project, column, "Zweiter");
+        Assert.Equal(ArticleDeletionEffect.None, ArticleDeletionController.CalcResultOnFutureDeletion(article).What);
+
+        foreach (var a in column.GetArticles()) a.Delete();
+        ParagraphDeletionController.DeleteEmptyContainersAndParagraphsAndColumns(page);
+        Assert.Empty(_project.ContainerManager.GetContainersForPage(page));
+        Assert.Single(_project.ContainerManager.GetContainersForPage(other));
     }
 }

@@ -113,6 +113,8 @@ CREATE TABLE [Container] (
     [OrderPosition] INT NOT NULL DEFAULT 0,
     [CssClass] NVARCHAR(500) NULL,
     [InlineCss] NTEXT NULL,
+    [TargetContainerID] INT NOT NULL DEFAULT 0,
+    [FieldValues] NTEXT NULL,
     CONSTRAINT [PK_Container] PRIMARY KEY ([ID])
 )
 GO
@@ -127,6 +129,8 @@ CREATE TABLE [Paragraph] (
     [OrderPosition] INT NOT NULL DEFAULT 0,
     [CssClass] NVARCHAR(500) NULL,
     [InlineCss] NTEXT NULL,
+    [TargetParagraphID] INT NOT NULL DEFAULT 0,
+    [FieldValues] NTEXT NULL,
     CONSTRAINT [PK_Paragraph] PRIMARY KEY ([ID])
 )
 GO
@@ -142,6 +146,8 @@ CREATE TABLE [ParagraphColumn] (
     [OrderPosition] INT NOT NULL DEFAULT 0,
     [CssClass] NVARCHAR(500) NULL,
     [InlineCss] NTEXT NULL,
+    [TargetParagraphColumnID] INT NOT NULL DEFAULT 0,
+    [FieldValues] NTEXT NULL,
     CONSTRAINT [PK_ParagraphColumn] PRIMARY KEY ([ID])
 )
 GO

@@ -69,6 +69,7 @@ public abstract partial class PageContentEntityBase : WebEntityBase, Paragraphs.
         OrderPosition = GetInt(row, "OrderPosition");
         CssClass = GetString(row, "CssClass");
         InlineCss = GetString(row, "InlineCss");
+        LoadStructureFrom(row);
     }
 
     protected void WriteCommonTo(DataRow row)
@@ -79,6 +80,7 @@ public abstract partial class PageContentEntityBase : WebEntityBase, Paragraphs.
         row["OrderPosition"] = OrderPosition;
         row["CssClass"] = ToDb(CssClass);
         row["InlineCss"] = ToDb(InlineCss);
+        WriteStructureTo(row);
     }
 
     protected void CopyCommonFrom(PageContentEntityBase source)
@@ -89,6 +91,7 @@ public abstract partial class PageContentEntityBase : WebEntityBase, Paragraphs.
         OrderPosition = source.OrderPosition;
         CssClass = source.CssClass;
         InlineCss = source.InlineCss;
+        CopyStructureFrom(source);
     }
 
     public override string ToString() => $"{GetType().Name} {ID} (Seite {PageID}, {AreaName})";

@@ -56,4 +56,10 @@ public partial class WebArticle
         if (name.StartsWith(@"area:", StringComparison.OrdinalIgnoreCase)) name = name.Substring(5).Trim();
         return name.Length == 0 ? null : name;
     }
+
+    /// <summary>A link, or in a column, paragraph or container that is one.</summary>
+    public bool IsImplicitSymlink() => IsSymlink || (ParagraphColumn?.IsImplicitSymlink() ?? false);
+
+    /// <summary>A target, or in a column, paragraph or container that is one.</summary>
+    public bool IsImplicitTarget() => IsTarget || (ParagraphColumn?.IsImplicitTarget() ?? false);
 }

@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Common;
 
 /// <summary>The order of the containers of a page's area.</summary>
-public static class WebArticleContainerHelper
+public static partial class WebArticleContainerHelper
 {
     /// <summary>
     /// Numbers the containers of an area in the order of <paramref name="containers"/> (0, 1, …)

@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 
 /// <summary>Copies a container with everything in it (and the assets its articles name) into an area of a page.</summary>
-public static class ContainerCloneController
+public static partial class ContainerCloneController
 {
     public static void CopyAndStoreDeepIncludingAssets(WebContainer target, WebContainer source, WebPage page, string? areaName, StoreInformation storeInformation, bool asSymlink)
     {

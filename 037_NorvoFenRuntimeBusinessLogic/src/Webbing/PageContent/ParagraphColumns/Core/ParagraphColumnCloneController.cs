@@ -6,7 +6,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 
 /// <summary>Copies a paragraph column with its articles (and the assets they name) into a paragraph.</summary>
-public static class ParagraphColumnCloneController
+public static partial class ParagraphColumnCloneController
 {
     /// <summary>
     /// Makes <paramref name="target"/> a stored copy of <paramref name="source"/> in

@@ -6,7 +6,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 
 /// <summary>Copies a paragraph with its columns and articles (and the assets they name) into a container.</summary>
-public static class ParagraphCloneController
+public static partial class ParagraphCloneController
 {
     public static void CopyAndStoreDeepIncludingAssets(WebParagraph target, WebParagraph source, WebPage page, WebContainer container, StoreInformation storeInformation, bool asSymlink)
     {

@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Deletion;
 
 /// <summary>Removes a paragraph that nothing is left in.</summary>
-public static class ParagraphDeletionController
+public static partial class ParagraphDeletionController
 {
     /// <summary>Deletes the paragraph when it holds no column any more; true when it was deleted.</summary>
     public static bool CheckDeleteEmptyParagraph(WebParagraph? paragraph, StoreInformation storeInformation)

@@ -31,4 +31,10 @@ public interface ISymlinkableEntity
 
     /// <summary>The ID of the original element: the target for a link, the element itself else.</summary>
     int SymlinkOriginalID { get; }
+
+    /// <summary>A link, or inside a link (a column, paragraph or container that is one).</summary>
+    bool IsImplicitSymlink();
+
+    /// <summary>A target, or inside one.</summary>
+    bool IsImplicitTarget();
 }
