@@ -3,6 +3,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Deletion;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Deletion;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.HtmlForm;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding4;
@@ -111,5 +112,20 @@ public sealed class PageContentFieldTests : IDisposable
         ParagraphDeletionController.DeleteEmptyContainersAndParagraphsAndColumns(page);
         Assert.Empty(_project.ContainerManager.GetContainersForPage(page));
         Assert.Single(_project.ContainerManager.GetContainersForPage(other));
+    }
+
+    [Fact]
+    public void ALinkedContainerGetsTheArticlesAddedToItsTarget()
+    {
+        var column = PageContentTests.AddColumn(_project, PageContentTests.AddPage(_project, "Quelle"));
+        PageContentTests.AddArticle(_project, column, "Erster");
+        var link = ContainerCloneController.CopyContainerToPage(column.Paragraph!.Container!, PageContentTests.AddPage(_project, "Ziel"), StoreInformation.All, true);
+
+        var added = PageContentTests.AddArticle(_project, column, "Zweiter", 1);
+        Assert.Equal(1, new EntitySymlinkUpToDateEnsurer(_project).EnsurePossibleSymlinksUpToDate(StoreInformation.All, added));
+
+        var linked = _project.ContainerManager.GetContainerByID(link.ID)!.GetArticles();
+        Assert.Equal(new[] { "Erster", "Zweiter" }, linked.Select(a => a.Name));
+        Assert.All(linked, a => Assert.True(a.IsSymlink));
     }
 }

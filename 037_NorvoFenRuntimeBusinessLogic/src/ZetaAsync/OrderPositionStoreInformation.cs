@@ -3,34 +3,26 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
-namespace ZetaAsync;
-
-/// <summary>
-/// How a changed order position is stored (<see cref="IOrderPosition.StoreOrderPosition"/>): now or
-/// on a worker thread, with which store information, in which project or shop.
-/// Lies in 037 because it names 037's types (the namespace is the callers').
-/// </summary>
-public class OrderPositionStoreInformation
+namespace ZetaAsync
 {
-    public AsynchronousMode AsynchronousMode { get; set; }
+    /// <summary>
+    /// How an item stores its order position: right away or on the thread queue
+    /// (<see cref="AsynchronousMode"/>), what runs after it was stored, and the project, shop and
+    /// flavours it is stored for.
+    /// </summary>
+    public sealed class OrderPositionStoreInformation
+    {
+        public AsynchronousMode AsynchronousMode { get; set; }
 
-    /// <summary>Null: <see cref="StoreInformation.All"/>.</summary>
-    public StoreInformation? StoreInformation { get; set; }
+        /// <summary>
+        /// Runs after the position was stored (on the thread that stored it).
+        /// </summary>
+        public ThreadQueuePostExecuteCallback? PostExecuteCallback { get; set; }
 
-    public WebProject? WebProject { get; set; }
+        public StoreInformation? StoreInformation { get; set; }
 
-    public ShopContext? ShopContext { get; set; }
+        public WebProject? WebProject { get; set; }
 
-    /// <summary>Called after the position was stored.</summary>
-    public ThreadQueuePostExecuteCallback? PostExecuteCallback { get; set; }
-
-    public StoreInformation StoreInformationIntelligent => StoreInformation ?? StoreInformation.All;
-
-    /// <summary>Runs the store as <see cref="AsynchronousMode"/> says (asynchronously through the thread pool's queue), then the callback.</summary>
-    public void Run(Action store) =>
-        ThreadPoolManager.Instance.QueueWorkItem(@"Reihenfolge speichern", AsynchronousMode, p =>
-        {
-            store();
-            PostExecuteCallback?.Invoke(p);
-        });
+        public ShopContext? ShopContext { get; set; }
+    }
 }

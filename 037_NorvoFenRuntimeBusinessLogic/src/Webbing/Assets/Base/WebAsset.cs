@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
 /// project folder (see <see cref="WebAssetManager"/> for the folders); pages name it by its
 /// ObjectID, which is unique among all assets.
 /// </summary>
-public abstract class WebAsset : WebEntityBase
+public abstract partial class WebAsset : WebEntityBase
 {
     public const string AssetTableName = @"Asset";
 

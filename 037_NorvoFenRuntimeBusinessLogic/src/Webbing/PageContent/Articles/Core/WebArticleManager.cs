@@ -8,7 +8,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 
 /// <summary>Reads the articles of a project's pages.</summary>
-public class WebArticleManager
+public partial class WebArticleManager
 {
     public WebArticleManager(WebProject webProject)
     {

@@ -1,0 +1,10 @@
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Symlinks.Helper;
+
+/// <summary>Operations that symbolic links don't allow.</summary>
+public static class ForbiddenArticleOperationsSymlinkChecker
+{
+    /// <summary>An article can be pasted unless it is a link whose target is gone (it would show nothing).</summary>
+    public static bool AllowPasteArticle(WebArticle? article) => article != null && !article.IsStandaloneSymlink();
+}
