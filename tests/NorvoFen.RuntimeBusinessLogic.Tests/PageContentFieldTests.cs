@@ -5,6 +5,9 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Deletion;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.CssBackgroundImage;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.CssGradient;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.CssGradient.Parsing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.HtmlForm;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding4;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.TabularData;
@@ -127,5 +130,25 @@ public sealed class PageContentFieldTests : IDisposable
         var linked = _project.ContainerManager.GetContainerByID(link.ID)!.GetArticles();
         Assert.Equal(new[] { "Erster", "Zweiter" }, linked.Select(a => a.Name));
         Assert.All(linked, a => Assert.True(a.IsSymlink));
+    }
+
+    [Fact]
+    public void GradientsAndBackgroundsAreWrittenAsCssAndReadBack()
+    {
+        var parsed = ParsedCssGradientStopMarkController.ParseStopMarks("linear-gradient(to right, #f00, rgba(0,0,255,0.5) 80%)");
+        Assert.Equal(90, parsed.Angle);
+        Assert.Equal(new[] { 0f, 80f }, parsed.StopMarks.Select(s => s.PercentagePosition));
+        Assert.Equal("linear-gradient(90deg, #ff0000 0%, rgba(0,0,255,0.502) 80%)", ParsedCssGradientStopMarkController.BuildStopMarks(parsed));
+
+        var values = new StringObjectDictionary();
+        CssGradientController.PutModel(values, "bg", new CssGradientModel { Color = "#fff", Gradient = ParsedCssGradientStopMarkController.BuildStopMarks(parsed) });
+        Assert.True(CssGradientController.HasModelKeys(values, "bg"));
+        Assert.StartsWith("background-color:#fff;background-image:linear-gradient(90deg", (string)values["bg"]);
+
+        CssBackgroundImageSelectController.PutModel(values, "img", new CssBackgroundImageSelectModel { ImageObjectID = "oid://image/haus", Repeat = "no-repeat" });
+        Assert.Equal("background-image:url('oid://image/haus');background-repeat:no-repeat;", values["img"]);
+        Assert.Equal("oid://image/haus", CssBackgroundImageSelectController.GetModel(values, "img").ImageObjectID);
+        CssBackgroundImageSelectController.DeleteModel(values, "img", _project, false);
+        Assert.True(CssBackgroundImageSelectController.GetModel(values, "img").IsEmpty());
     }
 }

@@ -10,4 +10,15 @@ public class Padding4SelectModel
     public string? PaddingBottom { get; set; }
 
     public string? PaddingLeft { get; set; }
+
+    /// <summary>All four sides have the same value.</summary>
+    public bool IsAllSame() => PaddingTop == PaddingRight && PaddingTop == PaddingBottom && PaddingTop == PaddingLeft;
+
+    public bool HasTopValue() => !string.IsNullOrWhiteSpace(PaddingTop);
+
+    public bool HasRightValue() => !string.IsNullOrWhiteSpace(PaddingRight);
+
+    public bool HasBottomValue() => !string.IsNullOrWhiteSpace(PaddingBottom);
+
+    public bool HasLeftValue() => !string.IsNullOrWhiteSpace(PaddingLeft);
 }
