@@ -179,4 +179,18 @@ public sealed class AssetTests : IDisposable
         Assert.Equal("Haus am See", read.GetDynamicDescription("de"));
         Assert.Equal("House at the lake", read.GetDynamicDescription("en"));
     }
+
+    [Fact]
+    public void ANewCategoryNameMakesTheCategoryAndDeletingItRecursivelyTakesItsImages()
+    {
+        var image = import(drawPicture("Boot.png", 40, 30));
+        image.UICategoryName = "Urlaub";
+        image.Store();
+        var category = _project.AssetManager.GetImageAssetByID(image.ID)!.Category!;
+        Assert.Equal("Urlaub", category.UINameIntelligent);
+
+        category.DeleteRecursive(StoreInformation.All);
+        Assert.Null(_project.AssetManager.GetImageAssetByID(image.ID));
+        Assert.Null(_project.AssetManager.GetAssetCategoryByID(category.ID));
+    }
 }

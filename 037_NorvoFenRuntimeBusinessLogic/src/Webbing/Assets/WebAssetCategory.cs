@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 /// a tree per asset type (ParentID 0 at the root). A file category is a folder: its files lie in
 /// media/files/&lt;path of category names&gt;/ and are written there to the output.
 /// </summary>
-public class WebAssetCategory : WebEntityBase
+public partial class WebAssetCategory : WebEntityBase
 {
     public const string AssetCategoryTableName = @"AssetCategory";
 

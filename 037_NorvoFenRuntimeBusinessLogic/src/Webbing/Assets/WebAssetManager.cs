@@ -14,7 +14,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 /// lie in the project folder below media/: images/original/, images/working_copy/,
 /// images/thumbnails/ and files/&lt;category folders&gt;/.
 /// </summary>
-public class WebAssetManager
+public partial class WebAssetManager
 {
     public const string AutoImportedCategoryName = @"Automatisch importiert";
 

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 /// A file of the project (a download, a document ...). It lies in the folder of its category
 /// below media/files/ and is written to the output as /media/files/&lt;folder&gt;/&lt;VisualOutputFileName&gt;.
 /// </summary>
-public class WebFileAsset : WebAsset
+public partial class WebFileAsset : WebAsset
 {
     public WebFileAsset(WebProject webProject) : base(webProject)
     {

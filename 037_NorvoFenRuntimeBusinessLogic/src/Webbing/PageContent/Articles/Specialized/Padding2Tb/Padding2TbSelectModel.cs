@@ -6,4 +6,13 @@ public class Padding2TbSelectModel
     public string? PaddingTop { get; set; }
 
     public string? PaddingBottom { get; set; }
+
+    public bool IsAllSame() => PaddingTop == PaddingBottom;
+
+    public bool HasTopValue() => !string.IsNullOrWhiteSpace(PaddingTop);
+
+    public bool HasBottomValue() => !string.IsNullOrWhiteSpace(PaddingBottom);
+
+    /// <summary>The two sides as text ("top bottom").</summary>
+    public string MakeSingle() => Padding2TbSelectHelper.Build(this);
 }

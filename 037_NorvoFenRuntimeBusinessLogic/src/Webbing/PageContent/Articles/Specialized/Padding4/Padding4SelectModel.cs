@@ -21,4 +21,7 @@ public class Padding4SelectModel
     public bool HasBottomValue() => !string.IsNullOrWhiteSpace(PaddingBottom);
 
     public bool HasLeftValue() => !string.IsNullOrWhiteSpace(PaddingLeft);
+
+    /// <summary>The CSS shorthand of the four sides ("top right bottom left").</summary>
+    public string MakeSingle() => Padding4SelectHelper.Build(this);
 }
