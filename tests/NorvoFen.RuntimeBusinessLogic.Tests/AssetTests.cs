@@ -193,4 +193,19 @@ public sealed class AssetTests : IDisposable
         Assert.Null(_project.AssetManager.GetImageAssetByID(image.ID));
         Assert.Null(_project.AssetManager.GetAssetCategoryByID(category.ID));
     }
+
+    [Fact]
+    public void ACopiedImageHasItsOwnFileAndObjectIDAndKeepsItsTexts()
+    {
+        var image = import(drawPicture("Turm.png", 40, 30));
+        image.SetDynamicAltText("en", "Tower");
+        image.Store();
+
+        var copy = new WebImageAsset(_project);
+        WebImageAssetImportController.Copy(StoreInformation.All, copy, image, 0, true);
+        Assert.NotEqual(image.ObjectID, copy.ObjectID);
+        Assert.NotEqual(image.GetFilePath(ImageFileVersion1.Original), copy.GetFilePath(ImageFileVersion1.Original));
+        Assert.Equal("Tower", _project.AssetManager.GetImageAssetByID(copy.ID)!.GetDynamicAltText("en"));
+        Assert.Equal(image.CategoryID, copy.CategoryID);
+    }
 }

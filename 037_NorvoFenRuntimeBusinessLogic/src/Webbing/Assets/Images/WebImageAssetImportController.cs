@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 /// working copy is made for the web (reduced to the import format's limits, converted to its type)
 /// and the asset is stored. Scaling and saving hand on to BaseImaging.
 /// </summary>
-public static class WebImageAssetImportController
+public static partial class WebImageAssetImportController
 {
     /// <summary>
     /// Imports <paramref name="sourceFile"/> into <paramref name="asset"/> (a new asset) under a file
