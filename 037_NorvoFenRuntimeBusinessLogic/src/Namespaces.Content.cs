@@ -435,13 +435,6 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core.Conten
     }
 }
 
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Deletion
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Export.Core
 {
     internal static class NamespaceMarker
@@ -498,56 +491,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.SortIndices
     }
 }
 
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.CssBackgroundImage
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.CssBackgroundImageSimple
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.CssGradient.Parsing
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.FlexboxAlign
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.MarginBorder
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding2Lr
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding2Tb
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding4
 {
     internal static class NamespaceMarker
     {
@@ -568,21 +512,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized
     }
 }
 
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.TokenEdit
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Standards.ImageSelect
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Symlinks.Helper
 {
     internal static class NamespaceMarker
     {
@@ -786,13 +716,6 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Generic.Values
 }
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Navigation
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Common
 {
     internal static class NamespaceMarker
     {
