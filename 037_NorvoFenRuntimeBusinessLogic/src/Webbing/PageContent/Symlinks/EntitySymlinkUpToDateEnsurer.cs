@@ -5,6 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks;
@@ -27,7 +28,7 @@ public class EntitySymlinkUpToDateEnsurer
     /// Brings the links to the changed element up to date (for an article: to its column); with
     /// <paramref name="withParent"/> also the links to its paragraph and container. Returns how many links were renewed.
     /// </summary>
-    public int EnsurePossibleSymlinksUpToDate(StoreInformation storeInformation, PageContentEntityBase? changed, bool withParent = false)
+    public int EnsurePossibleSymlinksUpToDate(StoreInformation storeInformation, ISymlinkableEntity? changed, bool withParent = false)
     {
         var column = changed switch
         {
@@ -46,7 +47,7 @@ public class EntitySymlinkUpToDateEnsurer
         return renewed;
     }
 
-    public int EnsurePossibleSymlinksUpToDate(StoreInformation storeInformation, PageContentEntityBase? changed, ThreadPoolUsage threadPoolUsage, bool withParent = false) =>
+    public int EnsurePossibleSymlinksUpToDate(StoreInformation storeInformation, ISymlinkableEntity? changed, ThreadPoolUsage threadPoolUsage, bool withParent = false) =>
         EnsurePossibleSymlinksUpToDate(storeInformation, changed, withParent);
 
     private List<T> linksTo<T>(string tableName, string targetColumn, int id, Func<T> factory) where T : PageContentEntityBase =>
