@@ -15,7 +15,7 @@ using NorvoFen.Main.UI.Helper;
 using NorvoFen.RuntimeBusinessLogic.Webbing.AccessControl;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks;
 using static NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring.StoreInformation;
-using static NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.WebArticleManager;
+using static NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core.WebArticleManager;
 using static NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core.WebArticleExtensions;
 using BTab = NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.WebArticleStyle;
 using WebArticle = NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core.WebArticle;

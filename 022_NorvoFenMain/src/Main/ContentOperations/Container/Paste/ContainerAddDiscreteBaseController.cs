@@ -144,7 +144,7 @@ internal abstract class ContainerAddDiscreteBaseController
 		ensureAreasSet(container);
 
 		container.GetArticles(ArticleActiveMode.OnlyActive)
-			.ForEach(NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.WebArticleManager.CheckChangePageExtensionToMatchItemTemplate);
+			.ForEach(NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core.WebArticleManager.CheckChangePageExtensionToMatchItemTemplate);
 	} // doStore 
 
 	private static void ensureAreasSet(WebContainer container)

@@ -13,4 +13,7 @@ public class CssGradientModel
     public string? Size { get; set; }
 
     public string? Repeat { get; set; }
+
+    /// <summary>The CSS declarations of the gradient background (<see cref="CssGradientController.AsCss"/>).</summary>
+    public string AsString() => CssGradientController.AsCss(this);
 }
