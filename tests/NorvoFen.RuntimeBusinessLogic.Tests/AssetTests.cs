@@ -160,4 +160,52 @@ public sealed class AssetTests : IDisposable
         article.Store();
         Assert.Equal(new[] { article.ID }, FileAssetUsageDeterminationController.GetUsages(new[] { file }, false).Select(u => u.ArticleID));
     }
+
+    [Fact]
+    public void AltTextsPerLanguageAreStoredAndTheDefaultLanguageReadsTheTextWithoutLanguage()
+    {
+        var image = import(drawPicture("Haus.png", 40, 30));
+        image.SetDynamicAltText("de", "Ein Haus");
+        image.SetDynamicAltText("en", "A house");
+        image.SetDynamicDescription("en", "House at the lake");
+        image.Description = "Haus am See";
+        image.Store();
+
+        var read = _project.AssetManager.GetImageAssetByID(image.ID)!;
+        Assert.Equal("Ein Haus", read.DynamicSettings["AltText"]);
+        Assert.Equal("Ein Haus", read.GetDynamicAltText(string.Empty));
+        Assert.Equal("A house", read.GetDynamicAltText("EN"));
+        Assert.Null(read.GetDynamicAltText("fr"));
+        Assert.Equal("Haus am See", read.GetDynamicDescription("de"));
+        Assert.Equal("House at the lake", read.GetDynamicDescription("en"));
+    }
+
+    [Fact]
+    public void ANewCategoryNameMakesTheCategoryAndDeletingItRecursivelyTakesItsImages()
+    {
+        var image = import(drawPicture("Boot.png", 40, 30));
+        image.UICategoryName = "Urlaub";
+        image.Store();
+        var category = _project.AssetManager.GetImageAssetByID(image.ID)!.Category!;
+        Assert.Equal("Urlaub", category.UINameIntelligent);
+
+        category.DeleteRecursive(StoreInformation.All);
+        Assert.Null(_project.AssetManager.GetImageAssetByID(image.ID));
+        Assert.Null(_project.AssetManager.GetAssetCategoryByID(category.ID));
+    }
+
+    [Fact]
+    public void ACopiedImageHasItsOwnFileAndObjectIDAndKeepsItsTexts()
+    {
+        var image = import(drawPicture("Turm.png", 40, 30));
+        image.SetDynamicAltText("en", "Tower");
+        image.Store();
+
+        var copy = new WebImageAsset(_project);
+        WebImageAssetImportController.Copy(StoreInformation.All, copy, image, 0, true);
+        Assert.NotEqual(image.ObjectID, copy.ObjectID);
+        Assert.NotEqual(image.GetFilePath(ImageFileVersion1.Original), copy.GetFilePath(ImageFileVersion1.Original));
+        Assert.Equal("Tower", _project.AssetManager.GetImageAssetByID(copy.ID)!.GetDynamicAltText("en"));
+        Assert.Equal(image.CategoryID, copy.CategoryID);
+    }
 }

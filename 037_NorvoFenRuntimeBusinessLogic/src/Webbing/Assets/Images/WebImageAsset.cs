@@ -14,7 +14,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 /// thumbnails made of the working copy in media/images/thumbnails/. Pages name the image by its
 /// ObjectID in their article values; the output holds the working copy as VisualOutputFileName.
 /// </summary>
-public class WebImageAsset : WebAsset
+public partial class WebImageAsset : WebAsset
 {
     public WebImageAsset(WebProject webProject) : base(webProject)
     {
@@ -129,6 +129,7 @@ public class WebImageAsset : WebAsset
         WorkingCopyFileName = GetString(row, "WorkingCopyFileName");
         Width = GetInt(row, "Width");
         Height = GetInt(row, "Height");
+        DynamicSettings = WebImageAssetDynamicSettings.FromJson(GetString(row, "DynamicSettings"));
     }
 
     protected override void WriteTo(DataRow row)
@@ -138,6 +139,7 @@ public class WebImageAsset : WebAsset
         row["WorkingCopyFileName"] = ToDb(WorkingCopyFileName);
         row["Width"] = Width;
         row["Height"] = Height;
+        row["DynamicSettings"] = ToDb(DynamicSettings.ToJson());
     }
 
     public override void CopyFrom(WebObjectBase other, StoreInformation storeInformation)
@@ -148,5 +150,6 @@ public class WebImageAsset : WebAsset
         WorkingCopyFileName = source.WorkingCopyFileName;
         Width = source.Width;
         Height = source.Height;
+        DynamicSettings = WebImageAssetDynamicSettings.FromJson(source.DynamicSettings.ToJson());
     }
 }
