@@ -35,7 +35,7 @@ internal static class TabularDataFromClipboardFetcher
     /// Prefers a full table element; if there is none, wraps the span of rows in a table so pasted
     /// row fragments still parse. Returns null for empty HTML or when nothing is found.
     /// </summary>
-    public static Data.DataTable GetTabularDataFromClipboard()
+    public static System.Data.DataTable GetTabularDataFromClipboard()
     {
         string html = Clipboard.Html.HtmlClipboardHelper.GetClipboardHtmlTextBody();
         if (string.IsNullOrWhiteSpace(html))
@@ -60,7 +60,7 @@ internal static class TabularDataFromClipboardFetcher
     /// <summary>
     /// Only the first table found is used; later ones are dropped.
     /// </summary>
-    private static Data.DataTable buildTableFromHtmlTable(string html)
+    private static System.Data.DataTable buildTableFromHtmlTable(string html)
     {
         DataSet dataSet = convertHtmlTablesToDataSet(html);
         return dataSet.Tables.Count > 0 ? dataSet.Tables[0] : null;
@@ -99,7 +99,7 @@ internal static class TabularDataFromClipboardFetcher
         return null;
     }
 
-    private static Data.DataSet convertHtmlTablesToDataSet(string html)
+    private static System.Data.DataSet convertHtmlTablesToDataSet(string html)
     {
         DataSet dataSet = new();
 
@@ -115,7 +115,7 @@ internal static class TabularDataFromClipboardFetcher
             bool containsTHead = false;
 
             // Create a new DataTable
-            Data.DataTable table = new Data.DataTable();
+            System.Data.DataTable table = new System.Data.DataTable();
 
             // Create the relevant amount of columns for this table (use the headers if possible, otherwise name them as "Column 1", "Column 2", etc.)
             // Are there any table headings? If yes, then add them
@@ -173,7 +173,7 @@ internal static class TabularDataFromClipboardFetcher
                 if (rowCounter > 0 || !containsTHead)
                 {
                     // Add new row to the DataTable
-                    Data.DataRow row = table.NewRow();
+                    System.Data.DataRow row = table.NewRow();
                     int count = 0;
 
                     // Get the columns in this table
