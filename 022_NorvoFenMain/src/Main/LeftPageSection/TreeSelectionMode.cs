@@ -6,7 +6,9 @@ namespace NorvoFen.Main.Main.LeftPageSection {
 	public enum TreeSelectionMode {
 		None,
 		ProjectFolder,
-		Page
+		Page,
+		ExternalLink,
+		Deleted
 	}
 
 }

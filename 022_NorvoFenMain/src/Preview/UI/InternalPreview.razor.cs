@@ -76,7 +76,7 @@ public class InternalPreview : MainComponentRootPanelsBase, IUICommandRoutingTar
                 var treeSelectionInformation = pagesAndPreview.TreeSelectionInformation;
                 if (treeSelectionInformation is not null)
                 {
-                    return treeSelectionInformation.SelectionMode == NorvoFen.Main.Pages.Selection.TreeSelectionMode.Page;
+                    return treeSelectionInformation.SelectionMode == TreeSelectionMode.Page;
                 }
             }
 
@@ -285,7 +285,7 @@ About to notify '{message}' from Blazor for inner IFrame with JSON:
 
         switch (selectionInformation.SelectionMode)
         {
-        case NorvoFen.Main.Pages.Selection.TreeSelectionMode.ProjectFolder:
+        case TreeSelectionMode.ProjectFolder:
             // Folder and None selections both reset the frame logic. Only a page selection loads
             // something.
             resetIFrameLogic();
@@ -297,7 +297,7 @@ About to notify '{message}' from Blazor for inner IFrame with JSON:
             }
 
             break;
-        case NorvoFen.Main.Pages.Selection.TreeSelectionMode.Page:
+        case TreeSelectionMode.Page:
             // Page display goes through command routing from the idle queue rather than loading
             // directly, so whichever target handles ShowPageInPreview decides and the command is
             // skipped when disabled.
@@ -312,7 +312,7 @@ About to notify '{message}' from Blazor for inner IFrame with JSON:
                 }
             );
             break;
-        case NorvoFen.Main.Pages.Selection.TreeSelectionMode.None:
+        case TreeSelectionMode.None:
             resetIFrameLogic();
             break;
         default:
@@ -622,7 +622,7 @@ About to notify '{message}' from Blazor for inner IFrame with JSON:
             // flushes messages that were queued while no frame existed.
             builder.AddMarkupContent(11, "<iframe src name=\"zp-iframe\" id=\"zp-iframe\" onload=\"notifyPreviewInnerIFrameLoaded()\"></iframe>");
         }
-        else if (Context.PagesAndPreview.TreeSelectionInformation?.SelectionMode == NorvoFen.Main.Pages.Selection.TreeSelectionMode.ProjectFolder)
+        else if (Context.PagesAndPreview.TreeSelectionInformation?.SelectionMode == TreeSelectionMode.ProjectFolder)
         {
             addConsoleLogCall(builder, 16, "Project folder is selected. [5]");
 
