@@ -26,11 +26,11 @@ public class DisplaySettingsColumn : DisplaySettingsBaseComponent
 
 	protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
 	{
-		__builder.OpenComponent<NorvoFen.Main.Display.Types.DisplaySettingsCoreContent>(0);
+		__builder.OpenComponent<NorvoFen.Main.Display.DisplaySettingsCoreContent>(0);
 		// The column id is passed on unchanged; the sidebar only renders this component when the
 		// id is above zero.
 		__builder.AddComponentParameter(1, "Id", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<int>(this.Id));
-		__builder.AddComponentParameter(2, "DisplaySettingType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<NorvoFen.Main.Display.DisplaySettingType>(NorvoFen.Main.Display.DisplaySettingType.Column));
+		__builder.AddComponentParameter(2, "DisplaySettingType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<NorvoFen.Main.Display.Types.DisplaySettingType>(NorvoFen.Main.Display.Types.DisplaySettingType.Column));
 		__builder.AddComponentParameter(3, "AllowedSettingKeys", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string[]>(this.allowedSettingKeys));
 		__builder.AddComponentParameter(4, "ForbiddenSettingKeys", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string[]>(this.forbiddenSettingKeys));
 		__builder.CloseComponent();
