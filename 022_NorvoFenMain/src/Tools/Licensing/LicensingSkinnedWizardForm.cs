@@ -14,7 +14,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade;
 using NorvoFen.ExtendedControls.Core.Skinning.ForInheritance.UserControls;
-using NorvoFen.LicensingV16;
+using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.App;
 using NorvoFen.Main.Main.MainWindow.Core;
@@ -25,7 +25,7 @@ using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeGui.MiscControls;
 using Zeta.VoyagerLibrary.Core.Logging;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
-using LicenseManager = NorvoFen.LicensingV16.LicenseManager;
+using LicenseManager = NorvoFen.LicensingV17.LicenseManager;
 
 namespace NorvoFen.Main.Tools.Licensing
 {

@@ -7,7 +7,7 @@ using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
-using NorvoFen.LicensingV16;
+using NorvoFen.LicensingV17;
 using NorvoFen.Main.Properties;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBase.Globalization;

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
-using NorvoFen.LicensingV16;
+using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Properties;
 using NorvoFen.RuntimeBase.Configuration;
