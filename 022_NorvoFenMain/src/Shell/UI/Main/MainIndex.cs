@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using NorvoFen.CommonInterfaces;
+using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.CommandRouting.Core;
 using NorvoFen.Main.Shell.MainWindow;
@@ -24,7 +25,7 @@ namespace NorvoFen.Main.Shell.UI.Main;
 /// JavaScript) through the <see cref="MainFormContext"/> and hands them to its handlers in
 /// Shell/UI/Main/BusinessLogic; the content operations reach the dialogs through it.
 /// </summary>
-public class MainIndex : LanteDex, IDisposable
+public class MainIndex : LanteDex, IDisposable, IUpdateUI
 {
     [Inject] private MainFormContext Context { get; set; } = null!;
 
@@ -138,6 +139,8 @@ public class MainIndex : LanteDex, IDisposable
     {
         _ = InvokeAsync(StateHasChanged);
     }
+
+    public void DoUpdateUI(UpdateUIInformation information) => PerformUpdateUI();
 
     public NorvoFen.Main.Pages.Models.WebPageCompactViewModel? GetCurrentSelectedPage() => PagesAndPreview?.GetCurrentSelectedPage();
 
