@@ -68,7 +68,7 @@ public class DefaultColorSchemeEnvironment : IColorSchemeEnvironment
     [JsonIgnore]
     public WebProject WebProject { get; set; }
     [JsonIgnore]
-    public Layout Layout { get; set; }
+    public RuntimeBusinessLogic.Layouts.Core.Layout Layout { get; set; }
     [JsonIgnore]
     public LayoutVariant Variant { get; set; }
 }

@@ -10,6 +10,6 @@ namespace NorvoFen.Main.ColorSelection.Environment;
 public interface IColorSchemeEnvironment
 {
 	WebProject WebProject { get; }
-	Layout Layout { get; }
+	RuntimeBusinessLogic.Layouts.Core.Layout Layout { get; }
 	LayoutVariant Variant { get; }
 }

@@ -6,13 +6,13 @@ namespace NorvoFen.Main.Html.CefSharp
 {
 	internal static class DevToolsUIController
 	{
-		public static bool IsDeveloperToolsVisible(this WebView2 browser)
+		public static bool IsDeveloperToolsVisible(this Microsoft.Web.WebView2.WinForms.WebView2 browser)
 		{
 			// Unlike ShowDeveloperTools, this runs on the calling thread.
 			return NorvoFen.Main.WebAccess.WebView2Helper.AreDevToolsOpen(browser);
 		}
 
-		public static void ShowDeveloperTools(this WebView2 browser)
+		public static void ShowDeveloperTools(this Microsoft.Web.WebView2.WinForms.WebView2 browser)
 		{
 			// The marshal goes through the active form, so the call is posted to the UI thread; a
 			// browser not yet initialised does nothing.

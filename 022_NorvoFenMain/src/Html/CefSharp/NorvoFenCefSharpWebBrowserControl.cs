@@ -5,7 +5,7 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 
 namespace NorvoFen.Main.Html.CefSharp
 {
-	public class NorvoFenCefSharpWebBrowserControl: WebView2,IUpdateUI
+	public class NorvoFenCefSharpWebBrowserControl: Microsoft.Web.WebView2.WinForms.WebView2,IUpdateUI
 	{
 		/// <summary>
 		/// Resolved at each call, so this is null before the control is placed on a form that

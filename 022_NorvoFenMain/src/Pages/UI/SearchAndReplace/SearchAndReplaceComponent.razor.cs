@@ -333,7 +333,7 @@ namespace NorvoFen.Main.Pages.UI.SearchAndReplace
 				? pageManager.GetPageByID(InitializationParameters.PageId)
 				: null;
 
-			ProjectFolder? selectedProjectFolder = InitializationParameters.ProjectFolderId > 0
+			WebProjectFolder? selectedProjectFolder = InitializationParameters.ProjectFolderId > 0
 				? pageManager.GetProjectFolderByID(InitializationParameters.ProjectFolderId)
 				: null;
 

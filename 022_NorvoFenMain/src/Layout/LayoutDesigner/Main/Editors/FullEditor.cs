@@ -98,7 +98,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Editors
         ModificationController ISimpleEditControlOwner.ModificationController => Information?.ModificationController;
 
         private LayoutEditorInformation Information { get; set; }
-        Form IAnotherLayoutEditor.LayoutDesignerForm => Information?.GuiInfo?.OwningForm;
+        System.Windows.Forms.Form IAnotherLayoutEditor.LayoutDesignerForm => Information?.GuiInfo?.OwningForm;
         WebProject IAnotherLayoutEditor.Project => Information?.WebProject;
         IPersistentPairStorage IAnotherLayoutEditor.WebFontUsageStorage => Information?.WebFontUsageStorage;
 
@@ -689,7 +689,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Editors
             this.borderColorPanel.Refresh();
             this.borderColorPanel.Padding = new Padding(1);
 
-            Form form = this.FindForm();
+            System.Windows.Forms.Form form = this.FindForm();
             if (form != null)
             {
                 // Widths can change again when the form first appears, so the border panel is

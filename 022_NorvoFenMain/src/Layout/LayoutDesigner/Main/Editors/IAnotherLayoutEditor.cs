@@ -9,7 +9,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Editors {
 	/// </summary>
 	public interface IAnotherLayoutEditor {
 
-		Form LayoutDesignerForm { get; }
+		System.Windows.Forms.Form LayoutDesignerForm { get; }
 
 		WebProject Project { get; }
 

@@ -1192,7 +1192,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing
 
 		private static void generatePreviewWebFonts()
 		{
-			Layout layout = Project.GetLayout();
+			RuntimeBusinessLogic.Layouts.Core.Layout layout = Project.GetLayout();
 
 			if (layout == null)
 			{

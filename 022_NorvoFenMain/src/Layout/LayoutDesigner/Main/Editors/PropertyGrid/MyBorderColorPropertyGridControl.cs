@@ -143,7 +143,7 @@ internal sealed class MyUIService
     /// Takes the place of the grid's invalid-value dialog. The message text is read from the form's
     /// private "details" text box.
     /// </summary>
-    public DialogResult ShowDialog(Form form)
+    public DialogResult ShowDialog(System.Windows.Forms.Form form)
     {
    
         var field = form.GetType().GetField("details", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);

@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Editors.SingleEditors
 {
 	public partial class FontFamilySelectionControl : DevExpressXtraUserControlBase
 	{
-		Layout _layout = null;
+		RuntimeBusinessLogic.Layouts.Core.Layout _layout = null;
         WebProject _project = null;
         IWindowsFormsEditorService _editorService = null;
 		bool _ignoreValueChanged = false;
@@ -33,7 +33,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Editors.SingleEditors
         /// Fills the list before setting the value, since the selection can only match items
         /// already present.
         /// </summary>
-        internal void Initialize(Form layoutDesignerForm, IWindowsFormsEditorService editorService, Layout layout, WebProject project, string value, IPersistentPairStorage webFontUsageStorage)
+        internal void Initialize(System.Windows.Forms.Form layoutDesignerForm, IWindowsFormsEditorService editorService, RuntimeBusinessLogic.Layouts.Core.Layout layout, WebProject project, string value, IPersistentPairStorage webFontUsageStorage)
         {
             _layoutDesignerForm = layoutDesignerForm;
             _editorService = editorService;

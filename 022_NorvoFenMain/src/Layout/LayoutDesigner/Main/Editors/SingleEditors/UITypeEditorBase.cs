@@ -35,7 +35,7 @@ public abstract class UITypeEditorBase : UITypeEditor
         }
     }
 
-    internal static Layout? GetLayout(ITypeDescriptorContext? context)
+    internal static RuntimeBusinessLogic.Layouts.Core.Layout? GetLayout(ITypeDescriptorContext? context)
     {
         try
         {
