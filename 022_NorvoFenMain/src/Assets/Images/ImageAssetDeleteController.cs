@@ -127,7 +127,7 @@ namespace NorvoFen.Main.Assets.Images
                                     form.DialogResult = DialogResult.Cancel;
                                     form.Close();
                                 }
-                                MainTreeGotoController.Goto(new NorvoFen.Main.PageContent.ColumnView.Implementation.GotoSelectInfo() { PageID = deleteForm.PageID, ID = deleteForm.ArticleID, Type = NorvoFen.Main.PageContent.ColumnView.Implementation.AreaNodeType.Article });
+                                MainTreeGotoController.Goto(new NorvoFen.Main.PageContent.UI.ColumnView.GotoSelectInfo() { PageID = deleteForm.PageID, ID = deleteForm.ArticleID, Type = NorvoFen.Main.PageContent.ColumnView.Implementation.AreaNodeType.Article });
                                 result = DeleteResult.Goto;
                             }
                             break;

@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Pages.UI;
 /// Represents the arguments for the event that is triggered when the page tree requires a content selection
 /// during inline editing.
 /// </summary>
-public sealed class PageTreeNeedSelectContentInInlineEditingEventArgs(int pageId, int elementId, ColumnView.AreaNodeType elementType) : EventArgs
+public sealed class PageTreeNeedSelectContentInInlineEditingEventArgs(int pageId, int elementId, AreaNodeType elementType) : EventArgs
 {
 	/// <summary>
 	/// Gets the unique identifier of the page associated with the current operation.
@@ -32,7 +32,7 @@ public sealed class PageTreeNeedSelectContentInInlineEditingEventArgs(int pageId
 	/// <summary>
 	/// Gets the type of the area node associated with the current element.
 	/// </summary>
-	public ColumnView.AreaNodeType ElementType { get; } = elementType;
+	public AreaNodeType ElementType { get; } = elementType;
 }
 
 /// <summary>

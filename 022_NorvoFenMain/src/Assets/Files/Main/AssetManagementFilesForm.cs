@@ -548,7 +548,7 @@ namespace NorvoFen.Main.Assets.Files.Main
                                     Close();
 
                                     MainTreeGotoController.Goto(
-                                        new GotoSelectInfo
+                                        new NorvoFen.Main.PageContent.UI.ColumnView.GotoSelectInfo
                                         {
                                             PageID = form.PageID,
                                             ID = form.ArticleID,
@@ -959,7 +959,7 @@ namespace NorvoFen.Main.Assets.Files.Main
                         parent.Close();
 
                         MainTreeGotoController.Goto(
-                            new GotoSelectInfo
+                            new NorvoFen.Main.PageContent.UI.ColumnView.GotoSelectInfo
                                 {
                                     PageID = form.PageID,
                                     ID = form.ArticleID,
