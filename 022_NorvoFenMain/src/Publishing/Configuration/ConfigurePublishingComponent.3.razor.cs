@@ -24,6 +24,7 @@ using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 using SyvaZa.Runtime.Protocols;
+using FtpProtocol = SyvaZa.Runtime.Protocols.FtpProtocol;
 using SyvaZa.Runtime.Protocols.SshProtocol;
 using SyvaZa.Runtime.Protocols.SshProtocol.Wrapped;
 using System.Net.Http.Json;
