@@ -129,55 +129,55 @@ internal sealed class ArticleAddController : ArticleAddDiscreteBaseController
         switch (articleStyleToInsert.EditorType)
         {
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.Normal:
-                clsmr = await ArticleEditNormalComponentHelper.ShowArticleEditNormalComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditNormalComponentHelper.ShowArticleEditNormalComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.SingleImage:
-                clsmr = await ArticleEditSingleImageComponentHelper.ShowArticleEditSingleImageComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditSingleImageComponentHelper.ShowArticleEditSingleImageComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.ImageAlbum:
-                clsmr = await ArticleEditImageAlbumComponentHelper.ShowArticleEditImageAlbumComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditImageAlbumComponentHelper.ShowArticleEditImageAlbumComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.LandingPageCarousel:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.CustomSourceCodeDialog:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.SingleImageWithOverlayAndLink:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.MultiImageWithOverlayAndLinkV3:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.MultiImageWithOverlayAndButtonV3:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.ScrollTextArticleV3:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.PresentationV1:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.FullWidthArticleHeaderV1:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.PresentationV2:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.HeroArticleV1:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, context: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
                 break;
 
             default:
