@@ -76,7 +76,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
 				// the cumulative download still proceeds.
 				await WebServiceManager.GuardWebServiceCallAsync(new WebServiceManager.SimpleActionAsync(async delegate
 				{
-					result.CheckResult = await restAccess.IsUpdatePresentAsync(kpi_MainForm(), ManualProgramUpdateCheckingProcessor.getUpdateCheckInfoAll(getReleaseCandidates: true), null);
+					result.CheckResult = await restAccess.IsUpdatePresentAsync(kpi_MainForm(), ManualProgramUpdateCheckingProcessor.getUpdateCheckInfoAll(automatic: true), null);
 				}), delegate 
 				{
 					result.CheckResult = new UpdatePresentCheckResult

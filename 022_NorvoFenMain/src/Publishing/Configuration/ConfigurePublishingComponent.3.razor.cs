@@ -124,7 +124,7 @@ public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDispo
         if (dialog.ShowDialog(MainHost.GetIntelligentActiveForm()) != DialogResult.OK)
             return;
 
-        setServerFolder(dialog.SelectedPath, applyDefaultValuesIfAppropriate: true);
+        setServerFolder(dialog.SelectedPath, markManualChange: true);
         await InvokeAsync(StateHasChanged);
     }
 
