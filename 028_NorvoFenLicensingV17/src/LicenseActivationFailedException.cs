@@ -58,10 +58,18 @@ public sealed class LicenseActivationFailedException : Exception
         LicenseDataWasAlreadyUsed,
         CannotBindLicenseKeyToTheWantedProduct,
         CannotBindLicenseKeyToTheWantedProductVersion,
+        // What kind of problem stopped an activation, as the main program's licensing wizard tells them apart.
+        UserError,
+        BackendLicensingServerError,
+        UserBackendCommunicationProblem,
+        LicensingClientProgramError,
+        RuntimeProgramError,
+        SoftwareModificationDetected,
         // Other names the callers use for the codes above.
         None = NoError,
         Ok = NoError,
         UnknownError = Unknown,
+        UnknownProblem = Unknown,
         KeyInvalid = InvalidKey,
         NoMoreActivationsPossible = TooManyActivations,
         NoMoreDifferentActivationsPossible = TooManyDifferentActivations
