@@ -635,7 +635,7 @@ namespace NorvoFen.Main.Publishing.Configuration
 
             if (this.IsFtps)
             {
-                TlsVersion normalizedTlsVersion = this.normalizeTlsVersion(Model.TlsVersion);
+                TlsVersion normalizedTlsVersion = normalizeTlsVersion(Model.TlsVersion);
 
                 if (normalizedTlsVersion == TlsVersion.None)
                 {
