@@ -691,7 +691,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
     IWebProxy ILicensingCallback.GetProxy() => WebServiceManager.Current.WebProxy;
 
     Dictionary<string, string> ILicensingCallback.GetAdditionalValues()
-        => LicensingValuesHelper.GetAdditionalValues(previewLicense: false, MainHost.Instance.Project, checkUi: false);
+        => LicensingValuesHelper.GetAdditionalValues(false, MainHost.Instance.Project, false);
 
     // ======================================================================
     // Wizard navigation

@@ -148,7 +148,7 @@ namespace NorvoFen.Main.Tools.Licensing
             System.Collections.Generic.Dictionary<string, string> ILicensingCallback.GetAdditionalValues()
             {
                 // This is always sent as a non-trial version with the full value set.
-                return LicensingValuesHelper.GetAdditionalValues(additionalBackendDataOnly: false, MainHost.Instance.Project, isTrialVersion: false);
+                return LicensingValuesHelper.GetAdditionalValues(false, MainHost.Instance.Project, false);
             }
         }
     }

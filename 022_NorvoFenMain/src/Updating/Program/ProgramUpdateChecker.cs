@@ -237,14 +237,14 @@ namespace NorvoFen.Main.Updating.Program
                         new InfoValue
                         {
                             Key = "website-url",
-                            Value = LicensingValuesHelper.GetWebsiteUrl()
+                            Value = LicensingValuesHelper.GetWebsiteUrl(MainHost.Instance.Project)
                         },
                     }
                 };
             // The licensing values are appended after the two fixed entries. Keys are not
             // deduplicated.
             var valueList = result.CustomValues.ToList();
-            valueList.AddRange(LicensingValuesHelper.GetAdditionalValues().Select(key => new InfoValue { Key = key.Key, Value = key.Value }));
+            valueList.AddRange(LicensingValuesHelper.GetAdditionalValues(false, null).Select(key => new InfoValue { Key = key.Key, Value = key.Value }));
             result.CustomValues = valueList.ToArray();
             return result;
         }

@@ -121,7 +121,7 @@ internal sealed class ManualProgramUpdateCheckingProcessor
             CustomValues =
             [
                 new InfoValue { Key = "quiet-check", Value = automatic.ToString() },
-                new InfoValue { Key = "website-url", Value = LicensingValuesHelper.GetWebsiteUrl() }
+                new InfoValue { Key = "website-url", Value = LicensingValuesHelper.GetWebsiteUrl(MainHost.Instance.Project) }
             ]
         };
         // Licensing values are appended after the two fixed entries. Duplicate keys are not
@@ -129,7 +129,7 @@ internal sealed class ManualProgramUpdateCheckingProcessor
         var l = updatePresentCheckInformation.CustomValues.ToList();
         l.AddRange
         (
-            LicensingValuesHelper.GetAdditionalValues().Select
+            LicensingValuesHelper.GetAdditionalValues(false, null).Select
             (
                 key => new InfoValue()
                 {
