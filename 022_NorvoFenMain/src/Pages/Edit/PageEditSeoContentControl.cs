@@ -20,7 +20,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Sitemaps;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl.DevExpressXtraUserControlBase;
+using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBase.Sys;

@@ -28,7 +28,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 
 namespace NorvoFen.Main.Assets.Images.Edit
 {
-    public partial class EditImagePropertiesAdvancedContentControl : CustomUserControl.DevExpressXtraUserControlBase
+    public partial class EditImagePropertiesAdvancedContentControl : ExtendedControls.Core.Skinning.CustomUserControl.DevExpressXtraUserControlBase
     {
         /// <summary>
         /// Assigned only by Initialize, which must run before FillItemToControls or
