@@ -25,7 +25,7 @@ using NorvoFen.Main.ColorSelection;
 using NorvoFen.Main.Layout.Fonts.Selection;
 using NorvoFen.Main.Main.LeftLayoutSection;
 using NorvoFen.Main.Main.MainWindow.Core;
-using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.OnPageEditing.GeneralPurpose;
+using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.GeneralPurpose;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImageSelectSimple;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link;
 using NorvoFen.Main.Pages.Edit;
