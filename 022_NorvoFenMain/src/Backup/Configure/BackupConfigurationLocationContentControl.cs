@@ -29,6 +29,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 using NorvoFen.RuntimeGui.MiscTools;
 using ZetaShortPaths;
+using NorvoFen.Main.NativeDialogs;
 
 namespace NorvoFen.Main.Backup.Configure
 {

@@ -32,6 +32,7 @@ using ZetaShortPaths;
 
 using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
+using NorvoFen.Main.NativeDialogs;
 
 
 

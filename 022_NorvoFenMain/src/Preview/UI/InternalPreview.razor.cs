@@ -19,6 +19,7 @@ using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Shared;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.InlineEditing;
+using NorvoFen.Main.WebTree.UI;
 
 namespace NorvoFen.Main.Preview.UI;
 

@@ -47,6 +47,7 @@ using NorvoFen.ExtendedControls.Core.Specialized.MainView.FileManager.Enablers.T
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using DevExpress.XtraEditors;
+using NorvoFen.Main.Assets.Files.Other;
 
 namespace NorvoFen.Main.Assets.Images.Main
 {

@@ -38,6 +38,7 @@ using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.AppHost;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
+using NorvoFen.Main.Assets.UI.Images.Main.BusinessLogic;
 
 namespace NorvoFen.Main.Assets.Images.Main
 {

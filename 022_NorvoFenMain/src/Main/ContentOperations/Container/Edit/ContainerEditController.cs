@@ -10,6 +10,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.AccessControl;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
+using NorvoFen.Main.PageContent.ColumnView.Implementation;
 
 namespace NorvoFen.Main.Main.ContentOperations.Container.Edit
 {

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.Main.Properties;
+using NorvoFen.Main.PageContent.ColumnView.Implementation;
 
 internal sealed class ParagraphEditController
 {

@@ -8,6 +8,7 @@ using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.AccessControl;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
+using NorvoFen.Main.PageContent.ColumnView.Implementation;
 
 namespace NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Edit
 {

@@ -57,6 +57,7 @@ using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link;
 using NorvoFen.Main.Properties;
 using Zeta.VoyagerLibrary.Core.Common;
 using DevExpress.Utils.Layout;
+using NorvoFen.Main.Assets.UI.Images.Main.BusinessLogic;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.PageHeader
 {
