@@ -17,7 +17,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks;
 using NorvoFen.Main.PageContent.Articles.EditorTypes;
 using NorvoFen.RuntimeGui.MiscTools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.Main.Main.ContentOperations.Article.Edit;
+using NorvoFen.Main.ContentOperations.Article.Edit;
 using System.IO;
 using NorvoFen.Main.Utilities.Webview;
 using NorvoFen.CommonInterfaces;
