@@ -68,6 +68,10 @@ public static class AppCommandTypes
     
     public static readonly UICommand ExecuteNewWebsite = new("ExecuteNewWebsite");
     public static readonly UICommand OpenWebsiteWithFileOpenDialog = new("OpenWebsiteWithFileOpenDialog");
+    public static readonly UICommand OpenWebsite = new("OpenWebsite");
+    public static readonly UICommand PrintWebsite = new("PrintWebsite");
+    public static readonly UICommand OpenRecycler = new("OpenRecycler");
+    public static readonly UICommand ShowHtmlSource = new("ShowHtmlSource");
 
     public static readonly UICommand ImportWebsite = new("ImportWebsite");
     

@@ -172,7 +172,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 						buttonExportArticleGroup.SetVisible(uisc?.IsWebProjectLoaded == true && uisc.IsWebMaster);
 						buttonWebsiteExtended.Enabled = uisc.IsWebProjectLoaded;
 
-						buttomColumnMode.Enabled = UICommandRoutingEngine.Current.IsCommandEnabled(AppCommandTypes.ToogleSpaltenansicht);
+						buttomColumnMode.Enabled = UICommandRoutingEngine.Current.IsCommandEnabled(AppCommandTypes.ToggleSpaltenansicht);
 
 						buttonReminders.Enabled = uisc?.InlineEditingAllowsChanges == true && uisc.IsWebProjectLoaded;
 						showProjectFolderToolStripMenuItem.Enabled = UICommandRoutingEngine.Current.IsCommandEnabled(AppCommandTypes.OpenProjectFolderInWindowsFileExplorer);

@@ -522,7 +522,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 
         private void buttomColumnMode_ItemClick(object sender, ItemClickEventArgs e)
         {
-            UICommandRoutingEngine.Current.ExecuteCommand(AppCommandTypes.ToogleSpaltenansicht);
+            UICommandRoutingEngine.Current.ExecuteCommand(AppCommandTypes.ToggleSpaltenansicht);
         }
 
         private void treeFooterPanel_AddButtonClick(object sender, EventArgs e)

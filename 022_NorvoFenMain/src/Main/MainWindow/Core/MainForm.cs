@@ -347,7 +347,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
                 return UICommandResultInformation.WasProcessed;
             }
     
-            if (command == AppCommandTypes.ToogleSpaltenansicht)
+            if (command == AppCommandTypes.ToggleSpaltenansicht)
             {
                 isEnabled = appState != null && appState.InlineEditingAllowsChanges && appState.IsWebProjectLoaded;
 

@@ -97,7 +97,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 				return UICommandResultInformation.WasProcessed;
 
 
-			} else if (command == AppCommandTypes.ToogleSpaltenansicht) {
+			} else if (command == AppCommandTypes.ToggleSpaltenansicht) {
 				// A return value of 0 sets the caption to "Spaltenansicht" and any other value
 				// sets "Vorschauansicht", so the button always names the view it will switch to
 				// next.

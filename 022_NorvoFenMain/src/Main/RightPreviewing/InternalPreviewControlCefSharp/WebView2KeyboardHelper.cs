@@ -28,7 +28,7 @@ internal static class WebView2KeyboardHelper
                 // F8 fires with any modifier held, because this case never checks modifierKeys.
                 case Keys.F8:
                     args.Handled = true;
-                    uiCommandRouting.ExecuteCommand(AppCommandTypes.ToogleSpaltenansicht);
+                    uiCommandRouting.ExecuteCommand(AppCommandTypes.ToggleSpaltenansicht);
                     break;
                 // HasFlag only tests that Alt is present, so Ctrl+Alt+1 also triggers this. The
                 // same applies to every check below.
