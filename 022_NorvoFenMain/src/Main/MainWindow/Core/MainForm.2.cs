@@ -31,7 +31,6 @@ using NorvoFen.LicensingV16;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeGui.MiscControls;
-using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 
 namespace NorvoFen.Main.Main.MainWindow.Core
 {

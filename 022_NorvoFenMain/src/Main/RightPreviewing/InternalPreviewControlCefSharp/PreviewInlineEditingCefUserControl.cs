@@ -58,7 +58,6 @@ using Zeta.VoyagerLibrary.Core.Logging;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
-using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 
 namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
 

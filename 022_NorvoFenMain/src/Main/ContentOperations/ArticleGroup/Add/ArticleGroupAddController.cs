@@ -249,7 +249,7 @@ namespace NorvoFen.Main.Main.ContentOperations.ArticleGroup.Add
 		/// For columns the mapping runs the other way: Top/Bottom become Left/Right, since columns
 		/// sit side by side.
 		/// </summary>
-		internal static void TranslateAddInformation(NorvoFen.Main.ContentOperations.ParagraphColumn.Paste.ParagraphColumnAddInformation addInformation)
+		internal static void TranslateAddInformation(NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Paste.ParagraphColumnAddInformation addInformation)
 		{
 			switch(addInformation.Context)
 			{
