@@ -113,7 +113,7 @@ namespace NorvoFen.Main.Websites.UI.Importing
 						this.previousButtonVisible = false;
 						// Import stays disabled until the welcome page exists and reports valid
 						// input. Before its first render the reference is null.
-						nextButtonEnabled = welcomePage?.CheckIsValid() ?? false;
+						nextButtonEnabled = welcomePage?.CheckIsValid(null) ?? false;
 						this.nextButtonText = "Importieren";
 
 						break;
