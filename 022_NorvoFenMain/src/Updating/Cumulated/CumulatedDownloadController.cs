@@ -39,7 +39,7 @@ namespace NorvoFen.Main.Updating.Cumulated
 
                             try
                             {
-                                CoreCumulatedDownloadController.Perform(webProject, info.ActionAfterFinished, info.Cancelable);
+                                CoreCumulatedDownloadController.Perform(webProject, info.ActionAfterFinished, info.Cancelable, System.Threading.CancellationToken.None);
                             }
                             catch (WebException webException)
                             {

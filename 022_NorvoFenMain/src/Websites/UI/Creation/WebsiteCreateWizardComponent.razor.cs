@@ -210,7 +210,7 @@ public sealed partial class WebsiteCreateWizardComponent : LanteDex, IAsyncDispo
 					nextButtonText = "Erstellen";
 					// The default name set in fillData is enough to enable "Erstellen" even before
 					// the name page has validated.
-					nextButtonEnabled = (namePage?.CheckIsValid() ?? false) || !string.IsNullOrWhiteSpace(Model.NewWebsiteName);
+					nextButtonEnabled = (namePage?.CheckIsValid(null) ?? false) || !string.IsNullOrWhiteSpace(Model.NewWebsiteName);
 					break;
 				case WebsiteCreateWizardComponentStateMachineState.Processing:
 					nextButtonVisible = false;
