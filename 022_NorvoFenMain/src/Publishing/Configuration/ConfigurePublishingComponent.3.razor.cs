@@ -24,6 +24,7 @@ using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 using SyvaZa.Runtime.Protocols;
+using FtpProtocol = SyvaZa.Runtime.Protocols.FtpProtocol;
 using SyvaZa.Runtime.Protocols.SshProtocol;
 using SyvaZa.Runtime.Protocols.SshProtocol.Wrapped;
 using System.Net.Http.Json;
@@ -123,7 +124,7 @@ public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDispo
         if (dialog.ShowDialog(MainHost.GetIntelligentActiveForm()) != DialogResult.OK)
             return;
 
-        setServerFolder(dialog.SelectedPath, applyDefaultValuesIfAppropriate: true);
+        setServerFolder(dialog.SelectedPath, markManualChange: true);
         await InvokeAsync(StateHasChanged);
     }
 
