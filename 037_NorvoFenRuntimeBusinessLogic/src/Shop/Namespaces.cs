@@ -98,13 +98,6 @@ namespace NorvoFen.RuntimeBusinessLogic.Shops.Database.Business
     }
 }
 
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Shops
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Rendering.FileOperations
 {
     internal static class NamespaceMarker
