@@ -8,6 +8,13 @@ public enum ObjectType
 {
     Unknown = 0,
     OBJECTID = Unknown,
+    None = Unknown,
+    Unknow = Unknown,
+    /// <summary>The callers' names of a plain (short, legacy) object ID beside a full reference.</summary>
+    AssetId = Unknown,
+    IntOid = Unknown,
+    ObjectShortOID = Unknown,
+    LegacyImageAsset = Unknown,
 
     Page = 1,
     PAGE = Page,
@@ -17,7 +24,19 @@ public enum ObjectType
 
     Image = 3,
     IMAGE_ASSET = Image,
+    ImageAsset = Image,
+    WebImageAsset = Image,
+    WebImage = Image,
+    Images = Image,
+    Asset = Image,
+    ObjectOID = Image,
+    DynamicImageAsset = Image,
+    ImageAlbumItem = Image,
 
     File = 4,
     FILE_ASSET = File,
+    FileAsset = File,
+    WebFile = File,
+    webFile = File,
+    Oid = File,
 }

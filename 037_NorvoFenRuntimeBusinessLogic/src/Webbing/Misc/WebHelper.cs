@@ -9,7 +9,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
 /// Object references as the values of pages, articles and settings keep them:
 /// "oid://page/&lt;ObjectID&gt;", "oid://article/…", "oid://image/…", "oid://file/…".
 /// </summary>
-public static class WebHelper
+public static partial class WebHelper
 {
     public const string ObjectIDPrefix = @"oid://";
 
@@ -25,7 +25,7 @@ public static class WebHelper
 
     public static string BuildObjectIDString(WebArticle article) => build(ObjectType.Article, article?.ObjectID);
 
-    public static string BuildObjectIDString(WebImageAsset asset) => build(ObjectType.Image, asset?.ObjectID);
+    public static string BuildObjectIDString(this WebImageAsset asset) => build(ObjectType.Image, asset?.ObjectID);
 
     public static string BuildObjectIDString(WebFileAsset asset) => build(ObjectType.File, asset?.ObjectID);
 
@@ -35,7 +35,7 @@ public static class WebHelper
     /// The type a reference names and its plain object ID; a text without the prefix (or with an
     /// unknown type) is <see cref="ObjectType.Unknown"/> and its own object ID.
     /// </summary>
-    public static ObjectType DetectObjectType(string? reference, out string? objectID)
+    public static ObjectType DetectObjectType(this string? reference, out string? objectID)
     {
         objectID = reference?.Trim();
         if (string.IsNullOrEmpty(objectID) || !objectID!.StartsWith(ObjectIDPrefix, StringComparison.OrdinalIgnoreCase))

@@ -9,6 +9,7 @@ public enum PageActiveMode
     ActiveAndInactive = All,
     ActiveOrInactive = All,
     ActiveAndNonActive = All,
+    ActiveAndInactiveElements = All,
 
     Active = 1,
     ActiveOnly = Active,
@@ -16,6 +17,8 @@ public enum PageActiveMode
     /// <summary>What the website shows: the active ones.</summary>
     Standard = Active,
     WorkOnlyOnActive = Active,
+    SeekActive = Active,
+    IgnoreIfInnactive = Active,
 }
 
 /// <summary>Which pages a query returns by their visible flag.</summary>
@@ -27,10 +30,14 @@ public enum PageVisibleMode
     DontCare = All,
     VisibleAndHidden = All,
     VisibleOrInvisible = All,
+    VisibleAndInvisibleElements = All,
+    /// <summary>What the editor shows: hidden pages too.</summary>
+    VisibleBackend = All,
 
     Visible = 1,
     VisibleOnly = Visible,
     OnlyVisible = Visible,
+    SeekVisible = Visible,
 }
 
 /// <summary>The build state of a page's output (column BuildState / PreviewBuildState).</summary>
@@ -41,7 +48,21 @@ public enum PageBuildState
     NeedsBuild = Dirty,
     /// <summary>The page must be built again (its output is dirty).</summary>
     Rebuild = Dirty,
+    /// <summary>The callers' names of a page whose output is to be built (never built, outdated, or its build failed).</summary>
+    Build = Dirty,
+    BuildNeeded = Dirty,
+    DirtyRebuild = Dirty,
+    Unbuilt = Dirty,
+    OutdatedSinceSettingsMode = Dirty,
+    Failed = Dirty,
     Built = 2,
+    /// <summary>The callers' names of a page whose output is up to date.</summary>
+    Clean = Built,
+    Current = Built,
+    Ok = Built,
+    UpToDate = Built,
+    Prepared = Built,
+    BuildAndActive = Built,
 }
 
 /// <summary>Whether a row of [Page] is a page or a project folder.</summary>

@@ -18,6 +18,9 @@ public enum ReadOnlyMode
     OpenForChanging = Off,
     OpenForWrite = Off,
     NO = Off,
+    Normal = Off,
+    NotReadOnly = Off,
+    Disabled = Off,
     /// <summary>The scheduler's SimpleLoadWebProject: a full, writable Load.</summary>
     LoadAndForgetDirectory = Off,
     /// <summary>The automation server's names of a writing tool's opening.</summary>
@@ -31,6 +34,10 @@ public enum ReadOnlyMode
     Yes = ReadOnly,
     Enabled = ReadOnly,
     YESasAdmin = ReadOnly,
+    On = ReadOnly,
+    Readonly = ReadOnly,
+    /// <summary>The main program's name of a read-only QuickLoad.</summary>
+    QuickLoad = ReadOnly,
     /// <summary>The scheduler's SimpleLoadWebProject: a read-only QuickLoad.</summary>
     QuickLoadAndForgetDirectory = ReadOnly,
     /// <summary>The automation server's names of a reading tool's opening.</summary>

@@ -5,7 +5,10 @@ public enum PublishingServerRequirementsCheckOrigin
 {
     /// <summary>With the connection test.</summary>
     ConnectionTest,
+    /// <summary>The publishing wizard's connection test.</summary>
+    WizardTest = ConnectionTest,
 
     /// <summary>On its own.</summary>
     Requirements,
+    ServerRequirementsCheckComponent = Requirements,
 }

@@ -4,6 +4,8 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 public enum PublishingServerRequirementsCheckOutcome
 {
     Ok,
+    Success = Ok,
+    Successful = Ok,
     Warning,
     Failed,
 }

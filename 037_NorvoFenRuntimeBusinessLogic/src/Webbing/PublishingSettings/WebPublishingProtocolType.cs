@@ -8,9 +8,20 @@ public enum WebPublishingProtocolType
     File = FileCopy,
     FileSystem = FileCopy,
     LocalFolder = FileCopy,
+    Local = FileCopy,
+    LocalFilesystem = FileCopy,
+    SimpleLocalFileSystem = FileCopy,
+    CopyFolderToUncPath = FileCopy,
+    /// <summary>The callers' names of a protocol whose server can't keep backups (as the file copy).</summary>
+    DropUploadPhp = FileCopy,
+    ServerPluginInterface = FileCopy,
+    Ups = FileCopy,
 
     Ftp = 1,
     FTP = Ftp,
+    FtpNormal = Ftp,
+    FtpProtocol = Ftp,
+    FtpUpload = Ftp,
 
     /// <summary>FTP with TLS (explicit or implicit, see the server's TlsSettings).</summary>
     Ftps = 2,
@@ -21,7 +32,15 @@ public enum WebPublishingProtocolType
 
     Sftp = 3,
     SFTP = Sftp,
+    SftpUpload = Sftp,
 
     /// <summary>The maker's hosting.</summary>
     ProducerHosting = 4,
+    HostingProtocol = ProducerHosting,
+    Producer = ProducerHosting,
+    ProducerOnlineServiceModules = ProducerHosting,
+    NorvoFenCom = ProducerHosting,
+    ZpHosting = ProducerHosting,
+    ZipHttp = ProducerHosting,
+    RalletroCydVoyagerPublish = ProducerHosting,
 }

@@ -18,4 +18,6 @@ public enum UserRetrieveActiveMode
     OnlyActive = 1,
     Active = OnlyActive,
     All = AllUsers,
+    Default = AllUsers,
+    TrueOnly = OnlyActive,
 }

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 /// A user of a website project's protected areas (one row of [User]); logs in with SamName and
 /// Password and belongs to user groups through [UserMembership].
 /// </summary>
-public class WebUser : WebEntityBase
+public partial class WebUser : WebEntityBase
 {
     public const string UserTableName = @"User";
 

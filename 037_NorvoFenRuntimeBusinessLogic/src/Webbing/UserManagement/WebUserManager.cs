@@ -15,7 +15,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 /// The users, user groups, memberships ([UserMembership]) and page permissions
 /// ([PagePermission]) of a website project.
 /// </summary>
-public class WebUserManager
+public partial class WebUserManager
 {
     public const string DefaultCategoryName = @"Standard";
     public const string MembershipTableName = @"UserMembership";

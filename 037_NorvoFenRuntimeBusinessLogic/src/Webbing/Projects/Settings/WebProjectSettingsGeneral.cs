@@ -34,6 +34,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
     {
         ReadRendering(storage);
         ReadMisc(storage);
+        ReadUsers(storage);
         WebName = ReadString(storage, nameof(WebName));
         UserManagementDisabled = ReadBool(storage, nameof(UserManagementDisabled), false);
         CurrentUserSamName = ReadString(storage, nameof(CurrentUserSamName));
@@ -49,6 +50,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
     {
         WriteRendering(storage);
         WriteMisc(storage);
+        WriteUsers(storage);
         storage.PersistValue(nameof(WebName), WebName);
         storage.PersistValue(nameof(UserManagementDisabled), UserManagementDisabled);
         storage.PersistValue(nameof(CurrentUserSamName), CurrentUserSamName);

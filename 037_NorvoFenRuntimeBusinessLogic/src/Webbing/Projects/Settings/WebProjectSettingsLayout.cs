@@ -7,7 +7,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 /// pages are rendered with, by folder name. A project that never stored a layout uses the one
 /// shipped with the program (<see cref="DefaultLayoutFolderName"/>); an empty name means none.
 /// </summary>
-public sealed class WebProjectSettingsLayout : WebProjectSettingsBase
+public sealed partial class WebProjectSettingsLayout : WebProjectSettingsBase
 {
     /// <summary>The folder name of the layout that ships with the program.</summary>
     public const string DefaultLayoutFolderName = @"plain";
