@@ -18,7 +18,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.BranchesContentImportExport.Bran
 /// folders with their pages and content, the global attributes, all image categories, images and
 /// files, and the layout's logo. The project is only read.
 /// </summary>
-public static class BranchContentExportController
+public static partial class BranchContentExportController
 {
     public static void Export(BranchContentExportInformation information)
     {
@@ -120,20 +120,7 @@ public static class BranchContentExportController
                 continue;
             }
 
-            var element = root.OwnerDocument!.CreateElement(@"image");
-            BranchPackage.SetAttribute(element, @"objectID", image.ObjectID);
-            BranchPackage.SetAttribute(element, @"name", image.Name);
-            BranchPackage.SetAttribute(element, @"description", image.Description);
-            BranchPackage.SetAttribute(element, @"orderPosition", image.OrderPosition);
-            BranchPackage.SetAttribute(element, @"categoryObjectID", image.Category?.ObjectID);
-            BranchPackage.SetAttribute(element, @"categoryName", image.Category?.Name);
-            BranchPackage.SetAttribute(element, @"sourceFileName", image.SourceFileName);
-            BranchPackage.SetAttribute(element, @"visualOutputFileName", image.GetVisualOutputFileName());
-            BranchPackage.SetAttribute(element, @"compression", (int)image.Compression);
-            BranchPackage.SetAttribute(element, @"width", image.Width);
-            BranchPackage.SetAttribute(element, @"height", image.Height);
-            BranchPackage.EmbedFile(element, original, mediaFolder, @"images/" + image.SourceFileName);
-            root.AppendChild(element);
+            root.AppendChild(ImageElement(root.OwnerDocument!, image, original, mediaFolder));
         }
     }
 
@@ -147,18 +134,7 @@ public static class BranchContentExportController
                 continue;
             }
 
-            var element = root.OwnerDocument!.CreateElement(@"file");
-            BranchPackage.SetAttribute(element, @"objectID", file.ObjectID);
-            BranchPackage.SetAttribute(element, @"name", file.Name);
-            BranchPackage.SetAttribute(element, @"description", file.Description);
-            BranchPackage.SetAttribute(element, @"orderPosition", file.OrderPosition);
-            BranchPackage.SetAttribute(element, @"sourceFileName", file.SourceFileName);
-            BranchPackage.SetAttribute(element, @"visualOutputFileName", file.VisualOutputFileName);
-            BranchPackage.SetAttribute(element, @"alternativeVirtualRelativeOutputFolder", file.AlternativeVirtualRelativeOutputFolder);
-            BranchPackage.SetAttribute(element, @"relativeSourceFolderPath", file.RelativeFolder);
-            BranchPackage.EmbedFile(element, source.FullName, mediaFolder,
-                @"files/" + (file.RelativeFolder.Length == 0 ? string.Empty : file.RelativeFolder + @"/") + file.SourceFileName);
-            root.AppendChild(element);
+            root.AppendChild(FileElement(root.OwnerDocument!, file, source.FullName, mediaFolder));
         }
     }
 
@@ -174,7 +150,7 @@ public static class BranchContentExportController
         return element;
     }
 
-    private static XmlElement pageElement(WebProject project, XmlDocument document, WebPage page)
+    internal static XmlElement pageElement(WebProject project, XmlDocument document, WebPage page)
     {
         var element = document.CreateElement(@"page");
         BranchPackage.SetAttribute(element, @"type", page.IsProjectFolder ? BranchPackage.ProjectFolderType : BranchPackage.PageType);
@@ -209,47 +185,7 @@ public static class BranchContentExportController
 
         foreach (var container in project.ContainerManager.GetContainersForPage(page))
         {
-            var containerElement = contentElement(document, @"container", container);
-            foreach (var paragraph in container.Paragraphs)
-            {
-                var paragraphElement = contentElement(document, @"paragraph", paragraph);
-                foreach (var column in paragraph.Columns)
-                {
-                    var columnElement = contentElement(document, @"column", column);
-                    foreach (var article in column.GetArticles(ArticleActiveMode.All))
-                    {
-                        var item = contentElement(document, @"pageItem", article);
-                        BranchPackage.SetAttribute(item, @"name", article.Name);
-                        BranchPackage.SetAttribute(item, @"index", article.Index);
-                        BranchPackage.SetAttribute(item, @"styleName", article.StyleName);
-                        BranchPackage.SetAttribute(item, @"itemTemplateName", article.ItemTemplateName);
-                        BranchPackage.SetAttribute(item, @"editorType", article.EditorType.ToString());
-                        BranchPackage.SetAttribute(item, @"active", article.IsActive);
-                        BranchPackage.SetAttribute(item, @"alwaysBuild", article.AlwaysBuild);
-                        BranchPackage.SetAttribute(item, @"activeBegin", article.ActiveBegin);
-                        BranchPackage.SetAttribute(item, @"activeEnd", article.ActiveEnd);
-                        BranchPackage.SetAttribute(item, @"rssFlag", article.RssFlag);
-                        BranchPackage.SetAttribute(item, @"excerpt", article.Excerpt);
-                        // A symbolic link names its target; its values (the target's) are written too.
-                        BranchPackage.SetAttribute(item, @"targetArticleObjectID", article.TargetArticle?.ObjectID);
-                        foreach (var value in article.RawFieldValues)
-                        {
-                            var field = document.CreateElement(@"field");
-                            field.SetAttribute(@"name", value.Key);
-                            field.InnerText = value.Value ?? string.Empty;
-                            item.AppendChild(field);
-                        }
-
-                        columnElement.AppendChild(item);
-                    }
-
-                    paragraphElement.AppendChild(columnElement);
-                }
-
-                containerElement.AppendChild(paragraphElement);
-            }
-
-            element.AppendChild(containerElement);
+            element.AppendChild(ContainerElement(document, container));
         }
 
         foreach (var child in project.PageManager.GetPageChildPages(page))
@@ -260,7 +196,7 @@ public static class BranchContentExportController
         return element;
     }
 
-    private static XmlElement contentElement(XmlDocument document, string name, PageContentEntityBase entity)
+    internal static XmlElement contentElement(XmlDocument document, string name, PageContentEntityBase entity)
     {
         var element = document.CreateElement(name);
         BranchPackage.SetAttribute(element, @"objectID", entity.ObjectID);

@@ -25,7 +25,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.BranchesContentImportExport.Bran
 /// files and global attributes are added (article values that name an asset are pointed at the
 /// imported one). The logo is imported on its own (<see cref="ImportLogoOnly"/>).
 /// </summary>
-public static class BranchContentImportController
+public static partial class BranchContentImportController
 {
     /// <summary>The layout item of the logo when the package names none.</summary>
     public const string LogoUniqueID = @"logo";
@@ -250,7 +250,7 @@ public static class BranchContentImportController
     private static bool isProjectFolder(XmlNode node) =>
         string.Equals(BranchPackage.Attribute(node, @"type"), BranchPackage.ProjectFolderType, StringComparison.OrdinalIgnoreCase);
 
-    private static int importPage(WebProject project, XmlElement node, WebPage? parent, Dictionary<string, string> assetMap, bool keepObjectIDs,
+    internal static int importPage(WebProject project, XmlElement node, WebPage? parent, Dictionary<string, string> assetMap, bool keepObjectIDs,
         List<(WebArticle, string)> links, Dictionary<string, WebArticle> articles, StoreInformation si)
     {
         var page = parent == null ? project.PageManager.FactorNewProjectFolder() : WebPageManager.FactorNewPage(parent);
@@ -289,43 +289,7 @@ public static class BranchContentImportController
 
         foreach (XmlElement containerNode in node.SelectNodes(@"container")!)
         {
-            var container = content(new WebContainer(project) { Page = page }, containerNode, keepObjectIDs);
-            container.Store(si);
-            foreach (XmlElement paragraphNode in containerNode.SelectNodes(@"paragraph")!)
-            {
-                var paragraph = content(new WebParagraph(project) { Container = container }, paragraphNode, keepObjectIDs);
-                paragraph.Store(si);
-                foreach (XmlElement columnNode in paragraphNode.SelectNodes(@"column")!)
-                {
-                    var column = content(new WebParagraphColumn(project) { Paragraph = paragraph }, columnNode, keepObjectIDs);
-                    column.Store(si);
-                    foreach (XmlElement itemNode in columnNode.SelectNodes(@"pageItem")!)
-                    {
-                        var article = content(new WebArticle(project) { ParagraphColumn = column }, itemNode, keepObjectIDs);
-                        if (article.ObjectID != null && project.ArticleManager.IsArticleObjectIDInUse(article.ObjectID, 0)) article.ObjectID = null;
-                        article.Name = BranchPackage.NonEmptyAttribute(itemNode, @"name");
-                        article.Index = BranchPackage.NonEmptyAttribute(itemNode, @"index");
-                        article.StyleName = BranchPackage.NonEmptyAttribute(itemNode, @"styleName");
-                        article.ItemTemplateName = BranchPackage.NonEmptyAttribute(itemNode, @"itemTemplateName");
-                        article.EditorType = Enum.TryParse<ArticleEditorType>(BranchPackage.Attribute(itemNode, @"editorType"), true, out var editorType) ? editorType : ArticleEditorType.Undefined;
-                        article.IsActive = BranchPackage.BoolAttribute(itemNode, @"active", true);
-                        article.AlwaysBuild = BranchPackage.BoolAttribute(itemNode, @"alwaysBuild", false);
-                        article.ActiveBegin = BranchPackage.DateAttribute(itemNode, @"activeBegin");
-                        article.ActiveEnd = BranchPackage.DateAttribute(itemNode, @"activeEnd");
-                        article.RssFlag = BranchPackage.BoolAttribute(itemNode, @"rssFlag", false);
-                        article.Excerpt = BranchPackage.NonEmptyAttribute(itemNode, @"excerpt");
-                        foreach (XmlElement field in itemNode.SelectNodes(@"field")!)
-                        {
-                            if (BranchPackage.NonEmptyAttribute(field, @"name") is { } fieldName) article.RawFieldValues[fieldName] = remap(field.InnerText, assetMap);
-                        }
-
-                        article.Store(si);
-                        var packageObjectID = BranchPackage.NonEmptyAttribute(itemNode, @"objectID");
-                        if (packageObjectID != null) articles[packageObjectID] = article;
-                        if (BranchPackage.NonEmptyAttribute(itemNode, @"targetArticleObjectID") is { } target) links.Add((article, target));
-                    }
-                }
-            }
+            importContainer(project, containerNode, page, null, assetMap, keepObjectIDs, links, articles, si);
         }
 
         var count = page.IsProjectFolder ? 0 : 1;
