@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 /// A page's value of an attribute is its own, else the nearest entailed one of its ancestors,
 /// else the global one, else the template attribute's.
 /// </summary>
-public class WebAttributeManager : IWebProjectAreaCache
+public partial class WebAttributeManager : IWebProjectAreaCache
 {
     private readonly object _lock = new();
     private List<WebAttribute>? _attributes;

@@ -7,7 +7,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 /// <summary>
 /// An object that belongs to one loaded website project and is stored in its database.
 /// </summary>
-public abstract class WebEntityBase : WebObjectBase
+public abstract partial class WebEntityBase : WebObjectBase
 {
     protected WebEntityBase(WebProject webProject)
     {

@@ -5,7 +5,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 /// management: which directory (LDAP server, base DN, the account to bind with) and the login
 /// domain the imported users get. Kept in the general settings.
 /// </summary>
-public sealed class ActiveDirectoryImportConfiguration
+public sealed partial class ActiveDirectoryImportConfiguration
 {
     /// <summary>Identifies the configuration in its list.</summary>
     public Guid UniqueID { get; set; } = Guid.NewGuid();

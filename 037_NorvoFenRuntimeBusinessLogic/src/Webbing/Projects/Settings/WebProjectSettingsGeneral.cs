@@ -44,6 +44,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
             ? new ActiveDirectoryImportConfigurationList()
             : JsonConvert.DeserializeObject<ActiveDirectoryImportConfigurationList>(configurations!) ?? new ActiveDirectoryImportConfigurationList();
         ActiveDirectoryImportConfigurations.AssignOwners();
+        ActiveDirectoryImportConfigurations.WebProject = WebProject;
     }
 
     protected override void Write(IPersistentPairStorage storage)
