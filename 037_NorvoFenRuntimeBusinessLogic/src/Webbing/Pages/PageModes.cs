@@ -55,6 +55,7 @@ public enum PageBuildState
     Unbuilt = Dirty,
     OutdatedSinceSettingsMode = Dirty,
     Failed = Dirty,
+    Modified = Dirty,
     Built = 2,
     /// <summary>The callers' names of a page whose output is up to date.</summary>
     Clean = Built,
