@@ -1,6 +1,7 @@
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.TimePlanning.General;
+using NorvoFen.RuntimeBusinessLogic.Webbing.TimePlanning.Reminders;
 using NorvoFen.RuntimeBusinessLogic.Webbing.TimePlanning.UserNotify;
 
 namespace NorvoFen.RuntimeBusinessLogic.Tests;
@@ -68,5 +69,28 @@ public sealed class TimePlanningTests : IDisposable
         Assert.True(new TimePlanningUserNotifyManager(_fixture.ProjectFolder).WasNotified(item));
         Assert.False(new TimePlanningUserNotifyManager(_fixture.ProjectFolder).WasNotified(
             new TimePlanningGeneralItemModel { ID = 5, Type = TimePlanningGeneralItemType.Page, ValidFrom = item.ValidFrom }));
+    }
+
+    [Fact]
+    public void AReminderIsListedAndOverdueOnceItsDateHasPassed()
+    {
+        var controller = new TimePlanningReminderController(_project);
+        var page = _project.PageManager.GetAllPagesFlat().First(p => !p.IsProjectFolder);
+        var stored = controller.StoreReminder(new TimePlanningReminderModel
+        {
+            Title = "Preise prüfen", Due = DateTime.Now.AddDays(-1),
+            AssociationType = TimePlanningReminderAssociationType.Page, AssociationId = page.ID,
+        });
+        Assert.True(stored.Id > 0);
+        Assert.Equal(stored.Id, controller.GetRemindersBySecondaryAssociation(page.ID, TimePlanningReminderAssociationType.Page).Single().Id);
+
+        var item = TimePlanningOverviewController.GetAll(_project, null).Single(i => i.Type == TimePlanningGeneralItemType.Reminder);
+        Assert.Equal(TimePlanningGeneralStateType.Overdue, item.State);
+
+        stored.Due = DateTime.Now.AddDays(3);
+        controller.StoreReminder(stored);
+        Assert.Equal(TimePlanningGeneralStateType.Active, TimePlanningOverviewController.GetAll(_project, null).Single(i => i.ID == stored.Id && i.Type == TimePlanningGeneralItemType.Reminder).State);
+        controller.DeleteReminderByID(stored.Id);
+        Assert.Empty(controller.GetAllReminders());
     }
 }

@@ -397,3 +397,17 @@ CREATE TABLE [PublishFileOperationJob] (
     [FileSize] BIGINT NOT NULL DEFAULT 0,
     CONSTRAINT [PK_PublishFileOperationJob] PRIMARY KEY ([ID])
 )
+GO
+-- time planning reminders: a due date with a title, on a page, an article or general (Webbing.TimePlanning.Reminders)
+CREATE TABLE [TimePlanningReminder] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [CreatedAt] DATETIME NULL,
+    [Due] DATETIME NULL,
+    [Title] NVARCHAR(1000) NULL,
+    [Remarks] NTEXT NULL,
+    [AssociationType] INT NOT NULL DEFAULT 0,
+    [AssociationID] INT NOT NULL DEFAULT 0,
+    [SecondaryAssociationType] INT NOT NULL DEFAULT 0,
+    [SecondaryAssociationID] INT NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_TimePlanningReminder] PRIMARY KEY ([ID])
+)

@@ -6,7 +6,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 /// Closing a project for good, as the programs do before they open it again or hand its folder to
 /// another step (upgrading, importing, the program's end).
 /// </summary>
-public static class WebProjectCloseAndOpenController
+public static partial class WebProjectCloseAndOpenController
 {
     /// <summary>
     /// Closes the project without asking (no CheckClose veto; Closing/Closed are raised for a

@@ -5,7 +5,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.TimePlanning.General;
 
 /// <summary>
 /// All time planning entries of a project: the pages and articles with an active period
-/// (ActiveBegin/ActiveEnd), ordered by the begin of their period.
+/// (ActiveBegin/ActiveEnd) and the reminders, ordered by the begin of their period.
 /// </summary>
 public static class TimePlanningOverviewController
 {
@@ -29,6 +29,21 @@ public static class TimePlanningOverviewController
             if (!hasPeriod(article.ActiveBegin, article.ActiveEnd)) continue;
 
             result.Add(create(TimePlanningGeneralItemType.Article, article.ID, article.NameIntelligent, article.IsActive, article.ActiveBegin, article.ActiveEnd));
+        }
+
+        // Reminders: only their due date counts (also for the notices); overdue once it has passed.
+        foreach (var reminder in new Reminders.TimePlanningReminderController(project).GetAllReminders())
+        {
+            cancelable?.CheckThrowCancel();
+            result.Add(new TimePlanningGeneralItemModel
+            {
+                ID = reminder.Id,
+                Type = TimePlanningGeneralItemType.Reminder,
+                Title = reminder.Title,
+                State = reminder.IsOverdue ? TimePlanningGeneralStateType.Overdue : TimePlanningGeneralStateType.Active,
+                ValidFrom = DateTime.MinValue,
+                ValidTo = reminder.Due > DateTime.MinValue ? reminder.Due : DateTime.MaxValue
+            });
         }
 
         return result.OrderBy(i => i.ValidFrom).ThenBy(i => i.ValidTo).ToArray();
