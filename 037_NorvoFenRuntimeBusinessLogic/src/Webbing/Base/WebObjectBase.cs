@@ -30,11 +30,13 @@ public abstract class WebObjectBase
     /// <summary>Copies the stored values (not the ID) of another object of the same kind.</summary>
     public abstract void CopyFrom(WebObjectBase other, StoreInformation storeInformation);
 
+    public void CopyFrom(WebObjectBase other) => CopyFrom(other, StoreInformation.All);
+
     /// <summary>
     /// Checks the values before storing; with <paramref name="throwOnError"/> a broken rule
     /// throws, else the result says whether all rules hold.
     /// </summary>
-    public virtual bool Validate(bool throwOnError)
+    public virtual bool Validate(bool throwOnError = true)
     {
         var error = GetValidationError();
         if (error == null) return true;

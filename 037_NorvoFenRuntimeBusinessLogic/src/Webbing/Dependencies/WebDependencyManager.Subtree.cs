@@ -20,4 +20,8 @@ public sealed partial class WebDependencyManager
     /// <summary>Takes every page as built in both flavours (the user says the output is up to date).</summary>
     public void SetAllPagesBuilt(string reason) =>
         SetPagesBuilt(WebProject.PageManager.GetAllPagesFlat().Where(p => !p.IsProjectFolder).Select(p => p.ID), StoreInformation.All, reason);
+
+    /// <summary>Marks the page alone (its own content changed).</summary>
+    public void SetPageDirty(WebPage page, StoreInformation storeInformation, string reason) =>
+        SetPageDirty(page, storeInformation, reason, MenuCacheRelevance.Page);
 }

@@ -36,4 +36,7 @@ public partial class WebPage
 
     /// <summary>The page's containers in the area, in their order.</summary>
     public WebContainerCollection GetContainers(string? areaName) => WebProject.ContainerManager.GetContainersForPageAndArea(this, areaName);
+
+    /// <summary>All containers of the page.</summary>
+    public WebContainerCollection GetContainers() => WebProject.ContainerManager.GetContainersForPage(this);
 }

@@ -57,7 +57,7 @@ public partial class WebPageManager
     /// <paramref name="page"/> may have: those the layout's area allows (all when it names none)
     /// that allow the area themselves ("*" in the layout allows all); deprecated ones only with <paramref name="includeDeprecated"/>.
     /// </summary>
-    public IEnumerable<string> GetValidArticleStyleNames(WebPage page, string? areaName, bool includeDeprecated)
+    public IEnumerable<string> GetValidArticleStyleNames(WebPage page, string? areaName, bool includeDeprecated = false)
     {
         if (page == null) throw new ArgumentNullException(nameof(page));
         var area = PageTemplateFileManager.GetPageTemplateInfo(page)?.AreaInfos

@@ -78,7 +78,7 @@ public partial class WebPageManager
     public List<WebProjectFolder> GetAllProjectFolders(PageActiveMode activeMode = PageActiveMode.All, PageVisibleMode visibleMode = PageVisibleMode.All) =>
         ordered(filter(pages().Values.Where(p => p.IsProjectFolder), activeMode, visibleMode)).Cast<WebProjectFolder>().ToList();
 
-    public WebProjectFolder? GetFirstProjectFolder(PageActiveMode activeMode, PageVisibleMode visibleMode) =>
+    public WebProjectFolder? GetFirstProjectFolder(PageActiveMode activeMode = PageActiveMode.All, PageVisibleMode visibleMode = PageVisibleMode.All) =>
         GetAllProjectFolders(activeMode, visibleMode).FirstOrDefault();
 
     /// <summary>The first project folder of the tree.</summary>
@@ -98,7 +98,7 @@ public partial class WebPageManager
     /// The highest OrderPosition below <paramref name="parent"/> (the project folders for null),
     /// -1 when it has no children: a new last child gets this value plus one.
     /// </summary>
-    public int GetMaxChildPosition(WebPage? parent)
+    public int GetMaxChildPosition(WebPage? parent = null)
     {
         var children = parent == null
             ? pages().Values.Where(p => p.IsProjectFolder)

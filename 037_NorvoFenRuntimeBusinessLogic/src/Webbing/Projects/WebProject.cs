@@ -143,7 +143,7 @@ public partial class WebProject : IDisposable
     /// Closes the loaded project. A CheckClose veto keeps it open (result false) unless
     /// <paramref name="force"/> is set.
     /// </summary>
-    public bool Close(WaitFinishedInfo waitFinishedInfo, bool force)
+    public bool Close(WaitFinishedInfo waitFinishedInfo, bool force = false)
     {
         if (!IsLoaded) return true;
 

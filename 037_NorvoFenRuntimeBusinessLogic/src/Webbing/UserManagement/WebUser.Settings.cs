@@ -31,6 +31,14 @@ public partial class WebUser : IPersistentPairStorage
             _ => !IsNew && Groups.Any(g => g.IsActive && g.Role == role),
         };
 
+    /// <summary>As <see cref="CanLogin(string?)"/>; <paramref name="hint"/> says why a login is refused.</summary>
+    public bool CanLogin(string? password, ref string hint)
+    {
+        if (CanLogin(password)) return true;
+        hint = IsNew ? "Den Benutzer gibt es nicht." : !IsActive ? $"Der Benutzer „{SamName}“ ist deaktiviert." : "Das Kennwort ist falsch.";
+        return false;
+    }
+
     public bool IsMemberOfGroup(WebUserGroup? group) => group != null && !IsNew && Groups.Any(g => g.ID == group.ID);
 
     public void PersistValue(string name, object? value) => Settings.PersistValue(name, value);
