@@ -16,7 +16,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.LinkChecking;
 /// output folder; http(s) links by a request (HEAD, then GET). Addresses matching an exclude wildcard
 /// (dynamic setting <see cref="ExcludeWildcardsSettingName"/>, one per line, "*" and "?") are skipped.
 /// </summary>
-public sealed class LinkCheckingController
+public sealed partial class LinkCheckingController
 {
     public const string ExcludeWildcardsSettingName = @"linkChecking.excludeWildcards";
 

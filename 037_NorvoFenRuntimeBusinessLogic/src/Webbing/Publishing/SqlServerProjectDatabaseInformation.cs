@@ -25,7 +25,7 @@ public sealed class SqlServerProjectDatabaseInformation : ProjectDatabaseInforma
         new(Path.Combine(ProjectFolder.FullName, ProjectDatabaseInformationSqlCe.DatabaseFolderName, ProjectDatabaseConfigurationFileSettings.FileName));
 
     /// <summary>The connection string of the configuration file; null when there is none.</summary>
-    public string? ConnectionString =>
+    public override string? ConnectionString =>
         File.Exists(ConfigurationFileSettings.ConfigFilePath)
             ? File.ReadAllLines(ConfigurationFileSettings.ConfigFilePath).Select(l => l.Trim()).FirstOrDefault(l => l.Length > 0)
             : null;

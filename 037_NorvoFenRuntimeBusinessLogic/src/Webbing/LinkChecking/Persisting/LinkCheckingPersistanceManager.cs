@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Database;
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.LinkChecking.Persisting;
 
 /// <summary>Keeps the last link check of a project in its content folder, so that every program shows it.</summary>
-public sealed class LinkCheckingPersistanceManager
+public sealed partial class LinkCheckingPersistanceManager
 {
     public const string FileName = @"link-checking.json";
 

@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Screenshots;
 /// (zpss.exe, through its client library) take the start page from the host's preview web server,
 /// and keeps the picture as "content/screenshot.png" in the project folder.
 /// </summary>
-public static class ProjectScreenshotter
+public static partial class ProjectScreenshotter
 {
     public const string ScreenshotFileName = @"screenshot.png";
 
