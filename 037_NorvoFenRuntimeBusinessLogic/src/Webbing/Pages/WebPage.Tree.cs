@@ -39,4 +39,38 @@ public partial class WebPage
 
     /// <summary>All containers of the page.</summary>
     public WebContainerCollection GetContainers() => WebProject.ContainerManager.GetContainersForPage(this);
+
+    /// <summary>The page manager of the page's project; setting another project's manager makes the page belong to that project (a copy stored there).</summary>
+    public WebPageManager PageManager
+    {
+        get => WebProject.PageManager;
+        set => ChangeWebProject((value ?? throw new ArgumentNullException(nameof(value))).WebProject);
+    }
+
+    /// <summary>True when the page leads to an address (TargetUrl) instead of its own content.</summary>
+    public bool HasUrl => !string.IsNullOrWhiteSpace(TargetUrl);
+
+    /// <summary>Puts the pages below the page's project folder into that folder (see <see cref="WebProjectFolder.RecalculateFolders"/>).</summary>
+    public void RecalculateFolders(bool storeUnsavedFolders, bool forceFolderRecalculation, Rendering.Flavoring.StoreInformation storeInformation) =>
+        (this as WebProjectFolder ?? ProjectFolder)?.RecalculateFolders(storeUnsavedFolders, forceFolderRecalculation, storeInformation);
+
+    /// <summary>Deletes the page's columns without articles, then rows without columns, then containers without rows.</summary>
+    public void DeleteEmptyContainersAndParagraphsAndColumns()
+    {
+        var si = Rendering.Flavoring.StoreInformation.All;
+        foreach (var container in GetContainers())
+        {
+            foreach (var paragraph in container.Paragraphs)
+            {
+                foreach (var column in paragraph.Columns)
+                {
+                    if (column.GetArticles().Count == 0) column.Delete(si);
+                }
+
+                if (paragraph.Columns.Count == 0) paragraph.Delete(si);
+            }
+
+            if (container.Paragraphs.Count == 0) container.Delete(si);
+        }
+    }
 }
