@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 /// kept per page template and area until <see cref="Refill(bool, CancellationToken)"/> (after the layout or the
 /// widgets changed) or the project's in-memory cache is cleared.
 /// </summary>
-public sealed class WidgetSelectionCacheManager : IWebProjectAreaCache
+public sealed partial class WidgetSelectionCacheManager : IWebProjectAreaCache
 {
     private readonly object _lock = new();
     private Dictionary<string, HashSet<string>> _allowed = new(StringComparer.OrdinalIgnoreCase);

@@ -51,10 +51,10 @@ namespace NorvoFen.Main.Project.Configuration.Configure
         {
             base.FillItemToControls();
 
-            string? sourceImageFilePath = new FaviconsEtAlHelper(MainHost.Instance.Project).GetSourceImage();
+            string? sourceImageFilePath = new FaviconsEtAlHelper(MainHost.Instance.Project).GetSourceImageFilePath();
             // This path is kept in a field, not a control. Only the advanced dialog changes it,
             // and it is written back on save together with the main image.
-            _altImage32x32FilePath = new FaviconsEtAlHelper(MainHost.Instance.Project).GetAlt32x32SourcePngImage();
+            _altImage32x32FilePath = new FaviconsEtAlHelper(MainHost.Instance.Project).GetAlt32x32SourcePngImageFilePath();
 
             imageControl.ControlValue = sourceImageFilePath;
         }
