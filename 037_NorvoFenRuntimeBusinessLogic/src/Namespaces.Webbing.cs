@@ -1,6 +1,6 @@
 // Namespaces of 037 (website, folders, settings and common areas) that 022 NorvoFen.Main imports without using a
 // type from them: each holds only an internal marker that makes the namespace exist. Names that would hide another
-// namespace for code of 037 (Webbing.Layouts, Webbing.Projects.Pages ...) are left out.
+// namespace for code of 037 (Webbing.Layouts, Webbing.Projects.Pages, RuntimeBusinessLogic.Misc/Settings) are left out.
 
 namespace NorvoFen.RuntimeBusinessLogic.Common.SiteStructure.Folders
 {
@@ -892,6 +892,97 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.WebProjects
 }
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.WholeBasicOperations.Input
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Project
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Project.Export
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Project.Specification
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Project.WebProject
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings.Authorization
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings.Core
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings.Primary.ShortcodePlaceholders.Managers
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings.ShortcodePlaceholders.Controllers
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings.ShortcodePlaceholders.Entities
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings.ShortcodePlaceholders.Entities.Core
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings.ShortcodePlaceholders.Managers
+{
+    internal static class NamespaceMarker
+    {
+    }
+}
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Settings.Shortcuts
 {
     internal static class NamespaceMarker
     {
