@@ -28,10 +28,10 @@ public partial class WebProject : IDisposable
     private WebProjectSettingsOutput? _settingsOutput;
     private WebProjectSettingsDynamic? _settingsDynamic;
 
-    public WebProject(WebProjectContext context, ReadOnlyMode readOnlyMode)
+    public WebProject(WebProjectContext context, ReadOnlyMode mode)
     {
         Context = context ?? throw new ArgumentNullException(nameof(context));
-        ReadOnlyMode = readOnlyMode;
+        ReadOnlyMode = mode;
     }
 
     public WebProjectContext Context { get; }
