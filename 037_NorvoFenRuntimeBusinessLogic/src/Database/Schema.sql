@@ -60,6 +60,7 @@ CREATE TABLE [User] (
     [IsAdministrator] BIT NOT NULL DEFAULT 0,
     [IsWebMaster] BIT NOT NULL DEFAULT 0,
     [IsShopMaster] BIT NOT NULL DEFAULT 0,
+    [ImportSourceGuid] NVARCHAR(40) NULL,
     CONSTRAINT [PK_User] PRIMARY KEY ([ID])
 )
 GO
@@ -70,6 +71,7 @@ CREATE TABLE [UserGroup] (
     [Role] INT NOT NULL DEFAULT 0,
     [Active] BIT NOT NULL DEFAULT 1,
     [IsActiveDirectoryGroup] BIT NOT NULL DEFAULT 0,
+    [ImportSourceGuid] NVARCHAR(40) NULL,
     CONSTRAINT [PK_UserGroup] PRIMARY KEY ([ID])
 )
 GO

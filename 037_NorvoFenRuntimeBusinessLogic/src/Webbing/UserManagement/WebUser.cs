@@ -49,6 +49,9 @@ public partial class WebUser : WebEntityBase
 
     public bool IsShopMaster { get; set; }
 
+    /// <summary>The directory object (GUID) a user imported from Active Directory came from; Guid.Empty else.</summary>
+    public Guid ImportSourceGuid { get; set; }
+
     /// <summary>True as long as the object was never stored.</summary>
     public bool IsEmpty => IsNew;
 
@@ -98,6 +101,7 @@ public partial class WebUser : WebEntityBase
         IsAdministrator = GetBool(row, "IsAdministrator");
         IsWebMaster = GetBool(row, "IsWebMaster");
         IsShopMaster = GetBool(row, "IsShopMaster");
+        ImportSourceGuid = Guid.TryParse(GetString(row, "ImportSourceGuid"), out var source) ? source : Guid.Empty;
     }
 
     protected override void WriteTo(DataRow row)
@@ -113,6 +117,7 @@ public partial class WebUser : WebEntityBase
         row["IsAdministrator"] = IsAdministrator;
         row["IsWebMaster"] = IsWebMaster;
         row["IsShopMaster"] = IsShopMaster;
+        row["ImportSourceGuid"] = ImportSourceGuid == Guid.Empty ? DBNull.Value : ImportSourceGuid.ToString(@"D");
     }
 
     public override void CopyFrom(WebObjectBase other, StoreInformation storeInformation)
@@ -129,6 +134,7 @@ public partial class WebUser : WebEntityBase
         IsAdministrator = source.IsAdministrator;
         IsWebMaster = source.IsWebMaster;
         IsShopMaster = source.IsShopMaster;
+        ImportSourceGuid = source.ImportSourceGuid;
     }
 
     public override string ToString() => $"{SamName} ({ID})";

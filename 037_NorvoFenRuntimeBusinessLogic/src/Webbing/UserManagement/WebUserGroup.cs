@@ -35,6 +35,9 @@ public class WebUserGroup : WebEntityBase
 
     public bool IsActiveDirectoryGroup { get; set; }
 
+    /// <summary>The directory object (GUID) a group imported from Active Directory came from; Guid.Empty else.</summary>
+    public Guid ImportSourceGuid { get; set; }
+
     /// <summary>True as long as the object was never stored.</summary>
     public bool IsEmpty => IsNew;
 
@@ -70,6 +73,7 @@ public class WebUserGroup : WebEntityBase
         Role = (UserRole)GetInt(row, "Role");
         IsActive = GetBool(row, "Active");
         IsActiveDirectoryGroup = GetBool(row, "IsActiveDirectoryGroup");
+        ImportSourceGuid = Guid.TryParse(GetString(row, "ImportSourceGuid"), out var source) ? source : Guid.Empty;
     }
 
     protected override void WriteTo(DataRow row)
@@ -79,6 +83,7 @@ public class WebUserGroup : WebEntityBase
         row["Role"] = (int)Role;
         row["Active"] = IsActive;
         row["IsActiveDirectoryGroup"] = IsActiveDirectoryGroup;
+        row["ImportSourceGuid"] = ImportSourceGuid == Guid.Empty ? DBNull.Value : ImportSourceGuid.ToString(@"D");
     }
 
     public override void CopyFrom(WebObjectBase other, StoreInformation storeInformation)
@@ -89,6 +94,7 @@ public class WebUserGroup : WebEntityBase
         Role = source.Role;
         IsActive = source.IsActive;
         IsActiveDirectoryGroup = source.IsActiveDirectoryGroup;
+        ImportSourceGuid = source.ImportSourceGuid;
     }
 
     public override string ToString() => $"{Name} ({ID})";

@@ -159,6 +159,7 @@ public partial class WebUserManager
             var group = groups.FirstOrDefault(g => string.Equals(g.Name, name, StringComparison.OrdinalIgnoreCase)) ?? new WebUserGroup(WebProject);
             group.Name = name;
             group.IsActiveDirectoryGroup = true;
+            group.ImportSourceGuid = info.Guid;
             group.IsActive = true;
             group.Store(storeInformation);
             if (!string.IsNullOrEmpty(info.DistinguishedName)) importedGroupsByDn[info.DistinguishedName] = group;
@@ -176,6 +177,7 @@ public partial class WebUserManager
             user.EMail = applyTransformations ? info.EMail?.Trim().ToLowerInvariant() : info.EMail;
             user.DomainName = configuration.LoginDomainName;
             user.IsActiveDirectoryUser = true;
+            user.ImportSourceGuid = info.Guid;
             user.IsActive = true;
             user.Store(storeInformation);
 
