@@ -60,6 +60,7 @@ CREATE TABLE [User] (
     [IsAdministrator] BIT NOT NULL DEFAULT 0,
     [IsWebMaster] BIT NOT NULL DEFAULT 0,
     [IsShopMaster] BIT NOT NULL DEFAULT 0,
+    [ImportSourceGuid] NVARCHAR(40) NULL,
     CONSTRAINT [PK_User] PRIMARY KEY ([ID])
 )
 GO
@@ -70,6 +71,7 @@ CREATE TABLE [UserGroup] (
     [Role] INT NOT NULL DEFAULT 0,
     [Active] BIT NOT NULL DEFAULT 1,
     [IsActiveDirectoryGroup] BIT NOT NULL DEFAULT 0,
+    [ImportSourceGuid] NVARCHAR(40) NULL,
     CONSTRAINT [PK_UserGroup] PRIMARY KEY ([ID])
 )
 GO
@@ -403,4 +405,18 @@ CREATE TABLE [PublishFileOperationJob] (
     [Digest] NVARCHAR(100) NULL,
     [FileSize] BIGINT NOT NULL DEFAULT 0,
     CONSTRAINT [PK_PublishFileOperationJob] PRIMARY KEY ([ID])
+)
+GO
+-- time planning reminders: a due date with a title, on a page, an article or general (Webbing.TimePlanning.Reminders)
+CREATE TABLE [TimePlanningReminder] (
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [CreatedAt] DATETIME NULL,
+    [Due] DATETIME NULL,
+    [Title] NVARCHAR(1000) NULL,
+    [Remarks] NTEXT NULL,
+    [AssociationType] INT NOT NULL DEFAULT 0,
+    [AssociationID] INT NOT NULL DEFAULT 0,
+    [SecondaryAssociationType] INT NOT NULL DEFAULT 0,
+    [SecondaryAssociationID] INT NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_TimePlanningReminder] PRIMARY KEY ([ID])
 )

@@ -28,10 +28,10 @@ public partial class WebProject : IDisposable
     private WebProjectSettingsOutput? _settingsOutput;
     private WebProjectSettingsDynamic? _settingsDynamic;
 
-    public WebProject(WebProjectContext context, ReadOnlyMode readOnlyMode)
+    public WebProject(WebProjectContext context, ReadOnlyMode mode)
     {
         Context = context ?? throw new ArgumentNullException(nameof(context));
-        ReadOnlyMode = readOnlyMode;
+        ReadOnlyMode = mode;
     }
 
     public WebProjectContext Context { get; }
@@ -144,7 +144,7 @@ public partial class WebProject : IDisposable
     /// Closes the loaded project. A CheckClose veto keeps it open (result false) unless
     /// <paramref name="force"/> is set.
     /// </summary>
-    public bool Close(WaitFinishedInfo waitFinishedInfo, bool force)
+    public bool Close(WaitFinishedInfo waitFinishedInfo, bool force = false)
     {
         if (!IsLoaded) return true;
 

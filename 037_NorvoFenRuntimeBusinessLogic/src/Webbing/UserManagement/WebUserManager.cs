@@ -15,7 +15,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 /// The users, user groups, memberships ([UserMembership]) and page permissions
 /// ([PagePermission]) of a website project.
 /// </summary>
-public class WebUserManager
+public partial class WebUserManager
 {
     public const string DefaultCategoryName = @"Standard";
     public const string MembershipTableName = @"UserMembership";
@@ -159,6 +159,7 @@ public class WebUserManager
             var group = groups.FirstOrDefault(g => string.Equals(g.Name, name, StringComparison.OrdinalIgnoreCase)) ?? new WebUserGroup(WebProject);
             group.Name = name;
             group.IsActiveDirectoryGroup = true;
+            group.ImportSourceGuid = info.Guid;
             group.IsActive = true;
             group.Store(storeInformation);
             if (!string.IsNullOrEmpty(info.DistinguishedName)) importedGroupsByDn[info.DistinguishedName] = group;
@@ -176,6 +177,7 @@ public class WebUserManager
             user.EMail = applyTransformations ? info.EMail?.Trim().ToLowerInvariant() : info.EMail;
             user.DomainName = configuration.LoginDomainName;
             user.IsActiveDirectoryUser = true;
+            user.ImportSourceGuid = info.Guid;
             user.IsActive = true;
             user.Store(storeInformation);
 

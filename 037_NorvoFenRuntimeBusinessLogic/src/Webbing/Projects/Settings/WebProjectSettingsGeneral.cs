@@ -34,6 +34,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
     {
         ReadRendering(storage);
         ReadMisc(storage);
+        ReadUsers(storage);
         WebName = ReadString(storage, nameof(WebName));
         UserManagementDisabled = ReadBool(storage, nameof(UserManagementDisabled), false);
         CurrentUserSamName = ReadString(storage, nameof(CurrentUserSamName));
@@ -43,12 +44,14 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
             ? new ActiveDirectoryImportConfigurationList()
             : JsonConvert.DeserializeObject<ActiveDirectoryImportConfigurationList>(configurations!) ?? new ActiveDirectoryImportConfigurationList();
         ActiveDirectoryImportConfigurations.AssignOwners();
+        ActiveDirectoryImportConfigurations.WebProject = WebProject;
     }
 
     protected override void Write(IPersistentPairStorage storage)
     {
         WriteRendering(storage);
         WriteMisc(storage);
+        WriteUsers(storage);
         storage.PersistValue(nameof(WebName), WebName);
         storage.PersistValue(nameof(UserManagementDisabled), UserManagementDisabled);
         storage.PersistValue(nameof(CurrentUserSamName), CurrentUserSamName);
