@@ -79,12 +79,6 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Articles.Structure
     }
 }
 
-namespace NorvoFen.RuntimeBusinessLogic.Webbing.AssetsFileSystem
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.AttachableWidget
 {

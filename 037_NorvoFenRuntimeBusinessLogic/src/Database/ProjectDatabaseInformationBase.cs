@@ -24,8 +24,6 @@ public abstract class ProjectDatabaseInformationBase
     /// <summary>The database file; null for a database on a server.</summary>
     public virtual FileInfo? DatabaseFilePath => null;
 
-    /// <summary>The connection string of the project's database.</summary>
-    public virtual string? ConnectionString => null;
 
     /// <summary>The path of the database configuration file when it is there, else null (never throws).</summary>
     public string? SafeConfigFilePath

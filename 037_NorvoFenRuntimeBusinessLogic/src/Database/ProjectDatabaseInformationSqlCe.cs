@@ -67,8 +67,6 @@ public sealed class ProjectDatabaseInformationSqlCe : ProjectDatabaseInformation
 
     public override WebDatabaseType DatabaseType => WebDatabaseType.SqlCe;
 
-    public override string? ConnectionString =>
-        DataSqlCeQuerier.GetSqlCeFilePathConnectionString(DatabaseFilePath.FullName, true, NorvoFen.RuntimeBase.Data.SqlCeHelper.FlushInterval, NorvoFen.RuntimeBase.Data.SqlCeHelper.MaxBufferSize, false).ConnectionString;
 
     public override ProjectDatabaseConfigurationFileSettings ConfigurationFileSettings =>
         new(Path.Combine(ProjectFolder.FullName, DatabaseFolderName, ProjectDatabaseConfigurationFileSettings.FileName));
