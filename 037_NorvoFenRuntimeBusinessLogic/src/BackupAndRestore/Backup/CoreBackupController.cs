@@ -126,6 +126,8 @@ public sealed class CoreBackupController
         {
             return false;
         }
+        // Snapshots stay out of backups (the backup wizard tells so) and out of each other.
+        if (relative.StartsWith(Snapshots.Manage.SnapshotHelpers.SnapshotsFolderName + @"/", StringComparison.OrdinalIgnoreCase)) return false;
         if (information.CopyWholeProjectRootTree) return true;
 
         var top = relative.Split('/')[0];
