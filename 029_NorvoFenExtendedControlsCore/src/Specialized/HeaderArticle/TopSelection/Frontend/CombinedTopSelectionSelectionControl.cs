@@ -19,7 +19,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.
     /// TopSelectionRootControl at Controls[0], which is created lazily and forwards its events
     /// through this control.
     /// </summary>
-    public class CombinedTopSelectionSelectionControl : MyScrollableControl
+    public partial class CombinedTopSelectionSelectionControl : MyScrollableControl
     {
         private DimensionInfosScaled _dimensionInfosScaled;
 
@@ -283,6 +283,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.
                 // selection-changed event.
                 topSelectionRootControl.SelectedHeaderItemChanged += (_, args) => { OnSelectedHeaderItemChanged(args); };
                 topSelectionRootControl.NeedUpdateUI += (_, _) => { NotifyNeedUpdateUI(); };
+                topSelectionRootControl.DropOccurred += (_, args) => { DropOccurred?.Invoke(this, args); };
                 Controls.Add(topSelectionRootControl);
             }
         }
