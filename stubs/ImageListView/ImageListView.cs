@@ -389,6 +389,14 @@ public partial class ImageListView : ScrollableControl
             _owner.OnItemsChanged();
         }
 
+        /// <summary>Adds the items, their thumbnails read through <paramref name="adaptor"/>.</summary>
+        public void AddRange(IEnumerable<ImageListViewItem> items, ImageListViewItemAdaptors.FileSystemAdaptor adaptor)
+        {
+            var list = items.ToList();
+            foreach (var item in list) item.Adaptor = adaptor;
+            AddRange(list);
+        }
+
         public bool Remove(ImageListViewItem item)
         {
             var removed = _items.Remove(item);
@@ -430,6 +438,8 @@ public partial class ImageListView : ScrollableControl
         public int Count => _columns.Count;
 
         public ImageListViewColumnHeader this[int index] => _columns[index];
+
+        public void Add(ColumnType type, int width) => Add(new ImageListViewColumnHeader(type, width: width));
 
         public void Add(ImageListViewColumnHeader column)
         {

@@ -74,6 +74,9 @@ public partial class ImageListViewItem
     /// The thumbnail, made from the file at the owner's thumbnail size; the owner's DefaultImage
     /// when there is no file and its ErrorImage when the file cannot be read.
     /// </summary>
+    /// <summary>Reads the thumbnail instead of the file itself (set by <see cref="ImageListView.ImageListViewItemCollection.AddRange(IEnumerable{ImageListViewItem}, ImageListViewItemAdaptors.FileSystemAdaptor)"/>).</summary>
+    internal ImageListViewItemAdaptors.FileSystemAdaptor Adaptor { get; set; }
+
     public Image GetCachedImage(CachedImageType imageType)
     {
         var size = ImageListView?.ThumbnailSize ?? new Size(96, 96);
@@ -100,6 +103,12 @@ public partial class ImageListViewItem
 
         try
         {
+            if (Adaptor != null)
+            {
+                _thumbnail = Adaptor.GetThumbnail(FileName, size, ImageListView?.UseEmbeddedThumbnails ?? UseEmbeddedThumbnails.Auto, ImageListView?.AutoRotateThumbnails ?? true);
+                return _thumbnail ?? ImageListView?.DefaultImage;
+            }
+
             using var source = Image.FromFile(FileName);
             var bounds = Utility.GetSizedImageBounds(source, new Rectangle(Point.Empty, size));
             _thumbnail = new Bitmap(source, bounds.Size);
