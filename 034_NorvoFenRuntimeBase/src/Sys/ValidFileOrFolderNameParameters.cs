@@ -8,6 +8,9 @@ namespace NorvoFen.RuntimeBase.Sys
 
         /// <summary>The name is made lower case.</summary>
         public bool ForceLowerCase { get; set; }
+
+        /// <summary>Characters that stay although they are not valid in a file name.</summary>
+        public char[] AdditionalValidChars { get; set; }
     }
 
     public static partial class ProducerStringHelper
@@ -23,7 +26,7 @@ namespace NorvoFen.RuntimeBase.Sys
             parameters ??= new ValidFileOrFolderNameParameters();
             var invalid = System.IO.Path.GetInvalidFileNameChars();
             var result = new string(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(text,
-                c => c < ' ' || System.Array.IndexOf(invalid, c) >= 0 || "<>:\"/\\|?*".IndexOf(c) >= 0 ? '_' : c)));
+                c => (parameters.AdditionalValidChars == null || System.Array.IndexOf(parameters.AdditionalValidChars, c) < 0) && (c < ' ' || System.Array.IndexOf(invalid, c) >= 0 || "<>:\"/\\|?*".IndexOf(c) >= 0 ) ? '_' : c)));
 
             if (parameters.AllowEndTrim) result = result.Trim().TrimEnd('.', ' ');
             return parameters.ForceLowerCase ? result.ToLowerInvariant() : result;
