@@ -20,6 +20,11 @@ namespace NorvoFen.RuntimeBase.Images
         }
 
         /// <summary>
+        /// The image's file content as given.
+        /// </summary>
+        public byte[] Bytes => _bytes;
+
+        /// <summary>
         /// The image, loaded on first use.
         /// </summary>
         public Image Image
