@@ -13,7 +13,7 @@ namespace NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
 /// configured by <see cref="AutoConfigureForBuild"/> (what changed) or <see cref="AutoConfigureForRebuild"/> (all).
 /// Each program derives its own class and says how the visibility check runs.
 /// </summary>
-public abstract class BuildParameterInfo : RenderEngineParameterInfo
+public abstract partial class BuildParameterInfo : RenderEngineParameterInfo
 {
     protected BuildParameterInfo(WebProject webProject, StoreInformation storeInformation, bool isRebuild, IRenderingInputOutputContexts? inputOutputContexts = null)
         : base(webProject, storeInformation, isRebuild, inputOutputContexts)

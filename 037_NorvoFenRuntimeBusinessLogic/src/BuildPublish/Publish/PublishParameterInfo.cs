@@ -9,7 +9,7 @@ namespace NorvoFen.RuntimeBusinessLogic.BuildPublish.Publish;
 /// publishing settings; <see cref="AutoConfigureForPublish"/> fills the job lists with the files that
 /// changed since they were last sent there, <see cref="AutoConfigureForRepublish"/> with all files.
 /// </summary>
-public sealed class PublishParameterInfo
+public sealed partial class PublishParameterInfo
 {
     public PublishParameterInfo(WebProject webProject, StoreInformation storeInformation)
     {

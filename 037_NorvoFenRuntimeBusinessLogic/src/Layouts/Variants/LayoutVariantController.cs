@@ -3,7 +3,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 
 /// <summary>Operations on the variants of a layout.</summary>
-public static class LayoutVariantController
+public static partial class LayoutVariantController
 {
     /// <summary>
     /// Copies a variant the user may not change into a new automatic variant in the given folder

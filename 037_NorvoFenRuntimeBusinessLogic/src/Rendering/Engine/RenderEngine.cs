@@ -78,7 +78,7 @@ public sealed class RenderEngine
             result.CopiedFiles.Add(Rss.WebRssManager.FileName);
         }
 
-        if (parameterInfo.WantProcessCopyJobs && !preview)
+        if ((parameterInfo.WantProcessCopyJobs || parameterInfo is BuildPublish.Build.BuildParameterInfo { GenerateFaviconsEtAlIfApplicable: true }) && !preview)
         {
             result.CopiedFiles.AddRange(new FaviconsEtAl.FaviconsEtAlController(project).Process(outputFolder));
         }
