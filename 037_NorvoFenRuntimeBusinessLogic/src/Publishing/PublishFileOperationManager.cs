@@ -13,7 +13,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Publishing;
 /// the same target is not sent again; <see cref="DeleteAll"/> forgets everything (the next publish
 /// sends all files).
 /// </summary>
-public sealed class PublishFileOperationManager : IDisposable
+public sealed partial class PublishFileOperationManager : IDisposable
 {
     public const string StateFileName = @"publish-state.json";
 

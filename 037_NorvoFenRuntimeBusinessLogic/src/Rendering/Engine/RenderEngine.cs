@@ -18,7 +18,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 /// it is made from changed since the last build into that folder (<see cref="RenderState"/>), unless
 /// the parameters ask for a rebuild or name it (time-dependent content).
 /// </summary>
-public sealed class RenderEngine
+public sealed partial class RenderEngine
 {
     private static readonly string[] LayoutFoldersNotCopied = { Layout.TemplatesFolderName, Layout.VariantsFolderName, Layout.ArticleStylesFolderName };
 
@@ -146,6 +146,7 @@ public sealed class RenderEngine
         }
 
         state.Store(stateFile);
+        if (!preview) raisePublishJobsAdded(project, result);
         return result;
     }
 
