@@ -1,0 +1,54 @@
+using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
+using NorvoFen.RuntimeBusinessLogic.Publishing;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+
+namespace NorvoFen.RuntimeBusinessLogic.Tests;
+
+/// <summary>A build-and-publish sends what the build wrote: the engine reports those files as publish jobs.</summary>
+public sealed class BuildPublishJobsTests : IDisposable
+{
+    private readonly ProjectFixture _fixture = new();
+    private readonly WebProject _project;
+
+    public BuildPublishJobsTests()
+    {
+        _project = _fixture.Open();
+    }
+
+    public void Dispose()
+    {
+        _project.Dispose();
+        _fixture.Dispose();
+    }
+
+    private sealed class TestBuildParameterInfo : BuildParameterInfo
+    {
+        public TestBuildParameterInfo(WebProject webProject)
+            : base(webProject, new StoreInformation(OutputFlavor.Production), false)
+        {
+        }
+    }
+
+    private List<PublishFileOperationJobInfo> build()
+    {
+        var bpi = new TestBuildParameterInfo(_project);
+        bpi.AutoConfigureForBuild(null!, ProgressGuiMode.ToStdoutOnly);
+        var jobs = new List<PublishFileOperationJobInfo>();
+        var engine = new RenderEngine(new RenderEngineContext { WebProject = _project });
+        engine.PublishJobsAdded += (_, e) => jobs.AddRange(e.Infos);
+        engine.Process(bpi);
+        return jobs;
+    }
+
+    [Fact]
+    public void TheFilesABuildWroteBecomePublishJobs_AnUnchangedSiteGivesNone()
+    {
+        var first = build();
+
+        Assert.Contains(first, j => j.RemoteRelativeFilePath == "index.html" && j.IsPage && File.Exists(j.LocalFilePath));
+        Assert.Contains(first, j => j.RemoteRelativeFilePath == "layout/css/site.css" && !j.IsPage);
+        Assert.DoesNotContain(build(), j => j.IsPage);
+    }
+}
