@@ -1,6 +1,7 @@
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
+using NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -50,5 +51,20 @@ public sealed class BuildPublishJobsTests : IDisposable
         Assert.Contains(first, j => j.RemoteRelativeFilePath == "index.html" && j.IsPage && File.Exists(j.LocalFilePath));
         Assert.Contains(first, j => j.RemoteRelativeFilePath == "layout/css/site.css" && !j.IsPage);
         Assert.DoesNotContain(build(), j => j.IsPage);
+    }
+
+    [Fact]
+    public void StoredCopyAllJobsCopyTheLayoutFilesAgainAtTheNextBuildOnly()
+    {
+        build();
+        using var manager = new RenderFileOperationManager(null, _project, new StoreInformation(OutputFlavor.Production));
+        var jobs = manager.GenerateTodoJobCopyAll();
+        Assert.Contains(jobs, j => j.RelativePath2 == "layout/css/site.css" && File.Exists(j.AbsolutePath1));
+        Assert.DoesNotContain(build(), j => j.RemoteRelativeFilePath == "layout/css/site.css");
+
+        jobs.ForEach(job => job.Store());
+
+        Assert.Contains(build(), j => j.RemoteRelativeFilePath == "layout/css/site.css");
+        Assert.DoesNotContain(build(), j => j.RemoteRelativeFilePath == "layout/css/site.css");
     }
 }

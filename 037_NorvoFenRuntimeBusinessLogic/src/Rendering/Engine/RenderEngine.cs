@@ -60,7 +60,8 @@ public sealed partial class RenderEngine
 
         if (parameterInfo.WantProcessCopyJobs && layout != null)
         {
-            copyLayoutFiles(layout, outputFolder, parameterInfo.WantAllTemplateJobs || rebuild, result);
+            copyLayoutFiles(layout, outputFolder, parameterInfo.WantAllTemplateJobs || rebuild, result, state.PendingCopies);
+            state.PendingCopies.Clear();
         }
 
         if (parameterInfo.WantProcessCopyJobs && !preview && new RobotsTxt.RobotsTxtController(project).Process(outputFolder))
@@ -163,7 +164,16 @@ public sealed partial class RenderEngine
         }
     }
 
-    private static void copyLayoutFiles(Layout layout, DirectoryInfo outputFolder, bool all, RenderEngineResult result)
+    private static void copyLayoutFiles(Layout layout, DirectoryInfo outputFolder, bool all, RenderEngineResult result, ISet<string> pendingCopies)
+    {
+        foreach (var (file, relativeTarget) in GetLayoutFilesToCopy(layout))
+        {
+            copyFile(file, outputFolder, relativeTarget, all || pendingCopies.Contains(relativeTarget), result);
+        }
+    }
+
+    /// <summary>The layout's files that go into the output, with their paths there (below "layout/").</summary>
+    internal static IEnumerable<(FileInfo File, string RelativeTarget)> GetLayoutFilesToCopy(Layout layout)
     {
         var baseFolder = layout.BaseFolderPath;
         foreach (var file in baseFolder.EnumerateFiles("*", SearchOption.AllDirectories))
@@ -172,7 +182,7 @@ public sealed partial class RenderEngine
             var first = relative.Split('/')[0];
             if (!relative.Contains('/') && string.Equals(relative, Layouts.Configuration.LayoutConfiguration.FileName, StringComparison.OrdinalIgnoreCase)) continue;
             if (relative.Contains('/') && LayoutFoldersNotCopied.Contains(first, StringComparer.OrdinalIgnoreCase)) continue;
-            copyFile(file, outputFolder, PageHtmlRenderer.LayoutOutputFolderName + "/" + relative, all, result);
+            yield return (file, PageHtmlRenderer.LayoutOutputFolderName + "/" + relative);
         }
     }
 

@@ -17,6 +17,10 @@ public sealed class RenderState
     [JsonProperty("pages")]
     public Dictionary<int, RenderStatePage> Pages { get; set; } = new();
 
+    /// <summary>Files of the layout (their targets in the output) to copy at the next build even when they look unchanged.</summary>
+    [JsonProperty("pendingCopies")]
+    public HashSet<string> PendingCopies { get; set; } = new();
+
     public static FileInfo GetFilePath(WebProject webProject, bool preview) =>
         new(Path.Combine(webProject.BaseFolderPath!.FullName, ProjectDatabaseInformationSqlCe.DatabaseFolderName,
             preview ? @"render-state-preview.json" : @"render-state-output.json"));

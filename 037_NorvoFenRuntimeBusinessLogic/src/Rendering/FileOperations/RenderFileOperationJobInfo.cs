@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 /// or a file of a gone page to remove. <see cref="Delete"/> drops the job: the render state takes
 /// the page as built (or forgets the gone page without removing its file).
 /// </summary>
-public sealed class RenderFileOperationJobInfo
+public sealed partial class RenderFileOperationJobInfo
 {
     private readonly FileInfo _stateFile;
     private readonly string? _digest;
@@ -39,14 +39,14 @@ public sealed class RenderFileOperationJobInfo
     public string? RelativePath1 { get; }
 
     /// <summary>A copy job's target; render jobs have none.</summary>
-    public string? RelativePath2 => null;
+    public string? RelativePath2 { get; private init; }
 
     public StoreInformation? StoreInformation { get; }
 
     /// <summary>The page's last change; default when not known.</summary>
     public DateTime Date { get; }
 
-    public FileOperationOriginalType OriginalType => FileOperationOriginalType.Page;
+    public FileOperationOriginalType OriginalType => OperationType == RenderFileOperationType.CopyFile ? FileOperationOriginalType.Template : FileOperationOriginalType.Page;
 
     public int OriginalID { get; }
 

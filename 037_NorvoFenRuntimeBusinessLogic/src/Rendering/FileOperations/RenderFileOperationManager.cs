@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 /// missing or that was never built is to be rendered; a page that is gone leaves a file to remove.
 /// <see cref="StoreInformation.All"/> gives the jobs of the output and of the preview.
 /// </summary>
-public sealed class RenderFileOperationManager : IDisposable
+public sealed partial class RenderFileOperationManager : IDisposable
 {
     private readonly WebProject _webProject;
     private readonly StoreInformation _storeInformation;
@@ -61,14 +61,14 @@ public sealed class RenderFileOperationManager : IDisposable
                 !File.Exists(Path.Combine(outputFolder.FullName, relativePath)))
             {
                 yield return new RenderFileOperationJobInfo(stateFile, storeInformation, RenderFileOperationType.RenderPage,
-                    page.ID, page.ProjectFolderID, relativePath, page.Name, digest, page.ModifyDate ?? default);
+                    page.ID, page.ProjectFolderID, relativePath, page.Name, digest, page.ModifyDate ?? default) { AbsolutePath1 = Path.Combine(outputFolder.FullName, relativePath) };
             }
         }
 
         foreach (var gone in state.Pages.Where(p => map.Pages.All(page => page.ID != p.Key) && p.Value.RelativeFilePath != null))
         {
             yield return new RenderFileOperationJobInfo(stateFile, storeInformation, RenderFileOperationType.DeleteFile,
-                gone.Key, 0, gone.Value.RelativeFilePath!, gone.Value.RelativeFilePath, null, default);
+                gone.Key, 0, gone.Value.RelativeFilePath!, gone.Value.RelativeFilePath, null, default) { AbsolutePath1 = Path.Combine(outputFolder.FullName, gone.Value.RelativeFilePath!) };
         }
     }
 

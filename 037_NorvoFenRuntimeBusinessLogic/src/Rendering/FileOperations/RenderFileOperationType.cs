@@ -8,4 +8,7 @@ public enum RenderFileOperationType
 
     /// <summary>Remove a file of a page that is gone or renamed (RelativePath1).</summary>
     DeleteFile,
+
+    /// <summary>Copy a file of the layout (AbsolutePath1) into the output (RelativePath2, AbsolutePath2).</summary>
+    CopyFile,
 }
