@@ -2,6 +2,7 @@ using NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Macros;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -66,5 +67,14 @@ public sealed class BuildPublishJobsTests : IDisposable
 
         Assert.Contains(build(), j => j.RemoteRelativeFilePath == "layout/css/site.css");
         Assert.DoesNotContain(build(), j => j.RemoteRelativeFilePath == "layout/css/site.css");
+    }
+
+    [Fact]
+    public void AnOidPatternMatchesTheWholeObjectIDOnly()
+    {
+        var pattern = "oid://image/12" + RenderingObjectIDMacrosNew.CheckAddGeneratedOidRX("12");
+
+        Assert.Equal("<img src=\"x.png\"> <img src=\"oid://image/123\">",
+            System.Text.RegularExpressions.Regex.Replace("<img src=\"oid://image/12\"> <img src=\"oid://image/123\">", pattern, "x.png"));
     }
 }
