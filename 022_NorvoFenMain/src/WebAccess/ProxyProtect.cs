@@ -28,7 +28,7 @@ namespace NorvoFen.Main.WebAccess
         /// <paramref name="client"/> is the web client or web service the call goes through; a
         /// <see cref="WebClient"/> gets the newly entered proxy before the call is retried.
         /// </summary>
-        public static void DoProxyProtect<T>(T client, Control currentForm, ProxyMethodToProtectDelegate d1)
+        public static void DoProxyProtect<T>(this T client, Control currentForm, ProxyMethodToProtectDelegate d1)
         {
             if (d1 == null) return;
 
