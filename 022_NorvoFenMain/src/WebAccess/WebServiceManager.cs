@@ -21,7 +21,7 @@ namespace NorvoFen.Main.WebAccess
     //////////////////////////////////////////////////////////////////////////////////
     //////////////////////////////////////////////////////////////////////////////////
 
-    internal sealed class WebServiceManager :
+    internal sealed partial class WebServiceManager :
         IShopWebApiCallingExecutor,
         IServerBackendWebApiCallingExecutor
     {
