@@ -404,11 +404,11 @@ namespace NorvoFen.Main.Tools.HyperLinkChecking
             }
         }
 
-        void ILinkCheckerEnvironment.DoProxyProtect(Action<System.Net.IWebProxy> methodToProtect)
+        Task ILinkCheckerEnvironment.DoProxyProtect(Func<System.Net.IWebProxy, Task> methodToProtect)
         {
-            ProxyProtect2.DoProxyProtect(this, () =>
+            return ProxyProtect.DoProxyProtectAsync(this, () =>
             {
-                methodToProtect(WebServiceManager.Current.WebProxy);
+                return methodToProtect(WebServiceManager.Current.WebProxy);
             });
         }
 
