@@ -26,5 +26,15 @@ namespace NorvoFen.CommonInterfaces
         {
             return new StringObjectDictionary(this);
         }
+
+        /// <summary>
+        /// Takes over the names and values of the other dictionary, dropping the own ones.
+        /// </summary>
+        public void Assign(IDictionary<string, object>? source)
+        {
+            Clear();
+            if (source == null) return;
+            foreach (var pair in source) this[pair.Key] = pair.Value;
+        }
     }
 }

@@ -102,7 +102,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// The stored text as the JSON value it stands for: a number, true/false, or the text
         /// itself.
         /// </summary>
-        public static object GetRealTypedForJson(string value)
+        public static object GetRealTypedForJson(this string value)
         {
             if (value == null) return null;
 

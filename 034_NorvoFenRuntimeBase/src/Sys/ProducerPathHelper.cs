@@ -20,7 +20,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// <summary>
         /// The text URL-encoded (UTF-8), as one part of a URL.
         /// </summary>
-        public static string UrlEncode(string text)
+        public static string UrlEncode(this string text)
         {
             return text == null ? null : Uri.EscapeDataString(text);
         }

@@ -49,7 +49,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// <summary>
         /// Date and time in the user's short format.
         /// </summary>
-        public static string FormatDateAndTime(DateTime date) => date.ToString(@"g", CultureInfo.CurrentCulture);
+        public static string FormatDateAndTime(this DateTime date) => date.ToString(@"g", CultureInfo.CurrentCulture);
 
         /// <summary>
         /// The text without any white space (e.g. a licence key typed with blanks).
@@ -60,7 +60,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// <summary>
         /// The text with the characters that a file name may not hold replaced by "_"; null stays null.
         /// </summary>
-        public static string MakeValidFileName(string text)
+        public static string MakeValidFileName(this string text)
         {
             if (text == null) return null;
 

@@ -41,6 +41,11 @@ namespace SyvaZa.Runtime.Protocols.FtpProtocol
         None = 0,
         Default = Any,
         DEFAULT = Any,
-        All = Any
+        All = Any,
+
+        // The names the publishing settings page uses: SSL3 for SSL 3.0, NoTLS and Unknown for "none chosen".
+        SSL3 = SSL30,
+        NoTLS = None,
+        Unknown = None
     }
 }

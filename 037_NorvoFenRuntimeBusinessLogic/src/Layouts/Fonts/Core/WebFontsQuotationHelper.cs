@@ -6,7 +6,7 @@ public static class WebFontsQuotationHelper
     private static readonly char[] _quotes = { '\'', '"' };
 
     /// <summary>Each family of the list trimmed, a name with spaces in single quotes, others as they are; null gives "".</summary>
-    public static string EnsureQuotes(string? fontFamilyList) =>
+    public static string EnsureQuotes(this string? fontFamilyList) =>
         string.Join(@", ", SplitFamilies(fontFamilyList).Select(f => f.IndexOf(' ') >= 0 ? $"'{f}'" : f));
 
     /// <summary>The first family of the list without quotes ("" for none).</summary>

@@ -4,5 +4,5 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 public static class ShopLegalEntityModelExtensions
 {
     /// <summary>A VAT rate is kept as a factor from 0 (no VAT) up to below 1 (0.19 for 19 %).</summary>
-    public static bool IsSelectableVatFactor(decimal factor) => factor >= 0 && factor < 1;
+    public static bool IsSelectableVatFactor(this decimal factor) => factor >= 0 && factor < 1;
 }

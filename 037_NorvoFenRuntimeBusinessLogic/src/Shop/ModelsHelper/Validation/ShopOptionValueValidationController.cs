@@ -1,5 +1,7 @@
+using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+using NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
 
 namespace NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper.Validation;
 
@@ -13,16 +15,21 @@ public sealed class ShopOptionValueValidationController
         _context = context ?? throw new ArgumentNullException(nameof(context));
     }
 
-    public ShopOptionValueValidationResult Validate(ShopOptionValueValidationInformation information)
+    public ShopOptionValueValidationResult Validate(ShopOptionValueValidationInformation information) =>
+        Validate(information, new ShopOptionValueController(_context).GetAllOptionValues());
+
+    /// <summary>Checks the given (possibly not yet stored) values instead of the stored ones.</summary>
+    public ShopOptionValueValidationResult Validate(ShopOptionValueValidationInformation information, IEnumerable<ShopOptionValueViewModel> allValues)
     {
         var result = new ShopOptionValueValidationResult();
-        var values = new ShopOptionValueController(_context).GetAllOptionValues();
+        var values = allValues.ToArray();
         string? effective(string key) => values.FirstOrDefault(v => string.Equals(v.Info.Key, key, StringComparison.OrdinalIgnoreCase)) is { } v
             ? string.IsNullOrEmpty(v.Model.Value) ? v.Info.DefaultValue : v.Model.Value
             : null;
 
         foreach (var value in values.Where(v => string.IsNullOrEmpty(information?.CategoryId) || string.Equals(v.Info.Category?.Id, information!.CategoryId, StringComparison.OrdinalIgnoreCase)))
         {
+            information?.Cancelable?.CheckThrowCancel();
             var info = value.Info;
             if (info.GetValueError(value.Model.Value) is { } error)
             {
@@ -52,6 +59,8 @@ public sealed class ShopOptionValueValidationInformation
 {
     /// <summary>The category (e.g. "email") whose options are checked; empty: all.</summary>
     public string? CategoryId { get; set; }
+
+    public Cancelable? Cancelable { get; set; }
 }
 
 public sealed class ShopOptionValueValidationResult
