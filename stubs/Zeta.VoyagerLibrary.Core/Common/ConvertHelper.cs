@@ -9,7 +9,7 @@ public static class ConvertHelper
 {
     public static bool ToBoolean(this object? o) => ToBoolean(o, false);
 
-    public static bool ToBoolean(this object? o, bool defaultValue) => ToBooleanNullable(o) ?? defaultValue;
+    public static bool ToBoolean(this object? o, bool defaults) => ToBooleanNullable(o) ?? defaults;
 
     /// <summary>
     /// As ToBoolean; the culture only matters for numbers written as text, which are read

@@ -30,16 +30,16 @@ public static class StringHelper
     public delegate double FileSizeRounder(double value, RoundType roundType, int digits);
 
     /// <summary>
-    /// The [Description] text of an enum value (with useFallback, the value's name where it has
-    /// none; else null).
+    /// The [Description] text of an enum value (with rawIfNoDescription, the default, the value's
+    /// name where it has none; else null).
     /// </summary>
-    public static string? GetEnumDescription(this Enum? value, bool useFallback)
+    public static string? GetEnumDescription(this Enum? value, bool rawIfNoDescription = true)
     {
         if (value == null) return null;
 
         var field = value.GetType().GetField(value.ToString(), BindingFlags.Public | BindingFlags.Static);
         var description = field?.GetCustomAttribute<DescriptionAttribute>()?.Description;
-        return description ?? (useFallback ? value.ToString() : null);
+        return description ?? (rawIfNoDescription ? value.ToString() : null);
     }
 
     /// <summary>
@@ -152,6 +152,10 @@ public static class StringHelper
     }
 
     public static string EscapeRXPattern(this string? text) => Regex.Escape(text ?? string.Empty);
+
+    /// <summary>As EscapeRXPattern, but the given characters stay as they are (e.g. backslashes already doubled).</summary>
+    public static string EscapeRXPattern(this string? text, char[] keepUnescaped) =>
+        string.Concat((text ?? string.Empty).Select(c => keepUnescaped.Contains(c) ? c.ToString() : Regex.Escape(c.ToString())));
 
     public static string EscapeRXReplacement(this string? text) => (text ?? string.Empty).Replace(@"$", @"$$");
 
