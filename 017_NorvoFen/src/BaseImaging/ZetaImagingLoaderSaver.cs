@@ -8,7 +8,7 @@ namespace NorvoFen.BaseImaging;
 
 public sealed class ZetaImagingLoaderSaver
 {
-	public Image LoadImage(FileInfo filePath, bool useEmbeddedColorManagement, SvgHelperRenderInformation? information = null)
+	public Image LoadImage(FileInfo filePath, bool useEmbeddedColorManagement = false, SvgHelperRenderInformation? information = null)
 	{
 		// WebP is detected only by the ".webp" extension, ignoring case; file content is not
 		// inspected. The whole load runs inside the retrying file-access protector.

@@ -14,5 +14,12 @@ public sealed class DumpBuilder
         return this;
     }
 
+    /// <summary>A line as it is (a blank line, or a block of text collected elsewhere).</summary>
+    public DumpBuilder AddLine(string text)
+    {
+        _text.AppendLine(text);
+        return this;
+    }
+
     public override string ToString() => _text.ToString();
 }

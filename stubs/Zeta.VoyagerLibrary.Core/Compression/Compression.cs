@@ -48,8 +48,8 @@ public sealed class CompressHeterogeneousInfos : List<CompressHeterogeneousInfo>
         foreach (var filePath in filePaths) AddFile(filePath, archiveBasePath);
     }
 
-    public void AddString(string text, string archiveFilePath)
-        => Add(new CompressHeterogeneousInfo { Content = Encoding.UTF8.GetBytes(text ?? string.Empty), RelativeFilePath = entryName(null, archiveFilePath) });
+    public void AddString(string text, string archivePath)
+        => Add(new CompressHeterogeneousInfo { Content = Encoding.UTF8.GetBytes(text ?? string.Empty), RelativeFilePath = entryName(null, archivePath) });
 
     public void AddFolder(string folderPath, DeepMode deepMode = DeepMode.AllFilesAndFolder, PathSaveMode pathSave = PathSaveMode.None, string? archiveBasePath = null)
     {

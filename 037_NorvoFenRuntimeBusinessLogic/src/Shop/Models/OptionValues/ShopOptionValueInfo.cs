@@ -117,9 +117,16 @@ public sealed class ShopOptionValueDropDownValue
         Value = value;
     }
 
-    public string Key { get; }
+    public ShopOptionValueDropDownValue()
+    {
+    }
 
-    public string Value { get; }
+    public string Key { get; set; }
+
+    public string Value { get; set; }
+
+    /// <summary>The shown text, as a combo box item.</summary>
+    public override string ToString() => Value;
 }
 
 /// <summary>When an option must have a value.</summary>

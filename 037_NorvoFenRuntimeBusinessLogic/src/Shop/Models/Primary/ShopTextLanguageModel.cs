@@ -21,7 +21,7 @@ public class ShopTextLanguageModel : IShopLanguageEntry
     /// Drops the wording when it is the known default of its text in this language, so that the text
     /// follows the default again; <paramref name="compareAsHtml"/> ignores differences in white space.
     /// </summary>
-    public void CheckResetIfDefault(ShopTextModel text, ShopContext context, bool compareAsHtml)
+    public void CheckResetIfDefault(ShopTextModel text, ShopContext context, bool compareAsHtml = false)
     {
         if (string.IsNullOrEmpty(Value)) return;
         var info = KnownShopTextHelper.GetInfo(context?.Project.Context.GlobalFolderEnvironment, text?.Key ?? Text?.Key);
