@@ -22,5 +22,11 @@ namespace NorvoFen.RuntimeBase.Sys
             : base(message, innerException)
         {
         }
+
+        /// <summary>What is still to be done after the silent stop (e.g. show a place), if anything.</summary>
+        public Action Action { get; set; }
+
+        /// <summary>Runs <see cref="Action"/>; the central exception handling calls it once it has caught the exception.</summary>
+        public void PerformAction() => Action?.Invoke();
     }
 }

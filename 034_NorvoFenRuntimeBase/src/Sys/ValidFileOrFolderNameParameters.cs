@@ -19,7 +19,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// The text as a file name as the parameters say: invalid characters become "_"; without
         /// end trimming the text keeps its ends (e.g. a prefix that a number follows).
         /// </summary>
-        public static string MakeValidFileName(string text, ValidFileOrFolderNameParameters parameters)
+        public static string MakeValidFileName(this string text, ValidFileOrFolderNameParameters parameters)
         {
             if (text == null) return null;
 
