@@ -7,6 +7,11 @@ public enum FolderKind
     LayoutVariants,
     Article,
     ProjectTemplates,
+    Images,
+    Fonts,
+
+    /// <summary>A folder of the program's own installed resources (e.g. a shipped layout's base folder).</summary>
+    InstalledResourceFolder,
 
     /// <summary>Other names of the same kinds, as the programs use them.</summary>
     Layout = Layouts,

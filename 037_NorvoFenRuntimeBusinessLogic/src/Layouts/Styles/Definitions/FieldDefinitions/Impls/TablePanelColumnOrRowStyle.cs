@@ -9,12 +9,17 @@ public enum TablePanelColumnOrRowStyle
 
     /// <summary>A share of the space left.</summary>
     Relative,
+    Proportional = Relative,
 
     /// <summary>As large as its content.</summary>
     AutoSize,
+    Auto = AutoSize,
 
     /// <summary>A thin separating line.</summary>
     Separator,
+
+    /// <summary>In pixels, but growing with its content.</summary>
+    AbsoluteMinSize,
 }
 
 /// <summary>When a table panel adds an empty column (or row) that takes the space left.</summary>

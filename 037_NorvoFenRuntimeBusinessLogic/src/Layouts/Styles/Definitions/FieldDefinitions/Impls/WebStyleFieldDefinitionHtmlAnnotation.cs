@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
 
 /// <summary>An article style field of the type HtmlAnnotation.</summary>
-public sealed class WebStyleFieldDefinitionHtmlAnnotation : WebStyleFieldDefinitionBase
+public sealed partial class WebStyleFieldDefinitionHtmlAnnotation : WebStyleFieldDefinitionBase
 {
     public WebStyleFieldDefinitionHtmlAnnotation()
     {
