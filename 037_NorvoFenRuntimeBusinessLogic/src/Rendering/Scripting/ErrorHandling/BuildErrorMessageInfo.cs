@@ -24,7 +24,7 @@ public sealed class BuildErrorMessageInfo
     }
 }
 
-public static class BuildErrorMessageInfoHelper
+public static partial class BuildErrorMessageInfoHelper
 {
     public static BuildErrorMessageInfo MakeErrorMessageInfo(Exception? error) => new() { Exception = error };
 
