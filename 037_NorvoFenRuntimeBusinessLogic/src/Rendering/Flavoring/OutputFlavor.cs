@@ -50,6 +50,8 @@ public enum OutputFlavor
     LayoutRefresh = Preview,
     /// <summary>The developer-mode build (see <see cref="Developer_Onfolder"/>).</summary>
     MicroAdjusted = Developer_Onfolder,
+    /// <summary>An image as it was imported (its size before any output scales it).</summary>
+    Import = All,
     /// <summary>A build that leaves out what only serves the developer's needs (a bit the programs clear).</summary>
     OptimizedForDevelopmentNeeds = 64,
 }
