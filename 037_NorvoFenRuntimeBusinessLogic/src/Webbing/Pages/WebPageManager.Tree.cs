@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 public partial class WebPageManager
 {
     /// <summary>True for an active page inside its active period (no limit where ActiveBegin/ActiveEnd are not set).</summary>
-    public static bool IsPageActive(WebPage? page)
+    public static bool IsPageActive(IWebPage? page)
     {
         if (page == null || !page.IsActive) return false;
         var now = DateTime.Now;

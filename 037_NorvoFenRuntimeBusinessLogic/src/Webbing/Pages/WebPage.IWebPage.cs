@@ -1,0 +1,5 @@
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+
+public partial class WebPage : IWebPage
+{
+}
