@@ -21,7 +21,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Recycler.Controllers.Deserializi
 /// when they are free). A content item without a parent of its own kind gets new ones at the end of the area
 /// (the given area, else the one it was in). The item stays in the bin; the callers remove it.
 /// </summary>
-public class RecyclerItemDeserializationController
+public partial class RecyclerItemDeserializationController
 {
     /// <summary>The area of an item that names none.</summary>
     public const string DefaultAreaName = @"content";
