@@ -1,5 +1,6 @@
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Symlinks.Helper;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
@@ -70,5 +71,35 @@ public sealed class RecyclerTests : IDisposable
         Assert.Equal(0, new RecyclerAutoCleanupController(project).CleanupOldEntries());
         bin.DeleteAllDeletedItem();
         Assert.Empty(bin.GetDeletedItems(true));
+    }
+    [Fact]
+    public void APeekedLinkWhoseTargetIsGoneMayNotBePasted()
+    {
+        using var project = _fixture.Open();
+        var page = WebPageManager.FactorNewPage(project.PageManager.RootProjectFolder!);
+        page.Name = "Links";
+        page.Store(StoreInformation.All);
+        var container = new WebContainer(project) { Page = page, AreaName = "content" };
+        container.Store(StoreInformation.All);
+        var paragraph = new WebParagraph(project) { Container = container };
+        paragraph.Store(StoreInformation.All);
+        var column = new WebParagraphColumn(project) { Paragraph = paragraph };
+        column.Store(StoreInformation.All);
+        var target = new WebArticle(project) { ParagraphColumn = column, StyleName = "text" };
+        target.Store(StoreInformation.All);
+        var otherColumn = new WebParagraphColumn(project) { Paragraph = paragraph };
+        otherColumn.Store(StoreInformation.All);
+        var link = new WebArticle(project) { ParagraphColumn = otherColumn, StyleName = "text", TargetArticleID = target.ID };
+        link.Store(StoreInformation.All);
+
+        var item = new RecyclerItemDeletionNotifier(project).NotifyAboutToDelete(otherColumn)!;
+        var controller = new RecyclerItemDeserializationController(project);
+        var peeked = Assert.Single(controller.PeekColumnArticleModels(item));
+        Assert.Equal("text", peeked.StyleName);
+        Assert.True(ForbiddenArticleOperationsSymlinkChecker.AllowPasteArticle(peeked));
+
+        target.Delete(StoreInformation.All);
+        Assert.False(ForbiddenArticleOperationsSymlinkChecker.AllowPasteArticle(Assert.Single(controller.PeekColumnArticleModels(item))));
+        Assert.Empty(controller.PeekContainerArticleModels(item));
     }
 }
