@@ -18,7 +18,7 @@ public partial class WebImageAsset
     public string? GetVisualOutputFileName(ImageFileVersion3 version) => GetVisualOutputFileName();
 
     /// <summary>The output file name without its extension, as the name fields show it.</summary>
-    public string? GetVisualOutputFileNameWithoutPrefix(ImageFileVersion3 version) =>
+    public string? GetVisualOutputFileNameWithoutPrefix(ImageFileVersion3 version = ImageFileVersion3.None) =>
         GetVisualOutputFileName() is { } name ? Path.GetFileNameWithoutExtension(name) : null;
 
     public string? GetVisualOutputFileNameWithoutPrefix(ImageFileVersion version) => GetVisualOutputFileNameWithoutPrefix(ImageFileVersion3.None);

@@ -1,3 +1,4 @@
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using System.Data;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
@@ -23,8 +24,8 @@ public partial class WebContainer : PageContentEntityBase
     public WebParagraphCollection Paragraphs => WebProject.ContainerManager.GetParagraphsForContainer(this);
 
     /// <summary>All articles of the container, paragraph by paragraph, column by column.</summary>
-    public List<WebArticle> GetArticles() =>
-        Paragraphs.SelectMany(p => p.Columns).SelectMany(c => c.GetArticles()).ToList();
+    public List<WebArticle> GetArticles(ArticleActiveMode activeMode = ArticleActiveMode.All) =>
+        Paragraphs.SelectMany(p => p.Columns).SelectMany(c => c.GetArticles(activeMode)).ToList();
 
     /// <summary>Deletes the container with its paragraphs, their columns and articles.</summary>
     protected override void OnDeleting(StoreInformation storeInformation)

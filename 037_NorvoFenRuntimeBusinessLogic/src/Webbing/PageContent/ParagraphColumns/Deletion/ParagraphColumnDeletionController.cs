@@ -7,10 +7,10 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Del
 public static partial class ParagraphColumnDeletionController
 {
     /// <summary>Deletes the column when it holds no article any more; true when it was deleted.</summary>
-    public static bool CheckDeleteEmptyColumn(WebParagraphColumn? column, StoreInformation storeInformation)
+    public static bool CheckDeleteEmptyColumn(WebParagraphColumn? column, StoreInformation? storeInformation = null)
     {
         if (column == null || column.IsNew || column.GetArticles().Count > 0) return false;
-        column.Delete(storeInformation);
+        column.Delete(storeInformation ?? StoreInformation.All);
         return true;
     }
 }
