@@ -15,4 +15,7 @@ public partial class WebPageManager
 
     /// <summary>The page with this ID; null when there is none.</summary>
     public IWebPage? GetVisualPageInfoByID(int pageID) => GetPageByID(pageID);
+
+    /// <summary>The tree of the project folder the page tree shows alone; all pages for null (several folders).</summary>
+    public WebPageCollection GetAllPagesFlat(int? rootPageID) => GetAllPagesFlat(rootPageID ?? 0);
 }
