@@ -1,8 +1,8 @@
 namespace ZetaAsync
 {
     /// <summary>
-    /// As <see cref="IOrderPosition"/>, for lists where an item moved between two others takes the
-    /// position halfway between them.
+    /// An item of a list that the user orders by hand, with a fractional position (an item dropped between
+    /// two others gets a position between theirs), and how it stores that position.
     /// </summary>
     public interface IOrderPositionFloat
     {

@@ -76,7 +76,7 @@ public partial class ArticleEditFormAdvanced : DevExpressXtraFormBase
 
 	public  bool WantRestore { get; private set; }
 
-	public void Initialize(WebArticle article, string nameRaw, WebArticleAutoSaveController.RestoreInformation canRestore)
+	public void Initialize(WebArticle article, string nameRaw = null, WebArticleAutoSaveController.RestoreInformation canRestore = null)
 	{
 		// The restore button is shown only when canRestore is non-null and reports CanRestore; a
 		// missing SaveDate then formats as DateTime's default value.

@@ -19,7 +19,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ArticleOverview.WebArticleOverviewForm;
+using static NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ArticleOverview.WebArticleOverviewForm;
 using NorvoFen.Main.Pages.Select;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBase.Model;

@@ -500,7 +500,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Main
             return _style == null 
                 ? Array.Empty<WebStyleFieldDefinitionBase>() 
                 :
-                _style.FieldDefinitions ?? Array.Empty<WebStyleFieldDefinitionBase>();
+                _style.FieldDefinitions?.ToArray() ?? Array.Empty<WebStyleFieldDefinitionBase>();
         }
 
         /// <summary>

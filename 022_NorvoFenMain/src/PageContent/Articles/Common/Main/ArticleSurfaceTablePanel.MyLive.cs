@@ -36,7 +36,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Main
         /// </summary>
         private WebStyleFieldDefinitionBase[] getFieldDefinitions()
         {
-            IList<WebStyleFieldDefinitionBase> children = _fieldDefinition?.GetChildren();
+            IList<WebStyleFieldDefinitionBase> children = _fieldDefinition?.GetChildren()?.ToList();
 
             return children != null
                 ? children.ToArray()

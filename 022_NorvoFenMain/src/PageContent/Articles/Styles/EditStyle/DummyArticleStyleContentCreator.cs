@@ -53,7 +53,7 @@ namespace NorvoFen.Main.PageContent.Articles.Styles.EditStyle
             }
 
             // An empty field list adds no trailing blank line.
-            if (_style.FieldDefinitions.Length > 0)
+            if (_style.FieldDefinitions.Count > 0)
             {
                 foreach (var fieldDefinition in _style.FieldDefinitions)
                 {

@@ -6,6 +6,8 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Custo
     /// </summary>
     public sealed class HtmlAttributeParser
     {
+        public HtmlAttributeParser(string attributes) => Attributes = attributes;
+
         public string Attributes { get; private set; }
         #region Methods
 
