@@ -1,8 +1,8 @@
 namespace ZetaAsync
 {
     /// <summary>
-    /// An item of a list that the user orders by hand, with a fractional position (an item dropped between
-    /// two others gets a position between theirs), and how it stores that position.
+    /// As <see cref="IOrderPosition"/>, for lists where an item moved between two others takes the
+    /// position halfway between them.
     /// </summary>
     public interface IOrderPositionFloat
     {
