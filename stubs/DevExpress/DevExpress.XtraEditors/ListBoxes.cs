@@ -76,6 +76,8 @@ namespace DevExpress.XtraEditors
         public event EventHandler SelectedValueChanged;
 
         public int ItemHeight { get => _itemHeight > 0 ? _itemHeight : Font.Height + 4; set { _itemHeight = value; LayoutChanged(); } }
+        /// <summary>Each item is as high as its text needs, wrapped to the list's width.</summary>
+        public bool ItemAutoHeight { get; set; }
         public SelectionMode SelectionMode { get => _selectionMode; set { _selectionMode = value; if (value == SelectionMode.None) SelectedIndex = -1; } }
 
         public int TopIndex
@@ -103,10 +105,12 @@ namespace DevExpress.XtraEditors
         public object SelectedItem { get => _selectedIndex >= 0 && _selectedIndex < ItemCount ? ItemList[_selectedIndex] : null; set => SelectedIndex = ItemList.IndexOf(value); }
         public object SelectedValue { get => GetItemValue(SelectedIndex); set => SelectedIndex = Enumerable.Range(0, ItemCount).FirstOrDefault(i => Equals(GetItemValue(i), value), -1); }
         public IEnumerable<int> SelectedIndices => _selectedIndex >= 0 ? new[] { _selectedIndex } : Array.Empty<int>();
-        public IEnumerable<object> SelectedItems => SelectedItem == null ? Array.Empty<object>() : new[] { SelectedItem };
+        public IReadOnlyList<object> SelectedItems => SelectedItem == null ? Array.Empty<object>() : new[] { SelectedItem };
 
         public virtual object GetItem(int index) => index >= 0 && index < ItemCount ? ItemList[index] : null;
         public virtual object GetItemValue(int index) { var item = GetItem(index); return item is ListBoxItem li ? li.Value : item; }
+        /// <summary>Puts the value in place of the item at the index (and shows it anew).</summary>
+        public void SetItemValue(object value, int index) { if (index < 0 || index >= ItemCount) return; if (ItemList[index] is ListBoxItem li) li.Value = value; else ItemList[index] = value; LayoutChanged(); }
         public virtual string GetItemText(int index) => Convert.ToString(GetItem(index)) ?? string.Empty;
         public int IndexFromPoint(Point p) => ViewInfo.GetItemInfoByPoint(p)?.Index ?? -1;
         public Rectangle GetItemRectangle(int index) => ViewInfo.ItemsInfo.FirstOrDefault(i => i.Index == index)?.Bounds ?? Rectangle.Empty;
@@ -281,6 +285,8 @@ namespace DevExpress.XtraEditors.ViewInfo
             for (var index = owner.TopIndex; index < owner.ItemCount && y < area.Bottom; index++)
             {
                 var height = g == null ? owner.ItemHeight : owner.RaiseMeasureItem(g, index);
+                if (g != null && owner.ItemAutoHeight)
+                    height = Math.Max(height, TextRenderer.MeasureText(g, owner.GetItemText(index), owner.Font, new Size(Math.Max(1, area.Width - 4), 0), TextFormatFlags.WordBreak).Height + 4);
                 var info = new ListBoxItemObjectInfoArgs(this, owner.GetItem(index), index, new Rectangle(area.X, y, area.Width, height))
                 {
                     Text = owner.GetItemText(index),

@@ -62,6 +62,8 @@ public static class ConvertHelper
 
     public static double ToDouble(this object? o, double defaultValue) => (double?)toNumber(o, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, v => v) ?? defaultValue;
 
+    public static double ToDouble(this object? o, CultureInfo culture) => (double?)toNumber(o, NumberStyles.Float | NumberStyles.AllowThousands, culture, v => v) ?? 0d;
+
     public static decimal ToDecimal(this object? o) => ToDecimal(o, 0m);
 
     public static decimal ToDecimal(this object? o, decimal defaultValue) => ToDecimal(o, CultureInfo.InvariantCulture, NumberStyles.Number, defaultValue);

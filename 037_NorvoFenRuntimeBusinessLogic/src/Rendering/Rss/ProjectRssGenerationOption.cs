@@ -9,6 +9,7 @@ public enum ProjectRssGenerationOption
     /// <summary>The names the main program uses: no feed ...</summary>
     Disabled = None,
     NoRss = None,
+    DoNotGenerateRssDefault = None,
 
     /// <summary>... the articles marked for the feed (an article is left out unless marked) ...</summary>
     IncludeMarkedArticles = Active,

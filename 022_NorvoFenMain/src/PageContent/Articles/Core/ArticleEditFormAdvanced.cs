@@ -176,7 +176,7 @@ public partial class ArticleEditFormAdvanced : DevExpressXtraFormBase
 		// DPI-scaled bottom padding. For example, a panel bottom of 500, padding 16 and a checkbox
 		// bottom of 450 give a difference of 34, so Height drops by 34.
 		int formBottomY = mainTablePanel.RectangleToScreen(mainTablePanel.ClientRectangle).Bottom;
-		formBottomY -= CalculateDpiAwareSize(this, mainTablePanel.Padding.Bottom);
+		formBottomY -= this.CalculateDpiAwareSize(mainTablePanel.Padding.Bottom);
 		int checkBoxBottomY = alwaysBuildCheckBox.RectangleToScreen(alwaysBuildCheckBox.ClientRectangle).Bottom;
 		int containerDiff   = formBottomY - checkBoxBottomY;
 		Height -= containerDiff;

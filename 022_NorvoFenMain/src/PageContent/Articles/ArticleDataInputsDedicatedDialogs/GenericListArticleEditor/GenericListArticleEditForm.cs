@@ -155,7 +155,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.G
                 {
                     // In inline layout, the RSS option is hidden when the project generates no RSS
                     // feeds.
-                    var hasRssFeeds = AppHost.MainHost.Instance.Project.SettingsGeneral.RssGenerationOption != RssGenerationOption.None;
+                    var hasRssFeeds = AppHost.MainHost.Instance.Project.SettingsGeneral.RssGenerationOption != RuntimeBusinessLogic.Rendering.Rss.ProjectRssGenerationOption.None;
                     if (!hasRssFeeds)
                     {
                         advancedArticleSettingsControl.HideRssCheckEdit();

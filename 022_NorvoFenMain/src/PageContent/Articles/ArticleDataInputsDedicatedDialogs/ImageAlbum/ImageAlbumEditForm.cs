@@ -592,7 +592,7 @@ public class ImageAlbumEditForm : ArticleEditFormBase, IAdvancedArticleSettingsH
                 }, out var protectedCount, out var deletedCount);
 
             // The list is reloaded only when at least one image was actually removed.
-            if (result == NorvoFen.Main.Assets.Images.ImageAssetDeleteController.DeleteResult.Deleted && deletedCount > 0)
+            if (result == NorvoFen.Main.Assets.Images.ImageAssetDeleteController.DeleteResult.Success && deletedCount > 0)
             {
                 //refresh image browser
                 thumbnailListView.Reload(thumbnailListView.SelectedAssetCategory);
@@ -601,7 +601,7 @@ public class ImageAlbumEditForm : ArticleEditFormBase, IAdvancedArticleSettingsH
             }
 
             // Protected images are reported even when none could be deleted.
-            if (result == NorvoFen.Main.Assets.Images.ImageAssetDeleteController.DeleteResult.Deleted)
+            if (result == NorvoFen.Main.Assets.Images.ImageAssetDeleteController.DeleteResult.Success)
             {
                 CheckNotifyProtectedUndeletable(this, protectedCount, deletedCount);
             }

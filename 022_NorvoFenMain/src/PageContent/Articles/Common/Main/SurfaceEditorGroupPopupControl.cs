@@ -63,7 +63,7 @@ public class SurfaceEditorGroupPopupControl : DevExpressXtraUserControlBase, IDy
       mainTablePanel.ShowGrid = FieldCreationImplTablePanel.ConfigShowGridTyped();
       popupDropDownContainer = new MyPopupControlContainer();
       dynamicDialogPartControl = new ArticleSurfaceEditorUserControl();
-      popupDropDownContainer.BorderStyle = BorderStyles.NoBorder;
+      popupDropDownContainer.BorderStyle = DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
       popupDropDownContainer.Controls.Add(dynamicDialogPartControl);
       popupDropDownContainer.Manager = barManager;
       popupDropDownContainer.Padding = new Padding(12, 12, 12, 12);

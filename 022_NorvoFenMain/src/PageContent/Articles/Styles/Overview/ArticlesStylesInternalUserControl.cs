@@ -139,7 +139,7 @@ public partial class ArticlesStylesInternalUserControl : NorvoFen.ExtendedContro
         var selectedRowIndex = stylesGridView.SelectedRowsCount == 1 ? stylesGridView.GetSelectedRows()[0] : -1;
         // Deprecated styles are dropped here; the local-scope and licence filtering happens in
         // makeDataSource.
-        var allStyles = AppHost.MainHost.Instance.Project.StyleManager.GetAllArticleStyles(false, StyleCompatibilityAdapters.LegacyInMemoryAdapterBehavior.EnsureLoadedStyleAdaptedToFolderStore).Where(style => !style.IsDeprecated);
+        var allStyles = AppHost.MainHost.Instance.Project.StyleManager.GetAllArticleStyles(false, LegacyInMemoryAdapterBehavior.EnsureLoadedStyleAdaptedToFolderStore).Where(style => !style.IsDeprecated);
 
         stylesGridControl.DataSource = makeDataSource(allStyles);
 
@@ -195,7 +195,7 @@ public partial class ArticlesStylesInternalUserControl : NorvoFen.ExtendedContro
         var style = ((StyleWrapper)stylesGridView.GetRow(stylesGridView.GetSelectedRows()[0])).Style;
         // The style is reloaded before editing so the dialog starts from the stored folder data
         // and not from an older copy in memory.
-        style.CheckReload(StyleCompatibilityAdapters.LegacyInMemoryAdapterBehavior.EnsureLoadedStyleAdaptedToFolderStore);
+        style.CheckReload(LegacyInMemoryAdapterBehavior.EnsureLoadedStyleAdaptedToFolderStore);
 
         using (ArticleStyleEditForm form = new ArticleStyleEditForm())
         {
@@ -246,7 +246,7 @@ public partial class ArticlesStylesInternalUserControl : NorvoFen.ExtendedContro
     {
         // A null source passes through as a null clone; adjusting the values for a copy and
         // opening the dialog are left to handle that case.
-        sourceStyle?.CheckReload(StyleCompatibilityAdapters.LegacyInMemoryAdapterBehavior.EnsureLoadedStyleAdaptedToFolderStore);
+        sourceStyle?.CheckReload(LegacyInMemoryAdapterBehavior.EnsureLoadedStyleAdaptedToFolderStore);
         WebArticleStyle? style = sourceStyle?.Clone();
         WebArticleStyleExtensions.AdjustValuesForCopied(style);
 

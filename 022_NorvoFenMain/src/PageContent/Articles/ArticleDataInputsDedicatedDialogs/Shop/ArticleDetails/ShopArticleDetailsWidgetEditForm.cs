@@ -136,7 +136,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
 					}
 
 					// The RSS option is only shown when the project generates RSS at all.
-					var rssOptionsSet = MainHost.Instance.Project.SettingsGeneral.RssGenerationOption != RssOptionsAvailable.None;
+					var rssOptionsSet = MainHost.Instance.Project.SettingsGeneral.RssGenerationOption != RuntimeBusinessLogic.Rendering.Rss.ProjectRssGenerationOption.None;
 					if (!rssOptionsSet)
 					{
 						advancedArticleSettingsControl.HideRssCheckEdit();

@@ -174,7 +174,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
                     // The RSS check box stays visible unless the project setting is
                     // DoNotGenerateRssDefault.
                     bool wantRss =
-                        (AppHost.MainHost.Instance.Project.SettingsGeneral.RssGenerationOption != RssSettingsOption.DoNotGenerateRssDefault);
+                        (AppHost.MainHost.Instance.Project.SettingsGeneral.RssGenerationOption != RuntimeBusinessLogic.Rendering.Rss.ProjectRssGenerationOption.DoNotGenerateRssDefault);
                     if (!wantRss)
                     {
                         advancedArticleSettingsControl.HideRssCheckEdit();
