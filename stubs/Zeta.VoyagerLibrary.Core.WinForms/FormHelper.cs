@@ -70,6 +70,10 @@ public static class FormHelper
         }
     }
 
+    /// <summary>As above for an asynchronous action: it is started on the UI thread (its task is not awaited).</summary>
+    public static void InvokeOnUiThread(this Control? control, InvokeMode mode, Func<System.Threading.Tasks.Task> action) =>
+        InvokeOnUiThread(control, mode, () => { _ = action(); });
+
     /// <summary>The callers' short form on the control itself: waits for the action.</summary>
     public static void InvokeOnUiThread(this Control? control, Action action) => InvokeOnUiThread(control, InvokeMode.Blocking, action);
 

@@ -4,7 +4,7 @@ using System;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Persistance;
 
-namespace NorvoFen.Main.Preview.ScriptCommunication.Caching
+namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.Caching
 {
     /// <summary>
     /// Lets preview page scripts reach the system cache; same replies as the inline-editing

@@ -3,15 +3,13 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 public static class WebArticleStyleExtensions
 {
     /// <summary>
-    /// Makes a clone of a style into a copy of its own: another name (the articles name their style by it) and
-    /// display name, not deprecated. The folder it was loaded from stays set, as the copy is made from its files.
+    /// Makes a clone of a style into a widget of its own before it is edited and stored as a copy: a copy is never
+    /// deprecated (the lists leave deprecated styles out). The edit dialog gives it its new name; the folder it was
+    /// loaded from stays set, as the copy is made from its files.
     /// </summary>
     public static void AdjustValuesForCopied(this WebArticleStyle? style)
     {
         if (style == null) return;
-        var displayName = style.UINameIntelligent;
-        style.Name = string.IsNullOrWhiteSpace(style.Name) ? style.Name : $@"{style.Name}-kopie";
-        style.UIName = string.IsNullOrWhiteSpace(displayName) ? style.UIName : $@"{displayName} (Kopie)";
         style.IsDeprecated = false;
     }
 }

@@ -31,11 +31,11 @@ internal static class ImageDrawer {
             || image.Height > exactDimensions.Height - 2 * borderWidth * factor) {
             // The scaled copy is disposed on return, after the border has been drawn onto a new
             // bitmap.
-            using var image2 = new RalvenorImagingScaler().ReduceSizeProportionally(
+            using var image2 = new ZetaImagingScaler().ReduceSizeProportionally(
                 image,
                 normalize(exactDimensions.Width - 2 * borderWidth),
                 normalize((int)(exactDimensions.Height - 2 * borderWidth * factor)),
-                RalvenorImagingFuncUsageInformation.Default,
+                ZetaImagingFuncUsageInformation.Default,
                 useEmbeddedColorManagement);
             return doAddBorderWithExactImageDimensions(exactDimensions, image2, borderWidth, borderColor);
         }
@@ -52,11 +52,11 @@ internal static class ImageDrawer {
 
         if (image.Width > maxDimensions.Width - 2 * BorderWidth
             || image.Height > maxDimensions.Height - 2 * BorderWidth * factor) {
-            using var image2 = new RalvenorImagingScaler().ReduceSizeProportionally(
+            using var image2 = new ZetaImagingScaler().ReduceSizeProportionally(
                 image,
                 normalize(maxDimensions.Width - 2 * BorderWidth),
                 normalize((int)(maxDimensions.Height - 2 * BorderWidth * factor)),
-                RalvenorImagingFuncUsageInformation.Default,
+                ZetaImagingFuncUsageInformation.Default,
                 useEmbeddedColorManagement);
             return doAddBorderWithMaxImageDimensions(image2, BorderWidth, contentHeaderBackgroundColor, factor);
         }

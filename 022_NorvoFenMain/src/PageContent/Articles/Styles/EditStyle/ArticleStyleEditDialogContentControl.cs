@@ -198,8 +198,7 @@ namespace NorvoFen.Main.PageContent.Articles.Styles.EditStyle
 
         private void largeImageSelectImageToolStripMenuItem_Click(object sender, ItemClickEventArgs ee)
         {
-            FileInfo imageFile = ArticleStyleEditForm.BrowseForImageFile(this, backColorSupport: false
-                , selectSvg: true);
+            FileInfo imageFile = ArticleStyleEditForm.BrowseForImageFile(this, allowSvg: true);
             // If the browse dialog is cancelled or the file does not exist, the current preview
             // stays unchanged.
             if (imageFile.SafeExists())

@@ -58,7 +58,7 @@ public partial class ArticleStyleEditWidgetContentControl : DevExpressXtraUserCo
         rootCategoryComboBox.Properties.Items.Clear();
 
         var categorySoapcontract = AppHost.MainHost.Instance.Project.
-            StyleManager.GetCategories(default);
+            StyleManager.GetCategories();
 
         foreach (var item in categorySoapcontract)
         {

@@ -633,7 +633,7 @@ namespace NorvoFen.Main.PageContent.Articles.Styles.EditStyleField
             try
 
             {
-                await onNew(new WebStyleFieldDefinitionList(_style));
+                await onNew(new WebStyleFieldDefinitionDropDownList(_style));
                 }
 
             catch (Exception exce)

@@ -110,7 +110,7 @@ internal static class HtmlEditorBrowserHelper
         WebStyleFieldDefinitionBase fieldDefinition)
     {
         var baseUrl = ZspPathHelper.CombineVirtual(MainHost.Instance.PreviewWebServer.CoreBaseFullAbsoluteUrl, "html-editing/index.html");
-        baseUrl = MauiBlazorWebViewPreviewHelper.CheckAddBaseUrl(baseUrl);
+        baseUrl = NorvoFen.Main.Preview.UI.PreviewWebViewHelper.CheckAddBaseUrl(baseUrl);
         // Null values, such as a missing field definition, are passed to SetParameter unchanged.
         // The article id is widened to long.
         var url = new QueryString(baseUrl ?? string.Empty)

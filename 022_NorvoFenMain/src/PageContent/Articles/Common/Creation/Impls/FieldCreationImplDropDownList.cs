@@ -32,7 +32,7 @@ public class FieldCreationImplDropDownList(WebStyleFieldDefinitionBase fieldDefi
             control.Properties.DropDownRows = 20;
             control.Properties.AllowMouseWheel = false;
 
-            var def = (WebStyleFieldDefinitionList)FieldDefinition;
+            var def = (WebStyleFieldDefinitionDropDownList)FieldDefinition;
             // Items keep the order of def.Values.
             def.Values.ForEach(value =>
             {
