@@ -28,7 +28,7 @@ public static partial class WebHelper
     }
 
     /// <summary>What a reference names, as the user knows it (the page's or asset's name); the text itself when it names nothing there.</summary>
-    public static string? GetUserReadableObjectName(string? reference, WebProject project)
+    public static string? GetUserReadableObjectName(this string? reference, WebProject project)
     {
         if (string.IsNullOrWhiteSpace(reference) || project == null || !project.IsLoaded) return reference;
         var type = DetectObjectType(reference, out _);

@@ -259,7 +259,7 @@ public class CssBackgroundImageSelectUserControl : DevExpressXtraUserControlBase
     /// A missing asset or a missing original file clears the preview. The previous image is always
     /// disposed before it is replaced, so switching images does not hold old bitmaps.
     /// </summary>
-    private void updatePreview(WebImageAssetBase asset)
+    private void updatePreview(WebImageAsset asset)
     {
         if (asset == null || !asset.DoesFileExist(ImageFileVersion1.Original))
         {

@@ -32,8 +32,8 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontSizeSelect
                 // Lists the CSS units with the automatic option allowed.
                 Padding4.CssComboBoxUnitHelper.FillCssUnits
                     (unitComboBox,
-                    allowAuto: true,
-                    allowIfMissing: false
+                    autoToo: true,
+                    emptyToo: false
                     );
 
                 Padding4.CssComboBoxUnitHelper.BindEnsureUnitHandler(valueControl, unitComboBox);

@@ -338,7 +338,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ImageSelect
         /// disposed only after the new content is ready, and the picture box is switched to the new
         /// normal image at the end.
         /// </summary>
-        private void updatePreview(WebImageAssetBase? asset)
+        private void updatePreview(WebImageAsset? asset)
         {
             Image normalContent;
             var image = createDragImage();

@@ -55,13 +55,13 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link
 		private void initializeFileTabPage()
 		{
 			// The asset tabs keep the object ID without its query string.
-			_assetObjectID = QueryStringHelper.RemoveQueryString(_result.Url);
+			_assetObjectID = ProducerUrlHelper.RemoveQueryString(_result.Url);
 			updateFileTabDisplay();
 		}
 
 		private void initializeImageTabPage()
 		{
-			_assetObjectID = QueryStringHelper.RemoveQueryString(_result.Url);
+			_assetObjectID = ProducerUrlHelper.RemoveQueryString(_result.Url);
 			updateImageTabDisplay();
 		}
 

@@ -13,7 +13,7 @@ public static class CssComboBoxUnitHelper
   /// <summary>
   /// Fill css units to the unit combobox edit.
   /// </summary>
-  public static void FillCssUnits(MyComboBoxEdit comboBox, bool emptyToo = true, bool autoToo = false)
+  public static void FillCssUnits(this MyComboBoxEdit comboBox, bool emptyToo = true, bool autoToo = false)
   {
     if (comboBox != null)
     {
@@ -33,7 +33,7 @@ public static class CssComboBoxUnitHelper
   /// <summary>
   /// Bind Ensure unit handler.
   /// </summary>
-  public static void BindEnsureUnitHandler(MySpinEdit valueControl, MyComboBoxEdit unitControl)
+  public static void BindEnsureUnitHandler(this MySpinEdit valueControl, MyComboBoxEdit unitControl)
   {
     valueControl.EditValueChanged += (a, b) =>
     {

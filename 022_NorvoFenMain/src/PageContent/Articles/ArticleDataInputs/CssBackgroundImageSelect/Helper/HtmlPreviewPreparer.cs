@@ -56,7 +56,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImag
 
             var server = MainHost.Instance.PreviewWebServer;
 
-            CssBackgroundImageSelectSimpleModelExtensions.TranslateImageUrlDelegate translateImageUrlDelegate =
+            CssBackgroundImageSelectModelExtensions.TranslateImageUrlDelegate translateImageUrlDelegate =
                 (asset =>
                 {
                     var urlToImage = server.SetLocalFile(asset,
