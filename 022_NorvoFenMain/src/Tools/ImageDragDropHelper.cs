@@ -11,14 +11,14 @@ public static class ImageDragDropHelper
     private static readonly string[] bitmapExtensions = { ".jpg", ".jpeg", ".jpe", ".png", ".gif", ".bmp", ".webp", ".tif", ".tiff" };
 
     /// <summary>The dragged image files that exist (SVG only when allowed; only the first without multi-select); none on other data.</summary>
-    public static string[] SafeGetFiles(this DragEventArgs e, bool allowSvg, bool multiSelect)
+    public static string[] SafeGetFiles(this DragEventArgs e, bool allowSvg = true, bool multiSelect = true)
     {
         var files = getImageFiles(e, allowSvg);
         return multiSelect ? files : files.Take(1).ToArray();
     }
 
     /// <summary>The drag brings image files (only one, without multi-select).</summary>
-    public static bool IsValidForDrop(this DragEventArgs e, bool allowSvg, bool multiSelect)
+    public static bool IsValidForDrop(this DragEventArgs e, bool allowSvg = true, bool multiSelect = true)
     {
         var files = getImageFiles(e, allowSvg);
         return files.Length > 0 && (multiSelect || files.Length == 1);

@@ -43,6 +43,29 @@ namespace NorvoFen.Main.PageContent.Articles.Styles.EditStyle
             return true;
         }
 
+        /// <summary>
+        /// As above, for the style dialog: a new or copied style asks for its store location among the allowed
+        /// scopes first; false (nothing stored) when the user cancels that choice.
+        /// </summary>
+        internal static bool Store(WebArticleStyle style, OpenFor openFor, out FolderScope storeLocation)
+        {
+            FolderScope? selectedStoreLocation = null;
+            if (NeedsStoreLocation(openFor))
+            {
+                using var form = new Storing.SelectStoreLocationForm();
+                form.Initialize(style?.LoadedFromScope ?? FolderScope.Undefined, ScopeAllowanceHelper.GetAllowedStoreScopes());
+                if (form.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                {
+                    storeLocation = FolderScope.Undefined;
+                    return false;
+                }
+
+                selectedStoreLocation = form.GetSelectedScope();
+            }
+
+            return Store(style, openFor, selectedStoreLocation, out storeLocation);
+        }
+
         internal static bool NeedsStoreLocation(OpenFor openFor)
         {
             return openFor == OpenFor.New || openFor == OpenFor.Copy;
@@ -127,7 +150,7 @@ namespace NorvoFen.Main.PageContent.Articles.Styles.EditStyle
                 // A new style starts with exactly one template, "standard.html", whose markup is
                 // generated from the current fields.
                 style.ItemTemplates?.Clear();
-                style.ItemTemplates?.Add(new ItemTemplate
+                style.ItemTemplates?.Add(new RuntimeBusinessLogic.Layouts.Templates.Files.ItemTemplate
                 {
                     ArticleStyleName = style.Name ?? string.Empty,
                     UIName = "Standard",
