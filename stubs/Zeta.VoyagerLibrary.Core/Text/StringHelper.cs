@@ -151,6 +151,14 @@ public static class StringHelper
         return text.Substring(0, length).TrimEnd() + suffix;
     }
 
+    /// <summary>The first count characters of the text (all of a shorter one), with "…" in place of the cut-off rest when wanted; empty for null.</summary>
+    public static string First(this string? text, int count, bool ellipsisWhenCut)
+    {
+        if (string.IsNullOrEmpty(text) || count <= 0) return string.Empty;
+        if (text!.Length <= count) return text;
+        return ellipsisWhenCut ? text.Substring(0, Math.Max(0, count - 1)) + "\u2026" : text.Substring(0, count);
+    }
+
     public static string EscapeRXPattern(this string? text) => Regex.Escape(text ?? string.Empty);
 
     /// <summary>As EscapeRXPattern, but the given characters stay as they are (e.g. backslashes already doubled).</summary>

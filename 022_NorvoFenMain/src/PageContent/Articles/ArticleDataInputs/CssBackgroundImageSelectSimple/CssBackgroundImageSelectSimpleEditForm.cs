@@ -46,7 +46,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImag
             Action<CssBackgroundImageSelectSimpleModel> valueChanged, bool haveCancelButton)
         {
             cssBackgroundImageSelectSimpleUserControlContentControl1
-                .SetInformation(values, fieldName, style, isNew, storage, signalValueChanges: false,
+                .SetInformation(values, fieldName, style, isNew, storage, showOKButton: false,
                     value => { valueChanged?.Invoke(value); });
 
             _haveCancelButton = haveCancelButton;
