@@ -1,3 +1,6 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 
 public static class WebArticleStyleExtensions
@@ -11,5 +14,20 @@ public static class WebArticleStyleExtensions
     {
         if (style == null) return;
         style.IsDeprecated = false;
+    }
+
+    /// <summary>Sets (null: removes) the style's bitmap icon from a picture, stored as PNG.</summary>
+    public static void SetCoreBitmapImage(this WebArticleStyle style, Image? image)
+    {
+        if (style == null) throw new ArgumentNullException(nameof(style));
+        if (image == null)
+        {
+            style.SetCoreBitmapImage((byte[]?)null);
+            return;
+        }
+
+        using var stream = new MemoryStream();
+        image.Save(stream, ImageFormat.Png);
+        style.SetCoreBitmapImage(stream.ToArray());
     }
 }

@@ -219,21 +219,21 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link
 
         private void reorderLinks()
         {
-            List<GeneralChildTabHeaderControl.BaseHeaderItemInfo> infos = new List<GeneralChildTabHeaderControl.BaseHeaderItemInfo>();
+            List<BaseHeaderItemInfo> infos = new List<BaseHeaderItemInfo>();
 
             // A null _information yields no header items at all, unlike applyConstraints, where
             // null means everything is allowed.
             if (this._information?.CanEnterExternalUrl ?? false)
-                infos.Add(new GeneralChildTabHeaderControl.BaseHeaderItemInfo() { Title = "Extern", Tag = TabType.External });
+                infos.Add(new BaseHeaderItemInfo() { Title = "Extern", Tag = TabType.External });
 
             if (this._information?.CanSelectPages ?? false)
-                infos.Add(new GeneralChildTabHeaderControl.BaseHeaderItemInfo() {Title = "Seite", Tag = TabType.Internal});
+                infos.Add(new BaseHeaderItemInfo() {Title = "Seite", Tag = TabType.Internal});
 
             if (this._information?.CanSelectFileAssets ?? false)
-                infos.Add(new GeneralChildTabHeaderControl.BaseHeaderItemInfo() { Title = "Datei", Tag = TabType.File });
+                infos.Add(new BaseHeaderItemInfo() { Title = "Datei", Tag = TabType.File });
 
             if (this._information?.CanSelectImageAssets ?? false)
-                infos.Add(new GeneralChildTabHeaderControl.BaseHeaderItemInfo() { Title = "Bild", Tag = TabType.Image });
+                infos.Add(new BaseHeaderItemInfo() { Title = "Bild", Tag = TabType.Image });
 
             // With zero or one allowed link kind, the tab header is useless and is removed from
             // its parent. With exactly one kind, the window title is set to that kind instead.
