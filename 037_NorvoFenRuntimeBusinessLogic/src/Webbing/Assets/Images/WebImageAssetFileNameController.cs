@@ -8,7 +8,7 @@ public static class WebImageAssetFileNameController
     /// working copy's extension, unique among the project's images); empty: the working copy's name again.
     /// With <paramref name="store"/> the image is stored.
     /// </summary>
-    public static void SetContentCopyAndWorkingCopyOutputFileNames(WebImageAsset asset, string? nameWithoutExtension, bool store = false)
+    public static void SetContentCopyAndWorkingCopyOutputFileNames(this WebImageAsset asset, string? nameWithoutExtension, bool store = false)
     {
         if (asset == null) throw new ArgumentNullException(nameof(asset));
         if (string.IsNullOrWhiteSpace(nameWithoutExtension))

@@ -85,10 +85,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.H
 
             bool wantEditUrl = ConvertHelper.ToBoolean(MainHost.Instance.Project.AttributeManager.GetGlobalAttribute(
                 "forms_want_edit_url",
-                "",
-                supressBreaking: true,
-                supressSaving: true,
-                supressGlobal: false));
+                ""));
             // With HideTextEditor the user can only pick list entries. With Standard, any URL can
             // be typed in.
             this.scriptComboBox.Properties.TextEditStyle = wantEditUrl ? DevExpress.XtraEditors.Controls.TextEditStyles.Standard : DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;

@@ -332,7 +332,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
             if (articleStyle is not null)
             {
                 IEnumerable<Tuple<string, string>> lightBoxList = StyleDefaultHelper.GetDefaultList(
-                    (IStyleDefaultHolder?)articleStyle, "_lightbox_values");
+                    (IArticleStyleLike?)articleStyle, "_lightbox_values");
                 foreach (Tuple<string, string> item in lightBoxList)
                 {
                     clickComboBox.Properties.Items.Add(item);
@@ -346,7 +346,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
 
                 // Liste füllen
                 IEnumerable<Tuple<string, string>> animationList = StyleDefaultHelper.GetDefaultList(
-                    (IStyleDefaultHolder?)articleStyle, "_effect_values");
+                    (IArticleStyleLike?)articleStyle, "_effect_values");
                 foreach (Tuple<string, string> animation in animationList)
                 {
                     mouseOverComboBox.Properties.Items.Add(animation);

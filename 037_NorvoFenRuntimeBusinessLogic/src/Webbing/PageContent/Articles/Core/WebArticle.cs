@@ -106,10 +106,10 @@ public partial class WebArticle : PageContentEntityBase, ISymlinkableEntity
     public DateTime? ModifyDate { get; private set; }
 
     /// <summary>The field values as text, by field name (case-insensitive).</summary>
-    public IDictionary<string, string> RawFieldValues => _fieldValues;
+    public IDictionary<string, string> RawFieldValues => takeOverDialogValues();
 
     /// <summary>The field values; setting one converts it to its invariant text.</summary>
-    public WebArticleValues Values => new(_fieldValues);
+    public WebArticleValues Values => new(takeOverDialogValues());
 
     /// <summary>True when the article shows now: switched on and inside its active period.</summary>
     public bool IsActiveNow
@@ -226,6 +226,7 @@ public partial class WebArticle : PageContentEntityBase, ISymlinkableEntity
     public override void Store(StoreInformation storeInformation)
     {
         WebProject.CheckThrowCanStoreContent();
+        takeOverDialogValues();
         var now = DateTime.Now;
         CreateDate ??= now;
         ModifyDate = now;

@@ -45,11 +45,11 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.G
         public int GlobalFieldsAreaHeight {
             // Without a value the default of ToInt32 applies, while the local area defaults to
             // 200.
-            get => EltaTor.Core.Common.ConvertHelper.ToInt32(DynamicSettings?["globalFieldsAreaHeight"]);
+            get => Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToInt32(DynamicSettings?["globalFieldsAreaHeight"]);
         }
 
         public int LocalFieldsAreaHeight {
-            get => EltaTor.Core.Common.ConvertHelper.ToInt32(DynamicSettings?["localFieldsAreaHeight"], 200);
+            get => Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToInt32(DynamicSettings?["localFieldsAreaHeight"], 200);
         }
 
         public List<WebStyleFieldDefinitionBase> LocalFields { get; set; }

@@ -120,7 +120,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
             int articleNumber = ConvertHelper.ToInt32(Article?.Values["article"]);
             if (articleNumber <= 0)
             {
-                SelectShopArticleHelper.SelectArticleResult result = SelectShopArticleHelper.SelectArticle();
+                SelectShopArticleHelper.SelectArticleResult result = SelectShopArticleHelper.SelectArticle(null);
                 if (result.Canceled || (result.ArticleId <= 0))
                 {
                     return DialogResult.Cancel;

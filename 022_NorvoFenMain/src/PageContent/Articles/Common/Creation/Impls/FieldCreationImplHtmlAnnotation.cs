@@ -147,7 +147,7 @@ public class FieldCreationImplHtmlAnnotation : FieldCreationImplBase
 
             if (action.EqualsNoCase("ShowZpServerDashboard"))
             {
-                ServerBackendDashboardShower.ShowDashboard(ServerBackendDashboardShower.Mode.Dashboard);
+                _ = ServerBackendDashboardShower.ShowDashboardAsync(ServerBackendDashboardShower.Mode.Dashboard);
                 return;
             }
 

@@ -28,6 +28,13 @@ public class DataExchangeImplWebBrowser : DataExchangeImplBase
         }
     }
 
+    public override ExchangeResult ExchangeControlsData(DataExchangeDirection exchangeDirection, Control control,
+        bool onlyArticleStyle, ExchangeContext exchangeContext, bool wantValidate,
+        ISimpleLiveNameValueStorage liveOtherValues, AdditionalExchangeOptions options)
+    {
+        return new ExchangeResult();
+    }
+
     public override Task<ExchangeResult> ExchangeControlsDataAsync(DataExchangeDirection exchangeDirection, Control? control,
         bool onlyArticleStyle, ExchangeContext exchangeContext, bool wantValidate,
         ISimpleLiveNameValueStorage? liveOtherValues, AdditionalExchangeOptions options)
