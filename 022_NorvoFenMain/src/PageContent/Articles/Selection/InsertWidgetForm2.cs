@@ -93,7 +93,7 @@ public partial class InsertWidgetForm : DevExpressXtraFormBase
     /// <summary>
     /// Gets the selected article style after the "OK" button has been pressed.
     /// </summary>
-    public IOnPageInsertable ArticleStyleToInsert
+    public RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.IOnPageInsertable ArticleStyleToInsert
     {
         get
         {
@@ -236,14 +236,14 @@ public partial class InsertWidgetForm : DevExpressXtraFormBase
         }
 
         // Sort categories by their OrderPosition, then by name.
-        var allCategories = widgetStyleSelectionCacheManager.GetAllCategories(CancellationToken.None);
+        var allCategories = widgetStyleSelectionCacheManager.GetAllRootStyleCategories(CancellationToken.None).SelectMany(r => r.ChildCategories);
 
         // Categories with no match in the cached category list sort with position 0.
         categoriesToAdd.ForEach(c =>
         {
             ArticleSelectElementInformation info = (ArticleSelectElementInformation)c.Tag;
-            ArticleSelectCategoryInformation category = allCategories.FirstOrDefault(
-                cat => cat.CategoryInternalName == info.CategoryInternalName);
+            var category = allCategories.FirstOrDefault(
+                cat => cat.InternalName == info.CategoryInternalName);
             c.OrderPosition = category?.OrderPosition ?? 0;
         });
 

@@ -270,7 +270,7 @@ public class GenericHtmlArticleEditForm : ArticleEditFormBase, IAdvancedArticleS
             tablePanel2.SetColumn(buttonOptions, 0);
             buttonOptions.Dock = DockStyle.Fill;
             buttonOptions.ImageOptions.AllowGlyphSkinning = DefaultBoolean.False;
-            buttonOptions.ImageOptions.Location = ImageLocation.Center;
+            buttonOptions.ImageOptions.Location = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             buttonOptions.ImageOptions.SvgImage = (SvgImage)resources.GetObject("buttonOptions.ImageOptions.SvgImage");
             buttonOptions.InternalCaptionOffset = new Point(0, 0);
             buttonOptions.InternalImageOffset = new Point(0, 0);
