@@ -34,6 +34,7 @@ CREATE TABLE [Page] (
     [PreviewBuildState] INT NOT NULL DEFAULT 0,
     [CreateDate] DATETIME NULL,
     [ModifyDate] DATETIME NULL,
+    [FieldValues] NTEXT NULL,
     CONSTRAINT [PK_Page] PRIMARY KEY ([ID])
 )
 GO
@@ -101,6 +102,8 @@ CREATE TABLE [Attribute] (
     [UIName] NVARCHAR(255) NULL,
     [OrderPosition] INT NOT NULL DEFAULT 0,
     [IsTemplateAttribute] BIT NOT NULL DEFAULT 0,
+    [HiddenIn] INT NOT NULL DEFAULT 0,
+    [FieldStyle] NTEXT NULL,
     CONSTRAINT [PK_Attribute] PRIMARY KEY ([ID])
 )
 GO

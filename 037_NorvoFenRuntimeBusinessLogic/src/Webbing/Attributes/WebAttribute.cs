@@ -64,8 +64,10 @@ public partial class WebAttribute : WebEntityBase
 
     public override void Store(StoreInformation storeInformation)
     {
+        flushDialogValues();
         base.Store(storeInformation);
         WebProject.AttributeManager.ClearCache();
+        propagateFieldToChildren(storeInformation);
     }
 
     public override void Delete(StoreInformation storeInformation)
@@ -85,6 +87,7 @@ public partial class WebAttribute : WebEntityBase
         UIName = GetString(row, "UIName");
         OrderPosition = GetInt(row, "OrderPosition");
         IsTemplateAttribute = GetBool(row, "IsTemplateAttribute");
+        loadFieldsFrom(row);
     }
 
     protected override void WriteTo(DataRow row)
@@ -97,11 +100,13 @@ public partial class WebAttribute : WebEntityBase
         row["UIName"] = ToDb(UIName);
         row["OrderPosition"] = OrderPosition;
         row["IsTemplateAttribute"] = IsTemplateAttribute;
+        writeFieldsTo(row);
     }
 
     public override void CopyFrom(WebObjectBase other, StoreInformation storeInformation)
     {
         var source = (WebAttribute)other;
+        copyFieldsFrom(source);
         PageID = source.PageID;
         Name = source.Name;
         Value = source.Value;

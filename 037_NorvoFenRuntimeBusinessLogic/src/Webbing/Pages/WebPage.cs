@@ -298,6 +298,7 @@ public partial class WebPage : WebEntityBase, PageContent.Paragraphs.Core.ICssPr
         AlwaysBuild = GetBool(row, "AlwaysBuild");
         CssClass = GetString(row, "CssClass");
         InlineCss = GetString(row, "InlineCss");
+        loadValuesFrom(row);
         IsActive = GetBool(row, "Active");
         ActiveBegin = GetDate(row, "ActiveBegin") ?? DateTime.MinValue;
         ActiveEnd = GetDate(row, "ActiveEnd") ?? DateTime.MinValue;
@@ -334,6 +335,7 @@ public partial class WebPage : WebEntityBase, PageContent.Paragraphs.Core.ICssPr
         row["AlwaysBuild"] = AlwaysBuild;
         row["CssClass"] = ToDb(CssClass);
         row["InlineCss"] = ToDb(InlineCss);
+        writeValuesTo(row);
         row["Active"] = IsActive;
         row["ActiveBegin"] = ActiveBegin > DateTime.MinValue ? ActiveBegin : DBNull.Value;
         row["ActiveEnd"] = ActiveEnd > DateTime.MinValue ? ActiveEnd : DBNull.Value;
@@ -369,6 +371,7 @@ public partial class WebPage : WebEntityBase, PageContent.Paragraphs.Core.ICssPr
         AlwaysBuild = source.AlwaysBuild;
         CssClass = source.CssClass;
         InlineCss = source.InlineCss;
+        copyValuesFrom(source);
         IsActive = source.IsActive;
         ActiveBegin = source.ActiveBegin;
         ActiveEnd = source.ActiveEnd;

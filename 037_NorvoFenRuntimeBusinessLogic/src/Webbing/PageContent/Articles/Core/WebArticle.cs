@@ -226,6 +226,7 @@ public partial class WebArticle : PageContentEntityBase, ISymlinkableEntity
     public override void Store(StoreInformation storeInformation)
     {
         WebProject.CheckThrowCanStoreContent();
+        flushDialogValues();
         var now = DateTime.Now;
         CreateDate ??= now;
         ModifyDate = now;
@@ -337,7 +338,8 @@ public partial class WebArticle : PageContentEntityBase, ISymlinkableEntity
         RssFlag = source.RssFlag;
         Excerpt = source.Excerpt;
         TargetArticleID = source.TargetArticleID;
-        _fieldValues = newValues();
+        source.flushDialogValues();
+        (_fieldValues, _dialogValues) = (newValues(), null);
         foreach (var pair in source._fieldValues) _fieldValues[pair.Key] = pair.Value;
     }
 

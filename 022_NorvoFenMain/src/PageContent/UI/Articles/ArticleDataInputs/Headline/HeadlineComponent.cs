@@ -1,4 +1,7 @@
+using Microsoft.AspNetCore.Components;
 using NorvoFen.Main.Shell.MainWindow.Context;
+using NorvoFen.Main.UI.Base;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.Headline;
 

@@ -1,4 +1,6 @@
+using Microsoft.AspNetCore.Components;
 using NorvoFen.Main.Shell.MainWindow.Context;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.Base;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.HtmlWysiwygEditorNative;

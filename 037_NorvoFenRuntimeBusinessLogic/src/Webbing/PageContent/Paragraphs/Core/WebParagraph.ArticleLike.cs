@@ -1,0 +1,8 @@
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
+
+namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
+
+/// <summary>The element's settings are the values of its style's fields (display settings, inline editing).</summary>
+public partial class WebParagraph : IArticleLike
+{
+}
