@@ -28,6 +28,23 @@ namespace NorvoFen.CommonInterfaces
         }
 
         /// <summary>
+        /// The value of the name; <paramref name="defaultValue"/> for a name that has none.
+        /// </summary>
+        public object? GetValue(string name, object? defaultValue)
+        {
+            return name != null && TryGetValue(name, out var value) ? value : defaultValue;
+        }
+
+        /// <summary>
+        /// Sets the value of the name; null removes the name.
+        /// </summary>
+        public void SetValue(string name, object? value)
+        {
+            if (value == null) Remove(name);
+            else this[name] = value;
+        }
+
+        /// <summary>
         /// Takes over the names and values of the other dictionary, dropping the own ones.
         /// </summary>
         public void Assign(IDictionary<string, object>? source)

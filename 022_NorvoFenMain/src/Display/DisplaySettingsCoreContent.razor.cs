@@ -35,6 +35,8 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using ZetaShortPaths;
 
 namespace NorvoFen.Main.Display;
@@ -201,7 +203,7 @@ public sealed class DisplaySettingsCoreContent : DisplaySettingsBaseComponent
 
 		IArticleStyleLike? style = getStyle(page, tai);
 
-		WebStyleFieldDefinitionBase[] fieldDefinitions = style?.FieldDefinitions ?? [];
+		WebStyleFieldDefinitionBase[] fieldDefinitions = style?.FieldDefinitions.ToArray() ?? [];
 		// Applies the allow and forbid lists to template fields. The same filter is used below for
 		// the artificial rows.
 		fieldDefinitions = fieldDefinitions.Where(f => wantIncludeField(f.Name)).ToArray();

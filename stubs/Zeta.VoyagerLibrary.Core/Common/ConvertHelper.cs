@@ -118,7 +118,7 @@ public static class ConvertHelper
 
     public static string ToString(object? o) => ToString(o, string.Empty);
 
-    public static string ToString(object? o, string defaultValue)
+    public static string ToString(this object? o, string defaultValue)
         => o switch
         {
             null or DBNull => defaultValue,

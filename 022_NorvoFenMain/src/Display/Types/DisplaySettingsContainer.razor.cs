@@ -40,8 +40,8 @@ public class DisplaySettingsContainer : DisplaySettingsBaseComponent
 		"issection",
 		"animate",
 
-		nameof(DisplaySettingKeys.CssClass),
-		nameof(DisplaySettingKeys.InlineCss),
+		nameof(DisplaySettingsArtificialFieldType.CssClass),
+		nameof(DisplaySettingsArtificialFieldType.InlineCss),
 	];
 
 	private readonly string[] forbiddenSettingKeys =

@@ -17,8 +17,8 @@ public sealed class DisplaySettingsPage : DisplaySettingsBaseComponent
 
 	private string[] forbiddenSettingKeys =
 	[
-		nameof(DisplaySettingKeys.CssClass),
-		nameof(DisplaySettingKeys.InlineCss),
+		nameof(DisplaySettingsArtificialFieldType.CssClass),
+		nameof(DisplaySettingsArtificialFieldType.InlineCss),
 	];
 
 

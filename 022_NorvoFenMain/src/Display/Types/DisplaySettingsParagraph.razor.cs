@@ -40,8 +40,8 @@ public class DisplaySettingsParagraph : DisplaySettingsBaseComponent
 		"padding-bottom",
 		"padding",
 		"animate",
-		nameof(DisplaySettingKeys.CssClass),
-		nameof(DisplaySettingKeys.InlineCss),
+		nameof(DisplaySettingsArtificialFieldType.CssClass),
+		nameof(DisplaySettingsArtificialFieldType.InlineCss),
 
 		"bgcolor",
 		"bgimage",

@@ -12,7 +12,7 @@ using CurrieTechnologies.Razor.SweetAlert2;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using NorvoFen.Main.CommandRouting.AppCommandTypes;
+using AppCommandTypes = NorvoFen.Main.CommandRouting.AppCommandTypes;
 using NorvoFen.Main.CommandRouting.Core;
 using NorvoFen.RuntimeBase.Configuration;
 

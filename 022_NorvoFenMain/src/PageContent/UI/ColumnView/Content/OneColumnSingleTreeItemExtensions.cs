@@ -20,6 +20,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Deletion;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.Tools;
 using ZetaShortPaths;
 
 

@@ -1,4 +1,5 @@
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Common;
@@ -35,6 +36,29 @@ public static class ParagraphSanityController
                 article.Store(storeInformation);
                 changed = true;
             }
+        }
+
+        return changed;
+    }
+
+    /// <summary>
+    /// Gives the container's paragraphs the container's page and area where they differ (and so on
+    /// down to the articles). True when anything was changed.
+    /// </summary>
+    public static bool EnsureHierachy(StoreInformation storeInformation, WebContainer container)
+    {
+        if (container == null) throw new ArgumentNullException(nameof(container));
+        var changed = false;
+        foreach (var paragraph in container.Paragraphs)
+        {
+            if (paragraph.PageID != container.PageID || !sameArea(paragraph.AreaName, container.AreaName))
+            {
+                paragraph.Container = container;
+                paragraph.Store(storeInformation);
+                changed = true;
+            }
+
+            changed |= EnsureHierachy(storeInformation, paragraph);
         }
 
         return changed;

@@ -196,10 +196,10 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ColorSelect
 			var dialogResult = await BlazorColorSelectionComponentHelper.ShowBlazorColorSelectionComponent(
 					this.Modal,
 					cc.ConvertHtmlColorToColor(this.Color),
-					defaultColorTitle: this.DefaultColor.HasValue ? "Vorgabewert" : null,
-					defaultColor: this.DefaultClearsColor ? System.Drawing.Color.Empty : this.DefaultColor,
-					backgroundEnabled: true,
-					onLiveSelectedChanged: _ => { });
+					additionalButtonText: this.DefaultColor.HasValue ? "Vorgabewert" : null,
+					additionalButtonColor: this.DefaultClearsColor ? System.Drawing.Color.Empty : this.DefaultColor,
+					allowAlpha: true,
+					colorChanged: _ => { });
 
 			if (dialogResult?.ClosedWithOK == true && dialogResult.SelectedColor.HasValue)
 			{

@@ -11,6 +11,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.UI.Articles.Styles.Categories;
 using NorvoFen.Main.PageContent.UI.Articles.Styles.Edit;
 using NorvoFen.Main.PageContent.Articles.Styles;
+using EditStyle = NorvoFen.Main.PageContent.Articles.Styles.EditStyle;
 using NorvoFen.Main.PageContent.UI.Articles.Styles.Storing;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;

@@ -21,6 +21,7 @@ using NorvoFen.Main.UI.Shared;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.CssBackgroundImageSimple;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.CssBackgroundImageSelectSimple.Modal;
 
@@ -57,7 +58,7 @@ public sealed class CssBackgroundImageSelectSimpleSelectionComponent : LanteDex
 	[CascadingParameter] private BlazoredModalInstance BlazoredModal { get; set; } = null!;
 	[Inject] MainFormContext Context { get; set; } = null!;
 
-	[Parameter] public CssBackgroundImageSelectSimpleSelectionComponentInformation Information { get; set; } = new CssBackgroundImageSelectSimpleSelectionComponentInformation();
+	[Parameter] public CssBackgroundImageSelectSimpleSelectionComponentInformation Information { get; set; } = null!;
 
 	private bool _didInitiallyFill;
 	private bool _didClose;

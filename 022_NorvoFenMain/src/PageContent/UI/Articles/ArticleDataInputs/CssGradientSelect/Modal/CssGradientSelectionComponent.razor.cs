@@ -29,7 +29,7 @@ public sealed partial class CssGradientSelectionComponent : LanteDex
 	private MainFormContext Context { get; set; } = null!;
 
 	[Parameter]
-	public CssGradientSelectionComponentInformation Information { get; set; } = new();
+	public CssGradientSelectionComponentInformation Information { get; set; } = null!;
 
 	#endregion
 
@@ -268,8 +268,8 @@ public sealed partial class CssGradientSelectionComponent : LanteDex
 			null,
 			"Leer",
 			Color.Empty,
-			autoContrastUnknownColor: true,
-			applyColor: c =>
+			allowAlpha: true,
+			colorChanged: c =>
 			{
 				_backgroundColor = toCssColor(c);
 				InvokeAsync(StateHasChanged);
@@ -295,8 +295,8 @@ public sealed partial class CssGradientSelectionComponent : LanteDex
 			null,
 			null,
 			null,
-			autoContrastUnknownColor: true,
-			applyColor: c =>
+			allowAlpha: true,
+			colorChanged: c =>
 			{
 				stop.Color = c;
 				InvokeAsync(StateHasChanged);
