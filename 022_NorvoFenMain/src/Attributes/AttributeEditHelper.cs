@@ -12,7 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.Attributes
 {
-	internal static class AttributeEditHelper
+	internal static partial class AttributeEditHelper
 	{
 		/// <summary>
 		/// Opens the simple attribute editor for a name, creating the attribute if absent. A page

@@ -732,6 +732,9 @@ namespace NorvoFen.Main.Attributes
 
         #endregion
 
+        /// <summary>The page the user asked to go to from the list (0: none); read by the form when it closes.</summary>
+        public int WantGotoPageID { get; private set; }
+
         public void Initialize(WebPage elementToEdit, bool readOnly = false)
         {
             _elementToEdit = elementToEdit;

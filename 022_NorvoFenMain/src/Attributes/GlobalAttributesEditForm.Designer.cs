@@ -33,7 +33,7 @@ public class GlobalAttributesEditForm : DevExpressXtraFormBase
 		InitializeComponent();
 		if (!DesignModeHelper.IsDesignMode)
 		{
-			attributesEditUserControlNew1.Initialize();
+			attributesEditUserControlNew1.Initialize(null);
 		}
 	}
 

@@ -43,6 +43,14 @@ namespace DevExpress.Utils.Layout
         internal TablePanelEntityCollection(TablePanel owner) { _owner = owner; }
         protected override void InsertItem(int index, T item) { item.Owner = _owner; base.InsertItem(index, item); _owner.PerformLayout(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); _owner.PerformLayout(); }
+
+        /// <summary>Removes the row or column; <paramref name="shiftControls"/> moves the controls after it back by one,
+        /// <paramref name="removeControls"/> takes the controls in it off the panel.</summary>
+        public void RemoveAt(int index, bool shiftControls, bool removeControls)
+        {
+            _owner.OnEntityRemoving(index, typeof(T) == typeof(TablePanelRow), shiftControls, removeControls);
+            RemoveAt(index);
+        }
     }
 
     /// <summary>Panel with a grid of rows and columns; each child sits in the cell set by SetRow/SetColumn.</summary>
@@ -83,6 +91,18 @@ namespace DevExpress.Utils.Layout
         private (int row, int column, int rowSpan, int columnSpan) Cell(Control control) => _cells.TryGetValue(control, out var c) ? c : (0, 0, 1, 1);
 
         protected override void OnControlRemoved(ControlEventArgs e) { _cells.Remove(e.Control); base.OnControlRemoved(e); }
+
+        internal void OnEntityRemoving(int index, bool row, bool shiftControls, bool removeControls)
+        {
+            foreach (var pair in _cells.ToList())
+            {
+                var position = row ? pair.Value.row : pair.Value.column;
+                if (position == index && removeControls) Controls.Remove(pair.Key);
+                else if (position > index && shiftControls)
+                    _cells[pair.Key] = row ? (pair.Value.row - 1, pair.Value.column, pair.Value.rowSpan, pair.Value.columnSpan)
+                                           : (pair.Value.row, pair.Value.column - 1, pair.Value.rowSpan, pair.Value.columnSpan);
+            }
+        }
 
         /// <summary>Sizes of the rows or columns: absolute and auto-size first, relative ones share the rest.</summary>
         private int[] CalcSizes(IList<TablePanelEntity> entities, int available, bool rows)

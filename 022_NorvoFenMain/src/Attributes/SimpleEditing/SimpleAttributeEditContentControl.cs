@@ -70,7 +70,7 @@ namespace NorvoFen.Main.Attributes.SimpleEditing
             _attributeOriginal = attribute;
             // Work on a full clone so that cancelling the panel leaves the caller's attribute
             // unchanged.
-            _attributeToWork = attribute.Clone(StoreInformation.All);
+            _attributeToWork = (WebAttribute)attribute.Clone(StoreInformation.All);
             _fieldStyleDef = attribute.FieldStyle?.GetInnermostDefinitionAllFlatForAttributes();
             _allowNameChange = allowNameChange;
             // A null page means the attribute is edited on its own; any page switches to

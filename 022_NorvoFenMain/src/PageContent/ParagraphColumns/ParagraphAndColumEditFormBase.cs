@@ -37,8 +37,8 @@ namespace NorvoFen.Main.PageContent.ParagraphColumns
 
                // Lists are filled before the item, so the item's values can select entries that
                // already exist.
-               await ((MyXtraForm)this).InitiallyFillLists();
-               await ((MyXtraForm)this).FillItemToControls();
+               await this.InitiallyFillLists();
+               await this.FillItemToControls();
 
                this.PerformUpdateUI(null);
             }

@@ -14,7 +14,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 /// <summary>
 /// Form with handling of dialog key processing
 /// </summary>
-public class MyXtraForm : XtraForm
+public partial class MyXtraForm : XtraForm
 {
     /// <summary>
     /// Offset of this window from its owner, captured when shown and reused to drag the owner
