@@ -183,7 +183,7 @@ public sealed class DisplayEditorPadding4 : MainComponentChildPanelsBase
 		{
 			// Any class passed through the unmatched attributes is appended after the form-control
 			// classes; Trim removes the trailing space when none was given.
-			string style = AdditionalAttributes.SafeGetValue("class");
+			string style = AdditionalAttributes.SafeGetValue("class")?.ToString();
 			return $"form-control form-control-sm w-100 {style}".Trim();
 		}
 	}

@@ -72,7 +72,7 @@ public sealed partial class HtmlAnnotationDataInputComponent : DataInputComponen
         // Without a page the raw ListValues are shown with no placeholder expansion.
         return page != null
             ? fieldDefinition.GetText(new HtmlAnnotationEnvironment(), page, new ModelValuesLiveNameValueStorage(modelValues))
-            : fieldDefinition.ListValues;
+            : string.Join(Environment.NewLine, fieldDefinition.ListValues);
     }
 
     private WebPage getContextPage()

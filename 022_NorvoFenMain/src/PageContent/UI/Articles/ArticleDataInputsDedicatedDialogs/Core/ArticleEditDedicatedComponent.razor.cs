@@ -680,7 +680,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialog
         private void checkDynamicFieldsIsValid()
         {
             var article = Model.Article;
-            var values = article?.Values;
+            var values = ((IDynamicDialogPartProvider?)article)?.Values;
             if (article == null || values == null)
             {
                 return;

@@ -1251,7 +1251,7 @@ public sealed class HtmlFormArticleEditDedicatedContent : ArticleEditDedicatedCo
 	/// </summary>
 	private string getDefaultHtmlFormInputType()
 	{
-		var defaultValue = ArticleStyle?.GetDefault("_element-inputtype");
+		var defaultValue = ArticleStyle?.GetDefault("_element-inputtype")?.ToString();
 		if (!string.IsNullOrWhiteSpace(defaultValue))
 		{
 			return defaultValue;

@@ -15,7 +15,7 @@ public static class ArticleEditImageAlbumComponentHelper
     {
         // Read before the guard; a missing "album" key or a null value both yield null, which
         // counts as no album.
-        var cid = article.Values.TryGetValue("album", out object? album) ? (album? .ToString()) : null;
+        var cid = article.Values.TryGetValue("album", out string? album) ? (album? .ToString()) : null;
           return await ModalRefCountGuard.GuardCallAsync(async () =>
           {
               bool trytToCreateNewAlbum = false;

@@ -542,14 +542,14 @@ public sealed class ArticleEditImageAlbumComponent : ArticleEditComponentBase<Ar
 			return;
 		}
 
-		if (deleteResult?.Result == ImageAssetDeleteController.DeleteResult.Ok && deleteResult.DeletedCount > 0)
+		if (deleteResult?.Result == ImageAssetDeleteController.DeleteResult.Success && deleteResult.DeletedCount > 0)
 		{
 			reloadPhotos();
 		}
 
 		// Protected images that were not deleted are reported. The singular wording depends on
 		// whether any other image was deleted.
-		if (deleteResult?.Result == ImageAssetDeleteController.DeleteResult.Ok && deleteResult.ProtectedCount > 0)
+		if (deleteResult?.Result == ImageAssetDeleteController.DeleteResult.Success && deleteResult.ProtectedCount > 0)
 		{
 			await ModalRefCountGuard.GuardCallAsync(async () =>
 				await Swal.FireAsync(new SweetAlertOptions

@@ -89,7 +89,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialog
                 }
 
                 var style = ArticleStyle;
-                return style != null && style.FieldDefinitions.Length != 0;
+                return style != null && style.FieldDefinitions.Count != 0;
             }
         }
 

@@ -72,7 +72,7 @@ public sealed class ArticleEditNormalMainContentComponent
 	public void CheckIsValid(ValidationMessageStore messageStore)
 	{
 		var article = this.Model?.Article as WebArticle;
-		var values = article?.Values as StringObjectDictionary;
+		var values = ((IDynamicDialogPartProvider?)article)?.Values;
 
 		// Without a web article whose values are a StringObjectDictionary, no field is checked and
 		// no message is added.
@@ -112,7 +112,7 @@ public sealed class ArticleEditNormalMainContentComponent
 
 			// Values are indexed by field name, so this call depends on the dictionary's indexer
 			// for a name that has no stored entry.
-			DataExchangeController.CheckValidateValue(values[webStyleFieldDefinition.Name], article.Name, webStyleFieldDefinition, required: true);
+			DataExchangeController.CheckValidateValue(values[webStyleFieldDefinition.Name], article.Name, webStyleFieldDefinition, wantValidate: true);
 		}
 	}
 

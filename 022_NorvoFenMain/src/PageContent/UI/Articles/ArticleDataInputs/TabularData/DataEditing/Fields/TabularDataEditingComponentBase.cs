@@ -94,7 +94,7 @@ public abstract class TabularDataEditingComponentBase : ComponentBase
         {
             if (Cell is not null)
             {
-                Cell.Value = value;
+                Cell.Value = Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
                 _ = CellChanged.InvokeAsync(Cell);
                 _ = ValueChanged.InvokeAsync(value);
                 _ = NeedUpdateUi.InvokeAsync(new ()
