@@ -70,11 +70,21 @@ namespace NorvoFen.RuntimeBase.Sys
         /// <summary>
         /// True when both objects serialize to the same JSON; two nulls are equal.
         /// </summary>
-        public static bool EqualsAsJson(object a, object b)
+        public static bool EqualsAsJson(this object a, object b)
         {
             if (a == null || b == null) return a == null && b == null;
 
             return JToken.DeepEquals(JToken.FromObject(a), JToken.FromObject(b));
+        }
+
+        /// <summary>
+        /// A deep copy made through JSON (what does not serialize is not copied); null for null.
+        /// </summary>
+        public static T CloneAsJson<T>(this T value)
+        {
+            if (value == null) return default;
+
+            return JToken.FromObject(value).ToObject<T>();
         }
 
         /// <summary>

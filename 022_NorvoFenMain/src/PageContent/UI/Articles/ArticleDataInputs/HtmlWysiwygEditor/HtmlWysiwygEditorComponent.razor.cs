@@ -19,6 +19,7 @@ using NorvoFen.Main.Preview.WebPreview.Base;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.RuntimeBase.Sys;
+using NorvoFen.RuntimeBase.Sys.Json;
 using ZetaShortPaths;
 using static ZetaShortPaths.ZspExtensions;
 

@@ -864,7 +864,9 @@ namespace NorvoFen.Main.PageContent.UI.Articles.Styles.Edit
 			else
 			{
 				using Image image = Image.FromFile(dialog.FileName);
-				styleWorkingCopy.SetCoreBitmapImage(image);
+				using var png = new MemoryStream();
+				image.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+				styleWorkingCopy.SetCoreBitmapImage(png.ToArray());
 				styleWorkingCopy.SetCoreSvgImage(null);
 			}
 

@@ -178,7 +178,7 @@ public sealed partial class BlazorWebFontsSelectionComponent : LanteDex, IAsyncD
 			parts.Add(previewFont.Category!);
 		}
 
-		var subsetCount = previewFont.Subsets?.Count ?? 0;
+		var subsetCount = previewFont.Subsets?.Length ?? 0;
 
 		if (subsetCount > 0)
 		{

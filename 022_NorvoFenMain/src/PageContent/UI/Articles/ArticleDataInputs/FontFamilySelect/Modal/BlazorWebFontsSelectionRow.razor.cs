@@ -33,7 +33,7 @@ public sealed class BlazorWebFontsSelectionRow : ComponentBase
 	{
 		get
 		{
-			int count = Font.Variants?.Count ?? 0;
+			int count = Font.Variants?.Length ?? 0;
 			if (count <= 0)
 			{
 				return string.Empty;

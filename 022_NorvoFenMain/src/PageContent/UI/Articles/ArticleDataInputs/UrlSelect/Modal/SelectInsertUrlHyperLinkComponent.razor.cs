@@ -123,7 +123,7 @@ public sealed class SelectInsertUrlHyperLinkComponent : LanteDex, IAsyncDisposab
 		this.Results.Result.NewWindow = (this.UrlEnterInformation?.Target?.ToLowerInvariant() is "_blank" or "_new") ? true : false;
 		// Image links are normalized to the stop form first, so object-type detection and page
 		// lookup see the stored form of the link rather than an editing form.
-		this.Results.Result.Url = ImageLinkHtmlEditingAdjuster.AdjustImageLinks(this.Results.Result.Url, forceMode: ImageLinkAdjustmentStartStopMode.Stop, forcePathMode: null);
+		this.Results.Result.Url = ImageLinkHtmlEditingAdjuster.AdjustImageLinks(this.Results.Result.Url, startStopEditMode: ImageLinkAdjustmentStartStopMode.Stop, pathMode: null);
 		this.Results.Result.Url = this.resolvePageUrlToObjectId(this.Results.Result.Url);
 
 		// This recomputes NewWindow after trimming, so " _BLANK " also counts as a new window. An
