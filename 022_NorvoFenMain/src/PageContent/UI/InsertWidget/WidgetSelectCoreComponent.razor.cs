@@ -383,7 +383,7 @@ public sealed class WidgetSelectCoreComponent : LanteDex, IDisposable, IAsyncDis
 
 	private IEnumerable<ArticleSelectElementInformation> doApplyFilter(string filterText, CancellationToken cancellationToken)
 	{
-		MainProject project = MainHost.Instance.Project;
+		var project = MainHost.Instance.Project;
 		WidgetSelectionCacheManager widgetSelectionManager = project.WidgetSelectionCacheManager;
 
 		var result = widgetSelectionManager.GetAllStylesBySearchTerm(
@@ -398,7 +398,7 @@ public sealed class WidgetSelectCoreComponent : LanteDex, IDisposable, IAsyncDis
 	{
 		try
 		{
-			MainProject project = MainHost.Instance.Project;
+			var project = MainHost.Instance.Project;
 			WidgetSelectionCacheManager widgetSelectionManager = project.WidgetSelectionCacheManager;
 
 			// Load MRU entries
@@ -476,7 +476,7 @@ public sealed class WidgetSelectCoreComponent : LanteDex, IDisposable, IAsyncDis
 	{
 		try
 		{
-			MainProject project = MainHost.Instance.Project;
+			var project = MainHost.Instance.Project;
 			WidgetSelectionCacheManager widgetSelectionManager = project.WidgetSelectionCacheManager;
 			bool isFilter = Mode == WidgetSelectCoreMode.SearchResult
 				&& !string.IsNullOrEmpty(Model?.SearchFilter);

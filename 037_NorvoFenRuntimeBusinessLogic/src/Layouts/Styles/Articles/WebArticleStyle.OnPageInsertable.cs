@@ -1,0 +1,5 @@
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
+
+public sealed partial class WebArticleStyle : IOnPageInsertable
+{
+}
