@@ -1,5 +1,6 @@
 using NorvoFen.RuntimeBase.Screens.Core.BaseItems.Uris;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.PageContent.UI.InsertWidget
