@@ -24,6 +24,13 @@ public static class FileInfoExtensions
         file.Refresh();
     }
 
+    public static void WriteAllBytes(this FileInfo file, byte[] bytes)
+    {
+        CreateFolder(file);
+        File.WriteAllBytes(file.FullName, bytes);
+        file.Refresh();
+    }
+
     private static void CreateFolder(FileInfo file)
     {
         var folder = file.DirectoryName;

@@ -16,10 +16,10 @@ namespace NorvoFen.RuntimeBase.TemporaryFiles
         {
             _folderPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(@"N"));
             Directory.CreateDirectory(_folderPath);
-            FilePath = Path.Combine(_folderPath, Path.GetFileName(string.IsNullOrEmpty(fileName) ? @"file.tmp" : fileName));
+            FilePath = new FileInfo(Path.Combine(_folderPath, Path.GetFileName(string.IsNullOrEmpty(fileName) ? @"file.tmp" : fileName)));
         }
 
-        public string FilePath { get; }
+        public FileInfo FilePath { get; }
 
         public void Dispose()
         {

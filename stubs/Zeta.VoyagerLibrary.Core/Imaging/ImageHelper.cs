@@ -79,7 +79,7 @@ public static class ImageHelper
         return image.Size;
     }
 
-    public static Size GetImageDimensions(FileInfo file) => GetImageDimensions(file.FullName);
+    public static Size GetImageDimensions(this FileInfo file) => GetImageDimensions(file.FullName);
 
     public static string GetImageMimeType(string? filePath)
         => Path.GetExtension(filePath)?.ToLowerInvariant() switch

@@ -29,7 +29,7 @@ public static class SvgHelper
     public static bool IsSvgImage(string? filePath)
         => !string.IsNullOrEmpty(filePath) && string.Equals(Path.GetExtension(filePath), @".svg", StringComparison.OrdinalIgnoreCase);
 
-    public static bool IsSvgImage(FileInfo? file) => IsSvgImage(file?.FullName);
+    public static bool IsSvgImage(this FileInfo? file) => IsSvgImage(file?.FullName);
 
     /// <summary>
     /// The document's size in pixels (its view box where it has no width and height).

@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Tools.ImagesListViewing {
 			get; set;
 		}
 
-		public static void UpdateImageAssetToListViewSimple( ImageListViewItem item, WebImageAssetBase asset ) {
+		public static void UpdateImageAssetToListViewSimple( ImageListViewItem item, WebImageAsset asset ) {
 			item.FileName = asset.GetFilePath( ImageFileVersion1.Dynamic );
 			item.Tag = asset;
 			item.Text = asset.GetVisualOutputFileNameWithoutPrefix() ?? string.Empty;
@@ -51,6 +51,14 @@ namespace NorvoFen.Main.Tools.ImagesListViewing {
 				}
 
 			}
+		}
+
+		/// <summary>
+		/// Gives the assets rising order positions in the order the list shows them (after a drag
+		/// reorder) and stores those that changed.
+		/// </summary>
+		public bool EnsureItemsOrderPositionsSet( ZetaAsync.OrderPositionStoreInformation information ) {
+			return OrderPositionHelper.EnsureOrderPositionsSet( base.Items.Where( item => item?.Tag is WebAsset ).Select( item => (WebAsset) item.Tag ), information );
 		}
 
 		public event EventHandler NeedCommit;

@@ -321,13 +321,13 @@ namespace NorvoFen.Main.Assets.Files.Usage
             if (e.Column == sizeGridColumn)
             {
                 e.Handled = true;
-                e.Result = Comparer.Default.Compare(((WebFileAssetBase)((List<WebFileAsset>)filesGridView.DataSource)[e.ListSourceRowIndex1]).FileSize, ((WebFileAssetBase)((List<WebFileAsset>)filesGridView.DataSource)[e.ListSourceRowIndex2]).FileSize);
+                e.Result = Comparer.Default.Compare(((WebFileAsset)((List<WebFileAsset>)filesGridView.DataSource)[e.ListSourceRowIndex1]).FileSize, ((WebFileAsset)((List<WebFileAsset>)filesGridView.DataSource)[e.ListSourceRowIndex2]).FileSize);
             }
 
             if (e.Column == modifiedAtGridColumn)
             {
                 e.Handled = true;
-                e.Result = Comparer.Default.Compare(((WebFileAssetBase)((List<WebFileAsset>)filesGridView.DataSource)[e.ListSourceRowIndex1]).FileChangeDate, ((WebFileAssetBase)((List<WebFileAsset>)filesGridView.DataSource)[e.ListSourceRowIndex2]).FileChangeDate);
+                e.Result = Comparer.Default.Compare(((WebFileAsset)((List<WebFileAsset>)filesGridView.DataSource)[e.ListSourceRowIndex1]).FileChangeDate, ((WebFileAsset)((List<WebFileAsset>)filesGridView.DataSource)[e.ListSourceRowIndex2]).FileChangeDate);
             }
         }
 

@@ -39,7 +39,7 @@ public abstract partial class WebAsset : WebEntityBase
     public string? VisualOutputFileName { get; set; }
 
     /// <summary>The file that the asset was last imported from.</summary>
-    public string? LastImportedFilePath { get; set; }
+    public FileInfo? LastImportedFilePath { get; set; }
 
     public bool IsNotDeletable { get; set; }
 
@@ -111,7 +111,7 @@ public abstract partial class WebAsset : WebEntityBase
         OrderPosition = GetInt(row, "OrderPosition");
         SourceFileName = GetString(row, "SourceFileName");
         VisualOutputFileName = GetString(row, "VisualOutputFileName");
-        LastImportedFilePath = GetString(row, "LastImportedFilePath");
+        LastImportedFilePath = GetString(row, "LastImportedFilePath") is { Length: > 0 } lastImported ? new FileInfo(lastImported) : null;
         IsNotDeletable = GetBool(row, "IsNotDeletable");
         CreateDate = GetDate(row, "CreateDate");
         ModifyDate = GetDate(row, "ModifyDate");
@@ -127,7 +127,7 @@ public abstract partial class WebAsset : WebEntityBase
         row["OrderPosition"] = OrderPosition;
         row["SourceFileName"] = ToDb(SourceFileName);
         row["VisualOutputFileName"] = ToDb(VisualOutputFileName);
-        row["LastImportedFilePath"] = ToDb(LastImportedFilePath);
+        row["LastImportedFilePath"] = ToDb(LastImportedFilePath?.FullName);
         row["IsNotDeletable"] = IsNotDeletable;
         row["CreateDate"] = ToDb(CreateDate);
         row["ModifyDate"] = ToDb(ModifyDate);

@@ -58,7 +58,7 @@ public static class WebFileAssetImportController
         try
         {
             fileAsset.SourceFileName = Path.GetFileName(newPath);
-            fileAsset.LastImportedFilePath = sourceFile.FullName;
+            fileAsset.LastImportedFilePath = sourceFile;
             if (string.IsNullOrWhiteSpace(fileAsset.Name)) fileAsset.Name = Path.GetFileNameWithoutExtension(sourceFile.Name);
             if (string.IsNullOrWhiteSpace(fileAsset.VisualOutputFileName))
             {

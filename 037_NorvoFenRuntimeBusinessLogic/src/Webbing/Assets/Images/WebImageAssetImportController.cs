@@ -101,7 +101,7 @@ public static partial class WebImageAssetImportController
                 asset.DeleteThumbnails();
                 asset.SourceFileName = Path.GetFileName(originalPath);
                 asset.WorkingCopyFileName = Path.GetFileName(workingPath);
-                asset.LastImportedFilePath = sourceFile.FullName;
+                asset.LastImportedFilePath = sourceFile;
                 asset.VisualOutputFileName = manager.MakeUniqueVisualOutputFileName(
                     Path.GetFileNameWithoutExtension(string.IsNullOrWhiteSpace(asset.VisualOutputFileName) ? fileName : asset.VisualOutputFileName!) + workingExtension,
                     asset.ID);
