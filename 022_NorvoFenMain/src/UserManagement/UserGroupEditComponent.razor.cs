@@ -198,7 +198,7 @@ public sealed class UserGroupEditComponent : LanteDex, IAsyncDisposable
             Group.IsActive = isActive;
             // Validation runs after the fields are written to the group, so a failure leaves the
             // group holding the edited values while the dialog stays open and shows the message.
-            Group.Validate(throwException: true);
+            Group.Validate(true);
             // Set before closing so the popup's Closed event and DisposeAsync do not cancel the
             // modal a second time.
             didClose = true;

@@ -34,11 +34,21 @@ namespace DevExpress.Utils
 
     public enum DXToolboxItemKind { Free, Regular, Hidden }
 
+    /// <summary>The images of an <see cref="ImageCollection"/>; each may carry a key name.</summary>
+    public class ImageCollectionImages : List<Image>
+    {
+        private readonly Dictionary<int, string> _keys = new();
+
+        public void SetKeyName(int index, string name) => _keys[index] = name;
+
+        public string GetKeyName(int index) => _keys.TryGetValue(index, out var name) ? name : string.Empty;
+    }
+
     public partial class ImageCollection : Component
     {
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
-        public List<Image> Images { get; } = new();
+        public ImageCollectionImages Images { get; } = new();
         public Size ImageSize { get; set; } = new Size(16, 16);
         public void AddImage(Image image) => Images.Add(image);
 

@@ -103,7 +103,7 @@ namespace DevExpress.XtraEditors
         public object SelectedItem { get => _selectedIndex >= 0 && _selectedIndex < ItemCount ? ItemList[_selectedIndex] : null; set => SelectedIndex = ItemList.IndexOf(value); }
         public object SelectedValue { get => GetItemValue(SelectedIndex); set => SelectedIndex = Enumerable.Range(0, ItemCount).FirstOrDefault(i => Equals(GetItemValue(i), value), -1); }
         public IEnumerable<int> SelectedIndices => _selectedIndex >= 0 ? new[] { _selectedIndex } : Array.Empty<int>();
-        public IEnumerable<object> SelectedItems => SelectedItem == null ? Array.Empty<object>() : new[] { SelectedItem };
+        public IList<object> SelectedItems => SelectedItem == null ? Array.Empty<object>() : new[] { SelectedItem };
 
         public virtual object GetItem(int index) => index >= 0 && index < ItemCount ? ItemList[index] : null;
         public virtual object GetItemValue(int index) { var item = GetItem(index); return item is ListBoxItem li ? li.Value : item; }
@@ -232,7 +232,7 @@ namespace DevExpress.XtraEditors
 
         public void CheckAll() { for (var i = 0; i < Items.Count; i++) SetItemChecked(i, true); }
         public void UnCheckAll() { for (var i = 0; i < Items.Count; i++) SetItemChecked(i, false); }
-        public IEnumerable<object> CheckedItems => Items.Where(i => i.Checked);
+        public IList<object> CheckedItems => Items.Where(i => i.Checked).Cast<object>().ToList();
 
         protected override void OnMouseDown(MouseEventArgs e)
         {

@@ -6,9 +6,34 @@ namespace Zeta.VoyagerLibrary.Core.Common.IO;
 
 public static class PathHelper
 {
-    public static Encoding UrlEncoding { get; } = new UTF8Encoding(false);
+    /// <summary>How <see cref="UrlEncode(string?, UrlEncoding, Encoding)"/> encodes.</summary>
+    public enum UrlEncoding
+    {
+        /// <summary>As a query value: the bytes of the given encoding, blanks as "+".</summary>
+        Forward
+    }
 
     public static string UrlEncode(string? text) => string.IsNullOrEmpty(text) ? string.Empty : Uri.EscapeDataString(text);
+
+    /// <summary>
+    /// Letters, digits and "-_.~" stay; a blank becomes "+", every other byte of the text in
+    /// <paramref name="encoding"/> becomes "%XX".
+    /// </summary>
+    public static string UrlEncode(string? text, UrlEncoding mode, Encoding encoding)
+    {
+        if (string.IsNullOrEmpty(text)) return string.Empty;
+
+        var result = new StringBuilder();
+        foreach (var b in (encoding ?? Encoding.UTF8).GetBytes(text))
+        {
+            var c = (char)b;
+            if (c is >= 'a' and <= 'z' or >= 'A' and <= 'Z' or >= '0' and <= '9' or '-' or '_' or '.' or '~') result.Append(c);
+            else if (c == ' ') result.Append('+');
+            else result.Append('%').Append(b.ToString(@"X2"));
+        }
+
+        return result.ToString();
+    }
 
     public static string UrlDecode(string? text)
         => string.IsNullOrEmpty(text) ? string.Empty : Uri.UnescapeDataString(text!.Replace('+', ' '));

@@ -135,6 +135,9 @@ public static class StringHelper
 
     public static string? DefaultIfEmpty(this string? text, string? defaultText) => string.IsNullOrEmpty(text) ? defaultText : text;
 
+    /// <summary>The object's text; the default for null.</summary>
+    public static string ToStringOrDefault(this object? value, string defaultText = "") => value?.ToString() ?? defaultText;
+
     /// <summary>
     /// The text shortened to at most maxLength characters for display: cut at the last space in its
     /// second half where there is one, then the ellipsis (when given) appended within the length.

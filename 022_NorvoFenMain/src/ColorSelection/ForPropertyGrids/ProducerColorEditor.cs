@@ -5,6 +5,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Zeta.VoyagerLibrary.Core.Common;
+using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.Editors.SingleEditors;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.MiscControls;

@@ -7,6 +7,13 @@ namespace NorvoFen.Main.Tools.Licensing;
 
 internal static class LicensingValuesUrlHelper
 {
+    /// <summary>The URL with the licensing values appended as query parameters.</summary>
+    public static string AddToUrl(string url, WebProject wp)
+    {
+        var parameters = GetAsParameters(wp);
+        return string.IsNullOrEmpty(parameters) ? url : url + (url.Contains('?') ? "&" : "?") + parameters;
+    }
+
     public static string GetAsParameters(WebProject wp)
     {
         // Minimum mode is always used here, so only the three short keys are sent.

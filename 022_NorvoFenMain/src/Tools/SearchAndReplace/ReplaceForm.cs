@@ -1120,7 +1120,7 @@ OR [Page].[FileType] LIKE '%{
 
         var dataTable =
             MainHost.Instance.Project.DataQuerier?.ExecuteTable(
-                prepareSql(sqlScript), new("Page", "PageItem"));
+                prepareSql(sqlScript), new NorvoFen.Data.Caching.DataCacheInformation("Page", "PageItem"));
 
         fillTableToResultList(bw, dataTable, originalSearchFor,
             searchAndReplaceInfo);
@@ -1494,7 +1494,7 @@ WHERE
 
         var dataTable =
             MainHost.Instance.Project.DataQuerier?.ExecuteTable(
-                prepareSql(sqlScript), new("Page", "PageItem"));
+                prepareSql(sqlScript), new NorvoFen.Data.Caching.DataCacheInformation("Page", "PageItem"));
 
         // Unlike the substring path, SearchFor is not rewritten here, so originalSearchFor equals
         // the text the user entered.

@@ -41,7 +41,7 @@ public class WebUserGroup : WebEntityBase
     /// <summary>True as long as the object was never stored.</summary>
     public bool IsEmpty => IsNew;
 
-    public IReadOnlyList<WebUser> Users => WebProject.UserManager.GetUsersOfUserGroup(this);
+    public List<WebUser> Users => WebProject.UserManager.GetUsersOfUserGroup(this);
 
     public bool HasUsers => Users.Count > 0;
 

@@ -18,7 +18,7 @@ public sealed class WebUserManagementUsers
 
     public WebUserManager UserManager => WebProject.UserManager;
 
-    public ActiveDirectoryImportConfigurationList ActiveDirectoryImportConfigurations =>
+    public ActiveDirectoryImportConfigurationCollection ActiveDirectoryImportConfigurations =>
         WebProject.SettingsGeneral.ActiveDirectoryImportConfigurations;
 
     /// <summary>Writes what was changed beside the rows (the import configurations, with their last run).</summary>

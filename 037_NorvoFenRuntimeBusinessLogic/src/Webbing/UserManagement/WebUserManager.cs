@@ -62,8 +62,8 @@ public partial class WebUserManager
         return GetAllUsers(activeMode).FirstOrDefault(u => string.Equals(u.SamName, samName!.Trim(), StringComparison.OrdinalIgnoreCase));
     }
 
-    public List<WebUserGroup> GetAllUserGroups() =>
-        read("SELECT * FROM [UserGroup] ORDER BY [Name]", () => new WebUserGroup(WebProject), WebUserGroup.UserGroupTableName);
+    public WebUserGroupCollection GetAllUserGroups() =>
+        new(read("SELECT * FROM [UserGroup] ORDER BY [Name]", () => new WebUserGroup(WebProject), WebUserGroup.UserGroupTableName));
 
     public WebUserGroup? GetUserGroupByID(int userGroupID) =>
         read("SELECT * FROM [UserGroup] WHERE [ID] = @ID", () => new WebUserGroup(WebProject), WebUserGroup.UserGroupTableName, ("@ID", userGroupID)).FirstOrDefault();

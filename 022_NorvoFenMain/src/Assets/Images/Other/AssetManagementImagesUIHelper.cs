@@ -23,6 +23,7 @@ using Zeta.VoyagerLibrary.Core.Common.IO;
 using Zeta.VoyagerLibrary.Core.Tools.Imaging;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
+using ZetaShortPaths;
 
 namespace NorvoFen.Main.Assets.Images.Other;
 

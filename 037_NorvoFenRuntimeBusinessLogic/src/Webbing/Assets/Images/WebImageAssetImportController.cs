@@ -17,10 +17,16 @@ public static partial class WebImageAssetImportController
     /// Imports <paramref name="sourceFile"/> into <paramref name="asset"/> (a new asset) under a file
     /// name made from <paramref name="suggestedFileName"/>, and stores it. When it fails, the files
     /// it wrote are removed again and the asset is left unstored. Without a format the image is
-    /// reduced to the project's MaxOriginalImageWidth.
+    /// reduced to the project's MaxOriginalImageWidth. Without <paramref name="copyImage"/> the source
+    /// file is removed after the import (it was a temporary file); <paramref name="assetName"/> names
+    /// the asset.
     /// </summary>
-    public static void SafeImport(StoreInformation storeInformation, WebImageAsset asset, FileInfo sourceFile, string? suggestedFileName, WebImageImportFormat? format) =>
-        import(storeInformation, asset, sourceFile, suggestedFileName, format ?? projectFormat(asset));
+    public static void SafeImport(StoreInformation storeInformation, WebImageAsset actWebImageAsset, FileInfo actFile, string? suggestedImageFilename, WebImageImportFormat? imageWidthHeight, bool copyImage = true, string? assetName = null)
+    {
+        if (!string.IsNullOrWhiteSpace(assetName) && actWebImageAsset != null) actWebImageAsset.Name = assetName;
+        import(storeInformation, actWebImageAsset!, actFile, suggestedImageFilename, imageWidthHeight ?? projectFormat(actWebImageAsset!));
+        if (!copyImage && actFile is { Exists: true }) actFile.Delete();
+    }
 
     public static void SafeImport(StoreInformation storeInformation, WebImageAsset asset, string sourceFilePath, string? suggestedFileName, WebImageImportFormat? format) =>
         SafeImport(storeInformation, asset, new FileInfo(sourceFilePath), suggestedFileName, format);

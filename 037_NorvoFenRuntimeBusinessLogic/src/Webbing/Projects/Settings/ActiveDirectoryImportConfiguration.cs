@@ -43,7 +43,7 @@ public sealed partial class ActiveDirectoryImportConfiguration
 
     /// <summary>The list the configuration belongs to (not stored).</summary>
     [Newtonsoft.Json.JsonIgnore]
-    internal ActiveDirectoryImportConfigurationList? Owner { get; set; }
+    internal ActiveDirectoryImportConfigurationCollection? Owner { get; set; }
 
     /// <summary>Removes the configuration from its list (store the general settings afterwards).</summary>
     public void Delete() => Owner?.Remove(this);

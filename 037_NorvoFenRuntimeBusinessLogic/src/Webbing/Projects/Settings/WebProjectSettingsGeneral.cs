@@ -17,7 +17,7 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
     public string Title => string.IsNullOrWhiteSpace(WebName) ? WebProject.BaseFolderPath?.Name ?? string.Empty : WebName!;
 
     /// <summary>The Active Directory import configurations (kept as JSON in one value).</summary>
-    public ActiveDirectoryImportConfigurationList ActiveDirectoryImportConfigurations { get; private set; } = new();
+    public ActiveDirectoryImportConfigurationCollection ActiveDirectoryImportConfigurations { get; private set; } = new();
 
     /// <summary>The project folder.</summary>
     public DirectoryInfo? BaseFolder => WebProject.BaseFolderPath;
@@ -41,8 +41,8 @@ public sealed partial class WebProjectSettingsGeneral : WebProjectSettingsBase
         WantGenerateRobotsTxt = ReadBool(storage, nameof(WantGenerateRobotsTxt), true);
         var configurations = ReadString(storage, nameof(ActiveDirectoryImportConfigurations));
         ActiveDirectoryImportConfigurations = string.IsNullOrWhiteSpace(configurations)
-            ? new ActiveDirectoryImportConfigurationList()
-            : JsonConvert.DeserializeObject<ActiveDirectoryImportConfigurationList>(configurations!) ?? new ActiveDirectoryImportConfigurationList();
+            ? new ActiveDirectoryImportConfigurationCollection()
+            : JsonConvert.DeserializeObject<ActiveDirectoryImportConfigurationCollection>(configurations!) ?? new ActiveDirectoryImportConfigurationCollection();
         ActiveDirectoryImportConfigurations.AssignOwners();
         ActiveDirectoryImportConfigurations.WebProject = WebProject;
     }

@@ -151,20 +151,20 @@ public sealed class EditImagePropertiesComponent : LanteDex,
 			// Try to validate the Asset
 			try
 			{
-				Model.ImageAsset?.Validate(onlyInteractiveParts: true);
+				Model.ImageAsset?.Validate(true);
 			}
 			catch (RuntimeBase.App.ValidationException ex)
 			{
 				// The message is bound to the Name field so the ValidationSummary shows it and
 				// OnValidSubmit does not fire.
-				messageStore?.Add(() => Model.ImageAsset?.Name, ex.Message);
+				messageStore?.Add(() => Model.ImageAsset!.Name, ex.Message);
 			}
 		}
 		catch (Exception ex)
 		{
 			MainHost.Instance.NotifyAboutException(ex);
 
-			messageStore?.Add(() => Model.ImageAsset?.Name, ex.Message);
+			messageStore?.Add(() => Model.ImageAsset!.Name, ex.Message);
 		}
 	}
 
@@ -211,7 +211,7 @@ public sealed class EditImagePropertiesComponent : LanteDex,
 		{
 			MainHost.Instance.NotifyAboutException(ex);
 
-			this.messageStore?.Add(() => this.Model.ImageAsset?.Name, ex.Message);
+			this.messageStore?.Add(() => this.Model.ImageAsset!.Name, ex.Message);
 			return;
 		}
 

@@ -87,7 +87,7 @@ public static class AssetManagementImagesComponentUiHelper
                 AutoImportAsNewAssets = false,
                 MultiSelect = true,
                 AllowAssetOidReturnValue = false,
-                AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg.GetValueOrDefault() ?? false
+                AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg ?? false
             });
         }
 
@@ -202,7 +202,7 @@ public static class AssetManagementImagesComponentUiHelper
                     FirstTab = firstTab,
                     VisibleTabs = visibleTabs,
                     AllowAssetOidReturnValue = allowAssetOidReturnValue,
-                    AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg.GetValueOrDefault() ??
+                    AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg ??
                                false
                 });
         }
@@ -267,7 +267,7 @@ public static class AssetManagementImagesComponentUiHelper
             AutoImportAsNewAssets = false,
             AllowAssetOidReturnValue = allowAssetOidReturnValue,
             MultiSelect = false,
-            AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg.GetValueOrDefault() ?? false
+            AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg ?? false
         });
         if (files is not { Length: > 0 })
         {
@@ -491,7 +491,7 @@ public static class AssetManagementImagesComponentUiHelper
                 AutoImportAsNewAssets = false,
                 AllowAssetOidReturnValue = allowAssetOidReturnValue,
                 MultiSelect = false,
-                AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg.GetValueOrDefault() ?? false
+                AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg ?? false
             }, description);
         // Unlike QuickImportImageSized, this path needs a file path. A picked asset without a file
         // returns null. The import always goes into the automatic import category.
@@ -682,7 +682,7 @@ public static class AssetManagementImagesComponentUiHelper
             AutoImportAsNewAssets = false,
             MultiSelect = true,
             AllowAssetOidReturnValue = false,
-            AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg.GetValueOrDefault() ?? false
+            AllowSvg = MainHost.Instance.Project.GetLayout()?.Configuration.AllowSvg ?? false
         });
         // BrowseForFiles never returns an empty array, only null, so fis[0] further down is always
         // present.

@@ -1,7 +1,7 @@
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 
 /// <summary>The Active Directory import configurations of a project (general settings).</summary>
-public sealed partial class ActiveDirectoryImportConfigurationList : List<ActiveDirectoryImportConfiguration>
+public sealed partial class ActiveDirectoryImportConfigurationCollection : List<ActiveDirectoryImportConfiguration>
 {
     /// <summary>The configuration with this name (case-insensitive); null when there is none.</summary>
     public ActiveDirectoryImportConfiguration? GetByName(string? name) =>
