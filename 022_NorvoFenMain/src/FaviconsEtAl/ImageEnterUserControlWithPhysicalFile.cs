@@ -323,7 +323,7 @@ namespace NorvoFen.Main.FaviconsEtAl
 			else
 			{
 				var imageFile = new System.IO.FileInfo ( imageFilePath );
-				nonBorderedImage = new RalvenorImagingLoaderSaver().LoadImage ( imageFile, loadWithColorProfile );
+				nonBorderedImage = new ZetaImagingLoaderSaver().LoadImage ( imageFile, loadWithColorProfile );
 			}
 
 			// Each cached image is disposed before it is replaced so that repeated refreshes do

@@ -29,7 +29,7 @@ internal sealed class AlertInformation
     public bool ShowAsNotifyBar { get; init; }
 }
 
-public sealed class BuildPublishAlertController
+public sealed partial class BuildPublishAlertController
 {
     /// <summary>
     /// Defaults to true when no value is stored or no user storage exists; setting does nothing

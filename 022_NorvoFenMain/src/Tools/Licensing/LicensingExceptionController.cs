@@ -95,6 +95,10 @@ internal static class LicensingExceptionController
         });
     }
 
+    /// <summary>The text of the exception, as <see cref="GetExceptionText(Exception, bool, out LicenseActivationFailedException.LicenseActivationFailedErrorCode, bool)"/> without the error code and extended internet text.</summary>
+    internal static string? GetExceptionText(Exception ex, bool emptyIfUnknown) =>
+        GetExceptionText(ex, emptyIfUnknown, out _, false);
+
     /// <summary>
     /// Messages naming a parse field carry an activation error code; other types map to
     /// UnknownError. Only exact type matches count, so subclasses of WebException or Exception fall

@@ -77,7 +77,7 @@ namespace NorvoFen.Main.Tools.Licensing
         /// </summary>
         public static void NotifyOnOK(DialogResult dr)
         {
-            var mf = MainHost.Instance.ApplicationContext?.MainForm as MainForm;
+            var mf = (System.Windows.Forms.Form?)MainHost.Instance.ApplicationContext?.MainForm as MainForm;
             if (mf == null)
             {
                 return;

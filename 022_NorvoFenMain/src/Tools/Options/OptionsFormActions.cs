@@ -177,7 +177,7 @@ namespace NorvoFen.Main.Tools.Options
                         null,
                         delegate
                         {
-                            PublishingHelper.RemoveAllFromServer(publishingServer, new SimpleWwwAddressHolder(project.SettingsGeneral.WwwAddress));
+                            NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUCs.PublishingHelper.RemoveAllFromServer(publishingServer, new SimpleWwwAddressHolder(project.SettingsGeneral.WwwAddress));
 
                             success = true;
                             return new BackgroundThreadActionResult();
@@ -246,7 +246,7 @@ namespace NorvoFen.Main.Tools.Options
                         {
                             // Assumes the application's main form is a MainForm. The cast throws
                             // otherwise.
-                            MainForm mainForm = (MainForm)MainHost.Instance.ApplicationContext.MainForm;
+                            MainForm mainForm = (MainForm)(System.Windows.Forms.Form)MainHost.Instance.ApplicationContext.MainForm;
 
                             // The search scope follows the tree selection: a project folder first,
                             // then a page. With neither selected, the form keeps its own defaults.

@@ -20,7 +20,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
 /// Grid view that takes its colours and fonts from the current skin, draws an empty text, tracks
 /// the hovered row and can draw a menu icon in one column.
 /// </summary>
-public class MyGridView : GridView
+public partial class MyGridView : GridView
 {
     /// <summary>
     /// Data row handle under the mouse, or InvalidRowHandle when the mouse is over no row cell.

@@ -638,7 +638,7 @@ namespace NorvoFen.Main.Assets.Files.Main
 
             using (var form = new EditNameForm())
             {
-                form.Initialize(isNewDialog: true, newCategory, forbiddenNames, rootCategoryText: null);
+                form.Initialize(true, newCategory, forbiddenNames, null);
 
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {
@@ -731,7 +731,7 @@ namespace NorvoFen.Main.Assets.Files.Main
                 // ReSharper disable once ConditionIsAlwaysTrueOrFalseAccordingToNullableAPIContract
                 var rootCategoryText = node.ParentNode == null ? Resources.Str_UIAssets_RootNodeText : null;
 
-                form.Initialize(isNewDialog: false, newCategory, forbiddenNames, rootCategoryText);
+                form.Initialize(false, newCategory, forbiddenNames, rootCategoryText);
 
                 if (form.ShowDialog(this) == DialogResult.OK)
                 {

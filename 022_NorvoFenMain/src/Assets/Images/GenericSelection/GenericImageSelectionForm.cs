@@ -168,7 +168,7 @@ public class GenericImageSelectionForm:DevExpressXtraFormBase
         reorderLinks();
 
         buttonNoImage.Visible = parameters.AllowNoImage;
-        buttonNoImage.SetParentTablePanelColumnVisibility(parameters.AllowNoImage, redisplay: true);
+        buttonNoImage.SetParentTablePanelColumnVisibility(parameters.AllowNoImage, true);
 
         Text = parameters.MultiSelect
             ? Resources.SelectImages

@@ -596,7 +596,7 @@ namespace NorvoFen.Main.Assets.Images.Main
                 var result = ImageAssetDeleteController.Delete(this, images, new DeleteIgnoreInformation(), out numProtected, out numToBeDeleted);
 
                 var numToBeDeletedEffectively = numToBeDeleted;
-                var deletionWasSuccessful = (result == ImageAssetDeleteController.DeleteResult.Previewing_Successful);
+                var deletionWasSuccessful = (result == ImageAssetDeleteController.DeleteResult.Success);
 
                 if (deletionWasSuccessful && numToBeDeletedEffectively > 0)
                 {

@@ -11,10 +11,10 @@ public static partial class WebImageAssetImportController
 
     /// <summary>
     /// Makes <paramref name="target"/> a stored copy of <paramref name="source"/> in the category: its original
-    /// file imported again (a new ObjectID); with <paramref name="copyProperties"/> also name, description,
+    /// file imported again (a new ObjectID); with <paramref name="importToRepository"/> also name, description,
     /// compression and the texts per language.
     /// </summary>
-    public static void Copy(StoreInformation storeInformation, WebImageAsset target, WebImageAsset source, int categoryID, bool copyProperties)
+    public static void Copy(StoreInformation storeInformation, WebImageAsset target, WebImageAsset source, int categoryID, bool importToRepository)
     {
         if (target == null) throw new ArgumentNullException(nameof(target));
         if (source == null) throw new ArgumentNullException(nameof(source));
@@ -22,7 +22,7 @@ public static partial class WebImageAssetImportController
                        ?? throw new InvalidOperationException($"Das Bild „{source.Name}“ hat keine Datei.");
         target.CategoryID = categoryID > 0 ? categoryID : source.CategoryID;
         target.OrderPosition = target.Category?.HighestAssetOrderPosition + 1 ?? 0;
-        if (copyProperties)
+        if (importToRepository)
         {
             target.Name = source.Name;
             target.Description = source.Description;

@@ -147,7 +147,7 @@ public class ImageSelectionFromUnsplashControl : DevExpressXtraUserControlBase
     {
         // The ping runs before the connectivity checks, so the key and CanDownloadImages are set
         // even if a check throws.
-        WebServiceHelper.PingResult pingResult = WebServiceHelper.Ping(this);
+        FromOnline.WebServiceHelper.PingResult pingResult = FromOnline.WebServiceHelper.Ping(this);
         CanDownloadImages = pingResult.CanDownloadUnsplashImages;
         _unsplashAccessKey = pingResult.UnsplashAccessKey;
 

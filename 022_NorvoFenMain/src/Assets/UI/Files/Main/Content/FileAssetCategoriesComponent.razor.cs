@@ -202,8 +202,8 @@ public sealed class FileAssetCategoriesComponent : NorvoFen.Main.UI.Base.LanteDe
             Modal,
             isNew: false,
             treeContextMenuCurrentModel.Id,
-            forbiddenNames: forb,
-            nameReserved: category.ParentID <= 0 ? Resources.Str_UIAssets_RootNodeText : null);
+            forbidden: forb,
+            alternativeName: category.ParentID <= 0 ? Resources.Str_UIAssets_RootNodeText : null);
 
         if (res == null)
         {

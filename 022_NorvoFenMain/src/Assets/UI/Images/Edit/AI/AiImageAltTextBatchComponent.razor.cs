@@ -1075,7 +1075,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Edit.AI
 			if (e.CloseReason != default(PopupCloseReason) && IsBusy == true)
 			{
 				e.Cancel = true;
-				_ = BlazorFireAndForgetTaskRunner.Run(nameof(AiImageAltTextBatchComponent) + "." + nameof(RequestCancelAsync), async _ =>
+				BlazorFireAndForgetTaskRunner.Run(nameof(AiImageAltTextBatchComponent) + "." + nameof(RequestCancelAsync), async _ =>
 				{
 					await InvokeAsync(RequestCancelAsync);
 				});

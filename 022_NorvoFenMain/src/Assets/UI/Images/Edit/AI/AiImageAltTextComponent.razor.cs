@@ -495,7 +495,7 @@ public sealed class AiImageAltTextComponent : LanteDex, IAsyncDisposable
 		if (e.CloseReason != PopupCloseReason.ApiCall && IsBusy)
 		{
 			e.Cancel = true;
-			_ = BlazorFireAndForgetTaskRunner.Run(
+			BlazorFireAndForgetTaskRunner.Run(
 				"AiImageAltTextComponent.RequestCancelAsync",
 				async _ => await InvokeAsync(RequestCancelAsync));
 		}

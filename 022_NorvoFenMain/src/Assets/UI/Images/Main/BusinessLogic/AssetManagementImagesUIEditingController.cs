@@ -414,7 +414,7 @@ internal static class AssetManagementImagesUIEditingController
                 // The old working copy is deleted first so the save writes a fresh file.
                 ZspSafeFileOperations.SafeDeleteFile(parameters.WorkingCopyImageFilePath);
 
-                new BaseImaging.DalraRaLoaderSaver().
+                new BaseImaging.ZetaImagingLoaderSaver().
                     SaveImage(new FileInfo(parameters.WorkingCopyImageFilePath),
                               transformedImage);
             }

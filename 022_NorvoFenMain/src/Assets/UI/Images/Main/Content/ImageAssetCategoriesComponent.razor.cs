@@ -710,7 +710,7 @@ public sealed class ImageAssetCategoriesComponent : LanteDex
 			// node is cleared afterwards, so later renders do not select it again.
 			tree?.ExpandToNode(o => ((WebAssetCategoryCompactViewModel)o.DataItem).Id == _treeNodeToSelect.Id);
 			tree?.SelectNode(o => ((WebAssetCategoryCompactViewModel)o.DataItem).Id == _treeNodeToSelect.Id);
-			tree?.SetNodeExpanded(o => ((WebAssetCategoryCompactViewModel)o.DataItem).Id == _treeNodeToSelect.Id, isExpanded: true);
+			tree?.SetNodeExpanded(o => ((WebAssetCategoryCompactViewModel)o.DataItem).Id == _treeNodeToSelect.Id, expanded: true);
 			_treeNodeToSelect = null; // reset after selection
 		}
 	}

@@ -961,7 +961,7 @@ public sealed partial class ImageAssetImagesComponent : LanteDex
 			return;
 		}
 
-		if (deleteResult?.Result == ResultInformationCode.Ok && deleteResult.DeletedCount > 0)
+		if (deleteResult?.Result == ImageAssetDeleteController.DeleteResult.Success && deleteResult.DeletedCount > 0)
 		{
 			FillWithCategoryImages(getSelectedCategoryId());
 			updateUi();
@@ -970,7 +970,7 @@ public sealed partial class ImageAssetImagesComponent : LanteDex
 
 		// Protected images are reported separately; the wording distinguishes one image where
 		// nothing was deleted, one of several, and many.
-		if (deleteResult?.Result == ResultInformationCode.Ok && deleteResult.ProtectedCount > 0)
+		if (deleteResult?.Result == ImageAssetDeleteController.DeleteResult.Success && deleteResult.ProtectedCount > 0)
 		{
 			await ModalRefCountGuard.GuardCallAsync(async () =>
 			{
