@@ -25,5 +25,23 @@ namespace NorvoFen.Main.AppHost
 
             return result;
         }
+
+        /// <summary>A question whose two buttons carry texts of their own (e.g. "Schlüssel generieren" for OK).</summary>
+        public DialogResult MessageBoxShow(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon,
+            MessageBoxDefaultButton defaultButton, DialogResult button1, string button1Text, DialogResult button2, string button2Text)
+        {
+            var information = new MyMessageBoxInformation
+            {
+                Owner = owner,
+                Text = text,
+                Caption = caption,
+                Buttons = buttons,
+                Icon = icon,
+                DefaultButton = defaultButton,
+            };
+            information.SetButtonText(button1, button1Text);
+            information.SetButtonText(button2, button2Text);
+            return MessageBoxShow(information);
+        }
     }
 }

@@ -32,6 +32,9 @@ public abstract class BaseImageOperation(StoreController? storeController)
 
     public bool IsSameType(BaseImageOperation? other) => other != null && other.GetType() == GetType();
 
+    /// <summary>Whether the operation is of the given operation type.</summary>
+    public bool IsSameType(Type? operationType) => operationType != null && operationType == GetType();
+
     /// <summary>
     /// Applies the operation with stored parameters, without storing again.
     /// </summary>

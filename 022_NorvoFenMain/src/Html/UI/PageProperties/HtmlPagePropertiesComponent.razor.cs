@@ -111,7 +111,7 @@ namespace NorvoFen.Main.Html.UI.PageProperties
                 __builder2.OpenElement(28, "button");
                 __builder2.AddAttribute(29, "type", "button");
                 __builder2.AddAttribute(30, "class", "btn btn-secondary");
-                __builder2.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(31, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.InferEventCallbackType<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(
+                __builder2.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(31, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, (System.Func<System.Threading.Tasks.Task>)(
 async () =>
 {
     await HidePopupCancel();
@@ -125,7 +125,7 @@ async () =>
                 __builder2.AddAttribute(36, "class", "btn btn-primary");
                 // Open is disabled for a blank URL, which matches the check in OpenUrl.
                 __builder2.AddAttribute(37, "disabled", string.IsNullOrWhiteSpace(Url));
-                __builder2.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(38, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.InferEventCallbackType<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(
+                __builder2.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(38, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, (System.Func<System.Threading.Tasks.Task>)(
 async () =>
 {
     await OpenUrl();

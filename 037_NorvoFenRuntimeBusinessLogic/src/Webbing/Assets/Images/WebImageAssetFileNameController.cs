@@ -1,7 +1,7 @@
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 
 /// <summary>The name under which an image is written to the output (its visual output file name).</summary>
-public static class WebImageAssetFileNameController
+public static partial class WebImageAssetFileNameController
 {
     /// <summary>
     /// Names the image's output file <paramref name="nameWithoutExtension"/> (made a valid file name, with the

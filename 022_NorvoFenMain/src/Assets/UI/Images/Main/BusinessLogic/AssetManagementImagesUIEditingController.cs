@@ -30,7 +30,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Main.BusinessLogic;
 /// <summary>
 ///     Controller zum Editieren von Bildern.
 /// </summary>
-internal static class AssetManagementImagesUIEditingController
+internal static partial class AssetManagementImagesUIEditingController
 {
     /// <summary>
     /// An asset is editable only if it is not SVG and its WebP content, if any, can be processed;

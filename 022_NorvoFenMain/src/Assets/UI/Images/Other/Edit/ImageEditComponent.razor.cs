@@ -1678,7 +1678,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.Edit {
 			sharpenSliderValue = sharpenInformation == null ? 0 : displaySharpenValue(SharpenImageOperation.ReadFactor(sharpenInformation));
 
 			ImageOperationStoreInformation? focusInformation = storeController.FindInformation(typeof(FocusPointImageOperation));
-			Point focus = FocusPointImageOperation.ReadInMemoryFocusPointPercentage(focusInformation);
+			Point focus = Point.Round(FocusPointImageOperation.ReadInMemoryFocusPointPercentage(focusInformation));
 			focusPointX = Math.Clamp(focus.X, 0, 100);
 			focusPointY = Math.Clamp(focus.Y, 0, 100);
 
