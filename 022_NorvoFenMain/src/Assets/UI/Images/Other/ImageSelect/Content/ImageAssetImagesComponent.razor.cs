@@ -188,7 +188,7 @@ public sealed class ImageAssetImagesComponent : LanteDex
         var assets = project.AssetManager.GetImageAssetsByCategoryID(categoryId);
 
         _photos = assets
-            .Select(a => a.Transform(showShowOnHomePageIndicator: true).Transform())
+            .Select(a => a.Transform(true).Transform())
             .ToList();
         // Recorded only after a successful load, so checkFill can tell whether the category has
         // changed since then.
