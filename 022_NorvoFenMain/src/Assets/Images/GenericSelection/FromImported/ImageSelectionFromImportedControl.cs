@@ -47,7 +47,7 @@ namespace NorvoFen.Main.Assets.Images.GenericSelection.FromImported
 
 		/// <summary>One image chosen, or several with multi-select.</summary>
 		public bool CanOK =>
-			imagesListControl.SelectedItemsCount == 1 || (imagesListControl.MultiSelect && imagesListControl.SelectedItemsCount > 1);
+			imagesListControl.SelectedItemsCount == 1 || ((_parameters?.MultiSelect ?? false) && imagesListControl.SelectedItemsCount > 1);
 
 		/// <summary>The albums are read when the tab is first shown; the first album is chosen.</summary>
 		public void NotifyAfterFirstVisible()
