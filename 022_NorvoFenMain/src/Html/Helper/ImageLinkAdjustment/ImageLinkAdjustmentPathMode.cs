@@ -1,13 +1,14 @@
 namespace NorvoFen.Main.Html.Helper.ImageLinkAdjustment
 {
 	/// <summary>
-	/// How an image link points at the image file while editing: through the program's internal web server
-	/// (the default), as an absolute file URL, or relative to the output's page.
+	/// The links that <see cref="ImageLinkAdjustmentStartStopMode.Start"/> writes for an image: a
+	/// "file://" URL of its working copy, a path relative to the project's content folder, or a URL of
+	/// the internal preview web server.
 	/// </summary>
-	public enum ImageLinkAdjustmentPathMode
+	internal enum ImageLinkAdjustmentPathMode
 	{
-		InternalServer,
 		Absolute,
-		Relative
+		Relative,
+		InternalServer
 	}
 }

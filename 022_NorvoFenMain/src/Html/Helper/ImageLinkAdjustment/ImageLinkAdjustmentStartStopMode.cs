@@ -1,8 +1,12 @@
-namespace NorvoFen.Main.Html.Helper.ImageLinkAdjustment;
-
-/// <summary>Whether the image links of an HTML text are turned into their editing form (Start) or back (Stop).</summary>
-public enum ImageLinkAdjustmentStartStopMode
+namespace NorvoFen.Main.Html.Helper.ImageLinkAdjustment
 {
-    Start,
-    Stop
+	/// <summary>
+	/// Start: the stored "oid://image/..." links of HTML become links an editor can show;
+	/// Stop: those links become "oid://image/..." links again for storing.
+	/// </summary>
+	internal enum ImageLinkAdjustmentStartStopMode
+	{
+		Start,
+		Stop
+	}
 }
