@@ -50,6 +50,8 @@ public static class ZspExtensions
     public static string? IfNullOrEmpty(this string? text, string? fallback)
         => string.IsNullOrEmpty(text) ? fallback : text;
 
+    public static bool IsNullOrWhiteSpace(this string? text) => string.IsNullOrWhiteSpace(text);
+
     public static bool EqualsNoCase(this FileSystemInfo? one, FileSystemInfo? two)
         => one == null ? two == null : two != null && Normalize(one.FullName).EqualsNoCase(Normalize(two.FullName));
 

@@ -225,7 +225,7 @@ public partial class AutomaticBackgroundUpdatingComponent : LanteDex, IAsyncDisp
             StateMachineState.ShowingProgamUpdateAvailableDecision)
         {
             e.Cancel = true;
-            _ = BlazorFireAndForgetTaskRunner.Run(nameof(AutomaticBackgroundUpdatingComponent) + ".CancelProcessing", async _ =>
+            BlazorFireAndForgetTaskRunner.Run(nameof(AutomaticBackgroundUpdatingComponent) + ".CancelProcessing", async _ =>
             {
                 await InvokeAsync(CancelProcessing);
             });

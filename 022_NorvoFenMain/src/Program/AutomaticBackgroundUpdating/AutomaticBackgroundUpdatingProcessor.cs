@@ -37,7 +37,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
 		/// </summary>
 		public void StartProcessingAsync(CancellationToken ct, Func<string, CancellationToken, Task> onProgress, Func<AutomaticBackgroundUpdatingProcessorResult, Task> onFinished)
 		{
-			_ = BlazorFireAndForgetTaskRunner.Run("AutomaticBackgroundUpdatingProcessor.StartProcessingInternal", ((CancellationToken cancellationToken) => StartProcessingInternal(cancellationToken, onProgress, onFinished)), ct, null);
+			BlazorFireAndForgetTaskRunner.Run("AutomaticBackgroundUpdatingProcessor.StartProcessingInternal", ((CancellationToken cancellationToken) => StartProcessingInternal(cancellationToken, onProgress, onFinished)), ct, null);
 		}
 
 		private async Task StartProcessingInternal(CancellationToken ct, Func<string, CancellationToken, Task> onProgress, Func<AutomaticBackgroundUpdatingProcessorResult, Task> onFinished)
@@ -99,7 +99,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
 						// Throwing here skips onFinished; the error is only logged below.
 						MainShellForm mainForm = MainHost.Instance.ApplicationContext?.MainForm ?? throw new System.Exception("Hauptfenster ist NULL.");
 						ShellWebViewPreviewActionsController shellWebViewPreviewActionsController = new ShellWebViewPreviewActionsController(mainForm);
-						shellWebViewPreviewActionsController.HighLevelApplyTemplateModificationsToWebProject(project, showMessageIfNoDifferencesFound: false, "Dateien wurde vom NorvoFen-Backend-Server aktualisiert.");
+						shellWebViewPreviewActionsController.HighLevelApplyTemplateModificationsToWebProject(project, false, "Dateien wurde vom NorvoFen-Backend-Server aktualisiert.");
 					}
 				}
 				if (result.FinishedInfo.MustRebuild)
@@ -124,7 +124,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
 
 		private MainShellForm kpi_MainForm() => _context.MainForm;
 
-		private static bool UseAutomaticUpdateCheck => ConvertHelper.ToBoolean(PersistanceHelper.RestoreValue("UseAutomaticUpdateCheck"), defaultValue: true);
+		private static bool UseAutomaticUpdateCheck => ConvertHelper.ToBoolean(PersistanceHelper.RestoreValue("UseAutomaticUpdateCheck"), true);
 
 		/// <summary>
 		/// An enforce flag overrides a disabled automatic check; otherwise the interval applies,

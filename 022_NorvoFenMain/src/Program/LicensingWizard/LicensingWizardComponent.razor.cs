@@ -587,9 +587,9 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
                 await Task.Delay(delayMs, ct);
             }
 
-            InternetConnectionCheckerHelper.CheckOrThrowIfNotConnected("Für die Aktivierung Ihrer Lizenz müssen Sie mit dem Internet verbunden sein.", showMessage: true, ignoreIfNotEnabled: false);
+            InternetConnectionCheckerHelper.CheckOrThrowIfNotConnected("Für die Aktivierung Ihrer Lizenz müssen Sie mit dem Internet verbunden sein.", true, false);
 
-            ProxyEnsurer.EnsureProxyConnected("Für die Aktivierung Ihrer Lizenz müssen Sie mit dem Internet verbunden sein.", showMessage: false);
+            ProxyEnsurer.EnsureProxyConnected("Für die Aktivierung Ihrer Lizenz müssen Sie mit dem Internet verbunden sein.", false);
 
             // The code is reset before each attempt so that a failure from an earlier run does not
             // affect which e-mail choice is offered or whether checkTerminate replaces the
@@ -614,7 +614,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
 
             Model.ActivationError = true;
             Model.ActivationErrorText = LicensingExceptionController.GetExceptionText(
-                exception: ex, previewLicense: false, out LicenseActivationFailedException.LicenseActivationFailedErrorCode errorCode, true);
+                ex, false, out LicenseActivationFailedException.LicenseActivationFailedErrorCode errorCode, true);
             Model.LastErrorCode = errorCode;
 
             // The e-mail radio button is preselected only when the exception is exactly

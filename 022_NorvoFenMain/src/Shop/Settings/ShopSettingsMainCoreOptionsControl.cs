@@ -3,6 +3,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.Main.Shop.Dashboard;
+using NorvoFen.Main.Shop.UI.Dashboard;
 using NorvoFen.Main.Tools;
 using NorvoFen.Main.AppHost;
 

@@ -6,7 +6,7 @@ namespace NorvoFen.Main.Shop.Validation
 {
     public static class IbanValidationHelper
     {
-        public static bool IsIbanValid(string iban)
+        public static bool IsIbanValid(this string iban)
         {
             iban = normalize(iban);
 
@@ -24,7 +24,7 @@ namespace NorvoFen.Main.Shop.Validation
         }
 
 
-        public static bool IsBicValid(string bic)
+        public static bool IsBicValid(this string bic)
         {
             bic = normalize(bic);
 

@@ -20,6 +20,7 @@ using NorvoFen.RuntimeBase.Caching;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.Downloading;
+using ServiceReferenceOnlineArticleGroupLibrary;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
 

@@ -3,6 +3,7 @@ using NorvoFen.BackendRuntime.WebApiAccessor.Models;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models.ArticleGroups;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.Downloading;
+using ServiceReferenceOnlineArticleGroupLibrary;
 using Diag = System.Diagnostics.Trace;
 
 namespace NorvoFen.Main.Updating.ArticleGroup;

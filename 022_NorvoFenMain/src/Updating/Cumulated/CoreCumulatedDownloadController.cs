@@ -17,9 +17,9 @@ using NorvoFen.RuntimeBase.Caching;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
 using CumulatedComponentsUpgrader = ServiceReferenceCumulatedComponentsUpgrader;
-using OnlineWidgetLibrary = ServiceReferenceOnlineWidgetLibrary;
-using OnlineLayoutLibrary = ServiceReferenceOnlineLayoutLibrary;
-using OnlineProjectTemplateLibrary = ServiceReferenceOnlineProjectTemplateLibrary;
+using OnlineWidgetLibrary = NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Downloading;
+using OnlineLayoutLibrary = NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
+using OnlineProjectTemplateLibrary = NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
 using MiscHelperWebService = ServiceReferenceMiscHelper;
 
 namespace NorvoFen.Main.Updating.Cumulated
@@ -44,7 +44,7 @@ namespace NorvoFen.Main.Updating.Cumulated
                 cancellationToken.ThrowIfCancellationRequested();
                 if (outerCancelable == null || !cancellationToken.IsCancellationRequested)
                     return Zeta.VoyagerLibrary.Core.Common.IO.CancelMode.Continue;
-                return outerCancelable(userState);
+                return outerCancelable.Invoke(userState);
             });
             // Webdienst holen
             LogAndTraceHelper.LogInfo("Führe jetzt kumulierte Update-Prüfung durch.");

@@ -15,7 +15,7 @@ namespace NorvoFen.Main.Updating.ProjectTemplate
     {
         internal static OnlineProjectTemplateLibraryIsUpdatePresentInformation GetUpdateCheckInfoAll()
         {
-            FolderScopeContext context = MainHost.Instance.FolderScopeSearchHelper.GetFolders(FolderKind.ProjectTemplates, FolderSortOrder.NameAscending, []);
+            FolderScopeSearchFolders context = MainHost.Instance.FolderScopeSearchHelper.GetFolders(FolderKind.ProjectTemplates, FolderSortOrder.NameAscending, []);
             // Only templates in the master-site scope are reported; null entries are dropped
             // because a null template fails the scope test.
             var projectTemplates = ProjectTemplateSelectionController.GetAllProjectTemplates(context, withInstalledTemplatesInBaseSiteFolder: true)

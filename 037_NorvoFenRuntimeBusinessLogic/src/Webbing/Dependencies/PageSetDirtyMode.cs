@@ -27,6 +27,7 @@ public enum PageSetDirtyMode
     UpdateAfterPublishing = NormalMode,
     UpdateAllPages = NormalMode,
     UpdateAllResources = NormalMode,
+    Both = NormalMode,
 
     /// <summary>Also the articles that are put on many pages (symbolic links): their pages are among all pages anyway.</summary>
     PagesAndDistributableArticles = 1,

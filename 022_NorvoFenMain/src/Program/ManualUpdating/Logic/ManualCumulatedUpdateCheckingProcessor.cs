@@ -57,14 +57,14 @@ public sealed class ManualCumulatedUpdateCheckingProcessor(MainFormContext conte
         // Both checks throw with the given message when the internet or the web server cannot be
         // reached, so nothing below runs offline.
         InternetConnectionCheckerHelper.CheckOrThrowIfNotConnected(
-            messageIfNotConnected: "Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.",
-            returnIfWebsiteInsteadOfAppPing: true,
-            returnIfRestartIsNeeded: false
+            "Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.",
+            true,
+            false
         );
         InternetConnectionCheckerHelper.CheckOrThrowZetaWebServerNotAvailable(
-            messageIfNotAvailable: "Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.",
-            returnIfWebsiteInsteadOfAppPing: true,
-            returnIfRestartIsNeeded: false
+            "Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.",
+            true,
+            false
         );
 
         WebProject? project = MainHost.Instance.Project;
@@ -86,7 +86,7 @@ public sealed class ManualCumulatedUpdateCheckingProcessor(MainFormContext conte
 
                 ShellWebViewPreviewActionsController actionsController = new(form);
                 // No backups are made here; the changes come from the server, not from the user.
-                actionsController.HighLevelApplyTemplateModificationsToWebProject(project: project, createBackups: false, reasonOfChange: "Dateien wurde vom NorvoFen-Backend-Server aktualisiert.");
+                actionsController.HighLevelApplyTemplateModificationsToWebProject(project, false, "Dateien wurde vom NorvoFen-Backend-Server aktualisiert.");
             }
         }
         // Checked separately from NeedApplyLayout, so one download result can both reapply the

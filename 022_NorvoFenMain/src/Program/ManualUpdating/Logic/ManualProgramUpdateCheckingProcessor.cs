@@ -58,14 +58,14 @@ internal sealed class ManualProgramUpdateCheckingProcessor
         }
 
         InternetConnectionCheckerHelper.CheckOrThrowIfNotConnected(
-            messageIfNotConnected: "Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.",
-            returnIfWebsiteInsteadOfAppPing: true,
-            returnIfRestartIsNeeded: false
+            "Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.",
+            true,
+            false
         );
         InternetConnectionCheckerHelper.CheckOrThrowZetaWebServerNotAvailable(
-            messageIfNotAvailable: "Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.",
-            returnIfWebsiteInsteadOfAppPing: true,
-            returnIfRestartIsNeeded: false
+            "Für die Update-Prüfung müssen Sie mit dem Internet verbunden sein.",
+            true,
+            false
         );
         
         ProgramUpdatesRestAccess restAccess = new ProgramUpdatesRestAccess();

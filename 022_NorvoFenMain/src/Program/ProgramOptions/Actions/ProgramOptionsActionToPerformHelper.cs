@@ -221,7 +221,7 @@ public static class ProgramOptionsActionToPerformHelper
 							return;
 						}
 
-						await SendProjectComponentHelper.ShowSendProjectComponentIntelli(modalService, project, startWithComparing: true, doCloseWizard: true);
+						await SendProjectComponentHelper.ShowSendProjectComponentIntelli(modalService, project, true, true);
 					});
 					await performer.NotifyWantCloseImmediately();
 				},

@@ -7,7 +7,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.RemoteWebApiModels;
 
 namespace NorvoFen.Main.Shop.UI.Dashboard;
 
-public static class ShopDashboardShower
+public static partial class ShopDashboardShower
 {
     /// <summary>
     /// Never throws for cancellation or failures: it reports them through the result instead, and

@@ -570,7 +570,7 @@ public sealed class ShopActivateAndFillWizardComponent : LanteDex, IAsyncDisposa
 		{
 			e.Cancel = true;
 
-			_ = BlazorFireAndForgetTaskRunner.Run(
+			BlazorFireAndForgetTaskRunner.Run(
 				$"{nameof(ShopActivateAndFillWizardComponent)}.{nameof(WizardCancel)}",
 				async _ => await InvokeAsync(WizardCancel));
 		}

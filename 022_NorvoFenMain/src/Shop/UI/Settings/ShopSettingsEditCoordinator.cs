@@ -85,8 +85,8 @@ internal sealed class ShopSettingsEditCoordinator
             ShowHelpMenu = coreModel.ShowHelpMenu,
             ReCaptchaWebsiteKey = coreModel.ReCaptchaWebsiteKey,
             GuaranteeLabelsEnabled = coreModel.GuaranteeLabelsEnabled,
-            LegalGuaranteeNoticePlacement = coreModel.LegalGuaranteeNoticePlacement,
-            LegalGuaranteeNoticeDisplayMode = coreModel.LegalGuaranteeNoticeDisplayMode,
+            LegalGuaranteeNoticePlacement = (LegalGuaranteeNoticePlacement)coreModel.LegalGuaranteeNoticePlacement,
+            LegalGuaranteeNoticeDisplayMode = (LegalGuaranteeNoticeDisplayMode)coreModel.LegalGuaranteeNoticeDisplayMode,
             LegalGuaranteeNoticeFileOid = coreModel.LegalGuaranteeNoticeFileOid,
             LegalGuaranteeNoticeLanguageCode = coreModel.LegalGuaranteeNoticeLanguageCode ?? "de",
             ReCaptchaSecretKey = coreModel.ReCaptchaSecretKey
