@@ -98,6 +98,10 @@ public static class ZspExtensions
     public static FileInfo? ChangeExtension(this FileInfo? file, string? extension)
         => file == null ? null : new FileInfo(Path.ChangeExtension(file.FullName, extension));
 
+    /// <summary>Copies the file to the other file's path (its folder must exist).</summary>
+    public static FileInfo CopyTo(this FileInfo file, FileInfo destination, bool overwrite)
+        => file.CopyTo((destination ?? throw new ArgumentNullException(nameof(destination))).FullName, overwrite);
+
     /// <summary>Whether the file exists and cannot be opened for exclusive reading and writing right now.</summary>
     public static bool IsFileLocked(this string? filePath)
     {

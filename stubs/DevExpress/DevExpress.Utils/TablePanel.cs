@@ -45,6 +45,11 @@ namespace DevExpress.Utils.Layout
         protected override void RemoveItem(int index) { base.RemoveItem(index); _owner.PerformLayout(); }
     }
 
+    public class TablePanelOptions
+    {
+        public bool UseDefaultPaddings { get; set; } = true;
+    }
+
     /// <summary>Panel with a grid of rows and columns; each child sits in the cell set by SetRow/SetColumn.</summary>
     public class TablePanel : XtraLayoutPanelBase, ISupportLookAndFeel, ISupportInitialize
     {
@@ -67,6 +72,8 @@ namespace DevExpress.Utils.Layout
         public TablePanelEntityCollection<TablePanelColumn> Columns { get; }
         public AppearanceObject Appearance { get; } = new();
         public bool UseSkinIndents { get; set; } = true;
+        /// <summary>The panel's options as the designer sets them (this stand-in adds no default paddings of its own).</summary>
+        public TablePanelOptions Options { get; } = new();
         public DefaultBoolean ShowGrid { get; set; } = DefaultBoolean.Default;
         public UserLookAndFeel LookAndFeel => _lookAndFeel ??= new ControlUserLookAndFeel(this);
         bool ISupportLookAndFeel.IgnoreChildren => false;

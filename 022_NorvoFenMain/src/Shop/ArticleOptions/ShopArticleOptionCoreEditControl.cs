@@ -80,7 +80,7 @@ namespace NorvoFen.Main.Shop.ArticleOptions
             base.FillControlsToItem();
             // The name texts are written back first, then the values, and only then is the item
             // validated, so validation sees both.
-            _model?.FromMultiLanguageText(nameLegalEntityControl.GetBindedTextGroup(storeImmediatelyToLanguage: true), MainHost.Instance.ShopContext);
+            _model?.FromMultiLanguageText(nameLegalEntityControl.GetBindedTextGroup(true), MainHost.Instance.ShopContext);
             optionValuesControl.FillControlsToItem();
 
             ValidateItem();

@@ -61,9 +61,9 @@ namespace NorvoFen.Main.Shop.ArticleOptions
 		{
 			base.FillControlsToItem();
 
-			// apply: true takes the text box's current content into the group before it is written
+			// Reading the group takes the text box's current content into it before it is written
 			// back to the model.
-			this._model.FromMultiLanguageText(this.nameLegalEntityControl.GetBindedTextGroup(apply: true), MainHost.Instance.ShopContext, cascadeDelete: true);
+			this._model.FromMultiLanguageText(this.nameLegalEntityControl.GetBindedTextGroup(true), MainHost.Instance.ShopContext, cascadeDelete: true);
 
 			this.ValidateItem();
 		}

@@ -53,7 +53,7 @@ public partial class ShopArticleCategoriesControl : DevExpressXtraUserControlBas
 
         // Only a new article with nothing to preselect gets a default; an existing article with no
         // categories stays unchecked.
-        if (idCatsToCheck.Empty())
+        if (idCatsToCheck.None())
         {
             if ((this._model.Id ?? 0) <= 0)
             {

@@ -346,7 +346,7 @@ namespace NorvoFen.Main.Shop.Articles
         /// </summary>
         private void ShopArticleCoreEditControl_Load(object sender, EventArgs e)
         {
-            this.barManager.Form = this.FindForm() ?? this;
+            this.barManager.Form = (Control)this.FindForm() ?? this;
         }
         #endregion
 

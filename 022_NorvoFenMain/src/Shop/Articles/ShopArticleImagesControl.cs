@@ -121,7 +121,7 @@ namespace NorvoFen.Main.Shop.Articles
 
 				var selectedAsset = selectedItem.ImageAsset;
 
-				form.Initialize(selectedAsset, dataBindings:null);
+				form.Initialize(selectedAsset, null);
 				if (form.ShowDialog(this) == DialogResult.OK) {
 					// The asset is stored inside the store guard, and only then is the list item
 					// refreshed from the edited asset.

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using DevExpress.XtraTreeList.Nodes;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal;
 
 namespace NorvoFen.Main.Shop.Categories;
@@ -7,4 +9,6 @@ namespace NorvoFen.Main.Shop.Categories;
 /// </summary>
 public class ShopCategoriesTreeList : MyTreeList
 {
+    /// <summary>The checked categories' nodes, at all levels, in tree order.</summary>
+    public List<TreeListNode> CheckedNodes => GetAllCheckedNodes();
 }

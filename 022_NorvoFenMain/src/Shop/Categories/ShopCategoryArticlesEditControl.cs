@@ -18,6 +18,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using ZetaAsync;
+using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.Main.App;
@@ -267,7 +268,7 @@ public class ShopCategoryArticlesEditControl : NorvoFen.ExtendedControls.Core.Sk
 				{
 					var context = MainHost.Instance.ShopContext;
 
-					var articleModel = new ShopArticleModel().Initialize(context, null);
+					var articleModel = new ShopArticleModel().Initialize(context);
 					f.Initialize(articleModel, _model);
 					if (f.ShowDialog(this) == DialogResult.OK)
 					{

@@ -72,10 +72,10 @@ namespace NorvoFen.Main.Shop.Categories
             {
 
                 // nameLegalEntityControl
-                nameLegalEntityControl.SetParentTablePanelColumnVisibility(false, autoChange: true);
+                nameLegalEntityControl.SetParentTablePanelColumnVisibility(false, true);
 
                 // descriptionLegalEntityControl
-                descriptionLegalEntityControl.SetParentTablePanelColumnVisibility(false, autoChange: true);
+                descriptionLegalEntityControl.SetParentTablePanelColumnVisibility(false, true);
 
                 // With the language switcher column hidden, the right margin that spaced the
                 // editors from the switchers is dropped so the text boxes reach the panel edge.

@@ -9,7 +9,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.Shop.Import;
 
-public static class HeadstartArticleImporter
+public static partial class HeadstartArticleImporter
 {
     internal const string ImportFormatCommand = "shop-headstart-import-excel-format";
     internal const string ImportPersistenceKey = "HeadstartArticleImporter.Import";
@@ -43,12 +43,12 @@ public static class HeadstartArticleImporter
                 DisableCancel = disableCancel ?? (() => { })
             };
 
-            // The controller increments articlesImported through ref, so the count reached before
-            // a cancellation is still returned.
+            // The controller counts into articlesImported as it goes (an out argument), so the
+            // count reached before a cancellation is still returned.
             ShopLocalDataHeadstartImportController.Import(
                 StoreInformation.All,
                 headstartImportInformation,
-                ref articlesImported);
+                out articlesImported);
         }
         catch (OperationCanceledException)
         {

@@ -21,7 +21,7 @@ public static class XtraGridDimensions
             new Padding(3, 6, 3, 5));
     }
 
-    public static Padding UserCellPaddingWide(Control control)
+    public static Padding UserCellPaddingWide(this Control control)
     {
         return HighDpiFormCalculationHelper.CalculateDpiAwareSize(control,
             new Padding(6, 12, 6, 10));

@@ -74,7 +74,7 @@ public static class ShopArticleInListModelExtensions {
 
 			Size previewSize = PreviewSize(c);
 			// Scaled to the 64x64 base size adjusted for the control's DPI.
-			Image img2 = image.ScaleAndCropImageBoundingBox(previewSize.Width, previewSize.Height, false, img.WebProject.SettingsImages.LoadImagesWithColorProfile);
+			Image img2 = ProducerImageScaler.ScaleAndCropImageBoundingBox(image, previewSize.Width, previewSize.Height, false, useColorManagement: img.WebProject.SettingsImages.LoadImagesWithColorProfile);
 
 			imageCachingContext.PutScaledImageToCache(cacheKey, img2);
 			image.SafeDispose();
@@ -96,7 +96,7 @@ public static class ShopArticleInListModelExtensions {
 	private static Image getNoImageImage(ShopContext context, Control c) {
 		Image? rv = _noImageImage;
 		if (rv==null) {
-			rv = context.ShopImageNone.ScaleAndCropImageBoundingBox(PreviewSize(c).Width, PreviewSize(c).Height, false, MainHost.Instance.Project.SettingsImages.LoadImagesWithColorProfile);
+			rv = ProducerImageScaler.ScaleAndCropImageBoundingBox(context.ShopImageNone, PreviewSize(c).Width, PreviewSize(c).Height, false, useColorManagement: MainHost.Instance.Project.SettingsImages.LoadImagesWithColorProfile);
 			_noImageImage = rv;
 		}
 		return rv;

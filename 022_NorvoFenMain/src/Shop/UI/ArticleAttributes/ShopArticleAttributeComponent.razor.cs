@@ -136,7 +136,7 @@ public sealed class ShopArticleAttributeComponent : LanteDex, IAsyncDisposable
 
 	private IReadOnlyList<AttributeTypeOption> attributeTypeOptions =>
 		Enum.GetValues<ShopArticleAttribute>()
-		.Select(type => new AttributeTypeOption(type.GetEnumDescription(forceEmptyNameIfNotSet: true) ?? type.ToString(), type))
+		.Select(type => new AttributeTypeOption(type.GetEnumDescription(false) ?? type.ToString(), type))
 		.ToArray();
 
 	private IReadOnlyList<LegalEntityOption> legalEntityOptions =>

@@ -388,7 +388,7 @@ namespace NorvoFen.Main.Shop.UI.ArticleAttributes
 			var result = await ShopArticleAttributeSetComponentHelper.ShowShopArticleAttributeSetComponent(
 				Modal,
 				row.ViewModel.Model,
-				isNew: false,
+				isNewModel: false,
 				caption: "Attributsatz bearbeiten");
 
 			if (result?.SavedChanges == true)

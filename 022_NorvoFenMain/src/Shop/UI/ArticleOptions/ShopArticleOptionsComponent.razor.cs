@@ -216,7 +216,7 @@ namespace NorvoFen.Main.Shop.UI.ArticleOptions
 				return;
 			}
 
-			var result = await ShopArticleOptionComponentHelper.ShowShopArticleOptionComponent( this.Modal, this.Article, row.ViewModel.Model, isNewOption: false, caption: "Artikeloption bearbeiten" );
+			var result = await ShopArticleOptionComponentHelper.ShowShopArticleOptionComponent( this.Modal, this.Article, row.ViewModel.Model, isNewModel: false, caption: "Artikeloption bearbeiten" );
 			if (result?.SavedChanges == true)
 			{
 				this.hasSavedChanges = true;

@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Shop.UI.Articles
     internal sealed class ShopArticleCategoryEditRow
     {
         #region Properties (7)
-        public int Id { get; init; }
+        public int Id { get; set; }
 
         /// <summary>
         /// Inactive categories get a crossed folder icon so they stay selectable but visibly differ
@@ -34,16 +34,16 @@ namespace NorvoFen.Main.Shop.UI.Articles
         /// Defaults to active, so rows built without setting IsActive render with the plain folder
         /// icon and no row class.
         /// </summary>
-        public bool IsActive { get; init; } = true;
+        public bool IsActive { get; set; } = true;
 
         /// <summary>
         /// Mutable, unlike the other members, because the checkbox toggles it while editing.
         /// </summary>
         public bool IsChecked { get; set; }
 
-        public string Name { get; init; } = string.Empty;
+        public string Name { get; set; } = string.Empty;
 
-        public int? ParentId { get; init; }
+        public int? ParentId { get; set; }
 
         public string RowCssClass
         {

@@ -94,7 +94,7 @@ public sealed partial class ShopPaymentMethodsComponent : LanteDex, IAsyncDispos
 
 	private IReadOnlyList<PaymentMethodTypeOption> availableNewTypeOptions => coordinator
 		.GetAvailableNewTypes(legalEntity)
-		.Select(type => new PaymentMethodTypeOption(type.GetEnumDescription(useAllCaps: true), type))
+		.Select(type => new PaymentMethodTypeOption(type.GetEnumDescription()?.ToUpper(), type))
 		.ToArray();
 
 	protected override void OnParametersSet()
@@ -241,7 +241,7 @@ public sealed partial class ShopPaymentMethodsComponent : LanteDex, IAsyncDispos
 			Modal,
 			legalEntity,
 			row.ViewModel.Model,
-			createNew: false,
+			isNewModel: false,
 			caption: "Zahlungsart bearbeiten");
 
 		if (result?.SavedChanges == true)

@@ -341,7 +341,7 @@ public sealed class ShopSettingsComponent : LanteDex, IAsyncDisposable
 
 				// The legal entity core model is applied only in simple shop mode with a legal
 				// entity, matching the only case in which loadSettings creates it.
-				coordinator.ApplyLegalEntityCoreEditModel(settingsModel.SimpleModeLegalEntity, legalEntityEditModel, storeImmediately: true);
+				coordinator.ApplyLegalEntityCoreEditModel(settingsModel.SimpleModeLegalEntity, legalEntityEditModel, true);
 
 				if (invoiceEditModel is not null)
 				{

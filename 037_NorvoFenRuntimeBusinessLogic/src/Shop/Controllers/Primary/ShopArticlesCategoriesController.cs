@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 
 /// <summary>Which articles are in which categories, and in what order ([ShopArticlesCategories], parent: the article).</summary>
-public class ShopArticlesCategoriesController : ShopControllerBase<ShopArticlesCategoriesModel>
+public partial class ShopArticlesCategoriesController : ShopControllerBase<ShopArticlesCategoriesModel>
 {
     public ShopArticlesCategoriesController(ShopContext context) : base(context)
     {

@@ -5,7 +5,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.ManyToMany;
 
 /// <summary>A picture of an article: an image asset of the project, named by its OID ([ShopArticleImage], parent: the article).</summary>
-public class ShopArticleImageModel : IShopEntity
+public partial class ShopArticleImageModel : IShopEntity
 {
     [JsonIgnore]
     public int? Id { get; set; }
