@@ -279,7 +279,7 @@ internal sealed class WidgetDownloadController : IWidgetDownloadProcessImplement
     /// </summary>
     private static OnlineWidgetLibraryDownloadWidgetInformation getDownloadInfoAll(WebProject project)
     {
-        ReadArticleStyleInformation articleStyleInformation = new ScopedStylesReadController(project.Context.GetFolderScopeSearchContext(project), new WidgetDownloadUIController())
+        ScopedArticleStyles articleStyleInformation = new ScopedStylesReadController(project.Context.GetFolderScopeSearchContext(project), new WidgetDownloadUIController())
            .ReadAllArticleStyles(false, true, true, LegacyInMemoryAdapterBehavior.UseAll, true);
         OnlineWidgetLibraryDownloadWidgetInformation checkInfo = new OnlineWidgetLibraryDownloadWidgetInformation
         {

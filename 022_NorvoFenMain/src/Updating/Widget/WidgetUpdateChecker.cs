@@ -16,25 +16,26 @@ internal static class WidgetUpdateChecker
 {
     internal static OnlineWidgetLibraryIsUpdatePresentInformation GetUpdateCheckInfoAll(WebProject? project)
     {
-        ReadArticleStyleInformation styles;
+        ScopedArticleStyles styles;
         // The pattern also covers a null project, which falls to the empty catalogue below.
         if (project?.IsLoaded == true)
         {
-            // Stale reference styles are cleaned up and user styles lacking their required layouts
-            // are not read.
+            // The styles of all scopes, without legacy in-memory adapters; the local ones are
+            // reported below.
             styles = new ScopedStylesReadController(
                     project.Context.GetFolderScopeSearchContext(project),
                     new WidgetDownloadUIController())
                 .ReadAllArticleStyles(
-                    proceedOnUserStylesWithoutRequiredLayouts: false,
-                    cleanupNotExistingReferenceStyles: true,
-                    deepElevatedStyleSearchWithinScopesFoundAtRuntime: true,
-                    useLegacyInMemoryAdapters: LegacyInMemoryAdapterBehavior.None);
+                    false,
+                    true,
+                    true,
+                    LegacyInMemoryAdapterBehavior.None,
+                    false);
         }
         else
         {
             // No project loaded: nothing to check, so submit an empty catalogue.
-            styles = new ReadArticleStyleInformation();
+            styles = new ScopedArticleStyles();
         }
 
         var returnValue = new OnlineWidgetLibraryIsUpdatePresentInformation()

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 /// downloaded widgets, the layout's own (see <see cref="FolderScopeSearchHelper"/>). A style
 /// folder without widget.json is skipped; a broken one is logged and skipped.
 /// </summary>
-public sealed class ScopedStylesReadController
+public sealed partial class ScopedStylesReadController
 {
     private readonly FolderScopeSearchContext _context;
 

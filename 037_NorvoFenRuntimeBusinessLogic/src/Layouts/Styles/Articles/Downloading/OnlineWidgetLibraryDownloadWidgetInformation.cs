@@ -49,7 +49,7 @@ public sealed class OnlineWidgetLibrarySingleWidgetResult
 
     public string? WidgetID { get; set; }
 
-    public bool? NotAllowedToSelectWidget { get; set; }
+    public bool NotAllowedToSelectWidget { get; set; }
 
-    public bool? YourVersionIsUpToDate { get; set; }
+    public bool YourVersionIsUpToDate { get; set; }
 }

@@ -4,7 +4,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesReading;
 /// The article styles of all scopes (<c>ScopedStylesReadController.ReadAllArticleStyles</c>): each
 /// name once, from the scope of highest precedence.
 /// </summary>
-public sealed class ScopedArticleStyles
+public sealed partial class ScopedArticleStyles
 {
     public ScopedArticleStyles(IReadOnlyList<ScopedArticleStyle> allStyles) => AllStyles = allStyles;
 
