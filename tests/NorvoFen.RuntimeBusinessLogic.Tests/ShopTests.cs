@@ -305,4 +305,27 @@ public class ShopTests : IDisposable
         Assert.Equal(new[] { "H-1", "H-3" }, imported.Select(a => a.Number));
         Assert.Equal(new[] { 12.50m, 9.9m }, imported.Select(a => a.GetLanguage("DE", shop).Price));
     }
+
+    [Fact]
+    public void ArticleMovedToTheTopOfItsCategoryKeepsItsNewPlace()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        new ShopLegalEntityController(shop).EnsureLegalEntitesSetUp();
+        var category = newCategory(shop, "Hemden");
+        var articles = new ShopArticleController(shop);
+        var first = newArticle(shop, "Leinenhemd", 49.90m);
+        articles.Store(first);
+        var second = newArticle(shop, "Flanellhemd", 39.90m);
+        articles.Store(second);
+        articles.SetCategoriesForArticle(first, new[] { category.Id!.Value });
+        articles.SetCategoriesForArticle(second, new[] { category.Id.Value });
+
+        var links = new ShopArticlesCategoriesController(shop);
+        Assert.Equal(new[] { first.Id!.Value, second.Id!.Value }, links.GetFor(category).Select(l => l.ArticleId));
+        var link = links.GetFor(second, category)!;
+        links.Store(link.Id!.Value, second.Id.Value, category.Id.Value, 0);
+
+        Assert.Equal(new[] { second.Id.Value, first.Id.Value }, links.GetFor(category).Select(l => l.ArticleId));
+    }
 }
