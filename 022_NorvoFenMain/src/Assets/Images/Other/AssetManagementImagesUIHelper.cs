@@ -387,7 +387,7 @@ internal static class AssetManagementImagesUIHelper
     }
 
     // b) image import one or more (dedicated mode)
-    public static WebImageAsset[] QuickImportImagesIntoAlbum(WebAssetCategory importIntoAlbum, GenericImageSelectionTab firstTab = GenericImageSelectionTab.Computer, GenericImageSelectionTab visibleTabs = GenericImageSelectionTab.All, bool allowAssetOidReturnValue = true)
+    public static WebImageAsset[] QuickImportImagesIntoAlbum(WebAssetCategory importIntoAlbum, GenericImageSelectionTab firstTab = GenericImageSelectionTab.Computer, GenericImageSelectionTab visibleTabs = GenericImageSelectionTab.All, bool allowAssetOidReturnValue = true, bool multiSelect = true)
     {
 
         string initialPathStr = (string)PersistanceHelper.RestoreValue("QuickImportImage-LastFolderPath", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments));
@@ -395,7 +395,7 @@ internal static class AssetManagementImagesUIHelper
         {
             InitialFolderPath = initialPathStr,
             AutoImportAsNewAssets = false,
-            MultiSelect = true,
+            MultiSelect = multiSelect,
             FirstTab = firstTab,
             VisibleTabs = visibleTabs,
             AllowAssetOidReturnValue = allowAssetOidReturnValue,

@@ -25,26 +25,22 @@ internal static class ProgramUpdateSmokeFixture
 
     /// <summary>
     /// A check result with one maintenance update: the running version with the revision raised by
-    /// one, to be fetched from the offer's own address (which the UI test mode never downloads).
+    /// one, without a download address (the UI test mode records the choice and downloads nothing).
     /// </summary>
     public static UpdatePresentCheckResult CreateResult()
     {
         var current = ManualProgramUpdateCheckingProcessor.GetUpdateCheckVersion() ?? new Version(1, 0, 0, 0);
         var next = new Version(current.Major, current.Minor, Math.Max(0, current.Build), Math.Max(0, current.Revision) + 1).ToString();
-        const string url = @"http://127.0.0.1/uitest/program-update";
-
         return new UpdatePresentCheckResult
         {
             CatalogProtocolVersion = 2,
             IsPresent = true,
             IsMinorUpdate = true,
             NewVersionNumber = next,
-            DownloadWebsiteUrl = url,
             MaintenanceUpdate = new ProgramUpdateOffer
             {
                 ReleaseId = ReleaseId,
                 VersionNumber = next,
-                DownloadWebsiteUrl = url,
                 FileName = $"setup-{next}.exe",
             },
         };
