@@ -4,6 +4,8 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBase.Model;
+using ZetaAsync;
 using Xunit;
 
 namespace NorvoFen.RuntimeBusinessLogic.Tests;
@@ -327,5 +329,35 @@ public class ShopTests : IDisposable
         links.Store(link.Id!.Value, second.Id.Value, category.Id.Value, 0);
 
         Assert.Equal(new[] { second.Id.Value, first.Id.Value }, links.GetFor(category).Select(l => l.ArticleId));
+    }
+
+    [Fact]
+    public void OptionValueDraggedBetweenTwoOthersIsListedBetweenThem()
+    {
+        using var project = _fixture.Open();
+        var shop = project.CreateShopContext();
+        new ShopLegalEntityController(shop).EnsureLegalEntitesSetUp();
+        var article = newArticle(shop, "Leinenhemd", 49.90m);
+        new ShopArticleController(shop).Store(article);
+        var option = new ShopArticleOptionModel().Initialize(article, shop);
+        option.GetLanguage("DE", shop).Name = "Größe";
+        var options = new ShopArticleOptionController(shop);
+        options.Store(option);
+        foreach (var size in new[] { "S", "M", "L" })
+        {
+            var value = new ShopArticleOptionValueModel().Initialize(option, shop);
+            value.GetLanguage("DE", shop).Value = size;
+            new ShopArticleOptionValueController(shop).Store(value);
+        }
+
+        // As the option's value list does it: unnumbered values get their positions, then "S" is
+        // dropped between "M" and "L".
+        var rows = options.GetArticleOptionById(option.Id!.Value)!.Values!.Select(v => v.ToViewModel(shop, "DE", true)).ToList();
+        var information = new OrderPositionStoreInformation { AsynchronousMode = AsynchronousMode.Synchronous, ShopContext = shop };
+        OrderPositionHelper.EnsureOrderPositionsSet(rows, information);
+        rows[0].OrderPosition = (rows[1].OrderPosition + rows[2].OrderPosition) / 2d;
+        rows[0].StoreOrderPosition(information);
+
+        Assert.Equal(new[] { "M", "S", "L" }, options.GetArticleOptionById(option.Id.Value)!.Values!.Select(v => v.GetLanguage("DE", shop).Value));
     }
 }

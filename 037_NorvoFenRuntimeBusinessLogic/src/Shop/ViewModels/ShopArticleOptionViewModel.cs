@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 namespace NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
 
 /// <summary>An option of an article (e.g. "Farbe") with its values, as the list shows it, in one language.</summary>
-public sealed class ShopArticleOptionViewModel
+public sealed partial class ShopArticleOptionViewModel
 {
     public ShopArticleOptionViewModel(ShopArticleOptionModel model, ShopContext? context, string? languageCode = null, bool useFallback = true)
     {
@@ -28,7 +28,7 @@ public sealed class ShopArticleOptionViewModel
 }
 
 /// <summary>A value of an article option (e.g. "Rot"), in one language; the option lists and choices show its text.</summary>
-public sealed class ShopArticleOptionValueViewModel
+public sealed partial class ShopArticleOptionValueViewModel
 {
     public ShopArticleOptionValueViewModel(ShopArticleOptionValueModel model, ShopContext? context, string? languageCode = null, bool useFallback = true)
     {
