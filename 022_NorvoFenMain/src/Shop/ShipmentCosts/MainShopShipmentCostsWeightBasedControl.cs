@@ -19,6 +19,7 @@ using NorvoFen.Main.MainForms.ModalDialog;
 using NorvoFen.Main.Shop.Helper;
 using NorvoFen.Main.Tools;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
+using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBase.Configuration.RuntimeBase;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;

@@ -19,6 +19,7 @@ using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Tools.Licensing;
 using NorvoFen.Main.Tools.Splash;
 using NorvoFen.ToolsConverterRuntime.Tools;
+using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using ZetaShortPaths;
 namespace NorvoFen.Main.Updating.Program
