@@ -35,7 +35,7 @@ public sealed partial class LayoutVariant
 
     public DirectoryInfo BaseFolderPath { get; private set; } = null!;
 
-    public FolderScope Scope { get; private set; }
+    public FolderScope Scope { get; set; }
 
     public string FolderNameIntelligent => BaseFolderPath.Name;
 

@@ -55,8 +55,8 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
     private bool _everExpanded;
     private bool _wantShowOldLayouts;
     private readonly Dictionary<string, NotifyBarShowInfo> _barInfos = new(StringComparer.OrdinalIgnoreCase);
-    private Core.Layout? _needApplyPreviousLayout;
-    private Core.Layout? _needApplyLayout;
+    private RuntimeBusinessLogic.Layouts.Core.Layout? _needApplyPreviousLayout;
+    private RuntimeBusinessLogic.Layouts.Core.Layout? _needApplyLayout;
 
     public const int DistanceBetweenLinks = 12;
 
@@ -145,8 +145,8 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
     }
 
     private void coreDoApplyLayoutAndVariantToPreviewAndEditArea(
-        Core.Layout? previousLayout,
-        Core.Layout? layout,
+        RuntimeBusinessLogic.Layouts.Core.Layout? previousLayout,
+        RuntimeBusinessLogic.Layouts.Core.Layout? layout,
         LayoutVariant? variant)
     {
         // Preview generation must be stopped before the working copies are replaced, otherwise a
@@ -452,7 +452,7 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
     /// licence covers it. The NotNullWhen attribute on webProject is not checked here, because
     /// webProject is dereferenced without a null check.
     /// </summary>
-    internal static bool CanCopyLayoutLocally([NotNullWhen(true)] Core.Layout? layout,
+    internal static bool CanCopyLayoutLocally([NotNullWhen(true)] RuntimeBusinessLogic.Layouts.Core.Layout? layout,
                                               [NotNullWhen(true)] WebProject? webProject)
     {
         return layout != null
@@ -461,7 +461,7 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
                ;
     }
 
-    private static bool HasUserSufficientLicenseForLayout([NotNullWhen(true)] Core.Layout? layout)
+    private static bool HasUserSufficientLicenseForLayout([NotNullWhen(true)] RuntimeBusinessLogic.Layouts.Core.Layout? layout)
     {
         // A null design, or one with no minimum licence, needs no licence. Professional and
         // Ultimate each require their own feature flag, and any other enum value throws.
@@ -720,8 +720,8 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
     }
 
     private void applyLayoutAndVariantToPreviewAndEditArea(
-        Core.Layout? previousLayout,
-        Core.Layout? layout,
+        RuntimeBusinessLogic.Layouts.Core.Layout? previousLayout,
+        RuntimeBusinessLogic.Layouts.Core.Layout? layout,
         LayoutVariant? variant)
     {
         _information.WebProject.Context.CachingEnvironment?.MemCacheManager.InvalidateData(LayoutEditorPreviewGeneratorAccurate.MemCacheClearerWidgetsPreserver);
@@ -844,7 +844,7 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
         // ReSharper disable once RedundantNameQualifier
         var currentAfterLayout = _information.EditingContext.WorkingCopyOfLayout?.Value == null
                                      ? null
-                                     : new Core.Layout(_information.EditingContext.WorkingCopyOfLayout.Value.BaseFolderPath);
+                                     : new RuntimeBusinessLogic.Layouts.Core.Layout(_information.EditingContext.WorkingCopyOfLayout.Value.BaseFolderPath);
 
         var previousLayout = currentAfterLayout;
         // With no new design, the previous one is kept.
