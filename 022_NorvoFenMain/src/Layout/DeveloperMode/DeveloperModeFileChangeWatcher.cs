@@ -217,13 +217,13 @@ namespace NorvoFen.Main.Layout.DeveloperMode
             {
                 var watcherInfo = _watchers.First(w => source == w.Watcher);
 
-                // Unlike OnChanged, Name and ChangeType are not passed on here; only the new path
-                // is reported.
                 _owner.NotifyChanged(new FileChangedNotifyInfo
                 {
                     FullPath = e.FullPath,
                     FolderScope = watcherInfo.FolderScope,
-                    FolderKind = watcherInfo.FolderKind
+                    FolderKind = watcherInfo.FolderKind,
+                    Name = e.Name,
+                    ChangeType = e.ChangeType
                 });
             }
         }
@@ -235,6 +235,10 @@ namespace NorvoFen.Main.Layout.DeveloperMode
                 ? []
                 : splitIgnoreSubStrings(_project.AttributeManager.GetGlobalAttribute(name, @""));
         }
+
+        // A path is ignored when it contains one of the ignore substrings (case-insensitive).
+        private bool wantIgnore(string path) =>
+            _splittedIgnoreSubStrings.Any(sub => path.IndexOf(sub, StringComparison.OrdinalIgnoreCase) >= 0);
 
         private static string[] splitIgnoreSubStrings(string s)
         {

@@ -129,7 +129,7 @@ namespace NorvoFen.Main.Publishing.Configuration
         {
             // Only the root "/" counts here; the path is normalized first so variants of it also
             // match. File copy never has a root.
-            get => !IsFileCopy && this.normalizeRemoteFolderPath(Model.ServerFolder).Equals("/", StringComparison.OrdinalIgnoreCase);
+            get => !IsFileCopy && normalizeRemoteFolderPath(Model.ServerFolder).Equals("/", StringComparison.OrdinalIgnoreCase);
         }
 
         private bool HasCapabilities
@@ -139,7 +139,7 @@ namespace NorvoFen.Main.Publishing.Configuration
 
         private string ServerNamePortHintText
         {
-            get => this.TryGetServerNamePortHint(Model.ServerName)!;
+            get => TryGetServerNamePortHint(Model.ServerName)!;
         }
 
         private string CurrentProtocolDescription
@@ -297,12 +297,12 @@ namespace NorvoFen.Main.Publishing.Configuration
             // A saved empty folder is kept as is; only a null folder is replaced by the protocol
             // default, so the default is chosen for the protocol about to be shown, not the saved
             // one.
-            Model.ServerFolder = server.ServerFolder ?? this.defaultFolderFor(selectedProtocol);
+            Model.ServerFolder = server.ServerFolder ?? defaultFolderFor(selectedProtocol);
             Model.UserName = server.UserName ?? String.Empty;
             Model.Password = server.Password ?? String.Empty;
             // A port of zero or less means none was saved, so the default port of the shown
             // protocol is used.
-            Model.Port = server.Port > 0 ? server.Port : this.defaultPortFor(selectedProtocol);
+            Model.Port = server.Port > 0 ? server.Port : defaultPortFor(selectedProtocol);
             Model.PassiveMode = server.PassiveMode;
             Model.MaxTransferRate = server.MaxTransferRate;
             Model.UseCompression = server.UseCompression;
@@ -430,7 +430,7 @@ namespace NorvoFen.Main.Publishing.Configuration
             switch (protocol)
             {
                 case WebPublishingProtocolType.FileCopy:
-                    Model.Port = this.normalizePortForProtocolChange(oldProtocol, protocol, Model.Port);
+                    Model.Port = normalizePortForProtocolChange(oldProtocol, protocol, Model.Port);
                     // A root folder "/" has no meaning for a file copy target and is cleared so
                     // the user must enter a real folder.
                     Model.ServerFolder = String.IsNullOrWhiteSpace(Model.ServerFolder) || Model.ServerFolder == "/"
@@ -439,17 +439,17 @@ namespace NorvoFen.Main.Publishing.Configuration
                     break;
 
                 case WebPublishingProtocolType.ProducerHosting:
-                    Model.Port = this.normalizePortForProtocolChange(oldProtocol, protocol, Model.Port);
+                    Model.Port = normalizePortForProtocolChange(oldProtocol, protocol, Model.Port);
                     // Hosting needs no folder, so any previous one is discarded.
                     Model.ServerFolder = String.Empty;
                     break;
 
                 default:
-                    Model.Port = this.normalizePortForProtocolChange(oldProtocol, protocol, Model.Port);
+                    Model.Port = normalizePortForProtocolChange(oldProtocol, protocol, Model.Port);
                     // For the FTP family an empty folder gets the protocol default, while an
                     // entered folder is kept across protocol changes.
                     Model.ServerFolder = String.IsNullOrWhiteSpace(Model.ServerFolder)
-                        ? this.defaultFolderFor(protocol)
+                        ? defaultFolderFor(protocol)
                         : Model.ServerFolder;
                     break;
             }
@@ -596,7 +596,7 @@ namespace NorvoFen.Main.Publishing.Configuration
 
             if (!String.IsNullOrWhiteSpace(Model.ServerName))
             {
-                string? serverNamePortHint = this.TryGetServerNamePortHint(Model.ServerName);
+                string? serverNamePortHint = TryGetServerNamePortHint(Model.ServerName);
 
                 // A port written into the server name gets its own hint and skips the general
                 // format check, so only one message appears for the field.

@@ -5,8 +5,8 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 public sealed partial class LayoutConfiguration
 {
     /// <summary>
-    /// The groups of the items that have the visibility and match the filter (name, unique ID or group holds it,
-    /// case-insensitive; none: all), in the order their first items come.
+    /// The groups of the items that have the visibility and match the filter (see
+    /// <see cref="LayoutConfigurationCategoryDesignerGridProvider.DoesMatchFilter"/>; none: all), in the order their first items come.
     /// </summary>
     public IReadOnlyList<LayoutConfigurationCategory> GetCategories(LayoutElementVisibility visibility, string? filter = null)
     {
@@ -14,14 +14,12 @@ public sealed partial class LayoutConfiguration
             .Where(c => (string?)c["name"] != null)
             .GroupBy(c => (string)c["name"]!, StringComparer.OrdinalIgnoreCase)
             .ToDictionary(g => g.Key, g => (string?)g.First()["layoutEditorHighlightSelector"], StringComparer.OrdinalIgnoreCase);
-        bool matches(LayoutConfigurationItem item) =>
-            string.IsNullOrWhiteSpace(filter) ||
-            new[] { item.Name, item.UniqueID, item.GroupName }.Any(t => t?.IndexOf(filter!.Trim(), StringComparison.CurrentCultureIgnoreCase) >= 0);
+        bool matches(LayoutConfigurationItem item) => LayoutConfigurationCategoryDesignerGridProvider.DoesMatchFilter(item, filter);
 
         return GetAllItems(visibility)
             .Where(matches)
             .GroupBy(i => string.IsNullOrWhiteSpace(i.GroupName) ? null : i.GroupName, StringComparer.OrdinalIgnoreCase)
-            .Select(g => new LayoutConfigurationCategory(g.Key, g.Key != null && selectors.TryGetValue(g.Key, out var s) ? s : null, g.ToArray()))
+            .Select(g => new LayoutConfigurationCategory(g.Key, g.Key != null && selectors.TryGetValue(g.Key, out var s) ? s : null, g.ToArray()) { Layout = Layout })
             .ToArray();
     }
 }

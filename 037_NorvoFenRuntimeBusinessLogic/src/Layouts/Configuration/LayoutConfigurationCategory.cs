@@ -5,7 +5,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 /// layout.json "categories": [{"name", "layoutEditorHighlightSelector"}] adds, per group name, the CSS selector
 /// the editor highlights in the preview while the category is open.
 /// </summary>
-public sealed class LayoutConfigurationCategory
+public sealed partial class LayoutConfigurationCategory
 {
     private readonly IReadOnlyList<LayoutConfigurationItem> _items;
 

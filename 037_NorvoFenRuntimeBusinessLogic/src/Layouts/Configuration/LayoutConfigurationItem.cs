@@ -90,6 +90,8 @@ public sealed partial class LayoutConfigurationItem
             item.ListEntryValues = entries.Select(e => (string?)e["value"] ?? string.Empty).ToArray();
         }
 
+        readPreview(item, json);
+
         if (json["additionalProperties"] is JObject properties)
         {
             foreach (var property in properties.Properties())

@@ -48,7 +48,7 @@ public sealed partial class Layout
 
     /// <summary>The configuration (layout.json), read once; throws when it is missing or broken.</summary>
     public LayoutConfiguration Configuration =>
-        _configuration ??= LayoutConfiguration.Load(new FileInfo(Path.Combine(BaseFolderPath.FullName, LayoutConfiguration.FileName)));
+        _configuration ??= LayoutConfiguration.Load(new FileInfo(Path.Combine(BaseFolderPath.FullName, LayoutConfiguration.FileName)), this);
 
     public FileInfo PageTemplateFilePath => new(Path.Combine(BaseFolderPath.FullName, TemplatesFolderName, PageTemplateFileName));
 

@@ -126,7 +126,7 @@ internal sealed partial class LayoutFileChangesNotificationController {
 
 		// A file still locked by its writer is skipped; a later Changed event for the same file is
 		// expected to report it.
-		if (FileLockHelper.IsFileLocked(e.FullPath)) {
+		if (e.FullPath.IsFileLocked()) {
 			return;
 		}
 
@@ -147,13 +147,12 @@ internal sealed partial class LayoutFileChangesNotificationController {
 
 		LogAndTraceHelper.LogInfo($"File „{e.Name}“ was {e.ChangeType}.");
 
-		if (FileLockHelper.IsFileLocked(e.FullPath)) {
+		if (e.FullPath.IsFileLocked()) {
 			return;
 		}
 
-		// Rename notifications carry no Name or ChangeType, unlike those from OnChanged.
 		var w = _watchers.First(w2 => source == w2.Watcher);
-		notifyChanged(new FileChangedNotifyInfo { FullPath = e.FullPath, FolderScope = w.FolderScope, FolderKind = w.FolderKind });
+		notifyChanged(new FileChangedNotifyInfo { FullPath = e.FullPath, FolderScope = w.FolderScope, FolderKind = w.FolderKind, Name = e.Name, ChangeType = e.ChangeType });
 	}
 
 	private int _ignoreFileChangesCounter;
@@ -182,6 +181,10 @@ internal sealed partial class LayoutFileChangesNotificationController {
 		var att = _information.WebProject.AttributeManager.GetGlobalAttribute(name, "", true, true, false);
 		return splitIgnoreSubStrings(att);
 	}
+
+	// A path is ignored when it contains one of the ignore substrings (case-insensitive).
+	private bool wantIgnore(string path) =>
+		_splittedIgnoreSubStrings.Any(sub => path.IndexOf(sub, StringComparison.OrdinalIgnoreCase) >= 0);
 
 	private static string[] splitIgnoreSubStrings(string s) {
 		if (string.IsNullOrEmpty(s)) {
