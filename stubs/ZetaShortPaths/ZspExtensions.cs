@@ -89,12 +89,29 @@ public static class ZspExtensions
     public static string? MakeRelativeTo(this DirectoryInfo? folder, DirectoryInfo? baseFolder)
         => folder == null || baseFolder == null ? null : ZspPathHelper.GetRelativePath(baseFolder.FullName, folder.FullName);
 
+    /// <summary>The path of <paramref name="pathToMakeRelative"/> relative to the folder <paramref name="fromFolderPath"/> (see <see cref="ZspPathHelper.GetRelativePath"/>).</summary>
+    public static string GetRelativePath(this string? fromFolderPath, string? pathToMakeRelative)
+        => ZspPathHelper.GetRelativePath(fromFolderPath, pathToMakeRelative);
+
+    /// <summary>Moves the folder to <paramref name="destination"/>; with <paramref name="overwrite"/> a folder already there is deleted first.</summary>
+    public static void MoveTo(this DirectoryInfo source, DirectoryInfo destination, bool overwrite)
+    {
+        if (destination == null) throw new ArgumentNullException(nameof(destination));
+        destination.Refresh();
+        if (overwrite && destination.Exists) destination.Delete(true);
+        source.MoveTo(destination.FullName);
+    }
+
     public static string NameWithoutExtension(this FileInfo? file) => ZspPathHelper.GetFileNameWithoutExtension(file?.Name);
 
     public static string NameWithoutExtension(this string? filePath) => ZspPathHelper.GetFileNameWithoutExtension(filePath);
 
     public static FileInfo? ChangeExtension(this FileInfo? file, string? extension)
         => file == null ? null : new FileInfo(Path.ChangeExtension(file.FullName, extension));
+
+    /// <summary>Copies the file to <paramref name="destination"/> (a FileInfo instead of a path); returns the copy.</summary>
+    public static FileInfo CopyTo(this FileInfo source, FileInfo destination, bool overwrite)
+        => source.CopyTo((destination ?? throw new ArgumentNullException(nameof(destination))).FullName, overwrite);
 
     /// <summary>Whether the file exists and cannot be opened for exclusive reading and writing right now.</summary>
     public static bool IsFileLocked(this string? filePath)

@@ -40,6 +40,12 @@ public static class ZspSafeFileExtensions
         foreach (var child in folder.SafeGetDirectories()) child.SafeDelete();
     }
 
+    /// <summary>The same as <see cref="SafeDeleteContents"/>, under the name most callers use.</summary>
+    public static void SafeDeleteDirectoryContents(this DirectoryInfo? folder) => SafeDeleteContents(folder);
+
+    public static void SafeDeleteDirectoryContents(this string? folderPath) =>
+        SafeDeleteContents(string.IsNullOrEmpty(folderPath) ? null : new DirectoryInfo(folderPath));
+
     public static FileInfo[] SafeGetFiles(this DirectoryInfo? folder) => SafeGetFiles(folder, "*", SearchOption.TopDirectoryOnly);
 
     public static FileInfo[] SafeGetFiles(this DirectoryInfo? folder, string searchPattern) => SafeGetFiles(folder, searchPattern, SearchOption.TopDirectoryOnly);

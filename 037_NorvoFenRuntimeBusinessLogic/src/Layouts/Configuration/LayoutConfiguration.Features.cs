@@ -39,8 +39,8 @@ public sealed partial class LayoutConfiguration
     public IReadOnlyList<string> PresetFontNames =>
         (_json["presetFontNames"] as JArray)?.Select(f => (string?)f ?? string.Empty).Where(f => f.Length > 0).ToArray() ?? Array.Empty<string>();
 
-    /// <summary>The items whose visibility is one of those given.</summary>
-    public IReadOnlyList<LayoutConfigurationItem> GetAllItems(LayoutElementVisibility visibility) =>
+    /// <summary>The items whose visibility is one of those given (all without).</summary>
+    public IReadOnlyList<LayoutConfigurationItem> GetAllItems(LayoutElementVisibility visibility = LayoutElementVisibility.All) =>
         Items.Where(i => (i.GetCalculatedVisibility() & visibility) != 0).ToArray();
 
     private bool flag(string name, bool defaultValue) => (bool?)_json[name] ?? defaultValue;

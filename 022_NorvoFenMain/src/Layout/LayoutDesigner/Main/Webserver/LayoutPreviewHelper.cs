@@ -41,7 +41,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Webserver
             if (_additionalJs == null)
             {
                 var project = MainHost.Instance.Project;
-                var layout = project.GetLayout(isNewLayout: false);
+                var layout = project.GetLayout(false);
                 var folderStorageManager = MainHost.Instance.FolderStorageManager;
                 var dirs = new[]
                 {
@@ -83,7 +83,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Webserver
             if (_additionalCss == null)
             {
                 var project = MainHost.Instance.Project;
-                var layout = project.GetLayout(isNewLayout: false);
+                var layout = project.GetLayout(false);
                 var folderStorageManager = MainHost.Instance.FolderStorageManager;
                 var dirs = new[]
                 {
@@ -137,7 +137,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Webserver
         private static string getLayoutEditingScriptTag(string preferredFileName, string fallbackPattern)
         {
             var project = MainHost.Instance.Project;
-            var layout = project.GetLayout(isNewLayout: false);
+            var layout = project.GetLayout(false);
             var folderStorageManager = MainHost.Instance.FolderStorageManager;
             var dir = layout.GetLayoutEditingFolder(folderStorageManager.LayoutEditingFolder);
             var preferredFile = dir.CombineFile(preferredFileName);

@@ -12,4 +12,9 @@ public sealed partial class LayoutConfiguration
         configuration.Layout = layout;
         return configuration;
     }
+
+    /// <summary>The item with that unique ID; when there is none, null or (<paramref name="throwIfNotFound"/>) an exception.</summary>
+    public LayoutConfigurationItem? GetItemByUniqueID(string? uniqueID, bool throwIfNotFound) =>
+        GetItemByUniqueID(uniqueID) ??
+        (throwIfNotFound ? throw new KeyNotFoundException($"Das Layout hat kein Element „{uniqueID}“.") : null);
 }

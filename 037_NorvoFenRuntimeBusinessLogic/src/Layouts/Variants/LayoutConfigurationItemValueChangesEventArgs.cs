@@ -1,4 +1,6 @@
-namespace NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
+
+namespace NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 
 /// <summary>
 /// Raised by a variant (<c>LayoutVariant.ValueChanged</c>) when the layout editor changed values of items.
