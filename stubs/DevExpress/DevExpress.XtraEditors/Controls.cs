@@ -154,6 +154,8 @@ namespace DevExpress.XtraEditors.Controls
     public class ComboBoxItemCollection : Collection<object>
     {
         public void AddRange(object[] items) { foreach (var i in items) Add(i); }
+        /// <summary>Adds the item and returns its index.</summary>
+        public new int Add(object item) { base.Add(item); return Count - 1; }
         public event CollectionChangeEventHandler CollectionChanged;
         protected override void InsertItem(int index, object item) { base.InsertItem(index, item); CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Add, item)); }
         protected override void RemoveItem(int index) { var item = this[index]; base.RemoveItem(index); CollectionChanged?.Invoke(this, new CollectionChangeEventArgs(CollectionChangeAction.Remove, item)); }

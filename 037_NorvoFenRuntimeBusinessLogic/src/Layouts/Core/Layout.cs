@@ -36,7 +36,7 @@ public sealed partial class Layout
     public DirectoryInfo BaseFolderPath { get; }
 
     /// <summary>Where the layout was found.</summary>
-    public FolderScope Scope { get; init; }
+    public FolderScope Scope { get; set; }
 
     public string FolderName => BaseFolderPath.Name;
 
