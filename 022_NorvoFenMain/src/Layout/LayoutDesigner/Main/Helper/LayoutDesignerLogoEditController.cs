@@ -43,7 +43,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Helper
 											// recorded as an automatic variant in a temporary
 											// folder and reloaded, so the edit applies to that
 											// copy instead.
-											if (!LayoutVariantExtensions.CanNormalUserEdit(layoutEditingTemporaryContext.WorkingCopyOfVariant.Value, layoutEditingTemporaryContext.WorkingCopyOfLayout.Value))
+											if (!layoutEditingTemporaryContext.WorkingCopyOfVariant.Value.CanNormalUserEdit(layoutEditingTemporaryContext.WorkingCopyOfLayout.Value))
 												{
 													info = LayoutVariantController.RecordAutomaticVariant(layoutEditingTemporaryContext.WorkingCopyOfLayout.Value, layoutEditingTemporaryContext.WorkingCopyOfVariant.Value, layoutEditingTemporaryContext.AutomaticVariantTemporaryFolderPath);
 													layoutEditingTemporaryContext.WorkingCopyOfVariant.Value.Load(info);
@@ -80,7 +80,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Helper
 													// Checked again before storing, so a variant that
 													// still cannot be edited throws here and nothing is
 													// saved or copied back.
-													LayoutVariantExtensions.CheckThrowCanNormalUserEdit(layoutEditingTemporaryContext.WorkingCopyOfVariant.Value, layoutEditingTemporaryContext.WorkingCopyOfLayout.Value);
+													layoutEditingTemporaryContext.WorkingCopyOfVariant.Value.CheckThrowCanNormalUserEdit(layoutEditingTemporaryContext.WorkingCopyOfLayout.Value);
 													layoutEditingTemporaryContext.WorkingCopyOfVariant.Value.Store();
 													// Set only when an automatic variant was recorded;
 													// the project must then point at the new variant
