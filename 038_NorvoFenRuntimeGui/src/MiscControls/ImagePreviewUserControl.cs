@@ -58,15 +58,20 @@ public class ImagePreviewUserControl : XtraUserControl
 	/// Shows the picture of a file: an .svg file as SVG image, any other as bitmap (with the colour
 	/// profile embedded in the file when <paramref name="useColorProfile"/> is set). The file is not kept open.
 	/// A file that cannot be read shows the error's message instead of a picture.
+	/// Returns the picture's size (empty for a file that cannot be read).
 	/// </summary>
-	public void DisplayFile(FileInfo file, bool useColorProfile)
+	public Size DisplayFile(FileInfo file, bool useColorProfile)
 	{
+		Size size;
 		try
 		{
 			if (string.Equals(file.Extension, ".svg", StringComparison.OrdinalIgnoreCase))
 			{
 				var svg = File.ReadAllBytes(file.FullName);
-				using (new DevExpress.Utils.Svg.SvgImage(new MemoryStream(svg))) { }
+				using (var svgImage = new DevExpress.Utils.Svg.SvgImage(new MemoryStream(svg)))
+				{
+					size = new Size((int)Math.Round(svgImage.Width), (int)Math.Round(svgImage.Height));
+				}
 				SvgImage = svg;
 			}
 			else
@@ -74,6 +79,7 @@ public class ImagePreviewUserControl : XtraUserControl
 				using var stream = new MemoryStream(File.ReadAllBytes(file.FullName));
 				using var loaded = Image.FromStream(stream, useColorProfile);
 				BitmapImage = new Bitmap(loaded);
+				size = loaded.Size;
 			}
 
 			_error = null;
@@ -84,7 +90,10 @@ public class ImagePreviewUserControl : XtraUserControl
 			clearSvg();
 			_error = x.Message;
 			Invalidate();
+			size = Size.Empty;
 		}
+
+		return size;
 	}
 
 	/// <summary>The message of the last file that could not be shown, or null.</summary>

@@ -38,7 +38,7 @@ namespace DevExpress.Utils
     {
         public ImageCollection() { }
         public ImageCollection(IContainer container) { container?.Add(this); }
-        public List<Image> Images { get; } = new();
+        public ImageCollectionImages Images { get; } = new();
         public Size ImageSize { get; set; } = new Size(16, 16);
         public void AddImage(Image image) => Images.Add(image);
 
@@ -50,6 +50,18 @@ namespace DevExpress.Utils
             System.Windows.Forms.ImageList imageList => index < imageList.Images.Count,
             _ => false,
         };
+    }
+
+    /// <summary>The images of an <see cref="ImageCollection"/>; an image can be given a key (the designer names them) and found by it.</summary>
+    public class ImageCollectionImages : List<Image>
+    {
+        private readonly Dictionary<int, string> _keys = new();
+
+        public void SetKeyName(int index, string name) => _keys[index] = name;
+
+        /// <summary>The image with that key; null when no image has it.</summary>
+        public Image this[string key] =>
+            _keys.Where(k => string.Equals(k.Value, key, StringComparison.Ordinal) && k.Key < Count).Select(k => base[k.Key]).FirstOrDefault();
     }
 }
 

@@ -65,7 +65,7 @@ public partial class WebProject
 
         if (layout == null && throwOnNotExist)
         {
-            throw new InvalidOperationException($"Das Layout „{folderName}“ des Webprojekts „{BaseFolderPath?.FullName}“ wurde nicht gefunden.");
+            throw new LayoutNotFoundException(folderName, $"Das Layout „{folderName}“ des Webprojekts „{BaseFolderPath?.FullName}“ wurde nicht gefunden.");
         }
 
         return layout;

@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Core;
 /// backend through the program's <see cref="IBackendServerCaller"/> and kept in webfonts.json of the
 /// settings folder for a day; when the backend can't be reached, the kept copy (of any age) is used.
 /// </summary>
-public sealed class WebFontsBusinessController
+public sealed partial class WebFontsBusinessController
 {
     public const string CacheFileName = @"webfonts.json";
 

@@ -3,7 +3,7 @@ using System.Diagnostics;
 namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Helper;
 
 [DebuggerDisplay("Is modified = {IsModified}")]
-public sealed class ModificationController
+public sealed partial class ModificationController
 {
     public bool IsModified { get; private set; }
 
