@@ -215,7 +215,7 @@ public sealed class LayoutTests : IDisposable
         Assert.Null(project.GetLayout());
         Assert.True(IncompleteLayoutHelper.IsLayoutIncomplete(project));
         Assert.Null(project.LayoutAndVariantLocator.GetVariantByFolderName("corporate", "standard"));
-        Assert.Throws<InvalidOperationException>(() => project.GetLayout(throwOnNotExist: true));
+        Assert.Equal("corporate", Assert.Throws<LayoutNotFoundException>(() => project.GetLayout(throwOnNotExist: true)).LayoutName);
 
         // The upgrade makes an empty folder for the missing layout, so the download asks for all of it.
         var created = project.GetLayout(attemptToCreateIfNotExists: true)!;

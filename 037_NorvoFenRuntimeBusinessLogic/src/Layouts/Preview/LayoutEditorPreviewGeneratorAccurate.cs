@@ -109,7 +109,7 @@ public sealed class LayoutEditorPreviewGeneratorAccurate
                 CachingEnvironment = _host as ICachingEnvironment ?? _webProject.Context.CachingEnvironment,
                 PersistanceEnvironment = _host as IPersistanceEnvironment ?? _webProject.Context.PersistanceEnvironment,
                 LayoutAndVariantLocator = _webProject.Context.LayoutAndVariantLocator,
-                PreviewOutputWebServerEnvironment = _host as RuntimeBusinessLogic.Preview.IPreviewOutputWebServerEnvironment,
+                PreviewOutputWebServerEnvironment = _host as RuntimeBusinessLogic.Preview.IPreviewOutputWebServerEnvironment ?? _webProject.Context.PreviewOutputWebServerEnvironment,
                 FreewareVersionNotifyFetcher = _host as IFreewareVersionNoticeFetcher,
             };
 
