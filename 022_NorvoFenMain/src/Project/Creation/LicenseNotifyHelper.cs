@@ -14,7 +14,7 @@ namespace NorvoFen.Main.Project.Creation
 	/// erweiterte Funktionen der Designs bzw. von Layouts informieren, die in höheren
 	/// Lizenzstufen aufgeschlossen sind.
 	/// </summary>
-	public static class LicenseNotifyHelper
+	public static partial class LicenseNotifyHelper
 	{
 		#region Unterstützte Modi
 

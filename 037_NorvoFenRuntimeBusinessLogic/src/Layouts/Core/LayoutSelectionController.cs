@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 
 /// <summary>Turns the folders of a scoped search into the layouts and variants to choose from.</summary>
-public static class LayoutSelectionController
+public static partial class LayoutSelectionController
 {
     public static IEnumerable<Layout> GetAllLayouts(FolderScopeSearchFolders folders) =>
         (folders ?? throw new ArgumentNullException(nameof(folders)))

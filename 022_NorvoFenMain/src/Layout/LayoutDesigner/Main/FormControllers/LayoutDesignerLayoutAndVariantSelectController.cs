@@ -236,7 +236,7 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
         // in.
         if (layout != null)
         {
-            _information.EditorController.CheckShowHideSimpleMode();
+            _information.EditorController.CheckShowHideSimpleMode(default);
         }
     }
 
@@ -831,7 +831,7 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
 
         // A design that is not yet available locally is checked for download before the selection
         // goes through.
-        LayoutDownloadUIController.CheckDownloadLayout(_information.WebProject, l, notCheckingExisting: false);
+        LayoutDownloadUIController.CheckDownloadLayout(_information.WebProject, l, force: false);
     }
 
     /// <summary>
