@@ -192,7 +192,10 @@ namespace DevExpress.XtraEditors
     {
         public ListBoxControl() { Items.ListChanged += (s, e) => OnItemsChanged(); }
         public ListBoxItemCollection Items { get; } = new ListBoxItemCollection();
-        public override IList<object> ItemList => Items;
+        /// <summary>A list the items are shown from instead of <see cref="Items"/> while it is set.</summary>
+        public object DataSource { get => _dataSource; set { _dataSource = value; OnItemsChanged(); } }
+        private object _dataSource;
+        public override IList<object> ItemList => _dataSource is System.Collections.IEnumerable list ? list.Cast<object>().ToList() : Items;
     }
 
     /// <summary>List box of images with captions.</summary>
@@ -260,7 +263,13 @@ namespace DevExpress.XtraEditors.ViewInfo
 
         public BaseListBoxViewInfo(BaseListBoxControl owner) : base(owner) { }
         public new BaseListBoxControl OwnerControl => (BaseListBoxControl)base.OwnerControl;
-        public List<ListBoxItemObjectInfoArgs> ItemsInfo { get; } = new();
+        public List<ItemInfo> ItemsInfo { get; } = new();
+
+        /// <summary>One shown item: its index, bounds and state.</summary>
+        public class ItemInfo : ListBoxItemObjectInfoArgs
+        {
+            public ItemInfo(BaseListBoxViewInfo viewInfo, object item, int index, Rectangle bounds) : base(viewInfo, item, index, bounds) { }
+        }
         public BaseListBoxItemPainter ItemPainter => _itemPainter ??= CreateItemPainter();
         /// <summary>Selected items are highlighted by the skin unless HighlightedItemStyle asks for the standard colours.</summary>
         public bool IsSkinnedHighlightingEnabled => OwnerControl.HighlightedItemStyle != HighlightStyle.Standard;
@@ -268,7 +277,7 @@ namespace DevExpress.XtraEditors.ViewInfo
         protected virtual BaseListBoxItemPainter CreateItemPainter() => new ListBoxSkinItemPainter(LookAndFeel.ActiveLookAndFeel);
         protected override void UpdatePainters() { base.UpdatePainters(); _itemPainter = null; }
 
-        public ListBoxItemObjectInfoArgs GetItemInfoByPoint(Point p) => ItemsInfo.FirstOrDefault(i => i.Bounds.Contains(p));
+        public ItemInfo GetItemInfoByPoint(Point p) => ItemsInfo.FirstOrDefault(i => i.Bounds.Contains(p));
 
         public override void CalcViewInfo(Graphics g, Rectangle bounds)
         {
@@ -281,7 +290,7 @@ namespace DevExpress.XtraEditors.ViewInfo
             for (var index = owner.TopIndex; index < owner.ItemCount && y < area.Bottom; index++)
             {
                 var height = g == null ? owner.ItemHeight : owner.RaiseMeasureItem(g, index);
-                var info = new ListBoxItemObjectInfoArgs(this, owner.GetItem(index), index, new Rectangle(area.X, y, area.Width, height))
+                var info = new ItemInfo(this, owner.GetItem(index), index, new Rectangle(area.X, y, area.Width, height))
                 {
                     Text = owner.GetItemText(index),
                     ItemState = CalcItemState(index),
