@@ -33,7 +33,7 @@ internal static class TreeGotoController
             throw new ArgumentException();
         }
 
-        MainForm mainForm = (MainForm)MainHost.Instance.ApplicationContext.MainForm;
+        MainForm mainForm = (MainForm)(System.Windows.Forms.Form)MainHost.Instance.ApplicationContext.MainForm;
         if (pageID == 0)
         {
             pageID = getPageId(selectInfo);

@@ -248,7 +248,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 					// Reach the palette through the host's registered main form, not this
 					// instance. If there is no host, context or form of this type, the key does
 					// nothing.
-					MainForm? mf = MainHost.Instance?.ApplicationContext?.MainForm as MainForm;
+					MainForm? mf = MainHost.Instance?.ApplicationContext?.MainForm as Form as MainForm;
 					if (mf != null)
 					{
 						mf.AreaTabControl?.PreviewControl.NotifyTogglePalette();

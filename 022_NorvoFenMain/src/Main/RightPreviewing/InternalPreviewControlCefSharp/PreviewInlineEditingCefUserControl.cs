@@ -13,6 +13,7 @@ using Microsoft.Web.WebView2.Core;
 using Newtonsoft.Json;
 using ZetaAsync;
 using ZetaShortPaths;
+using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomBar;
@@ -438,7 +439,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
             if (_needFollowLinksIntoTree && !noFollow && !urlLowerCase.Contains("page-id=") && !isLocalHttpPreviewServerUrl(urlLowerCase))
             {
                 _lastPreviewFilePath = urlLowerCase;
-                MainForm form = (MainForm)(MainHost.Instance?.ApplicationContext?.MainForm);
+                MainForm form = (MainForm)(Form)(MainHost.Instance?.ApplicationContext?.MainForm);
                 form?.PageTreeControl.TreeView.SelectExternalUrl(urlLowerCase);
             }
         }
@@ -514,7 +515,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
 
                 string trimmedUrl = url;
 
-                MainForm form = (MainForm)(MainHost.Instance?.ApplicationContext?.MainForm);
+                MainForm form = (MainForm)(Form)(MainHost.Instance?.ApplicationContext?.MainForm);
 
                 // Resolution is tried in order: an explicit page-id query value, then the main
                 // form's URL lookup, then a file path relative to the preview base folder. The
@@ -984,7 +985,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
 
                 if (MainHost.Instance?.ApplicationContext?.MainForm != null)
                 {
-                    ((MainForm)MainHost.Instance.ApplicationContext.MainForm).DoUpdateUI(information);
+                    ((MainForm)(Form)MainHost.Instance.ApplicationContext.MainForm).DoUpdateUI(information);
                 }
             }
         }
@@ -1047,7 +1048,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
                                 {
                                     if (message.Msg == 0x0021)
                                     {
-                                        MainForm form = MainHost.Instance.ApplicationContext?.MainForm as MainForm;
+                                        MainForm form = MainHost.Instance.ApplicationContext?.MainForm as Form as MainForm;
 
                                         FormHelper.InvokeOnUiThread(form, () =>
                                         {
@@ -1089,7 +1090,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
             // Internal app:, devtools and extension schemes never take part in page-tree syncing.
             if (Visible && !url.StartsWith("app:") && !url.StartsWith("chrome-devtools:") && !url.StartsWith("chrome-extension:"))
             {
-                MainForm form = (MainForm)(MainHost.Instance?.ApplicationContext?.MainForm);
+                MainForm form = (MainForm)(Form)(MainHost.Instance?.ApplicationContext?.MainForm);
 
                 LogAndTraceHelper.LogInfo("Before async on start navigate with URL '" + url + "'.");
                 // The work is marshalled to the main form's UI thread. Because of that, result is
@@ -1638,7 +1639,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
                 // fertig vom Controller ausgewertet worden, und wir wurden damit kurz vom Hauptfenster benachrichtßgt.
 
                 // Daher diese Abkürzung der Program-Tree-Kontextmenü-Architektur:
-                if (MainHost.Instance?.ApplicationContext?.MainForm is MainForm form)
+                if (MainHost.Instance?.ApplicationContext?.MainForm as Form is MainForm form)
                 {
                     UIContextChangePreventer urp = form.UIContextChangePreventer;
 

@@ -70,7 +70,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 
 		private static WebProject Project => MainHost.Instance.Project;
 
-		private static MainForm? RealMainForm => (MainForm?)MainHost.Instance?.ApplicationContext?.MainForm;
+		private static MainForm? RealMainForm => (MainForm?)(Form?)MainHost.Instance?.ApplicationContext?.MainForm;
 
 		[System.Runtime.InteropServices.ComVisible(true)]
 		public string? DispatchScriptCall(string function, string key)
@@ -541,7 +541,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 			}
 		}
 
-		private void handleDomReady() => ((MainForm?)MainHost.Instance?.ApplicationContext?.MainForm)?.AreaTabControl.PreviewControl?.ActionsController?.NotifyDomReady();
+		private void handleDomReady() => ((MainForm?)(Form?)MainHost.Instance?.ApplicationContext?.MainForm)?.AreaTabControl.PreviewControl?.ActionsController?.NotifyDomReady();
 
 		private void handleOpenExternalBrowser(string key)
 		{
@@ -696,7 +696,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 				return JsonConvert.SerializeObject(alreadyBuildResult);
 			}
 
-			MainForm? mainForm = (MainForm?)MainHost.Instance.ApplicationContext.MainForm;
+			MainForm? mainForm = (MainForm?)(Form?)MainHost.Instance.ApplicationContext.MainForm;
 
 			var isFinished = new ManualResetEventSlim(false);
 			bool success = false!;

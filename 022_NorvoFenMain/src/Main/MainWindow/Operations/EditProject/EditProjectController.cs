@@ -89,7 +89,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
             // used for content changes.
             MainHost.Instance.Project.DependencyManager.SetAllPagesDirty(
                 $"Inline-Editing-Sichtbarkeit wurde geändert (Modus: „{ih.Mode}“).", PageSetDirtyMode.AllMayDoDiminishedSmartRebuild);
-            ((MainForm)MainHost.Instance.ApplicationContext.MainForm).AreaTabControl.ActivatePreviewTabPage();
+            ((MainForm)(Form)MainHost.Instance.ApplicationContext.MainForm).AreaTabControl.ActivatePreviewTabPage();
             UICommandRoutingEngine.Current.ExecuteCommand(AppCommandTypes.BuildWebsiteCurrentPage);
             cxi.PerformUpdateUI();
         }

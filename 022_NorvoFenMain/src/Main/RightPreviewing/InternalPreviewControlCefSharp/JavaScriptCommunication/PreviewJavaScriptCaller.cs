@@ -15,7 +15,7 @@ public static class PreviewJavaScriptCaller
     public static void CallAMethod(string methodName, string jsonParameter)
     {
         // Do not use MessageBox, because this is invoked from background threads!
-        var mw = MainHost.Instance?.ApplicationContext?.MainForm as MainForm;
+        var mw = MainHost.Instance?.ApplicationContext?.MainForm as System.Windows.Forms.Form as MainForm;
         var ctrl = mw?.AreaTabControl?.PreviewControl;
         ctrl?.SafeInvokeScript(methodName, jsonParameter);
     }
@@ -27,7 +27,7 @@ public static class PreviewJavaScriptCaller
     public static void NotifyInlineEditingScript(string methodName, string jsonParameter)
     {
         // Do not use MessageBox, because this is invoked from background threads!
-        var mw = MainHost.Instance?.ApplicationContext?.MainForm as MainForm;
+        var mw = MainHost.Instance?.ApplicationContext?.MainForm as System.Windows.Forms.Form as MainForm;
         var ctrl = mw?.AreaTabControl?.PreviewControl;
         ctrl?.NotifyInlineEditingScript(methodName, jsonParameter);
     }

@@ -96,7 +96,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 
         private static WebProject Project => MainHost.Instance.Project;
 
-        private static MainForm RealMainForm => (MainForm)MainHost.Instance.ApplicationContext.MainForm;
+        private static MainForm RealMainForm => (MainForm)(Form)MainHost.Instance.ApplicationContext.MainForm;
 
 
 

@@ -28,7 +28,7 @@ internal sealed class PreviewContainerAddController
   public static ContainerAddInformation Parse(StringStringDictionary parameters)
   {
     // The target page is the page selected in the page tree.
-    var mainForm = (MainForm)MainHost.Instance.ApplicationContext.MainForm;
+    var mainForm = (MainForm)(System.Windows.Forms.Form)MainHost.Instance.ApplicationContext.MainForm;
 
     // Every key read here must be present. Context falls back to Container, and Direction falls
     // back to Bottom.

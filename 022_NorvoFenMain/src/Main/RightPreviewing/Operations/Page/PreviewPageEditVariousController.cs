@@ -26,7 +26,7 @@ internal sealed class PreviewPageEditVariousController
   /// <summary>
   /// Read on every call, so each edit targets the page selected in the tree at that moment.
   /// </summary>
-  private static WebPage? currentPage => ((MainForm)MainHost.Instance.ApplicationContext.MainForm).PageTreeControl.TreeView.SelectedPage;
+  private static WebPage? currentPage => ((MainForm)(System.Windows.Forms.Form)MainHost.Instance.ApplicationContext.MainForm).PageTreeControl.TreeView.SelectedPage;
 
   /// <summary>
   /// Bearbeitet die Einstellungen für das Suchfeld auf der aktuellen Seite.
