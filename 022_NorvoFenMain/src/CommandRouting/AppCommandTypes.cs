@@ -63,6 +63,7 @@ public static class AppCommandTypes
     public static readonly UICommand BuildAndPublishWebsiteComplete = new("BuildAndPublishWebsiteComplete");
     public static readonly UICommand BuildAndPublishWebsiteConfigurable = new("BuildAndPublishWebsiteConfigurable");
     public static readonly UICommand Publish = new("Publish");
+    public static readonly UICommand ConfigurePublishing = new("ConfigurePublishing");
 
     public static readonly UICommand ToggleSpaltenansicht = new("ToggleSpaltenansicht");
     

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using MoreLinq;
+using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;
 using NorvoFen.ExtendedControls.Core.Specialized.NewWebsiteWizard2.LayoutSelection;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
@@ -148,7 +149,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
         /// <summary>
         /// Closes the current project. With more than three queued work items and a loaded project,
         /// it closes through a progress dialog that can be cancelled when canCancel is true.
-        /// Otherwise it closes directly on the calling thread. afterCloseWebProject runs once on
+        /// Otherwise it closes directly on the calling thread. completeCloseWebProject runs once on
         /// the direct path, and runs again here when the user cancelled waiting.
         /// </summary>
         public void CloseWebProject(bool canCancel = false, bool sync = true)
@@ -172,7 +173,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
                     PersistanceHelper.RestoreValue("mainForm.allowScreenShot", true),
                     true);
 
-                string wantCopySdf = null;
+                DirectoryInfo wantCopySdf = null;
                 if (allowScreenShot)
                 {
                     var project = MainHost.Instance.Project;
@@ -233,7 +234,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
                 else
                 {
                     MainHost.Instance.Project.Close(WaitFinishedInfo.MainGroup, false);
-                    afterCloseWebProject(wantCopySdf);
+                    completeCloseWebProject(wantCopySdf);
                 }
 
                 // cancelled is set by the cancel button handler, so this branch can only be
@@ -241,7 +242,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
                 if (cancelled.GetValue())
                 {
                     LogCentral.SafeLogInfo("User has canceled waiting for project to be closed.");
-                    afterCloseWebProject(wantCopySdf);
+                    completeCloseWebProject(wantCopySdf);
                 }
             }
         }

@@ -175,7 +175,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 						TreeGotoController.Goto(new RightAreaSection.Combined.SelectInfo() {
 						                        	PageID = form.SelectedPageID,
 						                        	ID = form.SelectedArticleID,
-						                        	Type = RightAreaSection.Combined.AreaNodeType.Article,
+						                        	Type = AreaNodeType.Article,
 						                        });
 					}
 					return UICommandResultInformation.WasProcessed;

@@ -264,6 +264,8 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
 
         Control IUICommandRoutingTarget.ObservableControl => Browser;
 
+        bool IUICommandRoutingTarget.IsCommandRoutingActive => true;
+
         void IElementInMainWindowTab.NotifyAfterTabSwitchedToMe()
         {
         }

@@ -9,7 +9,7 @@ using System;
 using System.Windows.Forms;
 using NorvoFen.Main.Properties;
 
-namespace NorvoFen.Main.Main.MainWindow.Operations.Licensing
+namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
 {
     /// <summary>
     /// The controller for licensing dialog handling.
@@ -80,7 +80,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.Licensing
                         enableDisableOneTimeElements();
                         UICommandRoutingEngine.Current.NotifyStateDirty();
                         // ReSharper disable once PossiblyMistakenUseOfParamsMethod
-                        ((MainForm)MainHost.Instance?.ApplicationContext?.MainForm)?.NotifyLicenseChanged();
+                        (MainHost.Instance?.ApplicationContext?.MainForm as Form as MainForm)?.NotifyLicenseChanged();
                         return true;
                     // @ activated or in grace period
                     case DialogResult.Cancel when LicenseManager.Instance.IsActivationRequired && LicenseManager.Instance.IsLicenseKeyActivated:
@@ -88,12 +88,12 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.Licensing
                         enableDisableOneTimeElements();
                         UICommandRoutingEngine.Current.NotifyStateDirty();
                         // ReSharper disable once PossiblyMistakenUseOfParamsMethod
-                        ((MainForm)MainHost.Instance?.ApplicationContext?.MainForm)?.NotifyLicenseChanged();
+                        (MainHost.Instance?.ApplicationContext?.MainForm as Form as MainForm)?.NotifyLicenseChanged();
                         return true;
                 }
                 // @ neither case -> withdrawl not possible
                 // ReSharper disable once PossiblyMistakenUseOfParamsMethod
-                ((MainForm)MainHost.Instance?.ApplicationContext?.MainForm)?.NotifyLicenseChanged();
+                (MainHost.Instance?.ApplicationContext?.MainForm as Form as MainForm)?.NotifyLicenseChanged();
                 return false;
             }
         }
