@@ -283,7 +283,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
             ProxyEnsurer.EnsureProxyConnected("Allgemein", false);
             AdditionalClientSettingsFetcher.CheckFetchAsync();
 
-            ProgramUpdateChecker.Current.CheckPerformAsyncUpdateCheck();
+            ProgramUpdateChecker.Current.CheckPerformAsyncUpdateCheck(this, delegate { });
 
             initialPositionLoadingPanel();
             handleLoadingShow(hasDo);

@@ -690,7 +690,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 			ProgramUpdateChecker.CoreCheckForUpdates(false, delegate
 			{
 				ManuallyRunCumulatedBackgroundUpdate();
-			});
+			}, this, delegate { });
 
 			PerformUpdateUI(null);
 		}

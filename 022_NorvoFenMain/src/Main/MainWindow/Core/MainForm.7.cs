@@ -79,7 +79,7 @@ public partial class MainForm : DevExpressXtraFormBase, IUICommandRoutingTarget,
                     ZetaShortPaths.ZspFileOrDirectoryInfo(_fileOrFolderPathToLoadWebProjectFrom)));
             showSplash = true;
         }
-        else if (RuntimeBase.App.ProducerCommandLineInfo.Current.WebFileOrFolderPath?.Exists == true)
+        else if (RuntimeBase.App.ProducerCommandLineInfo.Current.WebFileOrFolderPath is { } commandLinePath && new ZetaShortPaths.ZspFileOrDirectoryInfo(commandLinePath).Exists)
         {
             // The command-line path is normalized before opening, the same way as the form's own
             // path.

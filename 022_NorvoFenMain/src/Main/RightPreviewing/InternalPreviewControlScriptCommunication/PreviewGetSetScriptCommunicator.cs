@@ -29,9 +29,11 @@ using NorvoFen.Main.Main.MainWindow.Core;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.UrlHandling;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.Caching;
+using NorvoFen.Main.Preview.ScriptCommunication.Caching;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.OnPageEditing;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.TimePlanning;
 using NorvoFen.Main.Main.RightPreviewing.Operations.Article;
+using PreviewArticleChangeOrderController = NorvoFen.Main.Preview.UI.Operations.Article.PreviewArticleChangeOrderController;
 using NorvoFen.Main.Updating.Cumulated;
 using NorvoFen.RuntimeBase.Caching;
 using NorvoFen.RuntimeBase.Sys;
@@ -185,7 +187,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 				return result2;
 			}
 
-			if (new OnPageEditingScriptCommunicator(win32Owner, browser).DispatchScriptCall(function, key, out string? result))
+			if (new OnPageEditingScriptCommunicator(win32Owner as NorvoFen.Main.Shell.MainWindow.MainShellForm ?? MainHost.Instance?.ApplicationContext?.MainForm, browser).DispatchScriptCall(function, key, out string? result))
 			{
 				return result;
 			}
@@ -238,7 +240,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 				keywords = page.SeoKeywords,
 				url = curPath,
 				pathToRoot = new WebPageController(Project).GetPathToRoot(page),
-				lastModified = page.ModifyDate.ToString("O", System.Globalization.CultureInfo.InvariantCulture),
+				lastModified = page.ModifyDate?.ToString("O", System.Globalization.CultureInfo.InvariantCulture),
 				isVisible = page.IsVisible,
 				isActive = page.IsActive,
 			};

@@ -58,6 +58,8 @@ public partial class ExtendedTreeListControl
             item.SetAndStoreNewParent(GetParentHierarchyItem(newParent));
         }
 
+        OnMovedElementWithDragAndDrop(sourceNode);
+
         if (selectDroppedNode)
         {
             SelectedNode = sourceNode;

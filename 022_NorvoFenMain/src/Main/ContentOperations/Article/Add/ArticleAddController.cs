@@ -61,8 +61,8 @@ namespace NorvoFen.Main.Main.ContentOperations.Article.Add {
       // The style defaults come first, then the caller's extra values, then the field values from
       // the add information. Keep this order if later values are meant to take the place of
       // earlier ones.
-      WebArticleManager.FillDefaultValuesFromStyle(article);
-      WebArticleManager.FillInitialValues(article, additionalValues);
+      WebArticleManager.FillDefaultValuesFromStyle(article, articleStyleToInsert);
+      WebArticleManager.FillInitialValues(article, additionalValues?.Select(v => new KeyValuePair<string, string>(v.Key, Convert.ToString(v.Value, System.Globalization.CultureInfo.InvariantCulture))));
       WebArticleManager.FillInitialValues(article, addInformation.FieldValues);
 
       // The style is checked before the dialog opens, so a style the area does not allow is

@@ -28,8 +28,8 @@ namespace NorvoFen.Main.Main.ContentOperations.ArticleGroup.Add
 				throw new App.ZpMainException($"Artikelgruppe „{addInformation.ArticleStyleName}“ wurde nicht gefunden.");
 			}
 
-			ArticleGroupDownloadUIController.CheckDownloadArticleGroup(addInformation.WebProject,articleGroupToInsert,null,false);
-			articleGroupToInsert.ReloadContent();
+			ZetaAsync.AsyncHelper.RunSync(()=>ArticleGroupDownloadUIController.CheckDownloadArticleGroupAsync(addInformation.WebProject,articleGroupToInsert,null,false));
+			articleGroupToInsert.ReloadContent(addInformation.Page);
 
 			// Must run before the import and sorting: it rewrites Context and ContextID to a
 			// container, so sorting sees only Container or Area.
@@ -249,7 +249,7 @@ namespace NorvoFen.Main.Main.ContentOperations.ArticleGroup.Add
 		/// For columns the mapping runs the other way: Top/Bottom become Left/Right, since columns
 		/// sit side by side.
 		/// </summary>
-		internal static void TranslateAddInformation(NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Paste.ParagraphColumnAddInformation addInformation)
+		internal static void TranslateAddInformation(ParagraphColumnAddInformation addInformation)
 		{
 			switch(addInformation.Context)
 			{

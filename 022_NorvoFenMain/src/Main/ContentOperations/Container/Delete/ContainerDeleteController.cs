@@ -56,9 +56,9 @@ namespace NorvoFen.Main.Main.ContentOperations.Container.Delete
 					return new ContainerDeleteResultInformation() { DeleteResult = ContainerDeleteResult.WasCanceled };
 				}
 
-				// Deletion proceeds only when the warner returns None; the symlink-target check is
+				// Deletion proceeds only when the warner returns Continue; the symlink-target check is
 				// passed as a delegate so the warner decides whether to run it.
-				if (SymlinkDeleteTargetsWarner.CheckWarnDeleteTarget((IWin32Window)_owner, containers.Length, () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(containers)) == DialogResult.None)
+				if (SymlinkDeleteTargetsWarner.CheckWarnDeleteTarget((IWin32Window)_owner, containers.Length, () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(containers)) == SymlinkDeleteWarnResult.Continue)
 				{
 					containers.ForEach(container =>
 					{

@@ -61,9 +61,9 @@ namespace NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Delete
                         return new ParagraphColumnDeleteResultInformation { DeleteResult = ParagraphColumnDeleteResult.WasCanceled };
                 }
 
-                // Only DialogResult.None from the warner lets the deletion go ahead; any other
+                // Only Continue from the warner lets the deletion go ahead; any other
                 // answer returns None without deleting anything.
-                if (SymlinkDeleteTargetsWarner.CheckWarnDeleteTarget((IWin32Window)_owner, paragraphColumns.Length, () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(paragraphColumns)) == DialogResult.None)
+                if (SymlinkDeleteTargetsWarner.CheckWarnDeleteTarget((IWin32Window)_owner, paragraphColumns.Length, () => new ArticleSymlinkTargetChecker().DoesContainSymlinkTargetArticles(paragraphColumns)) == SymlinkDeleteWarnResult.Continue)
                 {
                     paragraphColumns.ForEach(col =>
                     {

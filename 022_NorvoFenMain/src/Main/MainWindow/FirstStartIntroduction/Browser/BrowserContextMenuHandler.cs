@@ -5,6 +5,7 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction.Browser
     using System.Windows.Forms;
     using Zeta.VoyagerLibrary.Core.WinForms.Common;
     using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp;
+    using NorvoFen.Main.Html;
     using NorvoFen.Main.Html.CefSharp;
     using Zeta.VoyagerLibrary.Core.Tools.Storage;
     using NorvoFen.Main.WebAccess;

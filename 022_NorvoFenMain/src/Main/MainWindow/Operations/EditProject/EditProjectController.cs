@@ -170,7 +170,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
                     }
                     else if (dlg.ShopWasDeactivated)
                     {
-                        EditShopController.DeactivateShop(true);
+                        ZetaAsync.AsyncHelper.RunSync(() => EditShopController.DeactivateShopAsync(true));
                     }
                     cxi.PerformUpdateUI(); // reloads web project settings and eventually renders root page new (as change of web title could occur)
                     // Jetzt muss neu gebaut werden

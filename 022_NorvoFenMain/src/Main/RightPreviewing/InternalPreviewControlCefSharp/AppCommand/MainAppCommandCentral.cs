@@ -1,5 +1,6 @@
 using System;
 using NorvoFen.RuntimeGui.ExtendedCefWebBrowser;
+using NorvoFen.Main.Main.RightPreviewing.Helper;
 
 namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.AppCommand;
 /*

@@ -42,7 +42,7 @@ public class JavaScriptToCSharpCallerAsyncBoundObject
         catch (Exception ex)
         {
             Trace.TraceInformation($"[/DispatchScriptCall] Error '{ex.Message}' for '{function}': '{key}'.");
-            ex.SafeLogError(
+            LogCentral.SafeLogError(ex,
                 $"Error during JavaScript script call dispatching of function „{function}“, parameters „{key}“.");
             throw;
         }

@@ -1,5 +1,6 @@
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Main.RightPreviewing.InternalAndExternalPreviewWebServer;
+using NorvoFen.Main.Preview.InternalWebServer;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.BuildPublish.Preview;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;

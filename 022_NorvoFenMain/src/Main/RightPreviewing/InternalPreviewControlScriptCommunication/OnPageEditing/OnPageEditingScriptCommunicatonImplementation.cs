@@ -688,8 +688,8 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                 Category = font?.Category,
                 Kind = font?.Kind,
                 Version = font?.Version,
-                Variants = font?.Variants,
-                Subsets = font?.Subsets,
+                Variants = font?.Variants?.ToList(),
+                Subsets = font?.Subsets?.ToList(),
                 };
             }
 

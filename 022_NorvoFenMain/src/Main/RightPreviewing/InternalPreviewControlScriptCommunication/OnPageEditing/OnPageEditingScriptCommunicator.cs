@@ -371,9 +371,8 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 
             IdleQueueWebViewDispatcher.DoRunAction(() =>
             {
-                // Unlike the other handlers, this one calls a static member, so no implementation
-                // instance is created for it.
-                var result = OnPageEditingScriptCommunicatonImplementation.ShowImageProperties(model);
+                // Like the other handlers, a new implementation instance is created for the call.
+                var result = new OnPageEditingScriptCommunicatonImplementation(owner, browser).ShowImageProperties(model);
 
                 // The result comes back to the page as "showImagePropertiesIntoEditor" and is
                 // matched to the request by Unique.

@@ -1,6 +1,7 @@
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Main.ContentOperations.Article.Activate;
+using PreviewArticleCutController = NorvoFen.Main.Preview.UI.Operations.Article.PreviewArticleCutController;
 
 namespace NorvoFen.Main.Main.RightPreviewing.Operations.Article;
 

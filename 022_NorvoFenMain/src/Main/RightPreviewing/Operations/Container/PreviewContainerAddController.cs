@@ -5,6 +5,7 @@ using NorvoFen.Main.Main.ContentOperations.Article.Add;
 using NorvoFen.Main.Main.ContentOperations.Container.Paste;
 using NorvoFen.Main.Main.MainWindow.Core;
 using NorvoFen.Main.Main.RightPreviewing.Operations.Paragraph;
+using ContextInfoHelper = NorvoFen.Main.Preview.UI.Operations.Paragraph.ContextInfoHelper;
 using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Main.RightPreviewing.Operations.Container;
