@@ -36,7 +36,7 @@ namespace NorvoFen.Main.Main.LeftPageSection
     /// <summary>
     /// Tree control that lists the pages and project folders of the current project.
     /// </summary>
-    public class CorePageTreeControl : MyMainFormTreeList, IExtendedTreeTraverser
+    public partial class CorePageTreeControl : MyMainFormTreeList, IExtendedTreeTraverser
     {
         #region Fields
 

@@ -31,7 +31,7 @@ namespace NorvoFen.Main.Main.LeftPageSection
     /// Side panel holding the project tree of folders and pages. It serves context menus and takes
     /// part in app-wide command routing.
     /// </summary>
-    public class MainPageTreeUserControl : DevExpressXtraUserControlBase, IUICommandRoutingTarget
+    public partial class MainPageTreeUserControl : DevExpressXtraUserControlBase, IUICommandRoutingTarget
     {
         /// <summary>
         /// When set, this is called on double-click instead of opening properties.

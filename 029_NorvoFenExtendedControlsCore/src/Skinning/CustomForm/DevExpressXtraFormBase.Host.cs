@@ -11,11 +11,17 @@ public partial class DevExpressXtraFormBase
     /// <summary>Set by the program at start; null: dialogs keep their own icon and no splash is hidden.</summary>
     public static IGuiEnvironment InternalHost { get; set; }
 
+    /// <summary>
+    /// Whether the splash screen is hidden when the form opens; a form that hides it itself (the
+    /// main window, once it is ready) says no.
+    /// </summary>
+    protected virtual bool AllowAutoHideSplash => true;
+
     protected override void OnLoad(EventArgs e)
     {
         if (!DesignModeHelper.IsDesignMode && InternalHost != null)
         {
-            InternalHost.HideSplash();
+            if (AllowAutoHideSplash) InternalHost.HideSplash();
             var icon = InternalHost.GetIconForDialogs();
             if (icon != null) Icon = icon;
         }

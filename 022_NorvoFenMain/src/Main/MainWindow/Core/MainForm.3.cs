@@ -257,7 +257,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
             enableDisableOneTimeElements();
 
             FirstStartPerformer firstStartPerformer = new FirstStartPerformer();
-            firstStartPerformer.Perform();
+            ZetaAsync.AsyncHelper.RunSync(() => firstStartPerformer.PerformAsync());
 
             LicensingController licensingController = new LicensingController();
             if (!licensingController.ShowLicenseInformation())

@@ -853,7 +853,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
             // Controls are cleared on the UI thread before the URL lookup is uninitialized, so no
             // control can query a cleared lookup.
             FormHelper.InvokeOnUiThread(this, InvokeMode.ExceptionBlocking, this.clearMainControls);
-            this.PageUrlLookup.Uninitialize();
+            this.PageUrlLookup.Clear();
         }
 
         private void webProject_Closed(object sender, EventArgs e)

@@ -214,7 +214,7 @@ public partial class MainForm : DevExpressXtraFormBase, IUICommandRoutingTarget,
     /// </summary>
     private void completeCloseWebProject(DirectoryInfo wantCopySdf)
     {
-        MainHost.Instance?.ClearWebProject();
+        MainHost.Instance?.ClearWebProject(null);
         RuntimeBusinessLogic.Webbing.Projects.Screenshots.WebProjectScreenshotHelper.CheckCopyDbFile(wantCopySdf);
         MainHost.Instance?.CommonUIStateContext.Recalc();
         AreaTabControl?.PreviewControl.HideLoadingPanel();

@@ -492,7 +492,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
                 isEnabled = appState != null && appState.IsWebProjectLoaded && appState.IsWebMaster &&
                             !(LicenseManager.Instance.IsManufacturerInstallation == false &&
                               (proj.GetLayout(false) == null ||
-                               proj.GetLayout(false)?.Scope == LayoutScope.System));
+                               proj.GetLayout(false)?.Scope == NorvoFen.RuntimeBusinessLogic.Layouts.Scopes.FolderScope.System));
 
                 return UICommandResultInformation.WasProcessed;
             }
