@@ -18,6 +18,7 @@ using NorvoFen.Main.PageContent.Articles.EditorTypes;
 using NorvoFen.RuntimeGui.MiscTools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.Main.ContentOperations.Article.Edit;
+using NorvoFen.Main.ContentOperations.Article.Add;
 using System.IO;
 using NorvoFen.Main.Utilities.Webview;
 using NorvoFen.CommonInterfaces;
