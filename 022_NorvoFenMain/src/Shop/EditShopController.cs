@@ -30,7 +30,7 @@ using NorvoFen.Main.CommandRouting.Core;
 
 namespace NorvoFen.Main.Shop;
 
-internal static class EditShopController
+internal static partial class EditShopController
 {
  /// <summary>
  /// Rebuilds only when some shop item is dirty for the main output flavor; the command runs only if

@@ -10,6 +10,7 @@ using NorvoFen.Main.Assets.Images.Other;
 using NorvoFen.Main.Clipboard;
 using NorvoFen.Main.Html.Helper;
 using NorvoFen.Main.Main.ContentOperations.Article.Add;
+using NorvoFen.Main.ContentOperations.Article.Paste;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;

@@ -2,6 +2,7 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Html.Helper;
+using NorvoFen.Main.Clipboard.Html;
 using NorvoFen.Main.Main.ContentOperations.Article.Add;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeGui.MiscTools;

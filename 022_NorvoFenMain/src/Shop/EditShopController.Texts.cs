@@ -1,0 +1,37 @@
+using NorvoFen.Main.AppHost;
+using NorvoFen.Main.CommandRouting.Core;
+using NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication.Models;
+using NorvoFen.Main.Shell.UI.Main;
+using NorvoFen.Main.Shop.UI.Texts;
+
+namespace NorvoFen.Main.Shop;
+
+internal static partial class EditShopController
+{
+ /// <summary>
+ /// Opens the shop's texts the same way as the other shop editors (idle queue, then the main page's
+ /// dialog); saved changes refresh the command states and rebuild the dirty shop items.
+ /// </summary>
+ public static void ShowShopTexts()
+ {
+ MainHost.Instance.IdleQueueProcessor.AddAsync("Shop-Texte öffnen.", async () =>
+ {
+ var mainForm = MainHost.Instance.ApplicationContext?.MainForm;
+ if (mainForm == null) return;
+
+ await mainForm.Context.Communication.OnAsyncActionMessageFromWinForms.InvokeAsync(
+ new AsyncActionMessageFromWinFormsModel
+ {
+ Description = "Shop-Texte öffnen.",
+ Action = async (MainIndex main) =>
+ {
+ var result = await main.Modal.ShowShopTextsComponent();
+ if (result?.SavedChanges != true) return;
+
+ UICommandRoutingEngine.Current.NotifyStateDirty();
+ BuildIfModified();
+ }
+ });
+ });
+ }
+}
