@@ -84,3 +84,30 @@ public class TreeTraversalTests
         Assert.Equal(new[] { "first", "second", "second child" }, visited);
     }
 }
+
+public class TreeMovingTests
+{
+    [Fact]
+    public void Moving_by_one_stays_among_the_siblings_and_a_drop_reports_the_moved_node()
+    {
+        using var tree = new NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.ExtendedTreeListControl();
+        var first = tree.AppendNode(new object[] { "first" }, null);
+        var second = tree.AppendNode(new object[] { "second" }, null);
+        var third = tree.AppendNode(new object[] { "third" }, null);
+        string[] order() => tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(n => (string)n[0]).ToArray();
+
+        tree.MoveItemUpByOne(first);
+        tree.MoveItemDownByOne(third);
+        Assert.Equal(new[] { "first", "second", "third" }, order());
+
+        tree.MoveItemUpByOne(third);
+        tree.MoveItemDownByOne(first);
+        Assert.Equal(new[] { "second", "first", "third" }, order());
+
+        DevExpress.XtraTreeList.Nodes.TreeListNode moved = null;
+        tree.MovedElementWithDragAndDrop += (_, e) => moved = e.Node;
+        tree.DoDropElement(third, second, NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.ExtendedTreeDropOperationType.Before, null, false);
+        Assert.Equal(new[] { "third", "second", "first" }, order());
+        Assert.Same(third, moved);
+    }
+}

@@ -23,11 +23,7 @@ public sealed class PreviewVisibilityHelper
                Enum.IsDefined(typeof(MainWindowInlineEditingMode), mode)
             ? mode
             : MainWindowInlineEditingMode.InlineEditing;
-        set
-        {
-            _project.SettingsDynamic[ModeSettingName] = ((int)value).ToString(System.Globalization.CultureInfo.InvariantCulture);
-            _project.SettingsDynamic.Flush(true);
-        }
+        set => _project.SettingsDynamic[ModeSettingName] = ((int)value).ToString(System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>Back to inline editing, the mode a project starts in.</summary>

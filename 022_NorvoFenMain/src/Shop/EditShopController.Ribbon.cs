@@ -2,7 +2,9 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.CommandRouting.Core;
 using NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication.Models;
 using NorvoFen.Main.Shell.UI.Main;
+using NorvoFen.Main.Shop.UI.Dashboard;
 using NorvoFen.Main.Shop.UI.Texts;
+using NorvoFen.Main.Shop.Validation;
 
 namespace NorvoFen.Main.Shop;
 
@@ -33,5 +35,29 @@ internal static partial class EditShopController
  }
  });
  });
+ }
+
+ /// <summary>Opens the shop's dashboard on the shop server (after signing in there), in the main page's dialog.</summary>
+ public static void ShowDashboard()
+ {
+ MainHost.Instance.IdleQueueProcessor.AddAsync("Shop-Dashboard öffnen.", async () =>
+ {
+ var mainForm = MainHost.Instance.ApplicationContext?.MainForm;
+ if (mainForm == null) return;
+
+ await mainForm.Context.Communication.OnAsyncActionMessageFromWinForms.InvokeAsync(
+ new AsyncActionMessageFromWinFormsModel
+ {
+ Description = "Shop-Dashboard öffnen.",
+ Action = async (MainIndex main) => await main.Modal.ShowShopDashboardAsync(main.Swal, ShopDashboardShower.Mode.Dashboard)
+ });
+ });
+ }
+
+ /// <summary>Checks the shop's data in the validation wizard.</summary>
+ public static void ValidateShop(System.Windows.Forms.IWin32Window owner = null)
+ {
+ using var form = new ShopValidateWizardForm();
+ form.ShowDialog(owner ?? MainHost.GetIntelligentActiveForm());
  }
 }
