@@ -102,12 +102,12 @@ public class TreeMovingTests
 
         tree.MoveItemUpByOne(third);
         tree.MoveItemDownByOne(first);
-        Assert.Equal(new[] { "second", "first", "third" }, order());
+        Assert.Equal(new[] { "third", "first", "second" }, order());
 
         DevExpress.XtraTreeList.Nodes.TreeListNode moved = null;
         tree.MovedElementWithDragAndDrop += (_, e) => moved = e.Node;
-        tree.DoDropElement(third, second, NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.ExtendedTreeDropOperationType.Before, null, false);
-        Assert.Equal(new[] { "third", "second", "first" }, order());
-        Assert.Same(third, moved);
+        tree.DoDropElement(first, third, NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended.ExtendedTreeDropOperationType.Before, null, false);
+        Assert.Equal(new[] { "first", "third", "second" }, order());
+        Assert.Same(first, moved);
     }
 }
