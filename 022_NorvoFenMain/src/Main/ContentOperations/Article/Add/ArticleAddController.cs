@@ -18,6 +18,7 @@ using NorvoFen.Main.PageContent.Articles.EditorTypes;
 using NorvoFen.RuntimeGui.MiscTools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.Main.ContentOperations.Article.Edit;
+using NorvoFen.Main.ContentOperations.Article.Add;
 using System.IO;
 using NorvoFen.Main.Utilities.Webview;
 using NorvoFen.CommonInterfaces;
@@ -61,8 +62,8 @@ namespace NorvoFen.Main.Main.ContentOperations.Article.Add {
       // The style defaults come first, then the caller's extra values, then the field values from
       // the add information. Keep this order if later values are meant to take the place of
       // earlier ones.
-      WebArticleManager.FillDefaultValuesFromStyle(article);
-      WebArticleManager.FillInitialValues(article, additionalValues);
+      WebArticleManager.FillDefaultValuesFromStyle(article, articleStyleToInsert);
+      WebArticleManager.FillInitialValues(article, additionalValues?.Select(v => new KeyValuePair<string, string>(v.Key, Convert.ToString(v.Value, System.Globalization.CultureInfo.InvariantCulture))));
       WebArticleManager.FillInitialValues(article, addInformation.FieldValues);
 
       // The style is checked before the dialog opens, so a style the area does not allow is

@@ -96,7 +96,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 
         private static WebProject Project => MainHost.Instance.Project;
 
-        private static MainForm RealMainForm => (MainForm)MainHost.Instance.ApplicationContext.MainForm;
+        private static MainForm RealMainForm => (MainForm)(Form)MainHost.Instance.ApplicationContext.MainForm;
 
 
 
@@ -688,8 +688,8 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                 Category = font?.Category,
                 Kind = font?.Kind,
                 Version = font?.Version,
-                Variants = font?.Variants,
-                Subsets = font?.Subsets,
+                Variants = font?.Variants?.ToList(),
+                Subsets = font?.Subsets?.ToList(),
                 };
             }
 

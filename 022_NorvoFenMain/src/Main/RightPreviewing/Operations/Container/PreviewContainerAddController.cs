@@ -5,6 +5,7 @@ using NorvoFen.Main.Main.ContentOperations.Article.Add;
 using NorvoFen.Main.Main.ContentOperations.Container.Paste;
 using NorvoFen.Main.Main.MainWindow.Core;
 using NorvoFen.Main.Main.RightPreviewing.Operations.Paragraph;
+using ContextInfoHelper = NorvoFen.Main.Preview.UI.Operations.Paragraph.ContextInfoHelper;
 using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Main.RightPreviewing.Operations.Container;
@@ -28,7 +29,7 @@ internal sealed class PreviewContainerAddController
   public static ContainerAddInformation Parse(StringStringDictionary parameters)
   {
     // The target page is the page selected in the page tree.
-    var mainForm = (MainForm)MainHost.Instance.ApplicationContext.MainForm;
+    var mainForm = (MainForm)(System.Windows.Forms.Form)MainHost.Instance.ApplicationContext.MainForm;
 
     // Every key read here must be present. Context falls back to Container, and Direction falls
     // back to Bottom.
