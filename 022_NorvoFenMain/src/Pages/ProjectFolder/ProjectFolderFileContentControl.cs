@@ -56,7 +56,7 @@ namespace NorvoFen.Main.Pages.ProjectFolder
         {
             base.InitiallyFillLists();
 
-            string[] folderNames = MainHost.Instance.Project.PageManager.GetDistinctEnteredFolderNames();
+            string[] folderNames = MainHost.Instance.Project.PageManager.GetDistinctEnteredFolderNames().ToArray();
             if (folderNames != null && folderNames.Length > 0)
             {
                 folderNameComboBox.Properties.Items.AddRange(folderNames.Cast<object>().ToArray());
@@ -133,7 +133,7 @@ namespace NorvoFen.Main.Pages.ProjectFolder
 
             if (_cacheForDistinctFolderNames == null)
             {
-                _cacheForDistinctFolderNames = MainHost.Instance.Project.PageManager!.GetDistinctEnteredFolderNames();
+                _cacheForDistinctFolderNames = MainHost.Instance.Project.PageManager!.GetDistinctEnteredFolderNames().ToArray();
             }
 
             if (_cacheForDistinctFolderNames.Length > 0)

@@ -56,7 +56,7 @@ namespace NorvoFen.Main.Project.Import
 			// Prefers the per-user settings and falls back to the project's dynamic settings when
 			// CurrentUser is null. FillControlsToItem picks the store the same way, so the value
 			// is restored from where it was saved.
-			var storeageThing = MainHost.Instance.Project.SettingsGeneral.CurrentUser
+			var storeageThing = (IPersistentPairStorage)MainHost.Instance.Project.SettingsGeneral.CurrentUser
 								?? MainHost.Instance.Project.SettingsDynamic;
 
 			// The current box text is the default when nothing was stored yet. The "as string"
@@ -68,7 +68,7 @@ namespace NorvoFen.Main.Project.Import
 		{
 			base.FillControlsToItem();
 
-			var storeageThing = MainHost.Instance.Project.SettingsGeneral.CurrentUser
+			var storeageThing = (IPersistentPairStorage)MainHost.Instance.Project.SettingsGeneral.CurrentUser
 								?? MainHost.Instance.Project.SettingsDynamic;
 
 			PersistanceHelper.SaveValue(storeageThing, "webProjectPathTextBox.Text", webProjectPathTextBox.Text);

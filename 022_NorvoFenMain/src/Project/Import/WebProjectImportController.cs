@@ -190,7 +190,7 @@ namespace NorvoFen.Main.Project.Import
 
 			foreach (WebProjectFolder root in roots)
 			{
-				root.WebProject = destinationWebProject;
+				root.ChangeWebProject(destinationWebProject);
 				root.PageManager = destinationWebProject.PageManager;
 				root.ResetID();
 				root.ObjectID = objectIDPrefix;
@@ -228,7 +228,7 @@ namespace NorvoFen.Main.Project.Import
 
 				int oldAssetCategoryID = category.ID;
 
-				category.WebProject = destinationWebProject;
+				category.ChangeWebProject(destinationWebProject);
 				category.ResetID();
 				category.ResetUnique();
 
@@ -408,11 +408,10 @@ namespace NorvoFen.Main.Project.Import
 			int sourcePageID = sourcePage.ID;
 
 
-			sourcePage.WebProject = destinationParentPage.WebProject;
+			sourcePage.ChangeWebProject(destinationParentPage.WebProject);
 			sourcePage.PageManager = destinationParentPage.PageManager;
 			sourcePage.ResetID();
 			sourcePage.ParentPage = destinationParentPage;
-			sourcePage.ProjectFolder = destinationParentPage.ProjectFolder;
 
 			// The page is appended after the last existing child of its new parent.
 			sourcePage.OrderPosition = sourcePage.WebProject.PageManager.GetMaxChildPosition(destinationParentPage) + 1;
@@ -452,7 +451,7 @@ namespace NorvoFen.Main.Project.Import
 				{
 					checkThrowCancel();
 
-					attribute.WebProject = destinationPage.WebProject;
+					attribute.ChangeWebProject(destinationPage.WebProject);
 					attribute.PageID = destinationPage.ID;
 					attribute.Store();
 				}
@@ -545,7 +544,7 @@ namespace NorvoFen.Main.Project.Import
 
 				// Articles are moved rather than copied. The object ID rule matches the pages:
 				// "prefix$id", or empty when that ID is taken.
-				sourceArticle.WebProject = destinationColumn.WebProject;
+				sourceArticle.ChangeWebProject(destinationColumn.WebProject);
 				sourceArticle.ResetID();
 				sourceArticle.PageID = destinationColumn.PageID;
 				sourceArticle.ContainerID = destinationColumn.ContainerID;

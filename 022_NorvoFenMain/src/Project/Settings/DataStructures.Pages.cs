@@ -25,7 +25,7 @@ internal class PageWrapper
     /// </summary>
     public string Output => Page.OutputBuildState == PageBuildState.Ok ? "Ja" : string.Empty;
     public string Preview => Page.PreviewBuildState == PageBuildState.Ok ? "Ja" : string.Empty;
-    public DateTime Date => Page.ModifyDate;
+    public DateTime Date => Page.ModifyDate ?? DateTime.MinValue;
     public string Path => Page.TreePath;
 }
 

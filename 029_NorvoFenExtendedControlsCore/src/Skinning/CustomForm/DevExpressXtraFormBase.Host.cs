@@ -11,13 +11,16 @@ public partial class DevExpressXtraFormBase
     /// <summary>Set by the program at start; null: dialogs keep their own icon and no splash is hidden.</summary>
     public static IGuiEnvironment InternalHost { get; set; }
 
+    /// <summary>False for a dialog that keeps its own icon instead of the program's.</summary>
+    protected virtual bool UseSharedIcon => true;
+
     protected override void OnLoad(EventArgs e)
     {
         if (!DesignModeHelper.IsDesignMode && InternalHost != null)
         {
             InternalHost.HideSplash();
             var icon = InternalHost.GetIconForDialogs();
-            if (icon != null) Icon = icon;
+            if (icon != null && UseSharedIcon) Icon = icon;
         }
 
         base.OnLoad(e);

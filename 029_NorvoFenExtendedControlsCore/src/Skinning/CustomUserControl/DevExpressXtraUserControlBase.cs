@@ -9,7 +9,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 /// <see cref="NeedUpdateUI"/> to tell the host) and the editing hooks a host dialog calls in turn
 /// (fill lists, item to controls, validate, controls to item).
 /// </summary>
-public class DevExpressXtraUserControlBase : XtraUserControl, IUpdateUI
+public partial class DevExpressXtraUserControlBase : XtraUserControl, IUpdateUI
 {
     /// <summary>
     /// Guards against raising NeedUpdateUI again from inside one of its handlers.

@@ -21,14 +21,6 @@ public enum SearchAndReplaceTarget
     ScriptedTemplates = 3,
 }
 
-/// <summary>How the searched text is matched.</summary>
-public enum SearchAndReplaceMatchMode
-{
-    Substring = 0,
-    RegularExpression = 1,
-    RegEx = RegularExpression,
-}
-
 /// <summary>Whether the editor's search dialog only searches or also replaces.</summary>
 public enum SearchAndReplaceComponentMode
 {

@@ -38,7 +38,7 @@ namespace NorvoFen.Main.Project.Configuration.Configure
 				int heightNeeded = Height - showLanguageSelectionCheckEdit.Top;
 				// Layout is performed at once so the hidden row collapses before the height is
 				// reduced.
-				showLanguageSelectionCheckEdit.SetParentTablePanelRowVisibility(false, performLayout : true);
+				showLanguageSelectionCheckEdit.SetParentTablePanelRowVisibility(false, true);
 				Height -= heightNeeded;
 				// Unchecked so that saving a single-language site never keeps a language selection
 				// that cannot be seen.

@@ -115,9 +115,9 @@ public class WSPConnectionDetailsAdvancedSFTPPage2 : DevExpressXtraUserControlBa
 
         // The indices returned by Add are kept so storeToPublishingServerObject can read each
         // option's check state back; they assume the list holds only these two items in this
-        // order. A null PublishingServer passes a null check value.
-        _optionDisableSftp4 = optionsListBox.Items.Add("SFTP V4 deaktivieren und nur V3 verwenden", PublishingServer?.DisableSftp4);
-        _optionEnableRedundantCreateTimeWorkaround = optionsListBox.Items.Add("SFTP redundanter Erstellzeit-Workaround verwenden", PublishingServer?.EnableRedundantCreateTimeWorkaround);
+        // order. A null PublishingServer leaves both unchecked.
+        _optionDisableSftp4 = optionsListBox.Items.Add("SFTP V4 deaktivieren und nur V3 verwenden", PublishingServer?.DisableSftp4 == true);
+        _optionEnableRedundantCreateTimeWorkaround = optionsListBox.Items.Add("SFTP redundanter Erstellzeit-Workaround verwenden", PublishingServer?.EnableRedundantCreateTimeWorkaround == true);
     }
 
     public override void FillControlsToItem()

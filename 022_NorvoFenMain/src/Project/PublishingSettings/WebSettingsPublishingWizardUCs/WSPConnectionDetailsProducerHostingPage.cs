@@ -63,11 +63,11 @@ public partial class WSPConnectionDetailsProducerHostingPage : DevExpressXtraUse
     /// </summary>
     private void hideAccountControls()
     {
-        emailLabel.SetParentTablePanelRowVisibility(false, hideNoSpaceVertically:true);
-        textBoxEMailAddress.SetParentTablePanelRowVisibility(false, hideNoSpaceVertically: true);
-        passwordLabel.SetParentTablePanelRowVisibility(false, hideNoSpaceVertically: true);
-        textBoxPassword.SetParentTablePanelRowVisibility(false, hideNoSpaceVertically: true);
-        accountHintLabel.SetParentTablePanelRowVisibility(false, hideNoSpaceVertically: true);
+        emailLabel.SetParentTablePanelRowVisibility(false, true);
+        textBoxEMailAddress.SetParentTablePanelRowVisibility(false, true);
+        passwordLabel.SetParentTablePanelRowVisibility(false, true);
+        textBoxPassword.SetParentTablePanelRowVisibility(false, true);
+        accountHintLabel.SetParentTablePanelRowVisibility(false, true);
     }
 
     public bool OnWantNext()

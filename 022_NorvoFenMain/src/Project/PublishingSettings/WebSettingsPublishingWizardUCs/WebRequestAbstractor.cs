@@ -25,8 +25,8 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
 
         void IWebRequestAbstractor.DoProxyProtect(ProxyProtecteeDelegate protectee)
         {
-            // The wrapper lambda adapts the delegate type for ProxyProtect2.
-            ProxyProtect2.DoProxyProtect(_form, () => protectee());
+            // The wrapper lambda adapts the delegate type for ProxyProtect (no web client to re-configure).
+            ProxyProtect.DoProxyProtect<object?>(null, _form, () => protectee());
         }
     }
 }

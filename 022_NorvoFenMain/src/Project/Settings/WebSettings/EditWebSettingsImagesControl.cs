@@ -53,7 +53,7 @@ public class EditWebSettingsImagesControl : DevExpressXtraUserControlBase
         // Skipped in the designer so the layout there still shows every row.
         if (!DesignModeHelper.IsDesignMode)
         {
-            maxSmallImagesWithTextEdit.SetParentTablePanelRowVisibility(newState: false, noBorderLines: true);
+            maxSmallImagesWithTextEdit.SetParentTablePanelRowVisibility(false, true);
             // Distance between the row-1 spin edit and the compression label, less the label's
             // height. With the designer positions (36 and 78, height 17) this is 78 - 36 - 17 = 25
             // pixels.

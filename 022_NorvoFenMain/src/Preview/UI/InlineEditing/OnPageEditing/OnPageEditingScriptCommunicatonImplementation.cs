@@ -836,8 +836,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing
 				Category = selectedFont.Category,
 				Kind = selectedFont.Kind,
 				Version = selectedFont.Version,
-				Variants = selectedFont.Variants,
-				Subsets = selectedFont.Subsets
+				Variants = selectedFont.Variants?.ToList(),
+				Subsets = selectedFont.Subsets?.ToList()
 			};
 		}
 		// ============================================================ SetEditingMode

@@ -120,8 +120,8 @@ public sealed class InternalListsPagesContentComponent : LanteDex
                 Output = page.OutputBuildState == PageBuildState.BuildAndActive ? "Ja" : string.Empty,
                 Preview = page.PreviewBuildState == PageBuildState.BuildAndActive ? "Ja" : string.Empty,
                 Path = page.TreePath,
-                Date = page.ModifyDate,
-                FormattedDate = page.ModifyDate <= DateTime.MinValue ? string.Empty : page.ModifyDate.ToString("g")
+                Date = page.ModifyDate ?? DateTime.MinValue,
+                FormattedDate = (page.ModifyDate ?? DateTime.MinValue) <= DateTime.MinValue ? string.Empty : page.ModifyDate!.Value.ToString("g")
             };
             newItems.Add(item);
         }

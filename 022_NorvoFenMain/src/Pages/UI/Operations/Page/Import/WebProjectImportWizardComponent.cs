@@ -88,7 +88,7 @@ namespace NorvoFen.Main.Pages.UI.Operations.Page.Import
 		/// </summary>
 		private IPersistentPairStorage getPersistanceStorage()
 		{
-			var result = MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
+			var result = (IPersistentPairStorage)MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
 			return result;
 		}
 

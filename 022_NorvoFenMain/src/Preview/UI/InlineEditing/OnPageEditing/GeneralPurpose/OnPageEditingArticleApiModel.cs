@@ -92,8 +92,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.GeneralPurpose
           Category = googleFontModel?.Category,
           Kind = googleFontModel?.Kind,
           Version = googleFontModel?.Version,
-          Variants = googleFontModel?.Variants,
-          Subsets = googleFontModel?.Subsets,
+          Variants = googleFontModel?.Variants?.ToList(),
+          Subsets = googleFontModel?.Subsets?.ToList(),
         } );
       }
       return entry;
