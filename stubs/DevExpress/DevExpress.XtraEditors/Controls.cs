@@ -201,7 +201,7 @@ namespace DevExpress.XtraEditors.Controls
     {
         public event CollectionChangeEventHandler ListChanged;
         public CheckedListBoxItem Add(object value) { var item = value as CheckedListBoxItem ?? new CheckedListBoxItem(value); base.Add(item); return item; }
-        public CheckedListBoxItem Add(object value, bool isChecked) { var item = new CheckedListBoxItem(value, isChecked); base.Add(item); return item; }
+        public int Add(object value, bool isChecked) { base.Add(new CheckedListBoxItem(value, isChecked)); return Count - 1; }
         public CheckedListBoxItem Add(object value, string description) { var item = new CheckedListBoxItem(value, description); base.Add(item); return item; }
         public void AddRange(CheckedListBoxItem[] items) { foreach (var i in items) base.Add(i); }
         public void BeginUpdate() { }

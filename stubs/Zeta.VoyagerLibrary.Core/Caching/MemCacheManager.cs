@@ -35,6 +35,9 @@ public sealed class MemCacheManager
         }
     }
 
+    /// <summary>The cached value, or <paramref name="defaultValue"/> when none (or an expired one) is cached.</summary>
+    public object? GetData(string key, object? defaultValue) => GetData(key) ?? defaultValue;
+
     public void SetData(string key, object? value)
     {
         lock (_entries)

@@ -644,7 +644,7 @@ namespace NorvoFen.Main.Pages.UI
 			if (pageId <= 0)
 				throw new Exception("Keine Seiten-ID angegeben.");
 
-			if (gotoSelectInfo.ID > 0 && gotoSelectInfo.Type != GotoSelectControlType.None)
+			if (gotoSelectInfo.ID > 0 && gotoSelectInfo.Type != AreaNodeType.None)
 			{
 				// When the page is already shown the content can be selected at once; otherwise
 				// selection waits until the page content has loaded.
@@ -804,7 +804,7 @@ namespace NorvoFen.Main.Pages.UI
 				if (urlMaybeWithoutAnchor.IndexOf("file://", StringComparison.Ordinal) == 0)
 				{
 					urlMaybeWithoutAnchor = ProducerPathHelper.ConvertFileUrlToFilePath(urlMaybeWithoutAnchor);
-					urlMaybeWithoutAnchor = urlMaybeWithoutAnchor.UrlDecode();
+					urlMaybeWithoutAnchor = System.Net.WebUtility.UrlDecode(urlMaybeWithoutAnchor);
 				}
 
 				string? localFileMaybeLower = urlMaybeWithoutAnchor?.ToLowerInvariant();

@@ -282,8 +282,8 @@ namespace NorvoFen.Main.Project.PublishingSettings
             // Changing the target means everything must be produced and uploaded again. The
             // rewriting build date is reset to MinValue above for the same reason.
             webProject.DependencyManager.SetAllPagesDirty(
-                text: "Veröffentlichungs-Konfigurations-Assistent wurde erfolgreich abgeschlossen.",
-                pageSetDirtyMode:
+                reason: "Veröffentlichungs-Konfigurations-Assistent wurde erfolgreich abgeschlossen.",
+                mode:
                 PageSetDirtyMode.UpdateAllPages | PageSetDirtyMode.UpdateAllResources | PageSetDirtyMode.ResetAllPages);
 
             var renderFileOperationManager = new RenderFileOperationManager(MainHost.Instance, webProject,
@@ -675,7 +675,7 @@ namespace NorvoFen.Main.Project.PublishingSettings
         private void wizardControl_SelectedTabPageChanging(object sender, TabPageChangingEventArgs e)
         {
             // Update the buttons for the target page before the switch happens.
-            PerformUpdateUI(pageEvent: e.Page);
+            PerformUpdateUI(e.Page);
 
             XtraTabPage prevPage = e.PrevPage;
             // Validate only on forward moves. When the page is valid, its controls are written

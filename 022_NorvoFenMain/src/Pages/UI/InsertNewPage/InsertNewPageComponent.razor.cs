@@ -6,6 +6,7 @@ using Blazored.Modal.Services;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
+using Microsoft.JSInterop;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Pages.UI.InsertNewPage.Helper;
 using NorvoFen.Main.Shell.MainWindow.Context;

@@ -173,7 +173,7 @@ namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing
                     // With throwExceptions set, folder-level rule failures arrive as a
                     // ValidationException. They are attached to the Name field so the
                     // ValidationSummary shows them.
-                    this.Model.ProjectFolder?.Validate(throwExceptions: true);
+                    this.Model.ProjectFolder?.Validate(true);
                 }
                 catch (ValidationException validationException)
                 {
@@ -199,7 +199,7 @@ namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing
             {
                 try
                 {
-                    this.Model.ProjectFolder?.Store(flavor: StoreInformation.All);
+                    this.Model.ProjectFolder?.Store(StoreInformation.All);
                     // When no folder is loaded the result carries 0 as its folder ID.
                     results.ProjectFolderId = this.Model.ProjectFolder?.ID ?? 0;
                 }

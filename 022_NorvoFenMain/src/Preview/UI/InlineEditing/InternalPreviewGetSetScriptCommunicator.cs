@@ -749,7 +749,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 
 		private void handleRebuildCurrentPage(JObject json)
 		{
-			const AppCommandTypes command = AppCommandTypes.BuildWebsiteCurrentPage;
+			UICommand command = AppCommandTypes.BuildWebsiteCurrentPage;
 
 			MainHost.Instance.IdleQueueProcessor.Add("AppCommandTypes.BuildWebsiteCurrentPage", () =>
 			{
@@ -841,7 +841,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 
 		private static string handleGetGlobalAttribute(string name)
 		{
-			if(!name.IsNullOrEmpty() && MainHost.Instance.Project.IsLoaded)
+			if(!string.IsNullOrEmpty(name) && MainHost.Instance.Project.IsLoaded)
 			{
 				return MainHost.Instance.Project.AttributeManager.GetGlobalAttribute(name, "");
 			}
@@ -885,7 +885,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 
 		private static string handleGetPseudoCookie(string name)
 		{
-			if(!name.IsNullOrEmpty() && MainHost.Instance.Project.IsLoaded)
+			if(!string.IsNullOrEmpty(name) && MainHost.Instance.Project.IsLoaded)
 			{
 				return MainHost.Instance.Project.SettingsDynamicUser[name] as string;
 			}

@@ -29,10 +29,10 @@ namespace NorvoFen.Main.Project.Configuration.Configure
             }
         }
 
-        private void buttonServerBackup_Click(object sender, EventArgs e) {
+        private async void buttonServerBackup_Click(object sender, EventArgs e) {
             // The dashboard opens directly in Backup mode, although the button caption only says
             // it shows the server dashboard.
-            ServerBackend.ServerBackendDashboardShower.ShowDashboard(ServerBackend.ServerBackendDashboardShower.Mode.Backup);
+            await ServerBackend.ServerBackendDashboardShower.ShowDashboardAsync(ServerBackend.ServerBackendDashboardShower.Mode.Backup);
         }
 
         private void ConfigureWebProjectServerContentControl_Load(object sender, EventArgs e) {

@@ -177,7 +177,7 @@ namespace NorvoFen.Main.Project.Settings.WebSettings
                 if (monitorProjectCheckEdit.Checked)
                 {
                     TbbWebProjectHelper.EnsureProjectMonitored(webProject.BaseFolderPath?.FullName);
-                    if (TbbMainHelper.AutoStartTaskBarBuddy)
+                    if (Project.TaskBarBuddy.TbbMainHelper.AutoStartTaskBarBuddy)
                     {
                         TbbProcessHelper.EnsureStarted();
                     }

@@ -356,7 +356,7 @@ namespace NorvoFen.Main.Project.UI.Deletion
                 return;
             }
 
-            _ = await LoadingPanelShowHideGuard.Show(text);
+            await LoadingPanelShowHideGuard.Show(text);
 
             // Yielding lets the UI render the panel before the work starts.
             await Task.Yield();

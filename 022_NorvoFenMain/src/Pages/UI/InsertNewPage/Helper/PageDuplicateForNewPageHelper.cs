@@ -61,8 +61,7 @@ public static class PageDuplicateForNewPageHelper
 				page.IsActive = true;
 				page.IsVisible = true;
 			},
-			synchronized: false,
-			progress: null
+			deep: false
 		);
 
 		// The destination page must have been stored by the copy; if it is still empty, the

@@ -139,7 +139,7 @@ public sealed partial class PageEditSeoComponent : LanteDex, IDisposable, IAsync
 
             // Fixed choices for the extension combo; user input is still allowed and limited to
             // FileTypeMaxLength.
-            Model.FileTypeList = [.. ".html", ".php", ".aspx", ".asp", ".jsp", ".phtml", ".shtml", ".pl"];
+            Model.FileTypeList = [".html", ".php", ".aspx", ".asp", ".jsp", ".phtml", ".shtml", ".pl"];
 
             var tmpEnumFolders = MainHost.Instance.Project.PageManager.GetDistinctEnteredFolderNames();
 

@@ -95,7 +95,7 @@ public sealed class InternalListsPagesContentComponent : LanteDex
         this._modelFilled = true;
 
         // Einträge holen
-        var pages = MainHost.Instance.Project.PageManager.GetAllPagesDeep(PageActiveMode.All, PageDirtyMode.All, StoreInformation.All);
+        IEnumerable<WebPage> pages = MainHost.Instance.Project.PageManager.GetAllPagesDeep(PageActiveMode.All, PageDirtyMode.All, StoreInformation.All);
 
         // Nach Bedingung
         pages = pages

@@ -25,7 +25,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
       MatchCollection matches = Regex.Matches( text, @"\boid://image/([\w/$ÖÄÜöäüß\.\{\}\-]+)", RegexOptions.IgnoreCase );
       foreach ( Match match in matches )
       {
-        List<Group> groups = match.GetEffectiveMatchGroups();
+        List<Group> groups = match.GetEffectiveMatchGroups().ToList();
 
         string imageOid = groups[1].Value;
         var imageAsset = project.AssetManager.GetImageAssetByObjectID( imageOid );
