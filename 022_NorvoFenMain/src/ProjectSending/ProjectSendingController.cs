@@ -11,6 +11,7 @@ using System.Text;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
 using NorvoFen.Main.Logging;
 using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 using Zeta.VoyagerLibrary.Core.Common.IO.Compression;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 

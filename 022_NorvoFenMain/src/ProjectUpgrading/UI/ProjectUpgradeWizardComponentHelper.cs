@@ -66,8 +66,7 @@ ShowProjectUpgradeWizardComponent(
         var res = resultModal.GetData<ProjectUpgradeWizardComponentResult>();
         if (res == null)
         {
-            res = new ProjectUpgradeWizardComponentResult();
-            res.Result = DialogResult.Cancel;
+            res = new ProjectUpgradeWizardComponentResult { Result = DialogResult.Cancel };
         }
         return res;
     }

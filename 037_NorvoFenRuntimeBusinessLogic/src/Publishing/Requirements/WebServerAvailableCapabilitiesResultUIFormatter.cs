@@ -22,6 +22,9 @@ public sealed class WebServerAvailableCapabilitiesResultUIFormatter
         public string? Name { get; set; }
 
         public ResultDetailItem[] DetailItems { get; set; } = Array.Empty<ResultDetailItem>();
+
+        /// <summary>Free for the display (e.g. the control that shows the item), as on the detail items.</summary>
+        public object? Tag { get; set; }
     }
 
     public sealed class ResultDetailItem

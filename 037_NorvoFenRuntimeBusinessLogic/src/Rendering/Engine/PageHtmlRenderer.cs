@@ -52,12 +52,17 @@ public sealed partial class PageHtmlRenderer
     public string PageTemplateText =>
         _layout != null && _layout.PageTemplateFilePath.Exists ? File.ReadAllText(_layout.PageTemplateFilePath.FullName) : FallbackPageTemplate;
 
+    private string pageTemplateText(WebPage page) =>
+        _layout != null && Layouts.Templates.Files.PageTemplateFileManager.GetPageTemplateFilePath(_layout, page) is { Exists: true } file
+            ? File.ReadAllText(file.FullName)
+            : PageTemplateText;
+
     public string Render(WebPage page)
     {
         var pagePath = _map.GetRelativeOutputFilePath(page) ?? throw new InvalidOperationException($"Die Seite „{page.Name}“ wird nicht erstellt.");
         var articles = _webProject.PageManager.GetArticles(page, PageActiveMode.Active);
 
-        var html = PlaceholderRegex.Replace(PageTemplateText, m =>
+        var html = PlaceholderRegex.Replace(pageTemplateText(page), m =>
         {
             var name = m.Groups[1].Value;
             var argument = m.Groups[2].Success ? m.Groups[2].Value.Trim() : null;

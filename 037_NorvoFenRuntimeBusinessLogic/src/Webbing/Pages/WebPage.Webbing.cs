@@ -29,8 +29,20 @@ public partial class WebPage
     /// <summary>The page's own attributes (not the inherited or global ones).</summary>
     public List<WebAttribute> Attributes => WebProject.AttributeManager.GetAttributes(this);
 
-    /// <summary>The name of the layout's page template this page is made with; null without a layout.</summary>
-    public string? TemplateFile => Layouts.Templates.Files.PageTemplateFileManager.GetPageTemplateInfo(this)?.FileName;
+    public const string TemplateFileKey = @"templateFile";
+
+    /// <summary>
+    /// The name of the layout's page template this page is made with (null without a layout); setting it
+    /// chooses one of the layout's templates (empty: the default one), kept when the page is stored.
+    /// </summary>
+    public string? TemplateFile
+    {
+        get => Layouts.Templates.Files.PageTemplateFileManager.GetPageTemplateInfo(this)?.FileName;
+        set => setDynamicSetting(TemplateFileKey, value?.Trim());
+    }
+
+    /// <summary>The template the page chose for itself; null for the layout's default one.</summary>
+    public string? OwnTemplateFile => getDynamicSetting(TemplateFileKey);
 
     public string? GetAreaCssClass(string? areaName) => getDynamicSetting(AreaCssClassKeyPrefix + (areaName ?? string.Empty));
 

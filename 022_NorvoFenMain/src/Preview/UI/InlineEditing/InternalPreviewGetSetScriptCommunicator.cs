@@ -274,7 +274,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 				page.SeoKeywords,
 				ExternalPreviewUrl = externalPreviewUrl,
 				PathToRoot = new WebPageController(Project).GetPathToRoot(page),
-				ModifyDateIso = page.ModifyDate.ToString("O", CultureInfo.InvariantCulture),
+				ModifyDateIso = page.ModifyDate?.ToString("O", CultureInfo.InvariantCulture),
 				page.IsVisible,
 				page.IsActive,
 			};

@@ -8,7 +8,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUCs
 {
 
-    public partial class WSPConnectionDetailsAskFtpOrNoFtpPage : DevExpressXtraUserControlBase, Forms.Wizard.IWspWizardPageContent
+    public partial class WSPConnectionDetailsAskFtpOrNoFtpPage : DevExpressXtraUserControlBase, IWspWizardPageContent
     {
 
         public WSPConnectionDetailsAskFtpOrNoFtpPage()
@@ -30,7 +30,7 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
         [Browsable(false)]
         [EditorBrowsable(EditorBrowsableState.Never)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        RuntimeBusinessLogic.Publishing.Testing.IWwwAddressHolder Forms.Wizard.IWspWizardPageContent.WwwAddressHolder
+        RuntimeBusinessLogic.Publishing.Testing.IWwwAddressHolder IWspWizardPageContent.WwwAddressHolder
         {
             get;
             set;

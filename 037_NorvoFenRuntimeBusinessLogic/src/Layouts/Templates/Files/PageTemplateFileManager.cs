@@ -13,7 +13,21 @@ public static partial class PageTemplateFileManager
     public static PageTemplateInfo? GetPageTemplateInfo(WebPage? page)
     {
         var layout = page?.WebProject.GetLayout(false);
-        return layout == null ? null : GetPageTemplateInfo(layout);
+        return layout == null ? null : GetPageTemplateInfo(layout, GetPageTemplateFilePath(layout, page));
+    }
+
+    /// <summary>The template file of the layout that the page chose (<see cref="WebPage.OwnTemplateFile"/>), else the default one.</summary>
+    public static FileInfo GetPageTemplateFilePath(Layout layout, WebPage? page)
+    {
+        var own = page?.OwnTemplateFile;
+        if (!string.IsNullOrWhiteSpace(own))
+        {
+            var name = Path.HasExtension(own) ? Path.GetFileName(own) : Path.GetFileName(own) + ".html";
+            var file = new FileInfo(Path.Combine(layout.PageTemplateFilePath.DirectoryName!, name));
+            if (file.Exists) return file;
+        }
+
+        return layout.PageTemplateFilePath;
     }
 
     /// <summary>

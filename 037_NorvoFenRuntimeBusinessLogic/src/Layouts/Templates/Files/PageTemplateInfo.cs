@@ -1,7 +1,7 @@
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 
 /// <summary>A page template of a layout (templates/page.html) with its article areas.</summary>
-public sealed class PageTemplateInfo
+public sealed partial class PageTemplateInfo
 {
     public PageTemplateInfo(FileInfo filePath, IReadOnlyList<PageTemplateAreaInfo> areaInfos)
     {

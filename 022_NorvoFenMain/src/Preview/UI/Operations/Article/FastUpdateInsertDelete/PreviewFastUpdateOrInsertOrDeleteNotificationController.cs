@@ -126,7 +126,7 @@ internal static class PreviewFastUpdateOrInsertOrDeleteNotificationController
             ["cssClass"] = article?.CssClass,
             ["inlineCss"] = article?.InlineCss,
             ["values"] = article?.Values.Select(kvp => new KeyValuePair<string, object>(kvp.Key.ToLowerInvariant(), kvp.Value))
-                .ToDictionary() ?? [],
+                .ToDictionary(kvp => kvp.Key, kvp => kvp.Value) ?? [],
             ["mustBeRendered"] = article?.Values.Any(kvp => RenderingDispatcherHelper.DoesContainDispatchableCode(kvp.Value as string))
         };
 
@@ -206,7 +206,7 @@ internal static class PreviewFastUpdateOrInsertOrDeleteNotificationController
 
             // Styles are made distinct by name before their assets are collected, so a style
             // shared by the article and several sibling articles contributes its assets once.
-            var widgetFiles = widgetStyles.DistinctBy(s => s.Name).SelectMany(s => s.Assets).Select(asset => asset);
+            var widgetFiles = Enumerable.DistinctBy(widgetStyles, s => s.Name).SelectMany(s => s.Assets).Select(asset => asset);
 
             var resolvedWildcards = resolveWildcards(widgetFiles);
             data["widgetFiles"] = resolvedWildcards;
