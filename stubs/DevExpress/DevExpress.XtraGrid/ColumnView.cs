@@ -309,7 +309,8 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Rows shown (data rows; this stand-in does not group).</summary>
         public int RowCount => _rows.Count;
         public int DataRowCount => _rows.Count;
-        public int GroupCount => 0;
+        /// <summary>How many of the sort columns group the rows; kept for the callers (this stand-in shows its rows ungrouped).</summary>
+        public int GroupCount { get; set; }
         public int SelectedRowsCount => GetSelectedRows().Length;
         public Control ActiveEditor => null;
         public int TopRowIndex { get => _topRowIndex; set { _topRowIndex = Math.Max(0, Math.Min(value, Math.Max(0, RowCount - 1))); LayoutChanged(); } }

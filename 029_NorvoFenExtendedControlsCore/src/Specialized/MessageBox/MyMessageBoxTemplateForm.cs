@@ -12,7 +12,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 /// the <see cref="MessageBoxButtons"/> right-aligned below; each button closes the dialog with its
 /// result, Escape cancels where a Cancel (or single OK) button exists.
 /// </summary>
-public sealed class MyMessageBoxTemplateForm : MyXtraForm
+public sealed partial class MyMessageBoxTemplateForm : MyXtraForm
 {
     private const int Margin96 = 16;
     private const int ButtonWidth96 = 96;

@@ -48,10 +48,10 @@ public sealed class ProjectTemplate
     public string PreviewImageFilePath => Path.Combine(BaseFolderPath.FullName, InfosFolderName, PreviewImageFileName);
 
     /// <summary>The large preview, else the small one.</summary>
-    public string GetPreviewLargeImageFilePath()
+    public FileInfo GetPreviewLargeImageFilePath()
     {
         var large = Path.Combine(BaseFolderPath.FullName, InfosFolderName, PreviewLargeImageFileName);
-        return File.Exists(large) ? large : PreviewImageFilePath;
+        return new FileInfo(File.Exists(large) ? large : PreviewImageFilePath);
     }
 
     public static bool IsProjectTemplateFolder(DirectoryInfo folder) =>

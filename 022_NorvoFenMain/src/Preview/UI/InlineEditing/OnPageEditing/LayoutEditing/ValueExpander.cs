@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
 {
   public static class ValueExpander
   {
-    public static string ExpandImageOidsAndTheLike( string? text )
+    public static string ExpandImageOidsAndTheLike( this string? text )
     {
       if ( string.IsNullOrEmpty( text ) )
         return text ?? string.Empty;
