@@ -36,14 +36,14 @@ public static class HighLevelUpgradeWithLinkedDllHelper
                         path, mode: ReadOnlyMode.Disabled),
                     Force = information.Force,
                     ForceRealWebProjectBaseFolder = false,
-                    Progress = _ =>
+                    Progress = new Cancelable(_ =>
                     {
                         // The converter's progress payload is dropped and the callback always
                         // continues, so this path cannot be cancelled from here and the caller
                         // only learns that progress happened.
                         information.ProgressAction?.Invoke(null);
                         return CancelMode.Continue;
-                    },
+                    }),
                     IsMajorUpgrade = information.UpgradeCheckResult.IsMajorVersionUpgrade,
                     NeedLegacyConverter = information.UpgradeCheckResult.NeedLegacyConverter,
                     MajorUpgradeFromVersion = information.UpgradeCheckResult.MajorUpgradeFromVersion,

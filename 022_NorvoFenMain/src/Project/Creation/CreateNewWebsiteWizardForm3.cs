@@ -532,7 +532,7 @@ namespace NorvoFen.Main.Project.Creation
                           .Main.AppHost
                           .MainHost.Instance
                           .FolderScopeSearchHelper
-                          .GetFolders(),
+                          .GetFolders(FolderKind.ProjectTemplates),
                       false)
                   .Where(
                       v => {
@@ -930,7 +930,7 @@ namespace NorvoFen.Main.Project.Creation
                           .GetImportBoilerplateProjectTemplate(
                               MainHost
                                   .Instance.FolderScopeSearchHelper
-                                  .GetFolders(),
+                                  .GetFolders(FolderKind.ImportTemplates),
                               true);
                 // Import depends on a boilerplate project template, and throwing here shows the
                 // error page instead of importing into nothing.
@@ -1028,8 +1028,8 @@ namespace NorvoFen.Main.Project.Creation
                                 cmsType) => {
                                 if (
                                     !string.IsNullOrEmpty(
-                                        cmsType)
-                                    && cmsType
+                                        cmsType.CmsType)
+                                    && cmsType.CmsType
                                        .ContainsNoCase(
                                            "NorvoFen")
                                     && !_detectedBefore) {
@@ -1043,7 +1043,7 @@ namespace NorvoFen.Main.Project.Creation
                                     // has to be marshalled onto the UI thread. The worker waits
                                     // for the user's answer, which lets an exception thrown in the
                                     // callback end the import.
-                                    FormHelper
+                                    Zeta.VoyagerLibrary.Core.WinForms.Common.FormHelper
                                         .InvokeOnUiThread(
                                             this,
                                             InvokeMode
@@ -1104,6 +1104,8 @@ namespace NorvoFen.Main.Project.Creation
                                                 }
                                             });
                                 }
+                                // Without a stop the import goes on.
+                                return true;
                             },
                             FinishAction
                                 = initialInformation
@@ -1540,13 +1542,13 @@ namespace NorvoFen.Main.Project.Creation
 
 
         private
-            void NewWebsiteWizardForm_Shown(
+            async void NewWebsiteWizardForm_Shown(
             object sender,
             EventArgs e)
         {
             var firstStart
                 = new FirstStartPerformer();
-            firstStart.Perform();
+            await firstStart.PerformAsync();
             projectTemplateOrMruSelectControl
                 .SelectAndFocus();
 

@@ -50,6 +50,14 @@ namespace NorvoFen.Main.Project.Creation
 			await LicenseUpgradeNotificationHelper.ShowUpgradeInformationAsync(
 				modal, swal, BuildLicenseUpgradeText(mode, license));
 		}
+
+		/// <summary>
+		/// Zeigt die Hinweismeldung in einem Fenster des Formulars (ohne Blazor-Dialog) an.
+		/// </summary>
+		public static void NotifyLicense(System.Windows.Forms.IWin32Window owner, InfoMode mode, MinimumLayoutLicense license)
+		{
+			LicenseUpgradeNotificationHelper.ShowUpgradeInformationFallback(owner, BuildLicenseUpgradeText(mode, license));
+		}
 		#endregion
 
 		#region buildMessageText

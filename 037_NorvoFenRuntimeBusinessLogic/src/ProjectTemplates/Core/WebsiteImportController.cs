@@ -61,7 +61,7 @@ public sealed class WebsiteImportController
         var workFolder = new DirectoryInfo(string.IsNullOrWhiteSpace(information.TempPath)
             ? Path.Combine(Path.GetTempPath(), @"zp-import-" + Guid.NewGuid().ToString("N"))
             : information.TempPath!);
-        var result = new WebProjectImportResult();
+        var result = new WebProjectImportResult { DownloadOnlyNoImport = information.DownloadOnlyNoImport };
         try
         {
             // 1: download.

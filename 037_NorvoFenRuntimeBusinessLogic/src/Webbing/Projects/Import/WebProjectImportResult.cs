@@ -22,4 +22,7 @@ public sealed class WebProjectImportResult
 
     /// <summary>True when the import stopped before a project was made.</summary>
     public bool Aborted { get; set; }
+
+    /// <summary>True when only the website was downloaded (as asked), without making a project of it.</summary>
+    public bool DownloadOnlyNoImport { get; set; }
 }
