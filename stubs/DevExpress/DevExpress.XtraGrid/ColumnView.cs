@@ -309,7 +309,6 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>Rows shown (data rows; this stand-in does not group).</summary>
         public int RowCount => _rows.Count;
         public int DataRowCount => _rows.Count;
-        /// <summary>How many of the sort columns group the rows; kept for the callers (this stand-in shows its rows ungrouped).</summary>
         public int GroupCount { get; set; }
         public int SelectedRowsCount => GetSelectedRows().Length;
         public Control ActiveEditor => null;

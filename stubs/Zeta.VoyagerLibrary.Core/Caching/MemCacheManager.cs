@@ -35,8 +35,18 @@ public sealed class MemCacheManager
         }
     }
 
-    /// <summary>The cached value, or <paramref name="defaultValue"/> when none (or an expired one) is cached.</summary>
-    public object? GetData(string key, object? defaultValue) => GetData(key) ?? defaultValue;
+    /// <summary>
+    /// The stored value, or <paramref name="defaultValue"/> when none is stored (or it has aged out).
+    /// </summary>
+    public object? GetData(string key, object? defaultValue)
+    {
+        lock (_entries)
+        {
+            // GetData drops an aged entry, so only a live one (also a stored null) counts.
+            var value = GetData(key);
+            return value != null || _entries.ContainsKey(key) ? value : defaultValue;
+        }
+    }
 
     public void SetData(string key, object? value)
     {

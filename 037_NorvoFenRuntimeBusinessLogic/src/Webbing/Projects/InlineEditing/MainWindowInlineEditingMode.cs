@@ -1,27 +1,18 @@
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.InlineEditing;
 
 /// <summary>
-/// How the main window's preview shows the open page. The callers name the same state by several names
-/// (design view with the inline editor, text view without the layout, plain preview, no preview), so the
-/// further names are aliases of these four.
+/// How the main window shows a project's pages: with the layout and the editing on the page, or
+/// as a plain view without the layout (wireframe). The window's versions name the two modes
+/// differently; the names of one mode share its value.
 /// </summary>
 public enum MainWindowInlineEditingMode
 {
-    /// <summary>The page as designed, with the inline editor.</summary>
     InlineEditing = 0,
-
-    /// <summary>The page's content without the layout (wireframe, text view).</summary>
-    DarstellungOhneLayout = 1,
-
-    /// <summary>The page as designed, without the inline editor.</summary>
-    InlinePreviewActive = 2,
-
-    /// <summary>No preview at all; its cached pages are dropped.</summary>
-    HideWholePreviewAndClearCache = 3,
-
     InlineEditorActive = InlineEditing,
     ShowPreviewArea = InlineEditing,
+
+    DarstellungOhneLayout = 1,
     Text = DarstellungOhneLayout,
-    Wireframe = DarstellungOhneLayout,
-    WireframeMode = DarstellungOhneLayout,
+    InlinePreviewActive = DarstellungOhneLayout,
+    HideWholePreviewAndClearCache = DarstellungOhneLayout
 }

@@ -1,12 +1,13 @@
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.InlineEditing;
 
 /// <summary>
-/// The preview mode of a project (<see cref="MainWindowInlineEditingMode"/>), kept in its dynamic settings so
-/// that the preview, the main window and the page scripts read the same one.
+/// The main window's display mode of a project (<see cref="MainWindowInlineEditingMode"/>), kept in
+/// the project's free settings (settings/dynamic.xml), so that it stays when the project is opened
+/// again.
 /// </summary>
 public sealed class PreviewVisibilityHelper
 {
-    public const string SettingName = @"PreviewVisibilityMode";
+    public const string ModeSettingName = @"MainWindowInlineEditingMode";
 
     private readonly WebProject _project;
 
@@ -15,23 +16,23 @@ public sealed class PreviewVisibilityHelper
         _project = project ?? throw new ArgumentNullException(nameof(project));
     }
 
-    /// <summary>The stored mode; <see cref="MainWindowInlineEditingMode.InlineEditing"/> when none (or no valid one) is stored.</summary>
+    /// <summary>The stored mode; inline editing when none (or an unknown one) is stored.</summary>
     public MainWindowInlineEditingMode Mode
     {
-        get => Enum.TryParse(Convert.ToString(_project.SettingsDynamic[SettingName]), out MainWindowInlineEditingMode mode) &&
+        get => Enum.TryParse(_project.SettingsDynamic[ModeSettingName] as string, out MainWindowInlineEditingMode mode) &&
                Enum.IsDefined(typeof(MainWindowInlineEditingMode), mode)
             ? mode
             : MainWindowInlineEditingMode.InlineEditing;
         set
         {
-            _project.SettingsDynamic[SettingName] = ((int)value).ToString(System.Globalization.CultureInfo.InvariantCulture);
-            _project.SettingsDynamic.Flush();
+            _project.SettingsDynamic[ModeSettingName] = ((int)value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            _project.SettingsDynamic.Flush(true);
         }
     }
 
-    /// <summary>Back to the design view with the inline editor (as a project opens).</summary>
+    /// <summary>Back to inline editing, the mode a project starts in.</summary>
     public void ResetMode()
     {
-        if (Mode != MainWindowInlineEditingMode.InlineEditing) Mode = MainWindowInlineEditingMode.InlineEditing;
+        Mode = MainWindowInlineEditingMode.InlineEditing;
     }
 }

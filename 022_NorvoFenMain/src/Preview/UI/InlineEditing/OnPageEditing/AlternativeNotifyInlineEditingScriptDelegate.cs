@@ -1,9 +1,7 @@
-using System.Threading.Tasks;
-
 namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing;
 
 /// <summary>
-/// Where an inline-editing notification goes instead of the preview's own page script (e.g. an editor
-/// component that posted the call): gets the script method's name and its JSON parameter.
+/// Where a notification for the inline editing script goes instead of the preview's page (e.g. to an HTML
+/// editor component that asked for it): the script method's name and its parameter as JSON.
 /// </summary>
 public delegate Task AlternativeNotifyInlineEditingScriptDelegate(string methodName, string jsonParameter);

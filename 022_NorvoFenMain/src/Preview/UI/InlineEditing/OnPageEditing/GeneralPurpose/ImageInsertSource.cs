@@ -1,9 +1,12 @@
 namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.GeneralPurpose
 {
-    /// <summary>Who asks to insert an image: the inline editor in the preview page, or a Blazor editor component.</summary>
+    /// <summary>
+    /// Which editor asks to insert an image: the inline editing of the preview's page (what its script
+    /// sends without naming a source) or an HTML editor of the Blazor windows.
+    /// </summary>
     public enum ImageInsertSource
     {
-        Preview = 0,
-        Blazor = 1,
+        InlineEditing,
+        Blazor
     }
 }
