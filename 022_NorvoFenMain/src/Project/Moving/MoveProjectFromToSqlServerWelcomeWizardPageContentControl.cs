@@ -7,6 +7,7 @@ using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Properties;
+using NorvoFen.RuntimeBusinessLogic.Database;
 using NorvoFen.RuntimeBusinessLogic.Webbing.ProjectStorage;
 
 namespace NorvoFen.Main.Project.Moving;
