@@ -13,4 +13,11 @@ public class SatelliteFileTransferSettingsExt
     public bool Expect100Continue { get; set; }
 
     public bool DidCreateServerPackage { get; set; }
+
+    /// <summary>The proxy through which the script is reached (set by the program, not stored).</summary>
+    [Newtonsoft.Json.JsonIgnore]
+    public System.Net.IWebProxy? WebProxy { get; set; }
+
+    /// <summary>Sets the proxy through which the script is reached; null for none.</summary>
+    public void SetProxySettings(System.Net.IWebProxy? webProxy) => WebProxy = webProxy;
 }
