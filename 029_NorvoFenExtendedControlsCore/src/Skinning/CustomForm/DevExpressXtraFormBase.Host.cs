@@ -17,13 +17,16 @@ public partial class DevExpressXtraFormBase
     /// </summary>
     protected virtual bool AllowAutoHideSplash => true;
 
+    /// <summary>False for a dialog that keeps its own icon instead of the program's.</summary>
+    protected virtual bool UseSharedIcon => true;
+
     protected override void OnLoad(EventArgs e)
     {
         if (!DesignModeHelper.IsDesignMode && InternalHost != null)
         {
             if (AllowAutoHideSplash) InternalHost.HideSplash();
             var icon = InternalHost.GetIconForDialogs();
-            if (icon != null) Icon = icon;
+            if (icon != null && UseSharedIcon) Icon = icon;
         }
 
         base.OnLoad(e);

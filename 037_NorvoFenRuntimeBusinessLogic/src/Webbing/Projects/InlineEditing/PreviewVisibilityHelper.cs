@@ -23,7 +23,11 @@ public sealed class PreviewVisibilityHelper
                Enum.IsDefined(typeof(MainWindowInlineEditingMode), mode)
             ? mode
             : MainWindowInlineEditingMode.InlineEditing;
-        set => _project.SettingsDynamic[ModeSettingName] = ((int)value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+        set
+        {
+            _project.SettingsDynamic[ModeSettingName] = ((int)value).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            _project.SettingsDynamic.Flush(true);
+        }
     }
 
     /// <summary>Back to inline editing, the mode a project starts in.</summary>

@@ -95,7 +95,7 @@ public sealed class InternalListsPagesContentComponent : LanteDex
         this._modelFilled = true;
 
         // Einträge holen
-        var pages = MainHost.Instance.Project.PageManager.GetAllPagesDeep(PageActiveMode.All, PageDirtyMode.All, StoreInformation.All);
+        IEnumerable<WebPage> pages = MainHost.Instance.Project.PageManager.GetAllPagesDeep(PageActiveMode.All, PageDirtyMode.All, StoreInformation.All);
 
         // Nach Bedingung
         pages = pages
@@ -120,8 +120,8 @@ public sealed class InternalListsPagesContentComponent : LanteDex
                 Output = page.OutputBuildState == PageBuildState.BuildAndActive ? "Ja" : string.Empty,
                 Preview = page.PreviewBuildState == PageBuildState.BuildAndActive ? "Ja" : string.Empty,
                 Path = page.TreePath,
-                Date = page.ModifyDate,
-                FormattedDate = page.ModifyDate <= DateTime.MinValue ? string.Empty : page.ModifyDate.ToString("g")
+                Date = page.ModifyDate ?? DateTime.MinValue,
+                FormattedDate = (page.ModifyDate ?? DateTime.MinValue) <= DateTime.MinValue ? string.Empty : page.ModifyDate!.Value.ToString("g")
             };
             newItems.Add(item);
         }
