@@ -252,7 +252,7 @@ namespace NorvoFen.Main.AppHost
 
             PreviewWebServer.Uninitialize(reason: "Anwendung wird beendet.");
             ApacheWebServer.Uninitialize(detail: "Anwendung wird beendet.");
-            DeveloperModeMainManager.Instance.Shutdown(terminateProcesses: true);
+            DeveloperModeMainManager.Instance.Shutdown(synchronous: true);
 
             // Runs after the preview servers and developer-mode processes are shut down, just
             // before the base class finishes exiting.

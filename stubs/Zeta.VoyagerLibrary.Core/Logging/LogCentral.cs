@@ -223,6 +223,7 @@ public sealed class LogCentral
     private void write(LogLevel level, Exception? exception, string message, object?[]? args)
     {
         var text = args is { Length: > 0 } ? string.Format(message, args) : message;
+        if (level == LogLevel.Error && exception != null) text = LoggingInformation.AppendMoreInformation(text);
 
         ensureConfigured();
         if (_haveAppenders)

@@ -148,11 +148,18 @@ public class PersistentXmlFilePairStorage : PersistentInMemoryPairStorage
             }
         }
 
-        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path))!);
-        var tempPath = path + @".tmp";
-        document.Save(tempPath);
-        if (File.Exists(path)) File.Delete(path);
-        File.Move(tempPath, path);
+        try
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path))!);
+            var tempPath = path + @".tmp";
+            document.Save(tempPath);
+            if (File.Exists(path)) File.Delete(path);
+            File.Move(tempPath, path);
+        }
+        catch (Exception x) when (x is IOException or UnauthorizedAccessException)
+        {
+            throw new PersistentPairStorageException($"The settings file '{path}' could not be written: {x.Message}", x);
+        }
     }
 
     private static void writeValue(XmlElement pair, object value)

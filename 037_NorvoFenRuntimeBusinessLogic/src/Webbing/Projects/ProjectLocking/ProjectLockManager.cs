@@ -76,7 +76,7 @@ public sealed partial class ProjectLockManager
     {
         if (!IsLockedByOther()) return;
         var current = read()!.Value;
-        throw new InvalidOperationException(
+        throw new ProjectLockException(
             $"Das Projekt „{_projectBaseFolderPath}“ wird gerade auf „{current.Owner.Split('\\')[0]}“ bearbeitet (gesperrt seit {current.AliveUtc.ToLocalTime():g}).");
     }
 
