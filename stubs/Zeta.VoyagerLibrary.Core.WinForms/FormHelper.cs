@@ -70,6 +70,37 @@ public static class FormHelper
         }
     }
 
+    /// <summary>
+    /// Starts an asynchronous action on the control's UI thread; the task ends with the action's
+    /// task (for a non-blocking mode it is started through BeginInvoke).
+    /// </summary>
+    public static Task InvokeOnUiThread(this Control? control, InvokeMode mode, Func<Task> action)
+    {
+        if (control == null || control.IsDisposed || !control.IsHandleCreated || !control.InvokeRequired)
+        {
+            return action();
+        }
+
+        if (mode == InvokeMode.NonBlocking)
+        {
+            var started = new TaskCompletionSource<Task>();
+            control.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    started.SetResult(action());
+                }
+                catch (Exception x)
+                {
+                    started.SetException(x);
+                }
+            }));
+            return started.Task.Unwrap();
+        }
+
+        return (Task)control.Invoke(action);
+    }
+
     /// <summary>The callers' short form on the control itself: waits for the action.</summary>
     public static void InvokeOnUiThread(this Control? control, Action action) => InvokeOnUiThread(control, InvokeMode.Blocking, action);
 

@@ -78,7 +78,7 @@ internal sealed class FirstStartPerformer : ICopyFileEventsSink2, ICopyFileEvent
 						// can be overwritten.
 						mainHost!.Project.Close(WaitFinishedInfo.All, false);
 
-						ProducerFileHelper.CopyFolderTree(packagingSourceFolderPath!, packagingDestinationFolderPath!, this);
+						ProducerFileHelper.CopyFolderTree(packagingSourceFolderPath!.FullName, packagingDestinationFolderPath!.FullName, this);
 					}
 					catch (Exception ex)
 					{

@@ -39,7 +39,7 @@ public sealed class GenericImageCachingContext : IGenericImageCachingContext
 			if (deltaSeconds < -5)
 				return null;
 
-			var result = new ZetaImagingLoaderSaver().LoadImage(cacheFile, loadImagesWithColorProfile, svgHelperRenderInformation: null);
+			var result = new ZetaImagingLoaderSaver().LoadImage(cacheFile, loadImagesWithColorProfile, information: null);
 			return result;
 		}
 

@@ -16,7 +16,7 @@ namespace NorvoFen.Main.AppHost
             information.Owner = getSafeMessageBoxOwner(information.Owner);
             invokeMessageBoxOnUiThread(information.Owner, () =>
             {
-                SplashScreenController.HideSplashScreen();
+                Tools.Splash.SplashScreenController.HideSplashScreen();
 
                 result = IsNonblockingGui
                     ? calculateMessageBoxDialogResult(information.Buttons, information.DefaultButton)

@@ -1403,7 +1403,7 @@ namespace NorvoFen.Main.AppHost
             }
 
             string value2 = string.Empty;
-            if (_commandLineClientSettingsController?.GetValue(key, ref value2) == true)
+            if (_commandLineClientSettingsController?.GetValue(key, out value2) == true)
             {
                 value = value2;
                 return true;
@@ -1512,7 +1512,7 @@ namespace NorvoFen.Main.AppHost
 
         #region Intelligent form detection
 
-        public static Control GetIntelligentActiveForm()
+        public static Form GetIntelligentActiveForm()
         {
             var activeForm = Form.ActiveForm;
 

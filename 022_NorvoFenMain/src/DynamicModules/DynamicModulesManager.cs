@@ -34,7 +34,7 @@ namespace NorvoFen.Main.DynamicModules
 				FileInfo versionDllInfo = ZspPathHelper.CombineFile(folderPath.FullName, "ModuleVersion.dll");
 				if (versionDllInfo != null && versionDllInfo.Exists)
 				{
-					info.HaveVersionNumber = FileVersionHelper.GetAssemblyVersion(versionDllInfo.FullName).ToString();
+					info.HaveVersionNumber = NorvoFen.RuntimeBase.Files.FileVersionHelper.GetAssemblyVersion(versionDllInfo.FullName).ToString();
 					info.HaveVersionDate = versionDllInfo.LastWriteTime;
 				}
 			}
@@ -94,7 +94,7 @@ namespace NorvoFen.Main.DynamicModules
 			NorvoFen.RuntimeBase.Files.ProducerFileHelper.SafeDeleteDirectoryContents(folderPath);
 			folderPath.CheckCreate();
 
-			using (NorvoFen.RuntimeBusinessLogic.Publishing.Testing.ZetaTemporaryFileCreator temporaryDownload = WebServiceManager.Current.DownloadTemporaryFile(result.DirectDownloadFromUrl, cancelable))
+			using (ZetaTemporaryFileCreator temporaryDownload = WebServiceManager.Current.DownloadTemporaryFile(result.DirectDownloadFromUrl, cancelable))
 			{
 				if (result.ContentFileName.EndsWithNoCase(".zip"))
 				{

@@ -44,7 +44,7 @@ internal static class CheckHyperLinksWizardComponentHelper
             {
                 PageID = data.PageID,
                 ID = data.ArticleID,
-                Type = NorvoFen.Main.PageContent.UI.ColumnView.AreaNodeType.Article,
+                Type = AreaNodeType.Article,
             };
             MainTreeGotoController.Goto(info);
         }

@@ -89,7 +89,7 @@ namespace NorvoFen.Main.Permissions
 			// PageId null or zero leaves page unset, which yields an empty list and disables New.
 			if (PageId > 0)
 			{
-				WebPage? ipage = MainHost.Instance.Project.PageManager.GetPageByID(PageId);
+				WebPage? ipage = MainHost.Instance.Project.PageManager.GetPageByID(PageId.Value);
 				this.page = ipage;
 			}
 

@@ -15,5 +15,10 @@ namespace NorvoFen.RuntimeBase.Collections
             : base(values ?? new int[0])
         {
         }
+
+        public void AddRange(IEnumerable<int> values)
+        {
+            if (values != null) UnionWith(values);
+        }
     }
 }

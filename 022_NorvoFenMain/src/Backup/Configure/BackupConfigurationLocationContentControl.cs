@@ -38,7 +38,7 @@ namespace NorvoFen.Main.Backup.Configure
         private bool _forbidFtpPublish;
 
         private BackupConfigurationForm _owner;
-        private readonly CloudCheckBoxInfo[] _cloudCheckBoxes;
+        private readonly Create.CreateBackupCloudWizardPageContentControl.CloudCheckBoxInfo[] _cloudCheckBoxes;
         private const int ShortenedLength = 45;
         private const bool ShortenedAlt = true;
 

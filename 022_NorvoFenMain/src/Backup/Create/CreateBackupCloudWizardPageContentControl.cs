@@ -712,7 +712,7 @@ namespace NorvoFen.Main.Backup.Create {
 		/// Visible is tracked separately from the checkbox's own Visible, which also depends on
 		/// whether the parent is shown.
 		/// </summary>
-		private sealed class CloudCheckBoxInfo {
+		internal sealed class CloudCheckBoxInfo {
 			public MyCheckEdit CheckBox{ get; init; }
 			public bool Visible{ get; set; }
 		}

@@ -152,7 +152,7 @@ namespace NorvoFen.Main.Backup.Create
 			BackupWorkerInformation backupWorkerInformation = (BackupWorkerInformation)e.Argument;
             WebProject webProject = MainHost.Instance.Project;
 
-            CoreBackupController backupController = new(webProject, MainHost.Instance, MainHost.Instance, MainHost.Instance, MainHost.Instance.LayoutAndVariantLocator, new ZipFileBackupTargetWriter(MainHost.Instance, webProject, false, null));
+            CoreBackupController backupController = new(webProject, MainHost.Instance, MainHost.Instance, MainHost.Instance.LayoutAndVariantLocator, new ZipFileBackupTargetWriter(MainHost.Instance, webProject));
 
 			// Written on the worker thread and never read in the shown code. RunWorkerCompleted
 			// decides between success and error only from e.Error and e.Cancelled.

@@ -173,7 +173,7 @@ public partial class RestoreBackupSkinnedWizardForm : DevExpressXtraFormBase
         var result =
             completeRestoreBackupController.RestoreBackup(MainHost.Instance.Project, new RestoreBackupInformation()
             {
-                BackupZipFilePath = restoreWorkerInformation?.ArchiveToRestore,
+                BackupZipFilePath = restoreWorkerInformation?.ArchiveToRestore?.FullName,
                 NewWebName = restoreWorkerInformation?.NewWebsiteName,
                 Progress = this.restoreBackgroundWorker.GetCancelable(),
             });

@@ -663,7 +663,7 @@ public class NonVisualBuildPublishPerformer
                                 _publishParameters.PageJobsToCopy.Clear();
                                 _publishParameters.NonPageJobsToCopy.Clear();
 
-                                _publishParameters.NonPageJobsToCopy.UnionWith(_collectedPublishJobsFromRendering);
+                                _publishParameters.NonPageJobsToCopy.AddRange(_collectedPublishJobsFromRendering);
                             }
                             else if (_publishParameters.DirtyMode == BuildPublishDirtyMode.Clean)
                             {

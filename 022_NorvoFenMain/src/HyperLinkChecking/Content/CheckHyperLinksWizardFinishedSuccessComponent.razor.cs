@@ -161,7 +161,7 @@ namespace NorvoFen.Main.HyperLinkChecking.Content
             __builder.OpenElement(9, "button");
             __builder.AddAttribute(10, "type", "button");
             __builder.AddAttribute(11, "class", "btn btn-outline-secondary");
-            __builder.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(12, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.InferEventCallbackType<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(EditExclusionsAsync)));
+            __builder.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(12, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, EditExclusionsAsync));
             __builder.AddContent(13, exclusionsButtonText);
             __builder.CloseElement();
             __builder.CloseElement();

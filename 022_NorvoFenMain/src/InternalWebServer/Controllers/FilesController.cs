@@ -16,7 +16,7 @@ namespace NorvoFen.Main.InternalWebServer.Controllers
       [EnableCors(InternalWebServerHost.CorsAllowAll)]
       public async Task<IActionResult> GetFile(string filePath)
       {
-         var result = await DoCallExceptionWrapped(async () =>
+         var result = await DoCallExceptionWrapped<IActionResult>(async () =>
          {
             if (string.IsNullOrWhiteSpace(filePath))
             {

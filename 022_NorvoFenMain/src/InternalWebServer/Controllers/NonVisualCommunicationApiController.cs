@@ -29,7 +29,7 @@ namespace NorvoFen.Main.InternalWebServer.Controllers
       [EnableCors(InternalWebServerHost.CorsAllowAll)]
       public async Task<IActionResult> Post([FromBody] InlineEditingCommunicationApiModel model)
       {
-         var result = await DoCallExceptionWrapped(async () =>
+         var result = await DoCallExceptionWrapped<IActionResult>(async () =>
          {
             LogAndTraceHelper.LogInfo($$$"""[{{{nameof(NonVisualCommunicationApiController)}}}] Received Web API message '{{{model?.Message}}}' """ +
                $$$"""from JavaScript: '{{{JsonConvert.SerializeObject(model?.Data, Newtonsoft.Json.Formatting.Indented)}}}'.""");

@@ -107,7 +107,7 @@ public sealed class PermissionEditComponent
 	private void initiallyFill()
 	{
 		page = Information?.Permission.Page;
-		permissions = page?.Permissions;
+		permissions = page?.Permissions?.ToList();
 
 		// We ignore any user groups that already have permissions for the current page.
 		ignoreNames = permissions?.Where( helpPermission => Information?.Permission.UserGroupName.EqualsNoCase(

@@ -139,7 +139,7 @@ public sealed class BackupCreateWizardLocationComponent : LanteDex, IDisposable
 
 		// The current user's settings are used when present. Otherwise the project's dynamic
 		// settings are used, and persistSettings picks the same storage.
-		var settigsStorage = MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
+		var settigsStorage = (IPersistentPairStorage)MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
 
 
 		var cloudLocationFolders = project.SettingsPublishing.PublishingServer;
@@ -238,7 +238,7 @@ public sealed class BackupCreateWizardLocationComponent : LanteDex, IDisposable
 	{
 		if (Model != null)
 		{
-			var settigsStorage = MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
+			var settigsStorage = (IPersistentPairStorage)MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
 
 			PersistanceHelper.SaveValue(settigsStorage, $"storeNormalLocationCheckEdit.Checked", Model.StoreInNormalLocation);
 			PersistanceHelper.SaveValue(settigsStorage, $"BackupDestinationFolderPathControl.Text", Model.NormalLocationFolderPath);

@@ -149,7 +149,7 @@ public sealed class BackupCreateWizardWelcomeComponent : LanteDex, IDisposable
         // Per-user settings are preferred; project-wide dynamic settings are the fallback when
         // there is no current user.
         IPersistentPairStorage settingsStorage
-            = MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
+            = (IPersistentPairStorage)MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
         ProjectBackupSettings projectBackupSettings = new ProjectBackupSettings(webProject, (IBackupEnvironment)MainHost.Instance);
         // Each stored value falls back to the matching scheduled-backup setting of the project
         // when nothing was saved yet. The keys must stay identical to those in persistSettings, or
@@ -246,7 +246,7 @@ public sealed class BackupCreateWizardWelcomeComponent : LanteDex, IDisposable
         }
 
         IPersistentPairStorage settingsStorage
-            = MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
+            = (IPersistentPairStorage)MainHost.Instance.Project.SettingsGeneral.CurrentUser ?? MainHost.Instance.Project.SettingsDynamic;
         settingsStorage.SaveValue("BackupIncludeMediaControl.Checked", Model.BackupIncludeMedia);
         settingsStorage.SaveValue("BackupDownloadOnlineDataControl.Checked", Model.BackupDownloadOnlineData);
         settingsStorage.SaveValue("BackupIncludeTemplatesControl.Checked", Model.BackupIncludeTemplates);

@@ -66,7 +66,7 @@ namespace NorvoFen.Main.ContentOperations.Article.Delete
                     DeleteResult = ArticleDeleteResult.WantGoto,
                     PageID = deleteResult.PageID,
                     ArticleID = deleteResult.ArticleID,
-                    GotoType = deleteResult.Type.GetValueOrDefault(NorvoFen.Main.PageContent.UI.ColumnView.AreaNodeType.Article)
+                    GotoType = deleteResult.Type.GetValueOrDefault(AreaNodeType.Article)
                 };
 
                 return result;

@@ -158,9 +158,7 @@ namespace NorvoFen.Main.Shell.UI.Main
       if (action is "theme-light" or "theme-dark")
       {
         var skin = NorvoFen.ExtendedControls.Core.SkinningConfiguration.ProducerSkinManager.Instance;
-        // If no skin is set, GetValueOrDefault yields the enum's default value as the skin to
-        // restore.
-        var restoreSkin = skin.WhichSkinUnexpanded().GetValueOrDefault();
+        var restoreSkin = skin.WhichSkinUnexpanded();
         skin.SwitchSkin(action == "theme-dark" ? ProducerSkinType.Dark : ProducerSkinType.Light, true);
         skin.SwitchSkin(restoreSkin, false);
         return new { themeName = skin.CurrentSkin?.InternalNameShort };

@@ -24,8 +24,7 @@ static class SymlinkDeleteTargetsWarner
           has = true;
         }
       },
-      BackgroundWorkerLongProgressCancellationMode.NotPossible,
-      blocking: true);
+      BackgroundWorkerLongProgressCancellationMode.NotPossible);
     if (has)
     {
       DialogResult dr =
