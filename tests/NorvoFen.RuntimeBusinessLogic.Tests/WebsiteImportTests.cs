@@ -57,7 +57,7 @@ public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, 
         Context = new WebProjectContext { GlobalFolderEnvironment = this },
         HtmlSpiderModuleDownloader = () => Path.Combine(_modules.FullName, "obrizo.exe"),
         HtmlImportModuleDownloader = () => Path.Combine(_modules.FullName, "zetahtmlimporter.exe"),
-        CmsTypeDetected = cmsTypeDetected,
+        CmsTypeDetected = cmsTypeDetected == null ? null : i => Task.FromResult(cmsTypeDetected(i)),
     };
 
     [Fact]

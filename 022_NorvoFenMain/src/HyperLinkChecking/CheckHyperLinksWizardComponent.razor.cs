@@ -832,7 +832,7 @@ public sealed partial class CheckHyperLinksWizardComponent : LanteDex, ILinkChec
 		{
 			// Progress text is queued to the idle queue and not awaited, so the worker is never
 			// blocked by the UI. Empty text is ignored.
-			_ = MainHost.Instance.IdleQueueProcessor.AddAsync(nameof(ILinkCheckerEnvironment.ReportProgressSimple), async () =>
+			MainHost.Instance.IdleQueueProcessor.AddAsync(nameof(ILinkCheckerEnvironment.ReportProgressSimple), async () =>
 			{
 				if (progressPage is not null)
 				{

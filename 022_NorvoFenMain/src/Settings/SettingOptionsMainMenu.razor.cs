@@ -97,7 +97,7 @@ public class SettingOptionsMainMenu : MainComponentRootPanelsBase, IDisposable
 		// other action in this panel is queued the same way.
 		MainHost.Instance.IdleQueueProcessor.AddAsync("Website settings.", async () =>
 		{
-			await EditProjectController.ConfigureWebProject(this.Modal, this.Context.MainForm, showCheckLocalWebsiteFolderChanges: false);
+			await EditProjectController.ConfigureWebProject(this.Modal, this.Context.MainForm);
 		});
 	}
 

@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 
 namespace NorvoFen.RuntimeBase.Sys
 {
-    public static class ExceptionHelper
+    public static partial class ExceptionHelper
     {
         /// <summary>
         /// The exception that tells what went wrong: wrappers that only carry another exception

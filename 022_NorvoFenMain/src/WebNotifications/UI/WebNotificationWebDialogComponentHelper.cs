@@ -46,7 +46,7 @@ public static class WebNotificationWebDialogComponentHelper
 			if (openLicenseDialog)
 			{
 				// Opened after the notice modal's result, so the two modals never overlap.
-				await modal.ShowLicenseDialog(false);
+				await LicensingController.ShowLicenseDialog(modal, false);
 			}
 
 			return result;

@@ -46,7 +46,7 @@ public sealed class WebProjectImportInformation
     public ImportProgressAction? Progress { get; set; }
 
     /// <summary>Asked once the source's CMS is recognised; false stops the import.</summary>
-    public Func<CmsTypeDetectedInformation, bool>? CmsTypeDetected { get; set; }
+    public Func<CmsTypeDetectedInformation, Task<bool>>? CmsTypeDetected { get; set; }
 
     /// <summary>Makes sure the HTML spider module is there and returns its program file (obrizo.exe).</summary>
     public Func<string>? HtmlSpiderModuleDownloader { get; set; }

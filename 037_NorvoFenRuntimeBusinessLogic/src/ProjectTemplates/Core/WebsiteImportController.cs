@@ -81,12 +81,12 @@ public sealed class WebsiteImportController
                     checkCancel(information, cancellationToken);
                     notify(information, 1, null, logText(values));
                 },
-                NotifyAboutCmsTypeDetected = cmsType =>
+                NotifyAboutCmsTypeDetected = async cmsType =>
                 {
                     result.SourceCmsType = cmsType;
-                    var go = information.CmsTypeDetected?.Invoke(new CmsTypeDetectedInformation(cmsType)) ?? true;
+                    var go = information.CmsTypeDetected == null || await information.CmsTypeDetected(new CmsTypeDetectedInformation(cmsType));
                     cmsTypeRefused |= !go;
-                    return Task.FromResult(go);
+                    return go;
                 },
             });
             if (spiderResult.Aborted || cmsTypeRefused)

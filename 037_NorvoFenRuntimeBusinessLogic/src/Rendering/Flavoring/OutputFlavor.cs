@@ -34,6 +34,7 @@ public enum OutputFlavor
     Main = Production,
     Web = Production,
     Deploying = Production,
+    InUse = Production,
     /// <summary>... flavours that only name where pages lie (the same for output and preview) ...</summary>
     NoExtensions = Production,
     IncludeProjectFolderLayoutPart = Production,

@@ -211,7 +211,7 @@ namespace NorvoFen.Main.Backup.Restore.Content
                             return;
                         }
 
-                        BackupRestoreBackupViewModel model = new BackupArchiveFileInfo(selectedFile).ToViewModel();
+                        BackupRestoreBackupViewModel model = new BackupArchiveFileInfo(selectedFile.FullName).ToViewModel();
 
                         // Drops any entry for the same file first, compared by full path ignoring
                         // case as Windows paths are, so picking an already listed archive never

@@ -308,7 +308,7 @@ internal sealed class ArticleActivateController
     /// Evaluated on every access, so it yields the project the host holds at that moment; nothing
     /// is cached.
     /// </summary>
-    private static WebProject webProject => AppHost.MainHost.Instance.Project;
+    private static NorvoFen.RuntimeBusinessLogic.Webbing.Projects.WebProject webProject => AppHost.MainHost.Instance.Project;
 
     #endregion
 

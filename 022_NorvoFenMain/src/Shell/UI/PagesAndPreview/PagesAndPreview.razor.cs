@@ -330,7 +330,7 @@ namespace NorvoFen.Main.Shell.UI.PagesAndPreview
             {
                 // A missing or unreadable "visible" parameter counts as false, so the sidebars are
                 // hidden.
-                bool visible = ConvertHelper.ToBoolean(e.CommandParameters?.GetValue("visible"), false);
+                bool visible = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(e.CommandParameters?.GetValue("visible"), false);
                 await setPreviewPagesOrDesignSidebarVisibilityFromScripting(visible);
             }
             else

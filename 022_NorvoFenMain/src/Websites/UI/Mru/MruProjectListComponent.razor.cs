@@ -176,7 +176,7 @@ public sealed class MruProjectListComponent
 		}
 
 		_fillStarted = true;
-		_ = BlazorFireAndForgetTaskRunner.Run(
+		BlazorFireAndForgetTaskRunner.Run(
 			"Zuletzt bearbeitete Websites laden",
 			fill,
 			_fillCancellationTokenSource.Token);

@@ -485,7 +485,7 @@ public sealed class MainIndexCommandRoutingHandler(MainIndex owner, MainFormCont
                         && (LicenseManager.Instance.IsManufacturerInstallation
                             || LayoutLocationHelper.IsLocalLayout(
                                 project,
-                                project.GetLayout(throwExceptionOnProjectNull: false)))
+                                project.GetLayout(throwOnNotExist: false)))
                 ;
 
             return UICommandResultInformation.WasProcessed;
@@ -523,7 +523,7 @@ public sealed class MainIndexCommandRoutingHandler(MainIndex owner, MainFormCont
                 async () =>
                     await SearchAndReplaceComponentHelper.ShowSearchAndReplaceComponentIntelli(
                         this.ComponentType.Modal,
-                        SearchAndReplaceComponentMode.Search,
+                        global::NorvoFen.Main.Pages.UI.SearchAndReplace.SearchAndReplaceComponentMode.Search,
                         initializationParameters));
 
             return UICommandResultInformation.WasProcessed;
@@ -552,7 +552,7 @@ public sealed class MainIndexCommandRoutingHandler(MainIndex owner, MainFormCont
 
             MainHost.Instance.IdleQueueProcessor.AddAsync(
                 "Configure web project.",
-                async () => await EditProjectController.ConfigureWebProject(this.ComponentType.Modal, activePage: null, onlySelectCss: true));
+                async () => await EditProjectController.ConfigureWebProject(this.ComponentType.Modal, jumpDirectlyCssStyles: true));
 
             return UICommandResultInformation.WasProcessed;
 
@@ -775,7 +775,7 @@ public sealed class MainIndexCommandRoutingHandler(MainIndex owner, MainFormCont
             #region Layout-Lokation in Explorer öffnen
 
             // With no layout or folder, null is passed to ShellExecute.
-            DirectoryInfo? layoutPath = MainHost.Instance.Project.GetLayout(throwExceptionOnProjectNull: false)?.BaseFolderPath;
+            DirectoryInfo? layoutPath = MainHost.Instance.Project.GetLayout(throwOnNotExist: false)?.BaseFolderPath;
             MainHost.Instance.ShellExecute(layoutPath?.FullName);
 
             return UICommandResultInformation.WasProcessed;

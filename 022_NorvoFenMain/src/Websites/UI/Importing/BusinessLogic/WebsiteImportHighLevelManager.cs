@@ -107,10 +107,10 @@ public sealed class WebsiteImportHighLevelManager
 			                             {
 				                             return InternetConnectionChecker.IsZetaWebServerAvailable(false, true);
 			                             },
-			           WantCancel = state =>
+			           WantCancel = new Cancelable(state =>
 			                        {
 				                        return wantCancel ? CancelMode.Hard : ca.Invoke(null);
-			                        },
+			                        }),
 			           Progress = message =>
 			                      {
 				                      // Throwing here stops the import at the next progress report
@@ -134,7 +134,7 @@ public sealed class WebsiteImportHighLevelManager
 				                             // passed on.
 				                             try
 				                             {
-					                             if (isNorvoFenCmsType(cmsType) && !_detectedBefore)
+					                             if (isNorvoFenCmsType(cmsType.CmsType) && !_detectedBefore)
 					                             {
 						                             _detectedBefore = true;
 						                             var cont = true;
@@ -144,7 +144,7 @@ public sealed class WebsiteImportHighLevelManager
 						                             await wizardComponent.InvokeAsyncFromExternal(async () =>
 						                                                                           {
 							                                                                           var m = await AskZpDetectedComponentHelper.ShowAskZpDetected(wizardComponent.Modal);
-							                                                                           if (m != null && m.Decision == AskZpDetectedComponentDecisionKind.OpenPage)
+							                                                                           if (m != null && m.Decision == AskZpDetectedDecision.OpenExistingProject)
 							                                                                           {
 								                                                                           // User wants to open in ZP
 								                                                                           result.WantOpen = true;
