@@ -121,11 +121,11 @@ namespace NorvoFen.Main.BuildPublish.GuiBinding
 		{
 			get
 			{
-				return _forwardRenderGui?.User;
+				return (_forwardRenderGui as IProgressLogTarget)?.User;
 			}
 			set
 			{
-				_forwardRenderGui?.SetUser(value);
+				if (_forwardRenderGui is IProgressLogTarget target) target.User = value;
 			}
 		}
 
@@ -284,11 +284,11 @@ namespace NorvoFen.Main.BuildPublish.GuiBinding
 					break;
 				}
 				case MethodType.SetProgressText:
-					_forwardRenderGui?.SetProgressText(userState as string);
+					(_forwardRenderGui as IProgressLogTarget)?.SetProgressText(userState as string);
 					break;
 
 				case MethodType.SetCompleteProgressText:
-					_forwardRenderGui?.SetCompleteProgressText(userState as string);
+					(_forwardRenderGui as IProgressLogTarget)?.SetCompleteProgressText(userState as string);
 					break;
 
 				case MethodType.ShowException:
@@ -297,7 +297,7 @@ namespace NorvoFen.Main.BuildPublish.GuiBinding
 
 				case MethodType.SetPageCount:
 					// The page count is boxed as an int and converted back here.
-					_forwardRenderGui?.SetPageCount(ConvertHelper.ToInt32(userState));
+					if (_forwardRenderGui != null) _forwardRenderGui.PageCount = ConvertHelper.ToInt32(userState);
 					break;
 
 				case MethodType.IncPage:

@@ -31,7 +31,7 @@ namespace NorvoFen.Main.InternalWebServer.Controllers
       [EnableCors(InternalWebServerHost.CorsAllowAll)]
       public async Task<IActionResult> Post([FromBody] NotifyBlazorApiModel model)
       {
-         var result = await DoCallExceptionWrapped(async () =>
+         var result = await DoCallExceptionWrapped<IActionResult>(async () =>
          {
             LogAndTraceHelper.LogInfo($$$"""[{{{nameof(NotifyBlazorApiController)}}}] Received Web API message '{{{model?.Message}}}' """ +
                $$$"""from JavaScript: '{{{JsonConvert.SerializeObject(model?.Data, Newtonsoft.Json.Formatting.Indented)}}}'.""");

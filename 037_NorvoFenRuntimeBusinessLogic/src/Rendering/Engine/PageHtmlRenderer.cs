@@ -120,7 +120,7 @@ public sealed partial class PageHtmlRenderer
 
         var css = string.IsNullOrWhiteSpace(article.CssClass) ? "article" : "article " + article.CssClass!.Trim();
         var style2 = string.IsNullOrWhiteSpace(article.InlineCss) ? string.Empty : $" style=\"{encode(article.InlineCss)}\"";
-        return $"<div class=\"{encode(css)}\" id=\"article-{encode(article.ObjectID ?? article.ID.ToString())}\"{style2}>{inner}</div>";
+        return $"<div class=\"{encode(css)}\" id=\"{encode(Supplemental.RenderingHelper.MakeAnchor(article))}\"{style2}>{inner}</div>";
     }
 
     /// <summary>A field's text; a field that names an image asset gives the image's address in the output.</summary>
@@ -200,11 +200,12 @@ public sealed partial class PageHtmlRenderer
         if (texts == null || texts.Length == 0 || urls == null || urls.Length == 0) return html;
 
         var text = pick(texts, t => t.Count, page.ID);
-        var url = pick(urls, u => u.Count, page.ID);
+        var url = pick(urls, u => u.Count, page.ID).Url;
+        if (!string.IsNullOrWhiteSpace(text.Url)) url = text.Url;
         var rel = text.NoFollow ? "nofollow" : string.Empty;
         var anchor = string.IsNullOrWhiteSpace(_freewareNotice!.AnchorTemplate)
-            ? $"<a href=\"{encode(url.Url)}\"{(rel.Length > 0 ? " rel=\"nofollow\"" : string.Empty)}>{encode(text.Text)}</a>"
-            : string.Format(_freewareNotice.AnchorTemplate!, encode(url.Url), encode(text.Text), rel);
+            ? $"<a href=\"{encode(url)}\"{(rel.Length > 0 ? " rel=\"nofollow\"" : string.Empty)}>{encode(text.Text)}</a>"
+            : string.Format(_freewareNotice.AnchorTemplate!, encode(url), encode(text.Text), rel);
         var notice = $"<div class=\"freeware-notice\">{anchor}</div>";
 
         var index = html.LastIndexOf("</body>", StringComparison.OrdinalIgnoreCase);

@@ -8,4 +8,7 @@ public sealed class AnchorText
     public bool NoFollow { get; set; }
 
     public int Count { get; set; }
+
+    /// <summary>Where this text links to; without it, to one of the notice's link destinations.</summary>
+    public string? Url { get; set; }
 }

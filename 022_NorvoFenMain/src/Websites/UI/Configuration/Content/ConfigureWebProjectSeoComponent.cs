@@ -91,9 +91,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration.Content
                 _initialRobotsTxt = Model.GenerateRobotsTxt;
                 _initialRobotsTxtContent = Model.RobotsTxtCode;
 
-                // writeEmpty: true is passed alongside the empty default when the attribute is
-                // read.
-                Model.AnalyticsTrackingCode = attributeManager.GetGlobalAttribute("google_analytics", "", writeEmpty: true);
+                Model.AnalyticsTrackingCode = attributeManager.GetGlobalAttribute("google_analytics", "");
             }
 
         }

@@ -1,0 +1,5 @@
+namespace NorvoFen.RuntimeBusinessLogic.BuildPublish.Build;
+
+public abstract partial class BuildParameterInfo : IBuildPublishParameterInfo
+{
+}

@@ -1,0 +1,5 @@
+namespace NorvoFen.RuntimeBusinessLogic.BuildPublish.Publish;
+
+public sealed partial class PublishParameterInfo : IBuildPublishParameterInfo
+{
+}
