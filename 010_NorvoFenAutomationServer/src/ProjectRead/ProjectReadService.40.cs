@@ -409,7 +409,7 @@ public sealed partial class ProjectReadService
                                 + (info.CmsType ?? "(unbekannt)")
                                 + ".");
 
-                            return WaitForContinueWhenNorvoFenCmsDetected();
+                            return Task.FromResult(WaitForContinueWhenNorvoFenCmsDetected());
                         },
                         GetOnlineCommandUrl = (command) => command ?? string.Empty
                     },

@@ -34,7 +34,7 @@ public class BuildPageDirtyInMemoryManager : BaseInMemoryManager<RenderFileOpera
       _allDirtyPageIDs.UnionWith(allDirtyPageIDs);
       // Every page that is dirty at load time is also preselected to build.
       _allPageIDsToBuild.UnionWith(allDirtyPageIDs);
-      _allProjectFolderIDs = pageManager.GetAllProjectFolderIDs(PageActiveMode.SeekActive, PageVisibleMode.SeekVisible);
+      _allProjectFolderIDs = pageManager.GetAllProjectFolderIDs(PageActiveMode.SeekActive, PageVisibleMode.SeekVisible).ToIntCollection();
 
       // Loading from the database is not a user change, so the constructor leaves the manager
       // unmodified.

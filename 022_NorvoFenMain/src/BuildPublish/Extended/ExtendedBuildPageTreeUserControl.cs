@@ -169,11 +169,11 @@ public sealed partial class ExtendedBuildPageTreeUserControl : DevExpressXtraUse
         // Inactive pages are read before Fill so the insert checker can leave them out of the
         // tree.
         _inactivePageIDs =
-            MainHost.Instance.Project.PageManager.GetAllInactivePageIDs();
+            MainHost.Instance.Project.PageManager.GetAllInactivePageIDs().ToIntCollection();
         pageTreeView.OmittableNodeInsertChecker +=
             pageID => _inactivePageIDs.Contains(pageID);
 
-        pageTreeView.Fill();
+        pageTreeView.Fill(null);
 
 
         // Auto-check is turned off while states are restored, so setting one node does not cascade

@@ -95,7 +95,7 @@ public sealed class BuildPublishLogWindowController
                     .InvokeAsync(new Shell.MainWindow.WebViewScriptCommunication.Models.AsyncActionMessageFromWinFormsModel
                     {
                         Description = "Protokoll anzeigen.",
-                        Action = async main => await Model.ShowBuildPublishLogWindowComponent(main.Modal)
+                        Action = async main => await main.Modal.ShowBuildPublishLogWindowComponent(Model)
                     });
             });
     }

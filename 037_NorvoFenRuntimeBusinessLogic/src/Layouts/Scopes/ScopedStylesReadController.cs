@@ -15,14 +15,14 @@ public sealed class ScopedStylesReadController
 {
     private readonly FolderScopeSearchContext _context;
 
-    public ScopedStylesReadController(FolderScopeSearchContext context, IWidgetDownloadProcessImplementer? widgetDownloader)
+    public ScopedStylesReadController(FolderScopeSearchContext context, ISingleWidgetDownloadProcessImplementer? widgetDownloader)
     {
         _context = context ?? throw new ArgumentNullException(nameof(context));
         WidgetDownloader = widgetDownloader;
     }
 
     /// <summary>The host's widget download (kept for the callers that check for newer styles).</summary>
-    public IWidgetDownloadProcessImplementer? WidgetDownloader { get; }
+    public ISingleWidgetDownloadProcessImplementer? WidgetDownloader { get; }
 
     public ScopedArticleStyles ReadAllArticleStyles() =>
         ReadAllArticleStyles(false, false, true, LegacyInMemoryAdapterBehavior.UseAll, false);

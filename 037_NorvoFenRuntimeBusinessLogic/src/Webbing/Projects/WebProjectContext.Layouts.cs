@@ -15,7 +15,7 @@ public sealed partial class WebProjectContext
     public IWebFontsProvider? WebFontsProvider { get; set; }
 
     /// <summary>Downloads newer article styles (widgets) for the scoped style reading; null: none.</summary>
-    public IWidgetDownloadProcessImplementer? WidgetDownloader { get; set; }
+    public ISingleWidgetDownloadProcessImplementer? WidgetDownloader { get; set; }
 
     /// <summary>A scoped search context over this context's environments and the project's layout and variant.</summary>
     public FolderScopeSearchContext GetFolderScopeSearchContext(WebProject? project) =>

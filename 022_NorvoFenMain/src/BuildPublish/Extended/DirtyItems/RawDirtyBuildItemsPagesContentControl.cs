@@ -171,7 +171,7 @@ namespace NorvoFen.Main.BuildPublish.Extended.DirtyItems
 
 	        public int ID { get { return _page.ID; } }
 	        public string Name { get { return _page.Name; } }
-	        public DateTime Date { get { return _page.ModifyDate; } }
+	        public DateTime Date { get { return _page.ModifyDate.GetValueOrDefault(); } }
             public string Path { get { return _page.TreePath; } }
         }
 	}

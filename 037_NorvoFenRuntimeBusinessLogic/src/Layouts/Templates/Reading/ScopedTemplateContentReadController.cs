@@ -7,7 +7,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Reading;
 /// <summary>Reads the article styles (with their item templates) of a scoped search, as <see cref="ScopedStylesReadController"/> finds them.</summary>
 public sealed class ScopedTemplateContentReadController
 {
-    public ScopedTemplateContentReadController(FolderScopeSearchContext context, IWidgetDownloadProcessImplementer? widgetDownloader)
+    public ScopedTemplateContentReadController(FolderScopeSearchContext context, ISingleWidgetDownloadProcessImplementer? widgetDownloader)
     {
         Context = context ?? throw new ArgumentNullException(nameof(context));
         WidgetDownloader = widgetDownloader;
@@ -15,7 +15,7 @@ public sealed class ScopedTemplateContentReadController
 
     public FolderScopeSearchContext Context { get; }
 
-    public IWidgetDownloadProcessImplementer? WidgetDownloader { get; }
+    public ISingleWidgetDownloadProcessImplementer? WidgetDownloader { get; }
 
     public IReadOnlyList<WebArticleStyle> ReadAllArticleStyles() =>
         new ScopedStylesReadController(Context, WidgetDownloader).ReadAllArticleStyles().AllStyles.Select(s => s.Style).ToArray();
