@@ -40,7 +40,7 @@ public sealed class ProjectLockingTests : IDisposable
         manager.IsLockMode = true;
         Assert.True(manager.IsLockedByOther());
         Assert.True(new ProjectLockManager(null, _fixture.ProjectFolder.FullName).IsLockedByOther());
-        Assert.Throws<InvalidOperationException>(() => manager.CheckWriteLock());
+        Assert.Throws<ProjectLockException>(() => manager.CheckWriteLock());
 
         foreignLock(DateTime.UtcNow - ProjectLockManager.StaleAfter - TimeSpan.FromMinutes(1));
         manager.CheckWriteLock();
