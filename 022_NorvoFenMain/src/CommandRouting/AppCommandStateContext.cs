@@ -21,7 +21,7 @@ namespace NorvoFen.Main.CommandRouting
         {
 
             var mainApp = MainHost.Instance;
-            var mainForm = (MainForm)mainApp?.ApplicationContext.MainForm;
+            var mainForm = (mainApp?.ApplicationContext.MainForm as System.Windows.Forms.Form) as MainForm;
             // Reset before any early return, so inline editing counts as allowed until a loaded
             // project says otherwise.
             InlineEditingAllowsChanges = true;
