@@ -31,12 +31,20 @@ namespace NorvoFen.Main.ErrorHandling.UI.TextView
 		[Parameter]
 		public string Title { get; set; } = "Text";
 
+		[Parameter]
+		public FormSizeType WindowFormSize { get; set; } = FormSizeType.Middle;
+
+		[Parameter]
+		public bool MonoFont { get; set; }
+
 		[CascadingParameter]
 		private BlazoredModalInstance BlazoredModal { get; set; }
 
-		private string Width => this.ZoomPercentage > 0 ? "860px" : "680px";
+		private FormSizeType effectiveSize => this.ZoomPercentage > 0 ? FormSizeType.Large : this.WindowFormSize;
 
-		private string Height => this.ZoomPercentage > 0 ? "680px" : "520px";
+		private string Width => effectiveSize switch { FormSizeType.Large => "860px", FormSizeType.Small => "560px", _ => "680px" };
+
+		private string Height => effectiveSize switch { FormSizeType.Large => "680px", FormSizeType.Small => "420px", _ => "520px" };
 
 		private async Task CopyToClipboardAsync()
 		{
@@ -93,7 +101,7 @@ namespace NorvoFen.Main.ErrorHandling.UI.TextView
 				body.OpenElement(20, "div");
 				body.AddAttribute(21, "class", "zp-text-view h-100 p-4");
 				body.OpenElement(23, "textarea");
-				body.AddAttribute(24, "class", "form-control zp-text-view__text zp-scrollbar");
+				body.AddAttribute(24, "class", "form-control zp-text-view__text zp-scrollbar" + (this.MonoFont ? " font-monospace" : string.Empty));
 				body.AddAttribute(25, "readonly");
 				body.AddAttribute(26, "spellcheck", "false");
 				body.AddAttribute(27, "value", this.Text);
@@ -135,7 +143,7 @@ namespace NorvoFen.Main.ErrorHandling.UI.TextView
 
 	public static class TextViewComponentHelper
 	{
-		public static Task ShowTextViewComponent(this IModalService modal, string text, string title = null, int zoomPercentage = 0, bool canQuit = false) => ModalRefCountGuard.GuardCallAsync<ModalResult>(async () =>
+		public static Task ShowTextViewComponent(this IModalService modal, string text, string title = null, int zoomPercentage = 0, bool canQuit = false, FormSizeType windowFormSize = FormSizeType.Middle, bool monoFont = false) => ModalRefCountGuard.GuardCallAsync<ModalResult>(async () =>
 		{
 			ModalOptions options = new ModalOptions { UseCustomLayout = true };
 			ModalParameters parameters = new ModalParameters();
@@ -143,6 +151,8 @@ namespace NorvoFen.Main.ErrorHandling.UI.TextView
 			parameters.Add("Title", string.IsNullOrWhiteSpace(title) ? "Text" : title);
 			parameters.Add("ZoomPercentage", zoomPercentage);
 			parameters.Add("CanQuit", canQuit);
+			parameters.Add("WindowFormSize", windowFormSize);
+			parameters.Add("MonoFont", monoFont);
 
 			IModalReference dlg = modal.Show<TextViewComponent>(string.Empty, parameters, options);
 			ModalResult result = await dlg.Result;
