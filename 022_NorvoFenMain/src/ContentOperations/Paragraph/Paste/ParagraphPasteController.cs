@@ -31,7 +31,6 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Paste
     internal sealed class ParagraphPasteController : ParagraphAddDiscreteBaseController
     {
         public ParagraphPasteController(IUpdateUI owner)
-            : base(owner)
         {
         }
 
@@ -101,7 +100,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Paste
                             var ex = new EntitySymlinkUpToDateEnsurer(addInformation.WebProject);
                             // Runs last, after empty containers are removed, so linked copies see
                             // the final page state.
-                            ex.EnsurePossibleSymlinksUpToDate(po, insertedEntity,
+                            ex.EnsurePossibleSymlinksUpToDate(po, insertedEntity as NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks.Core.ISymlinkableEntity,
                                 NorvoFen.RuntimeBase.ThreadPooling.ThreadPoolUsage.Foreground);
                         }
                         else // not from recycler
@@ -145,7 +144,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Paste
                             addInformation.Page.DeleteEmptyContainersAndParagraphsAndColumns();
                             // Ensure symlinks are up to date!
                             var ex = new EntitySymlinkUpToDateEnsurer(addInformation.WebProject);
-                            ex.EnsurePossibleSymlinksUpToDate(po, insertedEntity,
+                            ex.EnsurePossibleSymlinksUpToDate(po, insertedEntity as NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Symlinks.Core.ISymlinkableEntity,
                                 NorvoFen.RuntimeBase.ThreadPooling.ThreadPoolUsage.Foreground);
                         }
 
