@@ -1,55 +1,60 @@
 // Stand-in for Zeta.VoyagerLibrary.Core.Logging.LoggingInformation of the maker's library (written
-// from its callers): the text that heads a support report of the log files (machine, process,
-// runtime, time), followed by what the program adds through NeedMoreInfo (licence, version, project).
-using System.Text;
-
+// from its callers): lets the program add information about its state (version, licence, open
+// project, ...) to each error that LogCentral logs with an exception.
 namespace Zeta.VoyagerLibrary.Core.Logging;
-
-public static class LoggingInformation
-{
-    /// <summary>Asks the program for its part of the information (set <see cref="LoggingInformationNeedMoreInfoEventArgs.MoreInformation"/>).</summary>
-    public static event EventHandler<LoggingInformationNeedMoreInfoEventArgs>? NeedMoreInfo;
-
-    /// <summary>The general information, then each handler's part; a failing handler adds its error instead.</summary>
-    public static string All
-    {
-        get
-        {
-            var text = new StringBuilder();
-            text.AppendLine($"Time: {DateTime.Now:yyyy-MM-dd HH:mm:ss zzz}");
-            text.AppendLine($"Machine: {Environment.MachineName}");
-            text.AppendLine($"User: {Environment.UserName}");
-            text.AppendLine($"OS: {Environment.OSVersion.VersionString}");
-            text.AppendLine($"Runtime: {Environment.Version}");
-            text.AppendLine($"Process: {System.Diagnostics.Process.GetCurrentProcess().Id} ({(Environment.Is64BitProcess ? "64" : "32")} bit), {Environment.ProcessorCount} processors");
-            text.AppendLine($"Working set: {Environment.WorkingSet / (1024 * 1024)} MB");
-            text.AppendLine($"Log file: {LogCentral.LogFilePath}");
-
-            foreach (var handler in NeedMoreInfo?.GetInvocationList().OfType<EventHandler<LoggingInformationNeedMoreInfoEventArgs>>() ?? [])
-            {
-                var args = new LoggingInformationNeedMoreInfoEventArgs();
-                try
-                {
-                    handler(null, args);
-                }
-                catch (Exception x)
-                {
-                    args.MoreInformation = $"(error while collecting: {x.Message})";
-                }
-
-                if (!string.IsNullOrEmpty(args.MoreInformation))
-                {
-                    text.AppendLine();
-                    text.AppendLine(args.MoreInformation);
-                }
-            }
-
-            return text.ToString();
-        }
-    }
-}
 
 public sealed class LoggingInformationNeedMoreInfoEventArgs : EventArgs
 {
+    /// <summary>
+    /// Set by the handler: the text added below the error.
+    /// </summary>
     public string? MoreInformation { get; set; }
+}
+
+public static class LoggingInformation
+{
+    [ThreadStatic] private static bool _inHandler;
+
+    /// <summary>The head of a support report: machine, process, runtime and time, then the program's information.</summary>
+    public static string All => AppendMoreInformation(string.Join(Environment.NewLine,
+        $"Time: {DateTime.Now:yyyy-MM-dd HH:mm:ss zzz}",
+        $"Machine: {Environment.MachineName}",
+        $"User: {Environment.UserName}",
+        $"OS: {Environment.OSVersion.VersionString}",
+        $"Runtime: {Environment.Version}",
+        $"Process: {Environment.ProcessId} ({(Environment.Is64BitProcess ? "64" : "32")} bit), {Environment.ProcessorCount} processors",
+        $"Log file: {LogCentral.LogFilePath}"));
+
+    /// <summary>
+    /// Raised when an error with an exception is logged.
+    /// </summary>
+    public static event EventHandler<LoggingInformationNeedMoreInfoEventArgs>? NeedMoreInfo;
+
+    /// <summary>
+    /// The text with the handlers' information below it; the text alone when there is none or a
+    /// handler fails (an error logged while a handler runs gets none, so that it cannot recurse).
+    /// </summary>
+    internal static string AppendMoreInformation(string text)
+    {
+        var handler = NeedMoreInfo;
+        if (handler == null || _inHandler) return text;
+
+        _inHandler = true;
+        try
+        {
+            var args = new LoggingInformationNeedMoreInfoEventArgs();
+            handler(null, args);
+            return string.IsNullOrEmpty(args.MoreInformation)
+                ? text
+                : text + Environment.NewLine + Environment.NewLine + args.MoreInformation;
+        }
+        catch (Exception)
+        {
+            return text;
+        }
+        finally
+        {
+            _inHandler = false;
+        }
+    }
 }

@@ -1,7 +1,9 @@
+using System.Threading.Tasks;
+
 namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing;
 
 /// <summary>
-/// Where a notification for the inline editing script goes instead of the preview's page (e.g. to an HTML
-/// editor component that asked for it): the script method's name and its parameter as JSON.
+/// Notifies another page's script instead of the preview's own inline editing script: the script
+/// method's name and its parameter as JSON.
 /// </summary>
 public delegate Task AlternativeNotifyInlineEditingScriptDelegate(string methodName, string jsonParameter);
