@@ -42,6 +42,10 @@ namespace DevExpress.Utils
         public void SetKeyName(int index, string name) => _keys[index] = name;
 
         public string GetKeyName(int index) => _keys.TryGetValue(index, out var name) ? name : string.Empty;
+
+        /// <summary>The image with that key; null when no image has it.</summary>
+        public Image this[string key] =>
+            _keys.Where(k => string.Equals(k.Value, key, StringComparison.Ordinal) && k.Key < Count).Select(k => base[k.Key]).FirstOrDefault();
     }
 
     public partial class ImageCollection : Component
@@ -60,18 +64,6 @@ namespace DevExpress.Utils
             System.Windows.Forms.ImageList imageList => index < imageList.Images.Count,
             _ => false,
         };
-    }
-
-    /// <summary>The images of an <see cref="ImageCollection"/>; an image can be given a key (the designer names them) and found by it.</summary>
-    public class ImageCollectionImages : List<Image>
-    {
-        private readonly Dictionary<int, string> _keys = new();
-
-        public void SetKeyName(int index, string name) => _keys[index] = name;
-
-        /// <summary>The image with that key; null when no image has it.</summary>
-        public Image this[string key] =>
-            _keys.Where(k => string.Equals(k.Value, key, StringComparison.Ordinal) && k.Key < Count).Select(k => base[k.Key]).FirstOrDefault();
     }
 }
 

@@ -22,7 +22,7 @@ public static class LoggingInformation
         $"User: {Environment.UserName}",
         $"OS: {Environment.OSVersion.VersionString}",
         $"Runtime: {Environment.Version}",
-        $"Process: {Environment.ProcessId} ({(Environment.Is64BitProcess ? "64" : "32")} bit), {Environment.ProcessorCount} processors",
+        $"Process: {System.Diagnostics.Process.GetCurrentProcess().Id} ({(Environment.Is64BitProcess ? "64" : "32")} bit), {Environment.ProcessorCount} processors",
         $"Log file: {LogCentral.LogFilePath}"));
 
     /// <summary>
