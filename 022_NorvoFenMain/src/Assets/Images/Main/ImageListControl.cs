@@ -787,7 +787,7 @@ namespace NorvoFen.Main.Assets.Images.Main
                         form.DialogResult = DialogResult.Cancel;
                         form.Close();
 
-                        MainTreeGotoController.Goto(new GotoSelectInfo() { PageID = dlg.PageID, ID = dlg.ArticleID, Type = AreaNodeType.Article });
+                        MainTreeGotoController.Goto(new PageContent.UI.ColumnView.GotoSelectInfo() { PageID = dlg.PageID, ID = dlg.ArticleID, Type = AreaNodeType.Article });
                     }
                 }
             }
