@@ -48,12 +48,12 @@ public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDispo
             _ => "bi bi-dot text-muted"
         };
 
-    /// <summary>Liefert für einen Prüfstatus den passenden Anzeigetext.</summary>
-    private string GetAddressStateText(PublishAddressEvaluationState state, bool isWwwAddress)
+    /// <summary>Liefert für einen Prüfstatus den passenden Anzeigetext (<paramref name="treatHttpAsOkay"/>: für die Web-Adresse).</summary>
+    private string GetAddressStateText(PublishAddressEvaluationState state, bool treatHttpAsOkay)
         => state switch
         {
             PublishAddressEvaluationState.Valid => "DNS-Prüfung erfolgreich",
-            PublishAddressEvaluationState.Invalid => isWwwAddress ? "Web-Adresse ungültig oder nicht auflösbar" : "Servername ungültig oder nicht auflösbar",
+            PublishAddressEvaluationState.Invalid => treatHttpAsOkay ? "Web-Adresse ungültig oder nicht auflösbar" : "Servername ungültig oder nicht auflösbar",
             PublishAddressEvaluationState.Checking => "Wird geprüft…",
             _ => "Noch nicht geprüft"
         };
