@@ -3,6 +3,7 @@ using NorvoFen.Main.CommandRouting.Core;
 using NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication.Models;
 using NorvoFen.Main.Shell.UI.Main;
 using NorvoFen.Main.Shop.UI.Dashboard;
+using NorvoFen.Main.Shop.UI.Export;
 using NorvoFen.Main.Shop.UI.Texts;
 using NorvoFen.Main.Shop.Validation;
 
@@ -59,5 +60,37 @@ internal static partial class EditShopController
  {
  using var form = new ShopValidateWizardForm();
  form.ShowDialog(owner ?? MainHost.GetIntelligentActiveForm());
+ }
+
+ /// <summary>
+ /// Activates the shop (the activation and filling wizard when the project has no shop database
+ /// yet) in the main page's dialog; <paramref name="force"/> as for the deactivation.
+ /// </summary>
+ public static void ActivateShop(bool force)
+ {
+ MainHost.Instance.IdleQueueProcessor.AddAsync("Shop aktivieren.", async () =>
+ {
+ var mainForm = MainHost.Instance.ApplicationContext?.MainForm;
+ if (mainForm == null) return;
+
+ await mainForm.Context.Communication.OnAsyncActionMessageFromWinForms.InvokeAsync(
+ new AsyncActionMessageFromWinFormsModel
+ {
+ Description = "Shop aktivieren.",
+ Action = async (MainIndex main) => await ActivateShopIntelliAsync(main.Modal, null, true, force)
+ });
+ });
+ }
+
+ /// <summary>Exports the shop's data into an Excel file that the user picks.</summary>
+ public static void ExportExcelData(System.Windows.Forms.IWin32Window owner = null)
+ {
+ ZetaAsync.AsyncHelper.RunSync(() => ShopExportComponentHelper.ExportExcelDataAsync(owner ?? MainHost.GetIntelligentActiveForm()));
+ }
+
+ /// <summary>Exports the whole local shop into a file that the user picks.</summary>
+ public static void ExportFullLocalShop(System.Windows.Forms.IWin32Window owner = null)
+ {
+ ZetaAsync.AsyncHelper.RunSync(() => ShopExportComponentHelper.ExportFullLocalShopAsync(owner ?? MainHost.GetIntelligentActiveForm()));
  }
 }

@@ -616,8 +616,8 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 
 		private void buttonRestoreBackup_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			BackupUIController.RestoreBackup(
-				this,
+			showOnMainPage("Backup wiederherstellen.", modal => BackupUIController.RestoreBackup(
+				modal,
 				delegate (ZspFileOrDirectoryInfo filePath, bool wantRebuild)
 				{
 					// The rebuild runs only if the restored project was opened.
@@ -626,7 +626,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 					{
 						UICommandRoutingEngine.Current.ExecuteCommand(AppCommandTypes.BuildWebsiteComplete);
 					} // if
-				});
+				}));
 		}
 
 		#endregion
@@ -727,7 +727,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 
 		private void configureBackupToolStripMenuItem_ItemClick(object sender, ItemClickEventArgs e)
 		{
-			BackupUIController.ConfigureBackups(this);
+			showOnMainPage("Backups konfigurieren.", BackupUIController.ConfigureBackups);
 		}
 
 		private void validateHyperlinksToolStripMenuItem_ItemClick(object sender, ItemClickEventArgs e)

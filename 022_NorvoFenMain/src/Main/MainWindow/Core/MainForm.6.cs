@@ -517,7 +517,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 
         private void buttonReminders_ItemClick(object sender, ItemClickEventArgs e)
         {
-            TimePlanningUIController.ShowAll(this);
+            showOnMainPage("Erinnerungen anzeigen.", TimePlanningUIController.ShowAll);
         }
 
         private void buttomColumnMode_ItemClick(object sender, ItemClickEventArgs e)

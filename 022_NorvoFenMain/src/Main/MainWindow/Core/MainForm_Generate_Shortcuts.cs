@@ -54,7 +54,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 				return UICommandResultInformation.WasProcessed;
 
 			} else if (command == AppCommandTypes.CreateBackup) {
-				Backup.BackupUIController.CreateBackup(this);
+				showOnMainPage("Backup erstellen.", Backup.BackupUIController.CreateBackup);
 				return UICommandResultInformation.WasProcessed;
 
 			} else if (command == AppCommandTypes.CheckAndApplyTemplateModification) {
@@ -155,7 +155,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 				}
 
 			} else if (command == AppCommandTypes.ShowShopArticles) {
-				Shop.EditShopController.ShowShopArticles(null, true);
+				Shop.EditShopController.ShowShopArticlesFromBlazor(null, true);
 				return UICommandResultInformation.WasProcessed;
 	
 			} else if (command == AppCommandTypes.ShowSearchFindForm) {
