@@ -141,7 +141,7 @@ namespace NorvoFen.Main.Pages.Edit
             {
                 var mf = MainHost.Instance?.ApplicationContext?.MainForm;
                 
-                if (mf is MainForm mf2)
+                if ((System.Windows.Forms.Form?)mf is MainForm mf2)
                 {
                     // Queued on the UI thread without blocking, so the dialog can finish closing
                     // first.

@@ -36,7 +36,7 @@ internal sealed class HighLevelMainProjectCloser
 
 	public void CancelEverythingAndCloseProject()
 	{
-		MainForm? mainForm = (MainForm?)MainHost.Instance.ApplicationContext?.MainForm;
+		MainForm? mainForm = (MainForm?)(System.Windows.Forms.Form?)MainHost.Instance.ApplicationContext?.MainForm;
 		// Blocking GUI mode is forced for the whole close and restored in the finally block, even
 		// when a cancel check throws.
 		bool before = MainHost.Instance.IsNonblockingGui;
@@ -83,7 +83,7 @@ internal sealed class HighLevelMainProjectCloser
 					form.Close();
 				});
 
-			mainForm.CloseWebProject(skipSaveChanges: false);
+			mainForm.CloseWebProject(canCancel: false);
 		}
 		finally
 		{
