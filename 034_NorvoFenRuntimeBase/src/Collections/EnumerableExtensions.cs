@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace NorvoFen.RuntimeBase.Collections
 {
-    public static class EnumerableExtensions
+    public static partial class EnumerableExtensions
     {
         /// <summary>
         /// True when the sequence holds no element; the opposite of Any().
