@@ -81,7 +81,6 @@ namespace NorvoFen.Main.AppHost
     using NorvoFen.RuntimeBusinessLogic.Persistance;
     using NorvoFen.RuntimeBusinessLogic.Preview;
     using NorvoFen.RuntimeBusinessLogic.Publishing;
-    using NorvoFen.RuntimeBusinessLogic.ServerBackend.Helper;
     using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
     using NorvoFen.RuntimeBusinessLogic.Webbing.Locking;
     using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;

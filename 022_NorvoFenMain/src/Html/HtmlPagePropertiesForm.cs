@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomForm.MetroStyle;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomMemoEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.Main.AppHost;

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.Shell.MainWindow.Context;
-using NorvoFen.Main.AppHost.Startup;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.UI.NotifyBars;
 using CurrieTechnologies.Razor.SweetAlert2;

@@ -12,7 +12,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.CommonInterfaces;
 using System.Linq;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Licensing2;
 
 namespace NorvoFen.Main.WebNotifications;
 

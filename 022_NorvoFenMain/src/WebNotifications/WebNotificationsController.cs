@@ -1,5 +1,4 @@
 using System;
-using NorvoFen.RuntimeBase.ErrorHandling;
 using NorvoFen.RuntimeBase;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBase.ThreadPooling;
@@ -14,7 +13,6 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.Tools.Licensing;
 using Zeta.VoyagerLibrary.Core.Common;
-using NorvoFen.RuntimeBase.Storage;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.WebNotifications;

@@ -19,7 +19,6 @@ using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Pages;
 
 namespace NorvoFen.Main.Attributes.SimpleEditing;
 

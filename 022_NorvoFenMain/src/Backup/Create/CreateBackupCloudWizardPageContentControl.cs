@@ -15,8 +15,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomHyperLinkEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
-using NorvoFen.ExtendedControls.Core.Standard.Dialogs;
-using NorvoFen.ExtendedControls.ExtendedControls;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.Articles.Common.Creation.Impls;
 using NorvoFen.Main.Tools;

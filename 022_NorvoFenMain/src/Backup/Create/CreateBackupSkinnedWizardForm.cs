@@ -6,7 +6,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade;
 using NorvoFen.ExtendedControls.Core.Skinning;
-using NorvoFen.ExtendedControls.Cloud;
 using NorvoFen.Main.App;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Properties;

@@ -27,7 +27,6 @@ using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Restore;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Downloading;
-using NorvoFen.RuntimeGui.Forms.MessageBoxes;
 using NorvoFen.RuntimeGui.MiscControls;
 using DevExpress.XtraTab;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPictureBox;

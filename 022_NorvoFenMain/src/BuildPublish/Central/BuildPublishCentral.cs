@@ -22,7 +22,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
 using NorvoFen.Main.AppHost;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Bundling.Rendering;
 using System;
 using System.IO;
 using System.Linq;

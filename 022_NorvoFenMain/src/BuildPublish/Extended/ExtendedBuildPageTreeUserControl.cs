@@ -10,8 +10,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.App;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Main.BuildPublish.Base;
-using NorvoFen.Main.Main.Base;
 using NorvoFen.Main.Main.LeftPageSection;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.Tools;

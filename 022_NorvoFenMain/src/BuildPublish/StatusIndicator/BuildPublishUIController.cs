@@ -22,7 +22,6 @@ namespace NorvoFen.Main.BuildPublish.StatusIndicator
     using NorvoFen.Main.Properties;
     using NorvoFen.RuntimeBase;
     using NorvoFen.RuntimeBase.Collections;
-    using NorvoFen.RuntimeBase.Common;
     using NorvoFen.RuntimeBase.Sys;
     using NorvoFen.RuntimeBusinessLogic.Rendering.Scripting.ErrorHandling;
     using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental;

@@ -21,7 +21,6 @@ using NorvoFen.Main.PageContent.Articles.Styles;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.UI.Shared;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Nodes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;

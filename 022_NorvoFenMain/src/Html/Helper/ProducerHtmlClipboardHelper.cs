@@ -5,7 +5,6 @@ namespace NorvoFen.Main.Html.Helper
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
 
-    using NorvoFen.RuntimeBase.Definitions.Images;
 
     public static class ProducerHtmlClipboardHelper
     {

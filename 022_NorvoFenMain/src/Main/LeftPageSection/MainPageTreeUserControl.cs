@@ -7,7 +7,6 @@ namespace NorvoFen.Main.Main.LeftPageSection
     using System.Drawing;
     using System.Windows.Forms;
     using NorvoFen.ExtendedControls.Core;
-    using NorvoFen.ExtendedControls.Core.Editors;
     using NorvoFen.ExtendedControls.Core.General.UIUpdating;
     using NorvoFen.ExtendedControls.Core.Skinning.CustomBar;
     using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended;

@@ -10,8 +10,6 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Localizing;
-using NorvoFen.RuntimeBusinessLogic.Operations;
-using NorvoFen.RuntimeBusinessLogic.Operations.Creators;
 using NorvoFen.RuntimeBusinessLogic.Projects;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.TaskManagers;

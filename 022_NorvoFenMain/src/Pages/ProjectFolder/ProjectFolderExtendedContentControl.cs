@@ -3,8 +3,6 @@ using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link;
-using NorvoFen.Main.Pages.Page;
-using NorvoFen.Main.Pages.Page.PageEdit.Details;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 

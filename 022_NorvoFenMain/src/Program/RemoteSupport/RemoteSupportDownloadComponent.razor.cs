@@ -6,7 +6,6 @@ using Microsoft.AspNetCore.Components.Web;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.Program.RemoteSupport.Logic;
 using NorvoFen.Main.Program.SettingsSystem.SettingTypes;
-using NorvoFen.Main.Program.Software.SetupWizard.Frontend.Page;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;

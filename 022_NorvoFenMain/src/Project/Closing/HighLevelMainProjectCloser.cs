@@ -6,8 +6,6 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.BuildPublish.StatusIndicator;
 using NorvoFen.Main.Main.MainWindow.Core;
 using NorvoFen.Main.UserWhishes.ChangedEventHandling;
-using NorvoFen.Main.UserWhishes.Settings;
-using SyvaZa.Publish;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.CommonInterfaces;
 using System.Threading.Tasks;
@@ -18,8 +16,6 @@ using NorvoFen.Main.Publishing;
 using NorvoFen.Main.BuildPublish;
 using NorvoFen.RuntimeBusinessLogic.ServerBackend.RemoteWebApi;
 using NorvoFen.RuntimeGui.Threading;
-using NorvoFen.RuntimeBusinessLogic.Project;
-using NorvoFen.RuntimeBusinessLogic.Configuration.MainProject;
 
 namespace NorvoFen.Main.Project.Closing;
 

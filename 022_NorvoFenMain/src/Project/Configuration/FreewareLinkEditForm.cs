@@ -8,7 +8,6 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
-using NorvoFen.Main.Resources;
 using NorvoFen.Main.Tools;
 using DevExpress.Utils.Layout;
 using NorvoFen.LicensingV17;

@@ -14,7 +14,6 @@ using Zeta.VoyagerLibrary.Core.Tools.Text;
 using NorvoFen.Main.App;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.DynamicModules;
-using NorvoFen.Main.Misc;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.Updating.Dialogs;
 using NorvoFen.Main.Updating.Layout;

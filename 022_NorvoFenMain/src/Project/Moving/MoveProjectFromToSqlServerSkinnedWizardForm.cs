@@ -10,7 +10,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ErrorHandling;
-using NorvoFen.Main.Project.Loading;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;

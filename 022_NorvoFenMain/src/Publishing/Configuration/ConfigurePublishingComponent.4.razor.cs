@@ -7,18 +7,8 @@ using Microsoft.AspNetCore.Components.Web;
 using System;
 using System.Collections.Generic;
 using System.Net.NetworkInformation;
-using NorvoFen.CommonBase.Enums;
-using NorvoFen.InternalUtilities;
 using NorvoFen.RuntimeBase;
-using NorvoFen.RuntimeBase.Webbing;
-using NorvoFen.RuntimeBase.Webbing.PublishingSettings;
-using NorvoFen.RuntimeBase.Webbing.SiteCreator;
-using NorvoFen.RuntimeBase.Webbing.SiteCreator.Enums;
-using NorvoFen.RuntimeBase.Webbing.SiteCreator.Helper;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
-using NorvoFen.WinForms;
-using NorvoFen.WinForms.Webbing.PublishContent.Stagings;
-using SyvaZa.Core;
 using SyvaZa.Runtime.Protocols.Base;
 using SyvaZa.Runtime.Protocols.FtpProtocol;
 using SyvaZa.Runtime.Protocols.SftpProtocol;
@@ -27,7 +17,6 @@ using NorvoFen.Main.Publishing;
 using NorvoFen.Main.Publishing.NetworkDetection;
 using NorvoFen.Main.Publishing.Viewmodels;
 using NorvoFen.Main.UI.Base;
-using SyvaZa.Runtime.Protocols.Base.PublishContent;
 
 namespace NorvoFen.Main.Publishing.Configuration
 {

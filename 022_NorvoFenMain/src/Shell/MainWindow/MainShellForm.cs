@@ -32,8 +32,6 @@ using Zeta.VoyagerLibrary.Core.Tools.Storage.Persistence;
 using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
-using NorvoFen.ExtendedControls.Core.SkinningConfiguration.ContextProvideIndependent;
-using NorvoFen.Main.WebAccess.Core;
 using NorvoFen.RuntimeBase.Configuration;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Web.WebView2.WinForms;

@@ -2,7 +2,6 @@ using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomBar;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPictureBox;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomXtraControlBaseClasses;
 using NorvoFen.ImageEditing.Core.MemoryLeaks;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.Images.Main;

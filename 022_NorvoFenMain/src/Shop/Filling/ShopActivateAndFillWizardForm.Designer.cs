@@ -1,5 +1,4 @@
 using NorvoFen.CommonInterfaces;
-using NorvoFen.CommonInterfaces.General.Dtos;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using DevExpress.LookAndFeel;
 using System;

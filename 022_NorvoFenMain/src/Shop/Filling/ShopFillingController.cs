@@ -25,7 +25,6 @@ using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.RuntimeBusinessLogic.Shop.LocalStorage;
 using NorvoFen.CommonInterfaces;
 using MoreLinq;
-using NorvoFen.ConverterToolbox.BL;
 
 namespace NorvoFen.Main.Shop.Filling
 {

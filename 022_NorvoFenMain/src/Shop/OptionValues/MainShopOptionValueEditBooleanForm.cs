@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
-using NorvoFen.ExtendedControls.Core.General.Forms;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Footer;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;

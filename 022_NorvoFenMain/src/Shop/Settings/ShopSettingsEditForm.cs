@@ -24,7 +24,6 @@ using NorvoFen.Main.Shop.PaymentMethods;
 using NorvoFen.Main.Shop.ShipmentCosts;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBase.App;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Bundling.RenderingHighLevel;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Usage;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;

@@ -12,7 +12,6 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
-using NorvoFen.ExtendedControls.Core.Specialized.Nag;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBase.App;

@@ -20,7 +20,6 @@ using NorvoFen.Main.Shop.Helper;
 using NorvoFen.Main.Tools;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
 using NorvoFen.RuntimeBase.Configuration;
-using NorvoFen.RuntimeBase.Configuration.RuntimeBase;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;

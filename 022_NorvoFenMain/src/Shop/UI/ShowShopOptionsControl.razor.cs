@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using NorvoFen.CommonInterfaces.Shop;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.BuildPublish.StatusIndicator;
 using NorvoFen.Main.CommandRouting.Core;

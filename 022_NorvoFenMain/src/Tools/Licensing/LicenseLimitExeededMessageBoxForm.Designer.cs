@@ -1,7 +1,5 @@
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomComboBox;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomForm.CustomTitleBar;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 

@@ -13,7 +13,6 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade;
-using NorvoFen.ExtendedControls.Core.Skinning.ForInheritance.UserControls;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.App;

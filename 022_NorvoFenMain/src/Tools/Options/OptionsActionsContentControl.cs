@@ -1,15 +1,12 @@
 using System;
 
 using NorvoFen.ExtendedControls.Core;
-using NorvoFen.ExtendedControls.Core.General.Background;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPictureBox;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomLabel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomTextbox;
 
 using System.Windows.Forms;
 

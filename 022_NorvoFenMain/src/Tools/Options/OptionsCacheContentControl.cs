@@ -2,11 +2,9 @@ using System;
 
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core;
-using NorvoFen.ExtendedControls.Core.General.Background;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomLabel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.Main.AppHost;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;

@@ -28,7 +28,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomGrid;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPictureBox;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomTextBox;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.Main.App;
 using NorvoFen.Main.AppHost;

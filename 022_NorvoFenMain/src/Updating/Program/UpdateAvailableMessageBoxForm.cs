@@ -18,7 +18,6 @@ using NorvoFen.Main.Shell.UI.Main;
 using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Tools.Licensing;
 using NorvoFen.Main.Tools.Splash;
-using NorvoFen.ToolsConverterRuntime.Tools;
 using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using ZetaShortPaths;

@@ -2,7 +2,6 @@ using System.Linq;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
-using NorvoFen.RuntimeBusinessLogic.Scoping.Context;
 using NorvoFen.Main.WebAccess;
 
 namespace NorvoFen.Main.Updating.ProjectTemplate

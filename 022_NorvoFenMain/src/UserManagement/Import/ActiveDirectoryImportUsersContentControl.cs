@@ -14,7 +14,6 @@ namespace NorvoFen.Main.UserManagement.Import
     using NorvoFen.ExtendedControls.Core;
     using NorvoFen.ExtendedControls.Core.General.UIUpdating;
     using NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit;
-    using NorvoFen.ExtendedControls.Core.Skinning.CustomLabel;
     using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
     using NorvoFen.Main.App;
     using NorvoFen.Main.Properties;

@@ -7,15 +7,10 @@ using Zeta.VoyagerLibrary.Core.WinForms.Dialogs;
 
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
-using NorvoFen.Main.BaseForms.UI;
-using NorvoFen.Main.ExtendedControls.Buttons;
-using NorvoFen.Main.General.DayTimer;
 using NorvoFen.Main.Printing;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
-using NorvoFen.RuntimeGui.Controls.Lookup.CodeToString;
-using NorvoFen.RuntimeGui.Controls.Lookup.EnumConverter;
 
 
 using NorvoFen.Main.AppHost;

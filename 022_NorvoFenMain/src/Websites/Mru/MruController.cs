@@ -6,7 +6,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.Main.Websites.UI;
 using NorvoFen.BackendRuntime.IO;
 using Zeta.VoyagerLibrary.Core.Common;
-using NorvoFen.RuntimeBase.ErrorHandling;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using ZetaShortPaths;
 

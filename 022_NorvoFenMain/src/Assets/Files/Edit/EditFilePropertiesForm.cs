@@ -10,7 +10,6 @@ using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.ArrowImage;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomRadioGroup;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTabControl;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Tools;

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.Images.Other;
-using NorvoFen.Main.Dialogs.Files;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.Setup;
 using NorvoFen.RuntimeBase.UndoSystem;

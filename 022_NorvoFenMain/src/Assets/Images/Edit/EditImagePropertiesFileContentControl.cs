@@ -11,14 +11,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.ExtendedControls.Core;
-using NorvoFen.ExtendedControls.Core.Controls.SpecialControls.Tool;
-using NorvoFen.ExtendedControls.Core.Controls.Web;
-using NorvoFen.ExtendedControls.Core.Controls.WinForms;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
-using NorvoFen.ExtendedControls.Core.Language.CachedLanguage;
-using NorvoFen.ExtendedControls.Core.Language.CachedLanguage.RuntimeCachingManager;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButtonEdit;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomDevExpress.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Normal;
@@ -33,11 +27,6 @@ using NorvoFen.RuntimeBase.BC;
 using NorvoFen.RuntimeBase.SourceCodeWork;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
-using NorvoFen.RuntimeGui.Controls.DocumentWork;
-using NorvoFen.RuntimeGui.Controls.MediaSystem.Images.SvgTool;
-using NorvoFen.RuntimeGui.Controls.NetSourceCode.WebContent.Editor;
-using NorvoFen.RuntimeGui.Controls.ParametrisationXml;
-using NorvoFen.RuntimeGui.Controls.ParametrisationXml.Abstraction;
 using ZetaShortPaths;
 
 namespace NorvoFen.Main.Assets.Images.Edit

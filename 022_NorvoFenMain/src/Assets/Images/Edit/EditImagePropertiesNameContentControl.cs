@@ -6,7 +6,6 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
-using NorvoFen.RuntimeGui.Base;
 using NorvoFen.Main.Tools;
 
 namespace NorvoFen.Main.Assets.Images.Edit

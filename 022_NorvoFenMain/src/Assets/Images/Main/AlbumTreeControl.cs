@@ -43,7 +43,6 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Extended;
-using NorvoFen.ExtendedControls.Core.Specialized.MainView.FileManager.Enablers.Tree;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using DevExpress.XtraEditors;

@@ -31,7 +31,6 @@ using NorvoFen.RuntimeBusinessLogic.BasicGlobalSettings.SubSettings;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Ftp;
 using NorvoFen.RuntimeBusinessLogic.Logging;
-using NorvoFen.RuntimeBusinessLogic.Misc.ProgramInfo;
 using NorvoFen.RuntimeBusinessLogic.Urls.History;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;

@@ -18,7 +18,6 @@ using NorvoFen.Main.MainForms;
 using NorvoFen.Main.Tools;
 using Zeta.VoyagerLibrary.Core.WinForms.Persistance;
 using Zeta.VoyagerLibrary.Core.DataModel.System.PredefinedValues;
-using NorvoFen.Main.DataCacheHandling.Tools;
 using NorvoFen.Main.DataCacheHandling;
 using NorvoFen.Main.BuildPublish.Cache;
 using Zeta.VoyagerLibrary.Core.TreeListExtended.Items.Tasks;

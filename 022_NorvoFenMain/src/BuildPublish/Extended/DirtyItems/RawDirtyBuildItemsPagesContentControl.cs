@@ -15,7 +15,6 @@ using Zeta.VoyagerLibrary.Core.Common;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
-using NorvoFen.Main.Parts.Main;
 
 namespace NorvoFen.Main.BuildPublish.Extended.DirtyItems
 {

@@ -27,7 +27,6 @@ using NorvoFen.Main.Logging;
 using NorvoFen.Main.Main.LeftPageSection;
 using NorvoFen.Main.Main.MainWindow.FirstStartIntroduction;
 using NorvoFen.Main.Main.MainWindow.Operations.EditProject;
-using NorvoFen.Main.Main.RightPreviewing.InternalAndExternalPreviewWebServer.ApacheWebServer;
 using NorvoFen.Main.Tools;
 using NorvoFen.Main.Tools.Idle;
 using NorvoFen.Main.UriSchemeHandling;

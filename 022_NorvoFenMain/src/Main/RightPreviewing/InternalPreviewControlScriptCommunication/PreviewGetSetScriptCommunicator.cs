@@ -29,7 +29,6 @@ using NorvoFen.Main.Main.MainWindow.Core;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlCefSharp.UrlHandling;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.Caching;
-using NorvoFen.Main.Preview.ScriptCommunication.Caching;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.OnPageEditing;
 using NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.TimePlanning;
 using NorvoFen.Main.Main.RightPreviewing.Operations.Article;

@@ -1,4 +1,3 @@
-using NorvoFen.RuntimeBase.Screens.Core.BaseItems.Uris;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;

@@ -16,7 +16,6 @@ using NorvoFen.Main.Pages.UI.PageEditing.Content;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
-using NorvoFen.Main.UI.Tools;
 using NorvoFen.RuntimeBusinessLogic.Display;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Algorithms.Constructor;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;

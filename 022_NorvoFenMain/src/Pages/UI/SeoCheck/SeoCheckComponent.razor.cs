@@ -18,7 +18,6 @@ using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.UI.Modals;
 using NorvoFen.Main.UI.Shared;
-using NorvoFen.Main.UI.Trace;
 using NorvoFen.Main.UI.WinForm;
 
 namespace NorvoFen.Main.Pages.UI.SeoCheck;

@@ -3,14 +3,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using DevExpress.Utils;
 using NorvoFen.ExtendedControls.Core;
-using NorvoFen.ExtendedControls.Core.General.Events.InputChanged;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.Articles.Common.Creation.Impls;
-using NorvoFen.Main.PageContent.Configuration;
 using NorvoFen.Main.Properties;
-using NorvoFen.Main.Wizard.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Common;
 using NorvoFen.RuntimeBusinessLogic.Rendering.AddIn;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
@@ -22,13 +19,8 @@ using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBusinessLogic.Licensing;
 using NorvoFen.Main.Licensing;
 using NorvoFen.Main.PageContent.Articles.Common;
-using NorvoFen.Main.Wizard.Configuration.Publishing;
 using NorvoFen.RuntimeBusinessLogic.DataContracts;
-using NorvoFen.RuntimeBusinessLogic.Project;
-using NorvoFen.Main.PageContent.Articles.Common.Context;
 using NorvoFen.Main.Tools.Dialogs.SelectExternalResourceOperation;
-using NorvoFen.Main.Wizard.Configuration.NavigationHelper;
-using NorvoFen.RuntimeGui.General;
 
 namespace NorvoFen.Main.Project.Configuration.Configure
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.SyntaxColoringEditor;
 using NorvoFen.RuntimeGui.ExtendedControls;
-using NorvoFen.RuntimeGui.General;
 
 namespace NorvoFen.Main.Project.Configuration.Configure
 {

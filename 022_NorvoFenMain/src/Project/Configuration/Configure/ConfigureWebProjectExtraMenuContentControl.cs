@@ -9,7 +9,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ExtraMenu;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Main.Project.Configuration.Items;
 using NorvoFen.Main.Tools;
 using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Attributes;

@@ -19,7 +19,6 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.FrameworkClasses;
 using NorvoFen.Main.Project.Extensions;
 using NorvoFen.Main.Tools;
-using NorvoFen.Main.UI.ListLogic.Items.Contained;
 using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Helpers;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;

@@ -8,16 +8,13 @@ using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Testing;
 using NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUCs.WebConnectionTestControls;
-using NorvoFen.ExtendedControls.Core.Skinning.ToolTip;
 using SyvaZa.Runtime.Main;
 using NorvoFen.RuntimeBusinessLogic;
 using NorvoFen.RuntimeBusinessLogic.Publishing;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomDialog;
 using DevExpress.XtraEditors;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.InDialog;
 using System.Threading;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomRadioGroup;
 using NorvoFen.RuntimeBusinessLogic.Publishing.Requirements;
 using NorvoFen.RuntimeGui.MiscControls;
 

@@ -16,7 +16,6 @@ using NorvoFen.Main.Shell.UI.Navigation;
 using NorvoFen.Main.Shell.UI.Wireframe;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
-using NorvoFen.ToolsConverterRuntime.Tools;
 using NorvoFen.CommonInterfaces;
 
 namespace NorvoFen.Main.Shell.UI.PagesAndPreview

@@ -22,7 +22,6 @@ using NorvoFen.Main.Main.LeftPageSection;
 using NorvoFen.Main.Shop.Categories;
 using NorvoFen.Main.Shop.Helper;
 using NorvoFen.Main.Tools;
-using NorvoFen.RuntimeBusinessLogic.Helper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Optimized;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Optimized;

@@ -9,7 +9,6 @@ namespace NorvoFen.Main.Shop.PaymentMethods.ViaManual
    using ExtendedControls.Core;
    using ExtendedControls.Core.General.UIUpdating;
    using RuntimeBase.App;
-   using RuntimeBusinessLogic.PaymentMethods;
    using Tools;
 
    public partial class ShopPaymentMethodViaManualEditForm : PaymentMethodEditFormBase

@@ -14,7 +14,6 @@ using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.UI.Shared;
-using NorvoFen.RuntimeBusinessLogic.Misc;
 using NorvoFen.RuntimeBusinessLogic.Shop;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Grundpreis;
@@ -28,7 +27,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images.ModelValues;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
 using NorvoFen.Main.Assets.UI.Images.GenericSelection.Main;
 using NorvoFen.Main.Assets.UI.Images.Main.BusinessLogic;
-using NorvoFen.Main.Assets.UI.Images.Main.UI;
 using ZetaShortPaths;
 
 namespace NorvoFen.Main.Shop.UI.ArticleVariants;

@@ -15,7 +15,6 @@ namespace NorvoFen.Main.Shop.UI.ArticleVariants
     using NorvoFen.Main.UI.Base;
     using NorvoFen.Main.UI.Helper;
     using NorvoFen.Main.UI.Shared;
-    using NorvoFen.RuntimeBusinessLogic.Misc;
     using NorvoFen.RuntimeBusinessLogic.Shop;
     using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
     using NorvoFen.RuntimeBusinessLogic.Shop.Grundpreis;

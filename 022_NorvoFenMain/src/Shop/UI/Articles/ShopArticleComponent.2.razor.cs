@@ -15,7 +15,6 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.JSInterop;
 
-using NorvoFen.Licensing;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.UI.Images.Edit;
 using NorvoFen.Main.Assets.UI.Images.GenericSelection.Models;
@@ -31,7 +30,6 @@ using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.MessageBoxes;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.UI.WebTools;
-using NorvoFen.Main.UI.Webbing.Webagent.Shop.Common;
 using NorvoFen.Main.Properties;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Grundpreis;

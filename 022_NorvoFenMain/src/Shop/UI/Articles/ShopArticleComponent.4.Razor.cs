@@ -12,8 +12,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 
-using NorvoFen.Blazor.Modal;
-using NorvoFen.CommonHelpers;
 using NorvoFen.Main.PageContent.Backend;
 using NorvoFen.Main.PageContent.Backend.ArticleData;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.HtmlWysiwygEditor;

@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components.Web;
 using System;
 using System.Globalization;
 using System.Threading.Tasks;
-using NorvoFen.Main.Licenses.UI;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.FileSelect;
 using NorvoFen.Main.Shop.UI;
 using NorvoFen.Main.Shop.UI.LegalEntities;

@@ -1,7 +1,6 @@
 using ZetaShortPaths;
 using NorvoFen.Main.Shop.Helper;
 using NorvoFen.RuntimeBase.App;
-using NorvoFen.RuntimeBase.Base;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;

@@ -3,7 +3,6 @@ using System.Linq;
 using NorvoFen.Main.Shop.Helper;
 using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBase.Sys;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Bundling.RenderingHighLevel;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Usage;

@@ -9,7 +9,6 @@ using NorvoFen.Main.Shop.UI.Articles;
 using NorvoFen.Main.Shop.UI.Common;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.BlazoredModals;
-using NorvoFen.Main.UI.Core;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.UI.MessageBoxes;
 using NorvoFen.Main.UI.Shared;

@@ -10,7 +10,6 @@ using Blazored.Modal.Services;
 using DevExpress.Blazor;
 
 using NorvoFen.Main.Websites.UI.Configuration.Content;
-using NorvoFen.RuntimeBase.Webbing.Entities;
 using NorvoFen.RuntimeBase.App;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using NorvoFen.Business.Elements.Content.Controls.Dependencies;
 using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Startup;
 using NorvoFen.Main.Websites.UI.Importing.Content;

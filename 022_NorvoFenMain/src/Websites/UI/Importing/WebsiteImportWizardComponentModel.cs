@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using NorvoFen.Business.Elements.Content.Controls.Dependencies;
 using NorvoFen.Main.Websites.UI.Importing.BusinessLogic;
 using NorvoFen.Main.Websites.UI.Importing.Content;
 using NorvoFen.Main.Tools.GuiTools.WinForms;

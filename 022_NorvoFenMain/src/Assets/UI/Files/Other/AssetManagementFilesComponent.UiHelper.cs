@@ -9,8 +9,6 @@ using Blazored.Modal.Services;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.UI.Files.Other.FileSelect;
 using NorvoFen.Main.CommonHelper;
-using NorvoFen.Main.Controls.WebAssetPicker;
-using NorvoFen.Main.Controls.WebAssetPicker.Model;
 using NorvoFen.Main.ListboxForm;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication.Models;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.Common.Formatters;
 using Zeta.VoyagerLibrary.Core.Common.WebBrowser;
 using NorvoFen.Main.Assets.UI.Images.Main.Content;
-using NorvoFen.Main.Content.UI.Main;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.UI.Base;
@@ -18,7 +17,6 @@ using NorvoFen.Main.AssetTools;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.Assets.UI.Usage;
 using Zeta.VoyagerLibrary.Core.Reflection;
-using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Image;
 
 #nullable enable
 

@@ -29,7 +29,6 @@ using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBase.Sys.Json;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
-using NorvoFen.RuntimeBusinessLogic.Layouts.InlineLayoutEditing;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;

@@ -6,7 +6,6 @@ using NorvoFen.Main.Layout.LayoutDesigner.Main.Form;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.FormPreviewBrowser;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.Helper;
 using NorvoFen.Main.Layout.LayoutDesigner.Main.StateMachine;
-using NorvoFen.Main.Rendering;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Reading;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;

@@ -6,7 +6,6 @@ using NorvoFen.RuntimeBase.Files;
 using NorvoFen.RuntimeBusinessLogic.Common.SiteStructure.Folders;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Types.CommonOutput;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
 

@@ -9,7 +9,6 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.CommonInterfaces;
-using NorvoFen.RuntimeBase.General;
 using NorvoFen.RuntimeBusinessLogic.Webbing.WebProjects;
 using NorvoFen.ExtendedControls.Core.General;
 using NorvoFen.Main.CommandRouting.Core;

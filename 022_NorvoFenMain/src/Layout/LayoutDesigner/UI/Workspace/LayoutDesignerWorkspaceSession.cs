@@ -28,7 +28,6 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Google;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Rendering;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Usage;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Preview;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Reading;

@@ -4,7 +4,6 @@ using System.Linq;
 using ZetaAsync;
 using NorvoFen.Main.App;
 using NorvoFen.RuntimeBase.Collections;
-using NorvoFen.RuntimeBase.Collections.Tuple;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Areas.Common;

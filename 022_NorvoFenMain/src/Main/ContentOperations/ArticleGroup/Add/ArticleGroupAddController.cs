@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using NorvoFen.Main.App.Boxes;
 using NorvoFen.Main.Main.ContentOperations.Article.Add;
-using NorvoFen.Main.Main.ContentOperations.Base;
 using NorvoFen.Main.Updating.ArticleGroup;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;

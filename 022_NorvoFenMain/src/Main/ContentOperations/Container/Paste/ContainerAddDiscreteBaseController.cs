@@ -14,7 +14,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.App;
 using NorvoFen.Main.Main.ContentOperations.Article.Add;
-using NorvoFen.Main.Main.ContentOperations.Base;
 
 namespace NorvoFen.Main.Main.ContentOperations.Container.Paste;
 

@@ -2,7 +2,6 @@ using JetBrains.Annotations;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.ParagraphColumns.Core;
-using NorvoFen.Main.Main.ContentOperations.Base;
 
 namespace NorvoFen.Main.Main.ContentOperations.Container.Paste;
 

@@ -4,7 +4,6 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using AccessControl;
 using AppHost;
 using PageContent.Paragraphs;
-using PageContent.Paragraphs.Core;
 using RightAreaSection.Combined;
 using Layouts.Styles.Articles;
 using Layouts.Tools;

@@ -13,7 +13,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBase.Collections;
 using NorvoFen.Main.Main.ContentOperations.Article.Add;
-using NorvoFen.Main.Main.ContentOperations.Base;
 
 namespace NorvoFen.Main.Main.ContentOperations.Paragraph.Paste
 {

@@ -20,7 +20,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomSpinEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.Assets.Images;
-using NorvoFen.Main.Assets.Images.Model;
 using NorvoFen.Main.Assets.Images.Other;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImageSelect.Helper;

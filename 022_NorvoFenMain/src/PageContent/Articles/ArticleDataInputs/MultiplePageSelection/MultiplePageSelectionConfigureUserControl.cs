@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using NorvoFen.CommonInterfaces;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomPictureEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.AppHost;

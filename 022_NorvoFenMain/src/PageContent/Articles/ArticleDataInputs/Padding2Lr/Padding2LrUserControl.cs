@@ -12,7 +12,6 @@ using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPopupContainer;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
-using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Common;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.MiscControls;
 using NorvoFen.Main.PageContent.Articles.Common.DataExchange;
 using NorvoFen.Main.PageContent.Articles.LineIndexDelegates;

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NorvoFen.Main.PageContent.Common;
 using NorvoFen.Main.PageContent.Articles.Common;
 using NorvoFen.Main.PageContent.Articles.Common.DataExchange;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.MiscControls;

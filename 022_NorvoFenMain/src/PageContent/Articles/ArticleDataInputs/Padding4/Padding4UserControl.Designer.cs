@@ -9,11 +9,8 @@ using DevExpress.XtraEditors.Repository;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPopupContainer;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomScrollableDropDown;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomSliderControl;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomWizard;
 using NorvoFen.Main.MiscControlsCommon;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.MiscControls;
 using NorvoFen.Main.PageContent.Articles.Common.DataExchange;
@@ -28,7 +25,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Padding4;
 using NorvoFen.RuntimeGui.MiscControls;
 using NorvoFen.RuntimeGui.MiscControls.DropdownsForColors.Combined2;
-using NorvoFen.RuntimeLanguage;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding4
 {

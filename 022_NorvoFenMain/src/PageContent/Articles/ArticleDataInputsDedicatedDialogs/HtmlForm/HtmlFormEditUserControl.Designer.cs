@@ -1,13 +1,10 @@
 using NorvoFen.ExtendedControls.Core.Skinning.CustomBar;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Footer;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomDropDownButton.Footer;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomLabelEdit;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.Normal;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomMemoEdit.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomSpinEdit.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Normal;
 using NorvoFen.ExtendedControls.Core.General;
 

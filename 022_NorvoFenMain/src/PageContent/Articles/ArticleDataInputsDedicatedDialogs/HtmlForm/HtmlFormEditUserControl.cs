@@ -17,7 +17,6 @@ using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.HtmlForm;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomMessageBox;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 

@@ -19,7 +19,6 @@ using NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.Singl
 using NorvoFen.Main.PageContent.Articles.Core;
 using NorvoFen.Main.PageContent.Articles.Helper;
 using NorvoFen.Main.PageContent.Symlink;
-using NorvoFen.Main.PageContent.Templates.AreaProperties.DialogItems.UIHelper;
 using NorvoFen.Main.Project.Configuration;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBase.Configuration;

@@ -5,13 +5,11 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.Main.PageContent.Articles.ArticleEditing;
 using NorvoFen.Main.PageContent.Articles.ContentPanels;
 using NorvoFen.Main.PageContent.Articles.Helper;
-using NorvoFen.Main.PageContent.Common;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Elements.Articles;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Collections;
 using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 using NorvoFen.RuntimeGui.MiscTools;
-using NorvoFen.RuntimeGui.Shop.Backend.Elements.Articles.WebData;
 using NorvoFen.Main.AppHost;
 
 

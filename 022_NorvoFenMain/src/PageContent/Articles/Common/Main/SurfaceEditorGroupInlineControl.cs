@@ -10,7 +10,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomDropDownButton.Normal;
 
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
-using NorvoFen.RuntimeGui.XtraPlusMisc.Skinning;
 
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
 using NorvoFen.RuntimeGui;

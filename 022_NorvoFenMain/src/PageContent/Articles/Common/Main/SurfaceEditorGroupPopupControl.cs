@@ -17,7 +17,6 @@ using NorvoFen.Main.PageContent.Articles.Common.CombinedInformation;
 using NorvoFen.Main.PageContent.Articles.Common.Creation.Impls;
 using NorvoFen.Main.PageContent.Articles.Common.Layouting;
 using NorvoFen.Main.PageContent.Articles.Common.LiveChanging;
-using NorvoFen.Main.PageContent.Articles.Creation;
 using NorvoFen.Main.PageContent.ColumnView.Implementation;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;

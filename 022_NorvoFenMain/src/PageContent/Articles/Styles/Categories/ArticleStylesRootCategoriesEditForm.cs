@@ -9,7 +9,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using System.Linq;
-using NorvoFen.ExtendedControls.Core.Utilities.Forms;
 
 namespace NorvoFen.Main.PageContent.Articles.Styles.Categories
 {

@@ -28,7 +28,6 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using System.IO;
 using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
-using NorvoFen.ExtendedControls.Core.General.CommandMenu;
 using ZetaShortPaths;
 using NorvoFen.Main.Tools;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;

@@ -16,7 +16,6 @@ using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.Main.App;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.Articles.Styles.EditStyle;
-using NorvoFen.Main.PageContent.Common.TreeElements;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBase.Configuration;

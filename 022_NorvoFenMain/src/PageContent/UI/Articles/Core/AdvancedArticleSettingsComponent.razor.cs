@@ -16,7 +16,6 @@ using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Reading;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Rss;
-using NorvoFen.RuntimeBusinessLogic.Settings.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base.WysiwygHtmlTexts;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;

@@ -8,7 +8,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Newtonsoft.Json;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Main.Base;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;

@@ -9,7 +9,6 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Pages.UI.SeoCheck.Models;
 using NorvoFen.Main.Preview.UI.InlineEditing;
 using NorvoFen.RuntimeBase.Collections;
-using NorvoFen.RuntimeBusinessLogic.Rendering.Core;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Sitemaps;
 using NorvoFen.RuntimeBusinessLogic.Rendering.SingleArticle;

@@ -7,7 +7,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.CommonInterfaces;
 using Zeta.VoyagerLibrary.Core.Common;
-using NorvoFen.RuntimeBase.Main.Preview.UI.Operations;
 
 namespace NorvoFen.Main.Preview.UI.Operations.Paragraph
 {

@@ -2,7 +2,6 @@ namespace NorvoFen.Main.Shell.UI.Main.BusinessLogic
 {
   using System;
   using NorvoFen.Main.AppHost;
-  using NorvoFen.Main.UI.Dialogs.BaseProgress.BusinessLogic;
 
   public static class LoadingPanelShowHideGuard
   {

@@ -2,7 +2,6 @@ using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.Main.PageContent.UI.ColumnView;
 using NorvoFen.Main.Shell.MainWindow.BusinessLogic;
 using NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication.Models;
-using NorvoFen.Main.Tasking.Process;
 using NorvoFen.RuntimeBusinessLogic.ExtensionApi;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;

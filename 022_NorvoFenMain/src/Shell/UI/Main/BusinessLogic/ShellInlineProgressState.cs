@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using NorvoFen.Main.Tasking.Process;
 
 namespace NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 

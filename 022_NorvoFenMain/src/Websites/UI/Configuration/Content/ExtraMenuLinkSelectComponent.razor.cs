@@ -15,7 +15,6 @@ using NorvoFen.Main.Shell.FormControl;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
-using NorvoFen.Main.UI.Modal;
 using NorvoFen.Main.UI.Shared;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Controls;

@@ -6,8 +6,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
-using NorvoFen.Main.Web.Utils;
-using NorvoFen.Main.Web.Utils.Toast;
 using NorvoFen.Main.Websites.UI.Creation.TemplateSelection;
 using NorvoFen.Main.Websites.UI.Creation.TemplateSelection.BusinessLogic;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;

@@ -6,7 +6,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
-using NorvoFen.RuntimeBusiness.Websites.UI.ExtendedProjectSettings.Models;
 
 namespace NorvoFen.Main.Websites.UI.ExtendedSettings.Content;
 

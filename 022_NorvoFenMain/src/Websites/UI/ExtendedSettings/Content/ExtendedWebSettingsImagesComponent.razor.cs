@@ -6,7 +6,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
-using NorvoFen.RuntimeBusiness.Websites.UI.ExtendedProjectSettings.Models;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 
 namespace NorvoFen.Main.Websites.UI.ExtendedSettings.Content;

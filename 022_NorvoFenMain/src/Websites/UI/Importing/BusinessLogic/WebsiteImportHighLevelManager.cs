@@ -20,7 +20,6 @@ using NorvoFen.RuntimeBase.Files;
 using NorvoFen.Main.Logging;
 using NorvoFen.RuntimeApp.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Downloading;
-using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Rendering;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.Downloading;
 using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;

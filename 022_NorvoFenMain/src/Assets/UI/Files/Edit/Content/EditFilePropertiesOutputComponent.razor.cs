@@ -8,11 +8,7 @@ using NorvoFen.Main.Shell.UI.Abstract;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.RuntimeBase;
 using NorvoFen.RuntimeBusinessLogic.API;
-using NorvoFen.RuntimeBusinessLogic.Assets.CommonPublic;
-using NorvoFen.RuntimeBusinessLogic.Assets.Files;
-using NorvoFen.RuntimeBusinessLogic.DataStores.Assets;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
-using NorvoFen.RuntimeBusinessLogic.Project.Assets;
 
 namespace NorvoFen.Main.Assets.UI.Files.Edit.Content;
 

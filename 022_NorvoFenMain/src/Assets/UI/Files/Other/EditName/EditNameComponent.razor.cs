@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.JSInterop;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Main.Services.DataEntry;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
 using ZetaShortPaths;

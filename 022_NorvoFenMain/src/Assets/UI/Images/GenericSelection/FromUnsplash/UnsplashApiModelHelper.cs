@@ -3,7 +3,6 @@ using System;
 using NorvoFen.BackendRuntime.WebApiAccessor;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models;
 using NorvoFen.BackendRuntime.WebApiAccessor.Models.Helper;
-using NorvoFen.ExtendedControls.Core.FieldTypes;
 using NorvoFen.Main.Assets.UI.Images.TileGallery;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.Sys;

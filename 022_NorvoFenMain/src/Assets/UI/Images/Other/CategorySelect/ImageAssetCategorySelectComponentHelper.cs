@@ -5,7 +5,6 @@ using Blazored.Modal.Services;
 using NorvoFen.Main.UI.Modals;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.Assets.UI.Images.Main.Models;
-using NorvoFen.Main.Assets.UI.Images.Main.Services;
 
 namespace NorvoFen.Main.Assets.UI.Images.Other.CategorySelect;
 

@@ -3,17 +3,8 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using Microsoft.Win32;
-using NorvoFen.ExtendedControls.Core.Editors.ColorsEditors;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
-using NorvoFen.ExtendedControls.Core.Specialized.StandardColorCombobox;
-using NorvoFen.ExtendedControls.Core.Specialized.StandardColorListbox;
-using NorvoFen.ExtendedControls.Core.Specialized.StandardFontCombobox;
-using NorvoFen.ExtendedControls.Core.Specialized.StandardStringNameListbox;
-using NorvoFen.ExtendedControls.Core.Utils;
-using NorvoFen.ExtendedControls.Core.Utils.AdvNumMaskTextbox;
-using NorvoFen.ExtendedControls.Core.Utils.ArtikelCodeMaskTextbox;
-using NorvoFen.ExtendedControls.Core.Utils.ArtNrMaskTextbox;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBase.Configuration;
 

@@ -1,5 +1,4 @@
 using NorvoFen.CommonInterfaces;
-using NorvoFen.ExtendedControls.Core.CustomWinForms.Common;
 using NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.Configuration;
 using NorvoFen.Main.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using NorvoFen.BaseImaging;
 using NorvoFen.CommonInterfaces;
-using NorvoFen.ExtendedControls.Core.CustomWinForms.Common;
 using NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.Frontend;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.GenericListArticleEditor.BusinessLogic;

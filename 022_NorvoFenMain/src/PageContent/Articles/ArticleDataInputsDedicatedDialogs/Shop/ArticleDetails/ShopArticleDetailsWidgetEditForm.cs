@@ -13,7 +13,6 @@ using NorvoFen.ExtendedControls.Core.General.HighDpiHelper;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.FooterCheck;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit;
-using NorvoFen.ExtendedControls.Core.Skinning.CustomCheckEdit.Normal.ChoiceItems;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomDropDownButton.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomHyperLinkEdit;

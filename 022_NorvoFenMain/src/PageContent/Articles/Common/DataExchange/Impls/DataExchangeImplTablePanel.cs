@@ -20,13 +20,10 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
 using NorvoFen.Main.PageContent.Articles.Common.Main;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.HtmlWysiwygEditor;
-using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.DateTime;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Checkbox.WithExtendedDateTimePart;
-using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Common;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Multiple;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ImageSelect;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontSelect;
-using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Options;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Other;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding4;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Lr;
@@ -35,9 +32,6 @@ using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Main;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Headline;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.DoubleHeadline;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Notes;
-using NorvoFen.Main.Gui.Misc;
-using NorvoFen.Main.Gui.SurfaceControls;
-using NorvoFen.Main.Gui.SurfaceControls.Impl;
 
 namespace NorvoFen.Main.PageContent.Articles.Common.DataExchange.Impls
 {

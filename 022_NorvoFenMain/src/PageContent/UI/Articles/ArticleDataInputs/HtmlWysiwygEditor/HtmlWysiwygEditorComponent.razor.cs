@@ -15,7 +15,6 @@ using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ColorSelection;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ColorSelect.Modal;
-using NorvoFen.Main.Preview.WebPreview.Base;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.RuntimeBase.Sys;

@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components;
 using NorvoFen.Main.Shell.MainWindow.Context;
-using NorvoFen.Main.PageContent.UI.Common.CommonComponents.DataInputs.TextModificators;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
 

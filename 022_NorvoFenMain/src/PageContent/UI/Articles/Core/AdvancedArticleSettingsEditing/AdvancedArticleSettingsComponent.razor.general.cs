@@ -10,7 +10,6 @@ using NorvoFen.RuntimeBase.Language;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Reading;
-using NorvoFen.RuntimeBusinessLogic.Settings.Page;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base.WysiwygHtmlTexts;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core.ContentParts;

@@ -11,7 +11,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base.WysiwygHtmlTexts;
 using Microsoft.AspNetCore.Components.Forms;
 using NorvoFen.Main.UI.Base;
-using NorvoFen.RuntimeBusinessLogic.Settings.Core;
 using NorvoFen.RuntimeBase.Sys;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Core.AdvancedArticleSettingsEditing

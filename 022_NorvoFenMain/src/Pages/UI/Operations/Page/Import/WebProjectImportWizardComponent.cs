@@ -9,7 +9,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using DevExpress.Blazor;
-using NorvoFen.CommonHTML.Base;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Project;
 using NorvoFen.Main.Project.Import;

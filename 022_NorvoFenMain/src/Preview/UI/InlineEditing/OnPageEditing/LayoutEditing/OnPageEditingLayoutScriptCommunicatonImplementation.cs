@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
-using NorvoFen.Main.Preview.Data.OnPageEditing.LayoutEditing;
 using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;

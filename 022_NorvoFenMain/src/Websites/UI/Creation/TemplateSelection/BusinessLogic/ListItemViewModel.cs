@@ -2,9 +2,7 @@ using NorvoFen.LicensingV17;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
 using NorvoFen.Main.UI.Base;
-using NorvoFen.Main.Web.Utils;
 using NorvoFen.Main.UI.Shared;
-using NorvoFen.Main.Web.Utils.Toast;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Main.Websites.UI.Creation.TemplateSelection.BusinessLogic;

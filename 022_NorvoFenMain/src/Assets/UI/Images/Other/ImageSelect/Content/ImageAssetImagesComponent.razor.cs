@@ -12,7 +12,6 @@ using NorvoFen.Main.RuntimeAccess;
 using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.UI.Base;
-using NorvoFen.RuntimeBusinessLogic.Base.Assets.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.Assets.UI.Images.Other.ImageSelect.Content;
