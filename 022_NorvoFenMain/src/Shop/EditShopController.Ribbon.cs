@@ -81,16 +81,4 @@ internal static partial class EditShopController
  });
  });
  }
-
- /// <summary>Exports the shop's data into an Excel file that the user picks.</summary>
- public static void ExportExcelData(System.Windows.Forms.IWin32Window owner = null)
- {
- ZetaAsync.AsyncHelper.RunSync(() => ShopExportComponentHelper.ExportExcelDataAsync(owner ?? MainHost.GetIntelligentActiveForm()));
- }
-
- /// <summary>Exports the whole local shop into a file that the user picks.</summary>
- public static void ExportFullLocalShop(System.Windows.Forms.IWin32Window owner = null)
- {
- ZetaAsync.AsyncHelper.RunSync(() => ShopExportComponentHelper.ExportFullLocalShopAsync(owner ?? MainHost.GetIntelligentActiveForm()));
- }
 }
