@@ -80,7 +80,6 @@ namespace NorvoFen.RuntimeBusinessLogic.SearchEngine { internal static class Nam
 namespace NorvoFen.RuntimeBusinessLogic.SearchEngine.Configurating { internal static class NamespaceMarker { } }
 namespace NorvoFen.RuntimeBusinessLogic.Security { internal static class NamespaceMarker { } }
 namespace NorvoFen.RuntimeBusinessLogic.ServerDataOperations { internal static class NamespaceMarker { } }
-namespace NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper.ShopArticleModelExtensions { internal static class NamespaceMarker { } }
 namespace NorvoFen.RuntimeBusinessLogic.TaskManagers { internal static class NamespaceMarker { } }
 namespace NorvoFen.RuntimeBusinessLogic.Themes { internal static class NamespaceMarker { } }
 namespace NorvoFen.RuntimeBusinessLogic.Trackings { internal static class NamespaceMarker { } }

@@ -104,7 +104,7 @@ internal static partial class EditShopController
  Action = async (MainIndex main) =>
  {
  var result = await ShopCategoriesAndArticlesComponentHelper.ShowShopCategoriesAndArticlesComponent(
- main.Modal, "Artikel und Kategorien", initialArticleToSelect: initialArticleToSelect, initialCategoryToSelect: null,
+ main.Modal, "Artikel und Kategorien", initialArticle: initialArticleToSelect, initialCategory: null,
  mode: ShopCategoriesAndArticlesComponentMode.Manage);
  if (result?.SavedChanges != true) return;
 
@@ -137,7 +137,7 @@ internal static partial class EditShopController
  Action = async (MainIndex main) =>
  {
  var result = await ShopCategoriesAndArticlesComponentHelper.ShowShopCategoriesAndArticlesComponent(
- main.Modal, "Artikel und Kategorien", initialArticleToSelect: null, initialCategoryToSelect: initialCategoryToSelect,
+ main.Modal, "Artikel und Kategorien", initialArticle: null, initialCategory: initialCategoryToSelect,
  mode: ShopCategoriesAndArticlesComponentMode.Manage);
  if (result?.SavedChanges != true) return;
 
@@ -221,7 +221,7 @@ internal static partial class EditShopController
  Action = async (MainIndex main) =>
  {
  var result = await ShopLegalEntityComponentHelper.ShowShopLegalEntityComponent(
- main.Modal, le, wantRendering: false, activeTabIndex: tabIndex, title: le.Name);
+ main.Modal, le, isNewModel: false, activeTabIndex: tabIndex, caption: le.Name);
  if (result?.SavedChanges != true) return;
 
  UICommandRoutingEngine.Current.NotifyStateDirty();
@@ -255,7 +255,7 @@ internal static partial class EditShopController
  Action = async (MainIndex main) =>
  {
  var result = await ShopPaymentMethodsComponentHelper.ShowShopPaymentMethodsComponent(
- main.Modal, le, title: "Zahlungsarten", selectedPaymentMethod: pm);
+ main.Modal, le, caption: "Zahlungsarten", initialPaymentMethod: pm);
  if (result?.SavedChanges != true) return;
 
  UICommandRoutingEngine.Current.NotifyStateDirty();
@@ -279,7 +279,7 @@ internal static partial class EditShopController
  Description = "Shop-Kategorie öffnen.",
  Action = async (MainIndex main) =>
  {
- var result = await ShopCategoryComponentHelper.ShowShopCategoryComponent(main.Modal, category, wantRendering: false);
+ var result = await ShopCategoryComponentHelper.ShowShopCategoryComponent(main.Modal, category, isNewModel: false);
  if (result?.SavedChanges != true) return;
 
  UICommandRoutingEngine.Current.NotifyStateDirty();
@@ -304,7 +304,7 @@ internal static partial class EditShopController
  Description = "Shop-Artikel öffnen.",
  Action = async (MainIndex main) =>
  {
- var result = await ShopArticleComponentHelper.ShowShopArticleComponent(main.Modal, article, wantHighlightFirstField: false);
+ var result = await ShopArticleComponentHelper.ShowShopArticleComponent(main.Modal, article, isNewModel: false);
  if (result?.SavedChanges != true) return;
 
  UICommandRoutingEngine.Current.NotifyStateDirty();
@@ -337,7 +337,7 @@ internal static partial class EditShopController
  Action = async (MainIndex main) =>
  {
  var result = await ShopShipmentCostSetsComponentHelper.ShowShopShipmentCostSetsComponent(
- main.Modal, le, title: "Versandarten", selectedShipmentCostSet: scs);
+ main.Modal, le, caption: "Versandarten", initialShipmentCostSet: scs);
  if (result?.SavedChanges != true) return;
 
  UICommandRoutingEngine.Current.NotifyStateDirty();
@@ -362,7 +362,7 @@ internal static partial class EditShopController
  Action = async (MainIndex main) =>
  {
  var result = await ShopArticleAttributeSetsComponentHelper.ShowShopArticleAttributeSetsComponent(
- main.Modal, title: "Attribute");
+ main.Modal, caption: "Attribute");
  if (result?.SavedChanges != true) return;
 
  UICommandRoutingEngine.Current.NotifyStateDirty();
@@ -388,7 +388,7 @@ internal static partial class EditShopController
  Action = async (MainIndex main) =>
  {
  var result = await ShopArticleOptionsComponentHelper.ShowShopArticleOptionsComponent(
- main.Modal, article, title: "Artikeloptionen");
+ main.Modal, article, caption: "Artikeloptionen");
  if (result?.SavedChanges != true) return;
 
  UICommandRoutingEngine.Current.NotifyStateDirty();

@@ -63,7 +63,7 @@ namespace NorvoFen.RuntimeBase.Sys
         /// <summary>
         /// The text with its blanks as "%20", for use in a "mailto:" link.
         /// </summary>
-        public static string EscapeBlanks(string text)
+        public static string EscapeBlanks(this string text)
         {
             return text?.Replace(@" ", @"%20");
         }

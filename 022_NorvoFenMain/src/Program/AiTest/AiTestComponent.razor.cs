@@ -11,8 +11,8 @@ using NorvoFen.Main.UI.Helper;
 using Zeta.VoyagerLibrary.Core.Logging;
 using Zeta.VoyagerLibrary.Core.Tools;
 using static NorvoFen.Main.AppHost.MainHost;
-using static NorvoFen.Main.UI.Helper.BlazoredToastExtensions;
-using static NorvoFen.Main.UI.Helper.SweetAlert2Extensions;
+using static NorvoFen.Main.UI.Toasts.ToastShowHelper;
+using static NorvoFen.Main.UI.Helper.BlazoredSweetAlertExtensions;
 using Console = System.Console;
 namespace NorvoFen.Main.Program.AiTest
 {

@@ -161,7 +161,7 @@ namespace NorvoFen.Main.Project.Configuration {
         }
 
         private void norvoFenFooterLinkPictureBox_Click(object sender, EventArgs e) {
-            using(var form = new LicenseLimitExeededMessageBoxForm()) {
+            using(var form = new Tools.Licensing.LicenseLimitExeededMessageBoxForm()) {
                 form.ShowDialog(this);
             }
         }

@@ -1023,7 +1023,7 @@ namespace NorvoFen.Main.Project.Creation
                             Context
                                 = MainHost.Instance
                                     .NewWebProjectContext(),
-                            CmsTypeDetected = (
+                            CmsTypeDetected = async (
                                 cmsType) => {
                                 if (
                                     !string.IsNullOrEmpty(

@@ -150,7 +150,7 @@ namespace NorvoFen.Main.Project.EditProject
                 {
                     // Shop activation runs before the UI refresh and rebuild, so both see the new
                     // shop state.
-                    await EditShopController.ActivateShopIntelliAsync(_modal, _owner, reinitiate: true);
+                    await EditShopController.ActivateShopIntelliAsync(_modal, _owner, force: true);
                 }
                 else if (result2.WantShopDeactivate)
                 {

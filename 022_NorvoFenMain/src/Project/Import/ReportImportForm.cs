@@ -109,7 +109,7 @@ namespace NorvoFen.Main.Project.Import
                 if (result?.AdditionalInfos is not { Length: > 0 } ||
                     !WebNotifications.ResultHandlers.WebNotificationsResultHandler.HandleResult(
                         WebNotifications.WebNotificationsBuilder.GetDefaultValues(MainHost.Instance.Project, false).ToArray(),
-                        result!.AdditionalInfos))
+                        result!.AdditionalInfos.Select(x => new WebAccess.MiscCommunicationModels.InfoValue { Key = x.Key, Value = x.Value }).ToArray()))
                 {
                     MainHost.Instance.MessageBoxShow(this, NorvoFen.Main.Properties.Resources.SR_ThankYouForYourFeedback, RuntimeBase.Configuration.RuntimeBaseConfiguration.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

@@ -235,7 +235,7 @@ namespace NorvoFen.Main.Project.Import
 				// root file category, if there is one. Otherwise it stays a root.
 				if (category.Type == AssetType.File && category.Parent.IsNullOrEmpty())
 				{
-					WebAssetCategoryCollection catColl = destinationWebProject.AssetManager.GetRootAssetCategories(category.Type);
+					var catColl = destinationWebProject.AssetManager.GetRootAssetCategories(category.Type);
 					if (catColl.Count > 0)
 					{
 						category.Parent = catColl[0];

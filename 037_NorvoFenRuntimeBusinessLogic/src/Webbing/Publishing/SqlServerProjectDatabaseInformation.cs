@@ -14,6 +14,9 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Publishing;
 /// </summary>
 public sealed class SqlServerProjectDatabaseInformation : ProjectDatabaseInformationBase
 {
+    /// <summary>The provider of the SQL Server connection strings (selects the SQL Server querier).</summary>
+    public const string ProviderName = @"Microsoft.Data.SqlClient";
+
     public SqlServerProjectDatabaseInformation(DirectoryInfo projectFolder)
     {
         ProjectFolder = projectFolder ?? throw new ArgumentNullException(nameof(projectFolder));
@@ -37,7 +40,7 @@ public sealed class SqlServerProjectDatabaseInformation : ProjectDatabaseInforma
     public override IDataQuerier CreateQuerier(DataCacheManager? cacheManager, bool isReadOnly = false)
     {
         var connectionString = new SmartConnectionString(
-            ConnectionString ?? throw new InvalidOperationException($"Die Datenbankkonfiguration „{ConfigurationFileSettings.ConfigFilePath}“ nennt keine Datenbank."));
+            ConnectionString ?? throw new InvalidOperationException($"Die Datenbankkonfiguration „{ConfigurationFileSettings.ConfigFilePath}“ nennt keine Datenbank."), ProviderName);
         var querier = new ConnectionStringInfo(connectionString).CreateQuerierInstance();
         querier.Initialize(cacheManager!, connectionString);
         return querier;

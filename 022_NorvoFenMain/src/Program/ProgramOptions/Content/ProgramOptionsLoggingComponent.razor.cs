@@ -75,7 +75,7 @@ namespace NorvoFen.Main.Program.ProgramOptions.Content
 				{
 					// Passes null to the send call; what that argument controls is decided inside
 					// LogFileManager.
-					LogFileManager.SendLogFilesToRalvenorSoftware(null);
+					LogFileManager.SendLogFilesToElteVan(null);
 				});
 		}
 		private void OnOpenFolder()

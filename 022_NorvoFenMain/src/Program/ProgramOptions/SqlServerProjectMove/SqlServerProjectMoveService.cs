@@ -136,7 +136,7 @@ public static class SqlServerProjectMoveService
         // Only a source that uses the SQL Server provider can be the same database; any other
         // provider, or no source at all, gives false.
         if (sourceConnectionString == null ||
-            !string.Equals(sourceConnectionString.ProviderName, ProjectDatabaseInformationSqlServer.ProviderName, StringComparison.Ordinal))
+            !string.Equals(sourceConnectionString.ProviderName, NorvoFen.RuntimeBusinessLogic.Webbing.Publishing.SqlServerProjectDatabaseInformation.ProviderName, StringComparison.Ordinal))
         {
             return false;
         }

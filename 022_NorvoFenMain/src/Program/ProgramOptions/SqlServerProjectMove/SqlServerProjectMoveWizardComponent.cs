@@ -73,7 +73,9 @@ public sealed class SqlServerProjectMoveWizardComponent : LanteDex, IAsyncDispos
 		var project = MainHost.Instance.Project;
 
 		Model.SourceDatabaseType = project.DatabaseInformation?.DatabaseType;
-		Model.SourceConnectionString = project.DatabaseInformation?.ConnectionString;
+		Model.SourceConnectionString = project.DatabaseInformation?.ConnectionString is { } sourceConnectionString
+			? new NorvoFen.Data.SmartConnectionString(sourceConnectionString, Model.SourceDatabaseType == WebDatabaseType.SqlServer ? NorvoFen.RuntimeBusinessLogic.Webbing.Publishing.SqlServerProjectDatabaseInformation.ProviderName : null)
+			: null;
 		Model.AllowSqlServer = LicenseManager.Instance.HasFeature(FeatureTypes.FeatureSqlServeProjects);
 
 		// The default target is the opposite of the current database type. SQL Server is only

@@ -169,7 +169,7 @@ namespace NorvoFen.Main.Project.Configuration.Configure
         /// </summary>
         private void norvoFenFooterLinkPictureBox_Click(object sender, EventArgs e)
         {
-            using (var f = new LicenseLimitExeededMessageBoxForm())
+            using (var f = new Tools.Licensing.LicenseLimitExeededMessageBoxForm())
             {
                 f.ShowDialog(this);
             }

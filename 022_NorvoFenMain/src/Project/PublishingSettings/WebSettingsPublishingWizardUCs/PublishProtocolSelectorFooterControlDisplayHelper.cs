@@ -3,7 +3,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomHyperLinkEdit;
 using System.Linq;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade;
 using Control = System.Windows.Forms.Control;
-using Form = NorvoFen.ExtendedControls.Core.Skinning.CustomForm.MyForm;
+using Form = NorvoFen.ExtendedControls.Core.Skinning.CustomForm.MyXtraForm;
 using LinkBehavior = System.Windows.Forms.LinkBehavior;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 

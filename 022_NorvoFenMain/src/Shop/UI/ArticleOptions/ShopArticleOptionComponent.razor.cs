@@ -3,7 +3,7 @@ using Blazored.Modal.Services;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using SweetAlert2;
+using CurrieTechnologies.Razor.SweetAlert2;
 using System.Windows.Forms;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.UI.Base;

@@ -1,7 +1,7 @@
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 
 /// <summary>Work on one file asset.</summary>
-public class WebFileAssetController
+public partial class WebFileAssetController
 {
     public WebFileAssetController(WebFileAsset fileAsset)
     {

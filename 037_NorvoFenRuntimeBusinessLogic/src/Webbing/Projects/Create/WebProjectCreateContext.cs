@@ -17,7 +17,7 @@ public sealed class CreateNotifyInfo
 }
 
 /// <summary>What the creation of a website project works with: the host's context and its progress.</summary>
-public sealed class WebProjectCreateContext
+public sealed partial class WebProjectCreateContext
 {
     public WebProjectContext? Context { get; set; }
 

@@ -1,3 +1,4 @@
+using NorvoFen.Data.Abstract;
 using NorvoFen.RuntimeBusinessLogic.Webbing.ProjectStorage;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Moving;
@@ -6,4 +7,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Moving;
 public interface IMoveConfiguration
 {
     WebDatabaseType DatabaseType { get; }
+
+    /// <summary>The querier of the target database where the move goes to a server; null for a database file.</summary>
+    IDataQuerier? DataQuerier { get; }
 }

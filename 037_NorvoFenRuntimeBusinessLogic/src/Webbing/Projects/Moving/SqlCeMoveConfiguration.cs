@@ -7,6 +7,9 @@ public sealed class SqlCeMoveConfiguration : IMoveConfiguration
 {
     public WebDatabaseType DatabaseType => WebDatabaseType.SqlCe;
 
+    /// <summary>A database file has no querier before the move makes it.</summary>
+    public NorvoFen.Data.Abstract.IDataQuerier? DataQuerier => null;
+
     /// <summary>The project's database configuration file, which the move to the database file removes.</summary>
     public string? ConfigFilePath { get; set; }
 
