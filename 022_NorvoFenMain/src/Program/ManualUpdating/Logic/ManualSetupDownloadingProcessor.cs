@@ -81,7 +81,7 @@ internal sealed class ManualSetupDownloadingProcessor(MainFormContext context, F
             // The Guid prefix keeps repeated downloads of the same file name from clashing in the
             // temp folder.
             localPath = ZspPathHelper.Combine(getTempPathIntelligent(), Guid.NewGuid() + res.FileName);
-            using (ZetaTemporaryFileCreator tempFile = await WebServiceManager.Current.DownloadTemporaryFile(res.DirectDownloadFromUrl, ct))
+            using (Zeta.VoyagerLibrary.Core.Common.IO.ZetaTemporaryFileCreator tempFile = await WebServiceManager.Current.DownloadTemporaryFile(res.DirectDownloadFromUrl, ct))
             {
                 // The file is verified while still in the temporary file and copied only
                 // afterwards, so no unverified installer reaches localPath.

@@ -66,7 +66,7 @@ internal sealed class RemoteSupportToolDownloadProcessor
         try
         {
             localPath = ZspPathHelper.Combine(GetLocalFolderPath(), "rs.exe");
-            using (ZetaTemporaryFileCreator tempSetupFile =
+            using (Zeta.VoyagerLibrary.Core.Common.IO.ZetaTemporaryFileCreator tempSetupFile =
             await WebServiceManager.Current
             .DownloadTemporaryFile(directDownloadUrl, ct))
             {
