@@ -89,8 +89,7 @@ namespace NorvoFen.Data.SqlCe
 				// ein eigenes Connection Objekt wird erstellt
 				var dlg = new DataLockGuard(AssociatedQuerier?.LockObject);
 				// A missing connection string becomes an empty string here rather than null.
-				var connection = new SqlCeConnection { ConnectionString = ConnectionString?.ConnectionString ?? String.Empty };
-				connection.Open();
+				var connection = ConnectionPoolGuardingSqlCeConnection.Open(ConnectionString?.ConnectionString ?? String.Empty);
 				// This connection was created here, so the updater owns it and must close it. An
 				// external connection is passed with false and stays open for its provider.
 				Open(dlg, connection, true, sql, parameters);

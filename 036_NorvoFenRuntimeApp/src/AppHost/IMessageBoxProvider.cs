@@ -1,4 +1,4 @@
-#if NETFRAMEWORK
+#if NETFRAMEWORK || WINDOWS
 using System.Windows.Forms;
 
 namespace NorvoFen.RuntimeApp.AppHost

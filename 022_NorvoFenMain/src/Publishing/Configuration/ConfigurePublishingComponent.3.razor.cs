@@ -45,12 +45,12 @@ public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDispo
             _ => "bi bi-dot text-muted"
         };
 
-    /// <summary>Liefert für einen Prüfstatus den passenden Anzeigetext (<paramref name="treatHttpAsOkay"/>: für die Web-Adresse).</summary>
-    private string GetAddressStateText(PublishAddressEvaluationState state, bool treatHttpAsOkay)
+    /// <summary>Liefert für einen Prüfstatus den passenden Anzeigetext (<paramref name="isWwwAddress"/>: für die Web-Adresse).</summary>
+    private string GetAddressStateText(PublishAddressEvaluationState state, bool isWwwAddress)
         => state switch
         {
             PublishAddressEvaluationState.Valid => "DNS-Prüfung erfolgreich",
-            PublishAddressEvaluationState.Invalid => treatHttpAsOkay ? "Web-Adresse ungültig oder nicht auflösbar" : "Servername ungültig oder nicht auflösbar",
+            PublishAddressEvaluationState.Invalid => isWwwAddress ? "Web-Adresse ungültig oder nicht auflösbar" : "Servername ungültig oder nicht auflösbar",
             PublishAddressEvaluationState.Checking => "Wird geprüft…",
             _ => "Noch nicht geprüft"
         };
