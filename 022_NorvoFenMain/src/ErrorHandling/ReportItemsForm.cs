@@ -182,7 +182,7 @@ public class ReportItemsForm : DevExpressXtraFormBase
 								Use = true,
 								Password = ZulKnownSettings.ZulPassword,
 								PasswordMode = UploadPasswordMode.UsePassword
-							}, withConfirmationFieldsForLinkReceiver: true, async delegate(UploadProgressInformation pi)
+							}, showProgress: true, async delegate(UploadProgressInformation pi)
 							{
 								// Runs on every upload progress callback, so pressing cancel in
 								// the progress window stops the upload at the next progress report

@@ -15,6 +15,7 @@ using static NorvoFen.Main.DynamicModules.DynamicModulesHelper;
 using static NorvoFen.Main.ProjectUpgrading.HighLevelUpgradeWithLinkedDllHelper;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.Main.ProjectUpgrading;
+using NorvoFen.Main.AppHost;
 
 namespace NorvoFen.Main.Websites.UI.Creation.BusinessLogic
 {
@@ -39,7 +40,6 @@ namespace NorvoFen.Main.Websites.UI.Creation.BusinessLogic
             {
                 return CheckAndDownloadModule(
                     moduleName: "upgrade"
-                    , modulePathOverride: null
                 );
             }, cancellationToken);
 
@@ -63,61 +63,46 @@ namespace NorvoFen.Main.Websites.UI.Creation.BusinessLogic
 
             // Throws when the web server is unreachable, after the module result is already read,
             // so creation never starts offline.
-            taskWaitForInternetConnected.Result.CheckIsZetaWebServerAvailableOrThrow();
+            if (!taskWaitForInternetConnected.Result) throw new MustHaveInternetConnectionException("Zum Anlegen einer Website ist eine Verbindung zum NorvoFen-Server notwendig.");
 
-            var ctx = new WebProjectCreateContext(
-                name: name
-                , projectTemplate: projectTemplate
-                , handle: handle
-                , deviceCodeUrl: deviceCodeUrl
-                , progressCallback: message =>
+            var ctx = new WebProjectCreateContext
+            {
+                Context = MainHost.Instance.NewWebProjectContext(),
+                ProgressAction = message =>
                 {
                     // Every progress report doubles as a cancel point, so cancelling aborts
                     // creation at its next progress message.
                     CancelHelper.CheckThrowCancel(ca);
                     progressAction(message);
-                }
-                , upgradeCallback: x =>
+                },
+                BackupEnvironment = MainHost.Instance
+            };
+
+            var information = new WebProjectCreateInformation2
+            {
+                WebName = name,
+                ProjectTemplate = projectTemplate,
+                UpgradeWithLinkedDll = x => NorvoFen.Main.ProjectUpgrading.HighLevelUpgradeWithLinkedDllHelper.Upgrade(x, handle),
+                FinishAction = project =>
                 {
-                    return NorvoFen.Main.ProjectUpgrading.HighLevelUpgradeWithLinkedDllHelper.Upgrade(x, handle);
+                    TbbWebProjectHelper.EnsureProjectMonitored(project.BaseFolderPath?.FullName);
                 }
-            );
+            };
 
-            var createResult = await NorvoFen.RuntimeBusinessLogic.WebbingStuffCreateDotCs.Create(ctx).ConfigureAwait(false);
+            var createResult = await new WebProjectCreationController(ctx).CreateProjectAsync(information, cancellationToken).ConfigureAwait(false);
 
-            // Cancellation after creation skips port reservation and opening, although the project
+            // Cancellation after creation skips the web-font check, although the project
             // already exists on disk.
             CancelHelper.CheckThrowCancel(ca);
 
-            // The port is reserved whenever creation reports one, even when a post-template error
-            // follows, so a partly created project still holds its port.
-            if (createResult.OpenPort is not null)
-            {
-                WebProject.EnsureBackendPortReserved(createResult.OpenPort.Value);
-            }
+            // The project is loaded only so the web-font check can run. It is then fully closed,
+            // leaving the caller to open it.
+            var wp = new WebProject(MainHost.Instance.NewWebProjectContext(), ReadOnlyMode.None);
+            wp.Events.CheckOpen.Add((_, f) => { f.Success = true; }, true);
+            wp.QuickLoad(createResult.ProjectFileOrFolderPath);
 
-            var hasCrash = createResult.PostInitialTemplateError is not null;
-
-            // Only a project without a post-initial template error is remembered, opened and
-            // monitored; the result is returned in both cases.
-            if (!hasCrash)
-            {
-                var wp = WebProject.FromIWebUpgradeContextNew(
-                    context: createResult.UpgradeContext
-                    , openInVisualStudioCallback: project =>
-                    {
-                        TbbWebProjectHelper.EnsureProjectMonitored(project.BaseFolderPath?.FullName);
-                    }
-                );
-
-                SolutionFileForOpenHolder.SetFullName(name: wp.SolutionFileName);
-
-                WebProjectHelper.OpenGsmMasonry(
-                    wp: wp
-                    , checkOpen: (a, f) => { f.Success = true; }
-                    , ensureWebServerInstalledIfNeeded: true
-                );
-            }
+            new WebFontsAfterLayoutEditorCloseHandler(wp).CheckHandleNewWebsiteCreatedOrImported();
+            WebProjectCloseAndOpenController.FullyCloseWebProject(wp, null);
 
             return new CreateResult()
             {
