@@ -189,10 +189,10 @@ public class ReportItemsForm : DevExpressXtraFormBase
 								// by throwing from inside the upload.
 								CancelHelper.CheckThrowCancel(bw);
 								await Task.CompletedTask;
-								Main.ProjectSending.SendingProgressStatistics sendingProgressStatistics = Main.ProjectSending.SendingProgressStatisticsHelper.CalculateProgressStatistics(start, pi.ProgressPercentage, sizeMB * 1024 * 1024);
+								ProjectSending.SendingProgressStatistics sendingProgressStatistics = ProjectSending.SendingProgressStatisticsHelper.CalculateProgressStatistics(start, pi.ProgressPercentage, sizeMB * 1024 * 1024);
 								// Falls back to the plain percentage text while the statistics
 								// helper has no rate yet, e.g. right after the start.
-								bw?.ReportProgress(0, Main.ProjectSending.SendingProgressStatisticsHelper.IsEmpty(sendingProgressStatistics) ? $"{pi.ProgressPercentage}% — Sende {sizeMB} MB…" : $"{pi.ProgressPercentage}% — Sende {sizeMB} MB ({sendingProgressStatistics.MBPerSecond:0.00} MB/s, {Main.ProjectSending.SendingProgressStatisticsHelper.RemainingFormatted(sendingProgressStatistics)} verbleibend)…");
+								bw?.ReportProgress(0, ProjectSending.SendingProgressStatisticsHelper.IsEmpty(sendingProgressStatistics) ? $"{pi.ProgressPercentage}% — Sende {sizeMB} MB…" : $"{pi.ProgressPercentage}% — Sende {sizeMB} MB ({sendingProgressStatistics.MBPerSecond:0.00} MB/s, {ProjectSending.SendingProgressStatisticsHelper.RemainingFormatted(sendingProgressStatistics)} verbleibend)…");
 							}, default(CancellationToken), "Daten" + Path.GetExtension(sendInfo.FilePath), emailAddress, default(bool?), default(bool?), new FurtherUploadOptions
 							{
 								EMailAdditionalRemarksMode = UploadEMailAdditionalRemarksMode.FooterAtBottom
