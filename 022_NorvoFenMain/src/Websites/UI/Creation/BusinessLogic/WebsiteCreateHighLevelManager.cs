@@ -16,6 +16,7 @@ using static NorvoFen.Main.ProjectUpgrading.HighLevelUpgradeWithLinkedDllHelper;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.Main.ProjectUpgrading;
 using NorvoFen.Main.AppHost;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 
 namespace NorvoFen.Main.Websites.UI.Creation.BusinessLogic
 {
