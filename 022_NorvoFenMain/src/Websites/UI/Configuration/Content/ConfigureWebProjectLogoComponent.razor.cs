@@ -631,14 +631,16 @@ namespace NorvoFen.Main.Websites.UI.Configuration.Content
 
         private static string prepareCroppedLogoImportFilePath(string sourceFilePath, int targetWidth, int targetHeight, decimal cropZoom, int cropPanX, int cropPanY)
         {
-            FileInfo? temporaryFile = LayoutLogoImageCropController.CreateTemporaryCroppedImage(
+            FileInfo? temporaryFile = RuntimeBusinessLogic.Webbing.Assets.Images.ImageCropFileController.CreateTemporaryCroppedImage(
                 new FileInfo(sourceFilePath),
+                $"ZP-Logo-{Guid.NewGuid()}",
                 targetWidth,
                 targetHeight,
                 cropZoom,
                 cropPanX,
                 cropPanY,
-                MainHost.Instance.Project.SettingsImages.LoadImagesWithColorProfile);
+                MainHost.Instance.Project.SettingsImages.LoadImagesWithColorProfile,
+                false);
             return temporaryFile.FullName;
         }
 
