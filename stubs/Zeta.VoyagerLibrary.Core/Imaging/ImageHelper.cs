@@ -103,7 +103,7 @@ public static class ImageHelper
     /// <summary>
     /// The file extension (with dot) for the image's own format; ".png" for images made in memory.
     /// </summary>
-    public static string SuggestFileExtension(Image image)
+    public static string SuggestFileExtension(this Image image)
     {
         var format = image.RawFormat.Guid;
         if (format == ImageFormat.Jpeg.Guid) return @".jpg";

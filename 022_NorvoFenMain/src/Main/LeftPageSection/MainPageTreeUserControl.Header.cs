@@ -1,4 +1,7 @@
 using System.Drawing;
+using NorvoFen.ExtendedControls.Core.Specialized.General;
+using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Main.MainWindow.Operations.EditProject;
 
 namespace NorvoFen.Main.Main.LeftPageSection
 {
@@ -17,6 +20,24 @@ namespace NorvoFen.Main.Main.LeftPageSection
             // The menu's items are brought up to date for this menu before it opens (BeforePopup).
             _contextPopupMenuToShow = menu;
             menu.ShowPopup(screenLocation);
+        }
+
+        /// <summary>Shows the open project's website name in the header above the tree.</summary>
+        public void SetHeader(HeaderBoxPanel header)
+        {
+            header.Text = MainHost.Instance.Project.SettingsGeneral.Title;
+        }
+
+        /// <summary>The header's default action (a double-click on it): edits the website name.</summary>
+        public void DoDefaultActionForHeaderPanel()
+        {
+            new EditProjectController(this).EditWebProjectTitle();
+        }
+
+        /// <summary>Adds a new page on the top level, as the project folder's menu item does.</summary>
+        public void AddNewPageToRoot()
+        {
+            this.insertNewPageToProjectFolderToolStripMenuItem.PerformClick();
         }
     }
 }
