@@ -1,5 +1,5 @@
 // Stand-in for ZetaAsync.AsyncHelper (the maker's async library), written from its callers:
-// - RunSync runs an async function to its end on the calling thread. The thread gets its own
+// - RunSync runs an async function (and gives its result) to its end on the calling thread. The thread gets its own
 //   synchronization context whose queue it works off until the task is done, so continuations
 //   come back to this thread (a UI thread stays the UI thread, and code inside that calls back
 //   into the UI thread does not deadlock).
@@ -12,6 +12,16 @@ using System.Diagnostics;
 
 public static class AsyncHelper
 {
+    /// <summary>As <see cref="RunSync(Func{Task})"/>, giving the function's result.</summary>
+    public static T RunSync<T>(Func<Task<T>> func)
+    {
+        if (func == null) throw new ArgumentNullException(nameof(func));
+
+        T result = default!;
+        RunSync(async () => result = await func());
+        return result;
+    }
+
     public static void RunSync(Func<Task> func)
     {
         if (func == null) throw new ArgumentNullException(nameof(func));

@@ -4,7 +4,7 @@ namespace NorvoFen.RuntimeBase.Data
     /// How the programs open project databases (SQL Server Compact): the values their connection strings
     /// take (037's ProjectDatabaseInformationSqlCe) and the interval of the programs' own flushes.
     /// </summary>
-    public static class SqlCeHelper
+    public static partial class SqlCeHelper
     {
         /// <summary>Seconds after which committed changes are written to the database file ("Flush Interval").</summary>
         public static int FlushInterval { get; set; } = 1;

@@ -34,6 +34,7 @@ using NorvoFen.Main.WebNotifications;
 using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBase.Caching;
 using NorvoFen.RuntimeBase.Configuration;
+using NorvoFen.RuntimeBase.Data;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Database;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
@@ -347,7 +348,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 				{
 					#region Projektorganisationsstruktur aktualisieren, falls veraltet (Upgrade)
 
-					MustUgradeResult checkResult = HighLevelUpgradeController.MustUpgrade(
+					MustUgradeResult checkResult = ZetaAsync.AsyncHelper.RunSync(() => HighLevelUpgradeController.MustUpgrade(
 						ownerForm as Form,
 						fileOrFolderPath,
 						false,
@@ -356,27 +357,28 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 									   hideLoadingPanel();
 
 									   overlayFormHolder?.Close();
+									   return System.Threading.Tasks.Task.CompletedTask;
 								   },
-						layoutDownloadController: new LayoutDownloadController(),
-						widgetDownloadController: new WidgetDownloadController());
+						layoutDownloader: new LayoutDownloadController(),
+						widgetDownloader: new WidgetDownloadController()));
 					if (checkResult.MustUpgrade)
 					{
 						hideLoadingPanel();
 
-						// fileOrFolderPath is passed by ref because the upgrade may change it.
+						// fileOrFolderPath is given back with the result because the upgrade may change it.
 						// Loading, the last-used path and the recent-projects entry below all use
 						// the changed value.
-						HighLevelUpgradeResult result = HighLevelUpgradeController.CheckUpgradeProjectAndDependencies(
+						(HighLevelUpgradeResult result, fileOrFolderPath) = ZetaAsync.AsyncHelper.RunSync(() => HighLevelUpgradeController.CheckUpgradeProjectAndDependencies(
 							ownerForm,
-							ref fileOrFolderPath,
+							fileOrFolderPath,
 							false,
 							true,
-							hideLoadingPanel,
+							() => { hideLoadingPanel(); return System.Threading.Tasks.Task.CompletedTask; },
 							new LayoutDownloadController(),
 							new WidgetDownloadController(),
 							checkResult,
 							false,
-							overlayFormHolder: overlayFormHolder);
+							overlayFormHolder: overlayFormHolder));
 						wantRebuild = result != null && result.MustRebuild;
 
 						// After an upgrade the next backup is skipped once.

@@ -1,13 +1,14 @@
 namespace NorvoFen.Main.Main.ContentOperations.Paragraph.Edit;
 
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
-using AccessControl;
+using NorvoFen.RuntimeBusinessLogic.Webbing.AccessControl;
 using AppHost;
 using PageContent.Paragraphs;
 using RightAreaSection.Combined;
-using Layouts.Styles.Articles;
-using Layouts.Tools;
-using Misc;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.RuntimeBase.Configuration;
