@@ -252,7 +252,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
             {
                 using (CreateNewWebsiteWizardForm3 createNewWebsiteWizardForm3 = new CreateNewWebsiteWizardForm3())
                 {
-                    createNewWebsiteWizardForm3.Initialize(this.LoadProject, false, directlyOpen);
+                    createNewWebsiteWizardForm3.Initialize((owner, path, overlay) => Task.FromResult(this.LoadProject(owner, path, overlay)), directlyOpen ? NewWebsiteWizard3OpenMode.FileOpenDialog : NewWebsiteWizard3OpenMode.Default);
                     this.WantNotifyImport = false;
                     // `WantNotifyImport` is reset before the dialog and set from the wizard only
                     // on OK, so a cancelled wizard never leaves a stale import notice.
@@ -755,7 +755,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
             var webProject = (WebProject)sender;
             // Developer mode and notify bars are shut down before the locks are released, so no
             // live session keeps writing once the lock is gone.
-            DeveloperModeMainManager.Instance.Shutdown(true, webProject);
+            DeveloperModeMainManager.Instance.Shutdown(true);
             MainFormDeveloperModeHelper.HideDeveloperModeNotifyBar();
             HighLevelBackupController backupController = new HighLevelBackupController(MainHost.Instance, MainHost.Instance, this, MainHost.Instance.Project);
             backupController.HideBackupNotificationBar();

@@ -159,7 +159,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 				return UICommandResultInformation.WasProcessed;
 	
 			} else if (command == AppCommandTypes.ShowSearchFindForm) {
-				using (NorvoFen.Main.Tools.SearchAndReplace.SearchForm form = new NorvoFen.Main.Tools.SearchAndReplace.SearchForm()) {
+				using (NorvoFen.Main.Tools.SearchAndReplace.SearchFindForm form = new NorvoFen.Main.Tools.SearchAndReplace.SearchFindForm()) {
 					var treeView = PageTreeControl.TreeView;
 					// Seeds the search scope from the tree selection, with a project folder taking
 					// precedence over a page. If neither is selected, the form keeps its own
