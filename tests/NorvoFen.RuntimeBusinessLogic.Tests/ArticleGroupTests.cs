@@ -99,4 +99,21 @@ public sealed class ArticleGroupTests : IDisposable
 
         Assert.Equal("rot", _source.PageManager.GetPageByID(targetPage.ID)!.GetAttributeValue("akzent"));
     }
+
+    [Fact]
+    public void AGroupInsertedIntoAPageTakesThatPagesTitle()
+    {
+        var page = PageContentTests.AddPage(_source, "Quelle");
+        var text = PageContentTests.AddArticle(_source, PageContentTests.AddColumn(_source, page), "Text");
+        text.Values["text"] = "Willkommen auf {{page.title}}";
+        text.Store();
+        ArticleGroupExporter.Export(new ArticleGroupExportInformation { Project = _source, PageID = page.ID, ArticleIDs = new[] { text.ID }, Name = "Gruss" });
+        var group = new ScopedArticleGroupsReadController(_source.Context.GetFolderScopeSearchContext(_source))
+            .ReadAllArticleGroups(false, false, false, false).UniqueArticleGroups.Single(g => g.ArticleGroup.Name == "Gruss").ArticleGroup;
+
+        var targetPage = PageContentTests.AddPage(_target, "Über uns");
+        var result = ArticleGroupImporter.Import(new ArticleGroupImportInformation { ArticleGroup = group.ReplacePlaceholders(targetPage), Project = _target, Page = targetPage, AreaName = "content" });
+
+        Assert.Equal("Willkommen auf Über uns", Assert.Single(result.ImportedContainers).GetArticles()[0].Values["text"]);
+    }
 }
