@@ -50,4 +50,29 @@ public class ThreadPoolingTests
         release.Set();
         Assert.True(pool.WaitForIdle(TimeSpan.FromSeconds(10)));
     }
+
+    [Fact]
+    public void AnItemOfLowestPriorityWaitsBehindNormalItemsQueuedAfterIt()
+    {
+        var pool = ThreadPoolManager.Instance;
+        pool.Start();
+        var workers = Math.Max(2, Math.Min(4, Environment.ProcessorCount));
+        using var release = new SemaphoreSlim(0);
+        using var allBusy = new CountdownEvent(workers);
+        for (var i = 0; i < workers; i++)
+        {
+            pool.QueueWorkItem("blocking", _ => { allBusy.Signal(); release.Wait(TimeSpan.FromSeconds(10)); });
+        }
+        Assert.True(allBusy.Wait(TimeSpan.FromSeconds(10)));
+
+        var ran = new ConcurrentQueue<string>();
+        pool.QueueWorkItem("lowest", p => ran.Enqueue(p.Description), ThreadQueueWorkItemPriority.Lowest);
+        pool.QueueWorkItem("normal", p => ran.Enqueue(p.Description));
+        release.Release();
+        SpinWait.SpinUntil(() => ran.Count == 2, TimeSpan.FromSeconds(10));
+        release.Release(workers - 1);
+
+        Assert.True(pool.WaitForIdle(TimeSpan.FromSeconds(10)));
+        Assert.Equal(new[] { "normal", "lowest" }, ran.ToArray());
+    }
 }

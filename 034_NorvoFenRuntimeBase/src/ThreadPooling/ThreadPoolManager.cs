@@ -13,14 +13,14 @@ namespace NorvoFen.RuntimeBase.ThreadPooling
     /// is logged and handed to the environment; it does not end the pool. Items queued before Start
     /// wait until the pool is started.
     /// </summary>
-    public sealed class ThreadPoolManager
+    public sealed partial class ThreadPoolManager
     {
         private const int MaxLoggedItems = 200;
 
         private static readonly Lazy<ThreadPoolManager> _instance = new(() => new ThreadPoolManager());
 
         private readonly object _lock = new();
-        private readonly Queue<workItem> _queue = new();
+        private readonly workQueue _queue = new();
         private readonly List<Thread> _threads = new();
         private readonly List<string> _queueItemLog = new();
         private IThreadPoolEnvironment _environment;
