@@ -443,7 +443,7 @@ namespace NorvoFen.Main.Pages.UI
 						var viewModel = projectFolder.Transform();
 
 						//fake clicked event args
-						var e = new PageTreePropertiesClickedEventArgs(viewModel);
+						var e = new PageTreePropertiesClickedEventArgs(viewModel, null);
 
 						//edit
 						await new MainTreeEditProjectFolderController(this.pageTree, this.Modal).EditProjectFolder(e);

@@ -38,7 +38,7 @@ public partial class SearchTopBar : MainComponentChildPanelsBase
         // the text is read and trimmed when it runs, not when queued.
         MainHost.Instance.IdleQueueProcessor.Add("Search bar", () =>
         {
-            _ = UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(
+            UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(
                 AppCommandTypes.ShowSearchFindForm,
                 new UICommandArgs().SetValue("searchText", _searchText.Trim()));
         });

@@ -195,7 +195,7 @@ namespace NorvoFen.Main.Preview.InternalWebServer
         /// </summary>
         public static string RemoveInlineEditingElements(string html)
         {
-            return PreviewManager.RemoveInlineEditingPlaceholders(LayoutPreviewManager.RemoveLayoutEditingPlaceholders(true, html), false);
+            return PreviewManager.RemoveInlineEditingPlaceholders(LayoutPreviewManager.RemoveLayoutEditingPlaceholders(true, html));
         }
 
         /// <summary>

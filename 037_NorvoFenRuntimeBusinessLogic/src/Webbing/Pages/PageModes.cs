@@ -64,6 +64,7 @@ public enum PageBuildState
     UpToDate = Built,
     Prepared = Built,
     BuildAndActive = Built,
+    BuildSuccessful = Built,
 }
 
 /// <summary>Whether a row of [Page] is a page or a project folder.</summary>

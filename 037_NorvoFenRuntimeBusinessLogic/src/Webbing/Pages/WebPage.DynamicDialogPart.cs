@@ -12,7 +12,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 /// </summary>
 public partial class WebPage : IDynamicDialogPartProvider
 {
-    IArticleStyleLike? IDynamicDialogPartProvider.ArticleStyle => null;
+    public IArticleStyleLike? ArticleStyle => null;
 
     bool IDynamicDialogPartProvider.IsNew => IsNew;
 

@@ -139,7 +139,7 @@ public partial class WebPage : WebEntityBase, PageContent.Paragraphs.Core.ICssPr
     public WebPage? ParentPageOrProjectFolder => ParentPage;
 
     /// <summary>The project folder the page belongs to (a project folder itself for a project folder).</summary>
-    public WebProjectFolder? ProjectFolder => WebProject.PageManager.GetProjectFolderByID(IsProjectFolder && ID > 0 ? ID : ProjectFolderID);
+    public WebProjectFolder? ProjectFolder { get => WebProject.PageManager.GetProjectFolderByID(IsProjectFolder && ID > 0 ? ID : ProjectFolderID); set => ProjectFolderID = value?.ID ?? 0; }
 
     /// <summary>The value of the attribute set on this page; null when it has none.</summary>
     public string? GetAttributeValue(string name) =>

@@ -18,6 +18,9 @@ public interface IArticleStyleLike
 
     bool IsDeprecated { get; }
 
+    /// <summary>Whether the user may resize the dialog that edits the fields (<see cref="WebArticleStyle.UserCanResizeDialog"/>).</summary>
+    bool UserCanResizeDialog { get; }
+
     /// <summary>The style's default of that name (<see cref="WebArticleStyle.RawDefaults"/>); null without one.</summary>
     object? GetDefault(string name);
 

@@ -30,7 +30,7 @@ using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImageSel
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link;
 using NorvoFen.Main.Pages.Edit;
 using NorvoFen.Main.WebAccess;
-using NorvoFen.Main.WebAccess.ProxyProtect;
+using static NorvoFen.Main.WebAccess.ProxyProtect;
 using NorvoFen.RuntimeBase.App.AdditionalClientSettings;
 using NorvoFen.RuntimeBase.Http;
 using NorvoFen.RuntimeBase.Model;
@@ -269,7 +269,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                     }
 
                 var cc = ColorConvertingHelper.Instance;
-                var htmlColor = al.Values.GetValue(model.FieldName)?.ToString();
+                var htmlColor = al.Values.GetValue(model.FieldName, null)?.ToString();
                 var initialValue = cc.ConvertHtmlColorToColor(htmlColor);
                 // The field's current value goes back to the caller unchanged, so the page can
                 // restore it if the dialog is cancelled after live previews.
