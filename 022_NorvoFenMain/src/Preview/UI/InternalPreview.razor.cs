@@ -307,7 +307,7 @@ About to notify '{message}' from Blazor for inner IFrame with JSON:
                 () =>
                 {
                     UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(AppCommandTypes.ShowPageInPreview,
-                                                                           new()
+                                                                           new UICommandArgs()
                                                                            .SetValue("page",
                                                                                      selectionInformation.Page));
                 }

@@ -49,6 +49,9 @@ public enum OutputFlavor
     RunTimePerRequest = Preview,
     Prerendering = Preview,
     LayoutRefresh = Preview,
+    /// <summary>The preview as the internal web server delivers it: built fully (with its resources) or as it is.</summary>
+    CalculateShippable = Preview,
+    PreviewLocalServer = LocalPreview,
     /// <summary>The developer-mode build (see <see cref="Developer_Onfolder"/>).</summary>
     MicroAdjusted = Developer_Onfolder,
     /// <summary>An image as it was imported (its size before any output scales it).</summary>

@@ -11,5 +11,6 @@ public enum AreaNodeType
     [Description("Container")] Container,
     [Description("Absatz")] Paragraph,
     [Description("Spalte")] Column,
-    [Description("Artikel")] Article
+    [Description("Artikel")] Article,
+    [Description("Projektordner")] ProjectFolder
 }

@@ -459,7 +459,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                     _ownerControl,
                     model.FieldName,
                     da0,
-                    al?.Style,
+                    (al as NorvoFen.RuntimeBusinessLogic.Webbing.Misc.IDynamicDialogPartProvider)?.ArticleStyle,
                     false,
                     new Point(model.Left, model.Top),
                     value =>

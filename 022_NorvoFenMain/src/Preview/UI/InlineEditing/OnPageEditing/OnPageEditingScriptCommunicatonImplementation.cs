@@ -168,7 +168,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing
 
 			// The call blocks until the image management closes; DidChange is then always true,
 			// because this path has no result telling whether anything changed.
-			_ownerControl?.InvokeBlockingOnUiThread(async (Func<Task>)(async () =>
+			_ownerControl?.InvokeBlockingOnUiThread((Func<Task>)(async () =>
 			{
 				// The modal service is taken from the main window's communication context, not
 				// from the one passed to the constructor.
