@@ -395,7 +395,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
                     throw new Exception($"Artikel mit ID '{jobj.Article.ID}' nicht gefunden.");
                 }
 
-                if (putValuesToItem(jobj.Article.Values, article, article.Values))
+                if (putValuesToItem(jobj.Article.Values, article, ((NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.IArticleLike)article).Values))
                 {
                     ((WebObjectBase)article).Store(NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring.StoreInformation.All);
                     isDirty = true;
