@@ -154,7 +154,7 @@ internal sealed class MainTreePastePageController
                                 // The copy is appended after the target's current last child; the
                                 // callbacks also set folder and position on pages created by the
                                 // deep copy.
-                                copyPage.CopyAndStoreDeepFrom(originalSourcePage, logicallySelectedPage, StoreInformation.All, p => p.OrderPosition = project.PageManager.GetMaxChildPosition(logicallySelectedPage) + 1, p => p.ProjectFolder = pfToPasteTo);
+                                copyPage.CopyAndStoreDeepFrom(originalSourcePage, logicallySelectedPage, StoreInformation.All, p => p.OrderPosition = project.PageManager.GetMaxChildPosition(logicallySelectedPage) + 1, p => p.ProjectFolder = pfToPasteTo, true);
 
                                 project.PageManager.PushSubPagePermissionDown(copyPage, project.SettingsGeneral.CurrentUser, true, StoreInformation.All);
                                 if (pageTree != null)
