@@ -15,7 +15,7 @@ namespace NorvoFen.Main.Tools
 	{
 		private static readonly string[] ImageExtensions = { ".bmp", ".tif", ".tiff", ".png", ".gif", ".jpg", ".jpeg", ".jpe" };
 
-		public static bool IsValidForDrop(DragEventArgs e, bool allowSvg = true, bool multiSelect = false)
+		public static bool IsValidForDrop(this DragEventArgs e, bool allowSvg = true, bool multiSelect = false)
 		{
 			var files = getDroppedFiles(e);
 			return files.Length > 0 && (multiSelect || files.Length == 1) && files.All(f => isImageFile(f, allowSvg));
@@ -25,7 +25,7 @@ namespace NorvoFen.Main.Tools
 		/// The dropped image files (only the first one for a single selection); null when the drop
 		/// holds no files or can't be read.
 		/// </summary>
-		public static string[] SafeGetFiles(DragEventArgs e, bool allowSvg = true, bool multiSelect = false)
+		public static string[] SafeGetFiles(this DragEventArgs e, bool allowSvg = true, bool multiSelect = false)
 		{
 			try
 			{

@@ -6,7 +6,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
 /// What shows the fields of a style and keeps their values: a page, a container, a paragraph, a column or
 /// an article. The display settings and the inline editing of the preview read and write its values.
 /// </summary>
-public interface IArticleLike
+public interface IArticleLike : Webbing.PageContent.Paragraphs.Core.ICssProps
 {
     int ID { get; }
 

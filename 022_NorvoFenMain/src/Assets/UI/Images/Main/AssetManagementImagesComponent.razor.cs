@@ -61,7 +61,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Main
 
 		public int AttributeID { get; set; }
 
-		public PageContent.UI.ColumnView.AreaNodeType GotoType { get; set; }
+		public AreaNodeType GotoType { get; set; }
 
 		public string? AttributeName { get; set; }
 	}

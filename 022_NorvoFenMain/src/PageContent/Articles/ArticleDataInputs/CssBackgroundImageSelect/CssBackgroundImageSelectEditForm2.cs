@@ -613,7 +613,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImag
             model.Repeat = buildRepeat();
             model.Attachment = buildAttachment();
 
-            model.Color = ConvertHelper.ToString(_backColorActiveEditor.ControlValue);
+            model.Color = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToString(_backColorActiveEditor.ControlValue);
 
             model.Size = sizeComboBox.Text == "cover" || sizeComboBox.Text == "contain" ? sizeComboBox.Text : $"{getSize(sizeXSpinEdit, sizeXUnitComboBox)} {getSize(sizeYSpinEdit, sizeYUnitComboBox)}";
 

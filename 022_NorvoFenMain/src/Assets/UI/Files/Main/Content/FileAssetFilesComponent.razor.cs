@@ -664,7 +664,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Main.Content
 				{
 					PageID = result.PageID,
 					ArticleID = result.ArticleID,
-					GotoType = result.ArticleID > 0 ? AreaNodeType.Article : AreaNodeType.Page,
+					GotoType = result.ArticleID > 0 ? AreaNodeType.Article : AreaNodeType.None,
 					AttributeID = result.AttributeID,
 					AttributeName = result.AttributeName
 				});

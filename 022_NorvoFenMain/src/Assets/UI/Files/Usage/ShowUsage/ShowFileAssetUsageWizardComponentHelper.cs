@@ -41,8 +41,8 @@ public static class ShowFileAssetUsageWizardComponentHelper
                     PageID = rr.PageID,
                     ArticleID = rr.ArticleID,
                     GotoType = rr.ArticleID > 0
-                        ? PageContent.UI.ColumnView.AreaNodeType.ColumnArticle
-                        : PageContent.UI.ColumnView.AreaNodeType.ColumnPage,
+                        ? AreaNodeType.Article
+                        : AreaNodeType.None,
                     AttributeID = rr.AttributeID,
                     AttributeName = rr.AttributeName
                 });

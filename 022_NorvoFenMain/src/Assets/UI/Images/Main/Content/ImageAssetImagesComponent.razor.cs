@@ -956,7 +956,7 @@ public sealed partial class ImageAssetImagesComponent : LanteDex
 			{
 				PageID = deleteResult.PageID,
 				ArticleID = deleteResult.ArticleID,
-				GotoType = deleteResult.ArticleID > 0 ? AreaNodeType.ArticleTitle : AreaNodeType.PageNoContent
+				GotoType = deleteResult.ArticleID > 0 ? AreaNodeType.Article : AreaNodeType.None
 			});
 			return;
 		}
@@ -1095,7 +1095,7 @@ public sealed partial class ImageAssetImagesComponent : LanteDex
 			{
 				PageID = result.PageID,
 				ArticleID = result.ArticleID,
-				GotoType = result.ArticleID > 0 ? AreaNodeType.ArticleTitle : AreaNodeType.PageNoContent,
+				GotoType = result.ArticleID > 0 ? AreaNodeType.Article : AreaNodeType.None,
 				AttributeID = result.AttributeID,
 				AttributeName = result.AttributeName
 			});

@@ -329,8 +329,8 @@ public sealed class ShowImageAssetUsageWizardComponent : LanteDex, IAsyncDisposa
 			var usages = ImageAssetUsageDeterminationController.GetUsages(
 					 images: images,
 					 cancelable: new Cancelable(_ => this._wantCancel.IsCancellationRequested ? CancelMode.Cancel : CancelMode.Undefined),
-					 progressReport: _ => { },
-					 replaceReferencedAssets: false // No changes
+					 progress: _ => { },
+					 includeNonGotoable: false
 				 );
 			// An item counts as navigable when the usage allows it, or when it has an attribute id
 			// above zero. For example, AttributeID 7 gives CanGoto true even if CanGoto() is

@@ -40,8 +40,8 @@ public static class ShowImageAssetUsageWizardComponentHelper
                     PageID = rr.PageID,
                     ArticleID = rr.ArticleID,
                     GotoType = rr.ArticleID > 0
-                        ? AreaNodeType.AreaNodeTypeArticle
-                        : AreaNodeType.AreaNodeTypePage,
+                        ? AreaNodeType.Article
+                        : AreaNodeType.None,
                     AttributeID = rr.AttributeID,
                     AttributeName = rr.AttributeName
                 };

@@ -13,7 +13,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Main;
 /// Die Objekte dieser Klasse kommen direkt ins DataGrid.
 /// </summary>
 #pragma warning disable IDE1006
-public sealed class RowWrapper : IOrderPositionFloat
+public sealed class RowWrapper : ZetaAsync.IOrderPositionFloat
 #pragma warning restore IDE1006
 {
     #region Fields
@@ -72,7 +72,7 @@ public sealed class RowWrapper : IOrderPositionFloat
         this._columns = columns;
     }
 
-    double IOrderPositionFloat.OrderPosition
+    double ZetaAsync.IOrderPositionFloat.OrderPosition
     {
         get => this.Index;
         set => this.Index = value;
@@ -81,7 +81,7 @@ public sealed class RowWrapper : IOrderPositionFloat
     /// <summary>
     /// Order lives only in Index; nothing extra is persisted here.
     /// </summary>
-    void IOrderPositionFloat.StoreOrderPosition(OrderPositionStoreInformation information)
+    void ZetaAsync.IOrderPositionFloat.StoreOrderPosition(ZetaAsync.OrderPositionStoreInformation information)
     {
         // Do nothing.
     }
@@ -649,7 +649,7 @@ public sealed class RowWrapper : IOrderPositionFloat
                 break;
 
             case TabularDataColumnType.Number:
-                result = ConvertHelper.ToInt32(value);
+                result = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToInt32(value);
                 break;
 
             case TabularDataColumnType.FormattedText:
@@ -657,7 +657,7 @@ public sealed class RowWrapper : IOrderPositionFloat
                 break;
 
             case TabularDataColumnType.Date:
-                result = ConvertHelper.ToDateTime(value, new CultureInfo("de-DE"));
+                result = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToDateTime(value, new CultureInfo("de-DE"));
                 break;
 
             case TabularDataColumnType.HyperLink:
