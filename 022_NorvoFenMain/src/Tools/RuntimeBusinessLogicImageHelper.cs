@@ -13,4 +13,10 @@ internal static class RuntimeBusinessLogicImageHelper
     /// </summary>
     public static Image ShopImageNone =>
         ProducerSkinManager.Instance.CurrentSkin.ExternalResources.MainRuntimeResourcesHolder.ShopImageNone;
+
+    /// <summary>
+    /// The SVG image a new widget style starts with.
+    /// </summary>
+    public static byte[] DefaultWidgetStyleImage =>
+        ProducerSkinManager.Instance.CurrentSkin.ExternalResources.AssetResourcesHolder.DefaultWidgetStyleImage;
 }

@@ -184,17 +184,17 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Creation
                 contr.Anchor = TranslateAnchor(anchor.Value);
             }
 
-            var dock = fd.Dock;
+            var dock = fd.Dock.ToDockStyle();
             // Dock is set after Anchor; in Windows Forms the two override each other, so when both
             // are defined the dock setting prevails.
             if (dock != null)
                 contr.Dock = dock.Value;
 
-            var padding = fd.Padding;
+            var padding = fd.Padding.ToPadding();
             if (padding != null)
                 contr.Padding = HighDpiFormCalculationHelper.CalculateDpiAwareSize(owner, padding.Value);
 
-            var margin = fd.Margin;
+            var margin = fd.Margin.ToPadding();
             if (margin != null)
                 contr.Margin = HighDpiFormCalculationHelper.CalculateDpiAwareSize(owner, margin.Value);
 

@@ -36,7 +36,7 @@ public sealed class FieldCreationImplTablePanel(WebStyleFieldDefinitionBase fiel
       control.UseSkinIndents = def.UseSkinIndents;
       // A stored user setting can force the grid on even when the definition turns it off.
       control.ShowGrid = def.ShowGrid || configShowGrid() ? DefaultBoolean.True : DefaultBoolean.False;
-      control.AutoSizeMode = def.AutoSizeMode;
+      control.AutoSizeMode = def.AutoSizeMode.ToAutoSizeMode();
 
       // A null AutoScroll keeps the panel's default.
       if (def.AutoScroll != null) control.AutoScroll = (bool)def.AutoScroll;

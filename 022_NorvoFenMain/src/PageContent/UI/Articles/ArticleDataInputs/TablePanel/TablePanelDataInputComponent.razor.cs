@@ -158,7 +158,7 @@ public sealed class TablePanelDataInputComponent : DataInputComponentBase
 		// allows it to shrink.
 		appendStyle (styles, "min-width: 0");
 		appendStyle (styles, "min-height: 0");
-		appendDockStyles (styles, fieldDefinition.Dock);
+		appendDockStyles (styles, fieldDefinition.Dock.ToDockStyle());
 
 		appendStyle (styles, getCssSizeDeclaration ("width", fieldDefinition.GetWidth ()));
 		appendStyle (styles, getCssSizeDeclaration ("height", fieldDefinition.GetHeight ()));
@@ -166,7 +166,7 @@ public sealed class TablePanelDataInputComponent : DataInputComponentBase
 		appendStyle (styles, getCssSizeDeclaration ("min-height", fieldDefinition.GetMinHeight ()));
 		appendStyle (styles, getCssSizeDeclaration ("max-width", fieldDefinition.GetMaxWidth ()));
 		appendStyle (styles, getCssSizeDeclaration ("max-height", fieldDefinition.GetMaxHeight ()));
-		appendStyle (styles, getCssSpacingDeclaration ("margin", fieldDefinition.Margin));
+		appendStyle (styles, getCssSpacingDeclaration ("margin", fieldDefinition.Margin.ToPadding()));
 	}
 
 	private static void appendEmbeddedHtmlEditorLayoutStyles(System.Text.StringBuilder styles, WebStyleFieldDefinitionBase fieldDefinition)
@@ -175,11 +175,11 @@ public sealed class TablePanelDataInputComponent : DataInputComponentBase
 		appendStyle (styles, "align-self: stretch");
 		appendStyle (styles, "align-items: stretch");
 		appendStyle (styles, "overflow: visible");
-		appendDockStyles (styles, fieldDefinition.Dock);
+		appendDockStyles (styles, fieldDefinition.Dock.ToDockStyle());
 		// The configured height acts only as a minimum here, so the editor may grow; with no
 		// positive height it falls back to "min-height: 0".
 		appendStyle (styles, getCssSizeDeclaration ("min-height", fieldDefinition.GetHeight ()) ?? "min-height: 0");
-		appendStyle (styles, getCssSpacingDeclaration ("margin", fieldDefinition.Margin));
+		appendStyle (styles, getCssSpacingDeclaration ("margin", fieldDefinition.Margin.ToPadding()));
 	}
 
 	/// <summary>

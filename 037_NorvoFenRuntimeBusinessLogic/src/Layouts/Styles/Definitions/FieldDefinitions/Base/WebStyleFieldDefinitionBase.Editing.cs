@@ -268,6 +268,9 @@ public abstract partial class WebStyleFieldDefinitionBase
         MaxHeightExpression = (string?)json["maxHeightExpression"];
         Anchor = Enum.TryParse<FieldLayoutAnchorStyles>((string?)json["anchor"], true, out var anchor) ? anchor : null;
         AutoSize = (bool?)json["autoSize"];
+        Dock = Enum.TryParse<FieldLayoutDockStyle>((string?)json["dock"], true, out var dock) ? dock : null;
+        Padding = FieldLayoutPadding.Parse((string?)json["padding"]);
+        Margin = FieldLayoutPadding.Parse((string?)json["margin"]);
         UserInfoText = (string?)json["userInfoText"];
         ValidationExpression = (string?)json["validationExpression"];
         ValidationFlags = (string?)json["validationFlags"];
@@ -307,6 +310,9 @@ public abstract partial class WebStyleFieldDefinitionBase
         json["maxHeightExpression"] = MaxHeightExpression;
         json["anchor"] = Anchor?.ToString();
         json["autoSize"] = AutoSize;
+        json["dock"] = Dock?.ToString();
+        json["padding"] = Padding?.ToString();
+        json["margin"] = Margin?.ToString();
         json["userInfoText"] = UserInfoText;
         json["validationExpression"] = ValidationExpression;
         json["validationFlags"] = ValidationFlags;

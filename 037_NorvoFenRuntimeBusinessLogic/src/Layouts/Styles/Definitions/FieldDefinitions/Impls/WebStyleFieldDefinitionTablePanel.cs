@@ -47,6 +47,9 @@ public sealed class WebStyleFieldDefinitionTablePanel : WebStyleFieldDefinitionC
 
     public bool AutoScroll { get; set; }
 
+    /// <summary>widget.json field "autoSizeMode".</summary>
+    public FieldLayoutAutoSizeMode AutoSizeMode { get; set; } = FieldLayoutAutoSizeMode.GrowOnly;
+
     public bool UseSkinIndents { get; set; } = true;
 
     public AddStuffing WantAddStuffingColumn { get; set; } = AddStuffing.WhenNeeded;
@@ -67,6 +70,7 @@ public sealed class WebStyleFieldDefinitionTablePanel : WebStyleFieldDefinitionC
         }));
         ShowGrid = (bool?)json["showGrid"] ?? false;
         AutoScroll = (bool?)json["autoScroll"] ?? false;
+        AutoSizeMode = Enum.TryParse<FieldLayoutAutoSizeMode>((string?)json["autoSizeMode"], true, out var autoSizeMode) ? autoSizeMode : FieldLayoutAutoSizeMode.GrowOnly;
         UseSkinIndents = (bool?)json["useSkinIndents"] ?? true;
         WantAddStuffingColumn = parse((string?)json["addStuffingColumn"], AddStuffing.WhenNeeded);
         WantAddStuffingRow = parse((string?)json["addStuffingRow"], AddStuffing.WhenNeeded);
@@ -78,6 +82,7 @@ public sealed class WebStyleFieldDefinitionTablePanel : WebStyleFieldDefinitionC
         json["rows"] = new JArray(Rows.Select(r => new JObject { ["style"] = r.Style.ToString(), ["height"] = r.Height }));
         json["showGrid"] = ShowGrid;
         json["autoScroll"] = AutoScroll;
+        json["autoSizeMode"] = AutoSizeMode.ToString();
         json["useSkinIndents"] = UseSkinIndents;
         json["addStuffingColumn"] = WantAddStuffingColumn.ToString();
         json["addStuffingRow"] = WantAddStuffingRow.ToString();
