@@ -67,7 +67,7 @@ public class FieldCreationImplImageSelect : FieldCreationImplBase
             }
             else
             {
-                ImageEnterUserControl loc = new();
+                ImageEnterUserControlNew loc = new();
                 control = loc;
 
                 loc.EditControlValueChanged

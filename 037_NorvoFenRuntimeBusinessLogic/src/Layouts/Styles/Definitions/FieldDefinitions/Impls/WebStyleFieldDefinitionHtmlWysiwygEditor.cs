@@ -24,7 +24,18 @@ public sealed class WebStyleFieldDefinitionHtmlWysiwygEditor : WebStyleFieldDefi
     /// <summary>The editor with its smallest tool bar (widget.json field "minimalEditor").</summary>
     public bool MinimalEditor { get; set; }
 
-    protected override void readSpecific(Newtonsoft.Json.Linq.JObject json) => MinimalEditor = (bool?)json["minimalEditor"] ?? false;
+    /// <summary>The extra tool bar buttons of the editor (widget.json field "toolBarButtons").</summary>
+    public PreparedEditorToolBarButton[] PreparedToolBarButtons { get; set; } = Array.Empty<PreparedEditorToolBarButton>();
 
-    protected override void writeSpecific(Newtonsoft.Json.Linq.JObject json) => json["minimalEditor"] = MinimalEditor;
+    protected override void readSpecific(Newtonsoft.Json.Linq.JObject json)
+    {
+        MinimalEditor = (bool?)json["minimalEditor"] ?? false;
+        PreparedToolBarButtons = (json["toolBarButtons"] as Newtonsoft.Json.Linq.JArray)?.OfType<Newtonsoft.Json.Linq.JObject>().Select(PreparedEditorToolBarButton.FromJson).ToArray() ?? Array.Empty<PreparedEditorToolBarButton>();
+    }
+
+    protected override void writeSpecific(Newtonsoft.Json.Linq.JObject json)
+    {
+        json["minimalEditor"] = MinimalEditor;
+        if (PreparedToolBarButtons.Length > 0) json["toolBarButtons"] = new Newtonsoft.Json.Linq.JArray(PreparedToolBarButtons.Select(b => b.ToJson()));
+    }
 }

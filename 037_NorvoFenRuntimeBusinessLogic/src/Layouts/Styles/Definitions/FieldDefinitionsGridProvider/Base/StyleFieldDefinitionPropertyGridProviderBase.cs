@@ -27,6 +27,15 @@ public class StyleFieldDefinitionPropertyGridProviderBase : CustomTypeDescriptor
     [Browsable(false)]
     public string? Name => Field.Name;
 
+    /// <summary>The grid shows the categories when the field's settings fall into more than one.</summary>
+    [Browsable(false)]
+    public bool ShowGroups => GetProperties().Cast<PropertyDescriptor>().Select(p => p.Category).Distinct().Count() > 1;
+
+    /// <summary>The field's default in its style, as the edit form's info shows it; empty without one.</summary>
+    [Browsable(false)]
+    public string InternalInformation =>
+        Field.Name != null && Field.StyleLike?.GetDefault(Field.Name) is { } value ? $"Standardwert: {value}" : string.Empty;
+
     public override PropertyDescriptorCollection GetProperties() => GetProperties(null);
 
     public override PropertyDescriptorCollection GetProperties(Attribute[]? attributes) =>
