@@ -73,8 +73,12 @@ public sealed partial class PublishFileOperationManager : IDisposable
         }
 
         foreach (var job in jobs) state.Files[job.RemoteRelativeFilePath] = job.Digest;
+        state.PublishCount++;
         store();
     }
+
+    /// <summary>How often the project was published (each <see cref="MarkPublished"/> counts once).</summary>
+    public int PublishCount => state_().PublishCount;
 
     /// <summary>Identifies a target: a publish to another one sends every file again.</summary>
     public static string MakeTargetKey(WebPublishingServer server) =>
@@ -181,5 +185,8 @@ public sealed partial class PublishFileOperationManager : IDisposable
 
         [JsonProperty("files")]
         public Dictionary<string, string?> Files { get; set; } = new(StringComparer.Ordinal);
+
+        [JsonProperty("publishCount")]
+        public int PublishCount { get; set; }
     }
 }

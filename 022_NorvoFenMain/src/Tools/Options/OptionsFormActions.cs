@@ -287,7 +287,7 @@ namespace NorvoFen.Main.Tools.Options
                     {
                         // This runs entirely in the foreground step. With no background step,
                         // nothing is shown as progress.
-                        new ProjectSendingActionController().SendProject(project, true, true);
+                        ProjectSendingActionController.SendProject(project, true, true);
                         return new ForegroundThreadBeforeActionResult();
                     },
                     null,

@@ -24,6 +24,8 @@ public sealed class WebProjectStatistics
         ImageAssetsCount = webProject.AssetManager.GetAllImageAssets().Count;
         FileAssetsCount = webProject.AssetManager.GetAllFileAssets().Count;
         LastPublishedDate = webProject.PublishDate;
+        using var publishState = new PublishFileOperationManager(webProject, StoreInformation.All);
+        PublishCount = publishState.PublishCount;
     }
 
     public int TotalPagesCount { get; }
@@ -31,6 +33,9 @@ public sealed class WebProjectStatistics
     public int ActivePagesCount { get; }
 
     public int InactivePagesCount { get; }
+
+    /// <summary>How often the website was published (0: never).</summary>
+    public int PublishCount { get; }
 
     public int ImageAssetsCount { get; }
 
