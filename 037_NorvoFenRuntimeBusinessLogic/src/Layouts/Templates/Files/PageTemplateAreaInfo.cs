@@ -27,8 +27,20 @@ public sealed class PageTemplateAreaInfo
     /// <summary>The article styles allowed in the area; empty or "*": all.</summary>
     public string[] ValidArticleStyles { get; set; } = Array.Empty<string>();
 
+    /// <summary>The display settings of the area's containers (layout.json area "containerStyle"); null: none.</summary>
+    public PageTemplateAreaElementStyle? ContainerStyle { get; set; }
+
+    /// <summary>The display settings of the area's paragraphs ("paragraphStyle"); null: none.</summary>
+    public PageTemplateAreaElementStyle? ParagraphStyle { get; set; }
+
+    /// <summary>The display settings of the area's paragraph columns ("paragraphColumnStyle"); null: none.</summary>
+    public PageTemplateAreaElementStyle? ParagraphColumnStyle { get; set; }
+
     internal static PageTemplateAreaInfo FromJson(JObject json) => new()
     {
+        ContainerStyle = PageTemplateAreaElementStyle.FromJson(json["containerStyle"]),
+        ParagraphStyle = PageTemplateAreaElementStyle.FromJson(json["paragraphStyle"]),
+        ParagraphColumnStyle = PageTemplateAreaElementStyle.FromJson(json["paragraphColumnStyle"]),
         Name = (string?)json["name"],
         UIName = (string?)json["uiName"],
         MaxColumns = (int?)json["maxColumns"] ?? 0,
