@@ -339,7 +339,7 @@ public partial class WebArticle : PageContentEntityBase, ISymlinkableEntity
         Excerpt = source.Excerpt;
         TargetArticleID = source.TargetArticleID;
         _fieldValues = newValues();
-        foreach (var pair in source._fieldValues) _fieldValues[pair.Key] = pair.Value;
+        foreach (var pair in source.RawFieldValues) _fieldValues[pair.Key] = pair.Value;
     }
 
     private static Dictionary<string, string> newValues() => new(StringComparer.OrdinalIgnoreCase);
