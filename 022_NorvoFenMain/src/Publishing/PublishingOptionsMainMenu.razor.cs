@@ -150,9 +150,9 @@ namespace NorvoFen.Main.Publishing
 
 				// "did-notify" tells the command the notice was already shown by the confirmation
 				// above.
-				Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(
-					Main.CommandRouting.AppCommandTypes.BuildAndPublishWebsiteSimple,
-					new Main.CommandRouting.Core.UICommandArgs().SetValue("did-notify", true));
+				NorvoFen.Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(
+					NorvoFen.Main.CommandRouting.AppCommandTypes.BuildAndPublishWebsiteSimple,
+					new NorvoFen.Main.CommandRouting.Core.UICommandArgs().SetValue("did-notify", true));
 			});
 		}
 
@@ -174,9 +174,9 @@ namespace NorvoFen.Main.Publishing
 					return;
 				}
 
-				Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(
-					Main.CommandRouting.AppCommandTypes.BuildAndPublishWebsiteComplete,
-					new Main.CommandRouting.Core.UICommandArgs().SetValue("did-notify", true));
+				NorvoFen.Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(
+					NorvoFen.Main.CommandRouting.AppCommandTypes.BuildAndPublishWebsiteComplete,
+					new NorvoFen.Main.CommandRouting.Core.UICommandArgs().SetValue("did-notify", true));
 			});
 		}
 
@@ -229,9 +229,9 @@ namespace NorvoFen.Main.Publishing
 				// Unlike the other publish actions this uses ExecuteCommand rather than
 				// ExecuteCommandIfEnabled, with the same simple publish command as
 				// ExecutePublishWebsite.
-				Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommand(
-					Main.CommandRouting.AppCommandTypes.BuildAndPublishWebsiteSimple,
-					new Main.CommandRouting.Core.UICommandArgs().SetValue("did-notify", true));
+				NorvoFen.Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommand(
+					NorvoFen.Main.CommandRouting.AppCommandTypes.BuildAndPublishWebsiteSimple,
+					new NorvoFen.Main.CommandRouting.Core.UICommandArgs().SetValue("did-notify", true));
 			});
 		}
 
@@ -253,9 +253,9 @@ namespace NorvoFen.Main.Publishing
 					return;
 				}
 
-				Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(
-					Main.CommandRouting.AppCommandTypes.BuildAndPublishWebsiteConfigurable,
-					new Main.CommandRouting.Core.UICommandArgs().SetValue("did-notify", true));
+				NorvoFen.Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(
+					NorvoFen.Main.CommandRouting.AppCommandTypes.BuildAndPublishWebsiteConfigurable,
+					new NorvoFen.Main.CommandRouting.Core.UICommandArgs().SetValue("did-notify", true));
 
 				// Hides the Ctrl-revealed buttons again, since the keyup that would hide them may
 				// not reach the page while a dialog is open.
@@ -267,7 +267,7 @@ namespace NorvoFen.Main.Publishing
 		{
 			MainHost.Instance.IdleQueueProcessor.Add("Live-Website anzeigen.", () =>
 			{
-				Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(Main.CommandRouting.AppCommandTypes.ShowWebsiteServerPreview);
+				NorvoFen.Main.CommandRouting.Core.UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(NorvoFen.Main.CommandRouting.AppCommandTypes.ShowWebsiteServerPreview);
 			});
 		}
 

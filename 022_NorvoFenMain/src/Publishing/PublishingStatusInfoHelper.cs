@@ -111,7 +111,7 @@ internal static class PublishingStatusInfoHelper
             return new PublishingRequirementsStatusPresentation(null, string.Empty);
         }
 
-        if (!WebPublishingServerExtensions.CanCheckServerRequirements(publishingServer))
+        if (!publishingServer.CanCheckServerRequirements())
         {
             return new PublishingRequirementsStatusPresentation(
                 "Serveranforderungen: für dieses Ziel nicht verfügbar",

@@ -23,7 +23,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental;
 
-using EltaTor.Core.Common.IO;
+using Zeta.VoyagerLibrary.Core.Common.IO;
 
 #nullable enable
 

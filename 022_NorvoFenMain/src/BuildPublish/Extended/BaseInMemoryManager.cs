@@ -4,7 +4,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 
 namespace NorvoFen.Main.BuildPublish.Extended
 {
-	public abstract class BaseInMemoryManager<TJob> where TJob : WebFileOperationJobInfo
+	public abstract class BaseInMemoryManager<TJob> where TJob : NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations.RenderFileOperationJobInfo
 	{
 		public abstract TJob GetJobByID(long jobID);
 

@@ -362,7 +362,7 @@ namespace NorvoFen.Main.BuildPublish.Extended
 		/// <summary>
 		/// Widget, template and untyped jobs share one row type; any other original type throws.
 		/// </summary>
-		private static ListItemObject addJobToListView(WebFileOperationJobInfo job)
+		private static ListItemObject addJobToListView(RenderFileOperationJobInfo job)
 		{
 			var type = job.OriginalType switch
 			{

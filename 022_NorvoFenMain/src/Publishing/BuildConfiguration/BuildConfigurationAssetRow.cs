@@ -32,7 +32,7 @@ internal sealed class BuildConfigurationAssetRow
     /// <summary>
     /// Images and files map to their own row types; any other original type becomes OneOtherEntity.
     /// </summary>
-    public static BuildConfigurationAssetRow CreateJob(WebFileOperationJobInfo job, bool isChecked) => new()
+    public static BuildConfigurationAssetRow CreateJob(NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations.RenderFileOperationJobInfo job, bool isChecked) => new()
     {
         CategoryName = Resources.Str_UIBuildPublish_CategorySpecial,
         Name = job.UserReadableName,

@@ -414,7 +414,7 @@ public sealed partial class BuildConfigurationComponent : IAsyncDisposable
         {
             var result = await AssetManagementFilesComponentUiHelper.SelectFilesIntelli(Modal, new SelectFilesBlazorParameters
             {
-                SelectionMode = Assets.UI.AssetSelectionMode.MultiSelect,
+                SelectionMode = NorvoFen.Main.Assets.UI.AssetSelectionMode.MultiSelect,
                 EnableNoneButton = false
             });
 

@@ -29,6 +29,14 @@ public partial class DevExpressXtraFormBase
             if (icon != null && UseSharedIcon) Icon = icon;
         }
 
-        base.OnLoad(e);
+        try
+        {
+            base.OnLoad(e);
+        }
+        catch (Exception) when (WantAutoCloseOnLoadException)
+        {
+            Close();
+            throw;
+        }
     }
 }

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.Engine;
 /// or only what changed (<see cref="IsRebuild"/>), all pages or one (<see cref="PageID"/>), and which
 /// kinds of jobs: the pages (non-copy jobs) and the layout's files (copy jobs).
 /// </summary>
-public class RenderEngineParameterInfo
+public partial class RenderEngineParameterInfo
 {
     public RenderEngineParameterInfo(WebProject webProject, StoreInformation storeInformation, bool isRebuild, IRenderingInputOutputContexts? inputOutputContexts = null)
     {

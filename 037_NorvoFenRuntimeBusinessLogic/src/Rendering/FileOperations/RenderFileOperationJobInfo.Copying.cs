@@ -3,7 +3,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 
 namespace NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 
-public sealed partial class RenderFileOperationJobInfo
+public partial class RenderFileOperationJobInfo
 {
     /// <summary>A job that copies <paramref name="source"/> to <paramref name="relativeTarget"/> in <paramref name="outputFolder"/>.</summary>
     internal RenderFileOperationJobInfo(FileInfo stateFile, StoreInformation storeInformation, FileInfo source, string sourceRelativePath,

@@ -10,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 /// or a file of a gone page to remove. <see cref="Delete"/> drops the job: the render state takes
 /// the page as built (or forgets the gone page without removing its file).
 /// </summary>
-public sealed partial class RenderFileOperationJobInfo
+public partial class RenderFileOperationJobInfo
 {
     private readonly FileInfo _stateFile;
     private readonly string? _digest;
@@ -31,7 +31,7 @@ public sealed partial class RenderFileOperationJobInfo
         ID = ((long)storeInformation.OutputFlavor << 32) | (uint)pageID;
     }
 
-    public long ID { get; }
+    public long ID { get; private set; }
 
     public RenderFileOperationType OperationType { get; }
 

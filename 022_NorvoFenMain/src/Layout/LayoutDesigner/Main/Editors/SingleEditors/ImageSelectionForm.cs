@@ -21,7 +21,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.Images.GenericSelection;
 using NorvoFen.Main.Tools;
-using EltaTor.Core.Tools.Text;
+using Zeta.VoyagerLibrary.Core.Tools.Text;
 using ZetaShortPaths;
 
 namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Editors.SingleEditors

@@ -108,7 +108,7 @@ public class ProducerImageEditor : UITypeEditorBase
 			{
 				WebImageAsset imageAsset = AppHost.MainHost.Instance.Project.AssetManager.GetImageAssetByObjectID(objectID);
 
-				if (EmptyHelper.IsNullOrEmpty(imageAsset))
+				if (NorvoFen.RuntimeBase.Model.EmptyHelper.IsNullOrEmpty(imageAsset))
 				{
 					result = null;
 				}
