@@ -187,7 +187,7 @@ namespace NorvoFen.Main.Logging.UI
 		{
 			using (TempLogFileCollector tempLogFileCollector = new TempLogFileCollector())
 			{
-				using (var tempFileCreator = new ZetaTemporaryFileCreator(".zip"))
+				using (var tempFileCreator = new Zeta.VoyagerLibrary.Core.Common.IO.ZetaTemporaryFileCreator(".zip"))
 				{
 					if (Zeta.VoyagerLibrary.Core.Logging.LogCentral.IsConfigured)
 					{

@@ -701,6 +701,8 @@ namespace NorvoFen.Main.Preview.InternalWebServer
                         item.Invoke(ref urlAbsolute);
                     }
 
+                    if (checkSendMappedFile(urlAbsolute, request, response)) return true;
+
                     if (urlAbsolute.StartsWith("/internal-preview"))
                     {
                         var filePath = PreviewWebServer.ResolveUri(_webServer._internalPreviewBaseFolderPath ?? string.Empty,
