@@ -55,6 +55,23 @@ public sealed class BuildPublishJobsTests : IDisposable
     }
 
     [Fact]
+    public void ThePredefinedDirtyCopyJobsAreTheLayoutFilesKeptToCopyOrMissingInTheOutput()
+    {
+        build();
+        var production = new StoreInformation(OutputFlavor.Production);
+        var parameters = new RenderEngineParameterInfo(_project, production, false);
+        Assert.Empty(parameters.GetPredefinedDirtyCopyJobs(null, production));
+
+        using var manager = new RenderFileOperationManager(null, _project, production);
+        manager.GenerateTodoJobCopyAll().Single(j => j.RelativePath2 == "layout/css/site.css").Store();
+        Assert.Equal("layout/css/site.css", Assert.Single(parameters.GetPredefinedDirtyCopyJobs(null, production)).RelativePath2);
+
+        build();
+        File.Delete(Path.Combine(_project.SettingsOutput.GetOutputBaseFolder().FullName, "layout", "css", "site.css"));
+        Assert.Equal("layout/css/site.css", Assert.Single(parameters.GetPredefinedDirtyCopyJobs(null, production)).RelativePath2);
+    }
+
+    [Fact]
     public void StoredCopyAllJobsCopyTheLayoutFilesAgainAtTheNextBuildOnly()
     {
         build();
