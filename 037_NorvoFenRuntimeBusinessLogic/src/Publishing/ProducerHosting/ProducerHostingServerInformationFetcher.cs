@@ -1,12 +1,13 @@
 using NorvoFen.CommonInterfaces;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using TordaLor.ClientRuntime;
 using ZetaAsync;
 
 namespace NorvoFen.RuntimeBusinessLogic.Publishing.ProducerHosting;
 
 /// <summary>
-/// Stand-in for the fetch of the server details of a sub-domain from the maker's hosting service, which is not part of
-/// this build: nothing is fetched or stored, the call is logged and gives false.
+/// Asks the maker's hosting service for the public address of the website under a sub-domain and keeps it as the
+/// project's www address. A failure is logged (the address stays) and gives false.
 /// </summary>
 public sealed class ProducerHostingServerInformationFetcher
 {
@@ -17,10 +18,23 @@ public sealed class ProducerHostingServerInformationFetcher
         _project = project ?? throw new ArgumentNullException(nameof(project));
     }
 
-    public Task<bool> FetchAndStoreAsync(string subdomain)
+    public async Task<bool> FetchAndStoreAsync(string subdomain)
     {
-        LogAndTraceHelper.LogInfo($"Die Serverdaten der Subdomain „{subdomain}“ von Projekt '{_project.BaseFolderPath}' können ohne den Hosting-Dienst nicht geholt werden.");
-        return Task.FromResult(false);
+        try
+        {
+            var engine = ProducerHostingSubdomainValidationController.CreateEngine(_project.SettingsPublishing.PublishingServer?.ProducerHostingSettings);
+            var result = await engine.GetServerInformationAsync(new HostingServerInformationInformation { DesiredSubdomain = subdomain }).ConfigureAwait(false);
+            if (string.IsNullOrWhiteSpace(result?.PublicRootUrl)) return false;
+
+            _project.SettingsGeneral.WwwAddress = result!.PublicRootUrl.Trim();
+            _project.SettingsGeneral.Store();
+            return true;
+        }
+        catch (Exception x)
+        {
+            LogAndTraceHelper.LogWarn($"Die Serverdaten der Subdomain „{subdomain}“ konnten nicht geholt werden: {x.Message}");
+            return false;
+        }
     }
 
     /// <summary><see cref="FetchAndStoreAsync"/>, on a worker thread or on this one.</summary>
