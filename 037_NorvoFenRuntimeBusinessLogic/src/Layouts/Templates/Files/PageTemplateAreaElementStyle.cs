@@ -37,6 +37,8 @@ public sealed class PageTemplateAreaElementStyle : IArticleStyleLike
 
     public bool IsDeprecated => false;
 
+    public bool UserCanResizeDialog => true;
+
     public object? GetDefault(string name) => StyleDefaultHelper.ToValue(_defaults[name]);
 
     public Tuple<string, string>[] GetDefaultList(string name) => StyleDefaultHelper.ToList(_defaults[name]);
