@@ -4,8 +4,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Newtonsoft.Json.Linq;
 using System.Diagnostics.CodeAnalysis;
-using EltaTor.Core.Common;
-using EltaTor.Core.Tools.Storage;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Display.Base;

@@ -8,7 +8,6 @@ using NorvoFen.Main.Display.Base;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.UI.Base;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Impls;
-using ZP.CssFramework.Helper;
 using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Display.Editors;

@@ -15,7 +15,6 @@ namespace NorvoFen.Main.Assets.Images.Main
     using AppHost;
     using App;
     using Tools;
-    using General.UIUpdating;
     using RuntimeBusinessLogic.Webbing.Assets;
     using RuntimeBusinessLogic.Webbing.Assets.Images;
     using RuntimeBusinessLogic.Webbing.Assets.Base;

@@ -35,7 +35,6 @@ using NorvoFen.ExtendedControls.Core.General;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding4;
 using NorvoFen.RuntimeBase.Model;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
-using EltaTor.Core.Common;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImageSelect
 {

@@ -20,8 +20,6 @@ using Zeta.VoyagerLibrary.Core.Tools.Imaging;
 using Zeta.VoyagerLibrary.Core.WinForms;
 using ZetaAsync;
 using EldaFen;
-using ZetaImaging;
-using ZetaImaging.Tools;
 using NorvoFen.BaseImaging;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core;
@@ -53,7 +51,6 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Css
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 using NorvoFen.RuntimeGui.MiscControls;
 using ZetaShortPaths;
-using ZetaStringTools;
 
 namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImageSelect;
 

@@ -1,5 +1,4 @@
 using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
-using VelbeLio;
 using ZetaAsync;
 using NorvoFen.Main.Pages.UI.InsertNewPage;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using EltaTor.Core.Common;
-using VelbeLio;
 using NorvoFen.ExtendedControls.Core.General;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.TabularData;
 

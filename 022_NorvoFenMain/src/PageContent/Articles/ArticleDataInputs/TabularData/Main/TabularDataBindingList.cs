@@ -1,6 +1,4 @@
 using System.ComponentModel;
-using EltaTor.Core.Common;
-using VelbeLio;
 using NorvoFen.ExtendedControls.Core.General;
 using NorvoFen.Main.ErrorHandling;
 using ZetaShortPaths;

@@ -5,7 +5,6 @@ using DevExpress.Blazor.Internal;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Templates.Main.SweetAlert2.Classes;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.UI.Images.GenericSelection.Main;
 using NorvoFen.Main.Assets.UI.Images.GenericSelection.Models;
