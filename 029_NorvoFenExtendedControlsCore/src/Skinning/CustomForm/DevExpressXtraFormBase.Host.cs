@@ -33,10 +33,10 @@ public partial class DevExpressXtraFormBase
         {
             base.OnLoad(e);
         }
-        catch (Exception) when (WantAutoCloseOnLoadException)
+        catch (Exception x) when (!WantAutoCloseOnLoadException)
         {
-            Close();
-            throw;
+            // The form stays open; the error goes to the program's handler of UI thread errors.
+            System.Windows.Forms.Application.OnThreadException(x);
         }
     }
 }
