@@ -1,8 +1,9 @@
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 
 namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
 
-/// <summary>One entry of the insert dialog: an article style with what the dialog shows and filters by.</summary>
+/// <summary>One entry of the insert dialog: an article style (or an article group, then <see cref="ArticleStyle"/> is null) with what the dialog shows and filters by.</summary>
 public sealed class ArticleSelectElementInformation
 {
     private readonly WebStyleRootCategoryCollection? _categories;
@@ -13,19 +14,28 @@ public sealed class ArticleSelectElementInformation
         _categories = categories;
     }
 
+    public ArticleSelectElementInformation(ArticleGroup articleGroup, WebStyleRootCategoryCollection? categories = null)
+    {
+        ArticleGroup = articleGroup ?? throw new ArgumentNullException(nameof(articleGroup));
+        ArticleStyle = null!;
+        _categories = categories;
+    }
+
     public WebArticleStyle ArticleStyle { get; }
 
-    public string? Name => ArticleStyle.Name;
+    public ArticleGroup? ArticleGroup { get; }
 
-    public string? UIName => ArticleStyle.UINameIntelligent;
+    public string? Name => ArticleGroup != null ? ArticleGroup.Name : ArticleStyle.Name;
 
-    public string? Description => ArticleStyle.Description;
+    public string? UIName => ArticleGroup != null ? ArticleGroup.UINameIntelligent : ArticleStyle.UINameIntelligent;
 
-    public string? NameIntelligent => ArticleStyle.UINameIntelligent;
+    public string? Description => ArticleGroup != null ? null : ArticleStyle.Description;
 
-    public int OrderPosition => ArticleStyle.OrderPosition;
+    public string? NameIntelligent => UIName;
 
-    public string[] AllowedAreaNames => ArticleStyle.AllowedAreaNames;
+    public int OrderPosition => ArticleGroup != null ? ArticleGroup.OrderPosition : ArticleStyle.OrderPosition;
+
+    public string[] AllowedAreaNames => ArticleGroup != null ? ArticleGroup.AllowedAreaNames : ArticleStyle.AllowedAreaNames;
 
     /// <summary>An entry of a single style (not of an article group).</summary>
     public bool IsArticleStyle => !IsArticleGroup;
@@ -42,17 +52,17 @@ public sealed class ArticleSelectElementInformation
 
     private WebStyleRootCategory? rootCategory => _categories?.GetForStyle(RootCategoryInternalName);
 
-    public string? RootCategoryInternalName => ArticleStyle.RootCategoryInternalName;
+    public string? RootCategoryInternalName => ArticleGroup != null ? ArticleGroup.RootCategoryInternalName : ArticleStyle.RootCategoryInternalName;
 
     /// <summary>The sub-category the entry is listed under.</summary>
-    public string? CategoryInternalName => ArticleStyle.ChildCategoryInternalName;
+    public string? CategoryInternalName => ArticleGroup != null ? ArticleGroup.ChildCategoryInternalName : ArticleStyle.ChildCategoryInternalName;
 
-    /// <summary>An entry of an article group (not a single style); the styles' entries are none.</summary>
-    public bool IsArticleGroup => false;
+    /// <summary>An entry of an article group (not a single style).</summary>
+    public bool IsArticleGroup => ArticleGroup != null;
 
-    public byte[]? BitmapImageBytes => ArticleStyle.GetBitmapImageBytes();
+    public byte[]? BitmapImageBytes => ArticleStyle?.GetBitmapImageBytes();
 
-    public byte[]? SvgImageBytes => ArticleStyle.GetSvgImageBytes();
+    public byte[]? SvgImageBytes => ArticleStyle?.GetSvgImageBytes();
 
     public NorvoFen.RuntimeBase.Images.MemoryStreamBitmapImageHolder? BitmapImage =>
         BitmapImageBytes is { } bytes ? new NorvoFen.RuntimeBase.Images.MemoryStreamBitmapImageHolder(bytes) : null;
@@ -62,8 +72,8 @@ public sealed class ArticleSelectElementInformation
 
     /// <summary>The style may be put into that area: it names no areas, names "*" or names this one (case-insensitive).</summary>
     public bool IsAllowedForArea(string? areaName) =>
-        ArticleStyle.AllowedAreaNames.Length == 0 ||
-        ArticleStyle.AllowedAreaNames.Any(a => a == "*" || string.Equals(a, areaName, StringComparison.OrdinalIgnoreCase));
+        AllowedAreaNames.Length == 0 ||
+        AllowedAreaNames.Any(a => a == "*" || string.Equals(a, areaName, StringComparison.OrdinalIgnoreCase));
 
     public override string ToString() => UIName ?? string.Empty;
 }

@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles.StylesCaching;
 /// <see cref="WebStyleManager"/>: all that are not deprecated, ordered by order position and name; by category
 /// or by a search term.
 /// </summary>
-public sealed class WidgetSelectionCacheManager
+public sealed partial class WidgetSelectionCacheManager
 {
     private readonly WebProject _project;
 

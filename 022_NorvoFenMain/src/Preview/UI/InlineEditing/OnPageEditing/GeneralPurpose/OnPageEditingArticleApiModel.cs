@@ -149,7 +149,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.GeneralPurpose
 
       // ArticleStyle or ArticleGroup is set depending on the runtime type. Null leaves both unset,
       // and any other type throws.
-      switch ( model.ArticleStyle )
+      switch ( (object)model.ArticleStyle ?? model.ArticleGroup )
       {
         case WebArticleStyle articleStyle:
           entry.ArticleStyle = new OnPageEditingGetInsertableWidgetEntryArticleStyleModel
