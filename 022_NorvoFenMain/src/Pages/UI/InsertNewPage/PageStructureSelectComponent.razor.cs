@@ -106,7 +106,7 @@ public sealed partial class PageStructureSelectComponent : NorvoFen.Main.UI.Base
 
 		// TabIndex is the zero-based position in the list, so the first card gets tab index 0.
 		list = pageStructures.PageStructures?
-			.Index()
+			.Select((item, index) => (Index: index, Item: item))
 			.Select(ps => new CardModel()
 			{
 				TabIndex = ps.Index,
