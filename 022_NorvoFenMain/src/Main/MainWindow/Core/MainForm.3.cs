@@ -27,6 +27,7 @@ using NorvoFen.Main.Logging;
 using NorvoFen.Main.Main.LeftPageSection;
 using NorvoFen.Main.Main.MainWindow.FirstStartIntroduction;
 using NorvoFen.Main.Main.MainWindow.Operations.EditProject;
+using NorvoFen.Main.Preview.InternalWebServer.ApacheWebserver;
 using NorvoFen.Main.Tools;
 using NorvoFen.Main.Tools.Idle;
 using NorvoFen.Main.UriSchemeHandling;

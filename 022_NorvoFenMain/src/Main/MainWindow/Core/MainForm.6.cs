@@ -755,7 +755,8 @@ namespace NorvoFen.Main.Main.MainWindow.Core
             // live session keeps writing once the lock is gone.
             DeveloperModeMainManager.Instance.Shutdown(true);
             MainFormDeveloperModeHelper.HideDeveloperModeNotifyBar();
-            HighLevelBackupController backupController = new HighLevelBackupController(MainHost.Instance, MainHost.Instance, this, MainHost.Instance.Project);
+            // Hiding the bar shows no toast.
+            HighLevelBackupController backupController = new HighLevelBackupController(null, MainHost.Instance, MainHost.Instance, MainHost.Instance.Project);
             backupController.HideBackupNotificationBar();
             // Own cloud and project locks are released during Closing, while the project is still
             // usable, so other instances can open it.
@@ -805,8 +806,13 @@ namespace NorvoFen.Main.Main.MainWindow.Core
                 // afterwards.
                 if (!this._ignoreBackupOneTime)
                 {
-                    HighLevelBackupController backupController = new HighLevelBackupController(MainHost.Instance, MainHost.Instance, this, MainHost.Instance.Project);
-                    backupController.CheckCreateBackup();
+                    // The toast of a finished backup is the main page's.
+                    runOnMainPage("CheckCreateBackup", main =>
+                    {
+                        HighLevelBackupController backupController = new HighLevelBackupController(main.Toast, MainHost.Instance, MainHost.Instance, MainHost.Instance.Project);
+                        backupController.CheckCreateBackup();
+                        return System.Threading.Tasks.Task.CompletedTask;
+                    });
                 }
                 this._ignoreBackupOneTime = false;
             }

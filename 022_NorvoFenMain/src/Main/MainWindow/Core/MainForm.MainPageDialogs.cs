@@ -13,7 +13,13 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 		/// The program's dialogs (backups, reminders) are components of the main page: they open over
 		/// its modal service, after the current UI work (idle queue).
 		/// </summary>
-		private static void showOnMainPage(string description, Func<IModalService, Task> show)
+		private static void showOnMainPage(string description, Func<IModalService, Task> show) =>
+			runOnMainPage(description, main => show(main.Modal));
+
+		/// <summary>
+		/// Work that needs the main page itself (its modal service, its toasts) runs the same way.
+		/// </summary>
+		private static void runOnMainPage(string description, Func<MainIndex, Task> run)
 		{
 			MainHost.Instance.IdleQueueProcessor.AddAsync(description, async () =>
 			{
@@ -24,7 +30,7 @@ namespace NorvoFen.Main.Main.MainWindow.Core
 					new AsyncActionMessageFromWinFormsModel
 					{
 						Description = description,
-						Action = async (MainIndex main) => await show(main.Modal)
+						Action = async (MainIndex main) => await run(main)
 					});
 			});
 		}
