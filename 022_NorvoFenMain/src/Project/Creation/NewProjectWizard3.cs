@@ -25,7 +25,6 @@ using NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUCs;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
 using ZetaShortPaths;
-using static NorvoFen.CommonInterfaces.Projects.WebProjectSettings.WizardSettingsWebProviders;
 
 // ReSharper disable LocalizableElement
 

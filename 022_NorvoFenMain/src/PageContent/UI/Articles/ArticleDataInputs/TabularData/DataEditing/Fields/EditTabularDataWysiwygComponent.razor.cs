@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Zeta.VoyagerLibrary.Core.Common;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.HtmlWysiwygEditor;
 using NorvoFen.Main.Shell.MainWindow.Context;
-using Command = NorvoFen.Main.Shell.MainWindow.Commands.Command;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.DataEditing.Fields;
 
