@@ -60,6 +60,8 @@ using ZetaShortPaths;
 using Zeta.VoyagerLibrary.Core.Logging;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
+using InlineEditingSelectionInformation = NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.InlineEditingSelectionInformation;
+using SelectionType = NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.SelectionType;
 
 namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommunication.OnPageEditing
     {
@@ -300,7 +302,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                             PrimaryType = selectionType
                             };
 
-                        new OnPageEditingNotifyCefFromLiveChangesController().UpdateToLayoutInlineEditing(
+                        new Preview.UI.InlineEditing.OnPageEditing.LayoutEditing.OnPageEditingNotifyWebView2FromLiveChangesController().UpdateToLayoutInlineEditing(
                             inlineEditingSelectionInformation
                         );
                     },
@@ -487,7 +489,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                             AdditionalValuesForSerialization = stash
                             };
 
-                        new OnPageEditingNotifyCefFromLiveChangesController().UpdateToLayoutInlineEditing(
+                        new Preview.UI.InlineEditing.OnPageEditing.LayoutEditing.OnPageEditingNotifyWebView2FromLiveChangesController().UpdateToLayoutInlineEditing(
                             inlineEditingSelectionInformation
                         );
                         }
@@ -641,13 +643,15 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
             FormHelper.InvokeBlockingOnUiThread(_ownerControl, () =>
             {
             using var f = new SelectInsertUrlHyperLinkForm();
-            f.Initialize(model.ToEnterInformation());
+            // ToEnterInformation and ToViewModel take the Blazor link dialog's twins of this dialog's classes (the same
+            // properties); the values are carried over by name.
+            f.Initialize(JsonConvert.DeserializeObject<UrlEnterInformation>(JsonConvert.SerializeObject(model.ToEnterInformation())));
             re = f.ShowDialog(_ownerControl) == DialogResult.OK ? f.GetResult() : null;
             ensureMainBrowserFocus();
             }
             );
 
-            return re?.ToViewModel();
+            return JsonConvert.DeserializeObject<global::NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Modal.Content.UrlEnterResult>(JsonConvert.SerializeObject(re))?.ToViewModel();
             }
 
 
