@@ -302,7 +302,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                             PrimaryType = selectionType
                             };
 
-                        new Preview.UI.InlineEditing.OnPageEditing.LayoutEditing.OnPageEditingNotifyWebView2FromLiveChangesController().UpdateToLayoutInlineEditing(
+                        new OnPageEditingNotifyCefFromLiveChangesController().UpdateToLayoutInlineEditing(
                             inlineEditingSelectionInformation
                         );
                     },
@@ -489,7 +489,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                             AdditionalValuesForSerialization = stash
                             };
 
-                        new Preview.UI.InlineEditing.OnPageEditing.LayoutEditing.OnPageEditingNotifyWebView2FromLiveChangesController().UpdateToLayoutInlineEditing(
+                        new OnPageEditingNotifyCefFromLiveChangesController().UpdateToLayoutInlineEditing(
                             inlineEditingSelectionInformation
                         );
                         }
