@@ -63,6 +63,29 @@ public sealed class UpgradeTests : IDisposable, IBackupEnvironment, IGlobalFolde
     }
 
     [Fact]
+    public void AProjectOfAnOlderMajorVersionWithItsOwnLayoutMustBeUpgradedManually()
+    {
+        string layoutName;
+        using (var project = _fixture.Open())
+        {
+            WebProjectUpgradeController.ForceDbVersion(project, 1510);
+            layoutName = project.SettingsLayout.LayoutFolderName!;
+        }
+        var own = Directory.CreateDirectory(Path.Combine(_fixture.ProjectFolder.FullName, "layouts", layoutName));
+        File.WriteAllText(Path.Combine(own.FullName, "layout.json"), "{\"id\":\"eigen\",\"name\":\"Eigen\"}");
+
+        var result = WebProjectUpgrader.Upgrade(new WebProjectUpgradePerformInformation
+        {
+            WebProjectBaseFolderPath = _fixture.ProjectFolder.FullName,
+            IsMajorUpgrade = check().IsMajorVersionUpgrade,
+        }, this, null);
+
+        Assert.False(result.DidSucceed());
+        Assert.True(result.GetException().MustUpgradeManually());
+        Assert.Equal(1510, check().DbVersion);
+    }
+
+    [Fact]
     public void NewerLegacyAndForeignFoldersAreToldApart()
     {
         using (var project = _fixture.Open()) WebProjectUpgradeController.ForceDbVersion(project, 1700);

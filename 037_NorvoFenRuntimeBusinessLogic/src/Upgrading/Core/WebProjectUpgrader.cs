@@ -48,6 +48,13 @@ public static class WebProjectUpgrader
             progress.CheckThrowCancel("Aktualisiere die Projektdatenbank …");
             using (var project = information.QuickLoadWebProjectFunc?.Invoke(folder) ?? load(context, folder, ReadOnlyMode.Off))
             {
+                // An individual layout (the project's own) is not carried over to a new major version.
+                if (information.IsMajorUpgrade && project.GetLayout() is { Scope: Layouts.Scopes.FolderScope.Project } individualLayout)
+                {
+                    throw new WebProjectVersionMismatchException($"Das Projekt verwendet das individuelle Layout „{individualLayout.FolderName}“ und kann deshalb nicht automatisch konvertiert werden.",
+                        WebProjectUpgradeController.GetDbVersion(project.BaseFolderPath), individualLayout.FolderName);
+                }
+
                 ProjectDatabaseSchema.Update(project.DataQuerier ?? throw new InvalidOperationException("Die Projektdatenbank ist nicht geöffnet."));
                 WebProjectUpgradeController.SetCurrentDbVersion(project);
                 result.AddInfo($"Datenbank auf Version {WebProjectUpgradeController.CurrentDbVersion} gebracht.");
