@@ -32,6 +32,20 @@ internal static partial class EditShopController
     }
 
     /// <summary>
+    /// Shows the shop's categories in their WinForms dialog (from the WinForms article editors), the given one
+    /// selected; in selection mode the category checked on OK is returned, else (and when cancelled) null. With
+    /// <paramref name="wantBuildIfModified"/> changed shop items are built afterwards.
+    /// </summary>
+    internal static ShopCategoryModel ShowShopCategories(ShopCategoryModel initialCategoryToSelect, bool selectMode, bool wantBuildIfModified, IWin32Window owner = null)
+    {
+        using var form = new ShopCategoriesForm();
+        form.Initialize(initialCategoryToSelect, selectMode);
+        var confirmed = form.ShowDialog(owner ?? MainHost.GetIntelligentActiveForm()) == DialogResult.OK;
+        if (wantBuildIfModified) BuildIfModified();
+        return confirmed && selectMode ? form.GetSelectedCategory() : null;
+    }
+
+    /// <summary>
     /// Edits one article in its WinForms dialog (from the WinForms article editors); true when it was changed and
     /// stored (OK).
     /// </summary>

@@ -151,6 +151,7 @@ namespace NorvoFen.Main.Shop.Filling
         LogAndTraceHelper.LogInfo($"Kopiere Shop-DB von „{dbFileInfo}“ nach „{localDbTargetPath}“.");
         // Overwrites the existing local database; the previous one survives only as the backup
         // made above.
+        localDbTargetPath.Directory.CheckCreate();
         dbFileInfo.CopyTo(localDbTargetPath, true);
       }
     }

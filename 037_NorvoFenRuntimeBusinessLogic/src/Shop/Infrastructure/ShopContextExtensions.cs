@@ -18,7 +18,7 @@ public static class ShopContextExtensions
     {
         if (project == null) throw new ArgumentNullException(nameof(project));
         var querier = project.DataQuerier ?? throw new InvalidOperationException("Das Webprojekt ist nicht geladen.");
-        var guard = project.AreaState(() => new ShopSchemaGuard());
+        var guard = project.AreaState(() => new ShopConnectionPoolGuard(project));
         if (guard.Checked) return;
 
         lock (guard)
@@ -49,10 +49,5 @@ public static class ShopContextExtensions
         {
             return false;
         }
-    }
-
-    private sealed class ShopSchemaGuard
-    {
-        public volatile bool Checked;
     }
 }
