@@ -1,7 +1,7 @@
 using NorvoFen.Main;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Main.LeftPageSection;
-using NorvoFen.Main.Main.MainWindow.Core;
+using NorvoFen.Main.Pages.UI;
 using NorvoFen.RuntimeBusinessLogic;
 
 namespace NorvoFen.Main.CommandRouting
@@ -21,11 +21,11 @@ namespace NorvoFen.Main.CommandRouting
         {
 
             var mainApp = MainHost.Instance;
-            var mainForm = (mainApp?.ApplicationContext.MainForm as System.Windows.Forms.Form) as MainForm;
+            var mainForm = mainApp?.ApplicationContext?.MainForm;
             // Reset before any early return, so inline editing counts as allowed until a loaded
             // project says otherwise.
             InlineEditingAllowsChanges = true;
-		if ( mainForm == null || mainForm.PageTreeControl == null || mainForm.AreaTabControl == null )
+		if ( mainForm == null )
 		{
 			PageTreeSelectionInfo = null;
 			return;
@@ -40,7 +40,7 @@ namespace NorvoFen.Main.CommandRouting
 			return;
 		}
 
-		PageTreeSelectionInfo = mainForm.PageTreeControl.TreeView.SelectionInfo;
+		PageTreeSelectionInfo = mainForm.Context.PagesAndPreview.TreeSelectionInformation;
 		var user = currentProject.SettingsGeneral.CurrentUser;
 		IsAdministrator = user != null && user.IsAdministrator;
 		// Administrators always count as web master and shop master; having no current user gives
@@ -55,6 +55,6 @@ namespace NorvoFen.Main.CommandRouting
         public bool IsWebMaster { get; private set; }
         public bool IsShopMaster { get; private set; }
         public bool InlineEditingAllowsChanges { get; private set; } = true;
-        public ExtendedPageTreeSelectionInformation PageTreeSelectionInfo { get; private set; }
+        public PageTreeSelectionInformation PageTreeSelectionInfo { get; private set; }
     }
 }

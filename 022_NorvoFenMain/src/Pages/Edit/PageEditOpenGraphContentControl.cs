@@ -9,7 +9,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomPanel;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTextEdit.Normal;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomUserControl;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
-using NorvoFen.Main.Main.MainWindow.Core;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Pages.Counting;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ImageSelect;
 using NorvoFen.Main.PageContent.Articles.Common.Creation.Impls;
@@ -136,18 +136,18 @@ namespace NorvoFen.Main.Pages.Edit
         public void NotifyAfterOKClick(bool didNotify)
         {
             // The SEO check is re-run only when the last save changed a value. If the main form is
-            // not a MainForm, nothing happens.
+            // missing, nothing happens.
             if (_didChangeSomething)
             {
                 var mf = MainHost.Instance?.ApplicationContext?.MainForm;
                 
-                if ((System.Windows.Forms.Form?)mf is MainForm mf2)
+                if (mf is MainShellForm mf2)
                 {
                     // Queued on the UI thread without blocking, so the dialog can finish closing
                     // first.
                     mf2.InvokeNonBlockingOnUiThread(() =>
                     {
-                        mf2.AreaTabControl.PreviewControl.NotifyReRunSeoCheck("PageOpenGraphProperties");
+                        _ = mf2.PostMessageToInnerIFrame("rerunSeoCheck", new { context = "PageOpenGraphProperties" });
                     });
                 }
             }

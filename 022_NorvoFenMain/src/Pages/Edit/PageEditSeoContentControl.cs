@@ -26,7 +26,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Base;
 using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.ExtendedControls.Core.Specialized.MessageBox;
 using NorvoFen.RuntimeBase.Configuration;
-using NorvoFen.Main.Main.MainWindow.Core;
+using NorvoFen.Main.Shell.MainWindow;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomComboBoxEdit;
 using NorvoFen.Main.Tools;
@@ -448,12 +448,12 @@ public partial class PageEditSeoContentControl : DevExpressXtraUserControlBase
         if (_didChangeSomething)
         {
             Form? form = MainHost.Instance?.ApplicationContext?.MainForm;
-            MainForm? mf = form as MainForm;
+            MainShellForm? mf = form as MainShellForm;
             if (mf != null)
             {
                 FormHelper.InvokeNonBlockingOnUiThread(mf, () =>
                 {
-                    mf.AreaTabControl.PreviewControl.NotifyReRunSeoCheck("PageProperties");
+                    _ = mf.PostMessageToInnerIFrame("rerunSeoCheck", new { context = "PageProperties" });
                 });
             }
             return true;

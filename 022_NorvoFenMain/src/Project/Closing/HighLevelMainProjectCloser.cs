@@ -4,7 +4,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraVerticalGrid.Rows;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.BuildPublish.StatusIndicator;
-using NorvoFen.Main.Main.MainWindow.Core;
+using NorvoFen.Main.Shell.MainWindow;
+using NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication.Models;
 using NorvoFen.Main.UserWhishes.ChangedEventHandling;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 using NorvoFen.CommonInterfaces;
@@ -32,7 +33,7 @@ internal sealed class HighLevelMainProjectCloser
 
 	public void CancelEverythingAndCloseProject()
 	{
-		MainForm? mainForm = (MainForm?)(System.Windows.Forms.Form?)MainHost.Instance.ApplicationContext?.MainForm;
+		MainShellForm? mainForm = MainHost.Instance.ApplicationContext?.MainForm;
 		// Blocking GUI mode is forced for the whole close and restored in the finally block, even
 		// when a cancel check throws.
 		bool before = MainHost.Instance.IsNonblockingGui;
@@ -45,7 +46,7 @@ internal sealed class HighLevelMainProjectCloser
 
 			// A running build or publish is cancelled and awaited before any window closes, so it
 			// never works against a closing project.
-			BuildPublishUIController? bpc = mainForm?.BuildPublishUIController;
+			BuildPublishUIController? bpc = BuildPublishUIController.Instance;
 			if (bpc != null && !bpc.IsIdle)
 			{
 				BackgroundWorkerLongProgressGuiParameters parameters = new();
@@ -68,7 +69,7 @@ internal sealed class HighLevelMainProjectCloser
 			// while it is being walked.
 			System.Windows.Forms.Application.OpenForms
 				.Cast<Form>()
-				.NotOfType<Form, MainForm>()
+				.NotOfType<Form, MainShellForm>()
 				.ToList()
 				.ForEach(form =>
 				{
@@ -79,7 +80,9 @@ internal sealed class HighLevelMainProjectCloser
 					form.Close();
 				});
 
-			mainForm.CloseWebProject(canCancel: false);
+			// The main page closes the project (without a question), queued like its other messages from WinForms.
+			MainHost.Instance.IdleQueueProcessor.AddAsync("CloseProject.", async () => await mainForm!.Context.Communication.OnMessageFromWinForms.InvokeAsync(
+				new MessageFromWinFormsModel { Message = MessageFromWinFormsConstants.CloseProject, Payload = new CloseProjectPayloadModel { CanCancel = false } }));
 		}
 		finally
 		{

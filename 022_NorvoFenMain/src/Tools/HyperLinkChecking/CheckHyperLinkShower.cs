@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using NorvoFen.Main.Main;
-using NorvoFen.Main.Main.RightAreaSection.Combined;
 
 namespace NorvoFen.Main.Tools.HyperLinkChecking
 {
@@ -13,7 +12,7 @@ namespace NorvoFen.Main.Tools.HyperLinkChecking
 			{
 				// Abort is the dialog's signal to jump to the broken link's article, using the
 				// page and article IDs it holds.
-				NorvoFen.Main.Main.LeftPageSection.TreeGotoController.Goto(new SelectInfo
+				NorvoFen.Main.Shell.UI.Main.BusinessLogic.MainTreeGotoController.Goto(new NorvoFen.Main.PageContent.UI.ColumnView.GotoSelectInfo
 				{
 					PageID = f.PageID,
 					ID = f.ArticleID,

@@ -16,7 +16,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.App;
-using NorvoFen.Main.Main.MainWindow.Core;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBase.App;
@@ -76,13 +76,13 @@ namespace NorvoFen.Main.Tools.Licensing
         /// </summary>
         public static void NotifyOnOK(DialogResult dr)
         {
-            var mf = (System.Windows.Forms.Form?)MainHost.Instance.ApplicationContext?.MainForm as MainForm;
+            var mf = MainHost.Instance.ApplicationContext?.MainForm;
             if (mf == null)
             {
                 return;
             }
 
-            mf.InvokeNonBlockingOnUiThread(() => mf.AreaTabControl?.PreviewControl.NotifyRefreshPalettes("LicensingForm"));
+            mf.InvokeNonBlockingOnUiThread(() => _ = mf.PostMessageToInnerIFrame("refreshPalettes", new { from = "LicensingForm" }));
         }
 
         /// <summary>

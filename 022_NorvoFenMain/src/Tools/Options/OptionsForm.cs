@@ -9,7 +9,7 @@ using NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.ArrowImage;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomTabControl;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Logging;
-using NorvoFen.Main.Main.MainWindow.Core;
+using NorvoFen.Main.Shell.MainWindow;
 
 namespace NorvoFen.Main.Tools.Options
 {
@@ -63,7 +63,7 @@ namespace NorvoFen.Main.Tools.Options
 		/// Runs against the main window after the dialog was closed (an action that needs the main
 		/// window, a restart question); null when nothing is to run.
 		/// </summary>
-		public Action<MainForm> DialogCloseAction { get; set; }
+		public Action<MainShellForm> DialogCloseAction { get; set; }
 
 		/// <summary>With <paramref name="extendedOptions"/> the maintenance actions are offered too.</summary>
 		public void Initialize(bool extendedOptions)

@@ -14,8 +14,7 @@ using NorvoFen.Main.DynamicModules;
 using NorvoFen.Main.Logging;
 using NorvoFen.Main.Main;
 using NorvoFen.Main.Main.LeftPageSection;
-using NorvoFen.Main.Main.MainWindow.Core;
-using NorvoFen.Main.Main.RightAreaSection.Combined;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Properties;
 using NorvoFen.Main.Project.Moving;
 using NorvoFen.Main.Project.PublishingSettings;
@@ -136,7 +135,7 @@ namespace NorvoFen.Main.Tools.Options
                         // The wizard is stored as a close action and runs against the main form,
                         // not inside this dialog. It has to be assigned before DialogResult and
                         // Close below, or the closing code finds nothing to run.
-                        _form.DialogCloseAction = delegate(MainForm mainForm)
+                        _form.DialogCloseAction = delegate(MainShellForm mainForm)
                         {
                             ActivationHelper.Activate(mainForm);
 
@@ -244,19 +243,18 @@ namespace NorvoFen.Main.Tools.Options
                     {
                         using (ReplaceForm f = new ReplaceForm())
                         {
-                            // Assumes the application's main form is a MainForm. The cast throws
-                            // otherwise.
-                            MainForm mainForm = (MainForm)(System.Windows.Forms.Form)MainHost.Instance.ApplicationContext.MainForm;
+                            // The selection of the main window's page tree.
+                            var selection = MainHost.Instance.ApplicationContext.MainForm.Context.PagesAndPreview.TreeSelectionInformation;
 
                             // The search scope follows the tree selection: a project folder first,
                             // then a page. With neither selected, the form keeps its own defaults.
-                            if (mainForm.PageTreeControl.TreeView.IsProjectFolderSelected)
+                            if (selection?.SelectionMode == TreeSelectionMode.ProjectFolder)
                             {
-                                f.InitializeWithProjectFolder(mainForm.PageTreeControl.TreeView.SelectedProjectFolder);
+                                f.InitializeWithProjectFolder(selection.ProjectFolder);
                             }
-                            else if (mainForm.PageTreeControl.TreeView.IsPageSelected)
+                            else if (selection?.SelectionMode == TreeSelectionMode.Page)
                             {
-                                f.InitializeWithPage(mainForm.PageTreeControl.TreeView.SelectedPage);
+                                f.InitializeWithPage(selection.Page);
                             }
 
                             if (f.ShowDialog(_form) == DialogResult.OK)
@@ -265,7 +263,7 @@ namespace NorvoFen.Main.Tools.Options
                                 // article.
                                 _form.DialogResult = DialogResult.Cancel;
 
-                                TreeGotoController.Goto(new SelectInfo()
+                                Shell.UI.Main.BusinessLogic.MainTreeGotoController.Goto(new PageContent.UI.ColumnView.GotoSelectInfo()
                                 {
                                     PageID = f.SelectedPageID,
                                     ID = f.SelectedArticleID,

@@ -19,7 +19,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Zeta.VoyagerLibrary.Core.Logging;
 
-using NorvoFen.Main.Main.MainWindow.Core;
 
 namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
 {
@@ -89,7 +88,6 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
             // used for content changes.
             MainHost.Instance.Project.DependencyManager.SetAllPagesDirty(
                 $"Inline-Editing-Sichtbarkeit wurde geändert (Modus: „{ih.Mode}“).", PageSetDirtyMode.AllMayDoDiminishedSmartRebuild);
-            ((MainForm)(Form)MainHost.Instance.ApplicationContext.MainForm).AreaTabControl.ActivatePreviewTabPage();
             UICommandRoutingEngine.Current.ExecuteCommand(AppCommandTypes.BuildWebsiteCurrentPage);
             cxi.PerformUpdateUI();
         }

@@ -24,7 +24,7 @@ using NorvoFen.Main.CommandRouting.Core;
 using NorvoFen.Main.ColorSelection;
 using NorvoFen.Main.Layout.Fonts.Selection;
 using NorvoFen.Main.Main.LeftLayoutSection;
-using NorvoFen.Main.Main.MainWindow.Core;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.GeneralPurpose;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImageSelectSimple;
 using NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link;
@@ -96,7 +96,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 
         private static WebProject Project => MainHost.Instance.Project;
 
-        private static MainForm RealMainForm => (MainForm)(Form)MainHost.Instance.ApplicationContext.MainForm;
+        private static MainShellForm RealMainForm => MainHost.Instance.ApplicationContext.MainForm;
 
 
 
@@ -928,11 +928,12 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 
 
 
-                        // The selection is read before UpdateChildPage, which may change the tree,
+                        // The selection is read before the tree refresh, which may change the tree,
                         // so the comparison below uses the page that was selected when the dialog
                         // closed.
-                        int oldPageId = RealMainForm.PageTreeControl.TreeView.SelectedPageID;
-                        RealMainForm.PageTreeControl.TreeView.UpdateChildPage(page);
+                        int oldPageId = RealMainForm.Context.PagesAndPreview.TreeCurrentPageId ?? 0;
+                        MainHost.Instance.IdleQueueProcessor.AddAsync("PageTreeRefreshNodeData", async () => await RealMainForm.Context.Communication.OnMessageFromWinForms.InvokeAsync(
+                            new Shell.MainWindow.WebViewScriptCommunication.Models.MessageFromWinFormsModel { Message = "PageTreeRefreshNodeData", Payload = new Shell.MainWindow.BusinessLogic.PageTreeRefreshNodeDataModel { PageId = page.ID } }));
 
                         // The preview is rebuilt when the edited page is the one selected in the
                         // tree and its last preview build failed, or when its delayed preview
@@ -1035,8 +1036,9 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 
 
 
-                        int oldPageId = RealMainForm.PageTreeControl.TreeView.SelectedPageID;
-                        RealMainForm.PageTreeControl.TreeView.UpdateChildPage(page);
+                        int oldPageId = RealMainForm.Context.PagesAndPreview.TreeCurrentPageId ?? 0;
+                        MainHost.Instance.IdleQueueProcessor.AddAsync("PageTreeRefreshNodeData", async () => await RealMainForm.Context.Communication.OnMessageFromWinForms.InvokeAsync(
+                            new Shell.MainWindow.WebViewScriptCommunication.Models.MessageFromWinFormsModel { Message = "PageTreeRefreshNodeData", Payload = new Shell.MainWindow.BusinessLogic.PageTreeRefreshNodeDataModel { PageId = page.ID } }));
 
                         var needToShowPage = (oldPageId == page.ID && page.PreviewBuildState == PageBuildState.Failed) || (page.PreviewDelayedBuildState == PageBuildState.Failed);
                         if (needToShowPage)
