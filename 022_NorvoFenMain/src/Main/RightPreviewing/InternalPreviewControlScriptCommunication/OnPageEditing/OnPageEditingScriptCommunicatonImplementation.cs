@@ -302,7 +302,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                             PrimaryType = selectionType
                             };
 
-                        new OnPageEditingNotifyCefFromLiveChangesController().UpdateToLayoutInlineEditing(
+                        new NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing.OnPageEditingNotifyWebView2FromLiveChangesController().UpdateToLayoutInlineEditing(
                             inlineEditingSelectionInformation
                         );
                     },
@@ -489,7 +489,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
                             AdditionalValuesForSerialization = stash
                             };
 
-                        new OnPageEditingNotifyCefFromLiveChangesController().UpdateToLayoutInlineEditing(
+                        new NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing.OnPageEditingNotifyWebView2FromLiveChangesController().UpdateToLayoutInlineEditing(
                             inlineEditingSelectionInformation
                         );
                         }
