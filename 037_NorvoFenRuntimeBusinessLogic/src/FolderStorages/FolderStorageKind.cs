@@ -14,4 +14,5 @@ public enum FolderStorageKind
     GlobalProjectTemplates,
     ArticleGroups,
     ScreenshotModule,
+    SatelliteFileTransferPackages,
 }

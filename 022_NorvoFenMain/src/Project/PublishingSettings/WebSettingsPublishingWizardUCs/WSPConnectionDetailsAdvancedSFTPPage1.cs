@@ -284,9 +284,9 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                 {
                 ProxyType proxyTypeThis = (ProxyType)((DescriptionEnabledEnumInComboBox)comboBoxProxyServerType.SelectedItem).Value;
 
-                // A server-specific proxy carries its own settings, so name and port are only
-                // required for the other proxy types.
-                if (checkEditUseProxyServer.Checked == true && proxyTypeThis != ProxyType.ServerSpecific)
+                // The None type sends nothing through a proxy, so name and port are only
+                // required for the other proxy types (as in the advanced proxy dialog).
+                if (checkEditUseProxyServer.Checked == true && proxyTypeThis != ProxyType.None)
                     {
                     if (textEditProxyServerName.Text.Trim().Length <= 0)
                         {
