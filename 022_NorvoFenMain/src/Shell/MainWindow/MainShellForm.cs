@@ -66,6 +66,8 @@ namespace NorvoFen.Main.Shell.MainWindow
 				SetTitle();
 
 				UICommandRoutingEngine.Current.AddTarget(this);
+				// The build, publish and preview commands are handled by the one BuildPublishCentral, a routing target of its own.
+				_ = NorvoFen.Main.BuildPublish.Central.BuildPublishCentral.Instance;
 				UIContextChangePreventer = new(this);
 
 				var serviceCollection = new ServiceCollection();
@@ -118,8 +120,8 @@ namespace NorvoFen.Main.Shell.MainWindow
 				blazorWebView.Connect(this);
 
 				blazorWebView.RootComponents.Add<MainIndexRoot>("#app");
-				Context.Communication.OnLicenseChanged.Add(OnProjectLoaded, true);
-				Context.Communication.OnLicenseChanged.Add(OnProjectClosed, true);
+				Context.Communication.OnProjectLoaded.Add(OnProjectLoaded, true);
+				Context.Communication.OnProjectClosed.Add(OnProjectClosed, true);
 				Context.Communication.OnLicenseChanged.Add(OnLicenseChanged, true);
 			}
 		}
