@@ -531,12 +531,11 @@ namespace NorvoFen.Main.BuildPublish.StatusIndicator
                 {
                     LogAndTraceHelper.LogInfo($"[BuildPublishUIController] Enqueueing operation item „{operationItem.Client.GetUniqueContentID()}“ (Reason '{operationItem.Client.Reason}').");
                     this._operationQueue.Enqueue(operationItem);
-                    return;
                 }
 
                 // Items are deduplicated by unique content ID against pending items only; an item
                 // with the same ID that is already running does not block enqueuing.
-                if (this._operationQueue.None(q => q?.Client?.GetUniqueContentID() == operationItem?.Client?.GetUniqueContentID()))
+                else if (this._operationQueue.None(q => q?.Client?.GetUniqueContentID() == operationItem?.Client?.GetUniqueContentID()))
                 {
                     LogAndTraceHelper.LogInfo($"[BuildPublishUIController] Enqueueing operation item „{operationItem?.Client?.GetUniqueContentID()}“ (Reason '{operationItem?.Client?.Reason}').");
                     this._operationQueue.Enqueue(operationItem);
