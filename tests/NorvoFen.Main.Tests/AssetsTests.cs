@@ -1,0 +1,70 @@
+using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Assets.UI.Files.Other;
+using NorvoFen.Main.Assets.UI.Images.Other;
+using NorvoFen.RuntimeBusinessLogic.Tests;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using ZetaShortPaths;
+
+namespace NorvoFen.Main.Tests;
+
+/// <summary>Images and files come into the open project through the helpers the asset components call.</summary>
+[Collection("MainHost")]
+public sealed class AssetsTests : IDisposable
+{
+    private const string OnePixelPng =
+        "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==";
+
+    private readonly ProjectFixture _fixture = new();
+    private readonly WebProject _project;
+
+    public AssetsTests()
+    {
+        _project = openInMainHost(_fixture);
+    }
+
+    public void Dispose()
+    {
+        MainHost.Instance.ClearWebProject(null);
+        _fixture.Dispose();
+    }
+
+    /// <summary>As the main window opens a project: the open one is cleared, then MainHost's project loads the folder.</summary>
+    private static WebProject openInMainHost(ProjectFixture fixture)
+    {
+        if (MainHost.Instance.Project.IsLoaded) MainHost.Instance.ClearWebProject(null);
+        MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(fixture.ProjectFolder));
+        return MainHost.Instance.Project;
+    }
+
+    [Fact]
+    public async Task AnImagePastedIntoTheHtmlEditorBecomesAnImageOfTheAutoImportedAlbum()
+    {
+        var asset = await AssetManagementImagesUIHelper.ImportImageFromBase64FromHtmlEditorAsync("data:image/png;base64," + OnePixelPng);
+
+        Assert.NotNull(asset);
+        var album = _project.AssetManager.GetAssetCategoryByName(WebAssetManager.AutoImportedCategoryName, AssetType.Image);
+        Assert.NotNull(album);
+        var stored = Assert.Single(album.GetImages());
+        Assert.Equal(asset.ID, stored.ID);
+        Assert.True(File.Exists(stored.GetFilePath()));
+        Assert.Null(await AssetManagementImagesUIHelper.ImportImageFromBase64FromHtmlEditorAsync("https://example.org/x.png"));
+    }
+
+    [Fact]
+    public void AFileImportedIntoACategoryIsCopiedIntoTheProjectAndListedThere()
+    {
+        var source = new FileInfo(Path.Combine(_fixture.Root.FullName, "Preisliste.pdf"));
+        File.WriteAllText(source.FullName, "%PDF-1.4 Preisliste");
+        var category = _project.AssetManager.GetRootAssetCategories()[0];
+
+        var asset = AssetManagementFilesComponentUiHelper.ImportOneFile(source, category);
+
+        var listed = Assert.Single(_project.AssetManager.GetFileAssetsByCategory(category));
+        Assert.Equal(asset.ID, listed.ID);
+        Assert.NotEqual(source.FullName, listed.SourceFilePath!.FullName);
+        Assert.StartsWith(_fixture.ProjectFolder.FullName, listed.SourceFilePath.FullName);
+        Assert.Equal("%PDF-1.4 Preisliste", File.ReadAllText(listed.SourceFilePath.FullName));
+    }
+}
