@@ -86,7 +86,7 @@ public sealed class BuildPublishTests : IDisposable
     }
 
     [Fact]
-    public async Task PublishingWithoutATargetFolderEndsWithTheReasonAsError()
+    public async Task PublishingWithNoTargetConfiguredEndsWithTheReasonAsError()
     {
         var result = await run(after => new BuildAndPublishWebsiteSimpleOperationItem { ActionAfterFinished = after });
 
