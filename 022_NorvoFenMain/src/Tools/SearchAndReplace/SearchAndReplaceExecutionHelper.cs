@@ -332,7 +332,7 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 			var escaped = escapeForLike(request.SearchText);
 
 			var textConditions = new List<string>();
-			textConditions.AddRange(definition.SearchColumns.Select(column => $"{column} LIKE '%{escaped}%'"));
+			textConditions.AddRange(definition.SearchColumns.Select(column => $"{column} LIKE '%{escaped}%' ESCAPE '\\'"));
 
 			// Numeric comparisons are only added when the text is reported as an integer, because
 			// the value is inserted unquoted.
@@ -343,7 +343,7 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 
 			if (request.SearchMoreFields)
 			{
-				textConditions.AddRange(definition.MoreFieldColumns.Select(column => $"{column} LIKE '%{escaped}%'"));
+				textConditions.AddRange(definition.MoreFieldColumns.Select(column => $"{column} LIKE '%{escaped}%' ESCAPE '\\'"));
 			}
 
 			if (textConditions.Count == 0)
@@ -356,11 +356,14 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 
 		private static string escapeForLike(string value)
 		{
-			// Single quotes are doubled so the search text stays inside the quoted SQL literal.
+			// Single quotes are doubled so the search text stays inside the quoted SQL literal; the
+			// wildcards and the escape character are escaped, so they are searched as written.
 			return value
 				.Replace("'", "''")
-				.Replace("%", "%%")
-				.Replace("_", "__");
+				.Replace("\\", "\\\\")
+				.Replace("%", "\\%")
+				.Replace("_", "\\_")
+				.Replace("[", "\\[");
 		}
 
 		private static SearchAndReplaceResultItem createResultItem(DataRow row)

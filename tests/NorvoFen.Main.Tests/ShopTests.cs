@@ -1,0 +1,82 @@
+using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Shop.Filling;
+using NorvoFen.Main.Shop.UI.Articles;
+using NorvoFen.Main.Shop.UI.Categories;
+using NorvoFen.Main.Shop.UI.Settings;
+using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
+using NorvoFen.RuntimeBusinessLogic.Tests;
+using NorvoFen.RuntimeBase.App;
+using ZetaShortPaths;
+
+namespace NorvoFen.Main.Tests;
+
+/// <summary>The shop's category and product editors, as their components run them against the project open in the host.</summary>
+[Collection("MainHost")]
+public sealed class ShopTests : IDisposable
+{
+    private readonly ProjectFixture _fixture = new();
+
+    public ShopTests()
+    {
+        // As the main window opens a project: the open one is cleared, then the host's project loads the folder.
+        if (MainHost.Instance.Project.IsLoaded) MainHost.Instance.ClearWebProject(null);
+        MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(_fixture.ProjectFolder));
+        // The shop is switched on as its activation wizard does it.
+        ShopFillingController.Fill(new ShopFillingInformation { Context = MainHost.Instance.ShopContext, EMail = "shop@example.org" });
+        // The new shop's database template (with its first legal entity) is not on this machine: the shop settings
+        // are stored once, as the settings editor does, which sets up the simple shop's legal entity.
+        var settings = new ShopSettingsEditCoordinator(MainHost.Instance.ShopContext, MainHost.Instance.FolderScopeSearchContext, MainHost.Instance.Project);
+        settings.Store(new ShopSettingsEditStoreInformation { Model = settings.Load() });
+    }
+
+    public void Dispose()
+    {
+        MainHost.Instance.ClearWebProject(null);
+        _fixture.Dispose();
+    }
+
+    [Fact]
+    public void AProductIsCreatedInANewCategoryThroughTheEditors()
+    {
+        var shop = MainHost.Instance.ShopContext;
+        var categories = new ShopCategoriesEditCoordinator(shop);
+        var category = categories.Create();
+        var categoryEdit = categories.CreateEditModel(category);
+        categoryEdit.SetSelectedName("  Kaffee ");
+        categories.ApplyEditModel(category, categoryEdit);
+        categories.Store(category);
+
+        var articles = new ShopArticlesEditCoordinator(shop);
+        var article = articles.Create();
+        var edit = articles.CreateEditModel(article, category);
+        edit.SetSelectedName("Espresso");
+        edit.SetSelectedPrice(7.5m);
+        edit.Number = " K-1 ";
+        articles.ApplyEditModel(article, edit);
+        articles.Store(article, edit, category);
+
+        var language = edit.SelectedLanguageCode();
+        var stored = new ShopArticleController(shop).GetArticleById(article.Id!.Value)!;
+        Assert.Equal("K-1", stored.Number);
+        Assert.Equal("Espresso", stored.GetLanguage(language, shop).Name);
+        Assert.Equal(7.5m, stored.GetLanguage(language, shop).Price);
+        var inCategory = Assert.Single(new ShopArticleController(shop).GetCategoriesForArticle(article.Id!.Value));
+        Assert.Equal("Kaffee", inCategory.GetLanguage(language, shop).Name);
+    }
+
+    [Fact]
+    public void AProductWithoutNumberIsRejectedAndLeftUnchanged()
+    {
+        var shop = MainHost.Instance.ShopContext;
+        var articles = new ShopArticlesEditCoordinator(shop);
+        var article = articles.Create();
+        var edit = articles.CreateEditModel(article, null!);
+        edit.SetSelectedName("Tasse");
+        edit.Number = " ";
+
+        var error = Assert.Throws<ValidationException>(() => articles.ApplyEditModel(article, edit));
+
+        Assert.Contains("Artikelnummer", error.Message);
+        Assert.Null(article.GetLanguage(edit.SelectedLanguageCode(), shop).Name);
+    }
+}
