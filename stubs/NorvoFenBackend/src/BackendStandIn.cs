@@ -69,8 +69,11 @@ public static class BackendStandIn
 
         app.MapShopApi(data);
 
-        // The sign-in the clients send before proxy-protected calls: any user is let in.
-        app.MapPost(Api + "user/authenticate", () => Results.Json(new { succeeded = true }));
+        // The sign-in the clients send before proxy-protected calls: any user is let in (with a session token).
+        app.MapPost(Api + "user/authenticate", () => Results.Json(new { succeeded = true, token = Guid.NewGuid().ToString("N") }));
+
+        // The connection check: the ping comes back as "<ping>-<guid>".
+        app.MapPost(Api + "misc/ping", (MiscPingRequest r) => Results.Json(new { pong = r.Ping + "-" + Guid.NewGuid().ToString("D") }));
 
         app.MapPost(Api + "layouts/check-download", (LayoutDownloadRequestApiModel r) => new LayoutDownloadResponseApiModel
         {
@@ -305,3 +308,6 @@ public static class BackendStandIn
     private static string fileUrlOf(HttpContext context, string data, string file) =>
         $"{context.Request.Scheme}://{context.Request.Host}/files/" + string.Join("/", Path.GetRelativePath(data, file).Split(Path.DirectorySeparatorChar).Select(Uri.EscapeDataString));
 }
+
+/// <summary>The body of the connection check's ping.</summary>
+internal sealed record MiscPingRequest(string? Username, string? Ping);

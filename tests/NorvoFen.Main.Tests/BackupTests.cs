@@ -1,0 +1,166 @@
+using System.Configuration;
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Backup.Create;
+using NorvoFen.Main.Backup.Restore;
+using NorvoFen.Main.Backup.Restore.Content;
+using NorvoFen.Main.Shell.MainWindow.Context;
+using NorvoFen.Main.WebAccess;
+using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Restore;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Tests;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+using ZetaShortPaths;
+
+namespace NorvoFen.Main.Tests;
+
+/// <summary>
+/// Backup and restore as the two wizards run them once their pages are filled in: the wizard's own processing
+/// step, against the project open in the host.
+/// </summary>
+[Collection("MainHost")]
+public sealed class BackupTests : IDisposable
+{
+    private readonly ProjectFixture _fixture = new();
+    private DirectoryInfo? _restored;
+
+    public BackupTests()
+    {
+        // As the main window opens a project: the open one is cleared, then the host's project loads the folder.
+        if (MainHost.Instance.Project.IsLoaded) MainHost.Instance.ClearWebProject(null);
+        MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(_fixture.ProjectFolder));
+    }
+
+    public void Dispose()
+    {
+        MainHost.Instance.ClearWebProject(null);
+        _fixture.Dispose();
+        if (_restored?.Exists == true) _restored.Delete(true);
+    }
+
+    /// <summary>The wizard's model, which its pages fill in, and its processing step, which its "next" button starts.</summary>
+    private static TModel model<TModel>(object wizard) =>
+        (TModel)wizard.GetType().GetProperty("Model", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(wizard)!;
+
+    private static void process(object wizard) =>
+        ((Task)wizard.GetType().GetMethod("startProcessingInternal", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(wizard, [CancellationToken.None])!).GetAwaiter().GetResult();
+
+    private static BackupRestoreWizardComponent restoreWizard()
+    {
+        var wizard = new BackupRestoreWizardComponent();
+        // The main window's context is injected into the wizard; no window exists here.
+        typeof(BackupRestoreWizardComponent).GetProperty("Context", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .SetValue(wizard, new MainFormContext { MainForm = null! });
+        return wizard;
+    }
+
+    [Fact]
+    public void ABackupOfTheOpenProjectIsRestoredAsANewProject()
+    {
+        var page = WebPageManager.FactorNewPage(MainHost.Instance.Project.PageManager.RootProjectFolder!);
+        page.Name = "Kontakt";
+        page.Store(StoreInformation.All);
+
+        var create = new BackupCreateWizardComponent();
+        var createModel = model<BackupCreateWizardComponentModel>(create);
+        createModel.StoreInNormalLocation = true;
+        createModel.NormalLocationFolderPath = Path.Combine(_fixture.Root.FullName, "Sicherungen");
+        process(create);
+        Assert.Null(createModel.ProcessingException);
+        var zip = createModel.BackupResult!.ResultingFileOrFolderPath!;
+        Assert.True(File.Exists(zip));
+
+        // The restore checks the project's widgets with the online library: the backend stand-in answers.
+        using var backend = Backend.Start(Path.Combine(_fixture.Root.FullName, "backend"));
+        var restore = restoreWizard();
+        var restoreModel = model<BackupRestoreWizardComponentModel>(restore);
+        restoreModel.SelectedBackup = new BackupArchiveFileInfo(zip).ToViewModel();
+        restoreModel.NewFolderName = "Wiederhergestellt-" + Guid.NewGuid().ToString("N");
+        _restored = new DirectoryInfo(Path.Combine(MainHost.Instance.FolderStorageManager.ProjectsFolder.FullName, restoreModel.NewFolderName));
+        process(restore);
+
+        Assert.Null(restoreModel.ProcessingException);
+        Assert.Equal(_restored.FullName, restoreModel.Result.ProjectFolderPathToLoad);
+        MainHost.Instance.ClearWebProject(null);
+        MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(_restored));
+        Assert.Equal(restoreModel.NewFolderName, MainHost.Instance.Project.SettingsGeneral.WebName);
+        Assert.Contains(MainHost.Instance.Project.PageManager.GetAllPagesFlat(), p => p.Name == "Kontakt");
+    }
+
+    [Fact]
+    public void ARestoreWithoutABackupFileEndsOnTheErrorPageWithNoProjectToOpen()
+    {
+        var restore = restoreWizard();
+        var restoreModel = model<BackupRestoreWizardComponentModel>(restore);
+        restoreModel.NewFolderName = "Wiederhergestellt-" + Guid.NewGuid().ToString("N");
+
+        process(restore);
+
+        Assert.NotNull(restoreModel.ProcessingException);
+        Assert.False(string.IsNullOrWhiteSpace(restoreModel.ErrorText));
+        Assert.Null(restoreModel.Result.ProjectFolderPathToLoad);
+    }
+
+    /// <summary>
+    /// The backend stand-in (stubs/NorvoFenBackend) on a free loopback port, with the program's setting
+    /// "alternativeBackendBaseUrl" pointing at it while it runs.
+    /// </summary>
+    private sealed class Backend : IDisposable
+    {
+        private const string Setting = "alternativeBackendBaseUrl";
+        private Process _process = null!;
+        private bool _hadConfiguration;
+
+        public static Backend Start(string dataFolder)
+        {
+            Directory.CreateDirectory(dataFolder);
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+
+            var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+            var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", "NorvoFenBackend", "bin", output.Parent!.Name, "net10.0", "NorvoFenBackend.dll"));
+            var url = $"http://127.0.0.1:{port}";
+            var backend = new Backend { _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{dataFolder}\" --url {url}") { UseShellExecute = false })! };
+            for (var start = DateTime.UtcNow; ; Thread.Sleep(100))
+            {
+                try
+                {
+                    using var client = new TcpClient();
+                    client.Connect(IPAddress.Loopback, port);
+                    break;
+                }
+                catch (SocketException) when (DateTime.UtcNow - start < TimeSpan.FromSeconds(30) && !backend._process.HasExited)
+                {
+                }
+            }
+
+            backend._hadConfiguration = File.Exists(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath);
+            setting(url);
+            return backend;
+        }
+
+        private static void setting(string? url)
+        {
+            var configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            configuration.AppSettings.Settings.Remove(Setting);
+            if (url != null) configuration.AppSettings.Settings.Add(Setting, url);
+            configuration.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+            InternetConnectionChecker.EnsureNextCheckForced();
+        }
+
+        public void Dispose()
+        {
+            setting(null);
+            if (!_hadConfiguration) File.Delete(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath);
+            if (!_process.HasExited) _process.Kill(true);
+            _process.Dispose();
+        }
+    }
+}
