@@ -1,14 +1,9 @@
-using System.Configuration;
-using System.Diagnostics;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Backup.Create;
 using NorvoFen.Main.Backup.Restore;
 using NorvoFen.Main.Backup.Restore.Content;
 using NorvoFen.Main.Shell.MainWindow.Context;
-using NorvoFen.Main.WebAccess;
 using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Restore;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Tests;
@@ -75,7 +70,7 @@ public sealed class BackupTests : IDisposable
         Assert.True(File.Exists(zip));
 
         // The restore checks the project's widgets with the online library: the backend stand-in answers.
-        using var backend = Backend.Start(Path.Combine(_fixture.Root.FullName, "backend"));
+        using var backend = OnlineLibraryTests.Backend.Start(Path.Combine(_fixture.Root.FullName, "backend"));
         var restore = restoreWizard();
         var restoreModel = model<BackupRestoreWizardComponentModel>(restore);
         restoreModel.SelectedBackup = new BackupArchiveFileInfo(zip).ToViewModel();
@@ -103,64 +98,5 @@ public sealed class BackupTests : IDisposable
         Assert.NotNull(restoreModel.ProcessingException);
         Assert.False(string.IsNullOrWhiteSpace(restoreModel.ErrorText));
         Assert.Null(restoreModel.Result.ProjectFolderPathToLoad);
-    }
-
-    /// <summary>
-    /// The backend stand-in (stubs/NorvoFenBackend) on a free loopback port, with the program's setting
-    /// "alternativeBackendBaseUrl" pointing at it while it runs.
-    /// </summary>
-    private sealed class Backend : IDisposable
-    {
-        private const string Setting = "alternativeBackendBaseUrl";
-        private Process _process = null!;
-        private bool _hadConfiguration;
-
-        public static Backend Start(string dataFolder)
-        {
-            Directory.CreateDirectory(dataFolder);
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-
-            var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-            var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", "NorvoFenBackend", "bin", output.Parent!.Name, "net10.0", "NorvoFenBackend.dll"));
-            var url = $"http://127.0.0.1:{port}";
-            var backend = new Backend { _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{dataFolder}\" --url {url}") { UseShellExecute = false })! };
-            for (var start = DateTime.UtcNow; ; Thread.Sleep(100))
-            {
-                try
-                {
-                    using var client = new TcpClient();
-                    client.Connect(IPAddress.Loopback, port);
-                    break;
-                }
-                catch (SocketException) when (DateTime.UtcNow - start < TimeSpan.FromSeconds(30) && !backend._process.HasExited)
-                {
-                }
-            }
-
-            backend._hadConfiguration = File.Exists(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath);
-            setting(url);
-            return backend;
-        }
-
-        private static void setting(string? url)
-        {
-            var configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            configuration.AppSettings.Settings.Remove(Setting);
-            if (url != null) configuration.AppSettings.Settings.Add(Setting, url);
-            configuration.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
-            InternetConnectionChecker.EnsureNextCheckForced();
-        }
-
-        public void Dispose()
-        {
-            setting(null);
-            if (!_hadConfiguration) File.Delete(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).FilePath);
-            if (!_process.HasExited) _process.Kill(true);
-            _process.Dispose();
-        }
     }
 }
