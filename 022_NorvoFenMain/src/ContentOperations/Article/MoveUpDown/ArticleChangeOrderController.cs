@@ -41,6 +41,7 @@ internal sealed class ArticleChangeOrderController
             storedArticle.AreaName = reorderInformation.DestinationAreaName;
             storedArticle.ParagraphColumnID = reorderInformation.DestinationParagraphColumnID;
             storedArticle.ParagraphID = reorderInformation.DestinationParagraphID;
+            storedArticle.ContainerID = project.ParagraphManager.GetParagraphByID(reorderInformation.DestinationParagraphID).ContainerID;
             storedArticle.Store();
         }
 

@@ -1,0 +1,104 @@
+using NorvoFen.CommonInterfaces;
+using NorvoFen.Main.AppHost;
+using NorvoFen.Main.ContentOperations.Article.Add;
+using NorvoFen.Main.ContentOperations.Article.MoveUpDown;
+using NorvoFen.Main.PageContent.UI.ColumnView.Content;
+using NorvoFen.Main.PageContent.UI.ColumnView.Operations.Article;
+using NorvoFen.Main.Preview.UI.Operations.Article;
+using NorvoFen.RuntimeBase.ThreadPooling;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
+using NorvoFen.RuntimeBusinessLogic.Tests;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using ZetaShortPaths;
+
+namespace NorvoFen.Main.Tests;
+
+/// <summary>
+/// A page's content: articles are added as the preview asks for them (an add request with style and field values, no
+/// dialog), then shown and reordered in the page's column view as its component does.
+/// </summary>
+[Collection("MainHost")]
+public sealed class PageContentTests : IDisposable
+{
+    private readonly ProjectFixture _fixture = new();
+    private readonly WebProject _project;
+    private readonly WebPage _page;
+
+    public PageContentTests()
+    {
+        PagesTests.QueueWithoutWindow();
+        MainHost.Instance.ClearWebProject(null);
+        MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(_fixture.ProjectFolder));
+        _project = MainHost.Instance.Project;
+        _page = _project.PageManager.RootProjectFolder!.ChildPages.First();
+    }
+
+    public void Dispose()
+    {
+        MainHost.Instance.ClearWebProject(null);
+        _fixture.Dispose();
+    }
+
+    [Fact]
+    public async Task ArticlesAreAddedWithTheirValuesAndReorderedInTheColumnView()
+    {
+        var first = await add(("Context", "Area"), ("Field-title", " Willkommen "));
+        var second = await add(("Context", "Article"), ("ID", first.ID.ToString()), ("Direction", "Bottom"), ("Field-title", "Kontakt"));
+
+        // The page's column view for the area "content", filled as its component fills it.
+        var column = new PageContentOneColumnComponentModel
+        {
+            AreaInfo = PageTemplateFileManager.GetPageTemplateInfo(_page)!.AreaInfos.Single(a => a.Name == "content"),
+        };
+        column.TreeDataSource = OneColumnSingleTreeItemExtensions.BuildDataSource(_page.ID, column.AreaInfo);
+        Assert.Equal(new[] { (first.ID, "Willkommen"), (second.ID, "Kontakt") }, articles(column.TreeDataSource).Select(a => (a.ID, a.Values["title"] as string)));
+        Assert.Equal(first.ParagraphColumnID, second.ParagraphColumnID);
+
+        column.CurrentlySelectedModel = column.TreeDataSource.Single(i => i.Entity is WebArticle { ID: var id } && id == second.ID);
+        new ColumnViewMoveArticleUpDownController(column, null).MoveSelectedItemBy(-1);
+
+        Assert.Equal(new[] { second.ID, first.ID }, articles(OneColumnSingleTreeItemExtensions.BuildDataSource(_page.ID, column.AreaInfo)).Select(a => a.ID));
+    }
+
+    [Fact]
+    public async Task AnArticleDraggedIntoAnotherSectionLeavesNoEmptyColumnOrSectionBehind()
+    {
+        var moved = await add(("Context", "Area"));
+        var stays = await add(("Context", "Area"));
+        Assert.NotEqual(moved.ParagraphID, stays.ParagraphID);
+
+        var changed = new ArticleChangeOrderController(null!).ReorderArticles(new ArticlesReorderInformation
+        {
+            MovedArticleID = moved.ID,
+            StartAreaName = "content",
+            StartParagraphID = moved.ParagraphID,
+            StartParagraphColumnID = moved.ParagraphColumnID,
+            DestinationAreaName = "content",
+            DestinationParagraphID = stays.ParagraphID,
+            DestinationParagraphColumnID = stays.ParagraphColumnID,
+            DestinationArticleIDs = [stays.ID, moved.ID],
+        });
+
+        Assert.True(changed);
+        Assert.Equal(new[] { stays.ID, moved.ID }, _project.ParagraphColumnManager.GetParagraphColumnByID(stays.ParagraphColumnID)!.GetArticles().Select(a => a.ID));
+        Assert.Null(_project.ParagraphColumnManager.GetParagraphColumnByID(moved.ParagraphColumnID));
+        Assert.Null(_project.ParagraphManager.GetParagraphByID(moved.ParagraphID));
+    }
+
+    /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>
+    private async Task<WebArticle> add(params (string Key, string Value)[] parameters)
+    {
+        var request = new StringStringDictionary { ["AreaName"] = "content", ["ArticleStyle"] = "text", ["NoGui"] = "true" };
+        foreach (var (key, value) in parameters) request[key] = value;
+
+        var result = await new ArticleAddController(null!).AddArticle(PreviewArticleAddController.Parse(_page, request));
+        // The neighbours' new positions are stored on the thread queue.
+        Assert.True(ThreadPoolManager.Instance.WaitForIdle(TimeSpan.FromSeconds(10)));
+        return _project.ArticleManager.GetArticleByID(Assert.Single(result!.Articles!).ID)!;
+    }
+
+    private static IEnumerable<WebArticle> articles(IEnumerable<OneColumnSingleTreeItem> tree) =>
+        tree.Select(i => i.Entity).OfType<WebArticle>();
+}
