@@ -152,9 +152,10 @@ public sealed partial class WebArticleStyle
         return style;
     }
 
-    /// <summary>Writes widget.json (and, with <paramref name="onlyJson"/> false, the item templates' files beside it).</summary>
-    public void StoreToJsonFile(string filePath, bool onlyJson)
+    /// <summary>Writes widget.json (and, with <paramref name="onlyJson"/> false, the item templates' files beside it); a null path writes back to the file the style was read from.</summary>
+    public void StoreToJsonFile(string? filePath, bool onlyJson)
     {
+        filePath ??= LoadedFromJsonFilePath ?? throw new InvalidOperationException($"Das Widget „{Name}“ wurde aus keiner Datei gelesen.");
         var folder = Path.GetDirectoryName(filePath)!;
         Directory.CreateDirectory(folder);
         var json = new JObject
