@@ -22,7 +22,7 @@ public sealed class LayoutAndStyleTests : IDisposable
 
     public LayoutAndStyleTests()
     {
-        PagesTests.QueueWithoutWindow();
+        // As the main window opens a project.
         MainHost.Instance.ClearWebProject(null);
         MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(_fixture.ProjectFolder));
         _project = MainHost.Instance.Project;

@@ -28,7 +28,7 @@ public sealed class PageContentTests : IDisposable
 
     public PageContentTests()
     {
-        PagesTests.QueueWithoutWindow();
+        // As the main window opens a project.
         MainHost.Instance.ClearWebProject(null);
         MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(_fixture.ProjectFolder));
         _project = MainHost.Instance.Project;

@@ -13,6 +13,8 @@ using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Recycler.Controllers;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Recycler.Models;
 using System.Reflection;
 using ZetaShortPaths;
 
@@ -66,7 +68,7 @@ public sealed class PagesTests : IDisposable
     }
 
     [Fact]
-    public async Task APageIsDeletedOnlyWhenTheUserConfirms()
+    public async Task APageIsDeletedIntoTheRecycleBinOnlyWhenTheUserConfirms()
     {
         var folder = _project.PageManager.RootProjectFolder!;
         var page = WebPageManager.FactorNewPage(folder);
@@ -74,11 +76,12 @@ public sealed class PagesTests : IDisposable
         page.Store();
         select(page);
 
-        await new MainTreeDeletePageController(_context, null, new NoModal(), new Answer(false)).DeletePage(info: new PageDeleteInformation { WantRecycler = false });
+        await new MainTreeDeletePageController(_context, null, new NoModal(), new Answer(false)).DeletePage();
         Assert.NotNull(_project.PageManager.GetPageByID(page.ID));
 
-        await new MainTreeDeletePageController(_context, null, new NoModal(), new Answer(true)).DeletePage(info: new PageDeleteInformation { WantRecycler = false });
+        await new MainTreeDeletePageController(_context, null, new NoModal(), new Answer(true)).DeletePage();
         Assert.Null(_project.PageManager.GetPageByID(page.ID));
+        Assert.Equal(new[] { DeletedItemType.Page }, new RecyclerController(_project).GetDeletedItems(true).Select(i => i.Type));
     }
 
     /// <summary>
@@ -86,7 +89,7 @@ public sealed class PagesTests : IDisposable
     /// the native WinForms code: here the queue is marked connected without them, so the tree refreshes the
     /// controllers queue after their work only wait in it.
     /// </summary>
-    internal static void QueueWithoutWindow()
+    private static void QueueWithoutWindow()
     {
         var field = typeof(MainHost).GetField("_idleQueueProcessor", BindingFlags.NonPublic | BindingFlags.Instance)!;
         if (field.GetValue(MainHost.Instance) != null) return;
