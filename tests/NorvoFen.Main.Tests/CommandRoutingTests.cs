@@ -1,0 +1,48 @@
+using NorvoFen.Main.AppHost;
+using NorvoFen.Main.CommandRouting;
+using NorvoFen.Main.CommandRouting.Core;
+using NorvoFen.Main.Project.UI;
+using NorvoFen.Main.Shell.MainWindow.Context;
+using NorvoFen.Main.Shell.UI.Main;
+using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
+using NorvoFen.RuntimeBusinessLogic.Tests;
+using ZetaShortPaths;
+
+namespace NorvoFen.Main.Tests;
+
+/// <summary>The app commands' enabled state as the main page's components ask the routing engine for it.</summary>
+[Collection("MainHost")]
+public sealed class CommandRoutingTests
+{
+    [Fact]
+    public void Website_commands_are_enabled_only_while_a_project_is_open_in_the_main_host()
+    {
+        using var fixture = new ProjectFixture();
+        var context = new MainFormContext { MainForm = null! };
+        IUICommandRoutingTarget handler = new MainIndexCommandRoutingHandler(new MainIndex(), context);
+        try
+        {
+            MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(fixture.ProjectFolder));
+            context.Project.Recalculate();
+            Assert.True(isEnabled(handler, AppCommandTypes.EditWebSettings));
+            Assert.True(isEnabled(handler, AppCommandTypes.ShowFileManagement));
+
+            MainHost.Instance.ClearWebProject(null);
+            Assert.False(isEnabled(handler, AppCommandTypes.EditWebSettings));
+            Assert.False(isEnabled(handler, AppCommandTypes.ShowFileManagement));
+        }
+        finally
+        {
+            MainHost.Instance.ClearWebProject(null);
+        }
+    }
+
+    /// <summary>What the routing engine asks each target (the engine itself routes only from a focused window control).</summary>
+    private static bool isEnabled(IUICommandRoutingTarget target, UICommand command)
+    {
+        var enabled = false;
+        var result = target.CheckCommandEnabled(ref enabled, command, UICommandArgs.Empty);
+        Assert.Equal(UICommandResult.WasProcessed, result.CommandResult);
+        return enabled;
+    }
+}
