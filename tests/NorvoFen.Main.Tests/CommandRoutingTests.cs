@@ -37,6 +37,40 @@ public sealed class CommandRoutingTests
         }
     }
 
+    [Fact]
+    public void Opening_another_website_waits_until_inline_editing_allows_changes()
+    {
+        var context = new MainFormContext { MainForm = null! };
+        IUICommandRoutingTarget handler = new MainIndexCommandRoutingHandler(new MainIndex(), context);
+
+        context.Project.InlineEditingAllowsChanges = false;
+        Assert.False(isEnabled(handler, AppCommandTypes.OpenWebsiteWithFileOpenDialog));
+        Assert.False(isEnabled(handler, AppCommandTypes.ExecuteNewWebsite));
+
+        context.Project.InlineEditingAllowsChanges = true;
+        Assert.True(isEnabled(handler, AppCommandTypes.OpenWebsiteWithFileOpenDialog));
+        Assert.True(isEnabled(handler, AppCommandTypes.ExecuteNewWebsite));
+    }
+
+    [Fact]
+    public void User_management_stays_behind_its_licence_for_an_administrator()
+    {
+        using var fixture = new ProjectFixture();
+        var context = new MainFormContext { MainForm = null! };
+        IUICommandRoutingTarget handler = new MainIndexCommandRoutingHandler(new MainIndex(), context);
+        try
+        {
+            MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(fixture.ProjectFolder));
+            context.Project.Recalculate();
+            Assert.True(context.Project.IsAdministrator);
+            Assert.False(isEnabled(handler, AppCommandTypes.ShowUserManagement));
+        }
+        finally
+        {
+            MainHost.Instance.ClearWebProject(null);
+        }
+    }
+
     /// <summary>What the routing engine asks each target (the engine itself routes only from a focused window control).</summary>
     private static bool isEnabled(IUICommandRoutingTarget target, UICommand command)
     {
