@@ -118,8 +118,8 @@ namespace NorvoFen.Main.Shell.MainWindow
 				blazorWebView.Connect(this);
 
 				blazorWebView.RootComponents.Add<MainIndexRoot>("#app");
-				Context.Communication.OnLicenseChanged.Add(OnProjectLoaded, true);
-				Context.Communication.OnLicenseChanged.Add(OnProjectClosed, true);
+				Context.Communication.OnProjectLoaded.Add(OnProjectLoaded, true);
+				Context.Communication.OnProjectClosed.Add(OnProjectClosed, true);
 				Context.Communication.OnLicenseChanged.Add(OnLicenseChanged, true);
 			}
 		}

@@ -92,6 +92,7 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
         await CloseWebProject(false, true);
 
         MainHost.Instance.Project.Load(fileOrFolderPath);
+        MainHost.Instance.Project.SettingsGeneral.CurrentUserSamName = authentication.UserSamName;
         Context.Communication.OnProjectLoaded.Raise(this, EventArgs.Empty);
 
         await PagesAndPreview.PageTreeFill();
