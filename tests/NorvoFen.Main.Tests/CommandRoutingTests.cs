@@ -5,7 +5,9 @@ using NorvoFen.Main.Project.UI;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.Shell.UI.Main;
 using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Tests;
+using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 using ZetaShortPaths;
 
 namespace NorvoFen.Main.Tests;
@@ -53,16 +55,28 @@ public sealed class CommandRoutingTests
     }
 
     [Fact]
-    public void User_management_stays_behind_its_licence_for_an_administrator()
+    public void The_rights_follow_the_logged_in_user_and_user_management_stays_behind_its_licence()
     {
         using var fixture = new ProjectFixture();
+        using (var project = fixture.Open())
+        {
+            new WebUser(project) { SamName = "anna", IsAdministrator = true }.Store(StoreInformation.All);
+            new WebUser(project) { SamName = "ben" }.Store(StoreInformation.All);
+        }
+
         var context = new MainFormContext { MainForm = null! };
         IUICommandRoutingTarget handler = new MainIndexCommandRoutingHandler(new MainIndex(), context);
         try
         {
             MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(fixture.ProjectFolder));
+            // the user the main page hands on after the login
+            MainHost.Instance.Project.SettingsGeneral.CurrentUserSamName = "ben";
             context.Project.Recalculate();
-            Assert.True(context.Project.IsAdministrator);
+            Assert.False(isEnabled(handler, AppCommandTypes.EditWebSettings));
+
+            MainHost.Instance.Project.SettingsGeneral.CurrentUserSamName = "anna";
+            context.Project.Recalculate();
+            Assert.True(isEnabled(handler, AppCommandTypes.EditWebSettings));
             Assert.False(isEnabled(handler, AppCommandTypes.ShowUserManagement));
         }
         finally
