@@ -12,6 +12,7 @@ using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.Shell.UI.Navigation;
 using NorvoFen.Main.UI.Base;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
 
@@ -93,6 +94,13 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
 
         MainHost.Instance.Project.Load(fileOrFolderPath);
         MainHost.Instance.Project.SettingsGeneral.CurrentUserSamName = authentication.UserSamName;
+        // Set by the licensing (a changed licence changes what the pages hold): every page is built again.
+        if (Context.Project.NeedInvalidateAllPageCodes)
+        {
+            MainHost.Instance.Project.DependencyManager.SetAllPagesDirty(
+                "Web-Projekt wurde geladen und alle Seiten sollen erzwungen neu erstellt werden.",
+                PageSetDirtyMode.AllProtocols);
+        }
         Context.Communication.OnProjectLoaded.Raise(this, EventArgs.Empty);
 
         await PagesAndPreview.PageTreeFill();
