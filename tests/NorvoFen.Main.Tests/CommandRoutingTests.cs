@@ -12,7 +12,8 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Tests;
 
-/// <summary>The app commands' enabled state as the main page's components ask the routing engine for it.</summary>
+/// <summary>The app commands' enabled state as the routing engine asks the main page's handler for it (the engine
+/// itself routes only from a focused window control and hooks the WinForms idle loop: neither exists here).</summary>
 [Collection("MainHost")]
 public sealed class CommandRoutingTests
 {
