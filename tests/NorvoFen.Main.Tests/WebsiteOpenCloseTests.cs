@@ -42,6 +42,27 @@ public sealed class WebsiteOpenCloseTests
         }
     }
 
+    [Fact]
+    public void The_next_website_opened_does_not_see_the_rows_the_host_cached_for_the_one_before()
+    {
+        using var first = new ProjectFixture();
+        using var second = new ProjectFixture();
+        withAutoLogon(first, "anna");
+        try
+        {
+            MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(first.ProjectFolder));
+            Assert.NotNull(MainHost.Instance.Project.UserManager.GetUserBySamName("anna"));
+            MainHost.Instance.ClearWebProject(null);
+
+            MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(second.ProjectFolder));
+            Assert.Null(MainHost.Instance.Project.UserManager.GetUserBySamName("anna"));
+        }
+        finally
+        {
+            MainHost.Instance.ClearWebProject(null);
+        }
+    }
+
     /// <summary>The website's own settings: user management off, logged in as this user without asking.</summary>
     private static void withAutoLogon(ProjectFixture fixture, string samName)
     {

@@ -169,6 +169,8 @@ public partial class WebProject : IDisposable
     {
         _settingsDynamic?.Flush();
         _dataQuerier?.FlushDatabase();
+        // The host's data cache outlives the project: its rows must not answer for the next one.
+        _dataQuerier?.InvalidateData();
         _dataQuerier = null;
         _pageManager = null;
         _userManager = null;
