@@ -195,14 +195,13 @@ About to notify '{message}' from Blazor for inner IFrame with JSON:
                 {
                     string jsonString = JsonConvert.SerializeObject(data);
 
-                    Dictionary<string, string>? dictPayloadData = JsonConvert.DeserializeObject<Dictionary<string, string>>(jsonString);
+                    StringStringDictionary? dictPayloadData = JsonConvert.DeserializeObject<StringStringDictionary>(jsonString);
 
-                    // The cast assumes StringStringDictionary converts from Dictionary<string,
-                    // string>; a null payload gives null CommandParameters.
+                    // A null payload gives null CommandParameters.
                     await BlazorWebApiCallNotificationReceived.InvokeAsync(new ()
                     {
                         CommandName = message,
-                        CommandParameters = (StringStringDictionary?)dictPayloadData
+                        CommandParameters = dictPayloadData
                     });
                 }
             );

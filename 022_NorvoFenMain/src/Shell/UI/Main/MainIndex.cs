@@ -1,17 +1,28 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.ExtendedControls.Core.General.UIUpdating;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.BuildPublish.StatusIndicator;
+using NorvoFen.Main.CommandRouting;
 using NorvoFen.Main.CommandRouting.Core;
+using NorvoFen.Main.Developer;
+using NorvoFen.Main.Preview.UI;
+using NorvoFen.Main.Program;
+using NorvoFen.Main.Publishing;
+using NorvoFen.Main.Recycler.UI;
+using NorvoFen.Main.Settings;
 using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Shell.MainWindow.BusinessLogic;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.Shell.UI.Navigation;
+using NorvoFen.Main.Shop.UI;
 using NorvoFen.Main.UI.Base;
+using NorvoFen.Main.Websites.UI;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
 
@@ -20,8 +31,9 @@ namespace NorvoFen.Main.Shell.UI.Main;
 #nullable enable
 
 /// <summary>
-/// The main page (rendered by <see cref="MainIndexRoot"/>): the left navigation and the pages with
-/// their preview. It receives what the WinForms window sends (messages, actions, messages from
+/// The main page (rendered by <see cref="MainIndexRoot"/>): the left navigation, the pages with
+/// their preview and the main menu panel of each other navigation section, of which the one the
+/// navigation selects is shown; the build progress overlay. It receives what the WinForms window sends (messages, actions, messages from
 /// JavaScript) through the <see cref="MainFormContext"/> and hands them to its handlers in
 /// Shell/UI/Main/BusinessLogic; the content operations reach the dialogs through it.
 /// </summary>
@@ -41,6 +53,10 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
     public MainIndexCommandRoutingHandler CommandRouting { get; private set; } = null!;
 
     public MainShellFormWebViewCommandHandler WebViewCommands { get; private set; } = null!;
+
+    private readonly Dictionary<MenuItemKind, MainComponentRootPanelsBase> _mainMenus = new();
+
+    private MainProgressControl? _progress;
 
     protected override void OnInitialized()
     {
@@ -68,14 +84,84 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
         builder.AddAttribute(1, "class", "zp-main-index");
 
         builder.OpenComponent<LeftNavigation>(2);
-        builder.AddComponentReferenceCapture(3, value => LeftNavigation = (LeftNavigation)value);
+        builder.AddComponentParameter(3, "NavigationChanged", EventCallback.Factory.Create<LeftNavigationChangedEventArgs>(this, OnNavigationChanged));
+        builder.AddComponentReferenceCapture(4, value => LeftNavigation = (LeftNavigation)value);
         builder.CloseComponent();
 
-        builder.OpenComponent<PagesAndPreview.PagesAndPreview>(4);
-        builder.AddComponentReferenceCapture(5, value => PagesAndPreview = (PagesAndPreview.PagesAndPreview)value);
+        builder.OpenComponent<PagesAndPreview.PagesAndPreview>(5);
+        builder.AddComponentParameter(6, "BlazorWebApiCallNotificationReceived", EventCallback.Factory.Create<BlazorWebApiCallNotificationReceivedEventArgs>(this,
+            e => WebViewCommands.HandleAppCommand(e.CommandName ?? string.Empty, e.CommandParameters!)));
+        builder.AddComponentParameter(7, "ShowColumnViewClicked", EventCallback.Factory.Create<PreviewTopMultiBarShowColumnViewEventArgs>(this,
+            e => CommandRouting.ShowPageContentColumnView(e.SelectedPageId)));
+        builder.AddComponentParameter(8, "GeneratePageClicked", EventCallback.Factory.Create<PreviewTopMultiBarGeneratePageEventArgs>(this,
+            () => UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(AppCommandTypes.BuildWebsiteCurrentPage)));
+        builder.AddComponentParameter(9, "VorschauAnsichtClicked", EventCallback.Factory.Create<PreviewTopMultiBarVorschauPreviewEventArgs>(this,
+            () => UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(AppCommandTypes.ShowWebsiteLocalPreview)));
+        builder.AddComponentParameter(10, "LiveAnsichtClicked", EventCallback.Factory.Create<PreviewTopMultiBarLivePreviewEventArgs>(this,
+            () => UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(AppCommandTypes.ShowWebsiteServerPreview)));
+        builder.AddComponentReferenceCapture(11, value => PagesAndPreview = (PagesAndPreview.PagesAndPreview)value);
+        builder.CloseComponent();
+
+        addMainMenu<WebsiteOptionsMainMenu>(builder, 12, MenuItemKind.Websites);
+        addMainMenu<SettingOptionsMainMenu>(builder, 13, MenuItemKind.Settings);
+        addMainMenu<RecyclerMainComponent>(builder, 14, MenuItemKind.Recycler);
+        addMainMenu<PublishingOptionsMainMenu>(builder, 15, MenuItemKind.Publish);
+        addMainMenu<DeveloperOptionsMainMenu>(builder, 16, MenuItemKind.Developer);
+        addMainMenu<ShopOptionsMainMenu>(builder, 17, MenuItemKind.Shop);
+        addMainMenu<ProgramOptionsMainMenu>(builder, 18, MenuItemKind.Program);
+        addMainMenu<HelpOptionsMainMenu>(builder, 19, MenuItemKind.Help);
+
+        builder.OpenComponent<MainProgressControl>(20);
+        builder.AddComponentReferenceCapture(21, value => _progress = (MainProgressControl)value);
+        builder.CloseComponent();
+
+        builder.OpenComponent<MainUiTestBridge>(22);
         builder.CloseComponent();
 
         builder.CloseElement();
+    }
+
+    /// <summary>
+    /// One main menu panel per navigation item (the pages have <see cref="PagesAndPreview"/>). Each
+    /// is wrapped in its own region, so the inner sequence numbers repeat; the panels that change
+    /// what the navigation shows ask for it to be rebuilt.
+    /// </summary>
+    private void addMainMenu<T>(RenderTreeBuilder builder, int sequence, MenuItemKind item) where T : MainComponentRootPanelsBase
+    {
+        builder.OpenRegion(sequence);
+        builder.OpenComponent<T>(0);
+        builder.AddComponentParameter(1, "ShowCloseButton", MainHost.Instance.Project.IsLoaded);
+        builder.AddComponentParameter(2, "WantCloseMe", EventCallback.Factory.Create(this, () => LeftNavigation.Select(MenuItemKind.Pages)));
+        if (item == MenuItemKind.Websites)
+        {
+            builder.AddComponentParameter(3, "WantLoadProject", EventCallback.Factory.Create<ZspFileOrDirectoryInfo>(this, path => LoadProject(Context.MainForm, path)));
+        }
+        if (item is MenuItemKind.Settings or MenuItemKind.Program)
+        {
+            builder.AddComponentParameter(4, "WantRebuildNavigationMainMenu", EventCallback.Factory.Create(this, () => LeftNavigation.Refresh()));
+        }
+        builder.AddComponentReferenceCapture(5, value => _mainMenus[item] = (MainComponentRootPanelsBase)value);
+        builder.CloseComponent();
+        builder.CloseRegion();
+    }
+
+    /// <summary>
+    /// Shows the panel of the navigation's new section and hides the others. The first call (after
+    /// the navigation's first render) also loads the website the window was started with.
+    /// </summary>
+    private async Task OnNavigationChanged(LeftNavigationChangedEventArgs e)
+    {
+        foreach (var (item, panel) in _mainMenus)
+        {
+            await panel.SetVisible(item == e.Current);
+        }
+        await PagesAndPreview.SetVisibleSpecial(e.Current == MenuItemKind.Pages, e.Current, e.MenuChangeMode);
+
+        if (e.IsFirstCall)
+        {
+            BuildPublishUIController.Instance.Initialize(null!, _progress);
+            await LoadProject(Context.MainForm, Context.Project.FileOrFolderPathToLoadWebProjectFrom);
+        }
     }
 
     /// <summary>
@@ -92,9 +178,11 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
         await CloseWebProject(false, true);
 
         MainHost.Instance.Project.Load(fileOrFolderPath);
+        Updating.HighLevelCheckDownloadLayout();
         Context.Communication.OnProjectLoaded.Raise(this, EventArgs.Empty);
 
         await PagesAndPreview.PageTreeFill();
+        await LeftNavigation.Select(MenuItemKind.Pages);
         await InvokeAsyncStateHasChanged();
         return true;
     }
@@ -114,6 +202,7 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
 
         MainHost.Instance.ClearWebProject(null);
         Context.Communication.NotifyProjectClosed();
+        await LeftNavigation.Select(MenuItemKind.Websites);
 
         await InvokeAsyncStateHasChanged();
     }

@@ -33,13 +33,22 @@ namespace NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 /// </summary>
 public sealed class MainIndexMessageFromJavaScriptHandler
 {
+    private readonly MainIndex owner;
+
     public MainIndexMessageFromJavaScriptHandler(
         MainIndex owner,
         MainFormContext context)
     {
+        this.owner = owner;
     }
 
-    public Task OnMessageFromJavaScript(MessageFromJavaScriptModel model) => Task.CompletedTask;
+    /// <summary>
+    /// A message from the preview's inner frame is an app command: its parameters (JSON) are read
+    /// as names and values, and the command goes to the main page's web view command handler.
+    /// </summary>
+    public Task OnMessageFromJavaScript(MessageFromJavaScriptModel model) =>
+        owner.WebViewCommands.HandleAppCommand(model.Message,
+            Newtonsoft.Json.JsonConvert.DeserializeObject<StringStringDictionary>(model.JsonParameters ?? "{}"));
 }
 
 /// <summary>
