@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using NorvoFen.CommonInterfaces;
@@ -33,9 +34,10 @@ namespace NorvoFen.Main.Shell.UI.Main;
 /// <summary>
 /// The main page (rendered by <see cref="MainIndexRoot"/>): the left navigation, the pages with
 /// their preview and the main menu panel of each other navigation section, of which the one the
-/// navigation selects is shown; the build progress overlay. It receives what the WinForms window sends (messages, actions, messages from
-/// JavaScript) through the <see cref="MainFormContext"/> and hands them to its handlers in
-/// Shell/UI/Main/BusinessLogic; the content operations reach the dialogs through it.
+/// navigation selects is shown; the build progress overlay and the loading panel. It receives what
+/// the WinForms window sends (messages, actions, messages from JavaScript) through the
+/// <see cref="MainFormContext"/> and hands them to its handlers in Shell/UI/Main/BusinessLogic; the
+/// content operations reach the dialogs through it.
 /// </summary>
 public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
 {
@@ -58,6 +60,8 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
 
     private MainProgressControl? _progress;
 
+    private LoadingPanelShowRequest? _loadingPanel;
+
     protected override void OnInitialized()
     {
         base.OnInitialized();
@@ -74,6 +78,8 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
         c.CheckBindAsyncActionMessageFromWinForms(this, m => m.Action(this));
         c.CheckBindMessageFromJavaScript(this, _fromJavaScript.OnMessageFromJavaScript);
         c.CheckBindGetModalService(() => Modal);
+        c.CheckBindShowLoadingPanelRequest(this, showLoadingPanel);
+        c.CheckBindHideLoadingPanel(this, hideLoadingPanel);
 
         UICommandRoutingEngine.Current.AddTarget(CommandRouting);
     }
@@ -115,7 +121,27 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
         builder.AddComponentReferenceCapture(21, value => _progress = (MainProgressControl)value);
         builder.CloseComponent();
 
-        builder.OpenComponent<MainUiTestBridge>(22);
+        if (_loadingPanel != null)
+        {
+            builder.OpenComponent<DxLoadingPanel>(22);
+            builder.AddComponentParameter(23, "ApplyBackgroundShading", true);
+            builder.AddComponentParameter(24, "Visible", true);
+            builder.AddComponentParameter(25, "Text", _loadingPanel.Text ?? "Laden…");
+            builder.AddComponentParameter(26, "CssClass", "zp-loading-panel");
+            builder.CloseComponent();
+
+            if (_loadingPanel.CancelRequested != null)
+            {
+                builder.OpenElement(27, "a");
+                builder.AddAttribute(28, "class", "zp-loading-cancel");
+                builder.AddAttribute(29, "onclick", EventCallback.Factory.Create(this, _loadingPanel.CancelRequested));
+                builder.AddContent(30, "Abbrechen");
+                builder.CloseElement();
+            }
+        }
+
+        builder.OpenComponent<MainUiTestBridge>(31);
+        builder.AddComponentParameter(32, "LoadingText", _loadingPanel?.Text);
         builder.CloseComponent();
 
         builder.CloseElement();
@@ -162,6 +188,26 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
             BuildPublishUIController.Instance.Initialize(null!, _progress);
             await LoadProject(Context.MainForm, Context.Project.FileOrFolderPathToLoadWebProjectFrom);
         }
+    }
+
+    /// <summary>
+    /// The loading panel over the main page (<see cref="LoadingPanelShowHideGuard"/>): shown from the
+    /// first show request to the last hide, with the text (and cancel link) of the latest request.
+    /// </summary>
+    private Task showLoadingPanel(LoadingPanelShowRequest request)
+    {
+        Context.Modals.MainIndexLoadingPanelShowCount++;
+        _loadingPanel = request;
+        return InvokeAsyncStateHasChanged();
+    }
+
+    private Task hideLoadingPanel()
+    {
+        if (--Context.Modals.MainIndexLoadingPanelShowCount == 0)
+        {
+            _loadingPanel = null;
+        }
+        return InvokeAsyncStateHasChanged();
     }
 
     /// <summary>
