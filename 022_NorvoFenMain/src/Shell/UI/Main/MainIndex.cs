@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Blazored.Modal;
+using Blazored.Toast;
 using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -23,6 +25,7 @@ using NorvoFen.Main.Shell.UI.Main.BusinessLogic;
 using NorvoFen.Main.Shell.UI.Navigation;
 using NorvoFen.Main.Shop.UI;
 using NorvoFen.Main.UI.Base;
+using NorvoFen.Main.UI.NotifyBars;
 using NorvoFen.Main.Websites.UI;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
@@ -34,10 +37,10 @@ namespace NorvoFen.Main.Shell.UI.Main;
 /// <summary>
 /// The main page (rendered by <see cref="MainIndexRoot"/>): the left navigation, the pages with
 /// their preview and the main menu panel of each other navigation section, of which the one the
-/// navigation selects is shown; the build progress overlay and the loading panel. It receives what
-/// the WinForms window sends (messages, actions, messages from JavaScript) through the
-/// <see cref="MainFormContext"/> and hands them to its handlers in Shell/UI/Main/BusinessLogic; the
-/// content operations reach the dialogs through it.
+/// navigation selects is shown; the notify bars, the build progress overlay, the loading panel, the
+/// toasts and the open modal dialogs. It receives what the WinForms window sends (messages,
+/// actions, messages from JavaScript) through the <see cref="MainFormContext"/> and hands them to
+/// its handlers in Shell/UI/Main/BusinessLogic; the content operations reach the dialogs through it.
 /// </summary>
 public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
 {
@@ -89,62 +92,71 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
         builder.OpenElement(0, "div");
         builder.AddAttribute(1, "class", "zp-main-index");
 
-        builder.OpenComponent<LeftNavigation>(2);
-        builder.AddComponentParameter(3, "NavigationChanged", EventCallback.Factory.Create<LeftNavigationChangedEventArgs>(this, OnNavigationChanged));
-        builder.AddComponentReferenceCapture(4, value => LeftNavigation = (LeftNavigation)value);
+        builder.OpenComponent<NotifyBars>(2);
         builder.CloseComponent();
 
-        builder.OpenComponent<PagesAndPreview.PagesAndPreview>(5);
-        builder.AddComponentParameter(6, "BlazorWebApiCallNotificationReceived", EventCallback.Factory.Create<BlazorWebApiCallNotificationReceivedEventArgs>(this,
+        builder.OpenComponent<LeftNavigation>(3);
+        builder.AddComponentParameter(4, "NavigationChanged", EventCallback.Factory.Create<LeftNavigationChangedEventArgs>(this, OnNavigationChanged));
+        builder.AddComponentReferenceCapture(5, value => LeftNavigation = (LeftNavigation)value);
+        builder.CloseComponent();
+
+        builder.OpenComponent<PagesAndPreview.PagesAndPreview>(6);
+        builder.AddComponentParameter(7, "BlazorWebApiCallNotificationReceived", EventCallback.Factory.Create<BlazorWebApiCallNotificationReceivedEventArgs>(this,
             e => WebViewCommands.HandleAppCommand(e.CommandName ?? string.Empty, e.CommandParameters!)));
-        builder.AddComponentParameter(7, "ShowColumnViewClicked", EventCallback.Factory.Create<PreviewTopMultiBarShowColumnViewEventArgs>(this,
+        builder.AddComponentParameter(8, "ShowColumnViewClicked", EventCallback.Factory.Create<PreviewTopMultiBarShowColumnViewEventArgs>(this,
             e => CommandRouting.ShowPageContentColumnView(e.SelectedPageId)));
-        builder.AddComponentParameter(8, "GeneratePageClicked", EventCallback.Factory.Create<PreviewTopMultiBarGeneratePageEventArgs>(this,
+        builder.AddComponentParameter(9, "GeneratePageClicked", EventCallback.Factory.Create<PreviewTopMultiBarGeneratePageEventArgs>(this,
             () => UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(AppCommandTypes.BuildWebsiteCurrentPage)));
-        builder.AddComponentParameter(9, "VorschauAnsichtClicked", EventCallback.Factory.Create<PreviewTopMultiBarVorschauPreviewEventArgs>(this,
+        builder.AddComponentParameter(10, "VorschauAnsichtClicked", EventCallback.Factory.Create<PreviewTopMultiBarVorschauPreviewEventArgs>(this,
             () => UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(AppCommandTypes.ShowWebsiteLocalPreview)));
-        builder.AddComponentParameter(10, "LiveAnsichtClicked", EventCallback.Factory.Create<PreviewTopMultiBarLivePreviewEventArgs>(this,
+        builder.AddComponentParameter(11, "LiveAnsichtClicked", EventCallback.Factory.Create<PreviewTopMultiBarLivePreviewEventArgs>(this,
             () => UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(AppCommandTypes.ShowWebsiteServerPreview)));
-        builder.AddComponentReferenceCapture(11, value => PagesAndPreview = (PagesAndPreview.PagesAndPreview)value);
+        builder.AddComponentReferenceCapture(12, value => PagesAndPreview = (PagesAndPreview.PagesAndPreview)value);
         builder.CloseComponent();
 
-        addMainMenu<WebsiteOptionsMainMenu>(builder, 12, MenuItemKind.Websites);
-        addMainMenu<SettingOptionsMainMenu>(builder, 13, MenuItemKind.Settings);
-        addMainMenu<RecyclerMainComponent>(builder, 14, MenuItemKind.Recycler);
-        addMainMenu<PublishingOptionsMainMenu>(builder, 15, MenuItemKind.Publish);
-        addMainMenu<DeveloperOptionsMainMenu>(builder, 16, MenuItemKind.Developer);
-        addMainMenu<ShopOptionsMainMenu>(builder, 17, MenuItemKind.Shop);
-        addMainMenu<ProgramOptionsMainMenu>(builder, 18, MenuItemKind.Program);
-        addMainMenu<HelpOptionsMainMenu>(builder, 19, MenuItemKind.Help);
+        addMainMenu<WebsiteOptionsMainMenu>(builder, 13, MenuItemKind.Websites);
+        addMainMenu<SettingOptionsMainMenu>(builder, 14, MenuItemKind.Settings);
+        addMainMenu<RecyclerMainComponent>(builder, 15, MenuItemKind.Recycler);
+        addMainMenu<PublishingOptionsMainMenu>(builder, 16, MenuItemKind.Publish);
+        addMainMenu<DeveloperOptionsMainMenu>(builder, 17, MenuItemKind.Developer);
+        addMainMenu<ShopOptionsMainMenu>(builder, 18, MenuItemKind.Shop);
+        addMainMenu<ProgramOptionsMainMenu>(builder, 19, MenuItemKind.Program);
+        addMainMenu<HelpOptionsMainMenu>(builder, 20, MenuItemKind.Help);
 
-        builder.OpenComponent<MainProgressControl>(20);
-        builder.AddComponentReferenceCapture(21, value => _progress = (MainProgressControl)value);
+        builder.OpenComponent<MainProgressControl>(21);
+        builder.AddComponentReferenceCapture(22, value => _progress = (MainProgressControl)value);
         builder.CloseComponent();
 
         if (_loadingPanel != null)
         {
-            builder.OpenComponent<DxLoadingPanel>(22);
-            builder.AddComponentParameter(23, "ApplyBackgroundShading", true);
-            builder.AddComponentParameter(24, "Visible", true);
-            builder.AddComponentParameter(25, "Text", _loadingPanel.Text ?? "Laden…");
-            builder.AddComponentParameter(26, "CssClass", "zp-loading-panel");
+            builder.OpenComponent<DxLoadingPanel>(23);
+            builder.AddComponentParameter(24, "ApplyBackgroundShading", true);
+            builder.AddComponentParameter(25, "Visible", true);
+            builder.AddComponentParameter(26, "Text", _loadingPanel.Text ?? "Laden…");
+            builder.AddComponentParameter(27, "CssClass", "zp-loading-panel");
             builder.CloseComponent();
 
             if (_loadingPanel.CancelRequested != null)
             {
-                builder.OpenElement(27, "a");
-                builder.AddAttribute(28, "class", "zp-loading-cancel");
-                builder.AddAttribute(29, "onclick", EventCallback.Factory.Create(this, _loadingPanel.CancelRequested));
-                builder.AddContent(30, "Abbrechen");
+                builder.OpenElement(28, "a");
+                builder.AddAttribute(29, "class", "zp-loading-cancel");
+                builder.AddAttribute(30, "onclick", EventCallback.Factory.Create(this, _loadingPanel.CancelRequested));
+                builder.AddContent(31, "Abbrechen");
                 builder.CloseElement();
             }
         }
 
-        builder.OpenComponent<MainUiTestBridge>(31);
-        builder.AddComponentParameter(32, "LoadingText", _loadingPanel?.Text);
+        builder.OpenComponent<MainUiTestBridge>(32);
+        builder.AddComponentParameter(33, "LoadingText", _loadingPanel?.Text);
         builder.CloseComponent();
 
         builder.CloseElement();
+
+        builder.OpenComponent<BlazoredToasts>(34);
+        builder.CloseComponent();
+
+        builder.OpenComponent<CascadingBlazoredModal>(35);
+        builder.CloseComponent();
     }
 
     /// <summary>
