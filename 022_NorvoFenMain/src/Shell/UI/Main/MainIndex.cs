@@ -15,6 +15,8 @@ using NorvoFen.Main.CommandRouting.Core;
 using NorvoFen.Main.Developer;
 using NorvoFen.Main.Preview.UI;
 using NorvoFen.Main.Program;
+using NorvoFen.Main.Project.Import;
+using NorvoFen.Main.Properties;
 using NorvoFen.Main.Publishing;
 using NorvoFen.Main.Recycler.UI;
 using NorvoFen.Main.Settings;
@@ -185,7 +187,8 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
 
     /// <summary>
     /// Shows the panel of the navigation's new section and hides the others. The first call (after
-    /// the navigation's first render) also loads the website the window was started with.
+    /// the navigation's first render) also loads the website the window was started with, and tells
+    /// when it was imported.
     /// </summary>
     private async Task OnNavigationChanged(LeftNavigationChangedEventArgs e)
     {
@@ -199,8 +202,36 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
         {
             BuildPublishUIController.Instance.Initialize(null!, _progress);
             await LoadProject(Context.MainForm, Context.Project.FileOrFolderPathToLoadWebProjectFrom);
+
+            if (Context.Project.WantNotifyImport)
+            {
+                Context.Project.WantNotifyImport = false;
+                await showWasImportedNotifyBar();
+            }
         }
     }
+
+    /// <summary>
+    /// The window was started with an imported website: asks whether it came over correctly; "No"
+    /// shows the import report.
+    /// </summary>
+    private Task showWasImportedNotifyBar() => NotifyBarService.ShowNotifyBar(new NotifyBarShowInfo
+    {
+        UniqueID = nameof(Resources.SR_WasImportedCorrectly),
+        Text = Resources.SR_WasImportedCorrectly,
+        ShowCloseButton = true,
+        Button1Title = Resources.Str_Yes,
+        Button1Click = () => NotifyBarService.HideNotifyBar(nameof(Resources.SR_WasImportedCorrectly)),
+        Button2Title = Resources.Str_No,
+        Button2Click = () =>
+        {
+            using (var reportForm = new ReportImportForm())
+            {
+                reportForm.ShowDialog(Context.MainForm);
+            }
+            return NotifyBarService.HideNotifyBar(nameof(Resources.SR_WasImportedCorrectly));
+        }
+    });
 
     /// <summary>
     /// The loading panel over the main page (<see cref="LoadingPanelShowHideGuard"/>): shown from the
