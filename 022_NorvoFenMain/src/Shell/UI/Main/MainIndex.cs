@@ -201,7 +201,10 @@ public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
         if (e.IsFirstCall)
         {
             BuildPublishUIController.Instance.Initialize(null!, _progress);
-            await LoadProject(Context.MainForm, Context.Project.FileOrFolderPathToLoadWebProjectFrom);
+            // Read once: a reload of the page must not open the start-up website again.
+            var startUpWebsite = Context.Project.FileOrFolderPathToLoadWebProjectFrom;
+            Context.Project.FileOrFolderPathToLoadWebProjectFrom = null!;
+            await LoadProject(Context.MainForm, startUpWebsite);
 
             if (Context.Project.WantNotifyImport)
             {
