@@ -17,8 +17,18 @@ var info = new HtmlImporterProcessInformation
     NeedDownload = (url, folder) =>
     {
         Console.WriteLine($"Tool asks to download {url} to {folder}.");
-        using var client = new WebClient();
-        client.DownloadFile(url, Path.Combine(folder, Path.GetFileName(new Uri(url).AbsolutePath)));
+        var filePath = Path.Combine(folder, Path.GetFileName(new Uri(url).AbsolutePath));
+        try
+        {
+            using var client = new WebClient();
+            client.DownloadFile(url, filePath);
+        }
+        catch (WebException exception)
+        {
+            // An empty folder tells the tool that the file could not be had; it imports on without it.
+            File.Delete(filePath);
+            Console.WriteLine($"Could not download {url}: {exception.Message}");
+        }
     },
     FinishedImporting = json => Console.WriteLine($"Import result: {json}"),
     NotifyAboutException = exception => Console.WriteLine($"Error in a message: {exception.Message}"),

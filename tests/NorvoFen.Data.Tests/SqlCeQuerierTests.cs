@@ -84,7 +84,7 @@ public sealed class SqlCeQuerierTests : IDisposable
             Assert.Equal(1, updater.Update(IdentityControl.DontGet));
         }
 
-        Assert.Equal("Startseite", _querier.ExecuteRow("SELECT * FROM [Page] WHERE [ID] = " + id)["Name"]);
+        Assert.Equal("Startseite", _querier.ExecuteRow("SELECT * FROM [Page] WHERE [ID] = @id", _querier.CreateParameterCollection(_querier.CreateParameter("@id", id)))["Name"]);
     }
 
     [Fact]

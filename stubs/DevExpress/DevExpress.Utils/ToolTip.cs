@@ -75,7 +75,13 @@ namespace DevExpress.Utils
         protected SuperToolTip SuperTooltip { get; private set; }
 
         public void SetToolTip(Control control, string text) => _toolTip.SetToolTip(control, text);
-        public void SetTitle(Control control, string title) { }
+        /// <summary>The title above the control's hint; a control without a text shows the title as its hint.</summary>
+        public void SetTitle(Control control, string title)
+        {
+            if (string.IsNullOrEmpty(_toolTip.GetToolTip(control))) { _toolTip.SetToolTip(control, title); return; }
+            control.MouseEnter += (s, e) => _toolTip.ToolTipTitle = title;
+            control.MouseLeave += (s, e) => _toolTip.ToolTipTitle = string.Empty;
+        }
         public void SetSuperTip(Control control, SuperToolTip tip) => _toolTip.SetToolTip(control, tip?.ToString());
         public string GetToolTip(Control control) => _toolTip.GetToolTip(control);
 
@@ -88,10 +94,16 @@ namespace DevExpress.Utils
             SuperTooltip = args.SuperTip;
             CurrentToolTipType = args.ToolTipType == ToolTipType.Default && args.SuperTip != null ? ToolTipType.SuperTip : args.ToolTipType;
             control.MouseDown += activeControl_MouseDown;
+            _toolTip.ToolTipTitle = args.Title ?? string.Empty;
             _toolTip.Show(args.ToolTip ?? args.SuperTip?.ToString() ?? string.Empty, control, control.PointToClient(location));
         }
 
-        public void ShowHint(string text, Point screenLocation) { }
+        /// <summary>Shows the text at a point of the screen, over the active form.</summary>
+        public void ShowHint(string text, Point screenLocation)
+        {
+            var form = Form.ActiveForm ?? Application.OpenForms.Cast<Form>().FirstOrDefault();
+            if (form != null) ShowHint(new ToolTipControllerShowEventArgs { ToolTip = text }, form, screenLocation);
+        }
 
         /// <summary>Shows the text beside the control, on the side the location names.</summary>
         public void ShowHint(string text, Control control, ToolTipLocation location)
