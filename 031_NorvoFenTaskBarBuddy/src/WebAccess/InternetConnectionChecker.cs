@@ -45,7 +45,13 @@ namespace NorvoFen.TaskBarBuddy.WebAccess
 
         private static bool _lastWwwNorvoFenComServerConnectionCheckResult;
 
-        private const string GoogleUrl = "http://www.google.de";
+        /// <summary>
+        /// The public site to probe, from the setting "Connectivity.PublicHttpCheckUrl" (as the main
+        /// program reads it; command line or App.config); null when none is set.
+        /// </summary>
+        private static string PublicHttpCheckUrl => Zeta.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.RestoreValue("Connectivity.PublicHttpCheckUrl") is string { Length: > 0 } url ? url : null;
+
+        private static string GoogleUrl => PublicHttpCheckUrl ?? "http://www.google.de";
 
         private const string ZetaUrl = "https://backend.nimbus-vendor.example";
 
@@ -97,7 +103,7 @@ namespace NorvoFen.TaskBarBuddy.WebAccess
 
                     // A false here is overwritten by the HTTP probe below, which always runs; the
                     // final result depends only on whether that request succeeds.
-                    if (!InternetGetConnectedState(out description, 0))
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT && !InternetGetConnectedState(out description, 0))
                     {
                         _lastInternetConnectionCheckResult = false;
                     }
@@ -108,7 +114,7 @@ namespace NorvoFen.TaskBarBuddy.WebAccess
                         {
                             // Only opening the response stream matters; the body is never read.
                             // Any exception, including a proxy error, counts as offline.
-                            using (var x = client.OpenRead("https://www.nimbus-vendor.example"))
+                            using (var x = client.OpenRead(PublicHttpCheckUrl ?? "https://www.nimbus-vendor.example"))
                             {
                                 _lastInternetConnectionCheckResult = true;
                             }
@@ -191,7 +197,7 @@ namespace NorvoFen.TaskBarBuddy.WebAccess
                         }
                         catch (Exception ex)
                         {
-                            LogAndTraceHelper.LogInfo(ex, "[IsAnyPublicHttpAvailable] Ignoriere Exception beim Prüfen auf http://www.google.de-Webserver-Verbindung.");
+                            LogAndTraceHelper.LogInfo(ex, $"[IsAnyPublicHttpAvailable] Ignoriere Exception beim Prüfen auf {GoogleUrl}-Webserver-Verbindung.");
 
                             _lastWwwGoogleDeServerConnectionCheckResult = false;
                         }
