@@ -15,7 +15,7 @@ namespace NorvoFen.TaskBarBuddy.Processing.HyperLinkChecking
     {
         public const string LastScanGeneratorName = "TaskBarBuddy";
 
-        /// <summary>False when the check failed (the reason is logged).</summary>
+        /// <summary>False when the check failed (the reason is logged) or found broken links.</summary>
         public async Task<bool> Process(DirectoryInfo projectBaseFolderPath)
         {
             LogAndTraceHelper.LogInfo($"Starting hyperlink checking for project at „{projectBaseFolderPath}“.");
@@ -55,7 +55,7 @@ namespace NorvoFen.TaskBarBuddy.Processing.HyperLinkChecking
                         IsCompleted = true,
                         LastScanResults = result.ResultItems.ToArray(),
                     });
-                    return true;
+                    return result.ResultItems.Count == 0;
                 }
                 finally
                 {
