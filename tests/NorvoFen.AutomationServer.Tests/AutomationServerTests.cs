@@ -186,4 +186,19 @@ public sealed class AutomationServerTests : IClassFixture<TestProject>
         Assert.True(result.Smoke.Exists);
         Assert.Equal(0, result.Smoke.MissingLocalReferenceCount);
     }
+
+    [Fact]
+    public async Task PreviewOfAPageFindsTheLinksToItsSiblingPages()
+    {
+        using var project = new TestProject();
+        var root = NorvoFenProjectTools.ListPages(project.Service, project.ProjectPath).Pages.First(p => p.Type == "ProjectFolder");
+        NorvoFenProjectTools.CreatePage(project.Service, project.ProjectPath, root.Id, "Leistungen");
+        NorvoFenProjectTools.CreatePage(project.Service, project.ProjectPath, root.Id, "Kontakt");
+        var page = NorvoFenProjectTools.ListPages(project.Service, project.ProjectPath).Pages.First(p => p.Type != "ProjectFolder");
+
+        var result = await NorvoFenProjectTools.CheckPreviewSmoke(project.Service, project.ProjectPath, page.Id);
+
+        Assert.True(result.Smoke.Success, string.Join("; ", result.Smoke.MissingLocalReferences.Select(r => r.Url)));
+        Assert.Contains("href=\"kontakt.html\"", File.ReadAllText(result.Smoke.HtmlFilePath));
+    }
 }

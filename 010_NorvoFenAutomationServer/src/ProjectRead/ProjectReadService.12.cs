@@ -111,6 +111,18 @@ public sealed partial class ProjectReadService
             new StoreInformation(outputFlavor));
     }
 
+    /// <summary>
+    /// The files of the website's pages in the preview folder. The preview builds a page when it is asked for
+    /// (the preview web server's on-demand build), so a link to another page counts as found there before that page was previewed.
+    /// </summary>
+    private static HashSet<string> GetPreviewPageFiles(WebProject project)
+    {
+        var map = new SiteOutputMap(project);
+        var baseFolder = project.SettingsOutput.GetPreviewBaseFolder().FullName;
+        return map.Pages.Select(map.GetRelativeOutputFilePath).OfType<string>()
+            .Select(path => Path.GetFullPath(Path.Combine(baseFolder, path))).ToHashSet(StringComparer.OrdinalIgnoreCase);
+    }
+
     private static DirectoryInfo GetBaseFolder(WebProject project, OutputFlavor outputFlavor)
     {
         return outputFlavor == OutputFlavor.Preview
@@ -238,7 +250,8 @@ public sealed partial class ProjectReadService
         int maxMissingReferences,
         out int localReferenceCount,
         out int totalMissingReferenceCount,
-        out bool truncated)
+        out bool truncated,
+        ISet<string>? filesMadeOnDemand = null)
     {
         localReferenceCount = 0;
         totalMissingReferenceCount = 0;
@@ -263,7 +276,7 @@ public sealed partial class ProjectReadService
             // Only references that resolve to a local path are counted. An existing directory also
             // counts as present, not just a file.
             localReferenceCount++;
-            if (File.Exists(resolvedPath) || Directory.Exists(resolvedPath))
+            if (File.Exists(resolvedPath) || Directory.Exists(resolvedPath) || filesMadeOnDemand?.Contains(resolvedPath) == true)
             {
                 continue;
             }

@@ -134,7 +134,8 @@ public sealed partial class ProjectReadService
                 maxMissingReferences,
                 out int checkedReferenceCount,
                 out int missingReferenceCount,
-                out bool missingReferencesTruncated);
+                out bool missingReferencesTruncated,
+                flavor == OutputFlavor.Preview ? GetPreviewPageFiles(project) : null);
             DateTime finished = DateTime.UtcNow;
             stopwatch.Stop();
             // Heading warnings do not affect success. Only build errors, a missing file or missing
