@@ -118,6 +118,32 @@ public sealed class BuildPublishTests : IDisposable
     }
 
     [Fact]
+    public void ContainersParagraphsAndColumnsWrapTheArticlesWithTheirClasses_ThePageAndItsAreaCarryTheirs()
+    {
+        build();
+        var column = _aboutArticle.ParagraphColumn!;
+        var paragraph = column.Paragraph!;
+        var container = paragraph.Container!;
+        container.CssClass = "band";
+        container.InlineCss = "background: #eee";
+        container.Store();
+        paragraph.CssClass = "row wide";
+        paragraph.Store();
+        column.CssClass = "left";
+        column.Store();
+        _about.CssClass = "team-page";
+        _about.SetAreaCssClass("content", "hero");
+        _about.Store(StoreInformation.All);
+
+        Assert.Equal(new[] { _about.ID }, build().BuiltPageIDs);
+        var about = outputText("ueber-uns.html");
+        Assert.Contains("<div class=\"container band\" style=\"background: #eee\"><div class=\"paragraph row wide\"><div class=\"column left\">\n<div class=\"article\"", about);
+        Assert.Contains("<body class=\"team-page\"", about);
+        Assert.Contains("<main class=\"site-content hero\"", about);
+        Assert.Contains("<div class=\"container\"><div class=\"paragraph\"><div class=\"column\">", outputText("index.html"));
+    }
+
+    [Fact]
     public void ASecondBuildRendersOnlyThePageThatChanged_ARebuildAllOfThem()
     {
         build();

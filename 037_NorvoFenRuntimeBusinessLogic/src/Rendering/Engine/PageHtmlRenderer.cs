@@ -77,8 +77,12 @@ public sealed partial class PageHtmlRenderer
                 case "layout.baseurl": return SiteOutputMap.MakeRelativeUrl(pagePath, LayoutOutputFolderName + "/");
                 case "logo": return renderLogo(pagePath);
                 case "navigation": return renderNavigation(page, pagePath);
-                case "area": return renderArticles(articles.Where(a => string.Equals(a.AreaName, argument, StringComparison.OrdinalIgnoreCase)), pagePath);
-                case "content": return renderArticles(articles.Where(a => string.Equals(a.AreaName, "content", StringComparison.OrdinalIgnoreCase)), pagePath);
+                case "area": return renderArea(page, articles, argument, pagePath);
+                case "content": return renderArea(page, articles, "content", pagePath);
+                case "page.cssclass": return encode(page.CssClass?.Trim());
+                case "page.inlinecss": return encode(page.InlineCss?.Trim());
+                case "area.cssclass": return encode(page.GetAreaCssClass(argument)?.Trim());
+                case "area.inlinecss": return encode(page.GetAreaInlineCss(argument)?.Trim());
                 case "config": return encode(getConfigValue(argument));
                 default: return m.Value;
             }
@@ -91,6 +95,40 @@ public sealed partial class PageHtmlRenderer
         _variant == null || _layout == null || string.IsNullOrWhiteSpace(uniqueID)
             ? _layout?.Configuration.GetItemByUniqueID(uniqueID)?.DefaultValue
             : _variant.GetValue(new LayoutVariantGetValueInfo { ItemUniqueID = uniqueID, Layout = _layout }).Value;
+
+    /// <summary>
+    /// An area as the page's content nests it: each container, its paragraphs and their columns as a &lt;div&gt; with its CSS
+    /// class and inline CSS, the articles in their column; articles in no container of the area before them, as they are.
+    /// </summary>
+    private string renderArea(WebPage page, IEnumerable<WebArticle> articles, string? areaName, string pagePath)
+    {
+        var inArea = articles.Where(a => string.Equals(a.AreaName, areaName, StringComparison.OrdinalIgnoreCase)).ToList();
+        var columnIDs = new HashSet<int>();
+        var sb = new StringBuilder();
+        foreach (var container in _webProject.ContainerManager.GetContainersForPageAndArea(page, areaName))
+        {
+            sb.Append(openElement("container", container));
+            foreach (var paragraph in _webProject.ContainerManager.GetParagraphsForContainer(container))
+            {
+                sb.Append(openElement("paragraph", paragraph));
+                foreach (var column in _webProject.ParagraphColumnManager.GetParagraphColumns(paragraph.ID))
+                {
+                    columnIDs.Add(column.ID);
+                    sb.Append(openElement("column", column)).Append('\n').Append(renderArticles(inArea.Where(a => a.ParagraphColumnID == column.ID), pagePath)).Append("</div>");
+                }
+
+                sb.Append("</div>");
+            }
+
+            sb.Append("</div>\n");
+        }
+
+        return renderArticles(inArea.Where(a => !columnIDs.Contains(a.ParagraphColumnID)), pagePath) + sb;
+    }
+
+    private static string openElement(string kind, Webbing.PageContent.Paragraphs.Core.ICssProps element) =>
+        $"<div class=\"{encode(string.IsNullOrWhiteSpace(element.CssClass) ? kind : kind + " " + element.CssClass!.Trim())}\"" +
+        (string.IsNullOrWhiteSpace(element.InlineCss) ? ">" : $" style=\"{encode(element.InlineCss!.Trim())}\">");
 
     private string renderArticles(IEnumerable<WebArticle> articles, string pagePath)
     {

@@ -238,15 +238,29 @@ public sealed partial class RenderEngine
         return hash(sb.ToString());
     }
 
-    /// <summary>What one page is made from: its own fields and its articles with their values and images.</summary>
+    /// <summary>What one page is made from: its own fields and settings, its containers, paragraphs and columns, and its articles with their values and images.</summary>
     internal static string makePageDigest(WebProject project, WebPage page, string relativePath, string siteDigest)
     {
         var sb = new StringBuilder(siteDigest).Append('\n');
         sb.Append(relativePath).Append('|').Append(page.Name).Append('|').Append(page.Title).Append('|').Append(page.Description)
             .Append('|').Append(page.Language2).Append('|').Append(page.CssClass).Append('|').Append(page.InlineCss).Append('\n');
+        foreach (var setting in page.DynamicSettings.OrderBy(s => s.Key, StringComparer.OrdinalIgnoreCase)) sb.Append(setting.Key).Append('=').Append(setting.Value).Append('\n');
+        foreach (var container in project.ContainerManager.GetContainersForPage(page))
+        {
+            sb.Append("c|").Append(container.ID).Append('|').Append(container.AreaName).Append('|').Append(container.CssClass).Append('|').Append(container.InlineCss).Append('\n');
+            foreach (var paragraph in project.ContainerManager.GetParagraphsForContainer(container))
+            {
+                sb.Append("p|").Append(paragraph.ID).Append('|').Append(paragraph.CssClass).Append('|').Append(paragraph.InlineCss).Append('\n');
+                foreach (var column in project.ParagraphColumnManager.GetParagraphColumns(paragraph.ID))
+                {
+                    sb.Append("k|").Append(column.ID).Append('|').Append(column.CssClass).Append('|').Append(column.InlineCss).Append('\n');
+                }
+            }
+        }
+
         foreach (var article in project.PageManager.GetArticles(page, PageActiveMode.Active))
         {
-            sb.Append(article.ID).Append('|').Append(article.ObjectID).Append('|').Append(article.StyleName).Append('|')
+            sb.Append(article.ID).Append('|').Append(article.ParagraphColumnID).Append('|').Append(article.ObjectID).Append('|').Append(article.StyleName).Append('|')
                 .Append(article.ItemTemplateName).Append('|').Append(article.CssClass).Append('|').Append(article.InlineCss).Append('\n');
             foreach (var value in article.RawFieldValues.OrderBy(v => v.Key, StringComparer.OrdinalIgnoreCase))
             {
