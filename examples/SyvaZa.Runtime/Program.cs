@@ -7,7 +7,7 @@ using SyvaZa.Runtime.Protocols.FileProtocol;
 using SyvaZa.Runtime.Protocols.FtpProtocol;
 using SyvaZa.Runtime.Protocols.ProducerHostingProtocol;
 using SyvaZa.Runtime.Protocols.SftpProtocol;
-using SyvaZa.Runtime.Tests;
+using HostingService;
 
 var work = Path.Combine(Path.GetTempPath(), "syvaza-example");
 if (Directory.Exists(work)) Directory.Delete(work, true);

@@ -14,7 +14,8 @@ namespace NorvoFen.Scheduler.Tests;
 /// A temporary folder with the scheduler's home (its Documents/NorvoFen), the projects the tests make
 /// and the data folder of the backend stand-in (stubs/NorvoFenBackend), which runs on a free 127.0.0.1
 /// port; NorvoFen.Scheduler.exe.config beside the program points the backend calls at it. The backend
-/// offers the shipped plain layout in version 2.0.
+/// offers the shipped plain layout in version 2.0. The hosting stand-in (stubs/HostingService) runs beside it, the
+/// program's setting "NorvoFen.HostingUpload.ApiEndpointUrl" pointing at it.
 /// </summary>
 public sealed class SchedulerFixture : IAsyncLifetime
 {
@@ -25,6 +26,15 @@ public sealed class SchedulerFixture : IAsyncLifetime
     private string DataFolder => Path.Combine(Root, "backend");
 
     private Process? _server;
+
+    private Process? _hosting;
+
+    /// <summary>The data folder of the hosting stand-in (stubs/HostingService): what is published through the hosting lands here.</summary>
+    public string HostingFolder => Path.Combine(Root, "hosting");
+
+    public const string HostingUser = "kunde@example.com";
+
+    public const string HostingPassword = "geheim";
 
     public async Task InitializeAsync()
     {
@@ -39,22 +49,31 @@ public sealed class SchedulerFixture : IAsyncLifetime
 
         var port = FreePort();
         var baseUrl = $"http://127.0.0.1:{port}";
+        var hostingPort = FreePort();
         File.WriteAllText(Exe + ".config",
-            $"<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings><add key=\"alternativeBackendBaseUrl\" value=\"{baseUrl}\" /></appSettings></configuration>");
+            $"<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><appSettings><add key=\"alternativeBackendBaseUrl\" value=\"{baseUrl}\" />" +
+            $"<add key=\"NorvoFen.HostingUpload.ApiEndpointUrl\" value=\"http://127.0.0.1:{hostingPort}/hosting/\" /></appSettings></configuration>");
 
+        _server = await startAsync("NorvoFenBackend", $"\"{DataFolder}\" --url {baseUrl}", port);
+        _hosting = await startAsync("HostingService", $"\"{HostingFolder}\" {HostingUser} {HostingPassword} --port {hostingPort}", hostingPort);
+    }
+
+    /// <summary>A stand-in of stubs/ as a process, once it listens on its port.</summary>
+    private static async Task<Process> startAsync(string name, string arguments, int port)
+    {
         // bin/<configuration>/<target> of this project -> the stand-in's net10.0 output of the same configuration.
         var output = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-        var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", "NorvoFenBackend", "bin", output.Parent!.Name, "net10.0", "NorvoFenBackend.dll"));
-        _server = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{DataFolder}\" --url {baseUrl}")
+        var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", name, "bin", output.Parent!.Name, "net10.0", name + ".dll"));
+        var process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" {arguments}")
         {
             UseShellExecute = false,
             RedirectStandardOutput = true,
             RedirectStandardError = true
         })!;
-        _server.OutputDataReceived += (_, _) => { };
-        _server.ErrorDataReceived += (_, _) => { };
-        _server.BeginOutputReadLine();
-        _server.BeginErrorReadLine();
+        process.OutputDataReceived += (_, _) => { };
+        process.ErrorDataReceived += (_, _) => { };
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
 
         for (var start = DateTime.UtcNow; ; await Task.Delay(100))
         {
@@ -62,9 +81,9 @@ public sealed class SchedulerFixture : IAsyncLifetime
             {
                 using var client = new TcpClient();
                 await client.ConnectAsync(IPAddress.Loopback, port);
-                return;
+                return process;
             }
-            catch (SocketException) when (DateTime.UtcNow - start < TimeSpan.FromSeconds(30) && !_server.HasExited)
+            catch (SocketException) when (DateTime.UtcNow - start < TimeSpan.FromSeconds(30) && !process.HasExited)
             {
             }
         }
@@ -72,13 +91,17 @@ public sealed class SchedulerFixture : IAsyncLifetime
 
     public Task DisposeAsync()
     {
-        if (_server is { HasExited: false })
+        foreach (var process in new[] { _server, _hosting })
         {
-            _server.Kill();
-            _server.WaitForExit(5000);
+            if (process is { HasExited: false })
+            {
+                process.Kill();
+                process.WaitForExit(5000);
+            }
+
+            process?.Dispose();
         }
 
-        _server?.Dispose();
         try { Directory.Delete(Root, true); } catch (IOException) { }
         return Task.CompletedTask;
     }
@@ -109,19 +132,20 @@ public sealed class SchedulerFixture : IAsyncLifetime
     }
 
     /// <summary>
-    /// A new website project made by the core, optionally publishing into a folder.
+    /// A new website project made by the core, optionally publishing into a folder (or to the server given).
     /// </summary>
-    public string CreateProject(string name, string? publishFolder = null)
+    public string CreateProject(string name, string? publishFolder = null, WebPublishingServer? server = null)
     {
+        server ??= publishFolder == null ? null : new WebPublishingServer { WebPublishingProtocol = WebPublishingProtocolType.FileCopy, ServerFolder = publishFolder };
         var folder = new DirectoryInfo(Path.Combine(Root, "projects", name));
         new WebProjectCreationController(new WebProjectCreateContext { Context = new WebProjectContext() })
             .CreateProject(new WebProjectCreateInformation { WebName = "Testseite", ProjectFolderPath = folder });
 
-        if (publishFolder != null)
+        if (server != null)
         {
             var project = new WebProject(new WebProjectContext(), ReadOnlyMode.Off);
             project.Load(new ZspFileOrDirectoryInfo(folder.FullName));
-            project.SettingsPublishing.PublishingServer = new WebPublishingServer { WebPublishingProtocol = WebPublishingProtocolType.FileCopy, ServerFolder = publishFolder };
+            project.SettingsPublishing.PublishingServer = server;
             project.SettingsPublishing.Store();
             project.Close(WaitFinishedInfo.None, true);
         }

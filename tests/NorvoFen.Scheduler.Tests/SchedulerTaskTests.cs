@@ -3,6 +3,7 @@ using NorvoFen.RuntimeBusinessLogic.Upgrading.WebProject;
 using NorvoFen.RuntimeBusinessLogic.Webbing.BranchesContentImportExport.Branches;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 using ZetaShortPaths;
 
 namespace NorvoFen.Scheduler.Tests;
@@ -41,6 +42,22 @@ public sealed class SchedulerTaskTests : IClassFixture<SchedulerFixture>
         Assert.True(code == 0, output);
         Assert.Contains("<h1>Startseite</h1>", File.ReadAllText(Path.Combine(target, "index.html")));
         Assert.True(File.Exists(Path.Combine(target, "layout", "css", "site.css")));
+    }
+
+    [Fact]
+    public void PublishThroughTheHostingSendsTheWebsiteToTheHostingService()
+    {
+        // As the publishing configuration sets up the maker's hosting: the account is the server name, no folder.
+        var server = new WebPublishingServer { WebPublishingProtocol = WebPublishingProtocolType.ProducerHosting, ServerName = SchedulerFixture.HostingUser, ServerFolder = string.Empty };
+        server.ProducerHostingSettings.UserName = SchedulerFixture.HostingUser;
+        server.ProducerHostingSettings.Password = SchedulerFixture.HostingPassword;
+        var project = _fixture.CreateProject("hosting", server: server);
+
+        var (code, output) = _fixture.Run("-publish", project);
+
+        Assert.True(code == 0, output);
+        Assert.Contains("<h1>Startseite</h1>", File.ReadAllText(Path.Combine(_fixture.HostingFolder, "index.html")));
+        Assert.True(File.Exists(Path.Combine(_fixture.HostingFolder, "layout", "css", "site.css")));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using HostingService;
 using SyvaZa.Runtime.Main;
 using SyvaZa.Runtime.Protocols.Base;
 using SyvaZa.Runtime.Protocols.FileProtocol;

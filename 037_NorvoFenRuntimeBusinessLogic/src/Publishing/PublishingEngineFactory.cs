@@ -3,6 +3,7 @@ using SyvaZa.Runtime.Main;
 using SyvaZa.Runtime.Protocols.Base;
 using SyvaZa.Runtime.Protocols.FileProtocol;
 using SyvaZa.Runtime.Protocols.FtpProtocol;
+using SyvaZa.Runtime.Protocols.ProducerHostingProtocol;
 using SyvaZa.Runtime.Protocols.SftpProtocol;
 using SyvaZa.Runtime.Proxy;
 
@@ -10,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Publishing;
 
 /// <summary>
 /// The engine of 001 SyvaZa.Runtime for a publishing target, configured from its settings: file copy,
-/// FTP, FTPS, SFTP (the maker's hosting needs its service's address and is not made here).
+/// FTP, FTPS, SFTP, the maker's hosting (015's client; its address from the app settings "NorvoFen.HostingUpload.*").
 /// </summary>
 public static class PublishingEngineFactory
 {
@@ -61,6 +62,17 @@ public static class PublishingEngineFactory
                     MaxUploadSpeed = server.MaxTransferRate,
                     Proxy = makeProxy(server),
                     SftpSshSettings = ssh,
+                });
+                break;
+            case WebPublishingProtocolType.ProducerHosting:
+                var hosting = server.ProducerHostingSettings ?? new ProducerHostingSettingsExt();
+                engine = new ProducerHostingEngine(eventSink!);
+                engine.Configure(new ProducerHostingConfiguration
+                {
+                    ProducerUserEMailAddress = hosting.UserName ?? string.Empty,
+                    ProducerUserPassword = hosting.Password ?? string.Empty,
+                    Expect100Continue = hosting.Expect100Continue,
+                    Proxy = hosting.WebProxy,
                 });
                 break;
             default:

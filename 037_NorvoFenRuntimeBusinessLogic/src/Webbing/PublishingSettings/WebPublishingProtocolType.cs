@@ -12,10 +12,6 @@ public enum WebPublishingProtocolType
     LocalFilesystem = FileCopy,
     SimpleLocalFileSystem = FileCopy,
     CopyFolderToUncPath = FileCopy,
-    /// <summary>The callers' names of a protocol whose server can't keep backups (as the file copy).</summary>
-    DropUploadPhp = FileCopy,
-    ServerPluginInterface = FileCopy,
-    Ups = FileCopy,
 
     Ftp = 1,
     FTP = Ftp,
@@ -43,4 +39,9 @@ public enum WebPublishingProtocolType
     ZpHosting = ProducerHosting,
     ZipHttp = ProducerHosting,
     RalletroCydVoyagerPublish = ProducerHosting,
+
+    /// <summary>Protocols whose server can't keep backups (the backup settings hide "store on my web server" for them).</summary>
+    DropUploadPhp = 5,
+    ServerPluginInterface = 6,
+    Ups = 7,
 }

@@ -1,5 +1,6 @@
-// Stand-in for the hosting web service, for tests and the example: a local HTTP listener that
-// answers the REST calls of TordaLor.ClientRuntime and keeps the uploaded files in a folder.
+// Stand-in for the maker's hosting web service (it can't be had), for the program in Program.cs, the
+// tests and the example: a local HTTP listener that answers the REST calls of TordaLor.ClientRuntime
+// and keeps the uploaded files in a folder.
 // Package uploads are answered 404, so the client sends file by file.
 using System.Collections.Concurrent;
 using System.Net;
@@ -8,7 +9,7 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
-namespace SyvaZa.Runtime.Tests;
+namespace HostingService;
 
 public sealed class HostingServiceStandIn : IDisposable
 {
@@ -16,16 +17,20 @@ public sealed class HostingServiceStandIn : IDisposable
     private readonly ConcurrentDictionary<string, (string Path, int Packets, MemoryStream Data)> _uploads = new();
     private readonly string _expectedAuthorization;
 
-    public HostingServiceStandIn(string rootFolderPath, string userEMailAddress, string password)
+    /// <param name="port">The port on 127.0.0.1; 0 for a free one.</param>
+    public HostingServiceStandIn(string rootFolderPath, string userEMailAddress, string password, int port = 0)
     {
         RootFolderPath = rootFolderPath;
         Directory.CreateDirectory(rootFolderPath);
         _expectedAuthorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes($"{userEMailAddress}:{password}"));
 
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
+        if (port == 0)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+        }
 
         Uri = $"http://127.0.0.1:{port}/hosting/";
         _listener.Prefixes.Add(Uri);
