@@ -1,13 +1,17 @@
 using System.Reflection;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Backup.Create;
+using NorvoFen.Main.Backup.Create.Content;
 using NorvoFen.Main.Backup.Restore;
 using NorvoFen.Main.Backup.Restore.Content;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Restore;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
+using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
+using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 using ZetaShortPaths;
 
 namespace NorvoFen.Main.Tests;
@@ -84,6 +88,54 @@ public sealed class BackupTests : IDisposable
         MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(_restored));
         Assert.Equal(restoreModel.NewFolderName, MainHost.Instance.Project.SettingsGeneral.WebName);
         Assert.Contains(MainHost.Instance.Project.PageManager.GetAllPagesFlat(), p => p.Name == "Kontakt");
+    }
+
+    [Fact]
+    public void WithTheRecommendedSettingsTheBackupGoesToTheWebServerWithTheShopsOnlineData()
+    {
+        // The website is published by FTP (the server of tests/SyvaZa.Runtime.Tests/servers.sh); its shop's web API
+        // is answered by the backend stand-in under the website's address.
+        var project = MainHost.Instance.Project;
+        var serverFolder = "/home/syvazatest/remote/backup-" + Guid.NewGuid().ToString("N");
+        project.SettingsPublishing.PublishingServer = new WebPublishingServer
+        {
+            WebPublishingProtocol = WebPublishingProtocolType.Ftp, ServerName = "127.0.0.1", Port = 2121,
+            UserName = "syvazatest", Password = "syvazatest-pw", ServerFolder = serverFolder,
+        };
+        project.SettingsPublishing.Store();
+        new ShopSettingsController(project.CreateShopContext()).WantOnlineShop = true;
+        project.SettingsDynamic.PersistValue("shop-api-key", "richtig");
+        var shopData = Directory.CreateDirectory(Path.Combine(_fixture.Root.FullName, "backend", "shop"));
+        File.WriteAllText(Path.Combine(shopData.FullName, "orders.json"), """[ { "id": 1, "customer": "Anna" } ]""");
+        File.WriteAllText(Path.Combine(shopData.FullName, "accounts.json"), """[ { "id": 7, "email": "anna@example.com" } ]""");
+        File.WriteAllText(Path.Combine(shopData.FullName, "api-key.txt"), "richtig");
+        using var backend = OnlineLibraryTests.Backend.Start(shopData.Parent!.FullName);
+        project.SettingsGeneral.WwwAddress = backend.Url;
+        project.SettingsGeneral.Store();
+
+        var create = new BackupCreateWizardComponent();
+        var createModel = model<BackupCreateWizardComponentModel>(create);
+        // The welcome page's "recommended settings" link.
+        typeof(BackupCreateWizardWelcomeComponent).GetMethod("doSetModelToDefaults", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(new BackupCreateWizardWelcomeComponent(), [createModel]);
+        Assert.True(createModel.StoreOnMyWebserver && createModel.BackupDownloadOnlineData);
+        createModel.NormalLocationFolderPath = Path.Combine(_fixture.Root.FullName, "Sicherungen");
+        process(create);
+
+        Assert.Null(createModel.ProcessingException);
+        var zip = createModel.BackupResult!.ResultingFileOrFolderPath!;
+        Assert.Equal(File.ReadAllBytes(zip), File.ReadAllBytes(Path.Combine(serverFolder, "_backups", Path.GetFileName(zip))));
+
+        var restore = restoreWizard();
+        var restoreModel = model<BackupRestoreWizardComponentModel>(restore);
+        restoreModel.SelectedBackup = new BackupArchiveFileInfo(zip).ToViewModel();
+        restoreModel.NewFolderName = "Wiederhergestellt-" + Guid.NewGuid().ToString("N");
+        _restored = new DirectoryInfo(Path.Combine(MainHost.Instance.FolderStorageManager.ProjectsFolder.FullName, restoreModel.NewFolderName));
+        process(restore);
+
+        Assert.Null(restoreModel.ProcessingException);
+        Assert.Contains("Anna", File.ReadAllText(Path.Combine(_restored.FullName, "online-data", "shop", "orders.json")));
+        Assert.Contains("anna@example.com", File.ReadAllText(Path.Combine(_restored.FullName, "online-data", "shop", "accounts.json")));
     }
 
     [Fact]

@@ -73,6 +73,9 @@ public sealed class OnlineLibraryTests : IDisposable
         private Process _process = null!;
         private bool _hadConfiguration;
 
+        /// <summary>Its address (also of the shop web API it stands in for).</summary>
+        public string Url { get; private set; } = string.Empty;
+
         public static Backend Start(string dataFolder)
         {
             Directory.CreateDirectory(dataFolder);
@@ -84,7 +87,7 @@ public sealed class OnlineLibraryTests : IDisposable
             var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
             var server = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", "stubs", "NorvoFenBackend", "bin", output.Parent!.Name, "net10.0", "NorvoFenBackend.dll"));
             var url = $"http://127.0.0.1:{port}";
-            var backend = new Backend { _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{dataFolder}\" --url {url}") { UseShellExecute = false })! };
+            var backend = new Backend { Url = url, _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{server}\" \"{dataFolder}\" --url {url}") { UseShellExecute = false })! };
             for (var start = DateTime.UtcNow; ; Thread.Sleep(100))
             {
                 try

@@ -5,10 +5,16 @@ using NorvoFen.RuntimeBusinessLogic.Database;
 using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Locator;
+using NorvoFen.RuntimeBusinessLogic.Publishing;
+using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
+using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
+using NorvoFen.RuntimeBusinessLogic.Shop.RemoteWebApi;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ExportImport;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ProjectLocking;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Settings;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
+using SyvaZa.Runtime.Main;
 using Zeta.VoyagerLibrary.Core.Common.IO;
 
 namespace NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
@@ -16,8 +22,9 @@ namespace NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
 /// <summary>
 /// Saves a loaded website project into a backup (through a <see cref="BackupTargetWriterBase"/>):
 /// the project folder's files at the backup's root, chosen by <see cref="CoreBackupInformation"/>,
-/// and <see cref="BackupInfoFileName"/> describing the backup. Restored by
-/// <see cref="Restore.ProjectRestoreBackupController"/>.
+/// and <see cref="BackupInfoFileName"/> describing the backup, the website's online data below
+/// <see cref="OnlineDataFolderName"/>; a copy goes to the web server (<see cref="WebServerBackupFolderName"/>) when
+/// wanted. Restored by <see cref="Restore.ProjectRestoreBackupController"/> (the online data lie in the restored project).
 /// </summary>
 public sealed class CoreBackupController
 {
@@ -29,6 +36,12 @@ public sealed class CoreBackupController
 
     public const string UserLayoutsFolderName = @"layouts";
     public const string UserWidgetsFolderName = @"widgets";
+
+    /// <summary>The website's online data (what its scripts keep on the web server) lie below this folder of the backup.</summary>
+    public const string OnlineDataFolderName = @"online-data";
+
+    /// <summary>The folder below the publishing target's folder that takes the backups on the web server.</summary>
+    public const string WebServerBackupFolderName = @"_backups";
 
     private readonly WebProject _project;
     private readonly IGlobalFolderEnvironment? _environment;
@@ -60,15 +73,16 @@ public sealed class CoreBackupController
         if (information == null) throw new ArgumentNullException(nameof(information));
         cancelable ??= information.Progress ?? (information.CancellationToken.CanBeCanceled ? new Cancelable(information.CancellationToken) : null);
         if (!_project.IsLoaded || _project.BaseFolderPath == null) throw new InvalidOperationException("Das Webprojekt ist nicht geladen.");
-        if (information.WantPublishToWebServer) throw new NotSupportedException("Eine Sicherung auf den Webserver ist hier nicht möglich.");
-        if (information.DownloadOnlineData) throw new NotSupportedException("Die Online-Daten der Website können hier nicht mitgesichert werden.");
         var cloudFolders = cloudBackupFolders(information);
+        var onlineData = information.DownloadOnlineData && addOnlineData(cancelable);
 
         var root = _project.BaseFolderPath;
         cancelable?.CheckThrowCancel("Sammle die Dateien des Projekts …");
         foreach (var file in root.EnumerateFiles(@"*", SearchOption.AllDirectories))
         {
             var relative = file.FullName.Substring(root.FullName.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).Replace('\\', '/');
+            // The online data just fetched replace those an earlier restore brought into the project.
+            if (onlineData && relative.StartsWith(OnlineDataFolderName + @"/", StringComparison.OrdinalIgnoreCase)) continue;
             if (wantFile(relative, information)) _target.AddFile(file.FullName, relative);
         }
 
@@ -91,6 +105,7 @@ public sealed class CoreBackupController
               ?? throw new InvalidOperationException("Es ist kein Zielordner für die Sicherung angegeben.");
         cancelable?.CheckThrowCancel("Schreibe die Sicherung …");
         var filePath = _target.Finish(destination, cancelable);
+        if (information.WantPublishToWebServer) publishToWebServer(filePath, cancelable);
 
         // The cloud services synchronise their folders themselves: a copy there goes to the cloud.
         foreach (var cloudFolder in cloudFolders.Where(f => !string.Equals(f.FullName, destination.FullName, StringComparison.OrdinalIgnoreCase)))
@@ -102,6 +117,58 @@ public sealed class CoreBackupController
 
         var result = new CoreBackupResult { ResultingFileOrFolderPath = filePath };
         return result;
+    }
+
+    /// <summary>
+    /// The online data of the published website: the orders and customer accounts its shop keeps on the server, from
+    /// the shop's web API under the website's address. A website without shop or address has none (false).
+    /// </summary>
+    private bool addOnlineData(Cancelable? cancelable)
+    {
+        var shop = _project.CreateShopContext();
+        if (!new ShopSettingsController(shop).WantOnlineShop ||
+            string.IsNullOrWhiteSpace(_project.SettingsGeneral.BeautifiedWwwAddress) && string.IsNullOrWhiteSpace(_project.SettingsPublishing.PublishingServer?.Domain)) return false;
+
+        cancelable?.CheckThrowCancel("Lade die Online-Daten der Website …");
+        var caller = new ShopBackendWebApiCaller(new ShopBackendWebApiCallerInformation
+        {
+            Cancelable = cancelable,
+            Project = shop,
+            ShopWebApiCallingExecutor = new DirectShopWebApiCallingExecutor(),
+            FetchFrom = ShopBackendWebApiCallerFetchSource.LiveWebServer,
+        });
+        _target.AddText(caller.GetOrders().OrdersJson, OnlineDataFolderName + @"/shop/orders.json");
+        _target.AddText(caller.GetAccounts().AccountsJson, OnlineDataFolderName + @"/shop/accounts.json");
+        return true;
+    }
+
+    /// <summary>Sends the backup file through the engine of the project's publishing target into its <see cref="WebServerBackupFolderName"/>.</summary>
+    private void publishToWebServer(string filePath, Cancelable? cancelable)
+    {
+        var server = _project.SettingsPublishing.PublishingServer;
+        // No target set: the website has no web server yet.
+        if (server.IsEmpty && server.WebPublishingProtocol != WebPublishingProtocolType.ProducerHosting) return;
+
+        cancelable?.CheckThrowCancel("Lade die Sicherung auf den Webserver …");
+        Task.Run(async () =>
+        {
+            await using var engine = PublishingEngineFactory.Create(server, null);
+            await engine.OpenAsync(new OpenInformation()).ConfigureAwait(false);
+            var send = new SendFileInformation();
+            send.Files.Add(new SingleSendFileInformation { LocalFilePath = filePath, RemoteFolderPath = PublishEngineManager.combineRemote(server.ServerFolder, WebServerBackupFolderName) });
+            await engine.SendFileAsync(send).ConfigureAwait(false);
+            await engine.CloseAsync(new CloseInformation()).ConfigureAwait(false);
+        }).GetAwaiter().GetResult();
+    }
+
+    /// <summary>The shop's web API called with a plain web client of this run.</summary>
+    private sealed class DirectShopWebApiCallingExecutor : IShopWebApiCallingExecutor
+    {
+        public void DoCallShopWebApi(ShopWebApiCalleeDelegate del)
+        {
+            using var client = new NorvoFen.RuntimeBase.Http.WebClientEnhanced();
+            del(client);
+        }
     }
 
     /// <summary>The backup folders of the chosen cloud services; a service that is not on this computer fails the backup.</summary>

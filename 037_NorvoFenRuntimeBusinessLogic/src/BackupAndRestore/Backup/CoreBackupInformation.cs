@@ -28,10 +28,10 @@ public sealed class CoreBackupInformation
     /// <summary>The user's downloaded layouts and widgets go along (restored when missing).</summary>
     public bool WantBackupUserLayoutsAndWidgets { get; set; }
 
-    /// <summary>Also upload the backup to the website's server (the publishing area; not possible here).</summary>
+    /// <summary>Also upload the backup to the website's server (through the engine of its publishing target).</summary>
     public bool WantPublishToWebServer { get; set; }
 
-    /// <summary>Also fetch the online data of the published website (the server backend; not possible here).</summary>
+    /// <summary>Also fetch the online data of the published website (its shop's orders and accounts, from its web API).</summary>
     public bool DownloadOnlineData { get; set; }
 
     /// <summary>Cloud locations (by unique name) the backup file is copied into as well (not written yet).</summary>
