@@ -1,5 +1,7 @@
 using System.Reflection;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Backup.Configure;
+using NorvoFen.Main.Backup.Configure.Content;
 using NorvoFen.Main.Backup.Create;
 using NorvoFen.Main.Backup.Create.Content;
 using NorvoFen.Main.Backup.Restore;
@@ -136,6 +138,21 @@ public sealed class BackupTests : IDisposable
         Assert.Null(restoreModel.ProcessingException);
         Assert.Contains("Anna", File.ReadAllText(Path.Combine(_restored.FullName, "online-data", "shop", "orders.json")));
         Assert.Contains("anna@example.com", File.ReadAllText(Path.Combine(_restored.FullName, "online-data", "shop", "accounts.json")));
+    }
+
+    [Fact]
+    public void TheRecommendedBackupSettingsStoreOnTheWebServerOfAFolderTarget()
+    {
+        MainHost.Instance.Project.SettingsPublishing.PublishingServer = new WebPublishingServer
+        {
+            WebPublishingProtocol = WebPublishingProtocolType.FileCopy, ServerFolder = Path.Combine(_fixture.Root.FullName, "Webserver"),
+        };
+        var configuration = new BackupConfigurationComponentModel();
+
+        typeof(BackupConfigurationGeneralComponent).GetMethod("doSetModelToDefaults", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(new BackupConfigurationGeneralComponent(), [configuration]);
+
+        Assert.True(configuration.StoreOnMyWebserver);
     }
 
     [Fact]
