@@ -30,7 +30,7 @@ public sealed partial class ProjectReadService
 	{
 		return OpenProject(
 			projectPath,
-			ReadOnlyMode.ReadOnly,
+			ReadOnlyMode.ReadWrite,
 			(
 				project,
 				resolvedProjectPath

@@ -230,7 +230,7 @@ public sealed partial class ProjectReadService
         decimal startWeight = 0,
         decimal endWeight = 0)
     {
-        return OpenProject(projectPath, operation: (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, RuntimeWebbingProjects.ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
         {
             var shop = EnsureReadableShop(project);
             var sets = new RuntimeShopControllers.ShopShipmentCostSetController(shop);
@@ -292,7 +292,7 @@ public sealed partial class ProjectReadService
         decimal? startWeight = null,
         decimal? endWeight = null)
     {
-        return OpenProject(projectPath, operation: (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, RuntimeWebbingProjects.ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
         {
             var shop = EnsureReadableShop(project);
             var sets = new RuntimeShopControllers.ShopShipmentCostSetController(shop);
@@ -355,7 +355,7 @@ public sealed partial class ProjectReadService
         int shipmentCostId,
         bool confirmPermanentDelete = false)
     {
-        return OpenProject(projectPath, operation: (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, RuntimeWebbingProjects.ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
         {
             // The confirmation is checked inside the project operation, so the project is opened
             // before an unconfirmed delete is refused.

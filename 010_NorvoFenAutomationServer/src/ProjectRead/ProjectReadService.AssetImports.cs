@@ -125,7 +125,7 @@ public sealed partial class ProjectReadService
     // opening the project.
     var sourceFile = ResolveExistingFile(sourceFilePath, nameof(sourceFilePath));
 
-    return OpenProject(projectPath, ReadOnlyMode.ReadOnly, (project, resolvedProjectPath) =>
+    return OpenProject(projectPath, ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
       {
         var type = ParseAssetType(assetType);
         var storeInformation = CreateStoreInformation();

@@ -87,7 +87,7 @@ public sealed partial class ProjectReadService
         string? languageCode = null,
         int? position = null)
     {
-        return OpenProject(projectPath, ReadOnlyMode.Enabled, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
         {
             var context = EnsureReadableShop(project);
             var articleController = new ShopArticleController(context);
@@ -162,7 +162,7 @@ public sealed partial class ProjectReadService
         string? languageCode = null,
         int? position = null)
     {
-        return OpenProject(projectPath, ReadOnlyMode.Enabled, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
         {
             // At least one of value or position must be given. Otherwise there is nothing to
             // update and the call fails before the project's shop is read.
@@ -249,7 +249,7 @@ public sealed partial class ProjectReadService
         int articleOptionValueId,
         bool confirmPermanentDelete = false)
     {
-        return OpenProject(projectPath, ReadOnlyMode.Enabled, (project, resolvedProjectPath) =>
+        return OpenProject(projectPath, ReadOnlyMode.ReadWrite, (project, resolvedProjectPath) =>
         {
             // Permanent delete needs an explicit confirmation. Without it the call fails before
             // the shop is read.
