@@ -69,7 +69,6 @@ public abstract class ShopControllerBase<T> where T : class, IShopEntity
             OnDeleting(item);
             Storage.Delete(TableName, item.Id!.Value);
         });
-        item.Id = null;
     }
 
     /// <summary>Runs the steps of one change together, so that no other writer comes between them.</summary>
