@@ -171,6 +171,7 @@ public sealed partial class ProjectReadService
         {
             case ShopArticleAttribute.Boolean:
             case ShopArticleAttribute.Text:
+            case ShopArticleAttribute.TextSingleLine:
                 // Boolean and Text values are accepted as given, once they are non-empty.
                 return normalizedValue;
 

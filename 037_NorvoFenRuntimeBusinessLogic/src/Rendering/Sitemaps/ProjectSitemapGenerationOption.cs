@@ -12,5 +12,7 @@ public enum ProjectSitemapGenerationOption
     PsgoNoSitemaps = None,
     On = Generate,
     AllPages = Generate,
-    PsgoLanguageSitemaps = Generate,
+
+    /// <summary>The main program's sitemaps per language.</summary>
+    PsgoLanguageSitemaps = 2,
 }

@@ -8,6 +8,8 @@ public enum UserRole
     Admin = Administrator,
     WebMaster = 2,
     ShopMaster = 3,
+    Shop = ShopMaster,
+    Editor = 4,
 }
 
 /// <summary>Which users a query returns by their active flag.</summary>

@@ -4,9 +4,9 @@ namespace NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 public enum ShopArticleAttribute
 {
     /// <summary>Text over <c>TextMultiLineRowCount</c> lines.</summary>
-    Text = 0,
-    TextMultiLine = Text,
-    MultiLine = Text,
+    TextMultiLine = 0,
+    Text = TextMultiLine,
+    MultiLine = TextMultiLine,
 
     Numeric = 1,
 
@@ -15,4 +15,7 @@ public enum ShopArticleAttribute
     SelectList = Select,
 
     Boolean = 3,
+
+    /// <summary>Text on one line.</summary>
+    TextSingleLine = 4,
 }

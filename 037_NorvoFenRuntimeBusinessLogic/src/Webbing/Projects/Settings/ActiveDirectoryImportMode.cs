@@ -10,8 +10,10 @@ public enum ActiveDirectoryImportMode
     /// <summary>Only the selected ones.</summary>
     Include = 1,
     IncludedUsers = Include,
+    IncludeSelected = Include,
 
     /// <summary>All but the selected ones.</summary>
     Exclude = 2,
     ExcludedUsers = Exclude,
+    ExcludeSelected = Exclude,
 }
