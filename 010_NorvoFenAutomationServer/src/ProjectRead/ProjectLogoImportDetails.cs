@@ -73,7 +73,13 @@ public sealed partial record ProjectLogoImportResult
         ProjectLogoInfo after,
         ProjectLogoImportChangeInfo change,
         IReadOnlyList<string> warnings)
-        : this(metadata, null!, project, null!, after)
+        : this(metadata,
+            new AutomationMutationInfo("import_project_logo", change.FileImported || visibility.ShowLogoApplied,
+                (change.FileImported ? new[] { "LogoFile", "LogoSize" } : []).Concat(visibility.ShowLogoApplied ? ["ShowLogo"] : Array.Empty<string>()).ToArray(), warnings),
+            project,
+            new ProjectLogoImportInfo(source.FilePath!, source.Width, source.Height, after.Width, after.Height, after.FilePath,
+                before.VariantFolderName != after.VariantFolderName, after.ShowLogo),
+            after)
     {
         LayoutFolderName = layoutFolderName;
         VariantFolderName = variantFolderName;

@@ -231,9 +231,9 @@ public sealed partial class ProjectReadService
                         resolvedLogoUniqueId,
                         "height");
 
-                    // The dimension files are only rewritten when the caller asked for a size;
-                    // otherwise the stored display size and its limits stay as they are.
-                    if (requestedTargetWidth.HasValue || requestedTargetHeight.HasValue)
+                    // The dimension files are rewritten when the caller asked for a size or gave
+                    // none (the source's size); a cleared (0) size keeps the stored one.
+                    if (requestedTargetWidth.HasValue || requestedTargetHeight.HasValue || (!targetWidth.HasValue && !targetHeight.HasValue))
                     {
                         LayoutFileOperationResult dimensionResult = LayoutController.HighLevelSetImageDimensionToAdditionalPropertyFile(
                             project,
@@ -311,6 +311,8 @@ public sealed partial class ProjectReadService
                 // Records the visibility as changed only when the controller actually wrote a
                 // file; a no-op result leaves it false even though showLogo was requested.
                 showLogoApplied = visibilityResult.ResultType == LayoutFileOperationResultType.CopySucceed;
+                // The global branding attribute that the logo tools and the main program read.
+                showLogoApplied |= project.AttributeManager.SetGlobalAttributeIfModified("show_web_logo", showLogo.Value ? "true" : "false");
             }
             else if (!string.IsNullOrWhiteSpace(sourceFilePath) && fileImported)
             {
