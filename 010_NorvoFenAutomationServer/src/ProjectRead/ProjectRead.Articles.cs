@@ -42,8 +42,8 @@ public sealed partial class ProjectReadService
             // One store-information instance is shared by the clone call and the final Store so
             // both writes use the same store settings.
             var storeInfo = CreateStoreInformation();
-            // An explicit position is used as given, with no upper bound and without shifting
-            // siblings, so two articles can end up with the same order position.
+            // An explicit position is used as given, with no upper bound; siblings at or after it
+            // move down once the copy is stored.
             int targetPosition = position ?? GetNextArticlePosition(targetParagraphColumn);
             WebArticle clonedArticle = new WebArticle(project);
             // The deep copy runs first, then the placement fields below are assigned, so the
@@ -59,6 +59,7 @@ public sealed partial class ProjectReadService
             // Stored again after placement so the target location and order position are
             // persisted; the clone call alone does not leave the article in the new column.
             clonedArticle.Store(storeInfo);
+            KeepArticleOrder(targetParagraphColumn, clonedArticle, storeInfo);
 
             // Symlink copies are always reported as a warning so the caller knows the copy stays
             // linked instead of being independent.
@@ -85,7 +86,7 @@ public sealed partial class ProjectReadService
                     {
                         "The tool validates the source article style against the target page area.",
                         "Same-project copies keep shared asset references, following the existing runtime clone behavior.",
-                        "Sibling articles are not renumbered automatically."
+                        "Sibling articles at or after the position move down by one."
                     }),
                 new AutomationMutationInfo(
                     "copy_article",

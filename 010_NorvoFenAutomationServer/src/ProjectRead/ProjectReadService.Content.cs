@@ -271,6 +271,12 @@ public sealed partial class ProjectReadService
             .Max() + 1;
     }
 
+    /// <summary>The column's articles at or after the placed one's position move down, so every position is its own.</summary>
+    private static void KeepArticleOrder(WebParagraphColumn column, WebArticle placed, StoreInformation storeInformation) =>
+        NorvoFen.RuntimeBase.Model.OrderPositionHelper.EnsureOrderPositionsSet(
+            column.GetArticles(ArticleActiveMode.All).OrderBy(article => article.OrderPosition).ThenBy(article => article.ID == placed.ID ? 0 : 1),
+            new ZetaAsync.OrderPositionStoreInformation { StoreInformation = storeInformation });
+
     private static ArticleInfo ToArticleInfo(WebArticle article)
     {
         return new ArticleInfo(

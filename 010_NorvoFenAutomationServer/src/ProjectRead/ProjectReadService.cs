@@ -325,8 +325,8 @@ public sealed partial class ProjectReadService
             }
 
             // Position is compared and set independently of the column change, so a move can
-            // report only OrderPosition, only location fields, or both. Sibling articles keep
-            // their positions, so equal positions within one column can result.
+            // report only OrderPosition, only location fields, or both. Sibling articles at or
+            // after the position move down once the article is stored.
             if (article.OrderPosition != position)
             {
                article.OrderPosition = position;
@@ -336,6 +336,7 @@ public sealed partial class ProjectReadService
             if (updatedProperties.Count > 0)
             {
                article.Store(storeInformation);
+               if (article.ParagraphColumn is { } column) KeepArticleOrder(column, article, storeInformation);
                // Runs only after the article has been stored in its new column, so the old column
                // is checked after it has lost the article; a move within the same column never
                // reaches this check.
@@ -360,7 +361,7 @@ public sealed partial class ProjectReadService
                   ],
                   ["zp_page_content_structure_get", "zp_page_articles_list", "zp_article_update", "zp_usage_guide"],
                   [
-                     "This tool does not automatically renumber sibling articles; pass the intended position explicitly."
+                     "Sibling articles at or after the position move down by one."
                   ]),
                new AutomationMutationInfo(
                   "move_article",
