@@ -76,8 +76,9 @@ public static class ScreenShotManager
 
 			var processStartInfo = new ProcessStartInfo()
 				{
-				FileName = executablePath,
-				Arguments = "\"" + tempParamsFilePath + "\"",
+				// A .NET Framework program: started through Mono on a machine without Windows.
+				FileName = Environment.OSVersion.Platform == PlatformID.Win32NT ? executablePath : "mono",
+				Arguments = (Environment.OSVersion.Platform == PlatformID.Win32NT ? "" : "\"" + executablePath + "\" ") + "\"" + tempParamsFilePath + "\"",
 				UseShellExecute = false,
 				RedirectStandardOutput = false,
 				RedirectStandardError = false,

@@ -12,12 +12,11 @@ namespace NorvoFen.RuntimeBusinessLogic.Tests;
 
 /// <summary>
 /// A website served on 127.0.0.1 is imported into a new project through the HTML spider (043) and the HTML
-/// importer (042), net48 programs that are started here under Mono through a small script of their name.
+/// importer (042), net48 programs that their client libraries start under Mono here.
 /// </summary>
 public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, IFolderStorageEnvironment
 {
     private readonly ProjectFixture _fixture = new();
-    private readonly DirectoryInfo _modules;
 
     public WebsiteImportTests()
     {
@@ -27,16 +26,13 @@ public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, 
             var infos = Directory.CreateDirectory(Path.Combine(_fixture.ProjectFolder.FullName, ProjectTemplate.InfosFolderName));
             File.WriteAllText(Path.Combine(infos.FullName, ProjectTemplate.ConfigurationFileName), "{\"name\":\"Import\",\"version\":\"1.0\",\"isSelectable\":false}");
         }
+    }
 
-        _modules = Directory.CreateDirectory(Path.Combine(_fixture.Root.FullName, "modules"));
+    /// <summary>The program in its build folder (net48).</summary>
+    private static string program(string part, string exe)
+    {
         var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
-        foreach (var (part, exe) in new[] { ("043_NorvoFenHtmlSpiderTool", "obrizo.exe"), ("042_NorvoFenHtmlImporterTool", "zetahtmlimporter.exe") })
-        {
-            var real = Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", part, "bin", output.Parent!.Name, "net48", exe));
-            var script = Path.Combine(_modules.FullName, exe);
-            File.WriteAllText(script, $"#!/bin/sh\nexec mono \"{real}\" \"$@\"\n");
-            File.SetUnixFileMode(script, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
-        }
+        return Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", part, "bin", output.Parent!.Name, "net48", exe));
     }
 
     public void Dispose() => _fixture.Dispose();
@@ -55,8 +51,8 @@ public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, 
         RebuildAfterImport = true,
         Cleanup = true,
         Context = new WebProjectContext { GlobalFolderEnvironment = this },
-        HtmlSpiderModuleDownloader = () => Path.Combine(_modules.FullName, "obrizo.exe"),
-        HtmlImportModuleDownloader = () => Path.Combine(_modules.FullName, "zetahtmlimporter.exe"),
+        HtmlSpiderModuleDownloader = () => program("043_NorvoFenHtmlSpiderTool", "obrizo.exe"),
+        HtmlImportModuleDownloader = () => program("042_NorvoFenHtmlImporterTool", "zetahtmlimporter.exe"),
         CmsTypeDetected = cmsTypeDetected == null ? null : i => Task.FromResult(cmsTypeDetected(i)),
     };
 

@@ -89,8 +89,9 @@ public static class HtmlImporterManager
 
             var startInfo = new ProcessStartInfo
             {
-                FileName = htmlImporterExeFilePath,
-                Arguments = "\"" + tempParamsFilePath + "\"",
+                // A .NET Framework program: started through Mono on a machine without Windows.
+                FileName = Environment.OSVersion.Platform == PlatformID.Win32NT ? htmlImporterExeFilePath : "mono",
+                Arguments = (Environment.OSVersion.Platform == PlatformID.Win32NT ? "" : "\"" + htmlImporterExeFilePath + "\" ") + "\"" + tempParamsFilePath + "\"",
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 RedirectStandardError = true,

@@ -62,8 +62,9 @@ namespace NorvoFen.HtmlSpider.ClientLibrary {
 
 
 				ProcessStartInfo processStartInfo = new ProcessStartInfo {
-					FileName = executableFilePath,
-					Arguments = "\"" + tempParamsFilePath + "\"",
+					// A .NET Framework program: started through Mono on a machine without Windows.
+					FileName = Environment.OSVersion.Platform == PlatformID.Win32NT ? executableFilePath : "mono",
+					Arguments = (Environment.OSVersion.Platform == PlatformID.Win32NT ? "" : "\"" + executableFilePath + "\" ") + "\"" + tempParamsFilePath + "\"",
 					UseShellExecute = false,
 					RedirectStandardOutput = true,
 					RedirectStandardError = true,
