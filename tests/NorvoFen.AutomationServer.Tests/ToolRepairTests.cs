@@ -1,6 +1,9 @@
+using System.Configuration;
 using System.Drawing;
 using System.Net;
 using NorvoFen.AutomationServer.Mcp;
+using NorvoFen.HtmlImporter.Tests;
+using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.AutomationServer.Tests;
 
@@ -92,5 +95,85 @@ public sealed class ToolRepairTests : IClassFixture<TestProject>
             .Where(a => a.ParagraphColumnId == first.ParagraphColumnId).OrderBy(a => a.Position).ToList();
         Assert.Equal([0, 1, 2], order.Select(a => a.Position));
         Assert.Equal([copy.Id, second.Id, first.Id], order.Select(a => a.Id));
+    }
+
+    /// <summary>A program's build folder (net48).</summary>
+    private static string buildFolder(string part, string target = "net48")
+    {
+        var output = new DirectoryInfo(AppContext.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar));
+        return Path.GetFullPath(Path.Combine(output.FullName, "..", "..", "..", "..", "..", part, "bin", output.Parent!.Name, target));
+    }
+
+    [Fact]
+    public async Task PageScreenshotIsTakenThroughTheScreenshotProgram()
+    {
+        PersistanceHelper.SaveValue("alternativeScreenshotModuleFolderPath", buildFolder("033_ScreenShotter"));
+        var page = NorvoFenProjectTools.ListPages(_project.Service, P).Pages.First(p => p.Type != "ProjectFolder");
+        var png = Path.Combine(_project.Folder.FullName, "seite.png");
+
+        var result = await NorvoFenProjectTools.CreateProjectScreenshot(_project.Service, P, page.Id, outputPngPath: png, browserWidth: 640, browserHeight: 480, sleepSeconds: 1);
+
+        Assert.True(result.Screenshot.Success, result.Screenshot.ErrorMessage);
+        using var image = Image.FromFile(png);
+        Assert.InRange(image.Width, 600, 640);
+    }
+
+    [Fact]
+    public async Task LocalSiteIsImportedThroughTheSpiderAndTheImporter()
+    {
+        var root = Directory.CreateTempSubdirectory("norvofen-automation-import-");
+        var backendPort = ZetaIpc.Runtime.Helper.FreePortHelper.GetFreePort();
+        var backendUrl = $"http://127.0.0.1:{backendPort}";
+        using var backend = System.Diagnostics.Process.Start("dotnet", $"\"{Path.Combine(buildFolder("stubs/NorvoFenBackend", "net10.0"), "NorvoFenBackend.dll")}\" \"{root.CreateSubdirectory("backend").FullName}\" --url {backendUrl}");
+        for (var tries = 0; tries < 300; tries++)
+        {
+            try { using var client = new System.Net.Sockets.TcpClient("127.0.0.1", backendPort); break; }
+            catch (System.Net.Sockets.SocketException) { await Task.Delay(100); }
+        }
+        var config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+        config.AppSettings.Settings.Add("alternativeBackendBaseUrl", backendUrl);
+        config.AppSettings.Settings.Add("dynModulePath.html_spider", buildFolder("043_NorvoFenHtmlSpiderTool"));
+        config.AppSettings.Settings.Add("dynModulePath.html_import", buildFolder("042_NorvoFenHtmlImporterTool"));
+        config.Save();
+        ConfigurationManager.RefreshSection("appSettings");
+        NorvoFen.BackendRuntime.Helper.BackendHelper.InvalidateResolvedBaseUrl();
+        using var listener = new HttpListener();
+        var url = $"http://127.0.0.1:{ZetaIpc.Runtime.Helper.FreePortHelper.GetFreePort()}/";
+        listener.Prefixes.Add(url);
+        listener.Start();
+        _ = Task.Run(async () =>
+        {
+            while (listener.IsListening)
+            {
+                var context = await listener.GetContextAsync();
+                if (TestSite.Files.TryGetValue(context.Request.Url!.AbsolutePath.TrimStart('/'), out var content)) context.Response.OutputStream.Write(content);
+                else context.Response.StatusCode = 404;
+                context.Response.Close();
+            }
+        });
+        try
+        {
+            using var template = new TestProject();
+            var infos = Directory.CreateDirectory(Path.Combine(template.ProjectPath, "infos"));
+            File.WriteAllText(Path.Combine(infos.FullName, "project.json"), "{\"name\":\"Import\",\"version\":\"1.0\",\"isSelectable\":false}");
+
+            var result = await NorvoFenProjectTools.ImportWebsite(_project.Service, url + "index.html", confirmWebsiteImport: true,
+                projectsRootPath: Path.Combine(root.FullName, "projects"), projectTemplatesRootPath: template.Folder.Parent!.FullName,
+                tempFolderPath: Path.Combine(root.FullName, "temp"), rebuildAfterImport: false);
+
+            Assert.True(result.Summary.ImportedProjectCreated, string.Join("; ", result.Warnings));
+            Assert.Equal(2, result.Summary.PageCount);
+        }
+        finally
+        {
+            backend.Kill();
+            config.AppSettings.Settings.Remove("alternativeBackendBaseUrl");
+            config.AppSettings.Settings.Remove("dynModulePath.html_spider");
+            config.AppSettings.Settings.Remove("dynModulePath.html_import");
+            config.Save();
+            ConfigurationManager.RefreshSection("appSettings");
+            NorvoFen.BackendRuntime.Helper.BackendHelper.InvalidateResolvedBaseUrl();
+            root.Delete(true);
+        }
     }
 }
