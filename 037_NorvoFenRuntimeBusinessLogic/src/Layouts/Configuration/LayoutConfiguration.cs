@@ -70,7 +70,7 @@ public sealed partial class LayoutConfiguration
             .ToArray();
         configuration.Areas = (json["areas"] as JArray ?? new JArray())
             .OfType<JObject>()
-            .Select(PageTemplateAreaInfo.FromJson)
+            .Select((area, position) => PageTemplateAreaInfo.FromJson(area, position))
             .ToArray();
         return configuration;
     }

@@ -7,7 +7,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 /// layout.json "areas": <c>{ "name": "content", "uiName": "Inhalt", "maxColumns": 4,
 /// "allowRssFeedFromArticles": true, "validArticleStyles": [ "*" ] }</c>.
 /// </summary>
-public sealed class PageTemplateAreaInfo
+public sealed class PageTemplateAreaInfo : IComparable<PageTemplateAreaInfo>
 {
     public string? Name { get; set; }
 
@@ -36,8 +36,15 @@ public sealed class PageTemplateAreaInfo
     /// <summary>The display settings of the area's paragraph columns ("paragraphColumnStyle"); null: none.</summary>
     public PageTemplateAreaElementStyle? ParagraphColumnStyle { get; set; }
 
-    internal static PageTemplateAreaInfo FromJson(JObject json) => new()
+    /// <summary>The area's place in layout.json "areas"; areas that only the template names come after those.</summary>
+    internal int Position { get; init; } = int.MaxValue;
+
+    /// <summary>Areas sort in the order layout.json declares them.</summary>
+    public int CompareTo(PageTemplateAreaInfo? other) => other == null ? 1 : Position.CompareTo(other.Position);
+
+    internal static PageTemplateAreaInfo FromJson(JObject json, int position) => new()
     {
+        Position = position,
         ContainerStyle = PageTemplateAreaElementStyle.FromJson(json["containerStyle"]),
         ParagraphStyle = PageTemplateAreaElementStyle.FromJson(json["paragraphStyle"]),
         ParagraphColumnStyle = PageTemplateAreaElementStyle.FromJson(json["paragraphColumnStyle"]),
