@@ -20,6 +20,15 @@ namespace NorvoFen.CommonInterfaces
         }
 
         /// <summary>
+        /// The value of the name; null for a name that has none.
+        /// </summary>
+        public new object? this[string name]
+        {
+            get => GetValue(name, null);
+            set => base[name] = value!;
+        }
+
+        /// <summary>
         /// A new dictionary with the same names and values.
         /// </summary>
         public object Clone()
