@@ -34,11 +34,14 @@ namespace NorvoFen.Main.Program.LicensingWizard
 			set;
 		}
 
+		/// <summary>
+		/// No error (None) until an activation fails.
+		/// </summary>
 		public LicenseActivationFailedException.LicenseActivationFailedErrorCode LastErrorCode
 		{
 			get;
 			set;
-		}
+		} = LicenseActivationFailedException.LicenseActivationFailedErrorCode.None;
 
 		public LicenseManager? TemporaryLicenseManager
 		{
