@@ -52,7 +52,9 @@ public sealed partial class FolderStorageManager
     /// <summary>Downloaded dynamic modules (upgrade and other code), one sub-folder each.</summary>
     public DirectoryInfo DownloadedDynamicCodeBaseFolderPath => get(null, null, @"DynamicModules");
 
-    public DirectoryInfo ShopFilesFolder => get(null, null, @"ShopFiles");
+    /// <summary>The shop's support files: the user's copy ("ShopFiles" in the user's storage), else the ones shipped beside the program.</summary>
+    public DirectoryInfo ShopFilesFolder =>
+        get(null, null, @"ShopFiles") is { Exists: true } own ? own : new DirectoryInfo(Path.Combine(AppContext.BaseDirectory, @"ShopFiles"));
 
     public DirectoryInfo ImageCompressionFolder => get(null, null, @"ImageCompression");
 
