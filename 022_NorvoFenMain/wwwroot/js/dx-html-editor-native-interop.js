@@ -107,3 +107,45 @@ export function updateImageByOidOrSource(editorId, imageOid, sourceUrl, newSourc
     };
     return updateImages(editorId, byOid, apply) || updateImages(editorId, bySource, apply);
 }
+
+// The image at the selection: in the textarea the <img> tag that holds the last caret position (or
+// overlaps the selected range), else the selected <img> element or the one around the selection.
+// Returns its source and object id (data-image-oid), or null when no image is selected.
+export function getSelectedImageInformation(editorId) {
+    const content = contentOf(editorId);
+    if (!content) {
+        return null;
+    }
+    let img = null;
+    if (content.tagName === 'TEXTAREA') {
+        const state = (editors[editorId] || {}).state || {};
+        const start = state.start != null ? state.start : content.selectionStart;
+        const end = state.end != null ? state.end : content.selectionEnd;
+        const tags = /<img\b[^>]*>/gi;
+        let match;
+        while ((match = tags.exec(content.value)) !== null) {
+            if (start <= match.index + match[0].length && end >= match.index) {
+                img = new DOMParser().parseFromString(match[0], 'text/html').querySelector('img');
+                break;
+            }
+        }
+    } else {
+        const selection = window.getSelection();
+        if (selection && selection.rangeCount > 0) {
+            const range = selection.getRangeAt(0);
+            let node = range.startContainer.nodeType === Node.ELEMENT_NODE
+                ? range.startContainer.childNodes[range.startOffset] || range.startContainer
+                : range.startContainer;
+            if (node.nodeType !== Node.ELEMENT_NODE) {
+                node = node.parentElement;
+            }
+            if (node && content.contains(node)) {
+                img = node.closest('img');
+            }
+        }
+    }
+    if (!img) {
+        return null;
+    }
+    return { src: img.getAttribute('src') || '', imageOid: img.getAttribute('data-image-oid') || '' };
+}
