@@ -492,9 +492,9 @@ public class DxGrid : DxComponentBase, IGrid
             style += $"width:{cssSize(column.Width)};";
         }
 
-        if (!string.IsNullOrEmpty(column.MinWidth))
+        if (column.MinWidth > 0)
         {
-            style += $"min-width:{cssSize(column.MinWidth)};";
+            style += $"min-width:{column.MinWidth}px;";
         }
 
         if (alignment is GridTextAlignment.Left or GridTextAlignment.Center or GridTextAlignment.Right)

@@ -11,7 +11,7 @@ public abstract class DxGridColumnBase : DxComponentBase, IGridColumn, IDisposab
 
     [Parameter] public bool Visible { get; set; } = true;
     [Parameter] public string? Width { get; set; }
-    [Parameter] public string? MinWidth { get; set; }
+    [Parameter] public int MinWidth { get; set; }
     [Parameter] public bool? AllowReorder { get; set; }
 
     protected override void OnInitialized() => Grid?.AddColumn(this);

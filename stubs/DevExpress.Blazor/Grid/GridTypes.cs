@@ -29,7 +29,7 @@ public interface IGridColumn
 {
     bool Visible { get; }
     string? Width { get; }
-    string? MinWidth { get; }
+    int MinWidth { get; }
 }
 
 public class GridToolbarTemplateContext
