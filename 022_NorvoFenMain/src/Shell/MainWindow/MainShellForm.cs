@@ -81,30 +81,7 @@ namespace NorvoFen.Main.Shell.MainWindow
 				blazorWebView.BlazorWebViewInitializing += blazorWebView_BlazorWebViewInitializing;
 
 				// register services for the Blazor components
-				serviceCollection.AddWindowsFormsBlazorWebView();
-				serviceCollection.AddBlazorWebViewDeveloperTools();
-				serviceCollection.AddDevExpressBlazor(_ => { });
-				serviceCollection.AddSweetAlert2(options =>
-				{
-					options.Theme = SweetAlertTheme.Default;
-					options.DefaultOptions = new SweetAlertOptions
-					{
-						HeightAuto = false,
-						AllowOutsideClick = false,
-						KeydownListenerCapture = true
-					};
-				});
-				serviceCollection.AddBlazoredToast();
-				serviceCollection.AddClipboard();
-				serviceCollection.AddNotifyBar();
-				serviceCollection.AddBlazoredModal();
-
-				serviceCollection.AddBlazorWebViewLogging();
-
-				// The same context instance is both a singleton and a cascading value, so injected
-				// and cascaded consumers share one state.
-				serviceCollection.AddSingleton(Context);
-				serviceCollection.AddCascadingValue(_ => Context);
+				AddBlazorServices(serviceCollection, Context);
 
 				// The host page is chosen once, from the skin active at construction. Changing the
 				// skin later does not swap the page.
@@ -124,6 +101,35 @@ namespace NorvoFen.Main.Shell.MainWindow
 				Context.Communication.OnProjectClosed.Add(OnProjectClosed, true);
 				Context.Communication.OnLicenseChanged.Add(OnLicenseChanged, true);
 			}
+		}
+
+		/// <summary>The services of the Blazor components (the main window's web view; the tests render with them).</summary>
+		internal static void AddBlazorServices(ServiceCollection serviceCollection, MainFormContext context)
+		{
+			serviceCollection.AddWindowsFormsBlazorWebView();
+			serviceCollection.AddBlazorWebViewDeveloperTools();
+			serviceCollection.AddDevExpressBlazor(_ => { });
+			serviceCollection.AddSweetAlert2(options =>
+			{
+				options.Theme = SweetAlertTheme.Default;
+				options.DefaultOptions = new SweetAlertOptions
+				{
+					HeightAuto = false,
+					AllowOutsideClick = false,
+					KeydownListenerCapture = true
+				};
+			});
+			serviceCollection.AddBlazoredToast();
+			serviceCollection.AddClipboard();
+			serviceCollection.AddNotifyBar();
+			serviceCollection.AddBlazoredModal();
+
+			serviceCollection.AddBlazorWebViewLogging();
+
+			// The same context instance is both a singleton and a cascading value, so injected
+			// and cascaded consumers share one state.
+			serviceCollection.AddSingleton(context);
+			serviceCollection.AddCascadingValue(_ => context);
 		}
 
 		private static void applyBlazorCultureDefaults()
