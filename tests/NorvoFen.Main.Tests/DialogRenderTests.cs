@@ -18,6 +18,7 @@ using NorvoFen.Main.PageContent.UI.ColumnView.Content;
 using NorvoFen.Main.Preview.UI.Operations.Article;
 using NorvoFen.Main.Program.LicensingWizard;
 using NorvoFen.Main.Program.LicensingWizard.Content;
+using NorvoFen.Main.Shell.MainWindow;
 using NorvoFen.Main.Shell.MainWindow.Context;
 using NorvoFen.Main.Shell.UI.Main;
 using NorvoFen.Main.Shop.Filling;
@@ -144,15 +145,7 @@ public sealed class DialogRenderTests : IDisposable
     private static async Task<(HtmlRenderer, Microsoft.AspNetCore.Components.Web.HtmlRendering.HtmlRootComponent, Task)> open(Func<IModalService, Task> show, IComponentActivator? activator)
     {
         var services = new ServiceCollection();
-        services.AddDevExpressBlazor(_ => { });
-        services.AddSweetAlert2();
-        services.AddBlazoredToast();
-        services.AddClipboard();
-        services.AddNotifyBar();
-        services.AddBlazoredModal();
-        var context = new MainFormContext { MainForm = null! };
-        services.AddSingleton(context);
-        services.AddCascadingValue(_ => context);
+        MainShellForm.AddBlazorServices(services, new MainFormContext { MainForm = null! });
         services.AddSingleton<IJSRuntime, NoBrowser>();
         if (activator != null) services.AddSingleton(activator);
         var provider = services.BuildServiceProvider();
