@@ -2,6 +2,7 @@ using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Common;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Containers.Deletion;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Common;
@@ -205,6 +206,40 @@ public sealed class PageContentTests : IDisposable
         Assert.Equal(1, controller.MassRemoveFromPages(StoreInformation.All, original.ID, SymlinkElementType.Article, new[] { contact.ID }));
         Assert.Empty(_project.ContainerManager.GetContainersForPage(contact));
         Assert.Equal(2, _project.ArticleManager.GetArticles(news, false).Count);
+    }
+
+    [Fact]
+    public void LinksToAContainerParagraphOrColumnArePutOnPagesAndTakenOffAgain()
+    {
+        var home = AddPage(_project, "Start");
+        var column = AddColumn(_project, home);
+        AddArticle(_project, column, "Hinweis");
+        var paragraph = column.Paragraph!;
+        var controller = new EntitySymlinkCopyController(_project);
+        foreach (var entity in new ISymlinkableEntity[] { paragraph.Container!, paragraph, column })
+        {
+            var news = AddPage(_project, "Neues " + entity.SymlinkElementType);
+            AddArticle(_project, AddColumn(_project, news), "Meldung");
+
+            // As the dialog "Auf Seiten kopieren" hands over the element the user chose.
+            var result = controller.MassCopyToPages(StoreInformation.All, entity, new[] { home.ID, news.ID }, true);
+
+            Assert.Equal(1, result.AddedCount);
+            Assert.Equal(new[] { home.ID }, result.NotCopiedInfos.Select(i => i.PageID));
+            ISymlinkableEntity link = entity switch
+            {
+                WebContainer => _project.ContainerManager.GetContainersForPage(news).Single(c => c.IsSymlink),
+                WebParagraph => _project.ParagraphManager.GetParagraphsForPage(news.ID).Single(p => p.IsSymlink),
+                _ => _project.ParagraphManager.GetParagraphsForPage(news.ID).SelectMany(p => p.Columns).Single(c => c.IsSymlink),
+            };
+            Assert.Equal(entity.ID, link.SymlinkOriginalID);
+            Assert.Equal(-1, ((PageContentEntityBase)link).OrderPosition);
+            Assert.Equal(new[] { "Hinweis", "Meldung" }, _project.ArticleManager.GetArticles(news, false).Select(a => a.Name).OrderBy(n => n));
+            Assert.Equal(new[] { news.ID }, controller.MassCopyToPages(StoreInformation.All, link, new[] { news.ID }, true).NotCopiedInfos.Select(i => i.PageID));
+
+            Assert.Equal(1, controller.MassRemoveFromPages(StoreInformation.All, entity.ID, entity.SymlinkElementType, new[] { news.ID }));
+            Assert.Equal(new[] { "Meldung" }, _project.ArticleManager.GetArticles(news, false).Select(a => a.Name));
+        }
     }
 
     [Fact]
