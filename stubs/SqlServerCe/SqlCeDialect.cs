@@ -1,6 +1,6 @@
 // Part of the SQL Server Compact stand-in: carries SQL CE's T-SQL dialect onto SQLite. Statements are
 // rewritten where SQLite's grammar differs (TOP n, OFFSET/FETCH, @@IDENTITY, IDENTITY columns,
-// CONVERT/DATEADD type and part arguments, DROP INDEX table.index, N'...' literals,
+// CONVERT/DATEADD type and part arguments, DROP INDEX table.index, N'...' literals, SET IDENTITY_INSERT,
 // INFORMATION_SCHEMA views), and the T-SQL functions SQLite lacks are registered on each connection.
 using System.Collections.Generic;
 using System.Globalization;
@@ -55,6 +55,12 @@ namespace System.Data.SqlServerCe
             if (string.IsNullOrWhiteSpace(sql))
             {
                 return sql;
+            }
+
+            // SQLite keeps a given value of an INTEGER PRIMARY KEY column as it is: the switch has nothing to do.
+            if (System.Text.RegularExpressions.Regex.IsMatch(sql, @"^\s*SET\s+IDENTITY_INSERT\s", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+            {
+                return "SELECT 0";
             }
 
             var tokens = Tokenize(sql);

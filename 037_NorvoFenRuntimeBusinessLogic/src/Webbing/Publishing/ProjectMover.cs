@@ -41,8 +41,16 @@ public sealed class ProjectMover
         report("Datenbankdatei wird angelegt.");
         target.CreateDatabase();
 
-        var from = source.CreateQuerier(null, true);
-        var to = target.CreateQuerier(null);
+        CopyTables(source.CreateQuerier(null, true), target.CreateQuerier(null));
+
+        report("Datenbankkonfiguration wird entfernt.");
+        File.Delete(source.ConfigurationFileSettings.ConfigFilePath);
+        LogAndTraceHelper.LogInfo($"Projekt '{source.ProjectFolder.FullName}' verwendet nun seine Datenbankdatei.");
+    }
+
+    /// <summary>Copies the rows of every table of the schema (with their IDs) from one project database into another.</summary>
+    internal void CopyTables(IDataQuerier from, IDataQuerier to)
+    {
         foreach (var table in ProjectDatabaseSchema.GetStatements()
                      .Select(s => _createTable.Match(s))
                      .Where(m => m.Success)
@@ -50,10 +58,6 @@ public sealed class ProjectMover
         {
             copyTable(from, to, table);
         }
-
-        report("Datenbankkonfiguration wird entfernt.");
-        File.Delete(source.ConfigurationFileSettings.ConfigFilePath);
-        LogAndTraceHelper.LogInfo($"Projekt '{source.ProjectFolder.FullName}' verwendet nun seine Datenbankdatei.");
     }
 
     private void copyTable(IDataQuerier from, IDataQuerier to, string table)

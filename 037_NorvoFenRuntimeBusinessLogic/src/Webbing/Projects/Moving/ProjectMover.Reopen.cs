@@ -1,4 +1,6 @@
 using NorvoFen.RuntimeBase.ThreadPooling;
+using NorvoFen.RuntimeBusinessLogic.Database;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Publishing;
 using ZetaShortPaths;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Moving;
@@ -21,5 +23,13 @@ public sealed partial class ProjectMover
         if (_project.IsLoaded || _closedProjectFolder == null) return;
         _project.Load(new ZspFileOrDirectoryInfo(_closedProjectFolder));
         _closedProjectFolder = null;
+    }
+
+    /// <summary>The database of the project that <see cref="CloseProject"/> closed, as loading picks it; null when none was closed.</summary>
+    private ProjectDatabaseInformationBase? closedProjectDatabase()
+    {
+        if (_closedProjectFolder == null) return null;
+        ProjectDatabaseInformationBase database = new ProjectDatabaseInformationSqlCe(_closedProjectFolder);
+        return database.SafeConfigFilePath != null ? new SqlServerProjectDatabaseInformation(_closedProjectFolder) : database;
     }
 }

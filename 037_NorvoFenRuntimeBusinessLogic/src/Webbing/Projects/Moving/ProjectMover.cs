@@ -1,13 +1,15 @@
 using NorvoFen.CommonInterfaces;
+using NorvoFen.RuntimeBusinessLogic.Database;
+using NorvoFen.RuntimeBusinessLogic.Webbing.ProjectStorage;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Moving;
 
 /// <summary>
-/// Moves a project's database to the place a move configuration names. Here every project keeps
-/// its content in its database file (<see cref="Database.ProjectDatabaseInformationSqlCe"/>): a move
-/// to the database file leaves the content where it is and removes a database configuration file
-/// that would point elsewhere; a move to a database server needs that server, which this build
-/// can't reach.
+/// Moves a project's database to the place a move configuration names: a move to the database file
+/// (<see cref="Database.ProjectDatabaseInformationSqlCe"/>) of a project that keeps its content there
+/// removes a database configuration file that would point elsewhere; a move to a SQL Server database
+/// creates the project's tables there, copies their rows and writes the database configuration file
+/// that names that database, which the project then opens.
 /// </summary>
 public sealed partial class ProjectMover
 {
@@ -22,7 +24,7 @@ public sealed partial class ProjectMover
 
     public void Move()
     {
-        var database = _project.DatabaseInformation ?? throw new InvalidOperationException("Das Projekt ist nicht geladen.");
+        var database = _project.DatabaseInformation ?? closedProjectDatabase() ?? throw new InvalidOperationException("Das Projekt ist nicht geladen.");
         if (_configuration is SqlCeMoveConfiguration sqlCe && database.DatabaseType == sqlCe.DatabaseType)
         {
             if (sqlCe.IsReadOnly) throw new InvalidOperationException("Das Projekt ist schreibgeschützt geöffnet.");
@@ -32,6 +34,17 @@ public sealed partial class ProjectMover
             }
 
             report($"Die Datenbank von Projekt '{_project.BaseFolderPath}' liegt bereits in der Projektdatei.");
+            return;
+        }
+
+        if (_configuration.DatabaseType == WebDatabaseType.SqlServer && _configuration.DataQuerier is { } target)
+        {
+            report("Die Tabellen des Projekts werden in der Datenbank angelegt.");
+            ProjectDatabaseSchema.Update(target);
+            new Publishing.ProjectMover(_project) { Action = Action }.CopyTables(database.CreateQuerier(null, true), target);
+            report("Datenbankkonfiguration wird geschrieben.");
+            File.WriteAllText(database.ConfigurationFileSettings.ConfigFilePath, target.ConnectionString.ConnectionString + Environment.NewLine);
+            report($"Projekt '{_project.BaseFolderPath ?? _closedProjectFolder}' verwendet nun die Datenbank auf dem SQL Server.");
             return;
         }
 
