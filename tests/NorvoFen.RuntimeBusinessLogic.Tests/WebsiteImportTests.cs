@@ -117,13 +117,35 @@ public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, 
         Assert.False(FolderStorageManager.ProjectsFolder.Exists && FolderStorageManager.ProjectsFolder.EnumerateDirectories().Any());
     }
 
-    /// <summary>The test site on a free loopback port.</summary>
+    [Fact]
+    public void APictureThatThePageTakesFromAnotherServerIsDownloadedIntoTheProject()
+    {
+        using var pictures = new SiteServer(new Dictionary<string, byte[]> { ["remote.png"] = TestSite.Logo });
+        using var server = new SiteServer(new Dictionary<string, byte[]>
+        {
+            ["index.html"] = System.Text.Encoding.UTF8.GetBytes($"<html><head><title>Home</title></head><body><main><h1>Welcome</h1><img src=\"{pictures.Url}remote.png\"></main></body></html>"),
+        });
+
+        var result = new WebsiteImportController().Import(StoreInformation.All, information(server.Url + "index.html"));
+
+        Assert.Equal(1, result.ImportedImageCount);
+        using var project = new WebProject(new WebProjectContext(), ReadOnlyMode.ReadOnly);
+        project.Load(result.ProjectFileOrFolderPath!);
+        var picture = Assert.Single(project.AssetManager.GetAllImageAssets());
+        Assert.Equal("remote", picture.Name);
+        var home = Assert.Single(project.PageManager.GetArticles(project.PageManager.GetPageChildPages(project.PageManager.RootProjectFolder!)[0], PageActiveMode.All));
+        Assert.Contains($"src=\"oid://image/{picture.ObjectID}\"", (string)home.Values["text"]!);
+    }
+
+    /// <summary>The test site (or the given files) on a free loopback port.</summary>
     private sealed class SiteServer : IDisposable
     {
         private readonly HttpListener _listener = new();
+        private readonly IReadOnlyDictionary<string, byte[]> _files;
 
-        public SiteServer()
+        public SiteServer(IReadOnlyDictionary<string, byte[]>? files = null)
         {
+            _files = files ?? TestSite.Files;
             Url = $"http://127.0.0.1:{ZetaIpc.Runtime.Helper.FreePortHelper.GetFreePort()}/";
             _listener.Prefixes.Add(Url);
             _listener.Start();
@@ -149,7 +171,7 @@ public sealed class WebsiteImportTests : IDisposable, IGlobalFolderEnvironment, 
                 }
 
                 var path = context.Request.Url!.AbsolutePath.TrimStart('/');
-                if (TestSite.Files.TryGetValue(path, out var content))
+                if (_files.TryGetValue(path, out var content))
                 {
                     context.Response.ContentType = path.EndsWith(".html") ? "text/html; charset=utf-8" : "image/png";
                     context.Response.OutputStream.Write(content, 0, content.Length);

@@ -109,12 +109,14 @@ public sealed class WebsiteImportController
                               ?? throw new InvalidOperationException("Das Modul zum Einlesen von Websites ist nicht verfügbar.");
             string? json = null;
             Exception? importerFailure = null;
+            var downloads = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             HtmlImporterManager.Process(new HtmlImporterProcessInformation
             {
                 ExecutableFolderPath = moduleFolder(importerExe),
                 SourceFolderPath = downloadFolder.FullName,
                 LogFolderLocation = Path.Combine(workFolder.FullName, @"logs"),
                 ProgressAction = values => notify(information, 2, null, logText(values)),
+                NeedDownload = (url, folder) => download(information, url, folder, downloads),
                 FinishedImporting = text => json = text,
                 NotifyAboutException = x => importerFailure = x,
             });
@@ -150,7 +152,7 @@ public sealed class WebsiteImportController
             using var project = new WebProject(context, ReadOnlyMode.Off);
             project.Events.CheckOpen.Add((_, e) => e.Success = true, true);
             project.QuickLoad(created.ProjectFileOrFolderPath);
-            fill(project, model, downloadFolder, storeInformation ?? StoreInformation.All, result, information, cancellationToken);
+            fill(project, model, downloadFolder, downloads, storeInformation ?? StoreInformation.All, result, information, cancellationToken);
             project.SettingsDynamic.PersistValue(ImportedFromCmsTypeSettingName, result.SourceCmsType ?? string.Empty);
             project.SettingsDynamic.Flush();
 
@@ -190,7 +192,7 @@ public sealed class WebsiteImportController
         return host.StartsWith(@"www.", StringComparison.OrdinalIgnoreCase) && host.Length > 4 ? host.Substring(4) : host;
     }
 
-    private static void fill(WebProject project, ImportedModel model, DirectoryInfo downloadFolder, StoreInformation storeInformation,
+    private static void fill(WebProject project, ImportedModel model, DirectoryInfo downloadFolder, IReadOnlyDictionary<string, string> downloads, StoreInformation storeInformation,
         WebProjectImportResult result, WebProjectImportInformation information, CancellationToken cancellationToken)
     {
         var pages = new Dictionary<string, WebPage>(StringComparer.OrdinalIgnoreCase);
@@ -227,7 +229,7 @@ public sealed class WebsiteImportController
 
             foreach (var article in model.AllArticles.Where(a => a.UniqueImportID.StartsWith(imported.UniqueImportID + "#", StringComparison.Ordinal)))
             {
-                articles.Add((addArticle(project, page, article, imported.UniqueImportID, images, storeInformation, result), imported.UniqueImportID, page));
+                articles.Add((addArticle(project, page, article, imported.UniqueImportID, images, downloads, storeInformation, result), imported.UniqueImportID, page));
                 result.ImportedArticleCount++;
             }
         }
@@ -276,7 +278,7 @@ public sealed class WebsiteImportController
     }
 
     private static WebArticle addArticle(WebProject project, WebPage page, ImportedArticleModel imported, string sourcePage,
-        Dictionary<string, WebImageAsset?> images, StoreInformation storeInformation, WebProjectImportResult result)
+        Dictionary<string, WebImageAsset?> images, IReadOnlyDictionary<string, string> downloads, StoreInformation storeInformation, WebProjectImportResult result)
     {
         var container = new WebContainer(project) { Page = page, AreaName = ImportAreaName };
         container.Store();
@@ -286,7 +288,7 @@ public sealed class WebsiteImportController
         column.Store();
         var article = new WebArticle(project) { ParagraphColumn = column, Name = imported.Heading, StyleName = ImportArticleStyleName };
         article.Values[@"title"] = imported.Heading;
-        article.Values[@"text"] = importImages(project, imported, sourcePage, images, storeInformation, result);
+        article.Values[@"text"] = importImages(project, imported, sourcePage, images, downloads, storeInformation, result);
         article.Store();
         return article;
     }
@@ -301,16 +303,22 @@ public sealed class WebsiteImportController
     /// address (<c>oid://image/&lt;ObjectID&gt;</c>), which the build turns into the picture's copy in the output.
     /// </summary>
     private static string importImages(WebProject project, ImportedArticleModel imported, string sourcePage,
-        Dictionary<string, WebImageAsset?> images, StoreInformation storeInformation, WebProjectImportResult result)
+        Dictionary<string, WebImageAsset?> images, IReadOnlyDictionary<string, string> downloads, StoreInformation storeInformation, WebProjectImportResult result)
     {
         var resources = new HashSet<string>(imported.LinkedResourceUniqueImportIDs.Select(Path.GetFullPath), StringComparer.OrdinalIgnoreCase);
         return SrcRegex.Replace(imported.HtmlContent ?? string.Empty, m =>
         {
             var url = m.Groups[@"url"].Value.Trim();
-            if (url.Length == 0 || url.Contains(':') || url.StartsWith(@"//", StringComparison.Ordinal)) return m.Value;
-            var query = url.IndexOfAny(new[] { '?', '#' });
-            var relative = Uri.UnescapeDataString(query >= 0 ? url.Substring(0, query) : url).Replace('/', Path.DirectorySeparatorChar);
-            var path = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourcePage) ?? string.Empty, relative.TrimStart(Path.DirectorySeparatorChar)));
+            // A picture of another server is the file the importer had downloaded for it.
+            if (!(Uri.TryCreate(url.StartsWith(@"//", StringComparison.Ordinal) ? @"http:" + url : url, UriKind.Absolute, out var absolute) &&
+                  downloads.TryGetValue(absolute.AbsoluteUri, out var path)))
+            {
+                if (url.Length == 0 || url.Contains(':') || url.StartsWith(@"//", StringComparison.Ordinal)) return m.Value;
+                var query = url.IndexOfAny(new[] { '?', '#' });
+                var relative = Uri.UnescapeDataString(query >= 0 ? url.Substring(0, query) : url).Replace('/', Path.DirectorySeparatorChar);
+                path = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(sourcePage) ?? string.Empty, relative.TrimStart(Path.DirectorySeparatorChar)));
+            }
+
             if (!resources.Contains(path) || !ImageExtensions.Contains(Path.GetExtension(path).ToLowerInvariant()) || !File.Exists(path)) return m.Value;
 
             if (!images.TryGetValue(path, out var image))
@@ -342,6 +350,27 @@ public sealed class WebsiteImportController
 
     private static void notify(WebProjectImportInformation information, int stage, string? stageText, string? progressText = null, string? footerText = null) =>
         information.Progress?.Invoke(new ImportNotifyInfo(stage, StageCount, stageText, progressText, footerText));
+
+    /// <summary>
+    /// A file of another server that the importer asks for (a picture the site takes from there), put into the
+    /// folder it names and noted by its address; one that can't be had leaves the folder empty, and the importer
+    /// leaves it out.
+    /// </summary>
+    private static void download(WebProjectImportInformation information, string url, string folder, Dictionary<string, string> downloads)
+    {
+        try
+        {
+            var name = Path.GetFileName(new Uri(url).AbsolutePath);
+            var path = Path.GetFullPath(Path.Combine(folder, string.IsNullOrEmpty(name) ? @"download" : name));
+            using var client = new System.Net.WebClient();
+            client.DownloadFile(url, path);
+            lock (downloads) downloads[new Uri(url).AbsoluteUri] = path;
+        }
+        catch (Exception x) when (x is System.Net.WebException or IOException or UriFormatException or ArgumentException)
+        {
+            notify(information, 2, null, $"„{url}“ ließ sich nicht herunterladen: {x.Message}");
+        }
+    }
 
     private static void checkCancel(WebProjectImportInformation information, CancellationToken cancellationToken)
     {
