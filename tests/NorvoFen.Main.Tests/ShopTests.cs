@@ -1,9 +1,14 @@
+using System.Reflection;
+using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Shop.Filling;
 using NorvoFen.Main.Shop.UI.Articles;
 using NorvoFen.Main.Shop.UI.Categories;
 using NorvoFen.Main.Shop.UI.Settings;
+using NorvoFen.RuntimeApp.AppHost;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBase.App;
 using ZetaShortPaths;
@@ -33,6 +38,20 @@ public sealed class ShopTests : IDisposable
     {
         MainHost.Instance.ClearWebProject(null);
         _fixture.Dispose();
+    }
+
+    [Fact]
+    public void TheFreewareLicenceKeepsTheSimpleShopAndRefusesLicensedArticleGroups()
+    {
+        // The host's licensing start, as the program runs it: no key is stored here, so the freeware licence is made.
+        typeof(RuntimeAppBaseHost).GetMethod("InitializeLicensing", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(MainHost.Instance, null);
+
+        Assert.True(LicenseManager.Instance.IsFreeware);
+        Assert.NotNull(ShopSettingsController.FullOnlineShopLicenseChecker);
+        Assert.True(new ShopSettingsController(MainHost.Instance.ShopContext).AllowOnlySimpleOnlineShop);
+        Assert.NotNull(ArticleGroupHelper.LicenseChecker);
+        Assert.True(ArticleGroupHelper.HasSufficientLicenseToInsertArticleGroup(new ArticleGroup { RequiredFeature = MinimumLayoutLicense.Free }));
+        Assert.False(ArticleGroupHelper.HasSufficientLicenseToInsertArticleGroup(new ArticleGroup { RequiredFeature = MinimumLayoutLicense.RequiresBasicLicense }));
     }
 
     [Fact]

@@ -39,6 +39,16 @@ public static class AutomationLicenseGuard
             throw new InvalidOperationException($"Der AutomationServer kann erst ab Business-Lizenz genutzt werden. Aktuelle Lizenz: {licenseManager.CurrentVersion.Name}.");
         }
 
+        // The core asks the licence through these: the full online shop, article groups that need a licence.
+        NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary.ShopSettingsController.FullOnlineShopLicenseChecker = () => licenseManager.HasFeature(FeatureTypes.OnlineShop);
+        NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ArticleGroupHelper.LicenseChecker = required => licenseManager.HasFeature(required switch
+        {
+            NorvoFen.RuntimeBusinessLogic.Layouts.Configuration.MinimumLayoutLicense.RequiresProLicense => FeatureTypes.ProLayoutsPermitted,
+            NorvoFen.RuntimeBusinessLogic.Layouts.Configuration.MinimumLayoutLicense.Start => FeatureTypes.ZetaWebStart,
+            NorvoFen.RuntimeBusinessLogic.Layouts.Configuration.MinimumLayoutLicense.Shop => FeatureTypes.ZetaWebShop,
+            _ => FeatureTypes.BasicLayoutsPermitted,
+        });
+
         // Only the prefix and a mask leave this method; the full key is never copied into the
         // returned info.
         var masked = MaskLicenseKey(licenseManager.CurrentKey);

@@ -129,6 +129,10 @@ namespace NorvoFen.Main.AppHost
                 throw;
             }
 
+            // The core asks the licence through these: the full online shop, article groups that need a licence.
+            RuntimeBusinessLogic.Shop.Controllers.Primary.ShopSettingsController.FullOnlineShopLicenseChecker = () => LicenseManager.Instance.HasFeature(FeatureTypes.OnlineShop);
+            RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ArticleGroupHelper.LicenseChecker = hasArticleGroupLicense;
+
             // Reading the restored state is diagnostic only; a failure here is logged and
             // swallowed and never stops startup.
             try
@@ -145,6 +149,15 @@ namespace NorvoFen.Main.AppHost
                 LicenseDiagnosticLog.Current.Failure("license-state-unavailable", "licensing", exception);
             }
         }
+
+        /// <summary>The licence an article group asks for, checked as the layouts' and the project templates' are.</summary>
+        private static bool hasArticleGroupLicense(RuntimeBusinessLogic.Layouts.Configuration.MinimumLayoutLicense required) => LicenseManager.Instance.HasFeature(required switch
+        {
+            RuntimeBusinessLogic.Layouts.Configuration.MinimumLayoutLicense.RequiresProLicense => FeatureTypes.ProLayoutsPermitted,
+            RuntimeBusinessLogic.Layouts.Configuration.MinimumLayoutLicense.Start => FeatureTypes.ZetaWebStart,
+            RuntimeBusinessLogic.Layouts.Configuration.MinimumLayoutLicense.Shop => FeatureTypes.ZetaWebShop,
+            _ => FeatureTypes.BasicLayoutsPermitted,
+        });
 
         /// <summary>
         /// Initialisiert die Thread-Pool-Verwaltung.
