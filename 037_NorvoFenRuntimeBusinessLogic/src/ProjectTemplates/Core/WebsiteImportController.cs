@@ -153,6 +153,8 @@ public sealed class WebsiteImportController
             project.Events.CheckOpen.Add((_, e) => e.Success = true, true);
             project.QuickLoad(created.ProjectFileOrFolderPath);
             fill(project, model, downloadFolder, downloads, storeInformation ?? StoreInformation.All, result, information, cancellationToken);
+            // The importer's downloads are in the project now.
+            if (!string.IsNullOrEmpty(model.FolderPathToDeleteAtTheEnd) && Directory.Exists(model.FolderPathToDeleteAtTheEnd)) Directory.Delete(model.FolderPathToDeleteAtTheEnd, true);
             project.SettingsDynamic.PersistValue(ImportedFromCmsTypeSettingName, result.SourceCmsType ?? string.Empty);
             project.SettingsDynamic.Flush();
 
