@@ -61,9 +61,11 @@ public sealed class PublishingEngineTests : IDisposable
         (await engine.BrowseFolderChildFoldersAsync(new BrowseFolderChildFoldersInformation { RemoteFolderPath = remoteFolderPath }))
         .Folders.Select(f => f.FolderName).ToArray();
 
-    private static FtpConfiguration ftpConfiguration(string password) => new()
+    // With TLS: explicit, through the server's self-signed certificate.
+    private static FtpConfiguration ftpConfiguration(string password, bool tls = false) => new()
     {
-        ServerName = "127.0.0.1", Port = 2121, UserName = ServerUser, Password = password, PassiveMode = PassiveMode.Passive
+        ServerName = "127.0.0.1", Port = 2121, UserName = ServerUser, Password = password, PassiveMode = PassiveMode.Passive,
+        TlsSettings = tls ? new FtpTlsSettings { IgnoreCertificateErrors = true } : null
     };
 
     private static SftpConfiguration sftpConfiguration(string password) => new()
@@ -106,11 +108,13 @@ public sealed class PublishingEngineTests : IDisposable
         Assert.False(Directory.Exists(missing));
     }
 
-    [Fact]
-    public async Task FtpEngine_SendsFolderListsItAndRemovesFile()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task FtpEngine_SendsFolderListsItAndRemovesFile(bool tls)
     {
         var engine = new FtpEngine(null);
-        engine.Configure(ftpConfiguration(ServerPassword));
+        engine.Configure(ftpConfiguration(ServerPassword, tls));
         await engine.OpenAsync(new OpenInformation());
         try
         {

@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # Installs, configures and starts the servers the SyvaZa.Runtime tests and example publish to:
-# an FTP server (vsftpd) on 127.0.0.1:2121 and an SSH/SFTP server (openssh-server) on
+# an FTP server (vsftpd, also FTPS: explicit TLS, not forced, with a self-signed certificate made
+# here) on 127.0.0.1:2121 and an SSH/SFTP server (openssh-server) on
 # 127.0.0.1:2222, both with the local user syvazatest / syvazatest-pw. Safe to run again: each step
 # is skipped when already done. Needs root (apt-get, useradd).
 set -e
@@ -15,6 +16,7 @@ need=()
 command -v vsftpd >/dev/null 2>&1 || [ -x /usr/sbin/vsftpd ] || need+=(vsftpd)
 [ -x /usr/sbin/sshd ] || need+=(openssh-server)
 command -v ss >/dev/null 2>&1 || need+=(iproute2)
+command -v openssl >/dev/null 2>&1 || need+=(openssl)
 if [ ${#need[@]} -gt 0 ]; then
   export DEBIAN_FRONTEND=noninteractive
   apt-get -o DPkg::Lock::Timeout=600 update -qq >/dev/null 2>&1 || true
@@ -31,9 +33,13 @@ echo "$TEST_USER:$TEST_PASSWORD" | chpasswd
 mkdir -p "/home/$TEST_USER/remote"
 chown -R "$TEST_USER:$TEST_USER" "/home/$TEST_USER"
 
-# FTP: plain vsftpd, local users, writable, passive ports on loopback.
+# FTP: vsftpd, local users, writable, passive ports on loopback; TLS on request (AUTH TLS), without
+# the TLS session reuse on data connections that .NET's SslStream can't offer.
 if ! listening $FTP_PORT; then
   mkdir -p /var/run/vsftpd/empty
+  CERT=/etc/ssl/private/vsftpd-syvaza
+  mkdir -p /etc/ssl/private
+  [ -s $CERT.pem ] || openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj /CN=127.0.0.1 -keyout $CERT.key -out $CERT.pem 2>/dev/null
   cat > /etc/vsftpd-syvaza.conf <<CONF
 listen=YES
 listen_ipv6=NO
@@ -56,6 +62,12 @@ seccomp_sandbox=NO
 secure_chroot_dir=/var/run/vsftpd/empty
 pam_service_name=vsftpd
 userlist_enable=NO
+ssl_enable=YES
+rsa_cert_file=$CERT.pem
+rsa_private_key_file=$CERT.key
+force_local_logins_ssl=NO
+force_local_data_ssl=NO
+require_ssl_reuse=NO
 CONF
   /usr/sbin/vsftpd /etc/vsftpd-syvaza.conf
 fi

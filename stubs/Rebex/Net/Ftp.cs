@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Security.Authentication;
 using System.Threading;
 using System.Threading.Tasks;
@@ -129,6 +130,16 @@ namespace Rebex.Net
                 _client = client;
                 setState(FtpState.Ready);
             }, cancellationToken);
+
+        // FluentFTP shuts a TLS data connection down before closing it; Mono's TLS sends no
+        // close_notify then unless its default settings ask for it (a switch Mono keeps internal),
+        // and servers such as vsftpd reject every upload so closed ("426 Failure reading network stream.").
+        static Ftp()
+        {
+            var mono = Type.GetType("Mono.Security.Interface.MonoTlsSettings, Mono.Security, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756")
+                ?.GetProperty("DefaultSettings")?.GetValue(null);
+            mono?.GetType().GetProperty("SendCloseNotify", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(mono, true);
+        }
 
         private AsyncFtpClient createClient(string userName, string password)
         {
@@ -409,7 +420,15 @@ namespace Rebex.Net
             var status = await connected.UploadStream(source, remotePath, FtpRemoteExists.Overwrite, false, progress, cancellationToken).ConfigureAwait(false);
             if (status == FtpStatus.Failed)
             {
-                throw new FtpException($"Uploading '{remotePath}' failed.", FtpExceptionStatus.UnclassifiableError);
+                var reply = connected.LastReply;
+                if (string.IsNullOrEmpty(reply.Code) || reply.Success)
+                {
+                    throw new FtpException($"Uploading '{remotePath}' failed.", FtpExceptionStatus.UnclassifiableError);
+                }
+
+                int.TryParse(reply.Code, out var code);
+                throw new FtpException($"Uploading '{remotePath}' failed: {reply.Message} ({reply.Code}).",
+                    FtpExceptionStatus.ProtocolError, new FtpResponse(code, reply.Message));
             }
 
             if (Settings.PauseBeforeUploadClose) await Task.Delay(100, cancellationToken).ConfigureAwait(false);
