@@ -146,7 +146,10 @@ public sealed class DialogRenderTests : IDisposable
     {
         var services = new ServiceCollection();
         MainShellForm.AddBlazorServices(services, new MainFormContext { MainForm = null! });
+        // No browser control here: its script runtime answers nothing, and its navigation manager (which only the control
+        // initializes) stands at the web view's own address.
         services.AddSingleton<IJSRuntime, NoBrowser>();
+        services.AddScoped<NavigationManager, NoBrowserNavigation>();
         if (activator != null) services.AddSingleton(activator);
         var provider = services.BuildServiceProvider();
         var renderer = new HtmlRenderer(provider, NullLoggerFactory.Instance);
@@ -167,6 +170,11 @@ public sealed class DialogRenderTests : IDisposable
             lock (Created) Created.Add(component);
             return component;
         }
+    }
+
+    private sealed class NoBrowserNavigation : NavigationManager
+    {
+        public NoBrowserNavigation() => Initialize("https://0.0.0.0/", "https://0.0.0.0/");
     }
 
     private sealed class NoBrowser : IJSRuntime
