@@ -18,8 +18,8 @@ public sealed partial class ProjectReadService
     {
         string webFolderPath = project.SettingsGeneral.WebFolder.FullName;
         // The default output folder is a sibling named "output" next to the web folder.
-        // GetFullPath resolves the "..", so a web folder of C:\P\web gives C:\P\output.
-        return new DirectoryInfo(Path.GetFullPath(Path.Combine(webFolderPath, @"..\output")));
+        // GetFullPath resolves the "../" (a separator every system reads), so a web folder of C:\P\web gives C:\P\output.
+        return new DirectoryInfo(Path.GetFullPath(Path.Combine(webFolderPath, @"../output")));
     }
 
     private static string? ReadRawOutputBaseFolderForAutomation(WebProject project)

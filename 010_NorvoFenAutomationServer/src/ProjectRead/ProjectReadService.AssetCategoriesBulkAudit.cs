@@ -196,7 +196,10 @@ public sealed partial class ProjectReadService
     }
 
     private static readonly Regex ContentQualityImgRegex = new(@"<img\b", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+    // An img without alt text: no alt attribute, or an empty one.
+    private static readonly Regex ContentQualityImgWithoutAltRegex = new(@"<img\b(?![^>]*\balt\s*=\s*[""']?[^\s""'>])[^>]*>", RegexOptions.IgnoreCase | RegexOptions.Compiled);
     private static readonly Regex ContentQualityH1Regex = new(@"<h1\b", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+    private static readonly string[] ContentQualitySignals = [@"direct_img_html", @"img_missing_alt", @"h1_in_article", @"multiple_h1_on_page", @"empty_image_reference", @"header_area_ambiguity"];
 
     public ProjectContentQualityAuditResult AuditProjectContentQuality(
         string projectPath,
@@ -216,7 +219,7 @@ public sealed partial class ProjectReadService
                 ? new List<WebPage> { onePage }
                 : project.PageManager.GetAllPagesFlat().Where(page => !page.IsProjectFolder && (includeInactive || page.IsActive)).ToList();
             var activeMode = includeInactive ? PageActiveMode.All : PageActiveMode.Active;
-            string[] tools = ["zp_article_get", "zp_article_values_update", "zp_page_content_structure_get"];
+            string[] tools = ["zp_pages_list", "zp_page_articles_list", "zp_article_values_get", "zp_article_widget_model_get", "zp_article_styles_list", "zp_assets_list", "zp_preview_smoke", "zp_link_check"];
 
             var findings = new List<ProjectContentQualityAuditFindingInfo>();
             int articleCount = 0, valueCount = 0;
@@ -226,23 +229,29 @@ public sealed partial class ProjectReadService
                 foreach (var article in project.PageManager.GetArticles(page, activeMode))
                 {
                     articleCount++;
+                    var model = CreateArticleWidgetModel(article, includeRawValues: false);
+                    if (string.Equals(article.AreaName, @"Header", StringComparison.OrdinalIgnoreCase) && model.ModelKind != @"sliding_page_header")
+                        findings.Add(new(@"warning", @"header_area_ambiguity", "Der Artikel liegt im Inhaltsbereich Header, ist aber kein sliding_page_header-Modell; gemeint sein kann auch der Website-/Layout-Header, das Logo oder die Navigation.", page.ID, page.TitleOrName, article.ID, article.Name, article.AreaName, article.StyleName, article.EditorType.ToString(), null, 1, tools));
+                    // The image references: the style's image fields (they hold an image asset's ObjectID) and those of the semantic widget model.
+                    var imageFields = GetArticleFieldDefinitions(article).Where(field => DetermineArticleWidgetFieldKind(field) == @"image_oid").Select(field => field.Name)
+                        .Concat(EnumerateArticleWidgetModelFields(model.Fields, model.Items).Where(field => field.ValueKind is @"image_oid" or @"album_oid").Select(field => field.FieldName));
+                    foreach (var imageField in imageFields.Distinct(StringComparer.OrdinalIgnoreCase))
+                        if (!article.RawFieldValues.TryGetValue(imageField, out var reference) || string.IsNullOrWhiteSpace(reference))
+                            findings.Add(new(@"warning", @"empty_image_reference", "Das Bildfeld verweist auf kein Bild-Asset.", page.ID, page.TitleOrName, article.ID, article.Name, article.AreaName, article.StyleName, article.EditorType.ToString(), imageField, 1, tools));
                     foreach (var (fieldName, value) in article.RawFieldValues)
                     {
                         if (string.IsNullOrEmpty(value)) continue;
                         valueCount++;
                         var imgCount = ContentQualityImgRegex.Matches(value).Count;
+                        var withoutAltCount = ContentQualityImgWithoutAltRegex.Matches(value).Count;
                         var h1Count = ContentQualityH1Regex.Matches(value).Count;
                         pageH1Count += h1Count;
                         if (imgCount > 0)
                             findings.Add(new(@"warning", @"direct_img_html", "Das Feld enthält direktes <img>-HTML statt eines Bild-Assets.", page.ID, page.TitleOrName, article.ID, article.Name, article.AreaName, article.StyleName, article.EditorType.ToString(), fieldName, imgCount, tools));
+                        if (withoutAltCount > 0)
+                            findings.Add(new(@"warning", @"img_missing_alt", "Ein <img> im Feld hat keinen Alternativtext.", page.ID, page.TitleOrName, article.ID, article.Name, article.AreaName, article.StyleName, article.EditorType.ToString(), fieldName, withoutAltCount, tools));
                         if (h1Count > 0)
-                            findings.Add(new(
-                                string.Equals(article.AreaName, @"Header", StringComparison.OrdinalIgnoreCase) ? @"warning" : @"info",
-                                string.Equals(article.AreaName, @"Header", StringComparison.OrdinalIgnoreCase) ? @"header_area_h1" : @"h1_in_article",
-                                string.Equals(article.AreaName, @"Header", StringComparison.OrdinalIgnoreCase)
-                                    ? "Eine H1 steht im Header-Bereich; das Layout setzt dort oft schon die Seitenüberschrift."
-                                    : "Das Feld enthält eine H1-Überschrift.",
-                                page.ID, page.TitleOrName, article.ID, article.Name, article.AreaName, article.StyleName, article.EditorType.ToString(), fieldName, h1Count, tools));
+                            findings.Add(new(@"info", @"h1_in_article", "Das Feld enthält eine H1-Überschrift.", page.ID, page.TitleOrName, article.ID, article.Name, article.AreaName, article.StyleName, article.EditorType.ToString(), fieldName, h1Count, tools));
                     }
                 }
 
@@ -266,7 +275,7 @@ public sealed partial class ProjectReadService
                     valueCount,
                     returned.Length,
                     findings.Count > returned.Length,
-                    findings.Select(finding => finding.Code).Distinct().ToArray()),
+                    ContentQualitySignals),
                 returned);
         });
     }
