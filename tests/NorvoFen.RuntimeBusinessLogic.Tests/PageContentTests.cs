@@ -243,6 +243,25 @@ public sealed class PageContentTests : IDisposable
     }
 
     [Fact]
+    public void AColumnLinkPutOnAPageAfterAContainerLinkStaysWhenTheContainerLinkComesOff()
+    {
+        var home = AddPage(_project, "Start");
+        var column = AddColumn(_project, home);
+        AddArticle(_project, column, "Hinweis");
+        var container = column.Container!;
+        var parking = AddColumn(_project, AddPage(_project, "Anfahrt"));
+        AddArticle(_project, parking, "Kundenparkplätze im Hof.");
+        var news = AddPage(_project, "Neues");
+        var controller = new EntitySymlinkCopyController(_project);
+
+        controller.MassCopyToPages(StoreInformation.All, container, new[] { news.ID }, true);
+        controller.MassCopyToPages(StoreInformation.All, parking, new[] { news.ID }, true);
+        Assert.Equal(1, controller.MassRemoveFromPages(StoreInformation.All, container.ID, SymlinkElementType.Container, new[] { news.ID }));
+
+        Assert.Equal(new[] { "Kundenparkplätze im Hof." }, _project.ArticleManager.GetArticles(news, false).Select(a => a.Name));
+    }
+
+    [Fact]
     public void PlacementRulesReadOnlyModeAndCascadingDeletes()
     {
         var home = AddPage(_project, "Start");

@@ -22,8 +22,9 @@ public class EntitySymlinkCopyController
 
     /// <summary>
     /// Puts a link to the entity's original on each page, in the same area: a container among the
-    /// area's containers, a paragraph into its first container, a column into the first paragraph, an
-    /// article into the first column (what the area lacks of these is made), at the top or the bottom.
+    /// area's containers, a paragraph into its first own container (no link), a column into the first own
+    /// paragraph, an article into the first own column (what the area lacks of these is made), at the top
+    /// or the bottom, so that each link comes off alone.
     /// Pages that hold the original or a link to it already are left out.
     /// </summary>
     public EntitySymlinkMassCopyToPagesResult MassCopyToPages(StoreInformation storeInformation, ISymlinkableEntity entity, int[] pageIDs, bool addToTop)
@@ -141,7 +142,7 @@ public class EntitySymlinkCopyController
 
     private WebContainer firstContainerOfArea(Pages.WebPage page, string? areaName, StoreInformation storeInformation)
     {
-        var container = WebProject.ContainerManager.GetContainersForPageAndArea(page, areaName).FirstOrDefault();
+        var container = WebProject.ContainerManager.GetContainersForPageAndArea(page, areaName).FirstOrDefault(c => !c.IsSymlink);
         if (container == null)
         {
             container = new WebContainer(WebProject) { Page = page, AreaName = areaName };
@@ -154,7 +155,7 @@ public class EntitySymlinkCopyController
     private WebParagraph firstParagraphOfArea(Pages.WebPage page, string? areaName, StoreInformation storeInformation)
     {
         var container = firstContainerOfArea(page, areaName, storeInformation);
-        var paragraph = container.Paragraphs.FirstOrDefault();
+        var paragraph = container.Paragraphs.FirstOrDefault(p => !p.IsSymlink);
         if (paragraph == null)
         {
             paragraph = new WebParagraph(WebProject) { Container = container };
@@ -167,7 +168,7 @@ public class EntitySymlinkCopyController
     private WebParagraphColumn firstColumnOfArea(Pages.WebPage page, string? areaName, StoreInformation storeInformation)
     {
         var paragraph = firstParagraphOfArea(page, areaName, storeInformation);
-        var column = paragraph.Columns.FirstOrDefault();
+        var column = paragraph.Columns.FirstOrDefault(c => !c.IsSymlink);
         if (column == null)
         {
             column = new WebParagraphColumn(WebProject) { Paragraph = paragraph };
