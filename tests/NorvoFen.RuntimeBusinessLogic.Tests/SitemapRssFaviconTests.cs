@@ -117,6 +117,24 @@ public sealed class SitemapRssFaviconTests : IDisposable
     }
 
     [Fact]
+    public void ClearingAllRenderJobsEmptiesTheJobList_UntilAPageChanges()
+    {
+        build();
+        _about.Title = "Wer wir sind";
+        _about.Store(StoreInformation.All);
+        using var manager = new RenderFileOperationManager(_project, StoreInformation.All);
+        Assert.NotEmpty(manager.GetAllDirtyJobsForGui());
+
+        // As the internal lists' "remove all" and the build configuration's "clear rendering queue" call it.
+        RenderFileOperationManager.ClearCacheAll(_project);
+        Assert.Empty(manager.GetAllDirtyJobsForGui());
+
+        _about.Description = "Das Team";
+        _about.Store(StoreInformation.All);
+        Assert.Equal(new[] { _about.ID, _about.ID }, manager.GetAllDirtyJobsForGui().Select(j => j.OriginalID));
+    }
+
+    [Fact]
     public void TheRssFeedHoldsTheMarkedArticlesOfAreasOpenToFeeds()
     {
         _project.SettingsGeneral.WwwAddress = "https://www.example.org";

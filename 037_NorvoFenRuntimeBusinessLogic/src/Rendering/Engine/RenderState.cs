@@ -27,7 +27,7 @@ public sealed class RenderState
 
     public static RenderState Load(FileInfo filePath)
     {
-        if (!filePath.Exists) return new RenderState();
+        if (!File.Exists(filePath.FullName)) return new RenderState();
         try
         {
             return JsonConvert.DeserializeObject<RenderState>(File.ReadAllText(filePath.FullName)) ?? new RenderState();
@@ -53,4 +53,8 @@ public sealed class RenderStatePage
 
     [JsonProperty("digest")]
     public string? Digest { get; set; }
+
+    /// <summary>Its job was dropped unbuilt: no job until the page changes, though its file is missing or the output folder is new.</summary>
+    [JsonProperty("jobDropped", DefaultValueHandling = DefaultValueHandling.Ignore)]
+    public bool JobDropped { get; set; }
 }

@@ -8,7 +8,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Rendering.FileOperations;
 /// One pending job of the next build into one output (<see cref="StoreInformation"/>), as
 /// <see cref="RenderFileOperationManager"/> works it out from the render state: a page to render
 /// or a file of a gone page to remove. <see cref="Delete"/> drops the job: the render state takes
-/// the page as built (or forgets the gone page without removing its file).
+/// the page as built until it changes (or forgets the gone page without removing its file).
 /// </summary>
 public partial class RenderFileOperationJobInfo
 {
@@ -77,7 +77,7 @@ public partial class RenderFileOperationJobInfo
         }
         else
         {
-            state.Pages[OriginalID] = new RenderStatePage { RelativeFilePath = RelativePath1, Digest = _digest };
+            state.Pages[OriginalID] = new RenderStatePage { RelativeFilePath = RelativePath1, Digest = _digest, JobDropped = true };
         }
 
         state.Store(_stateFile);

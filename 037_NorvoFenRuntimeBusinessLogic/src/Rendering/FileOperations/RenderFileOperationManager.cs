@@ -21,14 +21,11 @@ public sealed partial class RenderFileOperationManager : IDisposable
         _storeInformation = storeInformation ?? throw new ArgumentNullException(nameof(storeInformation));
     }
 
-    /// <summary>Forgets what was built into the output and the preview: the next builds build all.</summary>
+    /// <summary>Drops every pending job of the output and the preview (<see cref="RenderFileOperationJobInfo.Delete"/>): the job list is empty.</summary>
     public static void ClearCacheAll(WebProject webProject)
     {
-        foreach (var preview in new[] { false, true })
-        {
-            var file = RenderState.GetFilePath(webProject, preview);
-            if (file.Exists) file.Delete();
-        }
+        using var manager = new RenderFileOperationManager(webProject, StoreInformation.All);
+        foreach (var job in manager.GetAllDirtyJobsForGui()) job.Delete();
     }
 
     public IEnumerable<RenderFileOperationJobInfo> GetAllDirtyJobsForGui()
@@ -57,8 +54,8 @@ public sealed partial class RenderFileOperationManager : IDisposable
             var relativePath = map.GetRelativeOutputFilePath(page)!;
             var digest = RenderEngine.makePageDigest(_webProject, page, relativePath, siteDigest);
             state.Pages.TryGetValue(page.ID, out var known);
-            if (all || known == null || known.Digest != digest || known.RelativeFilePath != relativePath ||
-                !File.Exists(Path.Combine(outputFolder.FullName, relativePath)))
+            if (known == null || known.Digest != digest || known.RelativeFilePath != relativePath ||
+                !known.JobDropped && (all || !File.Exists(Path.Combine(outputFolder.FullName, relativePath))))
             {
                 yield return new RenderFileOperationJobInfo(stateFile, storeInformation, RenderFileOperationType.RenderPage,
                     page.ID, page.ProjectFolderID, relativePath, page.Name, digest, page.ModifyDate ?? default) { AbsolutePath1 = Path.Combine(outputFolder.FullName, relativePath) };
