@@ -1,5 +1,10 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Text.RegularExpressions;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Rendering.SingleArticle;
 using NorvoFen.RuntimeBusinessLogic.Rendering.SingleContainer;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Paragraphs.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
@@ -41,6 +46,25 @@ public sealed class PreviewRenderingTests : IDisposable
         var container = SingleContainerRenderController.RenderSingleContainer(column.Container!);
         Assert.Contains("Erster Text", container.Text);
         Assert.DoesNotContain("Zweiter Text", container.Text);
+    }
+
+    [Fact]
+    public void AnImageArticlesAltTextThatNamesThePictureStaysAsWritten()
+    {
+        var picture = Path.Combine(_fixture.Root.FullName, "Brotkorb.png");
+        using (var bitmap = new Bitmap(40, 30)) bitmap.Save(picture, ImageFormat.Png);
+        var image = new WebImageAsset(_project);
+        WebImageAssetImportController.SafeImport(StoreInformation.All, image, picture, "Brotkorb.png", null);
+        var article = PageContentTests.AddArticle(_project, PageContentTests.AddColumn(_project, PageContentTests.AddPage(_project, "Bäckerei")), "Brot");
+        article.StyleName = "image";
+        article.Values["image"] = image.ObjectID;
+        article.Values["alt"] = "Brotkorb";
+        article.Store();
+
+        var text = SingleArticleRenderController.RenderSingleArticle(article).Text;
+
+        Assert.Contains($"<img src=\"media/images/{image.GetVisualOutputFileName()}\"", text);
+        Assert.Equal("Brotkorb", Regex.Match(text, "alt=\"([^\"]*)\"").Groups[1].Value);
     }
 
     [Fact]

@@ -2,6 +2,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Logo;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Articles;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Definitions.FieldDefinitions.Core;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Tools;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Variants;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Supplemental.FreewareVersionNotices;
@@ -153,12 +155,12 @@ public sealed partial class PageHtmlRenderer
         {
             inner = PlaceholderRegex.Replace(template.TextCode, m =>
                 string.Equals(m.Groups[1].Value, "field", StringComparison.OrdinalIgnoreCase) && m.Groups[2].Success
-                    ? fieldValue(values, m.Groups[2].Value.Trim(), pagePath)
+                    ? fieldValue(values, m.Groups[2].Value.Trim(), pagePath, style)
                     : m.Value);
         }
         else
         {
-            inner = string.Concat(values.Select(v => $"<div class=\"field-{encode(v.Key)}\">{fieldValue(values, v.Key, pagePath)}</div>"));
+            inner = string.Concat(values.Select(v => $"<div class=\"field-{encode(v.Key)}\">{fieldValue(values, v.Key, pagePath, style)}</div>"));
         }
 
         var css = string.IsNullOrWhiteSpace(article.CssClass) ? "article" : "article " + article.CssClass!.Trim();
@@ -166,13 +168,15 @@ public sealed partial class PageHtmlRenderer
         return $"<div class=\"{encode(css)}\" id=\"{encode(Supplemental.RenderingHelper.MakeAnchor(article))}\"{style2}>{inner}</div>";
     }
 
-    /// <summary>A field's text; a field that names an image asset gives the image's address in the output.</summary>
-    private string fieldValue(IDictionary<string, string> values, string name, string pagePath)
+    /// <summary>A field's text; a field of the style that selects an image gives the image's address in the output.</summary>
+    private string fieldValue(IDictionary<string, string> values, string name, string pagePath, WebArticleStyle? style)
     {
         if (!values.TryGetValue(name, out var value) || value == null) return string.Empty;
 
         var firstID = value.Split(',', ';').Select(s => s.Trim()).FirstOrDefault(s => s.Length > 0);
-        if (firstID != null && !value.Contains('<') && !value.Contains(' '))
+        var selectsImage = style?.GetFieldDefinitionsDeepFlat().Any(f => string.Equals(f.Name, name, StringComparison.OrdinalIgnoreCase) &&
+            f.FieldType is StyleFieldType.ImageSelect or StyleFieldType.ImageSelectExtended) == true;
+        if (selectsImage && firstID != null && !value.Contains('<') && !value.Contains(' '))
         {
             var image = _webProject.AssetManager.GetImageAssetByObjectID(firstID);
             if (image?.GetFilePath(ImageFileVersion1.WorkingCopy) is { } source && File.Exists(source) &&
