@@ -11,7 +11,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.BranchesContentImportExport.Bran
 /// <item>As a folder: <c>branch.xml</c> and beside it <c>media/</c> with the files the document
 /// names in its <c>mediaFile</c> attributes (paths relative to <c>media/</c>).</item>
 /// <item>As a single file: the XML document alone (<c>&lt;name&gt;.xml</c>); each file's content
-/// lies base64-encoded in a <c>fileContent</c> element of its node.</item>
+/// lies base64-encoded in a <c>data</c> element of its node.</item>
 /// </list>
 /// Root children: <c>imageCategory</c>, <c>image</c>, <c>file</c>, <c>attribute</c> (the global
 /// attributes), <c>page</c> (a project folder, <c>type="ProjectFolder"</c>, with its pages nested as
@@ -24,7 +24,7 @@ internal static class BranchPackage
     public const string RootElementName = @"branch";
     public const string FolderXmlFileName = @"branch.xml";
     public const string MediaFolderName = @"media";
-    public const string FileContentElementName = @"fileContent";
+    public const string FileContentElementName = @"data";
     public const string MediaFileAttributeName = @"mediaFile";
     public const string CurrentVersion = @"1.0";
     public const string ProjectFolderType = @"ProjectFolder";
@@ -117,7 +117,7 @@ internal static class BranchPackage
         return file.Exists ? file : throw new FileNotFoundException($"Die Datei „{mediaFile}“ fehlt im Medienordner des Pakets.", file.FullName);
     }
 
-    /// <summary>The base64 <c>fileContent</c> of a node; null when it has none.</summary>
+    /// <summary>The base64 <c>data</c> of a node; null when it has none.</summary>
     public static byte[]? GetEmbeddedContent(XmlNode node) =>
         node.SelectSingleNode(FileContentElementName) is { } content ? Convert.FromBase64String(content.InnerText) : null;
 

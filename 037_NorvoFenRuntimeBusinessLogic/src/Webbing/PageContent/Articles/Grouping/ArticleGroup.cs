@@ -1,4 +1,5 @@
 using Newtonsoft.Json.Linq;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
@@ -9,7 +10,7 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 /// <list type="bullet">
 /// <item><c>articlegroup.json</c>: <c>{ "name", "uiName", "version", "isDeprecated", "allowedAreaNames": [],
 /// "rootCategoryInternalName", "childCategoryInternalName", "orderPosition", "filterAndSearchKeywords",
-/// "fastInserts", "wasDownloaded" }</c>;</item>
+/// "fastInserts", "wasDownloaded", "requiredFeature" }</c>;</item>
 /// <item><c>content.json</c>: <c>{ "containers": [ { "cssClass", "inlineCss", "paragraphs": [ { ..., "columns":
 /// [ { ..., "articles": [ { "name", "styleName", "itemTemplateName", "editorType", "isActive", "cssClass",
 /// "inlineCss", "values": { name: text } } ] } ] } ] } ], "images": [ { "objectID", "name", "description",
@@ -81,6 +82,7 @@ public partial class ArticleGroup : IOnPageInsertable
             FilterAndSearchKeywords = (string?)json["filterAndSearchKeywords"],
             FastInserts = (bool?)json["fastInserts"] ?? false,
             WasDownloaded = (bool?)json["wasDownloaded"] ?? false,
+            RequiredFeature = Enum.TryParse<MinimumLayoutLicense>((string?)json["requiredFeature"], true, out var requiredFeature) ? requiredFeature : MinimumLayoutLicense.Free,
             LoadedFromJsonFolderPath = folder.FullName,
         };
         group.readAttributes(json[AttributesJsonName] as JArray, project);
@@ -108,6 +110,7 @@ public partial class ArticleGroup : IOnPageInsertable
         ["filterAndSearchKeywords"] = FilterAndSearchKeywords,
         ["fastInserts"] = FastInserts,
         ["wasDownloaded"] = WasDownloaded,
+        ["requiredFeature"] = RequiredFeature.ToString(),
         [AttributesJsonName] = attributesToJson(),
     };
 
