@@ -38,7 +38,7 @@ namespace NorvoFen.Main.Tests;
 /// the services MainShellForm registers for its components.
 /// </summary>
 [Collection("MainHost")]
-public sealed class DialogRenderTests : IDisposable
+public sealed partial class DialogRenderTests : IDisposable
 {
     private readonly ProjectFixture _fixture = new();
     private readonly WebPage _page;

@@ -74,7 +74,7 @@ public sealed class UserGroupEditComponent : LanteDex, IAsyncDisposable
         // Existing category names feed the combo box, which still allows free input, so a new
         // category can be typed.
         categoryOptions = MainHost.Instance.Project.UserManager.GetAllDistinctUserGroupCategoryNames().ToList();
-        roleOptions = Enum.GetValues<UserRole>()
+        roleOptions = Enum.GetValues<UserRole>().Distinct()
             .Select(value => new RoleOption
             {
                 Name = value.GetEnumDescription(true),

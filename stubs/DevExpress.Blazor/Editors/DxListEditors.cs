@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress Blazor list editors (DxComboBox, DxSelectBox, DxListBox, DxTagBox,
 // DxDropDownBox): the data's items shown by TextFieldName, the chosen item's ValueFieldName (or
-// the item itself) handed on through the ...Changed callbacks.
+// the item itself, also where the value type is the item's type) handed on through the ...Changed callbacks.
 
 using System.Linq.Expressions;
 using DevExpress.Blazor.Internal;
@@ -25,7 +25,7 @@ public abstract class DxListEditorBase<TData, TValue> : DxEditorBase
     protected string TextOf(TData item) => DataItemHelper.GetText(item, TextFieldName);
 
     protected TValue ValueOf(TData item) =>
-        string.IsNullOrEmpty(ValueFieldName)
+        string.IsNullOrEmpty(ValueFieldName) || typeof(TValue) == typeof(TData)
             ? DataItemHelper.ConvertTo<TValue>(item)!
             : DataItemHelper.ConvertTo<TValue>(DataItemHelper.GetValue(item, ValueFieldName))!;
 

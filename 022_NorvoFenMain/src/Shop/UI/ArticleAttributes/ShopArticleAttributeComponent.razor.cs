@@ -135,7 +135,7 @@ public sealed class ShopArticleAttributeComponent : LanteDex, IAsyncDisposable
 	}
 
 	private IReadOnlyList<AttributeTypeOption> attributeTypeOptions =>
-		Enum.GetValues<ShopArticleAttribute>()
+		Enum.GetValues<ShopArticleAttribute>().Distinct()
 		.Select(type => new AttributeTypeOption(type.GetEnumDescription(false) ?? type.ToString(), type))
 		.ToArray();
 

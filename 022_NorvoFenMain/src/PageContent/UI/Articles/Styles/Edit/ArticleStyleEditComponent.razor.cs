@@ -455,7 +455,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.Styles.Edit
 
 		private void InitializeStaticOptions()
 		{
-			dialogSizeTypeOptions = Enum.GetValues<DialogSizeType>()
+			dialogSizeTypeOptions = Enum.GetValues<DialogSizeType>().Distinct()
 				.Select(value => new ZpSelectOption(((int)value).ToString(CultureInfo.InvariantCulture), value.ToString()))
 				.ToArray();
 

@@ -56,7 +56,7 @@ public sealed partial class SelectStoreLocationComponent : LanteDex, IAsyncDispo
 		// Duplicates and values not defined in FolderScope are dropped, so each option appears
 		// once and maps to a real enum member.
 		FolderScope[] allowedScopes = this.Information.AllowedScopes.Distinct().Where((FolderScope scope) => Enum.IsDefined(typeof(FolderScope), scope)).ToArray();
-		FolderScope[] allScopes = Enum.GetValues<FolderScope>();
+		FolderScope[] allScopes = Enum.GetValues<FolderScope>().Distinct().ToArray();
 		// Walking the enum rather than the allowed list fixes the option order to the enum's
 		// declaration order, whatever order the caller passed.
 		foreach (FolderScope scope in allScopes)

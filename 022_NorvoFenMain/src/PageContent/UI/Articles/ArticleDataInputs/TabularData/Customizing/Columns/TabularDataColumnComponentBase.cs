@@ -97,9 +97,9 @@ public abstract class TabularDataColumnComponentBase : ComponentBase
         // Filled only once per instance, so later initializations keep the list already built.
         if (typeDataItems.Count <= 0)
         {
-            // One item per enum member; the description is the display name, falling back to the
+            // One item per enum value; the description is the display name, falling back to the
             // member name, while Value always holds the member name.
-            typeDataItems = Enum.GetValues<TabularDataColumnType>()
+            typeDataItems = Enum.GetValues<TabularDataColumnType>().Distinct()
                 .Select(x => new TypeItemDataModel()
                 {
                     Name = StringHelper.GetEnumDescription(x, true) ?? x.ToString(),
