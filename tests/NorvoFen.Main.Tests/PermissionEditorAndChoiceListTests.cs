@@ -52,6 +52,32 @@ public sealed partial class DialogRenderTests
     }
 
     [Fact]
+    public async Task ThePermissionEditorShowsAnExistingPermissionsRightsAndDropsOneUnticked()
+    {
+        var group = new WebUserGroup(MainHost.Instance.Project) { Name = "Lektorat" };
+        group.Store(StoreInformation.All);
+        var permission = new WebPagePermission(_page) { UserGroupID = group.ID, CanRead = true, CanEditPage = true };
+        var components = new RecordingActivator();
+        var (renderer, root, shown) = await open(modal => modal.ShowPermissionEditComponent(new PermissionEditComponentInformation { Page = _page, Permission = permission }), components);
+        var html = await waitFor(renderer, root, shown, "Darf lesen");
+        Assert.Equal(2, Regex.Matches(html, "dxbl-listbox-item dxbl-active").Count);
+
+        // The user unticks "Darf lesen", then presses OK.
+        var rights = components.Created.Single(c => c.GetType().Name.StartsWith("DxListBox"));
+        var read = ((System.Collections.IEnumerable)rights.GetType().GetProperty("Data")!.GetValue(rights)!).Cast<object>().Single(r => r.GetType().GetProperty("Value")!.GetValue(r) is "CanRead");
+        var editor = components.Created.OfType<PermissionEditComponent>().Single();
+        await renderer.Dispatcher.InvokeAsync(async () =>
+        {
+            await (Task)rights.GetType().GetMethod("onItemClickAsync", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(rights, [read])!;
+            await (Task)editor.GetType().GetMethod("HidePopupOK", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(editor, null)!;
+        });
+        await shown.WaitAsync(TimeSpan.FromSeconds(10));
+        await renderer.DisposeAsync();
+
+        Assert.Equal((false, true), (permission.CanRead, permission.CanEditPage));
+    }
+
+    [Fact]
     public async Task TheUserGroupsRoleListOffersEachRoleOnce()
     {
         var html = await render(modal => modal.ShowUserGroupEditComponent(new WebUserGroup(MainHost.Instance.Project), "Benutzergruppe anlegen"), "ShopMaster");

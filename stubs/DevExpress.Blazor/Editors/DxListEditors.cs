@@ -31,6 +31,11 @@ public abstract class DxListEditorBase<TData, TValue> : DxEditorBase
 
     protected int IndexOfValue(TValue value) => Items.FindIndex(i => Equals(ValueOf(i), value));
 
+    // Where the row is the value, two rows are the same value when their ValueFieldName is.
+    protected bool SameValue(TValue a, TValue b) =>
+        Equals(a, b) || typeof(TValue) == typeof(TData) && !string.IsNullOrEmpty(ValueFieldName) && a != null && b != null &&
+        Equals(DataItemHelper.GetValue(a, ValueFieldName), DataItemHelper.GetValue(b, ValueFieldName));
+
     protected Task SetValueAsync(TValue value)
     {
         Value = value;
@@ -159,7 +164,7 @@ public class DxListBox<TData, TValue> : DxListEditorBase<TData, TValue>
 
     private bool isSelected(TData item) =>
         SelectionMode == ListBoxSelectionMode.Multiple
-            ? Values?.Contains(ValueOf(item)) == true
+            ? Values?.Any(v => SameValue(v, ValueOf(item))) == true
             : Equals(ValueOf(item), Value);
 
     private async Task setValuesAsync(IEnumerable<TValue> values)
@@ -179,7 +184,12 @@ public class DxListBox<TData, TValue> : DxListEditorBase<TData, TValue>
         if (SelectionMode == ListBoxSelectionMode.Multiple)
         {
             var values = (Values ?? Enumerable.Empty<TValue>()).ToList();
-            if (!values.Remove(value))
+            var index = values.FindIndex(v => SameValue(v, value));
+            if (index >= 0)
+            {
+                values.RemoveAt(index);
+            }
+            else
             {
                 values.Add(value);
             }
