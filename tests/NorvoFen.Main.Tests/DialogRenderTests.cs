@@ -3,18 +3,25 @@ using Blazored.Modal.Services;
 using Blazored.Toast;
 using CurrieTechnologies.Razor.Clipboard;
 using CurrieTechnologies.Razor.SweetAlert2;
+using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.HtmlRendering.Infrastructure;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.JSInterop;
+using System.Reflection;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Assets.UI.Images.Main.BusinessLogic;
+using NorvoFen.Main.Assets.UI.Images.Other;
+using NorvoFen.Main.Assets.UI.Images.Other.Resize;
 using NorvoFen.Main.ContentOperations.Article.Add;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.Normal;
 using NorvoFen.Main.PageContent.UI.ColumnView;
 using NorvoFen.Main.PageContent.UI.ColumnView.Content;
+using NorvoFen.Main.PageContent.UI.ColumnView.Operations.Article;
 using NorvoFen.Main.Preview.UI.Operations.Article;
 using NorvoFen.Main.Program.LicensingWizard;
 using NorvoFen.Main.Program.LicensingWizard.Content;
@@ -28,6 +35,8 @@ using NorvoFen.Main.UI.NotifyBars;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Tests;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using ZetaShortPaths;
 
@@ -69,6 +78,49 @@ public sealed class DialogRenderTests : IDisposable
 
         var column = components.Created.OfType<PageContentOneColumnComponent>().First();
         Assert.Equal(new[] { "content", "sidebar" }, column.Model!.Columns.Select(c => c.AreaInfo!.Name));
+    }
+
+    [Fact]
+    public async Task TheColumnViewOfAPageWithArticlesClosesAsModifiedOnlyAfterAChange()
+    {
+        var first = await addArticle(new StringStringDictionary { ["Context"] = "Area" });
+        var second = await addArticle(new StringStringDictionary { ["Context"] = "Article", ["ID"] = first.ID.ToString(), ["Direction"] = "Bottom" });
+
+        Assert.Null(await closeColumnView(_ => { }));
+        // The second article is moved up in its column, as the column's "move up" does.
+        var result = await closeColumnView(column =>
+        {
+            column.CurrentlySelectedModel = column.TreeDataSource.Single(i => i.Entity is WebArticle { ID: var id } && id == second.ID);
+            new ColumnViewMoveArticleUpDownController(column, null).MoveSelectedItemBy(-1);
+        });
+
+        Assert.True(result!.WasSomethingModified);
+    }
+
+    [Fact]
+    public async Task APngPictureIsScaledInItsDialogAndItsWorkingCopyStored()
+    {
+        var asset = (await AssetManagementImagesUIHelper.ImportImageFromBase64FromHtmlEditorAsync(
+            "data:image/png;base64,iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="))!;
+        Assert.True(AssetManagementImagesUIEditingController.CanEditImage(asset));
+
+        // A new width is typed into the dialog (the height follows), then OK is pressed.
+        var components = new RecordingActivator();
+        var scaled = false;
+        var (renderer, _, shown) = await open(async modal => scaled = await AssetManagementImagesUIEditingController.ScaleImageAsync(modal, asset), components);
+        await using (renderer)
+        {
+            var dialog = await waitFor(() => components.Created.OfType<ImageResizeComponent>().FirstOrDefault(), shown);
+            var width = await waitFor(() => components.Created.OfType<DxSpinEdit<int>>().FirstOrDefault(), shown);
+            await renderer.Dispatcher.InvokeAsync(() => width.ValueChanged.InvokeAsync(3));
+            await renderer.Dispatcher.InvokeAsync(() => (Task)call(dialog, "HidePopupOK"));
+            await shown.WaitAsync(TimeSpan.FromSeconds(10));
+        }
+
+        Assert.True(scaled);
+        var stored = MainHost.Instance.Project.AssetManager.GetImageAssetByID(asset.ID)!;
+        using var workingCopy = stored.GetImage(ImageFileVersion1.WorkingCopy);
+        Assert.Equal(new System.Drawing.Size(3, 3), workingCopy.Size);
     }
 
     [Fact]
@@ -116,6 +168,58 @@ public sealed class DialogRenderTests : IDisposable
         Assert.False(MainHost.Instance.ForcedApplicationExit);
     }
 
+    /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>
+    private async Task<WebArticle> addArticle(StringStringDictionary request)
+    {
+        request["AreaName"] = "content";
+        request["ArticleStyle"] = "text";
+        request["NoGui"] = "true";
+        var added = await new ArticleAddController(null!).AddArticle(PreviewArticleAddController.Parse(_page, request));
+        Assert.True(ThreadPoolManager.Instance.WaitForIdle(TimeSpan.FromSeconds(10)));
+        return MainHost.Instance.Project.ArticleManager.GetArticleByID(Assert.Single(added!.Articles!).ID)!;
+    }
+
+    /// <summary>Opens the page's column view, lets <paramref name="change"/> act on its "content" column once the view has
+    /// taken its first state, and closes it with its close button.</summary>
+    private async Task<PageContentColumnViewComponentResult?> closeColumnView(Action<PageContentOneColumnComponentModel> change)
+    {
+        var components = new RecordingActivator();
+        var services = servicesOf(components);
+        PageContentColumnViewComponentResult? result = null;
+        await using (var renderer = new WithoutWindowsClipboard(services))
+        {
+            var shown = renderer.Dispatcher.InvokeAsync(async () =>
+            {
+                renderer.BeginRenderingComponent(typeof(CascadingBlazoredModal), ParameterView.Empty);
+                result = await services.GetRequiredService<IModalService>().ShowPageContentColumnViewComponentIntelli(new MainIndex(), _page.ID);
+            });
+            var view = await waitFor(() => components.Created.OfType<PageContentColumnViewComponent>().FirstOrDefault(), shown);
+            var columns = await waitFor(() => components.Created.OfType<PageContentOneColumnComponent>().Skip(1).Any() ? components.Created.OfType<PageContentOneColumnComponent>().ToList() : null, shown);
+            // The web view's after-render step (a static renderer has none) takes the view's first state.
+            await renderer.Dispatcher.InvokeAsync(() => (Task)call(view, "OnAfterRenderAsync", true));
+            change(columns.Select(c => c.ColumnInfo!).Single(c => c.AreaInfo!.Name == "content"));
+            await renderer.Dispatcher.InvokeAsync(() => (Task)call(view, "HidePopupCancel"));
+            await shown.WaitAsync(TimeSpan.FromSeconds(10));
+            return result;
+        }
+    }
+
+    /// <summary>Calls a dialog's own handler, as its button (or the web view) does.</summary>
+    private static object call(object component, string method, params object[] arguments) =>
+        component.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(component, arguments)!;
+
+    private static async Task<T> waitFor<T>(Func<T?> get, Task shown) where T : class
+    {
+        var until = DateTime.UtcNow.AddSeconds(20);
+        T? value;
+        while ((value = get()) == null && DateTime.UtcNow < until)
+        {
+            if (shown.IsFaulted) await shown;
+            await Task.Delay(100);
+        }
+        return value!;
+    }
+
     /// <summary>Opens a dialog as the program does (its Show helper on the modal service) and returns the page once it shows <paramref name="text"/>.</summary>
     private static async Task<string> render(Func<IModalService, Task> show, string text)
     {
@@ -144,6 +248,16 @@ public sealed class DialogRenderTests : IDisposable
 
     private static async Task<(HtmlRenderer, Microsoft.AspNetCore.Components.Web.HtmlRendering.HtmlRootComponent, Task)> open(Func<IModalService, Task> show, IComponentActivator? activator)
     {
+        var provider = servicesOf(activator);
+        var renderer = new HtmlRenderer(provider, NullLoggerFactory.Instance);
+        var root = await renderer.Dispatcher.InvokeAsync(() => renderer.RenderComponentAsync<CascadingBlazoredModal>());
+        var modal = provider.GetRequiredService<IModalService>();
+        var shown = renderer.Dispatcher.InvokeAsync(() => show(modal));
+        return (renderer, root, shown);
+    }
+
+    private static ServiceProvider servicesOf(IComponentActivator? activator)
+    {
         var services = new ServiceCollection();
         MainShellForm.AddBlazorServices(services, new MainFormContext { MainForm = null! });
         // No browser control here: its script runtime answers nothing, and its navigation manager (which only the control
@@ -151,12 +265,17 @@ public sealed class DialogRenderTests : IDisposable
         services.AddSingleton<IJSRuntime, NoBrowser>();
         services.AddScoped<NavigationManager, NoBrowserNavigation>();
         if (activator != null) services.AddSingleton(activator);
-        var provider = services.BuildServiceProvider();
-        var renderer = new HtmlRenderer(provider, NullLoggerFactory.Instance);
-        var root = await renderer.Dispatcher.InvokeAsync(() => renderer.RenderComponentAsync<CascadingBlazoredModal>());
-        var modal = provider.GetRequiredService<IModalService>();
-        var shown = renderer.Dispatcher.InvokeAsync(() => show(modal));
-        return (renderer, root, shown);
+        return services.BuildServiceProvider();
+    }
+
+    /// <summary>Each column of the column view asks the Windows clipboard (which this machine lacks) whether something lies there
+    /// to paste, after it has filled its state: that failure is passed over, so that the view goes on with its columns.</summary>
+    private sealed class WithoutWindowsClipboard(IServiceProvider services) : StaticHtmlRenderer(services, NullLoggerFactory.Instance)
+    {
+        protected override void HandleException(Exception exception)
+        {
+            if (exception is not DllNotFoundException) base.HandleException(exception);
+        }
     }
 
     /// <summary>Makes the components as Blazor does and keeps them, so that a test can look at a dialog's state.</summary>

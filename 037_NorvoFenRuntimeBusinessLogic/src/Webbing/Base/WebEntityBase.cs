@@ -14,6 +14,7 @@ public abstract partial class WebEntityBase : WebObjectBase
         WebProject = webProject ?? throw new ArgumentNullException(nameof(webProject));
     }
 
+    [Newtonsoft.Json.JsonIgnore]
     public WebProject WebProject { get; private set; }
 
     protected override IDataQuerier Querier =>

@@ -28,12 +28,12 @@ public partial class WebImageAsset
 
     public bool IsWebPImage => hasExtension(@".webp");
 
-    /// <summary>A WebP image that the imaging here can read (to edit it or make thumbnails).</summary>
+    /// <summary>True unless it is a WebP image that the imaging here can't read (to edit it or make thumbnails).</summary>
     public bool CanProcessWebPImage
     {
         get
         {
-            if (!IsWebPImage) return false;
+            if (!IsWebPImage) return true;
             var path = GetFilePath(ImageFileVersion1.Original);
             if (path == null || !File.Exists(path)) return false;
             try

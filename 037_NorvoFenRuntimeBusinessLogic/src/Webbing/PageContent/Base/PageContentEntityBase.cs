@@ -30,6 +30,7 @@ public abstract partial class PageContentEntityBase : WebEntityBase, Paragraphs.
 
     public string? InlineCss { get; set; }
 
+    [Newtonsoft.Json.JsonIgnore]
     public WebPage? Page
     {
         get => WebProject.PageManager.GetPageByID(PageID);

@@ -21,6 +21,7 @@ public partial class WebContainer : PageContentEntityBase
     protected override string TableName => ContainerTableName;
 
     /// <summary>The container's paragraphs in their order.</summary>
+    [Newtonsoft.Json.JsonIgnore]
     public WebParagraphCollection Paragraphs => WebProject.ContainerManager.GetParagraphsForContainer(this);
 
     /// <summary>All articles of the container, paragraph by paragraph, column by column.</summary>

@@ -35,6 +35,7 @@ public partial class WebParagraph : PageContentEntityBase
     }
 
     /// <summary>The paragraph's columns in their order.</summary>
+    [Newtonsoft.Json.JsonIgnore]
     public WebParagraphColumnCollection Columns => new(WebProject.ParagraphColumnManager.GetParagraphColumns(ID));
 
     protected override string? GetValidationError()
