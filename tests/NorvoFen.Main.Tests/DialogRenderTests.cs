@@ -12,6 +12,7 @@ using Microsoft.Extensions.Logging.Abstractions;
 using Microsoft.JSInterop;
 using System.Reflection;
 using NorvoFen.CommonInterfaces;
+using NorvoFen.ImageEditing.Core.Store;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.UI.Images.Main.BusinessLogic;
@@ -101,7 +102,7 @@ public sealed partial class DialogRenderTests : IDisposable
     public async Task APngPictureIsScaledInItsDialogAndItsWorkingCopyStored()
     {
         var asset = (await AssetManagementImagesUIHelper.ImportImageFromBase64FromHtmlEditorAsync(
-            "data:image/png;base64,iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg=="))!;
+            "data:image/png;base64,iVBORw0KGgoAAAANSUhEUgAAAAIAAAABCAYAAAD0In+KAAAADklEQVR4nGP4z8AAQv8BD/kD/YURmXYAAAAASUVORK5CYII="))!;
         Assert.True(AssetManagementImagesUIEditingController.CanEditImage(asset));
 
         // A new width is typed into the dialog (the height follows), then OK is pressed.
@@ -112,15 +113,21 @@ public sealed partial class DialogRenderTests : IDisposable
         {
             var dialog = await waitFor(() => components.Created.OfType<ImageResizeComponent>().FirstOrDefault(), shown);
             var width = await waitFor(() => components.Created.OfType<DxSpinEdit<int>>().FirstOrDefault(), shown);
-            await renderer.Dispatcher.InvokeAsync(() => width.ValueChanged.InvokeAsync(3));
+            await renderer.Dispatcher.InvokeAsync(() => width.ValueChanged.InvokeAsync(4));
             await renderer.Dispatcher.InvokeAsync(() => (Task)call(dialog, "HidePopupOK"));
             await shown.WaitAsync(TimeSpan.FromSeconds(10));
         }
 
         Assert.True(scaled);
         var stored = MainHost.Instance.Project.AssetManager.GetImageAssetByID(asset.ID)!;
-        using var workingCopy = stored.GetImage(ImageFileVersion1.WorkingCopy);
-        Assert.Equal(new System.Drawing.Size(3, 3), workingCopy.Size);
+        using (var workingCopy = stored.GetImage(ImageFileVersion1.WorkingCopy))
+            Assert.Equal(new System.Drawing.Size(4, 2), workingCopy.Size);
+        Assert.Equal("resize", Assert.Single(StoreController.DeserializeFromXml(stored.TransformationsXml)!).OperationName);
+
+        // A later edit replays the stored list on the original, so the new size stays.
+        Assert.True(AssetManagementImagesUIEditingController.RotateImage(stored));
+        using var rotated = stored.GetImage(ImageFileVersion1.WorkingCopy);
+        Assert.Equal(new System.Drawing.Size(2, 4), rotated.Size);
     }
 
     [Fact]

@@ -4,16 +4,17 @@ using NorvoFen.ImageEditing.Core.Store;
 namespace NorvoFen.ImageEditing.Core.ImageOperations;
 
 /// <summary>
-/// What applying an operation does with the store: the preview behaviours (Replace,
-/// ApplyStoreInformationTemporarily) leave the store as it is; every other one stores the
-/// operation's information, in place of an earlier one of the same kind or at the end.
+/// What applying an operation does with the store: the preview behaviour (Replace) leaves the
+/// store as it is; every other one stores the operation's information, in place of an earlier one
+/// of the same kind or at the end. ApplyStoreInformationTemporarily stores too: the scale dialog
+/// hands the stored list, with its resize, back as the record that later edits replay.
 /// </summary>
 public enum ImageOperationApplyStoreBehaviour
 {
     Replace = 0,
-    ApplyStoreInformationTemporarily = Replace,
 
     Store = 1,
+    ApplyStoreInformationTemporarily = Store,
     ReplaceOrAdd = Store,
     ReplayAndStore = Store,
     PersistOperationInStoreInformation = Store,
