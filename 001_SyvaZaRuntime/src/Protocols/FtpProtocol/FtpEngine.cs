@@ -831,7 +831,7 @@ namespace SyvaZa.Runtime.Protocols.FtpProtocol {
                     await _ftp.SiteAsync("CHMOD " + information.Mode + " " + information.RemotePath, cancellationToken).ConfigureAwait(false);
                 }
                 catch (FtpException x) {
-                    var responseCode = x.Response.Code;
+                    var responseCode = x.Response?.Code;
                     //500	Command not recognized. It is sent when the FTP server does not recognize the given command, which may occur on syntax errors.
                     //502	Command not implemented. This response is commonly used by FTP servers with read-only access.
                     // FileZilla: 501+502
