@@ -252,6 +252,23 @@ public sealed class PublishingEngineTests : IDisposable
     }
 
     [Fact]
+    public async Task ProducerHostingEngine_SendsRelativeLocalFolderIntoMatchingRemoteFolders()
+    {
+        using var service = new HostingServiceStandIn(Path.Combine(_temp, "hosting"), "user@example.com", "secret");
+        var engine = hostingEngine(service, "secret");
+        await engine.OpenAsync(new OpenInformation());
+
+        var information = new SendFolderInformation();
+        information.Folders.Add(new SingleSendFolderInformation
+        {
+            LocalFolderPath = Path.GetRelativePath(Directory.GetCurrentDirectory(), _site), RemoteFolderPath = "www"
+        });
+        await engine.SendFolderAsync(information);
+
+        Assert.Equal("<svg/>", File.ReadAllText(Path.Combine(service.RootFolderPath, "www", "img", "logo.svg")));
+    }
+
+    [Fact]
     public async Task ProducerHostingEngine_WrongPasswordFailsUpload()
     {
         using var service = new HostingServiceStandIn(Path.Combine(_temp, "hosting"), "user@example.com", "secret");

@@ -184,7 +184,8 @@ public class ProducerHostingEngine : BasePublishingEngine
 				throw new ArgumentException("Remote-Ordnerpfad fehlt.", "information");
 			}
 
-			await doSendOneFolderAsync(localFolderPath, localFolderPath, remoteFolderPath, cancellationToken).ConfigureAwait(false);
+			string fullLocalFolderPath = Path.GetFullPath(localFolderPath);
+			await doSendOneFolderAsync(fullLocalFolderPath, fullLocalFolderPath, remoteFolderPath, cancellationToken).ConfigureAwait(false);
 		}
 
 		return result;
