@@ -85,7 +85,7 @@ namespace SyvaZa.Runtime.Proxy
                 {
                     Host = Host,
                     BypassProxyOnLocal = BypassProxyOnLocal,
-                    AuthenticationMethod = Rebex.Net.ProxyAuthentication.None,
+                    AuthenticationMethod = string.IsNullOrEmpty(UserName) ? Rebex.Net.ProxyAuthentication.None : Rebex.Net.ProxyAuthentication.Basic,
                     Credentials = new System.Net.NetworkCredential(UserName, Password),
                     ProxyType = Type switch
                     {
