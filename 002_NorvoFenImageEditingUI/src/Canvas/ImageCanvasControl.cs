@@ -124,8 +124,9 @@ public class ImageCanvasControl : DevExpressXtraUserControlBase, IMessageFilter,
 		const int WM_MOUSEWHEEL = 0x020A;
 		if (m.Msg == WM_MOUSEWHEEL){
 			// LParam holds screen coordinates: x in the low 16 bits, y in the high 16 bits.
+			int lParam = unchecked((int)m.LParam.ToInt64());
 			nint control = WindowFromPoint(
-				new Point(m.LParam.ToInt32() & 0xFFFF, (m.LParam.ToInt32() >> 16))
+				new Point(unchecked((short)(lParam & 0xFFFF)), unchecked((short)(lParam >> 16)))
 			);
 			// Skipping the window that already has the message keeps it from being sent back to
 			// itself in a loop.
@@ -207,7 +208,9 @@ public class ImageCanvasControl : DevExpressXtraUserControlBase, IMessageFilter,
 		using (_imageLock.EnterScope()){
 			// A 32bpp ARGB clone is stored, so later changes to the caller's image do not reach
 			// this copy.
+			Image previousWorkingCopyImage = _workingCopyImage;
 			_workingCopyImage = CoreImageHelper.CloneEnsurePixelFormat(workingCopyImage, PixelFormat.Format32bppArgb, false);
+			previousWorkingCopyImage?.Dispose();
 		}
 	}
 
@@ -286,7 +289,7 @@ public class ImageCanvasControl : DevExpressXtraUserControlBase, IMessageFilter,
 		);
 		// The depth check limits the refit to the outermost call.
 		if (depth <= 0 && forceApplyImagesAgain){
-			this.ZoomToFitWindow();
+			FormHelper.InvokeBlockingOnUiThread(this, new Action(() => this.ZoomToFitWindow()));
 		}
 	}
 
@@ -453,6 +456,10 @@ public class ImageCanvasControl : DevExpressXtraUserControlBase, IMessageFilter,
 	#region Implementation of IDisposable
 
 	protected override void Dispose(bool disposing){
+		if (disposing){
+			Application.RemoveMessageFilter(this);
+		}
+
 		if (disposing && this.components != null){
 			this.components.Dispose();
 		}

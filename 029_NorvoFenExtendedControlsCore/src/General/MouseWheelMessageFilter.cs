@@ -25,7 +25,8 @@ namespace NorvoFen.ExtendedControls.Core.General
             if (m.Msg == WM_MOUSEWHEEL)
             {
                 // Find the control under the mouse
-                var wHnd = WindowFromPoint(new Point(m.LParam.ToInt32() & 0xFFFF, m.LParam.ToInt32() >> 16));
+                var lParam = unchecked((int)m.LParam.ToInt64());
+                var wHnd = WindowFromPoint(new Point(unchecked((short)(lParam & 0xFFFF)), unchecked((short)(lParam >> 16))));
                 // Only redirected to other windows belonging to this process's WinForms controls;
                 // the window already receiving the message is left alone to avoid posting it back
                 // in a loop.

@@ -28,13 +28,14 @@ public class ZoomPanCanvasBase04Zooming : ZoomPanCanvasBase03Panning, IMessageFi
 
     /// <summary>
     /// The message is re-sent to the control under the cursor when that control is not its target,
-    /// and this filter then swallows it. LParam is split into x (low 16 bits) and y (the rest).
+    /// and this filter then swallows it. LParam is split into x (low 16 bits) and y (high 16 bits).
     /// </summary>
     bool IMessageFilter.PreFilterMessage(ref Message m)
     {
         if (m.Msg == 0x20A)
         {
-            var hWnd = WindowFromPoint(new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16));
+            var lParam = unchecked((int)m.LParam.ToInt64());
+            var hWnd = WindowFromPoint(new Point(unchecked((short)(lParam & 0xffff)), unchecked((short)(lParam >> 16))));
             
             if (hWnd != IntPtr.Zero && hWnd != m.HWnd && (Control.FromHandle(hWnd) is not null))
             {
