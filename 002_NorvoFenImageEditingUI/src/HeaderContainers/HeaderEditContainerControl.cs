@@ -97,10 +97,15 @@ public class HeaderEditContainerControl : DevExpressXtraUserControlBase
 	/// </summary>
 	public void InitializeEditing(HeaderEditInitialInformation headerEditInitialInformation, bool useEmbeddedColorManagement)
 	{
-		this._headerEditInitialInformation = headerEditInitialInformation;
-
 		using (new ControlRedrawPauser(this, true))
 		{
+			if (_headerEditInitialInformation?.UIImageOperation?.HeaderEditControl != headerEditInitialInformation?.UIImageOperation?.HeaderEditControl)
+			{
+				RemoveDetailsContent();
+			}
+
+			this._headerEditInitialInformation = headerEditInitialInformation;
+
 			addDetailsContent(useEmbeddedColorManagement);
 		}
 	}
@@ -110,8 +115,8 @@ public class HeaderEditContainerControl : DevExpressXtraUserControlBase
 	/// </summary>
 	private void addDetailsContent(bool useEmbeddedColorManagement)
 	{
-		// Detaches any earlier panel first. While this._headerEditInitialInformation already
-		// points at the new operation, so the earlier panel is only found when it is the same one.
+		// Detaches the panel first when the same operation is opened again; a panel of another
+		// operation was already detached by InitializeEditing.
 		RemoveDetailsContent();
 
 		var c = this._headerEditInitialInformation.UIImageOperation.HeaderEditControl;
