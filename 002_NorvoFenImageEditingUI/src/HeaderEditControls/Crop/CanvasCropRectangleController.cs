@@ -369,6 +369,8 @@ namespace NorvoFen.ImageEditing.UI.HeaderEditControls.Crop
          // A press outside the frame and its handles starts no drag.
          if (hitTest() == MouseHit.None)
          {
+            _tempStartPos = null;
+            _startHit = MouseHit.None;
             return;
          }
 
@@ -389,8 +391,8 @@ namespace NorvoFen.ImageEditing.UI.HeaderEditControls.Crop
             changeMouseCursor();
             return;
          }
-         // _tempStartPos and _startHit are never cleared here, so a later left drag that did not
-         // start on the frame would replay the last grabbed part.
+         // _tempStartPos and _startHit are cleared by MouseDown when a press misses the frame, so
+         // a left drag that did not start on the frame changes nothing.
          if (!e.Button.HasFlag(MouseButtons.Left) || _tempStartPos == null || _startHit == MouseHit.None)
          {
             return;
