@@ -288,7 +288,7 @@ namespace NorvoFen.ImageEditing.UI.HeaderEditControls.FocusPoint
                         var bulletHeight = HighDpiFormCalculationHelper.CalculateDpiAwareSize(this._canvasControl, bullet.Height);
 
                         // The bullet is centred on the focus point using its DPI-scaled size.
-                        graphics.DrawImageUnscaled(bullet, fp.X - bulletWidth / 2f, fp.Y - bulletHeight / 2f);
+                        graphics.DrawImageUnscaled(bullet, (int)(fp.X - bulletWidth / 2f), (int)(fp.Y - bulletHeight / 2f));
                         return;
                     }
                 }
