@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Specialized.ImageEditor.TextSelection;
 using NorvoFen.ImageEditing.Core.ImageOperations;
@@ -8,6 +9,7 @@ using NorvoFen.ImageEditing.UI;
 using NorvoFen.ImageEditing.UI.Canvas;
 using NorvoFen.ImageEditing.UI.HeaderContainers;
 using NorvoFen.ImageEditing.UI.HeaderEditControls.Base;
+using NorvoFen.ImageEditing.UI.HeaderEditControls.Sharpen;
 using NorvoFen.ImageEditing.UI.Special.ZoomPanControl;
 using NorvoFen.ImageEditing.UI.UIImageOperations;
 
@@ -78,6 +80,22 @@ public class EditingTests
 
         Assert.Equal(90, RotateImageOperation.ReadDegrees(
             editor.Controller.StoreController.FindInformation(typeof(RotateImageOperation))));
+    }
+
+    [Fact]
+    public void Sharpen_KeepsTheStoredFactorWhenOpenedAgain()
+    {
+        using var editor = new Editor(new Bitmap(40, 20));
+        editor.Open<SharpenUIImageOperation>();
+        ((TrackBarControl)editor.Find<SharpenHeaderEditControl>().Controls.Find("sharpenSlider", true)[0]).Value = 50;
+        editor.Controller.ApplyEditing();
+
+        editor.Open<SharpenUIImageOperation>();
+        editor.Controller.ApplyEditing();
+
+        // Slider 50 is stored as factor 30.
+        Assert.Equal(30, SharpenImageOperation.ReadFactor(
+            editor.Controller.StoreController.FindInformation(typeof(SharpenImageOperation))));
     }
 
     [Fact]

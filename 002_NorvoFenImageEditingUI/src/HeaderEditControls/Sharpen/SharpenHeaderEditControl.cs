@@ -38,7 +38,7 @@ namespace NorvoFen.ImageEditing.UI.HeaderEditControls.Sharpen
             // unchanged.
             sharpenSlider.Value = information2 == null
                 ? 0
-                : SharpenImageOperation.ReadFactor(information2);
+                : unadjustValue(SharpenImageOperation.ReadFactor(information2));
             // Setting the slider raises EditValueChanged only when the value changes, and that
             // schedules its own preview; when it stays the same nothing fires, so the preview is
             // rebuilt here directly.
@@ -120,6 +120,25 @@ namespace NorvoFen.ImageEditing.UI.HeaderEditControls.Sharpen
                 adjusted = 0;
             }
             return adjusted;
+        }
+
+        /// <summary>
+        /// Finds the slider position nearest zero whose adjusted factor is closest to the given factor.
+        /// </summary>
+        private static int unadjustValue(int factor)
+        {
+            var best = 0;
+            for (var i = 0; i <= 100; i++)
+            {
+                foreach (var candidate in new[] { i, -i })
+                {
+                    if (Math.Abs(adjustValue(candidate) - factor) < Math.Abs(adjustValue(best) - factor))
+                    {
+                        best = candidate;
+                    }
+                }
+            }
+            return best;
         }
 
         private void labelControl6_Click(object sender, EventArgs e)
