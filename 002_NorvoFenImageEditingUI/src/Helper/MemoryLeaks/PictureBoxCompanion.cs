@@ -25,17 +25,19 @@ namespace NorvoFen.ImageEditing.UI.Helper.MemoryLeaks
         }
 
         /// <summary>
-        /// When the window goes away, an owned image is disposed but stays assigned to the Image
-        /// property.
+        /// When the window goes away, an owned image is detached from the Image property and
+        /// disposed.
         /// </summary>
         private void _pictureBox_HandleDestroyed(object sender, EventArgs e)
         {
-            if (_pictureBox.Image != null)
+            // A handle that is only recreated keeps its image.
+            if (_pictureBox.Image != null && !_pictureBox.RecreatingHandle)
             {
                 if (_prevHasOwnership)
                 {
                     var tmp = _pictureBox.Image;
 
+                    _pictureBox.Image = null;
                     _prevHasOwnership = false;
 
                     tmp.Dispose();
