@@ -9,9 +9,10 @@ namespace NorvoFen.ImageEditing.UI.Helper.MemoryLeaks
         {
             if (pictureBox != null)
             {
-                // The previous image is always disposed, so it must not be shared with other
+                // The previous image is disposed unless it is the new one, so it must not be shared with other
                 // users.
-                pictureBox.Image?.Dispose();
+                if (!ReferenceEquals(pictureBox.Image, image))
+                    pictureBox.Image?.Dispose();
 
                 pictureBox.Image = image;
             }
