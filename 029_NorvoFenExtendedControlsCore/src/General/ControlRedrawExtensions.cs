@@ -80,9 +80,18 @@ namespace NorvoFen.ExtendedControls.Core.General
 
         ~ControlRedrawPauser()
         {
-            // Also releases from the finalizer if Dispose was skipped, which then runs off the UI
-            // thread.
-            release();
+            // Also releases if Dispose was skipped; the finalizer runs off the UI thread, so the
+            // release is posted to the parent's UI thread.
+            if (_enabled && !_released)
+            {
+                try
+                {
+                    _parent?.BeginInvoke(new MethodInvoker(release));
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
         }
 
         private void release()

@@ -73,12 +73,21 @@ namespace NorvoFen.ImageEditing.UI.Helper.RealUISuspending
         }
 
         /// <summary>
-        /// The finalizer runs on the finalizer thread, where it pumps messages and touches the
-        /// control.
+        /// The finalizer runs on the finalizer thread, so it posts the release to the control's
+        /// UI thread.
         /// </summary>
         ~UISuspenderHelper()
         {
-            release();
+            if (_wasSuspended && !_released)
+            {
+                try
+                {
+                    _control.BeginInvoke(new MethodInvoker(release));
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
         }
 
         private void release()
