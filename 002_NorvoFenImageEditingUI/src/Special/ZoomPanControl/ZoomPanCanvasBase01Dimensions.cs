@@ -79,7 +79,10 @@ public class ZoomPanCanvasBase01Dimensions : Control, INotifyPropertyChanged
         // including when it is set to null.
         set
         {
-            _inMemoryImage?.Dispose();
+            if (!ReferenceEquals(_inMemoryImage, value))
+            {
+                _inMemoryImage?.Dispose();
+            }
             _inMemoryImage = value;
 
             OnPropertyChanged(nameof(InMemoryContentImage));
