@@ -17,6 +17,15 @@ public class ZoomPanCanvasBase04Zooming : ZoomPanCanvasBase03Panning, IMessageFi
         }
     }
 
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            Application.RemoveMessageFilter(this);
+        }
+        base.Dispose(disposing);
+    }
+
     [DllImport("user32.dll")]
     private static extern IntPtr WindowFromPoint(Point pt);
 
