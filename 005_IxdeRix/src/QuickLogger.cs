@@ -75,11 +75,18 @@ namespace IxdeRix
                     Environment.UserName,
                     string.Format(text, args)
                 );
-                // One try covers both writes, so a failure on the first file also skips the
+                // Each write has its own try, so a failure on the first file does not skip the
                 // second. Logging errors never reach the caller.
                 try
                 {
                     File.AppendAllText(logFilePath, logEntry);
+                }
+                catch (Exception)
+                {
+                    // whatever
+                }
+                try
+                {
                     File.AppendAllText(secondaryLogFilePath, logEntry);
                 }
                 catch (Exception)
