@@ -176,6 +176,38 @@ public sealed class EditImageFormTests : IDisposable
         Assert.Equal(new Size(30, 20), saved.Size);
     }
 
+    [Fact]
+    public void ScaleImage_WidthFollowsTheTypedHeightAfterTheWidthWasCleared()
+    {
+        var original = drawImage("original.png", ImageFormat.Png);
+        var workingCopy = Path.Combine(_folder, "working.png");
+        Exception? typingError = null;
+        using var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (_, _) =>
+        {
+            var form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Name == "ScaleImageForm" && f.Visible);
+            if (form == null) return;
+            timer.Stop();
+            typingError = Record.Exception(() =>
+            {
+                find<MyTextEdit>(form).Single(t => t.Name == "NewWidthControl").Text = "";
+                find<MyTextEdit>(form).Single(t => t.Name == "NewHeightControl").Text = "20";
+            });
+            Application.DoEvents();
+            find<MySimpleButton>(form).First(b => b.DialogResult == DialogResult.OK).PerformClick();
+        };
+        timer.Start();
+
+        FullUIOperationsController.ScaleImage(new ScaleImageParameters
+        {
+            OriginalImageFilePath = original, WorkingCopyImageFilePath = workingCopy, AllowResize = true
+        });
+
+        Assert.Null(typingError);
+        using var saved = new Bitmap(workingCopy);
+        Assert.Equal(new Size(30, 20), saved.Size);
+    }
+
     [Theory]
     [InlineData(null)]
     [InlineData("not an image")]

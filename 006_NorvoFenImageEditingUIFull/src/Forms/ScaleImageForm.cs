@@ -78,7 +78,7 @@ internal partial class ScaleImageForm : DevExpressXtraFormBase
 
     private void PutTextBoxChangesToSlider()
     {
-        var newWidth = Convert.ToInt32(NewWidthControl.Text);
+        var newWidth = _currentWidth;
         // A width typed above the reference width is kept in _currentWidth, but the slider stops
         // at the maximum.
         newWidth = Math.Min(newWidth, TrackWidthControl.Properties.Maximum);
