@@ -16,12 +16,15 @@ public static class FullUIOperationsController
     {
         validate(parameters);
 
-        using var f1 = new EditImageForm();
-        f1.Initialize(parameters);
-        // Falls back to the active form when no owner is given. Anything but OK, including cancel,
-        // yields null instead of a result.
-        var dr = f1.ShowDialog(parameters.Owner ?? Form.ActiveForm) == DialogResult.OK ?
-            f1.GetResult() : null;
+        EditImageResult? dr;
+        using (var f1 = new EditImageForm())
+        {
+            f1.Initialize(parameters);
+            // Falls back to the active form when no owner is given. Anything but OK, including cancel,
+            // yields null instead of a result.
+            dr = f1.ShowDialog(parameters.Owner ?? Form.ActiveForm) == DialogResult.OK ?
+                f1.GetResult() : null;
+        }
 
         // Runs after the form has been disposed, so file handles the dialog held can be released
         // before the caller touches the working copy.
@@ -33,10 +36,13 @@ public static class FullUIOperationsController
     {
         validate(parameters);
 
-        using var f1 = new ScaleImageForm();
-        f1.Initialize(parameters);
-        var dr = f1.ShowDialog(parameters.Owner ?? Form.ActiveForm) == DialogResult.OK ?
-            f1.GetResult() : null;
+        ScaleImageResult? dr;
+        using (var f1 = new ScaleImageForm())
+        {
+            f1.Initialize(parameters);
+            dr = f1.ShowDialog(parameters.Owner ?? Form.ActiveForm) == DialogResult.OK ?
+                f1.GetResult() : null;
+        }
 
         ZetaShortPaths.ZspSimpleFileAccessProtector.DoGarbageCollect(true, true);
         return dr;
@@ -48,10 +54,13 @@ public static class FullUIOperationsController
 
         // Rotation runs with no dialog; the result is always taken, never null unless GetResult
         // returns null.
-        using var x = new RotateImageController();
-        x.Initialize(parameters);
-        x.Rotate();
-        var r = x.GetResult();
+        RotateImageResult? r;
+        using (var x = new RotateImageController())
+        {
+            x.Initialize(parameters);
+            x.Rotate();
+            r = x.GetResult();
+        }
 
         ZetaShortPaths.ZspSimpleFileAccessProtector.DoGarbageCollect(true, true);
         return r;
