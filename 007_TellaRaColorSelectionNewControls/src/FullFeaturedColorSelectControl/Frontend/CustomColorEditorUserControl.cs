@@ -26,6 +26,7 @@ public partial class CustomColorEditorUserControl : DevExpressXtraUserControlBas
 	private readonly int _initialButtonYDelta;
 	private bool _allowTransparentColorSelectable;
 	private bool _allowOKCancelButtons;
+	private bool _okCancelButtonsShown = true;
 
 	#endregion
 
@@ -208,8 +209,9 @@ public partial class CustomColorEditorUserControl : DevExpressXtraUserControlBas
 			this._allowOKCancelButtons = value;
 			// Acts only when the visibility actually changes. Setting the current state again
 			// leaves size and layout untouched.
-			if ( this.buttonOK.Visible != value )
+			if ( this._okCancelButtonsShown != value )
 			{
+				this._okCancelButtonsShown = value;
 				this.buttonOK.SetParentTablePanelColumnVisibility(value, true);
 				this.buttonCancel.SetParentTablePanelColumnVisibility(value, true);
 				// Minimum and maximum are set to the same value, so the height is fixed. Hiding
