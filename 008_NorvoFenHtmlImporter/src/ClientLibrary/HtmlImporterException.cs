@@ -23,7 +23,7 @@ public class HtmlImporterException : Exception
     }
 
     /// <summary>
-    /// Always formats from ExitCode and Error, even for the message-only constructors.
+    /// Formats from ExitCode and Error, or returns the supplied message for the message-only constructors.
     /// </summary>
-    public override string Message => $"{this.ExitCode}: {this.Error}.";
+    public override string Message => this.Error is null ? base.Message : $"{this.ExitCode}: {this.Error}.";
 }
