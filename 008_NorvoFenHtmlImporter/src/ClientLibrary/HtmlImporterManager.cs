@@ -108,10 +108,11 @@ public static class HtmlImporterManager
             {
                 process.Start();
 
-                // Stdout is read fully before stderr. A tool that fills the stderr pipe first can
-                // block both sides.
+                // Stderr is read in the background while stdout is read, so a tool that fills
+                // either pipe cannot block both sides.
+                var errorTask = process.StandardError.ReadToEndAsync();
                 var versionString = process.StandardOutput.ReadToEnd().Trim();
-                var errorString = process.StandardError.ReadToEnd().Trim();
+                var errorString = errorTask.Result.Trim();
                 Trace.TraceInformation(versionString);
 
                 // WaitForExit comes after both streams are drained, so the exit code is final.
