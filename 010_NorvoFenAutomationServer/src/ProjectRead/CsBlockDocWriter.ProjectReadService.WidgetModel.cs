@@ -351,13 +351,14 @@ public sealed partial class ProjectReadService
 			highestIndex = Math.Max(highestIndex, index);
 			ApplyWidgetModelItemFields(context, itemSpec, item2, index);
 		}
-		// In replace mode the count becomes the number of object items, not highestIndex. Stored
-		// slots from that count + 1 up to the original count are cleared field by field. Example:
-		// 5 stored, 3 sent, so the count is 3 and slots 4 and 5 are removed.
+		// In replace mode the count becomes the number of object items, or highestIndex when that
+		// is larger. Stored slots from that count + 1 up to the original count are cleared field
+		// by field. Example: 5 stored, 3 sent, so the count is 3 and slots 4 and 5 are removed.
 		if (replaceItems)
 		{
-			SetArticleWidgetValue(context, itemSpec.CountFieldName, itemElements.Length.ToString(CultureInfo.InvariantCulture));
-			for (int removeIndex = itemElements.Length + 1; removeIndex <= originalCount; removeIndex++)
+			int replaceCount = Math.Max(itemElements.Length, highestIndex);
+			SetArticleWidgetValue(context, itemSpec.CountFieldName, replaceCount.ToString(CultureInfo.InvariantCulture));
+			for (int removeIndex = replaceCount + 1; removeIndex <= originalCount; removeIndex++)
 			{
 				IReadOnlyList<ArticleWidgetIndexedFieldSpec> fields = itemSpec.Fields;
 				foreach (ArticleWidgetIndexedFieldSpec field in fields)
