@@ -201,4 +201,18 @@ public sealed class AutomationServerTests : IClassFixture<TestProject>
         Assert.True(result.Smoke.Success, string.Join("; ", result.Smoke.MissingLocalReferences.Select(r => r.Url)));
         Assert.Contains("href=\"kontakt.html\"", File.ReadAllText(result.Smoke.HtmlFilePath));
     }
+
+    [Fact]
+    public void OpenGraphTitleOfASubPageLeavesItsParentsTitle()
+    {
+        var root = NorvoFenProjectTools.ListPages(_project.Service, P).Pages.First(p => p.Type == "ProjectFolder");
+        var parent = NorvoFenProjectTools.CreatePage(_project.Service, P, root.Id, "Produkte").Page.Id;
+        var child = NorvoFenProjectTools.CreatePage(_project.Service, P, parent, "Schrauben").Page.Id;
+        NorvoFenProjectTools.UpdateOpenGraph(_project.Service, P, parent, title: "Alle Produkte");
+
+        NorvoFenProjectTools.UpdateOpenGraph(_project.Service, P, child, title: "Schrauben aus Stahl");
+
+        Assert.Equal("Alle Produkte", NorvoFenProjectTools.GetOpenGraph(_project.Service, P, parent).OpenGraph.Title);
+        Assert.Equal("Schrauben aus Stahl", NorvoFenProjectTools.GetOpenGraph(_project.Service, P, child).OpenGraph.Title);
+    }
 }

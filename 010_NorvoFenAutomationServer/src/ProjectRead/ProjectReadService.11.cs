@@ -49,8 +49,11 @@ public sealed partial class ProjectReadService
             return;
         }
 
-        var existingPageAttribute = project.AttributeManager.GetAttributeByName(page, attributeName,
+        var foundPageAttribute = project.AttributeManager.GetAttributeByName(page, attributeName,
             AttributeSearchMode.FirstParent, false);
+        var existingPageAttribute = foundPageAttribute != null && foundPageAttribute.PageID == page.ID
+            ? foundPageAttribute
+            : null;
         // For a page, an empty value means removing the page-level attribute so the inherited or
         // global value applies again. It does not store an empty string.
         if (string.IsNullOrEmpty(normalizedValue))
