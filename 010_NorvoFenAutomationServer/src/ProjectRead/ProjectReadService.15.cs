@@ -185,6 +185,7 @@ public sealed partial class ProjectReadService
             // when no source file is given or no logo item exists.
             Size targetSize = new(before.Width, before.Height);
             bool showLogoApplied = visibilityRequested;
+            bool dimensionWritten = false;
             bool fileImported = false;
             bool refreshAttempted = false;
             bool refreshSucceeded = false;
@@ -197,6 +198,11 @@ public sealed partial class ProjectReadService
                     throw new FileNotFoundException("Die angegebene Logo-Quelldatei wurde nicht gefunden.", sourceFile.FullName);
                 }
                 isSvgSource = sourceFile.Extension.EqualsNoCase(".svg");
+                if (isSvgSource && showLogo.HasValue)
+                {
+                    throw new InvalidOperationException(
+                        "SVG-Logos werden mit dieser Logo-Import-API nicht gerendert. Lassen Sie showLogo leer; allowSvg und der Importpfad bleiben unverändert.");
+                }
                 // SVG sources yield Size.Empty, so an explicit target size could not be checked
                 // against a source aspect; SVG imports therefore keep the existing dimensions
                 // only.
@@ -250,6 +256,7 @@ public sealed partial class ProjectReadService
                                 dimensionResult.Exception);
                         }
 
+                        dimensionWritten = true;
                         // The OR keeps fileImported true once set; a dimension write that reports
                         // CopySucceed alone is enough to trigger the cache refresh further down.
                         fileImported |= dimensionResult.ResultType == LayoutFileOperationResultType.CopySucceed;
@@ -292,8 +299,8 @@ public sealed partial class ProjectReadService
 
             if (showLogo.HasValue)
             {
-                // The SVG check sits here rather than before the import, so an SVG source with
-                // showLogo set fails after the file has already been replaced.
+                // An SVG source with showLogo set is already rejected before the import, so this
+                // check does not trigger after the file has been replaced.
                 if (isSvgSource)
                 {
                     throw new InvalidOperationException(
@@ -409,10 +416,10 @@ public sealed partial class ProjectReadService
                 {
                     RequestedWidth = requestedTargetWidth,
                     RequestedHeight = requestedTargetHeight,
-                    AppliedWidth = hasLayoutLogoItem && requestedTargetWidth != 0
+                    AppliedWidth = dimensionWritten
                         ? targetSize.Width
                         : before.Width,
-                    AppliedHeight = hasLayoutLogoItem && requestedTargetHeight != 0
+                    AppliedHeight = dimensionWritten
                         ? targetSize.Height
                         : before.Height,
                     ClearedWidthConstraint = clearedWidthConstraint,
