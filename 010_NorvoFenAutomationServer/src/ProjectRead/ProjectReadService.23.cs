@@ -110,9 +110,8 @@ public sealed partial class ProjectReadService
             // a path is supplied, even an empty one.
             if (sftpKeyFilePath is not null)
             {
-                // Passing string.Empty with allowClear false presumably does not clear the name,
-                // so whether it changes depends on SetStringIfProvided's handling of empty values.
-                SetStringIfProvided(changedFields, "SftpSshSettings." + nameof(SftpSshSettings.KeyFileContentName), () => server.SftpSshSettings.KeyFileContentName, value => server.SftpSshSettings.KeyFileContentName = value, string.Empty, allowClear: false);
+                // The name is set to string.Empty and recorded only when a name was stored.
+                SetStringIfProvided(changedFields, "SftpSshSettings." + nameof(SftpSshSettings.KeyFileContentName), () => server.SftpSshSettings.KeyFileContentName, value => server.SftpSshSettings.KeyFileContentName = value, string.Empty, allowClear: true);
                 var existingKeyContent = server.SftpSshSettings.KeyFileContent;
                 // The content field is recorded as changed only when non-empty content was
                 // actually discarded, so a repeated call does not report a change.
