@@ -212,7 +212,7 @@ public sealed partial class ProjectReadService
         // The three cultures are tried in this order, and the first that parses wins. For example,
         // "2.5" succeeds under the invariant culture. German-style input such as "2,5" only
         // reaches later cultures if the earlier ones reject it.
-        return decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out result)
+        return decimal.TryParse(value, System.Globalization.NumberStyles.Number & ~System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out result)
             || decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.GetCultureInfo("de-DE"), out result)
             || decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.CurrentCulture, out result);
     }
