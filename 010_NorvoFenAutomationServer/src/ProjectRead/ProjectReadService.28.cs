@@ -294,6 +294,9 @@ public sealed partial class ProjectReadService
         var categoryController = new ShopCategoryController(shopContext);
         var categoriesController = new ShopArticlesCategoriesController(shopContext);
         var sourceArticle = GetShopArticle(articleController, articleId, nameof(articleId));
+        // The categories are resolved before the clone is stored, so an unknown category ID fails
+        // before anything is stored.
+        var selectedCategories = categoryIds is not null ? ResolveShopCategories(categoryController, categoryIds) : null;
         // Passing false to CloneArticle is kept as the runtime clone controller expects it;
         // number, slug, visibility and name are applied afterwards only when given.
         var copiedArticle = new ShopArticleCloneController(shopContext).CloneArticle(sourceArticle, false);
@@ -327,9 +330,8 @@ public sealed partial class ProjectReadService
 
         // A null categoryIds leaves the category links inherited by the clone untouched, while an
         // empty array removes all of them, which makes the copy a root-level article.
-        if (categoryIds is not null)
+        if (selectedCategories is not null)
         {
-            var selectedCategories = ResolveShopCategories(categoryController, categoryIds);
             if (SetShopArticleCategoriesForAutomation(shopContext, copiedArticle, selectedCategories))
             {
                 changedFields.Add("Categories");

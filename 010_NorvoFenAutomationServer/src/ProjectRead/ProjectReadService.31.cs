@@ -267,6 +267,12 @@ public sealed partial class ProjectReadService
                 SetOptionalStringIfChanged(changedFields, $"Languages[{normalizedLanguageCode}].{nameof(ShopArticleLanguageModel.SeoDescription)}", () => language.SeoDescription, value => language.SeoDescription = value, seoDescription);
             }
 
+            // The categories are resolved before the article is stored, so an unknown category ID
+            // fails before anything is stored.
+            IReadOnlyList<ShopCategoryModel>? categories = categoryIds != null
+                ? ResolveShopCategories(categoryController, categoryIds)
+                : null;
+
             // Only the article row is stored here. Category links are written separately below and
             // do not depend on this store.
             if (changedFields.Count > 0)
@@ -276,9 +282,8 @@ public sealed partial class ProjectReadService
 
             // Null leaves the category links untouched. An empty array resolves to no categories
             // and removes every existing link.
-            if (categoryIds != null)
+            if (categories != null)
             {
-                IReadOnlyList<ShopCategoryModel> categories = ResolveShopCategories(categoryController, categoryIds);
                 if (SetShopArticleCategoriesForAutomation(context, article, categories))
                 {
                     changedFields.Add("Categories");
