@@ -80,10 +80,7 @@ public sealed partial class ProjectReadService
             throw new InvalidOperationException("Bitte geben Sie einen Gutschein-Wert ein.");
         }
 
-        // Percentage vouchers are capped by DefaultRemoteShopMaxResults, so the "100 %" limit in
-        // the message holds only while that constant is 100; changing the constant moves this cap
-        // with it.
-        if (discount.AmountMode == ShopAmountMode.Percentage && amounts.Any(amount => amount > DefaultRemoteShopMaxResults))
+        if (discount.AmountMode == ShopAmountMode.Percentage && amounts.Any(amount => amount > 100))
         {
             throw new InvalidOperationException("Der prozentuale Gutschein-Wert darf nicht größer als 100 % sein.");
         }

@@ -178,7 +178,7 @@ public sealed partial class ProjectReadService
             throw new InvalidOperationException("Der Versandkostenbetrag darf nicht negativ sein.");
         }
 
-        if (shipmentCost.AmountMode == ShopAmountMode.Percentage && shipmentCost.Amount > DefaultRemoteShopMaxResults)
+        if (shipmentCost.AmountMode == ShopAmountMode.Percentage && shipmentCost.Amount > 100)
         {
             throw new InvalidOperationException("Der prozentuale Versandkostenbetrag darf nicht größer als 100 % sein.");
         }
