@@ -88,14 +88,14 @@ public sealed partial class ProjectReadService
 			List<ProgressInfo> list = linkCheckingProcessResult.ResultItems ?? new List<ProgressInfo>();
 			// Persisting writes every result, not only the first maxIssues, so a later
 			// zp_link_check_results_get can return issues this response truncated. It also runs
-			// when Process reported an exception, storing IsCompleted true with whatever results
+			// when Process reported an exception, storing IsCompleted false with whatever results
 			// came back.
 			if (persistResults)
 			{
 				linkCheckingPersistanceManager.Persist(new LinkCheckingPersistanceData
 				{
 					LastScanGenerator = "AutomationServer",
-					IsCompleted = true,
+					IsCompleted = linkCheckingProcessResult.Exception == null,
 					LastScanResults = list.ToArray()
 				});
 			}
