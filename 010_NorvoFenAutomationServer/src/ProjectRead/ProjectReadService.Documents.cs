@@ -56,13 +56,13 @@ public sealed partial class ProjectReadService
                 ValidateShopArticleImageOrderPosition(orderPosition.Value, existingArticleImages.Count, nameof(orderPosition));
                 // Snapshot of positions before reordering so that moving an image onto its own
                 // position, or onto an already-normalized order, is not reported as a change. Ids
-                // missing from the database share key 0, and ToDictionary would throw on a
-                // duplicate.
-                Dictionary<int, int> beforeOrderPositions = existingArticleImages.ToDictionary(item => item.Id ?? 0, item => item.OrderPosition);
+                // missing from the database share 0, so positions are kept by list index instead
+                // of by Id.
+                List<int> beforeOrderPositions = existingArticleImages.Select(item => item.OrderPosition).ToList();
                 // The target is removed from the list and reinserted, so all siblings may shift;
                 // every sibling has to be stored, not just the edited image.
                 NormalizeShopArticleImageOrder(existingArticleImages, image, orderPosition);
-                if (existingArticleImages.Any(item => beforeOrderPositions.GetValueOrDefault(item.Id ?? 0) != item.OrderPosition))
+                if (existingArticleImages.Where((item, index) => beforeOrderPositions[index] != item.OrderPosition).Any())
                 {
                     changedFields.Add(nameof(ShopArticleImageModel.OrderPosition));
                 }
