@@ -215,4 +215,17 @@ public sealed class AutomationServerTests : IClassFixture<TestProject>
         Assert.Equal("Alle Produkte", NorvoFenProjectTools.GetOpenGraph(_project.Service, P, parent).OpenGraph.Title);
         Assert.Equal("Schrauben aus Stahl", NorvoFenProjectTools.GetOpenGraph(_project.Service, P, child).OpenGraph.Title);
     }
+
+    [Fact]
+    public void ClearingOnlyInvalidPageIdsKeepsTheDirtyPages()
+    {
+        var root = NorvoFenProjectTools.ListPages(_project.Service, P).Pages.First(p => p.Type == "ProjectFolder");
+        NorvoFenProjectTools.CreatePage(_project.Service, P, root.Id, "Impressum");
+        var dirty = NorvoFenProjectTools.GetInternalLists(_project.Service, P).Summary.DirtyPageCount;
+
+        Assert.Throws<ArgumentException>(() => NorvoFenProjectTools.ClearInternalLists(_project.Service, P, "pages", [0], confirmClearInternalState: true));
+
+        Assert.True(dirty > 0);
+        Assert.Equal(dirty, NorvoFenProjectTools.GetInternalLists(_project.Service, P).Summary.DirtyPageCount);
+    }
 }

@@ -30,8 +30,8 @@ public sealed partial class ProjectReadService
 
 		InternalListsScope parsedScope = ParseInternalListsScope(scope);
 		IReadOnlyList<long> requestedIds = NormalizeInternalListIds(ids);
-		// This check runs after normalization, so scope=all with only non-positive IDs passes and
-		// clears everything. One ID list cannot be applied across all three lists because job IDs
+		// This check runs after normalization; a list of only non-positive IDs is already rejected
+		// there. One ID list cannot be applied across all three lists because job IDs
 		// and page IDs are separate number spaces.
 		if (parsedScope == InternalListsScope.All && requestedIds.Count > 0)
 		{
@@ -346,9 +346,15 @@ public sealed partial class ProjectReadService
 		}
 
 		// Zero and negative IDs are dropped silently, duplicates are merged and the result is
-		// sorted. An array of only non-positive IDs therefore becomes empty and behaves like no
-		// IDs at all, which clears the whole selected list.
-		return ids.Where(id => id > 0).Distinct().OrderBy(id => id).ToArray();
+		// sorted. An array of only non-positive IDs is rejected so it cannot behave like no IDs
+		// at all and clear the whole selected list.
+		long[] normalized = ids.Where(id => id > 0).Distinct().OrderBy(id => id).ToArray();
+		if (ids.Length > 0 && normalized.Length == 0)
+		{
+			throw new ArgumentException("ids enthält keine gültige positive ID.", nameof(ids));
+		}
+
+		return normalized;
 	}
 
 	private static InternalListsScope ParseInternalListsScope(string scope)
