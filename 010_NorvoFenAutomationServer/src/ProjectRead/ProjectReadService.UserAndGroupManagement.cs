@@ -557,13 +557,15 @@ public sealed partial class ProjectReadService
     private static ActiveDirectoryImportMode ParseActiveDirectoryImportMode(string mode, string parameterName)
     {
         var text = NormalizeRequired(mode, parameterName);
-        if (Enum.TryParse<ActiveDirectoryImportMode>(text, true, out var value))
+        if (Enum.TryParse<ActiveDirectoryImportMode>(text, true, out var value)
+            && Enum.IsDefined(value))
         {
             return value;
         }
 
         // Enum.TryParse also accepts numeric strings, even undefined ones, and so accepts an
-        // undefined number such as 99. This fallback is reached only for text it cannot parse.
+        // undefined number such as 99. This fallback is reached for text it cannot parse or
+        // that yields an undefined value.
         if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var numericValue)
             && Enum.IsDefined(typeof(ActiveDirectoryImportMode), numericValue))
         {
