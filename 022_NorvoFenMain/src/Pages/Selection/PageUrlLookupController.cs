@@ -256,8 +256,8 @@ public sealed class PageUrlLookupController
 		}
 
 		// Gives the relative output path for the local-server and HTTracker output flavors, with
-		// forward slashes, without duplicates and without nulls.
-		return new string[] { ZspPathHelper.ConvertBackSlashsToForwardSlashs(_webProject?.PageManager.GetRelativePageOutputFilePath(page, _webProject.GetLayout(false), StoreInformation.All.CloneAsOutputFlavor(OutputFlavor.HTML_Browser_VirtualLocalServer)).FullName), ZspPathHelper.ConvertBackSlashsToForwardSlashs(_webProject?.PageManager.GetRelativePageOutputFilePath(page, _webProject.GetLayout(false), StoreInformation.All.CloneAsOutputFlavor(OutputFlavor.HTML_HTTracker)).FullName) }.Distinct().Where((string s) => s != null).Select((string s) => s);
+		// forward slashes, without nulls, normalized as lookups are.
+		return new string[] { ZspPathHelper.ConvertBackSlashsToForwardSlashs(_webProject?.PageManager.GetRelativePageOutputFilePath(page, _webProject.GetLayout(false), StoreInformation.All.CloneAsOutputFlavor(OutputFlavor.HTML_Browser_VirtualLocalServer)).FullName), ZspPathHelper.ConvertBackSlashsToForwardSlashs(_webProject?.PageManager.GetRelativePageOutputFilePath(page, _webProject.GetLayout(false), StoreInformation.All.CloneAsOutputFlavor(OutputFlavor.HTML_HTTracker)).FullName) }.Distinct().Where((string s) => s != null).Select(normalize);
 	}
 
 	private string normalize(string url)

@@ -186,9 +186,9 @@ public sealed class PageUrlLookupController {
 			relativePreviewFilePath?.ConvertBackSlashsToForwardSlashs() ?? string.Empty,
 			relativeOutputFilePath?.ConvertBackSlashsToForwardSlashs() ?? string.Empty,
 		};
-		// Preview and output paths may be the same, so duplicates are removed before both are
-		// stored as keys.
-		return urls.Distinct();
+		// Keys are normalized as lookups are, and preview and output paths may be the same, so
+		// duplicates are removed before both are stored as keys.
+		return urls.Select(this.normalize).Distinct();
 	}
 
 	private string normalize(string url) {

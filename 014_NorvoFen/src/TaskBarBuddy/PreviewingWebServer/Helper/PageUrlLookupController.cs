@@ -208,7 +208,7 @@ public sealed class PageUrlLookupController
         // Both the relative-base-tag and the development output paths are registered, so either
         // URL form finds the page; an unresolvable path becomes an empty key.
         var urls = new[] { this._webProject?.PageManager.GetRelativePageOutputFilePath(page, this._webProject?.GetLayout(), StoreInformation.All.CloneAsOutputFlavor(OutputFlavor.RelativeBaseTagFlavor))?.FullName.ConvertBackSlashsToForwardSlashs() ?? string.Empty, this._webProject?.PageManager.GetRelativePageOutputFilePath(page, this._webProject?.GetLayout(), StoreInformation.All.CloneAsOutputFlavor(OutputFlavor.DevelopmentFlavor))?.FullName.ConvertBackSlashsToForwardSlashs() ?? string.Empty };
-        return (urls.Distinct());
+        return (urls.Select(this.normalize).Distinct());
     }
 
     private string normalize(string url)
