@@ -57,7 +57,7 @@ internal static class PhpExecutionController {
 			var phpInterpreterFilePath = ZetaShortPaths.ZspExtensions.CombineFile(PhpInterpreterBaseFolder, "php.exe");
 			// The ini file is written before the arguments are built because "-c" points the
 			// interpreter at this exact file.
-			prepareIniFile(tempIniFile, tempPhpScriptFile);
+			prepareIniFile(tempIniFile, phpScriptFilePath);
 			var actualArguments = buildArguments(tempPhpScriptFile, tempIniFile, arguments);
 			return callInterpreter(phpInterpreterFilePath, tempPhpScriptFile, phpScriptFilePath, tempIniFile, actualArguments);
 		} finally {
@@ -126,8 +126,8 @@ internal static class PhpExecutionController {
 	private static void prepareIniFile(FileInfo tempIniFile, FileInfo phpScriptFilePath) {
 		var iniFileName = ZetaShortPaths.ZspExtensions.CombineFile(PhpInterpreterBaseFolder, "php.norvofen-direct.ini");
 		var iniContents = iniFileName?.ReadAllText() ?? string.Empty;
-		// Include paths resolve against the temp folder that holds the rewritten script, not the
-		// original script's folder.
+		// Include paths resolve against the original script's folder, so sibling files can be
+		// included.
 		iniContents = iniContents.Replace("{IncludeFolderPath}", phpScriptFilePath.Directory?.FullName);
 		iniContents = iniContents.Replace(
 			"{PhpInterpreterBaseFolderPathUnconverted}",

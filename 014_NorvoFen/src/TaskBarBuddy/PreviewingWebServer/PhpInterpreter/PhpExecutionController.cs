@@ -67,7 +67,7 @@ internal static class PhpExecutionController
 
             // The ini file has to exist before the interpreter starts, because the "-c" argument
             // points at it.
-            prepareIniFile(phpIniFilePath, tempPhpScriptFilePath);
+            prepareIniFile(phpIniFilePath, phpScriptFilePath);
             var argumentString = buildArguments(tempPhpScriptFilePath, phpIniFilePath, arguments);
             var result = callInterpreter(interpreterFilePath, tempPhpScriptFilePath, phpScriptFilePath, phpIniFilePath, argumentString);
 
@@ -118,8 +118,8 @@ internal static class PhpExecutionController
     private static void prepareIniFile(FileInfo tempIniFile, FileInfo phpScriptFilePath)
     {
         var tempIniFileContent = PhpInterpreterBaseFolder.CombineFile("php.norvofen-direct.ini")?.ReadAllText() ?? string.Empty;
-        // Points the include path at the temp script folder, which is also the interpreter's
-        // working directory.
+        // Points the include path at the original script's folder, so sibling files can be
+        // included.
         tempIniFileContent = tempIniFileContent.Replace("{IncludeFolderPath}", phpScriptFilePath.Directory?.FullName);
         tempIniFileContent = tempIniFileContent.Replace("{PhpInterpreterBaseFolderPathUnconverted}", unconvertPath(PhpInterpreterBaseFolder.FullName));
 
@@ -154,10 +154,11 @@ internal static class PhpExecutionController
             process.StartInfo = processStartInfo;
             process.EnableRaisingEvents = true;
             process.Start();
-            // Standard output is read to the end before standard error, and both before
-            // WaitForExit, so a full output pipe cannot block the interpreter.
+            // Standard error is read in the background while standard output is read, and both
+            // before WaitForExit, so a full output pipe cannot block the interpreter.
+            var errorTask = process.StandardError.ReadToEndAsync();
             var output = process.StandardOutput.ReadToEnd();
-            var error = process.StandardError.ReadToEnd();
+            var error = errorTask.Result;
             LogCentral.SafeLogInfo(output);
             LogCentral.SafeLogWarn(error);
 
