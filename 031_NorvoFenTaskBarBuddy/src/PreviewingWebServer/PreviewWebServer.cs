@@ -132,7 +132,13 @@ namespace NorvoFen.TaskBarBuddy.PreviewingWebServer
                 }
                 catch (System.Net.WebException e)
                 {
-                    System.Net.HttpWebResponse? hresp = (HttpWebResponse)e.Response!;
+                    System.Net.HttpWebResponse? hresp = e.Response as HttpWebResponse;
+                    if (hresp == null)
+                    {
+                        LogAndTraceHelper.LogInfo($"[Web server {instanceName}] Core fetching from Apache failed without response („{e.Message}“) took {sw.Elapsed.TotalSeconds} seconds for URL „{url}“.");
+                        SendStatusCode(HttpStatusCode.BadGateway, e.Message, instanceName, response, additionalHeaders);
+                        return;
+                    }
                     LogAndTraceHelper.LogInfo($"[Web server {instanceName}] Core fetching from Apache resulted in error {hresp.StatusCode} („{hresp.StatusDescription}“) took {sw.Elapsed.TotalSeconds} seconds for URL „{url}“.");
                     SendStatusCode(hresp.StatusCode, hresp.StatusDescription, instanceName, response, additionalHeaders);
                     return;

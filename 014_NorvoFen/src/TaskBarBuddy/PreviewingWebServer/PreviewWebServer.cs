@@ -6,6 +6,7 @@ namespace NorvoFen.TaskBarBuddy.PreviewingWebServer {
 	using System.Linq;
 	using System.Net;
 	using System.Text;
+	using System.Text.RegularExpressions;
 	using HttpServer;
 	using HttpServer.HttpModules;
 	using HttpServer.Sessions;
@@ -164,7 +165,12 @@ namespace NorvoFen.TaskBarBuddy.PreviewingWebServer {
 						response.SendBody(data, 0, data.Length);
 					}
 				} catch (WebException ex) {
-					var response404 = (HttpWebResponse)ex.Response;
+					var response404 = ex.Response as HttpWebResponse;
+					if (response404 == null) {
+						LogCentral.SafeLogInfo($"[Web server {instanceName}] Core fetching from Apache failed without response („{ex.Message}“) took {sw.Elapsed.TotalSeconds} seconds for URL „{fullUrl}“.");
+						SendStatusCode(HttpStatusCode.BadGateway, ex.Message, instanceName, response, additionalHeaders);
+						return;
+					}
 					LogCentral.SafeLogInfo($"[Web server {instanceName}] Core fetching from Apache resulted in error {response404.StatusCode} („{response404.StatusDescription}“) took {sw.Elapsed.TotalSeconds} seconds for URL „{fullUrl}“.");
 					SendStatusCode(response404.StatusCode, response404.StatusDescription, instanceName, response, additionalHeaders);
 					return;
@@ -185,10 +191,13 @@ namespace NorvoFen.TaskBarBuddy.PreviewingWebServer {
 		}
 
 		private static void applyCookiesFromWebClient(WebClient client, IHttpResponse response) {
-			client.ResponseHeaders["Set-Cookie"]
-				?.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries)
+			var setCookie = client.ResponseHeaders["Set-Cookie"];
+			if (setCookie == null) {
+				return;
+			}
+			Regex.Split(setCookie, @",(?=\s*[^;,=\s]+=)")
 				.ForEach(cookie => {
-					var splitInput = cookie.Split('=');
+					var splitInput = cookie.Split(';')[0].Split(new[] { '=' }, 2);
 					if (splitInput.Length == 2 && 
 						!string.IsNullOrEmpty(splitInput[1].Trim())) {
 						response.Cookies.Add(new ResponseCookie(splitInput[0].Trim(), splitInput[1].Trim(), default(DateTime)));
