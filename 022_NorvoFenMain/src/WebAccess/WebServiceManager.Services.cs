@@ -59,14 +59,15 @@ namespace NorvoFen.Main.WebAccess
                 var webProxy = WebProxy;
                 var uri = endpoint.Address.Uri;
                 // Without a proxy the binding uses the system default proxy; otherwise the proxy
-                // for this exact URI is fixed into the binding.
+                // for this exact URI, if any, is fixed into the binding.
                 if (webProxy == null)
                 {
                     binding.UseDefaultWebProxy = true;
                 }
                 else
                 {
-                    binding.ProxyAddress = webProxy.GetProxy(uri);
+                    var proxyUri = webProxy.GetProxy(uri);
+                    binding.ProxyAddress = webProxy.IsBypassed(uri) || proxyUri == null || proxyUri == uri ? null : proxyUri;
                     binding.BypassProxyOnLocal = webProxy.IsBypassed(uri);
                     binding.UseDefaultWebProxy = false;
                 }

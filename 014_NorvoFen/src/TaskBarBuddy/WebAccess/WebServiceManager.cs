@@ -140,11 +140,12 @@ sealed class WebServiceManager
         Uri uri = new(BackendHelper.ReplaceDefaultBackendUrl(url));
         IWebProxy webProxy = this.WebProxy;
         // Without a proxy the binding falls back to the system default proxy; otherwise the proxy
-        // for this exact URI is fixed into the binding.
+        // for this exact URI, if any, is fixed into the binding.
         if (webProxy == null) binding.UseDefaultWebProxy = true;
         else
         {
-            binding.ProxyAddress = webProxy.GetProxy(uri);
+            Uri proxyUri = webProxy.GetProxy(uri);
+            binding.ProxyAddress = webProxy.IsBypassed(uri) || proxyUri == null || proxyUri == uri ? null : proxyUri;
             binding.BypassProxyOnLocal = webProxy.IsBypassed(uri);
             binding.UseDefaultWebProxy = false;
         }
