@@ -48,8 +48,10 @@ public sealed class ApacheWebServerProcessController
             // Cleared before the restart so a second call during startup does not start another
             // process.
             _didExit = false;
-            // startApache throws while _server is still set, and nothing here clears it, so the
-            // restart depends on _server being null at this point.
+            // startApache throws while _server is still set, so the exited process is released
+            // and cleared here first.
+            _server?.Dispose();
+            _server = null;
             string arguments = buildArguments();
             startApache(arguments);
         }
