@@ -45,4 +45,13 @@ public sealed class WebServerTests : IDisposable
         Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
         Assert.Contains("/" + path, await response.Content.ReadAsStringAsync());
     }
+
+    [Fact]
+    public async Task Missing_file_with_markup_in_its_name_is_named_encoded_in_the_404_page()
+    {
+        using var response = await _client.GetAsync(_webServer.CoreBaseFullAbsoluteUrl + "%3Cb%3Ex.html");
+
+        Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+        Assert.Contains("/&lt;b&gt;x.html", await response.Content.ReadAsStringAsync());
+    }
 }

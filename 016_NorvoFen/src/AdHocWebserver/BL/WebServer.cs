@@ -52,8 +52,8 @@ namespace NorvoFen.AdHocWebserver.BL
         private static void Send404(IHttpResponse response, string filePath, Dictionary<string, string> additionalHeaders = null)
         {
             Log.Instance.Warn("[Own web server] Datei '" + filePath + "' nicht gefunden.");
-            // "{404Item}" in the page template is replaced by the requested path.
-            doSend404(response, Resources.File404.Replace("{404Item}", filePath), additionalHeaders);
+            // "{404Item}" in the page template is replaced by the HTML-encoded requested path.
+            doSend404(response, Resources.File404.Replace("{404Item}", WebUtility.HtmlEncode(filePath)), additionalHeaders);
         }
         sealed class MyLogWriter : ILogWriter
             {
