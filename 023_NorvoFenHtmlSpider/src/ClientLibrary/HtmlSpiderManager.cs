@@ -76,10 +76,11 @@ namespace NorvoFen.HtmlSpider.ClientLibrary {
 					process.StartInfo = processStartInfo;
 					process.EnableRaisingEvents = true;
 					process.Start();
-					// Output is read fully before error; if the tool fills the error pipe first,
-					// both sides can wait on each other.
+					// Error is read in the background while output is read, so a tool that fills
+					// the error pipe first cannot block.
+					var standardErrorTask = process.StandardError.ReadToEndAsync();
 					string standardOutput = process.StandardOutput.ReadToEnd().Trim();
-					string standardError = process.StandardError.ReadToEnd().Trim();
+					string standardError = standardErrorTask.GetAwaiter().GetResult().Trim();
 					Trace.TraceInformation(standardOutput);
 					process.WaitForExit();
 					int processExitCode = process.ExitCode;

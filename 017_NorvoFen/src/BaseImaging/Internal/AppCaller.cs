@@ -56,9 +56,10 @@ internal static class AppCaller
         process.Start();
 
         // Both streams are read to end before WaitForExit; waiting first could deadlock once the
-        // child fills a pipe buffer. Stdout is read fully before stderr.
+        // child fills a pipe buffer. Stderr is read in the background while stdout is read.
+        var errorTask = process.StandardError.ReadToEndAsync();
         var output = process.StandardOutput.ReadToEnd();
-        var error = process.StandardError.ReadToEnd();
+        var error = errorTask.GetAwaiter().GetResult();
 
         LogCentral.SafeLogInfo(output);
         LogCentral.SafeLogInfo(error);
