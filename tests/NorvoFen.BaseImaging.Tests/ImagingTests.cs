@@ -77,6 +77,19 @@ public class ImagingTests : IDisposable
     }
 
     [Fact]
+    public void ZoomWithTopProtectionMirrorsTheTopEdge()
+    {
+        using var source = makeImage(100, 50);
+        var info = new ZetaImagingFuncUsageInformation { Usage = ZetaImagingInternalExternalUsage.Internal };
+
+        // The top row of the zoomed image samples the mirrored padding above the red left half.
+        using var cropped = (Bitmap)_scaler.ZoomAndCropAndSizeImage(source, 4f, ZetaImagingZoomBorderProtection.Top, new Rectangle(0, 0, 40, 40), info, false);
+
+        var pixel = cropped.GetPixel(20, 0);
+        Assert.True(pixel.R > 200 && pixel.B < 60 && pixel.A > 200, $"pixel {pixel}");
+    }
+
+    [Fact]
     public void AnSvgSourceIsZoomedAndCropped()
     {
         File.WriteAllText(file("a.svg").FullName, "<svg xmlns='http://www.w3.org/2000/svg' width='100' height='50'><rect width='50' height='50' fill='red'/><rect x='50' width='50' height='50' fill='blue'/></svg>");

@@ -57,7 +57,7 @@ internal static class ImageZoomHelper
 				}
 				if (borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Top))
 				{
-					drawMirrored(graphics, source, RotateFlipType.Rotate90FlipXY, new Rectangle(mirrorSize, 0, width, mirrorSize), new Rectangle(0, height - mirrorSize, width, mirrorSize));
+					drawMirrored(graphics, source, RotateFlipType.RotateNoneFlipY, new Rectangle(mirrorSize, 0, width, mirrorSize), new Rectangle(0, height - mirrorSize, width, mirrorSize));
 				}
 				if (borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Right) || borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Top))
 				{
@@ -65,14 +65,14 @@ internal static class ImageZoomHelper
 				}
 				if (borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Left))
 				{
-					drawMirrored(graphics, source, RotateFlipType.Rotate270FlipXY, new Rectangle(0, mirrorSize, mirrorSize, height), new Rectangle(width - mirrorSize, 0, mirrorSize, height));
+					drawMirrored(graphics, source, RotateFlipType.RotateNoneFlipX, new Rectangle(0, mirrorSize, mirrorSize, height), new Rectangle(width - mirrorSize, 0, mirrorSize, height));
 				}
 
 				graphics.DrawImage(image, new Rectangle(mirrorSize, mirrorSize, width, height), sourceRectangle, GraphicsUnit.Pixel);
 
 				if (borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Right))
 				{
-					drawMirrored(graphics, source, RotateFlipType.Rotate270FlipXY, new Rectangle(width + mirrorSize, mirrorSize, mirrorSize, height), new Rectangle(0, 0, mirrorSize, height));
+					drawMirrored(graphics, source, RotateFlipType.RotateNoneFlipX, new Rectangle(width + mirrorSize, mirrorSize, mirrorSize, height), new Rectangle(0, 0, mirrorSize, height));
 				}
 				if (borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Left) || borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Bottom))
 				{
@@ -80,7 +80,7 @@ internal static class ImageZoomHelper
 				}
 				if (borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Bottom))
 				{
-					drawMirrored(graphics, source, RotateFlipType.Rotate90FlipXY, new Rectangle(mirrorSize, height + mirrorSize, width, mirrorSize), new Rectangle(0, 0, width, mirrorSize));
+					drawMirrored(graphics, source, RotateFlipType.RotateNoneFlipY, new Rectangle(mirrorSize, height + mirrorSize, width, mirrorSize), new Rectangle(0, 0, width, mirrorSize));
 				}
 				if (borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Right) || borderProtection.HasFlag(NorvoFen.BaseImaging.ZetaImagingZoomBorderProtection.Bottom))
 				{
@@ -99,8 +99,8 @@ internal static class ImageZoomHelper
 
 	private static void drawMirrored(Graphics graphics, Bitmap source, RotateFlipType rotateFlipType, Rectangle destinationRectangle, Rectangle sourceRectangle)
 	{
-		// This flips the shared source in place, so every later call sees whatever orientation
-		// earlier calls left behind.
+		// This flips the shared source in place and back again; each flip used here undoes
+		// itself, so later calls see the source in its own orientation.
 		source.RotateFlip(rotateFlipType);
 		graphics.DrawImage(source, destinationRectangle, sourceRectangle, GraphicsUnit.Pixel);
 		source.RotateFlip(rotateFlipType);
