@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Text;
 using Zeta.VoyagerLibrary.Core.Tools.Imaging;
 using NorvoFen.FaviconsEtAl.Internal;
 using ZetaShortPaths;
@@ -99,14 +100,16 @@ public sealed class FaviconConvertManager
     /// </summary>
     internal static IImageFileReader GetReader(string sourceFilePath)
     {
-        using (var stream = new FileStream(sourceFilePath, FileMode.Open, FileAccess.Read))
+        // The stream stays open on success because the returned reader keeps using it.
+        var stream = new FileStream(sourceFilePath, FileMode.Open, FileAccess.Read);
+        try
         {
             var test = new byte[8];
             var read = stream.Read(test, 0, 8);
             // Rewinds after the 8-byte probe so the text check below starts at byte 0.
             stream.Seek(0, SeekOrigin.Begin);
             if (read == 8)
-            using (var reader = new StreamReader(stream))
+            using (var reader = new StreamReader(stream, Encoding.UTF8, true, 1024, true))
             {
                 // First 4 KB should be enough to check.
                 var data = new char[4096];
@@ -124,7 +127,14 @@ public sealed class FaviconConvertManager
                 return new BitmapFileReader(stream);
             }
         }
+        catch
+        {
+            // A file that cannot be read as an image does not stay open.
+            stream.Dispose();
+            throw;
+        }
 
+        stream.Dispose();
         throw new Exception("Unbekannter Dateityp für Datei '" + sourceFilePath + "'.");
     }
 
