@@ -171,7 +171,14 @@ public class IconFileReader : IImageFileReader
                 bytesInRes = 40 + paletteSize + destSizeAndCorrect + destSizeAnd;
 
                 byte[] dataXor;
-                if (ico.BitsPerPixel >= 24)
+                if (ico.BitsPerPixel == 24)
+                {
+                    dataXor = new byte[destSizeAndCorrect];
+                    for (var y = 0; y < iHeight; y++)
+                    for (var x = 0; x < iWidth; x++)
+                        Array.Copy(xor, y * strideXor + x * 4, dataXor, y * strideAnd + x * 3, 3);
+                }
+                else if (ico.BitsPerPixel >= 24)
                     dataXor = xor;
                 else
                     dataXor = null;
