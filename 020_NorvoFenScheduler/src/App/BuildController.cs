@@ -151,7 +151,7 @@ namespace NorvoFen.Scheduler.App
 
             var ppi = new PublishParameterInfo(
                 SchedulerHost.Current.Project,
-                new StoreInformation(OutputFlavor.Preview));
+                new StoreInformation(OutputFlavor.Production));
             ppi.AutoConfigureForPublish(ListFillMode.ListOnly);
 
             // This controller is both log target and event sink for upload progress.
@@ -183,7 +183,7 @@ namespace NorvoFen.Scheduler.App
 
             var ppi = new PublishParameterInfo(
                 SchedulerHost.Current.Project,
-                new StoreInformation(OutputFlavor.Preview));
+                new StoreInformation(OutputFlavor.Production));
             // Republish matches the full rebuild so every file is considered again, not just
             // changed ones.
             ppi.AutoConfigureForRepublish(ListFillMode.ListOnly);

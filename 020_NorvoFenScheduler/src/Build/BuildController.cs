@@ -191,7 +191,7 @@ namespace NorvoFen.Scheduler.Build
 
             var ppi = new PublishParameterInfo(
                 this.cm,
-                new StoreInformation(OutputFlavor.Preview));
+                new StoreInformation(OutputFlavor.Production));
             // ListOnly fill mode is passed to both publish variants here.
             ppi.AutoConfigureForPublish(ListFillMode.ListOnly);
 
@@ -227,7 +227,7 @@ namespace NorvoFen.Scheduler.Build
 
             var ppi = new PublishParameterInfo(
                 this.cm,
-                new StoreInformation(OutputFlavor.Preview));
+                new StoreInformation(OutputFlavor.Production));
             // Republish instead of publish, to match the full rebuild above.
             ppi.AutoConfigureForRepublish(ListFillMode.ListOnly);
 
