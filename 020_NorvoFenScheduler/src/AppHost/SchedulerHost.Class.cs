@@ -103,8 +103,8 @@ namespace NorvoFen.Scheduler.AppHost
 					(Project?.IsLoaded ?? false)
 						? Project
 						: null,
-					Project.GetLayout(false),
-					Project.GetVariant(true));
+					Project?.GetLayout(false),
+					Project?.GetVariant(true));
 			}
 		}
 
