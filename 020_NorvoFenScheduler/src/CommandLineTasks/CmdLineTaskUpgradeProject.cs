@@ -166,6 +166,8 @@ internal sealed class CmdLineTaskUpgradeProject : Base.CmdLineTaskBase
 
 				//...erneut - nun chemisch sauber - lesen
 				ReopenProject(folderPath, ref project, ctx);
+				WebProjectCloseAndOpenController.FullyCloseWebProject(project, null);
+				project = null;
 				mur = checkUpdate(baseFolderPath, force);
 				logCheckUpdateResult(mur);
 
