@@ -22,9 +22,17 @@ namespace NorvoFen.Main.Preview.InternalWebServer.ApacheWebserver
 				return string.Empty;
 			}
 
-			// Starts with the executable path; if MainModule is unavailable the text begins with
-			// an empty path and the WMI command line follows.
-			StringBuilder commandLine = new (process.MainModule?.FileName ?? string.Empty);
+			// Starts with the executable path; if MainModule is unavailable or access to it is
+			// denied, the text begins with an empty path and the WMI command line follows.
+			StringBuilder commandLine = new ();
+			try
+			{
+				commandLine.Append(process.MainModule?.FileName ?? string.Empty);
+			}
+			catch (Exception ex)
+			{
+				LogAndTraceHelper.LogWarn(ex, $"Ignoriere Fehler beim Ermitteln der Befehlszeile von Prozess '{process.ProcessName}', ID #{process.Id}.");
+			}
 			// The WMI query below only works on Windows; elsewhere only the executable path is
 			// returned.
 			if (OperatingSystem.IsWindows())

@@ -22,7 +22,17 @@ namespace NorvoFen.Main.Preview.InternalWebServer.ApacheWebserver
         return string.Empty;
       }
 
-      var sb = new StringBuilder(process.MainModule?.FileName ?? string.Empty);
+      var sb = new StringBuilder();
+      try
+      {
+        sb.Append(process.MainModule?.FileName ?? string.Empty);
+      }
+      catch (Exception ex)
+      {
+        // Access to another process's module can be denied; the command line is still queried.
+        LogAndTraceHelper.LogWarn(ex,
+          $"Ignoriere Fehler beim Ermitteln der Befehlszeile von Prozess '{process.ProcessName}', ID #{process.Id}.");
+      }
       if (OperatingSystem.IsWindows())
       {
         try
@@ -39,7 +49,7 @@ namespace NorvoFen.Main.Preview.InternalWebServer.ApacheWebserver
         }
         catch (Exception ex)
         {
-          // Access to another process's module or WMI data can be denied; the partial text built
+          // Access to another process's WMI data can be denied; the partial text built
           // so far is still returned.
           LogAndTraceHelper.LogWarn(ex,
             $"Ignoriere Fehler beim Ermitteln der Befehlszeile von Prozess '{process.ProcessName}', ID #{process.Id}.");
