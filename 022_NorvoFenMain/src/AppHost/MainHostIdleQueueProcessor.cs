@@ -173,6 +173,11 @@ public sealed class MainHostIdleQueueProcessor : IIdleQueueProcessor
 	public bool TryDrainAndShutdown(TimeSpan timeout, CancellationToken cancellationToken = default)
 	{
 		_pendingWorkTracker.StopAcceptingNewWork();
+		if (!_didConnect)
+		{
+			return _pendingWorkTracker.IsIdle;
+		}
+
 		var stopwatch = System.Diagnostics.Stopwatch.StartNew();
 		bool hasTimeout = timeout != System.Threading.Timeout.InfiniteTimeSpan;
 
