@@ -475,7 +475,7 @@ namespace NorvoFen.Main.Assets.Files.Main
                             if (selectedFileAssets.Any(a => !a.IsNotDeletable))
                             {
                                 convertedFileAssets = new ();
-                                foreach (WebFileAsset asset in selectedFileAssets)
+                                foreach (WebFileAsset asset in selectedFileAssets.Where(a => !a.IsNotDeletable))
                                 {
                                     using (MainHost.Instance.Project.AccessControlCentral.Check(AccessOperation.Delete, asset))
                                     {
@@ -516,11 +516,11 @@ namespace NorvoFen.Main.Assets.Files.Main
                                             // scope, since we invoke it asynchroneously
                                             MainHost.Instance.ApplyCulture();
                                         
-                                            // This deletes every selected asset, not just the ones
-                                            // collected in the first pass. Each asset is announced
+                                            // This deletes only the assets collected in the first
+                                            // pass. Each asset is announced
                                             // to the recycler notifier before Delete, so that
                                             // order must stay.
-                                            foreach (WebFileAsset asset in selectedFileAssets)
+                                            foreach (WebFileAsset asset in convertedFileAssets)
                                             {
                                                 new RecyclerItemDeletionNotifier(asset.WebProject).NotifyAboutToDelete(
                                                     asset,
