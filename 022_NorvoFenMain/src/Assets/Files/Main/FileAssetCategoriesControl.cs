@@ -249,12 +249,15 @@ namespace NorvoFen.Main.Assets.Files.Main
 
         private string[] getForbiddenNames(string? ignore)
         {
-            // Names must be unique only among siblings, so the list holds the names of the
-            // children of the selected node, the node under which a new folder is created. With no
-            // selection, the top-level nodes are used.
+            // Names must be unique only among siblings, so for a new folder the list holds the
+            // names of the children of the selected node, the node under which it is created, and
+            // for a rename the names of the selected node's siblings. With no selection, the
+            // top-level nodes are used.
             TreeListNodes treeListNodes = (categoriesTreeView.SelectedNode == null
                 ? categoriesTreeView.Nodes
-                : categoriesTreeView.SelectedNode.Nodes);
+                : ignore == null
+                    ? categoriesTreeView.SelectedNode.Nodes
+                    : (categoriesTreeView.SelectedNode.ParentNode?.Nodes ?? categoriesTreeView.Nodes));
 
 
             // When renaming, the folder's own current name is left out, so keeping that name is
