@@ -164,12 +164,12 @@ namespace NorvoFen.Main.Assets.Files.Other
         }
 
         /// <summary>
-        /// Only rows that are already selected are searched. If the wanted asset is not among them,
+        /// All rows of the grid are searched. If the wanted asset is not among them,
         /// the grid selection stays as it is.
         /// </summary>
         private void selectFile(WebAsset fileAssetToSelect)
         {
-            foreach (int index in filesGridView.GetSelectedRows())
+            for (int index = 0; index < filesGridView.RowCount; index++)
             {
                 var asset = (WebFileAsset) filesGridView.GetRow(index);
                 if (asset != null && (asset.ID == fileAssetToSelect?.ID))
