@@ -136,7 +136,7 @@ namespace NorvoFen.Main.Assets.Images.Main
                         // The drop target is read again per file from the drop point; a file whose
                         // asset already sits in that album is skipped, so only actual moves are
                         // stored and reported.
-                        if (destinationAlbum != null && destinationAlbum.ID != imageAsset.CategoryID)
+                        if (imageAsset != null && destinationAlbum != null && destinationAlbum.ID != imageAsset.CategoryID)
                         {
                             // Each move runs under an edit access check held for the store of that
                             // one asset.
@@ -371,14 +371,14 @@ namespace NorvoFen.Main.Assets.Images.Main
         }
 
         /// <summary>
-        /// Names already used by sibling albums under the selected node, or by the top level when
+        /// Names already used by sibling albums of the selected node, or by the top level when
         /// nothing is selected; the given name is left out so a rename can keep its own name.
         /// </summary>
         private string[] getForbiddenNames(string ignore)
         {
-            var nodes = this.categoriesTreeView.SelectedNode == null
+            var nodes = this.categoriesTreeView.SelectedNode?.ParentNode == null
                 ? this.categoriesTreeView.Nodes
-                : this.categoriesTreeView.SelectedNode.Nodes;
+                : this.categoriesTreeView.SelectedNode.ParentNode.Nodes;
             string[] forbiddenNames = nodes
                 .Where(item => string.IsNullOrEmpty(ignore) || item[0].ToString() != ignore)
                 .Select(item => item[0].ToString()).ToArray();
