@@ -529,7 +529,7 @@ namespace NorvoFen.Main.Assets.Images.Main
                     {
                         // Pending changes are committed before CategoryID is changed and the grid
                         // is reloaded, so the reload does not drop unsaved edits.
-                        Commit();
+                        Commit(wait: true);
 
                         var images = thumbnailListView.SelectedItems.Select(item => (WebImageAsset)item.Tag).ToList();
                         foreach (var image in images)
@@ -602,7 +602,7 @@ namespace NorvoFen.Main.Assets.Images.Main
                 {
                     // Items are removed locally and then the album is reloaded, so the grid
                     // matches storage even if removal and stored state differ.
-                    selectedItems.ForEach(item => { thumbnailListView.Items.Remove(item); });
+                    selectedItems.ToList().ForEach(item => { thumbnailListView.Items.Remove(item); });
 
                     thumbnailListView.Reload(thumbnailListView.SelectedAssetCategory);
                     PerformUpdateUI();
