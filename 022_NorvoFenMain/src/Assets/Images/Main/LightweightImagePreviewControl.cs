@@ -16,7 +16,7 @@ public class LightweightImagePreviewControl : PictureBox
     {
         if (image == null)
         {
-            // Null hides the control. DisplayImage never sets Visible back to true.
+            // Null hides the control. A later non-null image makes it visible again.
             Visible = false;
             return;
         }
@@ -24,6 +24,7 @@ public class LightweightImagePreviewControl : PictureBox
         try
         {
             Image = image;
+            Visible = true;
             updateImageSizeMode();
         }
         catch (Exception x)
