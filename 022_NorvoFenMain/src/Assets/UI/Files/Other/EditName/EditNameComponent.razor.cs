@@ -137,9 +137,17 @@ public sealed partial class EditNameComponent
 				var proj = MainHost.Instance.Project;
 
 				var categoryToCheck = proj.AssetManager.GetAssetCategoryByID(CategoryId) ?? new(proj);
-				categoryToCheck.UIName = modelName;
+				var originalName = categoryToCheck.UIName;
+				try
+				{
+					categoryToCheck.UIName = modelName;
 
-				categoryToCheck.Validate(true);
+					categoryToCheck.Validate(true);
+				}
+				finally
+				{
+					categoryToCheck.UIName = originalName;
+				}
 			}
 			catch (NorvoFen.RuntimeBase.App.ValidationException ve)
 			{
