@@ -280,6 +280,7 @@ public sealed partial class CheckOrphanedFileAssetsWizardComponent :
         {
             ct.ThrowIfCancellationRequested();
             Model.SelectedItem = null;
+            Model.ProcessingException = null;
 
             List<NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files.WebFileAsset> results = new List<RuntimeBusinessLogic.Webbing.Assets.Files.WebFileAsset>();
 
