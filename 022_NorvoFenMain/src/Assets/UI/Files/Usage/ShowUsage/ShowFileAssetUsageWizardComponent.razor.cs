@@ -318,9 +318,9 @@ public sealed class ShowFileAssetUsageWizardComponent : LanteDex, IAsyncDisposab
         }
         catch (OperationCanceledException)
         {
-            // This changes the state from the background thread. doHandleAfterProcessing then sees
-            // UserCancelled and leaves the state alone.
-            await changeStateMachineTo(ShowFileAssetUsageWizardComponentStateMachineState.UserCancelled);
+            // The state change is dispatched to the renderer's thread. doHandleAfterProcessing then
+            // sees UserCancelled and leaves the state alone.
+            await InvokeAsync(async () => { await changeStateMachineTo(ShowFileAssetUsageWizardComponentStateMachineState.UserCancelled); });
             return;
         }
         catch (Exception ex)
