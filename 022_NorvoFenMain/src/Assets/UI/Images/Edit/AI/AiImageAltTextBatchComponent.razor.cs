@@ -611,12 +611,11 @@ namespace NorvoFen.Main.Assets.UI.Images.Edit.AI
 			}
 			catch (OperationCanceledException)
 			{
-				// A user cancel request while still busy is routed through HidePopupCancel; IsBusy
-				// is still true here because isGenerating is only cleared in finally, so this
-				// requests cancellation again rather than closing.
+				// A user cancel request closes the dialog directly; IsBusy is still true here
+				// because isGenerating is only cleared in finally.
 				if (cancelRequested == true && didCloseOrCancel == false)
 				{
-					await HidePopupCancel();
+					await ClosePopupCancelAsync();
 					return;
 				}
 				// Cancellation from another source (the token cancelled on close or dispose)
@@ -727,7 +726,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Edit.AI
 				// the items saved so far left stored.
 				if (cancelRequested == true && didCloseOrCancel == false)
 				{
-					await HidePopupCancel();
+					await ClosePopupCancelAsync();
 					return;
 				}
 				if (didCloseOrCancel == false)
