@@ -60,7 +60,7 @@ public sealed class ImageAssetCategoriesComponent : LanteDex
         await base.OnParametersSetAsync();
         // Parameters are set again on every parent render. Filling only once keeps the list from
         // being rebuilt and the preselection from overwriting the user's pick.
-        if (_didInitiallyFill)
+        if (_didInitiallyFill || Model == null)
         {
             return;
         }
