@@ -100,6 +100,10 @@ public sealed class ImageSelectionFromUnsplashComponent : LanteDex
 		// resolve against new tiles.
 		currentPageIndex = desiredPageIndex;
 		_photos = null;
+		if (_selected.Count > 0)
+		{
+			await OnTileGallerySelectionChanged(new HashSet<int>());
+		}
 		_selected.Clear();
 		_isLoadingPhotos = true;
 		// Renders the spinner and yields before the request starts, so the loading state is
