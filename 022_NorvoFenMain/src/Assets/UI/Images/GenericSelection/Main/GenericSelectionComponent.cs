@@ -522,7 +522,7 @@ namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.Main
 				footer.OpenElement(81, "button");
 				footer.AddAttribute(82, "class", "btn btn-primary");
 				footer.AddAttribute(83, "type", "button");
-				footer.AddAttribute(84, "disabled", !this.canOK || this.isBusy);
+				footer.AddAttribute(84, "disabled", this.isBusy);
 				footer.AddAttribute(85, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => this.HidePopupOK(true)));
 				footer.AddMarkupContent(86, "Kein Bild");
 				footer.CloseElement();
