@@ -258,7 +258,7 @@ public sealed class ImageAssetCategoriesComponent : LanteDex
 						});
 					});
 				}
-				else if (Model is { TreeDataSource.Count: <= 1 })
+				else if (Model?.TreeDataSource?.Count(d => d.Id > 0) <= 1)
 				{
 					await ModalRefCountGuard.GuardCallAsync(async () =>
 					{
