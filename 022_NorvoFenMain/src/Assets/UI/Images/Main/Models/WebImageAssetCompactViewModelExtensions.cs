@@ -23,14 +23,14 @@ public static class WebImageAssetCompactViewModelExtensions
     public static void FillFromOther(this WebImageAssetCompactViewModel @this, WebImageAsset other, bool includePixelDimensions = true)
     {
         var filePath = other.GetFilePath(ImageFileVersion.PureOriginalNoProgressiveJpeg) ?? string.Empty;
-        // A null path becomes an empty string so FileInfo can be built. The empty path then has to
+        // A null path becomes an empty string, and no FileInfo is built for it. The empty path then has to
         // be reported as missing, so size, date and pixels fall back to their defaults.
-        var fi = new FileInfo(filePath);
+        var fi = string.IsNullOrEmpty(filePath) ? null : new FileInfo(filePath);
 
         System.Drawing.Size? pixelDimensions = null;
         // Pixel dimensions are read only for an existing file. A failed read is logged and leaves
         // the value null, so one unreadable image never stops the view model from being filled.
-        if (includePixelDimensions && fi.Exists)
+        if (includePixelDimensions && fi?.Exists == true)
         {
             try
             {
@@ -49,8 +49,8 @@ public static class WebImageAssetCompactViewModelExtensions
         @this.OutputFileName = other.GetVisualOutputFileNameWithoutPrefix(ImageFileVersion.FallbackFile);
         @this.ObjectId = other.ObjectID;
         @this.FilePath = filePath;
-        @this.FileExists = fi.Exists;
-        if (fi.Exists)
+        @this.FileExists = fi?.Exists == true;
+        if (fi?.Exists == true)
         {
             // Size and modified date are read in separate try blocks. If one of them fails, the
             // other can still be set, and the failed one resets to 0 or DateTime.MinValue with a
