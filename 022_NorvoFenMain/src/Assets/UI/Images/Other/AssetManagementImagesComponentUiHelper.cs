@@ -1083,9 +1083,8 @@ public static class AssetManagementImagesComponentUiHelper
             Compression = webProject.SettingsImages.DefaultCompression
         };
 
-        // The height part of maxSize is never read below: when newSize is empty, both MaxWidth and
-        // MaxHeight take maxSize.Width, so a project width limit of 1600 caps the import at 1600 x
-        // 1600.
+        // When newSize is empty, MaxWidth takes maxSize.Width and MaxHeight takes maxSize.Height,
+        // so a project width limit of 1600 caps the import at 1600 x 10000.
         Size maxSize = new (webProject.SettingsImages.MaxOriginalImageWidth, 10_000);
 
         // Int.MaxValue in both dimensions means no limit, so both size flags are switched off.
@@ -1103,7 +1102,7 @@ public static class AssetManagementImagesComponentUiHelper
                 SetMaxWidth = true,
                 SetMaxHeight = true,
                 MaxWidth = newSize == Size.Empty? maxSize.Width: newSize.Width,
-                MaxHeight = newSize == Size.Empty? maxSize.Width: newSize.Height
+                MaxHeight = newSize == Size.Empty? maxSize.Height: newSize.Height
             };
 
         string fileName = fileToImport.SuggestedFileName;
