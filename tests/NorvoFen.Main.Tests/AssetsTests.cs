@@ -53,6 +53,19 @@ public sealed class AssetsTests : IDisposable
     }
 
     [Fact]
+    public async Task APastedImageNoWiderThanTheProjectMaximumKeepsItsHeight()
+    {
+        _project.SettingsImages.MaxOriginalImageWidth = 40;
+        using var bitmap = new System.Drawing.Bitmap(10, 60);
+        using var png = new MemoryStream();
+        bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+
+        var asset = await AssetManagementImagesUIHelper.ImportImageFromBase64FromHtmlEditorAsync("data:image/png;base64," + Convert.ToBase64String(png.ToArray()));
+
+        Assert.Equal(60, asset!.Height);
+    }
+
+    [Fact]
     public void AFileImportedIntoACategoryIsCopiedIntoTheProjectAndListedThere()
     {
         var source = new FileInfo(Path.Combine(_fixture.Root.FullName, "Preisliste.pdf"));

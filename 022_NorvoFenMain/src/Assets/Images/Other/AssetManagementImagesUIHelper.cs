@@ -149,7 +149,7 @@ internal static class AssetManagementImagesUIHelper
 
         // The name depends only on today's date, so two pastes on the same day share it. The
         // per-call temporary folder below keeps those files apart.
-        string fileName = $"Eingefügt am {DateTime.Now:d}.{ext}";
+        string fileName = $"Eingefügt am {DateTime.Now.ToString("d").Replace('/', '-').Replace('\\', '-')}.{ext}";
         var tempFilePath = ZetaShortPaths.ZspIOHelper.GetTempDirectory();
         var directoryId = Guid.NewGuid(); // better for two parallel threads; safer and more secure approach as well
         // A fresh GUID-named folder is created under the temp directory for each paste.

@@ -55,7 +55,7 @@ internal static class AssetManagementImagesUIHelper
 			ext = "jpg";
 		}
 
-		string name = $"Eingefügt am {DateTime.Now:d}.{ext}";
+		string name = $"Eingefügt am {DateTime.Now.ToString("d").Replace('/', '-').Replace('\\', '-')}.{ext}";
 
 		// A fresh GUID folder per paste keeps two pastes on the same day, which share a file name,
 		// from overwriting each other.
@@ -151,7 +151,7 @@ internal static class AssetManagementImagesUIHelper
 				SetMaxWidth = true,
 				SetMaxHeight = true,
 				MaxWidth = newSize == Size.Empty ? sizeToImportWith.Width : newSize.Width,
-				MaxHeight = newSize == Size.Empty ? sizeToImportWith.Width : newSize.Height,
+				MaxHeight = newSize == Size.Empty ? sizeToImportWith.Height : newSize.Height,
 			}
 			: new WebImageImportFormat
 			{
