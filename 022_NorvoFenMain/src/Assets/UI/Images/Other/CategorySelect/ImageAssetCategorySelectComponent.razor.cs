@@ -85,9 +85,9 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.CategorySelect
 				_treeNodeToSelect = allTreeCategories?.FirstOrDefault(n => n.Id == CategoryIdToSelectInitially);
 			}
 
-			// First() throws on an empty list, which happens when the project has no image
+			// FirstOrDefault() gives null on an empty list, which happens when the project has no image
 			// categories.
-			_treeNodeToSelect ??= Model.TreeDataSource?.First();
+			_treeNodeToSelect ??= Model.TreeDataSource?.FirstOrDefault();
 		}
 
 		protected override async Task OnParametersSetAsync()
