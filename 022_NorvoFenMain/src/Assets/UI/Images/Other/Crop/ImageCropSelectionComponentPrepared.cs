@@ -108,7 +108,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.Crop
 
 			return new()
 			{
-				SourceImageFilePathToImportFrom = new FileInfo(PreparedSourceFilePath),
+				SourceImageFilePathToImportFrom = new FileInfo(OriginalSourceFilePath),
 				TemporaryImageFilePath = path,
 				TransformationXml = null,
 				PreparedSourceImageFilePath = new FileInfo(PreparedSourceFilePath),
