@@ -195,6 +195,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.Edit {
 		private int previewZoom = 100;
 		private int imageRevision;
 		private bool workingCopyNeedsPng;
+		private bool operationNeedsPng;
 
 		private ElementReference previewStageReference;
 		private ElementReference previewFrameReference;
@@ -931,9 +932,9 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.Edit {
 				storeController => new CropZoomImageOperation(storeController),
 				(operation, image) => {
 					Image? result = operation.CropZoom(ref wantPng, image, zoomFactor, cropSize, offset, ImageOperationApplyStoreBehaviour.ReplayAndStore, Parameters.UseEmbeddedColorManagement);
-					// Once PNG output is required it stays required; the flag is only ever OR-ed
-					// here.
-					workingCopyNeedsPng = workingCopyNeedsPng || imageNeedsPngOutput(image, wantPng);
+					// Once the action requires PNG output it stays required; the flag is only ever
+					// OR-ed here.
+					operationNeedsPng = operationNeedsPng || imageNeedsPngOutput(image, wantPng);
 					return result;
 				},
 				showBusyOverlay
@@ -1536,6 +1537,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.Edit {
 						Action = sourceImage => applyOperation(operation, sourceImage)
 					};
 
+					operationNeedsPng = false;
 					using Image? image = replayImage(currentInformations, action, storeController);
 					if (image == null)
 						throw new InvalidOperationException("Die Bildoperation konnte nicht angewendet werden.");
@@ -1544,7 +1546,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.Edit {
 					// operation stores or replaces its own entry there.
 					storeInformations = storeController.GetAllStoredImageOperations();
 					currentDimensions = image.Size;
-					workingCopyNeedsPng = imageNeedsPngOutput(image, hasEllipseCrop(storeInformations));
+					workingCopyNeedsPng = operationNeedsPng || imageNeedsPngOutput(image, hasEllipseCrop(storeInformations));
 					ensureTemporaryWorkingCopyExtension(workingCopyNeedsPng ? ".png" : getPreferredWorkingCopyExtension());
 					// The file is deleted before saving so an extension switch or an existing file
 					// does not block the save; the path itself comes from
