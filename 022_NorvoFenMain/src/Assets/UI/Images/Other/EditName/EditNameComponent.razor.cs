@@ -149,8 +149,13 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.EditName {
 					// When the ID matches no category, a fresh category is used so the name can
 					// still be validated. Only UIName is set on it.
 					var c = project.AssetManager.GetAssetCategoryByID(CategoryId) ?? new WebAssetCategory(project);
-					c.UIName = modelName;
-					c.Validate(true);
+					var previousName = c.UIName;
+					try {
+						c.UIName = modelName;
+						c.Validate(true);
+					} finally {
+						c.UIName = previousName;
+					}
 
 				} catch (ValidationException e) {
 					messageStore?.Add(() => modelName, e.Message);
