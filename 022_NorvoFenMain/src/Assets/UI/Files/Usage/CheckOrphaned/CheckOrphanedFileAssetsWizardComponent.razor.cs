@@ -337,7 +337,7 @@ public sealed partial class CheckOrphanedFileAssetsWizardComponent :
         {
             // A cancel that surfaces as an exception moves straight to UserCancelled. Entering
             // that state makes updateUi close the dialog.
-            await changeStateMachineTo(CheckOrphanedFileAssetsWizardComponentStateMachineState.UserCancelled);
+            await InvokeAsync(() => changeStateMachineTo(CheckOrphanedFileAssetsWizardComponentStateMachineState.UserCancelled));
             return;
         }
         catch (Exception exceptionCaught)

@@ -402,6 +402,7 @@ public sealed class CheckOrphanedImageAssetsWizardComponent : LanteDex, IAsyncDi
             ct.ThrowIfCancellationRequested();
 
             Model.SelectedItem = null;
+            Model.ProcessingException = null;
 
             var results = new List<RuntimeBusinessLogic.Webbing.Assets.Images.WebImageAsset>();
 
@@ -463,7 +464,7 @@ public sealed class CheckOrphanedImageAssetsWizardComponent : LanteDex, IAsyncDi
         {
             // Cancellation seen inside the scan switches to UserCancelled directly. updateUi then
             // closes the modal through WizardCancel.
-            await changeStateMachineTo(CheckOrphanedImageAssetsWizardComponentStateMachineState.UserCancelled);
+            await InvokeAsync(() => changeStateMachineTo(CheckOrphanedImageAssetsWizardComponentStateMachineState.UserCancelled));
             return;
         }
         catch (Exception ex)
