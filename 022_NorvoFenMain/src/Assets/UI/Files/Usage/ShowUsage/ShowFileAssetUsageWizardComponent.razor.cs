@@ -285,6 +285,7 @@ public sealed class ShowFileAssetUsageWizardComponent : LanteDex, IAsyncDisposab
         {
             ct.ThrowIfCancellationRequested();
             Model.SelectedItem = null;
+            Model.ProcessingException = null;
 
             var project = MainHost.Instance.Project;
             var fileAssets = new List<RuntimeBusinessLogic.Webbing.Assets.Files.WebFileAsset>

@@ -313,6 +313,7 @@ public sealed class ShowImageAssetUsageWizardComponent : LanteDex, IAsyncDisposa
 			// Cleared so a selection from an earlier run cannot be used by OnWantGoTo after a
 			// re-run.
 			this.Model.SelectedItem = null;
+			this.Model.ProcessingException = null;
 
 			// Image holen.
 			var project = MainHost.Instance.Project;
@@ -355,7 +356,10 @@ public sealed class ShowImageAssetUsageWizardComponent : LanteDex, IAsyncDisposa
 		{
 			// Cancellation inside the worker switches straight to UserCancelled. updateUi then
 			// closes the popup through WizardCancel.
-			await this.changeStateMachineTo(ShowImageAssetUsageWizardComponentStateMachineState.UserCancelled);
+			await this.InvokeAsync(async () =>
+			{
+				await this.changeStateMachineTo(ShowImageAssetUsageWizardComponentStateMachineState.UserCancelled);
+			});
 			return;
 		}
 		catch (Exception ex)
