@@ -448,7 +448,7 @@ public class AttributeEditExtendedContentControl : DevExpressXtraUserControlBase
         // myNormalTablePanel1
         // 
         myNormalTablePanel1.AutoSize = false;
-        myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] { new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 5F), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F) });
+        myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] { new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.AutoSize, 5F), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F) });
         myNormalTablePanel1.Controls.Add(labelControl3);
         myNormalTablePanel1.Controls.Add(labelControl1);
         myNormalTablePanel1.Controls.Add(labelControl2);
