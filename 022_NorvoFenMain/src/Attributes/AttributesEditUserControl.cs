@@ -534,9 +534,8 @@ namespace NorvoFen.Main.Attributes
                 {
                     var currentAttribut = (WebAttribute)attributeGridView.GetRow(rowHandle);
                     // Delete is allowed only on attributes owned by this page. In project mode
-                    // every selected row passes, because the button is only enabled when a
-                    // non-template row is selected.
-                    if (_elementToEdit == null || currentAttribut.PageID == _elementToEdit.ID)
+                    // only non-template rows are deleted.
+                    if (_elementToEdit == null ? !currentAttribut.IsTemplateAttribute : currentAttribut.PageID == _elementToEdit.ID)
                     {
                         currentAttribut.Delete();
                     }
@@ -769,6 +768,7 @@ namespace NorvoFen.Main.Attributes
 
             filterTextBox.Properties.Buttons[0].Visible = false;
             filterTimer.Stop();
+            _previousFilter = string.Empty;
 
             applyFilter();
         }
