@@ -120,7 +120,7 @@ namespace NorvoFen.Main.Backup.Configure
 
             builder.OpenComponent<EditForm>(22);
             builder.AddComponentParameter(23, "id", formId);
-            builder.AddComponentParameter(24, "Model", Model);
+            builder.AddComponentParameter(24, "EditContext", editContext);
             builder.AddComponentParameter(25, "OnValidSubmit",
                 EventCallback.Factory.Create<EditContext>(this, async (EditContext e) => { await HidePopupOK(); }));
             builder.AddAttribute(26, "ChildContent", (RenderFragment<EditContext>)(_ => buildFormContent));
