@@ -234,8 +234,10 @@ namespace NorvoFen.Main.Backup.Configure.Content
 			builder.CloseElement();
 
 			// Cloud locations.
+			var cloudIndex = 0;
 			foreach (var cl in model.CloudLocations)
 			{
+				var checkboxId = "IsSelected" + cloudIndex++;
 				// Sequence numbers repeat inside the loop, which the diff algorithm accepts for
 				// repeated regions; they must stay fixed constants.
 				builder.OpenElement(33, "div");
@@ -244,12 +246,12 @@ namespace NorvoFen.Main.Backup.Configure.Content
 				builder.AddAttribute(36, "class", "form-check form-switch");
 				builder.OpenElement(37, "label");
 				builder.AddAttribute(38, "class", "form-check-label");
-				builder.AddAttribute(39, "for", "IsSelected");
+				builder.AddAttribute(39, "for", checkboxId);
 				builder.OpenComponent<InputCheckbox>(40);
 				builder.AddComponentParameter(41, "class", "form-check-input");
 				builder.AddComponentParameter(42, "type", "checkbox");
 				builder.AddComponentParameter(43, "role", "switch");
-				builder.AddComponentParameter(44, "id", "IsSelected");
+				builder.AddComponentParameter(44, "id", checkboxId);
 				builder.AddComponentParameter(45, nameof(InputCheckbox.Value), cl.IsSelected);
 				builder.AddComponentParameter(46, nameof(InputCheckbox.ValueChanged), EventCallback.Factory.Create<bool>(this, (bool value) => cl.IsSelected = value));
 				builder.AddComponentParameter(47, nameof(InputCheckbox.ValueExpression), (Expression<Func<bool>>)(() => cl.IsSelected));
