@@ -306,22 +306,24 @@ public sealed class BackupCreateWizardLocationComponent : LanteDex, IDisposable
 		builder.CloseComponent();
 		builder.CloseElement();
 
-		// All cloud switches share the id "IsSelected", so each label's for attribute points at
-		// the same id. Sequence numbers repeat per loop item, which the builder allows.
+		// Each cloud switch gets its own id from its position, and its label's for attribute points
+		// at that id. Sequence numbers repeat per loop item, which the builder allows.
+		var cloudIndex = 0;
 		foreach (BackupCreateComponentCloudLocationModel cl in Model?.CloudLocations ?? [])
 		{
+			var cloudSwitchId = $"IsSelected{cloudIndex++}";
 			builder.OpenElement(35, "div");
 			builder.AddAttribute(36, "class", "pb-2");
 			builder.OpenElement(37, "div");
 			builder.AddAttribute(38, "class", "form-check form-switch");
 			builder.OpenElement(39, "label");
 			builder.AddAttribute(40, "class", "form-check-label");
-			builder.AddAttribute(41, "for", "IsSelected");
+			builder.AddAttribute(41, "for", cloudSwitchId);
 			builder.OpenComponent<InputCheckbox>(42);
 			builder.AddComponentParameter(43, "class", "form-check-input");
 			builder.AddComponentParameter(44, "type", "checkbox");
 			builder.AddComponentParameter(45, "role", "switch");
-			builder.AddComponentParameter(46, "id", "IsSelected");
+			builder.AddComponentParameter(46, "id", cloudSwitchId);
 			builder.AddComponentParameter(47, "Value", cl.IsSelected);
 			builder.AddComponentParameter(48, "ValueChanged", EventCallback.Factory.Create<bool>(this, value => cl.IsSelected = value));
 			builder.AddComponentParameter(49, "ValueExpression", (Expression<Func<bool>>)(() => cl.IsSelected));
