@@ -270,12 +270,12 @@ public sealed class BackupCreateWizardComponent: NorvoFen.Main.UI.Base.LanteDex,
 					NorvoFen.Main.AppHost.MainHost.Instance,
 					project));
 
-			// When no target is set, NormalLocationFolderPath becomes an empty path. Cloud
+			// When no folder is set, none is passed, and the backup picks its own target. Cloud
 			// locations without a unique name are dropped, and if none are selected the array is
 			// empty. User layouts and widgets follow the templates option.
 			Model.BackupResult = await backupController.CreateBackupAsync(new NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup.CoreBackupInformation
 			{
-				BackupDestinationFolderPath = new System.IO.DirectoryInfo(Model.NormalLocationFolderPath ?? string.Empty),
+				BackupDestinationFolderPath = string.IsNullOrWhiteSpace(Model.NormalLocationFolderPath) ? null : new System.IO.DirectoryInfo(Model.NormalLocationFolderPath),
 				DownloadOnlineData = Model.BackupDownloadOnlineData,
 				CloudLocationUniqueNames = Model.CloudLocations
 					.Where(l => l.IsSelected)

@@ -298,7 +298,8 @@ namespace NorvoFen.Main.Backup.Create {
 
 			ei.WantRegularLocation=storeNormalLocationCheckEdit.Checked;
 
-			ei.DestinationFolderPath= new DirectoryInfo((BackupDestinationFolderPathControl?.Tag as string)?.Trim() ?? string.Empty);
+			string destinationPath= (BackupDestinationFolderPathControl?.Tag as string)?.Trim();
+			ei.DestinationFolderPath= string.IsNullOrEmpty(destinationPath) ? null : new DirectoryInfo(destinationPath);
 
 
 			// Only slots marked Visible count, so hidden slots past the number of cloud locations
