@@ -93,6 +93,30 @@ public sealed class BackupTests : IDisposable
     }
 
     [Fact]
+    public void ARestoreRetriedAfterAFailedOneEndsWithoutTheEarlierError()
+    {
+        var create = new BackupCreateWizardComponent();
+        var createModel = model<BackupCreateWizardComponentModel>(create);
+        createModel.StoreInNormalLocation = true;
+        createModel.NormalLocationFolderPath = Path.Combine(_fixture.Root.FullName, "Sicherungen");
+        process(create);
+
+        using var backend = OnlineLibraryTests.Backend.Start(Path.Combine(_fixture.Root.FullName, "backend"));
+        var restore = restoreWizard();
+        var restoreModel = model<BackupRestoreWizardComponentModel>(restore);
+        restoreModel.NewFolderName = "Wiederhergestellt-" + Guid.NewGuid().ToString("N");
+        _restored = new DirectoryInfo(Path.Combine(MainHost.Instance.FolderStorageManager.ProjectsFolder.FullName, restoreModel.NewFolderName));
+        // First without a backup chosen; the user goes back, chooses one and starts again.
+        process(restore);
+        Assert.NotNull(restoreModel.ProcessingException);
+        restoreModel.SelectedBackup = new BackupArchiveFileInfo(createModel.BackupResult!.ResultingFileOrFolderPath!).ToViewModel();
+        process(restore);
+
+        Assert.Null(restoreModel.ProcessingException);
+        Assert.Equal(_restored.FullName, restoreModel.Result.ProjectFolderPathToLoad);
+    }
+
+    [Fact]
     public void WithTheRecommendedSettingsTheBackupGoesToTheWebServerWithTheShopsOnlineData()
     {
         // The website is published by FTP (the server of tests/SyvaZa.Runtime.Tests/servers.sh); its shop's web API

@@ -284,6 +284,7 @@ namespace NorvoFen.Main.Backup.Restore
 				// rebuild flag to the caller.
 				model.Result.ProjectFolderPathToLoad = null;
 				model.Result.WantRebuild = false;
+				model.ProcessingException = null;
 
 				// Backup wiederherstellen
 				ProjectRestoreBackupController controller = new ProjectRestoreBackupController(
