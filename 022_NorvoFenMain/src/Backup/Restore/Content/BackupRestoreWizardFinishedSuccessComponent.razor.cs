@@ -82,9 +82,9 @@ public sealed class BackupRestoreWizardFinishedSuccessComponent : LanteDex
     async Task ShowWarnings()
     {
         // Each warning becomes a list item. With null warnings this still gives one empty list
-        // item, though the link is only shown when warnings exist. The text goes in as raw HTML
-        // without escaping.
-        var msg = $"<ul><li>{string.Join("</li><li>", Model?.Warnings?.ToArray() ?? [])}</li></ul>";
+        // item, though the link is only shown when warnings exist. Each text is HTML-encoded
+        // before it goes into the markup.
+        var msg = $"<ul><li>{string.Join("</li><li>", Model?.Warnings?.Select(w => System.Net.WebUtility.HtmlEncode($"{w}")).ToArray() ?? [])}</li></ul>";
 
         // The alert is wrapped in the modal guard so it counts as an open modal above the wizard.
         await ModalRefCountGuard.GuardCallAsync(async () =>
