@@ -147,7 +147,7 @@ public sealed class BuildPublishCentral : IUICommandRoutingTarget
 
 		if (command == AppCommandTypes.BuildWebsiteSimple)
 		{
-			isEnabled = isIdle && MainHost.Instance.Project.IsLoaded;
+			isEnabled = isIdle && (MainHost.Instance.Project?.IsLoaded ?? false);
 			return UICommandResultInformation.WasProcessed;
 		}
 
@@ -970,7 +970,7 @@ public sealed class BuildPublishCentral : IUICommandRoutingTarget
 		var project = MainHost.Instance.Project;
 
 		// A project is usable for publishing only when it is loaded and has a data querier.
-		return project.IsLoaded && project.HasDataQuerier;
+		return (project != null) && project.IsLoaded && project.HasDataQuerier;
 	}
 
 	#endregion
