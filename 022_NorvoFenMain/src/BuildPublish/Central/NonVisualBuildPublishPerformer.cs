@@ -66,6 +66,7 @@ public class NonVisualBuildPublishPerformer
     private string? _progressText;
     private bool _wantCancel;
     private string? _cancelReason;
+    private bool _finalHandlingDone;
 
     #endregion
 
@@ -473,6 +474,11 @@ public class NonVisualBuildPublishPerformer
     /// </summary>
     private async Task handleAfterProcessingAsync(AsyncCompletedEventArgs? e)
     {
+        if (_finalHandlingDone)
+        {
+            return;
+        }
+
         bool abort;
 
         if (e?.Error != null)
@@ -509,6 +515,8 @@ public class NonVisualBuildPublishPerformer
         {
             return;
         }
+
+        _finalHandlingDone = true;
 
         await this.disposePublishEngineAsync().ConfigureAwait(false);
 
