@@ -2,8 +2,10 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.BuildPublish.Central;
 using NorvoFen.Main.BuildPublish.Central.BackgroundImplementations;
+using NorvoFen.Main.BuildPublish.Extended;
 using NorvoFen.Main.BuildPublish.Helper;
 using NorvoFen.RuntimeBase.ThreadPooling;
+using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
@@ -91,6 +93,19 @@ public sealed class BuildPublishTests : IDisposable
         var result = await run(after => new BuildAndPublishWebsiteSimpleOperationItem { ActionAfterFinished = after });
 
         Assert.Contains("Veröffentlichen", result.Error?.Message);
+    }
+
+    [Fact]
+    public void UntickingAllImagesInTheBuildConfigurationKeepsTheTickedPages()
+    {
+        // The build configuration's list: the website's pending jobs, a page ticked, then the "all images" row unticked.
+        using var manager = new BuildJobDirtyInMemoryManager(true, StoreInformation.All);
+        var page = manager.AllDirtyJobIDs.First(id => manager.GetJobOriginalType(id) == FileOperationOriginalType.Page);
+        manager.MarkJobAsToCopy(page);
+
+        manager.SetNotToCopyAllAssets(FileOperationOriginalType.Image);
+
+        Assert.Contains(page, manager.AllJobIDsToCopy);
     }
 
     private sealed class RecordingHost : INonVisualBuildPublishPerformerHost

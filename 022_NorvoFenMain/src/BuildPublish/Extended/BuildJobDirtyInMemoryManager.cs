@@ -358,9 +358,9 @@ public partial class BuildJobDirtyInMemoryManager : BaseInMemoryManager<RenderFi
 
    public void SetNotToCopyAllAssets(FileOperationOriginalType originalType)
    {
-      // The list starts with every dirty ID of any type, so dirty jobs are always removed from the
-      // copy set, not only those of originalType.
-      var jobToClean = new List<long>(_allDirtyJobIDs);
+      // IDs are collected first and removed afterwards, because the set can't be changed while it
+      // is being enumerated. Only jobs of originalType are removed from the copy set.
+      var jobToClean = new List<long>();
       foreach (var jobID in _allJobIDsToCopy)
       {
          if (_centralJobDictionary.TryGetValue(jobID, out var job)
