@@ -389,15 +389,18 @@ namespace NorvoFen.Main.BuildPublish.StatusIndicator
         private void cancelProcessing(TimeSpan waitTime, string reason)
         {
             OperationItem? currentItem;
+            OperationItem? runningItem;
 
-            // Cancels the token, asks the running client to stop and empties the queue under one
-            // lock, so no new item can be dequeued in between.
+            // Cancels the token and empties the queue under one lock, so no new item can be
+            // dequeued in between; the running client is asked to stop outside the lock.
             using (_queueLock.EnterScope())
             {
                 this._operationCancellationTokenSource?.Cancel();
-                this._operationToProcess?.Client?.CancelProcessing(waitTime, reason);
+                runningItem = this._operationToProcess;
                 this._operationQueue.Clear();
             }
+
+            runningItem?.Client?.CancelProcessing(waitTime, reason);
 
             // The running slot is only cleared by the client's finish, cancel or error
             // notification, so this usually dequeues nothing.
