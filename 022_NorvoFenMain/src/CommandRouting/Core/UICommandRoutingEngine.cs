@@ -436,7 +436,7 @@ public sealed class UICommandRoutingEngine
                 if (childControl?.Controls != null)
                 {
                     // Only targets with no child controls can match here; a container target is
-                    // found through its children, or through the Form branch below.
+                    // matched after its children have been searched, further below.
                     if ((childControl.Controls.Count <= 0) && controlContainsFocus(target.ObservableControl))
                     {
                         interf = new UICommandRoutingTargetHolder(target, this);
@@ -469,6 +469,13 @@ public sealed class UICommandRoutingEngine
                     return true;
                 }
             }
+        }
+
+        if (control.Enabled && (control is IUICommandRoutingTarget containerTarget) &&
+            controlContainsFocus(containerTarget.ObservableControl))
+        {
+            interf = new UICommandRoutingTargetHolder(containerTarget, this);
+            return true;
         }
 
         return false;
