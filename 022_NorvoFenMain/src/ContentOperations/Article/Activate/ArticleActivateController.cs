@@ -278,6 +278,8 @@ internal sealed class ArticleActivateController
             using (var accessPage = AppHost.MainHost.Instance.Project.AccessControlCentral.Check(
                        PageAccessOperation.EditArticle, articles.FirstOrDefault()?.Page))
             {
+                var toggled = new System.Collections.Generic.List<WebArticle>();
+
                 foreach (var article in articles)
                 {
                     // Both per-article scopes end with each loop pass, so one article's checks are
@@ -313,14 +315,17 @@ internal sealed class ArticleActivateController
                         // looked at.
                         article.IsActive = !article.IsActive;
                         article.Store();
+                        toggled.Add(article);
                     }
                 }
 
                 var info = StoreInformation.All.Clone();
 
-                // Runs once per call with the first array entry, even when that entry was a shop
-                // article left unchanged.
-                new EntitySymlinkUpToDateEnsurer(webProject).EnsurePossibleSymlinksUpToDate(info, articles.First());
+                // Runs once for each article that was actually toggled and stored.
+                foreach (var changed in toggled)
+                {
+                    new EntitySymlinkUpToDateEnsurer(webProject).EnsurePossibleSymlinksUpToDate(info, changed);
+                }
             }
 
             // Requests the rebuild only when the command is enabled; otherwise nothing is rebuilt,
