@@ -224,9 +224,9 @@ internal static class ArticleGroupAddController
         // The imported containers are removed by ID so each is placed once, at the position chosen
         // below.
         containers?.RemoveAll(p => importedContainers.Any(i => i.ID == p.ID));
-        // First throws when no remaining container has ContextID, for instance when translation
+        // FirstOrDefault yields null when no remaining container has ContextID, for instance when translation
         // left ContextID at 0 or the context container was itself imported and removed above.
-        var reference = containers?.First(x => x.ID == addInformation.ContextID);
+        var reference = containers?.FirstOrDefault(x => x.ID == addInformation.ContextID);
 
         if (reference == null)
         {
