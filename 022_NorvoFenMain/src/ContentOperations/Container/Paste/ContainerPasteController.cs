@@ -68,8 +68,8 @@ internal sealed class ContainerPasteController : ContainerAddDiscreteBaseControl
                     return true;
                 }
 
-                // IDs that no longer resolve give null entries in the list.
-                var containersC = clipboardModel.ElementIDs?.Select(id => sourceWebProject?.ContainerManager.GetContainerByID(id)).ToList();
+                // IDs that no longer resolve are left out of the list.
+                var containersC = clipboardModel.ElementIDs?.Select(id => sourceWebProject?.ContainerManager.GetContainerByID(id)).Where(c => c is not null).ToList();
                 
                 ArticleGroupAddController.TranslateAddInformation(addInformation, ArticleGroupAddController.TranslateForType.Container);
                 ArticlePasteController.CheckThrowCanPasteArticles(containersC, addInformation.Page, addInformation.AreaName);
@@ -83,7 +83,7 @@ internal sealed class ContainerPasteController : ContainerAddDiscreteBaseControl
                 }
                 else
                 {
-                    Insert(containersC, addInformation);
+                    Insert(containersC ?? [], addInformation);
                     System.Windows.Forms.Clipboard.Clear();
                 }
 
