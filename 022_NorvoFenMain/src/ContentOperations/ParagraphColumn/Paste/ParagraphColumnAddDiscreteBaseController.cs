@@ -235,7 +235,11 @@ internal abstract class ParagraphColumnAddDiscreteBaseController
         para.Store();
 
         // Spalten speichern
-        paragraphColumns.ForEach(p => p.ParagraphID = para.ID);
+        paragraphColumns.ForEach(p =>
+                                 {
+                                     p.ParagraphID = para.ID;
+                                     p.ContainerID = para.ContainerID;
+                                 });
         paragraphColumns.ForEach(doStore);
         return para.Container;
     }
