@@ -52,7 +52,7 @@ namespace NorvoFen.Main.Developer.ExportArticleGroup
 
 		private ExportArticleGroupComponentModel Model { get; } = new ExportArticleGroupComponentModel();
 
-		private readonly CancellationTokenSource wantCancel = new CancellationTokenSource();
+		private CancellationTokenSource wantCancel = new CancellationTokenSource();
 
 		private bool isProcessing => Model.CurrentState == ExportArticleGroupComponentState.Processing;
 		private IReadOnlyList<object>? selectedArticleItems;
@@ -508,14 +508,23 @@ namespace NorvoFen.Main.Developer.ExportArticleGroup
 
 		private async Task startExportAsync()
 		{
+			if(wantCancel.IsCancellationRequested)
+			{
+				wantCancel.Dispose();
+				wantCancel = new CancellationTokenSource();
+			}
+			cancelRequested = false;
+
 			try
 			{
 				ArticleGroupExportResult exportResult = await exportAsync(wantCancel.Token);
+				Model.ProcessingException = null;
 				Model.ExportResult = exportResult;
 				Model.SuccessMessages = exportResult.Messages ?? Array.Empty<string>();
 				// This runs before the success page appears. It opens the saved folder in the
 				// shell only when that folder exists.
 				openExportDestination(exportResult);
+				cancelRequested = false;
 				await changeStateMachineTo(ExportArticleGroupComponentState.FinishedSuccess);
 			}
 			catch(OperationCanceledException)
@@ -528,6 +537,7 @@ namespace NorvoFen.Main.Developer.ExportArticleGroup
 				Model.ProcessingException = ex;
 				Model.ErrorTitle = null;
 				Model.ErrorText = ex.GetMessageIntelligent();
+				cancelRequested = false;
 				await changeStateMachineTo(ExportArticleGroupComponentState.FinishedError);
 			}
 		}
