@@ -136,11 +136,11 @@ public sealed class DisplaySettingsCoreContent : DisplaySettingsBaseComponent
 			LogAndTraceHelper.LogInfo($"[Darstellung] OnParametersSetAsync in Darstellung von {DisplaySettingType} #{Id} " + "wird NICHT neu aufgebaut, weil sich ID und/oder Typ NICHT geändert haben.");
 		}
 
-		// Order matters. fill first replaces all bound values for the current rows with fresh ones
-		// read from the element. ensureControls then adds values only for keys that are still
-		// missing, so it never overwrites what fill produced.
-		fill();
+		// Order matters. ensureControls first rebuilds the rows when needed and adds values only
+		// for keys that are still missing. fill then replaces all bound values for the current
+		// rows with fresh ones read from the element.
 		ensureControls();
+		fill();
 
 		if (needsRebuild)
 		{
@@ -340,14 +340,11 @@ public sealed class DisplaySettingsCoreContent : DisplaySettingsBaseComponent
 
 	/// <summary>
 	/// Only the reference matching the element's runtime type is set; the other three stay null.
-	/// This relies on checkGetElement returning an element, which the handler checks before
-	/// queuing.
 	/// </summary>
-	private OnPageEditingLayoutScriptCommunicatonImplementation.GetLayoutValuesResult getRawValues()
+	private OnPageEditingLayoutScriptCommunicatonImplementation.GetLayoutValuesResult getRawValues(IArticleLike element)
 	{
 		var si = new InlineEditingSelectionInformation();
 
-		var element = checkGetElement()!;
 		si.Page = element as WebPage;
 		si.Container = element as WebContainer;
 		si.Paragraph = element as WebParagraph;
@@ -375,12 +372,14 @@ public sealed class DisplaySettingsCoreContent : DisplaySettingsBaseComponent
 			return;
 		}
 
+		var values = formValues.ToDictionary();
+		var displaySettingType = DisplaySettingType;
 		MainHost.Instance.IdleQueueProcessor.Add(
 			"Darstellung geändert.", () =>
 			{
 				// Store and mark the page dirty only when applying the values reports a change.
 				// The preview is updated in either case.
-				if (OnPageEditingLayoutScriptCommunicatonImplementation.PutLayoutValuesToLayoutItem(formValues.ToDictionary(), element, element.Values))
+				if (OnPageEditingLayoutScriptCommunicatonImplementation.PutLayoutValuesToLayoutItem(values, element, element.Values))
 				{
 					LogAndTraceHelper.LogInfo($"Speichere Darstellungswerte. " + $"valueChangedHandler in Darstellung von {DisplaySettingType} #{element.ID} " + $"auf Seite #{element.PageID} wurde ein Darstellungswert geändert.");
 					((WebEntityBase)element).Store(StoreInformation.All);
@@ -397,7 +396,7 @@ public sealed class DisplaySettingsCoreContent : DisplaySettingsBaseComponent
 				// The preview script expects these lowercase target names. Any unlisted type is
 				// sent as "global".
 				string target;
-				switch (DisplaySettingType)
+				switch (displaySettingType)
 				{
 					case DisplaySettingType.Page:
 					{
@@ -426,16 +425,16 @@ public sealed class DisplaySettingsCoreContent : DisplaySettingsBaseComponent
 					}
 				}
 
-				// Both formValues and raw layout values are read when the queued action runs, not
-				// when the change happened. Without an application context or main form, nothing
-				// is posted.
+				// The form values and the type are taken when the change happened; raw layout values
+				// are read from the same element when the queued action runs. Without an application
+				// context or main form, nothing is posted.
 				applicationContext?.MainForm?.PostMessageToInnerIFrame("updatePageCss", new
 				{
 					target = target,
 					id = element.ID,
 					temp = isTemp,
-					formValues = formValues.ToDictionary(),
-					getRawValues = getRawValues()
+					formValues = values,
+					getRawValues = getRawValues(element)
 				});
 			});
 	}

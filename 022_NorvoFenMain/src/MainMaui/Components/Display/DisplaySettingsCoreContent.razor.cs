@@ -57,14 +57,14 @@ public sealed partial class DisplaySettingsCoreContent : DisplaySettingsBaseComp
 	/// Only the property matching the element's actual type is non-null. The other casts yield
 	/// null.
 	/// </summary>
-	private OnPageEditingLayoutScriptCommunicatonImplementation.GetLayoutValuesResult getRawValues()
+	private OnPageEditingLayoutScriptCommunicatonImplementation.GetLayoutValuesResult getRawValues(IArticleLike element)
 	{
 		var selection = new InlineEditingSelectionInformation
 		{
-			Page = checkGetElement() as WebPage,
-			Container = checkGetElement() as WebContainer,
-			Paragraph = checkGetElement() as WebParagraph,
-			Column = checkGetElement() as WebParagraphColumn,
+			Page = element as WebPage,
+			Container = element as WebContainer,
+			Paragraph = element as WebParagraph,
+			Column = element as WebParagraphColumn,
 		};
 
 		return OnPageEditingLayoutScriptCommunicatonImplementation.CoreGetLayoutValuesResult(selection);
@@ -372,13 +372,14 @@ public sealed partial class DisplaySettingsCoreContent : DisplaySettingsBaseComp
 			return;
 		}
 
-		// The work is queued, not done inline. formValues is read when the queued item runs, so it
-		// sends the values current at that moment. The element is the one captured when the change
-		// happened.
+		// The work is queued, not done inline. The form values, the type and the element are the
+		// ones captured when the change happened.
+		var values = formValues.ToDictionary();
+		var displaySettingType = DisplaySettingType;
 		MainHost.Instance.IdleQueueProcessor.Add("Darstellung geändert.", () =>
 				{
 					bool didStore = OnPageEditingLayoutScriptCommunicatonImplementation.PutLayoutValuesToLayoutItem(
-						formValues.ToDictionary(), element, element.Values);
+						values, element, element.Values);
 
 					// The page is stored and marked dirty only when PutLayoutValuesToLayoutItem
 					// reports a change. The CSS message is posted in both cases.
@@ -413,7 +414,7 @@ public sealed partial class DisplaySettingsCoreContent : DisplaySettingsBaseComp
 							"updatePageCss",
 							new
 							{
-								cssChangeScope = DisplaySettingType switch
+								cssChangeScope = displaySettingType switch
 								{
 									DisplaySettingType.Page => "page",
 									DisplaySettingType.Container => "container",
@@ -425,8 +426,8 @@ public sealed partial class DisplaySettingsCoreContent : DisplaySettingsBaseComp
 								id = element.ID,
 
 								isTemp = isTemp,
-								values = formValues.ToDictionary(),
-								valuesArray = getRawValues(),
+								values = values,
+								valuesArray = getRawValues(element),
 							},
 							false);
 				});
