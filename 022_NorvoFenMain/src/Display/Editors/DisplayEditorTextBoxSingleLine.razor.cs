@@ -35,15 +35,8 @@ public sealed class DisplayEditorTextBoxSingleLine : MainComponentChildPanelsBas
 		get => _value ?? _defaultValue; 
 		set
 		{
-			// Only a real change raises ValueChanged; setting the same string twice stays silent,
-			// which also keeps a parent's re-binding from echoing back.
-			if (!EqualityComparer<string?>.Default.Equals(_value, value))
-			{
-				_value = value;
-				// Fire-and-forget: the returned task is not awaited, so a parent handler's
-				// exception does not surface here.
-				ValueChanged.InvokeAsync(value);
-			}
+			// A parent's assignment only stores the value; ValueChanged is raised by own edits.
+			_value = value;
 		}
 	}
 
@@ -53,7 +46,17 @@ public sealed class DisplayEditorTextBoxSingleLine : MainComponentChildPanelsBas
 	private string? CurrentValue
 	{
 		get => Value;
-		set => Value = value;
+		set
+		{
+			// Only a real change raises ValueChanged; setting the same string twice stays silent.
+			if (!EqualityComparer<string?>.Default.Equals(_value, value))
+			{
+				_value = value;
+				// Fire-and-forget: the returned task is not awaited, so a parent handler's
+				// exception does not surface here.
+				ValueChanged.InvokeAsync(value);
+			}
+		}
 	}
 
 
@@ -105,8 +108,7 @@ public sealed class DisplayEditorTextBoxSingleLine : MainComponentChildPanelsBas
 		builder.AddComponentParameter(6, "class", CssClass);
 		builder.AddComponentParameter(7, "placeholder", Definition?.PlaceholderText);
 		builder.AddComponentParameter(8, "Value", CurrentValue);
-		// Edits go through the Value setter, so the input raises ValueChanged exactly like an
-		// external assignment.
+		// Edits go through the CurrentValue setter, which raises ValueChanged on a real change.
 		builder.AddComponentParameter(9, "ValueChanged", EventCallback.Factory.Create<string?>(this, value => CurrentValue = value));
 		builder.AddComponentParameter(10, "ValueExpression", (Expression<Func<string?>>)(() => CurrentValue));
 		builder.CloseComponent();

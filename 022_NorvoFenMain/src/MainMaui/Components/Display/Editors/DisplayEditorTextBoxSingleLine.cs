@@ -27,22 +27,18 @@ public sealed partial class DisplayEditorTextBoxSingleLine : MainComponentChildP
 	#region Value, ValueChanged
 
 	private string? _defaultValue;
+	private string? _value;
 
 	[Parameter]
 	public string? Value
 	{
 		// Falls back to the definition's default text when no value is set, so clearing shows the
 		// default.
-		get => field ?? _defaultValue;
+		get => _value ?? _defaultValue;
 		set
 		{
-			// Only raises ValueChanged on a real change, which avoids echo loops with the parent
-			// binding.
-			if (!Equals(field, value))
-			{
-				field = value;
-				ValueChanged.InvokeAsync(value);
-			}
+			// A parent's assignment only stores the value; ValueChanged is raised by own edits.
+			_value = value;
 		}
 	}
 
@@ -52,7 +48,15 @@ public sealed partial class DisplayEditorTextBoxSingleLine : MainComponentChildP
 	private string? CurrentValue
 	{
 		get => Value;
-		set => Value = value;
+		set
+		{
+			// Only raises ValueChanged on a real change.
+			if (!Equals(_value, value))
+			{
+				_value = value;
+				ValueChanged.InvokeAsync(value);
+			}
+		}
 	}
 	#endregion
 
