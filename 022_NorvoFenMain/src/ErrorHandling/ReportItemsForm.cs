@@ -228,7 +228,7 @@ public class ReportItemsForm : DevExpressXtraFormBase
 						Owner = this,
 						Text = (string.IsNullOrEmpty(_alternativeEndMessage) ? $"Der Fehler wurden erfolgreich gemeldet. Vielen Dank!<br><br>Tipp: <href={RuntimeAppBaseHost.GetOnlineCommandUrl("CommunityForumAfterSend")}>Im Community-Forum finden Sie schnelle Hilfe</href>." : _alternativeEndMessage),
 						Caption = RuntimeBaseConfiguration.ApplicationTitle,
-						AllowHtmlText = MyMessageBoxInformation.AllowHtml.No,
+						AllowHtmlText = (string.IsNullOrEmpty(_alternativeEndMessage) ? MyMessageBoxInformation.AllowHtml.Yes : MyMessageBoxInformation.AllowHtml.No),
 						Buttons = MessageBoxButtons.OK,
 						Icon = MessageBoxIcon.Asterisk
 					});
