@@ -405,7 +405,7 @@ namespace NorvoFen.Main.FaviconsEtAl
 			var success = AssetManagementImagesUIEditingController.EditImage ( ref _imageFilePath );
 			if ( !success )
 				return;
-			updatePreview(_imageFilePath);
+			assignFilePath ( _imageFilePath );
 		}
 
 		protected override void OnPaintBackground(
