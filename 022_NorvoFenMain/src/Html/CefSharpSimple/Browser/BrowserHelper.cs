@@ -24,13 +24,13 @@ internal static class BrowserHelper
         bool useCustomMenu, 
         string? entryUrl)
     {
-        // An empty or null entry URL falls back to "about:blank"; any other value must be an
-        // absolute URI or the Uri constructor throws.
+        // An empty, whitespace-only or null entry URL falls back to "about:blank"; any other value
+        // is trimmed and must be an absolute URI or the Uri constructor throws.
         var result = new BrowserInstanceInformation
         {
             Browser = new NorvoFenCefSharpWebBrowserControl
             {
-                Source = new Uri(string.IsNullOrEmpty(entryUrl) ? "about:blank" : entryUrl),
+                Source = new Uri(string.IsNullOrWhiteSpace(entryUrl) ? "about:blank" : entryUrl.Trim()),
                 Dock = DockStyle.Fill
             }
         };
@@ -74,8 +74,8 @@ internal static class BrowserHelper
                 }
             };
 
-        // Form is dereferenced without a check, so a null form throws here.
-        form.Closing += (a, b) =>
+        // Without a form there is no close event, so the state is not saved.
+        if (form != null) form.Closing += (a, b) =>
         {
             // State is saved on every close of the form, overwriting the value restored at
             // startup.
@@ -96,6 +96,11 @@ internal static class BrowserHelper
     /// </summary>
     private static void BindDevToolsF12(NorvoFenCefSharpWebBrowserControl control, Form? form)
     {
+        if (form == null)
+        {
+            return;
+        }
+
         // Needed so the form sees keys before focused child controls consume them.
         form.KeyPreview = true;
         form.PreviewKeyDown += (_, e) =>
