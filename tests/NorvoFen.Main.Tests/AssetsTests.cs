@@ -1,10 +1,12 @@
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.UI.Files.Other;
 using NorvoFen.Main.Assets.UI.Images.Other;
+using NorvoFen.Main.Html.Helper.ImageLinkAdjustment;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create;
 using ZetaShortPaths;
 
 namespace NorvoFen.Main.Tests;
@@ -50,6 +52,26 @@ public sealed class AssetsTests : IDisposable
         Assert.Equal(asset.ID, stored.ID);
         Assert.True(File.Exists(stored.GetFilePath()));
         Assert.Null(await AssetManagementImagesUIHelper.ImportImageFromBase64FromHtmlEditorAsync("https://example.org/x.png"));
+    }
+
+    [Fact]
+    public async Task AnImageLinkIntoAProjectFolderWithBracketsBecomesAnImageReferenceAgain()
+    {
+        // A copied website, as Windows names the copy of a folder.
+        var created = new WebProjectCreationController(new WebProjectCreateContext { Context = new WebProjectContext() })
+            .CreateProject(new WebProjectCreateInformation
+            {
+                WebName = "Kopie", ProjectFolderPath = new DirectoryInfo(Path.Combine(_fixture.Root.FullName, "Testseite (2)")),
+            });
+        MainHost.Instance.ClearWebProject(null);
+        MainHost.Instance.Project.Load(new ZspFileOrDirectoryInfo(created.ProjectFileOrFolderPath.Directory!));
+        var asset = await AssetManagementImagesUIHelper.ImportImageFromBase64FromHtmlEditorAsync("data:image/png;base64," + OnePixelPng);
+        var path = Path.Combine(MainHost.Instance.Project.SettingsGeneral.MediaWorkingCopyImagesFolder!.FullName, asset!.WorkingCopyFileName!);
+
+        // What the HTML editor hands back when editing stops.
+        var html = ImageLinkHtmlEditingAdjuster.AdjustImageLinks($"<img src=\"file://{path}\">", ImageLinkAdjustmentStartStopMode.Stop);
+
+        Assert.Equal($"<img src=\"oid://image/{asset.ObjectID}\">", html);
     }
 
     [Fact]

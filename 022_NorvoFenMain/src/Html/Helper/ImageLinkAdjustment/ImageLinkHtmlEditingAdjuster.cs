@@ -157,6 +157,7 @@ namespace NorvoFen.Main.Html.Helper.ImageLinkAdjustment
 			string pathPatternPlatformNeutral = mediaWorkingCopyImagesFolderPath;
 			pathPatternPlatformNeutral = pathPatternPlatformNeutral.Replace(@"\", "/");
 			pathPatternPlatformNeutral = pathPatternPlatformNeutral + "/";
+			pathPatternPlatformNeutral = pathPatternPlatformNeutral.EscapeRXPattern(@"\".ToCharArray());
 			pathPatternPlatformNeutral = pathPatternPlatformNeutral.Replace(":", @"[:\|]");
 
 			string pathPatternXml = mediaWorkingCopyImagesFolderPath;
