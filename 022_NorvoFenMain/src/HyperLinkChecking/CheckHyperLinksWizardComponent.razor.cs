@@ -375,6 +375,7 @@ public sealed partial class CheckHyperLinksWizardComponent : LanteDex, ILinkChec
 			ct.ThrowIfCancellationRequested();
 
 			Model.SelectedItem = null;
+			Model.ProcessingException = null;
 
 			var project = MainHost.Instance.Project;
 
