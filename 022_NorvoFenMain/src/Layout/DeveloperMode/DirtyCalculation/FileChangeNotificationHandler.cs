@@ -19,6 +19,8 @@ internal sealed class FileChangeNotificationHandler
 {
     private bool IsWorking { get; set; }
 
+    private int changeCounter;
+
     /// <summary>
     /// Flags are recorded even while a build runs, so that build's copy decision or the next one
     /// sees them.
@@ -26,6 +28,7 @@ internal sealed class FileChangeNotificationHandler
     public void NotifyChanged(FileChangedNotifyInfo info, WebProject webProject)
     {
         LogAndTraceHelper.LogInfo($"[FCN] File change notification received: {FileChangedNotifyInfoDumpExtensions.Dump(info)}.");
+        this.changeCounter++;
 
         if (info.IsAsset())
         {
@@ -71,17 +74,21 @@ internal sealed class FileChangeNotificationHandler
 
     private void doHandleNotifyChangedFullyCopyTemplateAssets(FileChangedNotifyInfo info, WebProject webProject)
     {
+        var startCounter = this.changeCounter;
         var bld = new BuildWebsiteSimpleDeveloperModeOperationItem.BuildParams
         {
             AdditionalActionAfterFinished = (ex) =>
             {
-                // The flags are cleared after the build, so a change that arrives during the build
-                // and sets a flag again is lost.
+                // The flags are cleared after the build, unless a change arrived during the build;
+                // then they stay set for the next build.
                 this.IsWorking = false;
                 webProject.DependencyManager.SetAllPagesDirty($"Datei „{info.FullPath}“ wurde geändert.", PageSetDirtyMode.All);
 
-                FileChangedProjectStorage.WereAssetsChanged = false;
-                FileChangedProjectStorage.MustBuildCssFiles = false;
+                if (this.changeCounter == startCounter)
+                {
+                    FileChangedProjectStorage.WereAssetsChanged = false;
+                    FileChangedProjectStorage.MustBuildCssFiles = false;
+                }
             },
 
             // Damit wir sicher sein können, dass die bezogene Datei immer überschrieben wird (vielleicht ist sie schreibgeschützt).
