@@ -51,8 +51,7 @@ namespace NorvoFen.Main.Shop.Helper
          this._myBackColor = topDialogInfoBarAppearanceInfos.BackgroundColor;
          this._myLineColor = topDialogInfoBarAppearanceInfos.LineColor;
          this._myFont = topDialogInfoBarAppearanceInfos.Font;
-         // Owned by this control and disposed when the handle is destroyed; the skin font is not
-         // disposed here.
+         // Owned by this control and disposed with it; the skin font is not disposed here.
          this._myUnderlineFont = new Font(topDialogInfoBarAppearanceInfos.Font, FontStyle.Underline);
          this.BackColor = Color.White;
          this.Height = this._myHeight;
@@ -66,10 +65,14 @@ namespace NorvoFen.Main.Shop.Helper
          MainHost.Instance.ExecuteOnlineCommand(LicenseManager.Instance.IsFreeware ? "want-unlimited-onlineshop-from-freeware" : "want-unlimited-onlineshop-from-express");
       }
 
-      protected override void OnHandleDestroyed(EventArgs e)
+      protected override void Dispose(bool disposing)
       {
-         base.OnHandleDestroyed(e);
-         _myUnderlineFont.CheckDispose();
+         if (disposing)
+         {
+            _myUnderlineFont.CheckDispose();
+         }
+
+         base.Dispose(disposing);
       }
 
       protected override void OnParentChanged(EventArgs e)

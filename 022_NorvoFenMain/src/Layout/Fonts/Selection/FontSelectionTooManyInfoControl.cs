@@ -73,12 +73,15 @@ public class FontSelectionTooManyInfoControl: Control
 		MainHost.Instance.ExecuteOnlineCommand("WarningTooManyWebFonts");
 	}
 
-	protected override void OnHandleDestroyed(EventArgs e)
+	protected override void Dispose(bool disposing)
 	{
-		base.OnHandleDestroyed(e);
+		if(disposing)
+		{
+			// Only the underline font is created by this control. The skin font is not disposed here.
+			_myUnderlineFont?.CheckDispose();
+		}
 
-		// Only the underline font is created by this control. The skin font is not disposed here.
-		_myUnderlineFont?.CheckDispose();
+		base.Dispose(disposing);
 	}
 
 	/// <summary>
