@@ -347,6 +347,7 @@ public partial class MainShopCategoriesControl : DevExpressXtraUserControlBase
         filterTextBox.Properties.Buttons[0].Visible = false;
         // The clear button applies the filter immediately, so a pending timer tick is cancelled.
         filterTimer.Stop();
+        _previousFilter = string.Empty;
         applyFilter();
     }
 

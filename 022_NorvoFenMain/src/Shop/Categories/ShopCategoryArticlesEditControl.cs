@@ -364,6 +364,7 @@ public class ShopCategoryArticlesEditControl : NorvoFen.ExtendedControls.Core.Sk
 		filterTextBox.Properties.Buttons[0].Visible = false;
 
 		filterTimer.Stop();
+		_previousFilter = string.Empty;
 
 		applyFilter();
 	}

@@ -426,6 +426,7 @@ namespace NorvoFen.Main.Shop.OptionValues
       filterTextBox.Properties.Buttons[0].Visible = false;
       // Stops a pending tick so a cleared box is not filtered again by a stale timer.
       filterTimer.Stop();
+      _previousFilter = string.Empty;
       applyFilter();
     }
 

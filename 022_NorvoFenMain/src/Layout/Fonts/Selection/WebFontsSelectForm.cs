@@ -89,6 +89,7 @@ public class WebFontsSelectForm : DevExpressXtraFormBase
         this.filterTextBox.Text = string.Empty;
         this.filterTextBox.Properties.Buttons[0].Visible = false;
         this.filterTimer.Stop();
+        this._previousFilter = string.Empty;
         this.applyFilter();
     }
 

@@ -406,6 +406,7 @@ public partial class ArticlesStylesInternalUserControl : NorvoFen.ExtendedContro
         // Stopping the timer first prevents a pending tick from applying the old text again after
         // the filter has been cleared.
         filterTimer.Stop();
+        _previousFilter = string.Empty;
         applyFilter();
     }
 
