@@ -133,10 +133,11 @@ namespace NorvoFen.Main.Layout.Fonts
             }
 
             var actualPfc = alternativePfc ?? pfc;
+            var namesBefore = actualPfc.Families.Select(f => f.Name).ToList();
             actualPfc.AddFontFile(fontFile.FullName);
-            // AddFontFile appends the font, so the last family in the collection is the one just
-            // added.
-            ff = actualPfc.Families[^1];
+            // Families is sorted by name, so the family just added is the one whose name was not
+            // in the collection before.
+            ff = actualPfc.Families.FirstOrDefault(f => !namesBefore.Contains(f.Name)) ?? actualPfc.Families[^1];
             _addedFonts[fontFileName] = ff;
             isFallback = false;
             return ff;
