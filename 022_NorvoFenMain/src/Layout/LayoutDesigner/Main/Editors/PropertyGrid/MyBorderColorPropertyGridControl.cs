@@ -138,6 +138,10 @@ internal sealed class MyUIService
     {
    
         var field = form.GetType().GetField("details", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        if (field == null)
+        {
+            return form.ShowDialog(_propertyGrid);
+        }
         var mytextBox = field?.GetValue(form) as System.Windows.Forms.TextBox;
 
         string txt =  mytextBox?.Text;
