@@ -117,7 +117,8 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
                     }
                 }
 
-                // This push has no matching pop in this handler.
+                // File changes are ignored while the design and variant reload; the matching pop
+                // follows the blocking UI-thread call below.
                 _information.ChangesNotificationController.PushIgnoreFileChanges();
                 _information.EditingContext.WorkingCopyOfLayout?.Value?.Reload();
                 _information.EditingContext.WorkingCopyOfVariant?.Value?.Reload();
@@ -140,6 +141,8 @@ internal sealed class LayoutDesignerLayoutAndVariantSelectController
                                                                      return;
                                                                  });
                     });
+
+                _information.ChangesNotificationController.PopIgnoreFileChanges();
             }
         }
     }
