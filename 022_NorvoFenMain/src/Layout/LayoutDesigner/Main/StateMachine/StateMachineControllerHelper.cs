@@ -146,8 +146,9 @@ internal sealed class StateMachineControllerHelper
 
         switch (result.Want)
         {
-            // This path returns without restoring the previous state.
+            // This path restores the previous state and returns.
             case WhatChanged.WantCancel: // Escape
+                _information.StateMachine.State=previousState;
                 return false;
 
             case WhatChanged.WantContinue:
