@@ -27,8 +27,8 @@ internal sealed class StateMachineControllerHelperHelper(LayoutEditorInformation
     {
         #region Alte Bestehende ExpandCollapse
 
-        // The control's visibility is saved here and restored in finally, whatever visibility the
-        // branches below set.
+        // The control's visibility is saved here and restored in catch if the branches below
+        // throw.
         bool oldVariantExpandVisible=information.GuiInfo.VariantSelectControl.Visible;
 
         #endregion
@@ -108,9 +108,10 @@ internal sealed class StateMachineControllerHelperHelper(LayoutEditorInformation
             information.GuiInfo.VariantSelectControl.Visible=false;
             return DidSelectVariantResult.No;
         }
-        finally
+        catch
         {
             information.GuiInfo.VariantSelectControl.Visible=oldVariantExpandVisible;
+            throw;
         }
     }
 
