@@ -1,4 +1,5 @@
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Layout.LayoutDesigner.UI.Workspace;
 using NorvoFen.Main.PageContent.Articles.Styles;
 using NorvoFen.Main.PageContent.Articles.Styles.EditStyle;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
@@ -74,6 +75,24 @@ public sealed class LayoutAndStyleTests : IDisposable
     {
         Assert.False(ScopeAllowanceHelper.CanEditOrDeleteStyle(_project.StyleManager.GetArticleStyleByName("text")!));
         Assert.DoesNotContain(FolderScope.CurrentLayout, ScopeAllowanceHelper.GetAllowedStoreScopes());
+    }
+
+    [Fact]
+    public async Task TheLayoutDesignerClosesWhileAnOperationWaitsForItsScreen()
+    {
+        // The designer's cancel waits until its screen shows the busy state; the screen updates on the thread that
+        // closes the designer.
+        var screenUpdated = new TaskCompletionSource();
+        var session = new LayoutDesignerWorkspaceSession(new LayoutDesignerWorkspaceComponentParameters { WebProject = _project });
+        session.StateChanged += () => screenUpdated.Task;
+        var cancel = session.CancelAsync();
+
+        Assert.True(Task.Run(session.Dispose).Wait(TimeSpan.FromSeconds(5)), "Closing waits for the operation.");
+        screenUpdated.SetResult();
+        await cancel;
+
+        // The close takes effect once the operation is done: a later save does nothing.
+        Assert.False((await session.SaveAsync()).WasSaved);
     }
 
     /// <summary>

@@ -438,13 +438,32 @@ public sealed class LayoutDesignerWorkspaceSession : IDisposable
 	}
 
 	/// <summary>
-	/// Waits synchronously for any running operation to finish, so cleanup never runs in the middle
+	/// Defers cleanup until any running operation has finished, so cleanup never runs in the middle
 	/// of one. Repeated calls do nothing once _disposed is set.
 	/// </summary>
 	public void Dispose()
 	{
-		_sessionOperationSemaphore.Wait();
+		if (!_sessionOperationSemaphore.Wait(0))
+		{
+			_ = DisposeWhenIdleAsync();
+			return;
+		}
 
+		DisposeCore();
+	}
+
+	/// <summary>
+	/// Keeps the semaphore taken for the cleanup, so operations queued behind the running one find
+	/// the session disposed.
+	/// </summary>
+	private async Task DisposeWhenIdleAsync()
+	{
+		await _sessionOperationSemaphore.WaitAsync();
+		DisposeCore();
+	}
+
+	private void DisposeCore()
+	{
 		try
 		{
 			if (_disposed)
