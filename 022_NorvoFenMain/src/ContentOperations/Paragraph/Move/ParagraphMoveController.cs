@@ -16,6 +16,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Move
             // container.
             if (item.Container != null && item.Container.ID != newParent.ID)
             {
+                item.Container = newParent;
                 item.AreaName = newParent.AreaName;
                 item.PageID = newParent.PageID;
                 item.Store();

@@ -12,6 +12,7 @@ internal static class ParagraphMoveController
 		// stored.
 		if (item.Container != null && item.Container.ID != newParent.ID)
 		{
+			item.Container = newParent;
 			item.AreaName = newParent.AreaName;
 			item.PageID = newParent.PageID;
 

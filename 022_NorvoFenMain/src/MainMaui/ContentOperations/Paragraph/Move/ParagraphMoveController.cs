@@ -15,8 +15,8 @@ namespace NorvoFen.Main.MainMaui.ContentOperations.Paragraph.Move
 		{
 			if (item.Container != null && item.Container.ID != newParent.ID)
 			{
-				// The container is taken from the area and page values, so both must be copied
-				// before storing.
+				// The paragraph takes the new container with its area and page before storing.
+				item.Container = newParent;
 				item.AreaName = newParent.AreaName;
 				item.PageID = newParent.PageID;
 				item.Store((StoreInformation)null);
