@@ -92,7 +92,11 @@ namespace NorvoFen.Main.Main.LeftPageSection
         /// </summary>
         void IOrderPosition.StoreOrderPosition(OrderPositionStoreInformation information)
         {
-            IWebPage webPage = checkGetPage();
+            IWebPage? webPage = checkGetPage();
+            if (webPage == null)
+            {
+                return;
+            }
             webPage.OrderPosition = _orderPosition;
             ((IOrderPosition)webPage).StoreOrderPosition(information);
         }
