@@ -5,11 +5,13 @@ using Microsoft.AspNetCore.Components;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ContentOperations.Page.Delete;
 using NorvoFen.Main.Pages.Models;
+using NorvoFen.Main.Pages.Selection;
 using NorvoFen.Main.Pages.UI;
 using NorvoFen.Main.Pages.UI.InsertNewPage.Helper;
 using NorvoFen.Main.Pages.UI.Operations.Page.Delete;
 using NorvoFen.Main.Pages.UI.Operations.Page.MoveUpDown;
 using NorvoFen.Main.Shell.MainWindow.Context;
+using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
@@ -82,6 +84,22 @@ public sealed class PagesTests : IDisposable
         await new MainTreeDeletePageController(_context, null, new NoModal(), new Answer(true)).DeletePage();
         Assert.Null(_project.PageManager.GetPageByID(page.ID));
         Assert.Equal(new[] { DeletedItemType.Page }, new RecyclerController(_project).GetDeletedItems(true).Select(i => i.Type));
+    }
+
+    [Fact]
+    public void APageIsFoundByTheAddressOfItsPreview()
+    {
+        var page = WebPageManager.FactorNewPage(_project.PageManager.RootProjectFolder!);
+        page.Name = "Kontakt";
+        page.FolderName = "Info";
+        page.Store();
+
+        // As the preview asks which page the browser shows; the lookup fills on the program's thread queue.
+        ThreadPoolManager.Instance.SetEnvironment(MainHost.Instance);
+        ThreadPoolManager.Instance.Start();
+        var lookup = new PageUrlLookupController(ThreadPoolManager.Instance);
+        lookup.InitializeAndRefill(_project, "http://localhost:8080/preview/", "http://localhost:8080/output/");
+        Assert.Equal(page.ID, lookup.GetPageIDForUrl("http://localhost:8080/preview/Info/kontakt.html"));
     }
 
     /// <summary>

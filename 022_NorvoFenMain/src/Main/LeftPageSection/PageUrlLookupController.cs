@@ -51,7 +51,7 @@ namespace NorvoFen.Main.Main.LeftPageSection
         public PageUrlLookupController(ThreadPoolManager tpm)
         {
             _threadPoolManager = tpm;
-            _map = new Dictionary<string, int>();
+            _map = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
             _mapLock = new Lock();
             _reverseMap = new Dictionary<int, string>();
             _mapFillWait = new ManualResetEventSlim(false);
@@ -82,6 +82,7 @@ namespace NorvoFen.Main.Main.LeftPageSection
                 _mapFillWait = new ManualResetEventSlim(false);
                 _hasFilled = false;
                 _insideFilling = true;
+                _isInitialized = true;
                 _threadPoolManager.QueueWorkItem("Refilling page URL lookup.", delegate
                 {
                     try
@@ -238,6 +239,10 @@ namespace NorvoFen.Main.Main.LeftPageSection
                     {
                         _map.Remove(value);
                         _reverseMap.Remove(key);
+                    }
+                    foreach (string url in _map.Where(p => p.Value == key).Select(p => p.Key).ToList())
+                    {
+                        _map.Remove(url);
                     }
                 }
             }

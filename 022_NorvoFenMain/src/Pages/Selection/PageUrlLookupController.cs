@@ -68,6 +68,7 @@ public sealed class PageUrlLookupController
 		this._mapFillWait = new ManualResetEventSlim(false);
 		this._hasFilled = false;
 		this._insideFilling = true;
+		this._isInitialized = true;
 
 		_tpm.QueueWorkItem("Refilling page URL lookup.", delegate
 		{
@@ -226,12 +227,16 @@ public sealed class PageUrlLookupController
 		{
 			foreach (int num in pageIDs)
 			{
-				// As with moves, only the URL kept in the reverse map is dropped from the forward
-				// map.
+				// Every URL of the page is dropped from the forward map, not only the one kept in the
+				// reverse map.
 				if (this._reverseMap.TryGetValue(num, out var value))
 				{
 					this._map.Remove(value);
 					this._reverseMap.Remove(num);
+				}
+				foreach (string url in this._map.Where(p => p.Value == num).Select(p => p.Key).ToList())
+				{
+					this._map.Remove(url);
 				}
 			}
 		}
