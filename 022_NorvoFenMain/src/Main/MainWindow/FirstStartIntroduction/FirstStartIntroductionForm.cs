@@ -92,13 +92,13 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction
             public string? DispatchScriptCall(string function, string? key)
             {
                 // Every call is logged with its raw argument before dispatch, including calls that
-                // later fail or are answered from the cache.
+                // later fail.
                 LogCentral.SafeLogInfo($"[FirstStartIntroductionForm] Skript-Aufruf für Funktion '{function}' und folgendem Wert erhalten: '{key}'.");
 
                 try
                 {
-                    // All functions go through the per-name cache: only the first call of a name
-                    // runs the switch, later calls return its stored result.
+                    // All functions go through the per-name call tracking; every call runs the
+                    // switch.
                     return this.checkCalledTooOften(function, () =>
                     {
                         switch (function)
@@ -225,8 +225,7 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction
                                 return string.Empty;
 
                             default:
-                                // Unknown names throw, but only on the first call of a name;
-                                // repeated calls hit the cache and return an empty string.
+                                // Unknown names throw on every call.
                                 throw new UnhandledHostApiCallException(function);
                         }
                     });
@@ -248,8 +247,8 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction
             public FirstStartIntroductionForm Form { get; }
 
             /// <summary>
-            /// Runs a function only on the first call for its name and caches that result; Count
-            /// and LastCall are kept up to date but do not change the outcome.
+            /// Runs a function on every call for its name; Count and LastCall are kept up to date
+            /// but do not change the outcome.
             /// </summary>
             private string? checkCalledTooOften(string function, Func<string?> func)
             {
@@ -282,8 +281,8 @@ namespace NorvoFen.Main.Main.MainWindow.FirstStartIntroduction
 
                 ii.LastCall = now;
 
-                // A cached null result is returned as an empty string.
-                return ii.Result ?? string.Empty;
+                // Later calls run the function again so their effects and results are current.
+                return func();
             }
 
             private sealed class TooOftenCallInfo
