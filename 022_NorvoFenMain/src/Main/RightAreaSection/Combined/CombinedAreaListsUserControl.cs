@@ -93,7 +93,7 @@ public class CombinedAreaListsUserControl : DevExpressXtraUserControlBase, IUICo
 
 	/// <summary>
 	/// The first access prefers the list that holds keyboard focus, then falls back to the first
-	/// list. The chosen list is cached and is never reset here, even when lists are removed.
+	/// list. The chosen list is cached until it is removed from this control.
 	/// </summary>
 	private Control? selectedPanel
 	{
@@ -261,7 +261,12 @@ public class CombinedAreaListsUserControl : DevExpressXtraUserControlBase, IUICo
 
 			if (lst.Count > 0)
 				foreach (Control? r in lst)
+				{
+					if (r == _selectedPanel)
+						_selectedPanel = null;
 					Controls.Remove(r);
+					r.Dispose();
+				}
 
 			sortAreaTabs();
 		}
@@ -366,7 +371,13 @@ public class CombinedAreaListsUserControl : DevExpressXtraUserControlBase, IUICo
 		Controls.Cast<Control>()
 			.Where(c => c.Tag is PageTemplateAreaInfo)
 			.ToList()
-			.ForEach(r => Controls.Remove(r));
+			.ForEach(r =>
+			{
+				if (r == _selectedPanel)
+					_selectedPanel = null;
+				Controls.Remove(r);
+				r.Dispose();
+			});
 	}
 
 	private void combinedAreaListsUserControl_SizeChanged(object sender, EventArgs e)

@@ -93,8 +93,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Implementation
 
         /// <summary>
         /// The first read caches the list that holds focus, or else the first area list, and later
-        /// reads return that cached list. Nothing shown here resets the cache, so a list removed
-        /// later can stay cached.
+        /// reads return that cached list until it is removed.
         /// </summary>
         private Control selectedPanel
         {
@@ -284,7 +283,12 @@ namespace NorvoFen.Main.PageContent.ColumnView.Implementation
                 {
                     foreach (var control in removeList)
                     {
+                        if (control == this._selectedPanel)
+                        {
+                            this._selectedPanel = null;
+                        }
                         this.Controls.Remove(control);
+                        control.Dispose();
                     }
                 }
 
@@ -391,7 +395,15 @@ namespace NorvoFen.Main.PageContent.ColumnView.Implementation
         {
             var removeList = this.Controls.Cast<Control>()
                 .Where(c => c.Tag is PageTemplateAreaInfo).ToList();
-            removeList.ForEach(r => { this.Controls.Remove(r); });
+            removeList.ForEach(r =>
+            {
+                if (r == this._selectedPanel)
+                {
+                    this._selectedPanel = null;
+                }
+                this.Controls.Remove(r);
+                r.Dispose();
+            });
         }
 
         private Control _selectedPanel;
