@@ -20,7 +20,9 @@ public static class IdleQueueWebViewDispatcher
                                    System.Windows.Forms.Form? alternativeParentForm = null)
     {
         // 1) Kandidatenliste: Starte mit dem alternativen Fenster (falls angegeben), ansonsten nur MainForm.
-        System.Windows.Forms.Form? anchor = alternativeParentForm ?? MainHost.Instance.ApplicationContext?.MainForm;
+        System.Windows.Forms.Form? anchor = alternativeParentForm is { IsHandleCreated: true, IsDisposed: false }
+            ? alternativeParentForm
+            : MainHost.Instance.ApplicationContext?.MainForm;
 
         // A form without a handle or already disposed cannot marshal calls onto its UI thread, so
         // it is rejected here before anything is queued.
