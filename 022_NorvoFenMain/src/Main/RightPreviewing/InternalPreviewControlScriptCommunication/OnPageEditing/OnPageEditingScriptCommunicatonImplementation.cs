@@ -683,11 +683,11 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
             var wbc = new WebFontsBusinessController(new AdditionalClientSettingsEnvironment(), MainHost.Instance, this);
             // Details come from the full font list. If the family is not found there, the result
             // still carries Family, and the detail fields are null.
-            var font = wbc.AllFonts.FirstOrDefault(f => f.Family.EqualsNoCase(fam));
+            var font = wbc.AllFonts.FirstOrDefault(f => f.GetFamilyPlusFallbacks(Project).EqualsNoCase(fam));
 
             return new OnPageEditingInsertMoreFontsResultApiModel
                 {
-                Family = fam,
+                Family = font?.Family ?? fam,
                 WithFallbacks = font?.GetFamilyPlusFallbacks(Project),
                 Category = font?.Category,
                 Kind = font?.Kind,
