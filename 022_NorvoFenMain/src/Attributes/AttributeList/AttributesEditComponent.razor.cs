@@ -239,9 +239,9 @@ public sealed class AttributesEditComponent : LanteDex, IDisposable, IAsyncDispo
 	{
 		if (e.FieldName == nameof(AttributeViewModel.CategoryName))
 		{
-			AttributeViewModel? model = e.Value as AttributeViewModel;
+			string? categoryName = e.Value as string;
 			// Attributes without a category are grouped under "Standard".
-			e.DisplayText = string.IsNullOrEmpty(model?.CategoryName) ? "Standard" : model.CategoryName;
+			e.DisplayText = string.IsNullOrEmpty(categoryName) ? "Standard" : categoryName;
 		}
 	}
 

@@ -218,9 +218,9 @@ public sealed partial class AttributesEditComponent: LanteDex, IDisposable, IAsy
 	{
 		if(e.FieldName == nameof(AttributeViewModel.CategoryName))
 		{
-			var attributeViewModel = e.Value as AttributeViewModel;
+			var categoryName = e.Value as string;
 			// Rows without a category are grouped under the label "Standard".
-			e.DisplayText = string.IsNullOrEmpty(attributeViewModel?.CategoryName) ? "Standard" : attributeViewModel.CategoryName;
+			e.DisplayText = string.IsNullOrEmpty(categoryName) ? "Standard" : categoryName;
 		}
 	}
 
