@@ -204,7 +204,7 @@ public sealed class BackupConfigurationComponent : LanteDex, IAsyncDisposable
 			body.AddAttribute(21, "data-bs-theme", "light");
 			body.OpenComponent<EditForm>(22);
 			body.AddComponentParameter(23, "id", formId);
-			body.AddComponentParameter(24, "Model", this.Model);
+			body.AddComponentParameter(24, "EditContext", editContext);
 			body.AddComponentParameter(25, "OnValidSubmit",
 				EventCallback.Factory.Create<EditContext>(this, async submitContext => await HidePopupOK()));
 			body.AddAttribute(26, "ChildContent", (RenderFragment<EditContext>)(formContext => form =>
