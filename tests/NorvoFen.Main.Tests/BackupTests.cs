@@ -180,6 +180,27 @@ public sealed class BackupTests : IDisposable
     }
 
     [Fact]
+    public void ABackupOnlyToTheWebServerNeedsNoLocalFolder()
+    {
+        var serverFolder = Path.Combine(_fixture.Root.FullName, "Webserver");
+        MainHost.Instance.Project.SettingsPublishing.PublishingServer = new WebPublishingServer
+        {
+            WebPublishingProtocol = WebPublishingProtocolType.FileCopy, ServerFolder = serverFolder,
+        };
+        var create = new BackupCreateWizardComponent();
+        var createModel = model<BackupCreateWizardComponentModel>(create);
+        // Only "on my web server" is ticked; the local folder field is left empty.
+        createModel.StoreInNormalLocation = false;
+        createModel.StoreOnMyWebserver = true;
+        createModel.NormalLocationFolderPath = string.Empty;
+
+        process(create);
+
+        Assert.Null(createModel.ProcessingException);
+        Assert.True(File.Exists(Path.Combine(serverFolder, "_backups", Path.GetFileName(createModel.BackupResult!.ResultingFileOrFolderPath!))));
+    }
+
+    [Fact]
     public void ARestoreWithoutABackupFileEndsOnTheErrorPageWithNoProjectToOpen()
     {
         var restore = restoreWizard();

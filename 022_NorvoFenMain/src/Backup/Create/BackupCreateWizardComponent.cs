@@ -220,6 +220,7 @@ public sealed class BackupCreateWizardComponent: NorvoFen.Main.UI.Base.LanteDex,
 	private async Task startProcessing()
 	{
 		var ct = _wantCancel.Token;
+		Model.ProcessingException = null;
 
 		// Reset before the run so that cancel waiters block until this run ends. The finally block
 		// sets it even when an exception escapes.

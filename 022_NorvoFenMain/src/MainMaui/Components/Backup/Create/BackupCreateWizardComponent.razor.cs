@@ -362,6 +362,8 @@ public sealed class BackupCreateWizardComponent : LanteDex, IAsyncDisposable
 	private async Task startProcessing()
 	{
 		var ct = _wantCancel.Token;
+		Model.ProcessingException = null;
+		_waitUntilCancelledHandle.Reset();
 
 		// Runs the backup off the render thread with the shared cancel token. If the token is
 		// already cancelled, Task.Run throws here, before the worker starts.
@@ -404,7 +406,7 @@ public sealed class BackupCreateWizardComponent : LanteDex, IAsyncDisposable
 			Model.BackupResult = controller.CreateBackup(
 				new CoreBackupInformation
 				{
-					BackupDestinationFolderPath = new DirectoryInfo(Model.NormalLocationFolderPath ?? string.Empty),
+					BackupDestinationFolderPath = string.IsNullOrWhiteSpace(Model.NormalLocationFolderPath) ? null : new DirectoryInfo(Model.NormalLocationFolderPath),
 					DownloadOnlineData = Model.BackupDownloadOnlineData,
 					CloudLocationUniqueNames = Model.CloudLocations.Where(l => l.IsSelected).Select(l => l.CloudLocation.UniqueName).Where(m => m != null).Select(m => m!).ToArray(),
 					IncludeMedia = Model.BackupIncludeMedia,
@@ -433,6 +435,7 @@ public sealed class BackupCreateWizardComponent : LanteDex, IAsyncDisposable
 			Model.ErrorText = ex.GetMessageIntelligent();
 		}
 
+		_waitUntilCancelledHandle.Set();
 		await Task.CompletedTask;
 	}
 
@@ -528,7 +531,7 @@ public sealed class BackupCreateWizardComponent : LanteDex, IAsyncDisposable
 					var maxWaitTimeMs = 5000;
 					// Polls for at most 5000 ms in 100 ms steps, so the dialog waits up to about
 					// 50 rounds before it closes anyway.
-					while (_waitUntilCancelledHandle.WaitOne(0))
+					while (!_waitUntilCancelledHandle.WaitOne(0))
 					{
 						if (maxWaitTimeMs <= 0)
 							// bad shape. hopefully not really happen -- give it up after this time...
@@ -584,7 +587,7 @@ public sealed class BackupCreateWizardComponent : LanteDex, IAsyncDisposable
 			// 2016-07-12, notwendig, weil wir ansonsten sofort beim Abbruch die
 			// RollbackBackup-Funktion ausführen, der dann schon angefangene Prozesse zerstören kann:
 			var maxWaitTimeMs = 5000;
-			while (_waitUntilCancelledHandle.WaitOne(0))
+			while (!_waitUntilCancelledHandle.WaitOne(0))
 			{
 				if (maxWaitTimeMs <= 0)
 					// bad shape. hopefully not really happen -- give it up after this time...
