@@ -271,6 +271,7 @@ public sealed class BackupRestoreWizardComponent : LanteDex, IAsyncDisposable
 			// folder from a previous attempt.
 			Model.Result.ProjectFolderPathToLoad = null;
 			Model.Result.WantRebuild = false;
+			Model.ProcessingException = null;
 
 			var ctrl = new ProjectRestoreBackupController(
 				MainHost.Instance.Project.Context,
