@@ -131,6 +131,7 @@ public sealed partial class DisplaySettingsCoreContent : DisplaySettingsBaseComp
 			_didCreateControls = false;
 			_currentElement = null;
 			_renderCount = 0;
+			formFields.Clear();
 
 			_previousProjectFolderPath = projectFolderPath;
 			_previousId = Id;
