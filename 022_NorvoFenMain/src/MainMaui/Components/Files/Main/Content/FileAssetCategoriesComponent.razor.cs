@@ -315,6 +315,7 @@ public sealed class FileAssetCategoriesComponent : LanteDex
 	{
 		// Selects the clicked node first so the menu flags and later actions refer to it.
 		tree?.SelectNode(n => n.DataItem == model);
+		_selectedNode = tree?.GetSelectedNodeInfo() ?? _selectedNode;
 		updateUi();
 
 		if (contextMenuCategory is not null)
