@@ -320,7 +320,7 @@ namespace NorvoFen.Main.UI.Helper {
         }
 
         private void HandleTimerTickAsync() {
-            if (_cancellationTokenSource.Token.IsCancellationRequested) {
+            if (_cancellationTokenSource.IsCancellationRequested) {
                 Stop();
                 return;
             }
@@ -346,7 +346,6 @@ namespace NorvoFen.Main.UI.Helper {
             } catch (Exception ex) {
                 LogAndTraceHelper.LogWarn(ex, $"Error in timer '{_description}': {ex.Message}. Ignoring and stopping timer.");
                 Stop();
-                throw;
             }
         }
 

@@ -75,7 +75,7 @@ public sealed class BlazorNonUiTimer
 	/// </summary>
 	private void HandleTimerTickAsync()
 	{
-		if (_cancellationTokenSource.Token.IsCancellationRequested)
+		if (_cancellationTokenSource.IsCancellationRequested)
 		{
 			Stop();
 			return;
@@ -113,10 +113,9 @@ public sealed class BlazorNonUiTimer
 		}
 		catch (Exception ex)
 		{
-			// Rethrowing here escapes a thread-pool timer callback.
+			// Not rethrown, so nothing escapes the thread-pool timer callback.
 			LogAndTraceHelper.LogWarn(ex, $"Error in timer '{_description}': {ex.Message}. Ignoring and stopping timer.");
 			Stop();
-			throw;
 		}
 	}
 
