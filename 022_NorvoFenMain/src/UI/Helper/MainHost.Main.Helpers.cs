@@ -452,12 +452,18 @@ namespace NorvoFen.Main.UI.Helper {
                 var sw = Stopwatch.StartNew();
 
                 if (_syncContext != null) {
-                // Send takes a synchronous delegate, so this async lambda returns at its first
-                // await; Send does not wait for InvokeAsync to finish, and the elapsed time and
-                // the next due time do not include the rest of the callback.
+                // Send takes a synchronous delegate, so the async lambda reports its end through
+                // the completion, and the tick waits for the whole callback.
+                var completion = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
                 _syncContext.Send(async _ => {
-                    await _callback.InvokeAsync();
+                    try {
+                        await _callback.InvokeAsync();
+                        completion.SetResult();
+                    } catch (Exception e) {
+                        completion.SetException(e);
+                    }
                 }, null);
+                await completion.Task;
 
                 }
                 else {

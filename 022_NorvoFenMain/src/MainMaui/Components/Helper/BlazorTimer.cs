@@ -82,7 +82,20 @@ namespace NorvoFen.Main.MainMaui.Components.Helper
                 // Ensure the callback is executed on the correct thread (important for Blazor)
                 if (_syncContext != null)
                 {
-                    _syncContext.Send(async _ => await _callback.InvokeAsync(null), null);
+                    var completion = new TaskCompletionSource(TaskCreationOptions.RunContinuationsAsynchronously);
+                    _syncContext.Send(async _ =>
+                    {
+                        try
+                        {
+                            await _callback.InvokeAsync(null);
+                            completion.SetResult();
+                        }
+                        catch (Exception e)
+                        {
+                            completion.SetException(e);
+                        }
+                    }, null);
+                    await completion.Task;
                 }
                 else
                 {
