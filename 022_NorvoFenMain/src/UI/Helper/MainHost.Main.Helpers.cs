@@ -678,6 +678,12 @@ namespace NorvoFen.Main.UI.Helper {
             builder.CloseElement();
         }
 
+        protected override string? FormatValueAsString(TValue? value) => value switch {
+            DateTime dateTime => BindConverter.FormatValue(dateTime, DateFormats[1], CultureInfo.InvariantCulture),
+            DateTimeOffset dateTimeOffset => BindConverter.FormatValue(dateTimeOffset, DateFormats[1], CultureInfo.InvariantCulture),
+            _ => null
+        };
+
         protected override bool TryParseValueFromString(string? value, out TValue result, [NotNullWhen(false)] out string? validationErrorMessage) {
             // Nullable<DateTime> and Nullable<DateTimeOffset> are unwrapped, so both plain and
             // nullable forms are accepted; any other type throws instead of failing validation.

@@ -30,6 +30,13 @@ namespace NorvoFen.Main.MainMaui.Components.Helper
             builder.CloseElement();
         }
 
+        protected override string? FormatValueAsString(TValue? value) => value switch
+        {
+            DateTime dateTime => BindConverter.FormatValue(dateTime, DateFormats[1], CultureInfo.InvariantCulture),
+            DateTimeOffset dateTimeOffset => BindConverter.FormatValue(dateTimeOffset, DateFormats[1], CultureInfo.InvariantCulture),
+            _ => null
+        };
+
         protected override bool TryParseValueFromString(
             string? value,
             out TValue result,
