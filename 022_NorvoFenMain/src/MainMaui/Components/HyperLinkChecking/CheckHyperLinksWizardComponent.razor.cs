@@ -281,7 +281,17 @@ public sealed partial class CheckHyperLinksWizardComponent : LanteDex, ILinkChec
 
         // The work runs off the UI thread. If the token is already cancelled before it starts,
         // awaiting this throws OperationCanceledException.
-        await Task.Run(() => startProcessingInternal(ct), ct);
+        // Cleared first and set when the work ends, so a waiting cancel is released only after
+        // this run has finished, whether it succeeded, failed or was aborted.
+        _waitUntilCancelledHandle.Reset();
+        try
+        {
+            await Task.Run(() => startProcessingInternal(ct), ct);
+        }
+        finally
+        {
+            _waitUntilCancelledHandle.Set();
+        }
 
         if (Model.ProcessingException != null)
         {
@@ -411,7 +421,7 @@ public sealed partial class CheckHyperLinksWizardComponent : LanteDex, ILinkChec
 
                         var maxWaitTimeMS = 5000;
 
-                        while (_waitUntilCancelledHandle.WaitOne(0))
+                        while (!_waitUntilCancelledHandle.WaitOne(0))
                         {
                             if (maxWaitTimeMS <= 0)
                             {
@@ -471,7 +481,7 @@ public sealed partial class CheckHyperLinksWizardComponent : LanteDex, ILinkChec
 
             var maxWaitTimeMS = 5000;
 
-            while (_waitUntilCancelledHandle.WaitOne(0))
+            while (!_waitUntilCancelledHandle.WaitOne(0))
             {
                 if (maxWaitTimeMS <= 0)
                 {

@@ -245,7 +245,17 @@ public sealed class BackupRestoreWizardComponent : LanteDex, IAsyncDisposable
 
 		// The restore runs on a thread-pool thread. If the token is already cancelled, Task.Run
 		// throws before the work starts, and doHandleAfterProcessing is then skipped.
-		await Task.Run(() => startProcessingInternal(ct), ct);
+		// Cleared first and set when the work ends, so a waiting cancel is released only after
+		// this run has finished, whether it succeeded, failed or was aborted.
+		_waitUntilCancelledHandle.Reset();
+		try
+		{
+			await Task.Run(() => startProcessingInternal(ct), ct);
+		}
+		finally
+		{
+			_waitUntilCancelledHandle.Set();
+		}
 
 		if (Model.ProcessingException != null)
 		{
@@ -442,11 +452,9 @@ public sealed class BackupRestoreWizardComponent : LanteDex, IAsyncDisposable
 						const int maxWaitTimeMS = 5000;
 						var maxWaitTimeMSleft = maxWaitTimeMS;
 
-						// The loop keeps polling only while the handle is signalled, and
-						// WaitOne(0) resets an AutoResetEvent when it succeeds, so a set handle
-						// ends the loop after one 100 ms delay. The 5000 ms budget caps the wait
-						// at 50 delays.
-						while (_waitUntilCancelledHandle.WaitOne(0))
+						// The loop polls until the worker signals the handle. The 5000 ms budget
+						// caps the wait at 50 delays.
+						while (!_waitUntilCancelledHandle.WaitOne(0))
 						{
 							if (maxWaitTimeMSleft <= 0)
 							{
@@ -510,7 +518,7 @@ public sealed class BackupRestoreWizardComponent : LanteDex, IAsyncDisposable
 			const int maxWaitTimeMS = 5000;
 			var maxWaitTimeMSleft = maxWaitTimeMS;
 
-			while (_waitUntilCancelledHandle.WaitOne(0))
+			while (!_waitUntilCancelledHandle.WaitOne(0))
 			{
 				if (maxWaitTimeMSleft <= 0)
 				{
