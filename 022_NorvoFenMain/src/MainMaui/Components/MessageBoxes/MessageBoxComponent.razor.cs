@@ -130,6 +130,7 @@ public sealed class MessageBoxComponent : LanteDex, IAsyncDisposable
 				break;
 
 			case MessageBoxButtons.RetryCancel:
+			case MessageBoxButtons.CancelTryContinue:
 				_wantShowCloseButton = true;
 				_wantCloseOnEscape = true;
 				break;
@@ -139,7 +140,7 @@ public sealed class MessageBoxComponent : LanteDex, IAsyncDisposable
 				_wantCloseOnEscape = false;
 				break;
 
-			// Throws for a button set without an entry here, even if isButtonVisible knows it.
+			// Throws for a button set without an entry here.
 			default:
 				throw new ArgumentOutOfRangeException();
 		}
