@@ -196,10 +196,11 @@ public sealed class InsertWidgetComponent : LanteDex, IDisposable, IAsyncDisposa
 				async (x) =>
 				{
 					// The error handler marks the fill as finished and reports the exception on
-					// the UI thread. _isLoaded stays false, so the loading indicator remains.
+					// the UI thread. _isLoaded is set, so the loading indicator does not remain.
 					await InvokeAsync(() =>
 					{
 						_finishedBw = true;
+						_isLoaded = true;
 						MainHost.Instance.NotifyAboutException(x);
 
 						StateHasChanged();

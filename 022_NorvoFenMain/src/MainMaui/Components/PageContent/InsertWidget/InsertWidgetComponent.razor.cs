@@ -268,6 +268,12 @@ public sealed class InsertWidgetComponent : LanteDex, IDisposable, IAsyncDisposa
         catch (OperationCanceledException)
         {
         }
+        catch (Exception ex)
+        {
+            MainHost.Instance.NotifyAboutException(ex);
+            _isLoaded = true;
+            await InvokeAsync(StateHasChanged);
+        }
         finally
         {
             // Set in every outcome, including cancellation and failure, so disposal does not
