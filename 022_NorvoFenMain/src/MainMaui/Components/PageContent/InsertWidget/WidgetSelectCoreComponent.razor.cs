@@ -31,7 +31,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
     {
         private InsertWidgetRootCategoryInfoModel _previousCategory;
         private string _previousSearchText;
-        private readonly CancellationTokenSource _wantCancelCalculation = new();
+        private CancellationTokenSource _wantCancelCalculation = new();
         private CardModel[] list;
         private bool _finishedBw;
         private ElementReference cardContainer;
@@ -101,10 +101,9 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
                 {
                     await this._wantCancelCalculation.CancelAsync();
                     _finishedBw = false;
-                    // TryReset fails if the source had a timer or could not be reset. In that case
-                    // the cancelled token stays in use and later fills stop at their first token
-                    // check.
-                    this._wantCancelCalculation.TryReset();
+                    // A cancelled source cannot be reset, so a new source replaces it for later
+                    // fills.
+                    this._wantCancelCalculation = new CancellationTokenSource();
 
                     this.list = [];
                     this._isLoading = false;
@@ -117,6 +116,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
                     // Setting list to null before rendering shows the loading view. The background
                     // fill later replaces the whole array, so the renderer never iterates a
                     // half-built list.
+                    CancellationToken token = this.restartCalculation();
                     this.list = null;
                     this._isLoading = true;
                     await InvokeAsync(StateHasChanged);
@@ -125,7 +125,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
                     // It is not awaited, so parameter handling returns at once.
                     _ = Task.Run(async () =>
                     {
-                        await this.coreDoFillMru(this._wantCancelCalculation.Token);
+                        await this.coreDoFillMru(token);
                         this._isLoading = false;
                         // Queue a last re-render on the idle queue so the view picks up _isLoading
                         // being reset after the fill has finished.
@@ -138,13 +138,14 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
                 }
                 else
                 {
+                    CancellationToken token = this.restartCalculation();
                     this.list = null;
                     this._isLoading = true;
                     await InvokeAsync(StateHasChanged);
 
                     _ = Task.Run(async () =>
                     {
-                        await this.coreDoFillNormal(this._wantCancelCalculation.Token);
+                        await this.coreDoFillNormal(token);
                         this._isLoading = false;
                         _ = MainHost.Instance.IdleQueueProcessor.AddAsync("RefreshNextRenderAgain", async () =>
                         {
@@ -154,6 +155,13 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
                     });
                 }
             }
+        }
+
+        private CancellationToken restartCalculation()
+        {
+            this._wantCancelCalculation.Cancel();
+            this._wantCancelCalculation = new CancellationTokenSource();
+            return this._wantCancelCalculation.Token;
         }
 
         private void SelectCardAndDoubleClick(CardModel selectedCard)
@@ -346,6 +354,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
                 // The fill runs on a background thread and replaces the whole array in one
                 // assignment. Readers on the render thread therefore see either the old array or
                 // the complete new one.
+                cancellationToken.ThrowIfCancellationRequested();
                 list = null;
                 list = result;
                 if (list.Any())
@@ -433,6 +442,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
                         .ToArray();
                 }
 
+                cancellationToken.ThrowIfCancellationRequested();
                 list = null;
                 list = result;
                 if (list.Any())
