@@ -23,6 +23,7 @@ using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.No
 using NorvoFen.Main.PageContent.UI.ColumnView;
 using NorvoFen.Main.PageContent.UI.ColumnView.Content;
 using NorvoFen.Main.PageContent.UI.ColumnView.Operations.Article;
+using NorvoFen.Main.Pages.UI.InsertNewPage;
 using NorvoFen.Main.Preview.UI.Operations.Article;
 using NorvoFen.Main.Program.LicensingWizard;
 using NorvoFen.Main.Program.LicensingWizard.Content;
@@ -157,6 +158,17 @@ public sealed partial class DialogRenderTests : IDisposable
 
         Assert.DoesNotContain("shop-countries.db", html);
         Assert.Contains("Schweiz", html);
+    }
+
+    [Fact]
+    public async Task TheNewPageDialogOffersNoInsertButtonWhileItIsBusy()
+    {
+        var folder = MainHost.Instance.Project.PageManager.RootProjectFolder!;
+
+        var html = await render(modal => modal.ShowNewPageDialog(folder.ID, folder.ID), "Wird verarbeitet");
+
+        Assert.Contains("Wird verarbeitet", html);
+        Assert.DoesNotContain("Einfügen</button>", html);
     }
 
     [Fact]

@@ -354,20 +354,22 @@ public sealed class InsertNewPageComponent : LanteDex, IAsyncDisposable
 
     private void RenderFooter(RenderTreeBuilder builder)
     {
-        // The busy button is added next to the submit button and does not replace it.
+        // The busy button replaces the submit button while processing.
         if (_isProcessing)
         {
             builder.AddMarkupContent(0, "<button class=\"btn btn-primary\" disabled>Wird verarbeitet…</button>");
         }
-
-        builder.OpenElement(1, "button");
-        builder.AddAttribute(2, "class", "btn btn-primary");
-        // Links the button to the EditForm by its id, even though the footer is rendered outside
-        // the form.
-        builder.AddAttribute(3, "form", formId);
-        builder.AddAttribute(4, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Func<Task>(Store)));
-        builder.AddContent(5, "Einfügen");
-        builder.CloseElement();
+        else
+        {
+            builder.OpenElement(1, "button");
+            builder.AddAttribute(2, "class", "btn btn-primary");
+            // Links the button to the EditForm by its id, even though the footer is rendered outside
+            // the form.
+            builder.AddAttribute(3, "form", formId);
+            builder.AddAttribute(4, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Func<Task>(Store)));
+            builder.AddContent(5, "Einfügen");
+            builder.CloseElement();
+        }
 
         builder.OpenElement(6, "button");
         builder.AddAttribute(7, "class", "btn btn-secondary");
