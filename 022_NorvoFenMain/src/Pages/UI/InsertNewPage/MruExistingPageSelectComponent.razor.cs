@@ -267,9 +267,8 @@ public sealed class MruExistingPageSelectComponent : LanteDex
         new InsertNewPageMruHelper().RemoveMruEntry(ProjectFolderId, page.Id);
 
         // The selection moves to the last remaining entry when nothing is selected, or when the
-        // removed entry no longer appears and entries remain. If the list becomes empty, the
-        // current selection is kept.
-        if (ValueModel == null || (list.None(m => m.Id == page.Id) && list?.Count > 0))
+        // selected entry no longer appears. If the list becomes empty, the selection is cleared.
+        if (ValueModel == null || list.None(m => m.Id == ValueModel.Id))
         {
             SelectCard(list?.LastOrDefault());
         }

@@ -220,10 +220,10 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.InsertNewPage {
         private void OnRemovePage(WebPageToSelectModel page) {
             list?.Remove(page);
             new InsertNewPageMruHelper().RemoveMruEntry(ProjectFolderId, page.Id);
-            // && binds tighter than ||. The reselect runs when nothing is selected, or when the
-            // removed id is gone and entries remain. The new selection is the last remaining
-            // entry.
-            if (ValueModel is null || list?.None(m => m.Id == page.Id) == true && list?.Count > 0) {
+            // The reselect runs when nothing is selected, or when the selected id is no longer
+            // listed. The new selection is the last remaining entry, or none when the list is
+            // empty.
+            if (ValueModel is null || list?.None(m => m.Id == ValueModel?.Id) == true) {
                 SelectCard(list?.LastOrDefault()!);
             }
             InvokeAsync(StateHasChanged);
