@@ -75,7 +75,6 @@ public sealed partial class PageStructureSelectComponent : NorvoFen.Main.UI.Base
 				// Matching is case-insensitive; an unknown name matches no card and so clears the
 				// selection.
 				SelectCard(list?.FirstOrDefault(l => l.PageStructure.Name.EqualsNoCase(value)));
-				ValueChanged.InvokeAsync(value);
 			}
 		}
 	}
@@ -190,11 +189,20 @@ public sealed partial class PageStructureSelectComponent : NorvoFen.Main.UI.Base
 				var imagePath = PageStructure.PreviewImageFilePath;
 				if (imagePath != null && File.Exists(imagePath))
 				{
-					var base64 = ZpMainImageHelper.GetImageAsBase64(imagePath);
-					var mimeType = ZpMainImageHelper.GetImageMimeType(imagePath);
-					// Embeds the image as a data URI, for example "data:image/png;base64,..." for
-					// a .png preview.
-					_imageSrc = $"data:{mimeType};base64,{base64}";
+					// An image extension outside the supported list throws; the card then shows no
+					// preview.
+					try
+					{
+						var base64 = ZpMainImageHelper.GetImageAsBase64(imagePath);
+						var mimeType = ZpMainImageHelper.GetImageMimeType(imagePath);
+						// Embeds the image as a data URI, for example "data:image/png;base64,..." for
+						// a .png preview.
+						_imageSrc = $"data:{mimeType};base64,{base64}";
+					}
+					catch (Exception)
+					{
+						_imageSrc = null;
+					}
 				}
 				return _imageSrc;
 			}

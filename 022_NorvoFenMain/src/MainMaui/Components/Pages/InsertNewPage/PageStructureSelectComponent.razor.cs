@@ -72,7 +72,6 @@ public sealed class PageStructureSelectComponent: LanteDex
 			if(!string.IsNullOrWhiteSpace(value) && ValueModel?.Name != value)
 			{
 				SelectCard(list?.FirstOrDefault(l => l.PageStructure.Name.EqualsNoCase(value)));
-				ValueChanged.InvokeAsync(value);
 			}
 		}
 	}
@@ -221,10 +220,17 @@ public sealed class PageStructureSelectComponent: LanteDex
 						System.IO.File.Exists(PageStructure.PreviewImageFilePath))
 				{
 					// An image extension outside the supported list throws here, while the
-					// template list is being rendered.
-					var imageBase64 = ZpMainImageHelper.GetImageAsBase64(PageStructure.PreviewImageFilePath);
-					var mimeType = ZpMainImageHelper.GetImageMimeType(PageStructure.PreviewImageFilePath);
-					rev = $"data:{mimeType};base64,{imageBase64}";
+					// template list is being rendered; the card then shows no preview.
+					try
+					{
+						var imageBase64 = ZpMainImageHelper.GetImageAsBase64(PageStructure.PreviewImageFilePath);
+						var mimeType = ZpMainImageHelper.GetImageMimeType(PageStructure.PreviewImageFilePath);
+						rev = $"data:{mimeType};base64,{imageBase64}";
+					}
+					catch(Exception)
+					{
+						rev = null;
+					}
 				}
 
 				return rev;
