@@ -166,12 +166,12 @@ public sealed class ProjectFolderEditFileComponent : LanteDex, IDisposable, IAsy
 
     /// <summary>
     /// Only the bad-address fields are written here; the folder name was already written by the
-    /// folderName setter. If the user never touched the URL editor, result is null, so the address
-    /// and target are cleared and NoFollow becomes false.
+    /// folderName setter. If the user never touched the URL editor, result is null, so the stored
+    /// address, target and NoFollow are kept as they are.
     /// </summary>
     public void SaveChanges()
     {
-        if (Model?.ProjectFolder != null)
+        if (Model?.ProjectFolder != null && result != null)
         {
             Model.ProjectFolder.BadUrlAddress = ProducerStringHelper.Trim(result?.Url);
             Model.ProjectFolder.BadUrlTarget = ProducerStringHelper.Trim(result?.Target);
