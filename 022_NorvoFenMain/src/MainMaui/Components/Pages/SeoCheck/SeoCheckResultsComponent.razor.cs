@@ -245,14 +245,15 @@ public sealed class SeoCheckResultsComponent : LanteDex
 				builder.OpenElement(27, "div");
 				builder.AddAttribute(28, "class", "d-flex align-items-center gap-2");
 				builder.AddMarkupContent(29, WarningIconMarkup);
-				// The count is the length of the whole image result array. Every entry is listed
-				// in the loop below, whatever its own status.
-				builder.AddContent(30, $" Die folgenden {Results.ContentImageResults.Length} Bilder enthalten keinen ALT-Text:");
+				// The count and the list below cover only entries with an error or warning.
+				builder.AddContent(30, $" Die folgenden {Results.ContentImageResults.Count(m => m.HasAnyType(SeoCheckMessageType.Error, SeoCheckMessageType.Warning))} Bilder enthalten keinen ALT-Text:");
 				builder.CloseElement();
 				builder.OpenElement(31, "div");
 				builder.AddAttribute(32, "class", "d-flex flex-column gap-2");
 				foreach(SeoCheckImageResultModel imageResult in Results.ContentImageResults)
 				{
+					if(!imageResult.HasAnyType(SeoCheckMessageType.Error, SeoCheckMessageType.Warning))
+						continue;
 					builder.OpenElement(33, "div");
 					builder.AddAttribute(34, "class", "d-flex align-items-center gap-2");
 					builder.OpenElement(35, "img");
@@ -277,10 +278,10 @@ public sealed class SeoCheckResultsComponent : LanteDex
 		builder.AddMarkupContent(43, "<h3>Keywords</h3>");
 		builder.OpenElement(44, "div");
 		builder.AddAttribute(45, "class", "d-flex flex-column gap-2");
-		// The list is shown only if some entry has an error or info message. Otherwise a single OK
+		// The list is shown only if some entry has an error or warning message. Otherwise a single OK
 		// line replaces it.
 		if(Results.KeywordsResults is not null &&
-			Results.KeywordsResults.Any(m => m.HasAnyType(SeoCheckMessageType.Error, SeoCheckMessageType.Info)))
+			Results.KeywordsResults.Any(m => m.HasAnyType(SeoCheckMessageType.Error, SeoCheckMessageType.Warning)))
 		{
 			foreach(SeoCheckKeywordResultModel keywordResult in Results.KeywordsResults)
 			{
