@@ -48,10 +48,10 @@ public partial class PagesAndPreview : MainComponentRootPanelsBase, IUpdateUI
 	{
 		await base.OnAfterRenderAsync(firstRender);
 
-		// Fill runs before clear, so if both flags were set while the sidebar was missing, the
-		// tree ends up empty.
-		await checkWantFill();
+		// Clear runs before fill, so if both flags were set while the sidebar was missing, the
+		// tree ends up filled.
 		await checkWantClear();
+		await checkWantFill();
 	}
 
 	protected override async Task OnVisibilityChanged()

@@ -36,15 +36,15 @@ namespace NorvoFen.Main.Shell.UI.PagesAndPreview
 
         /// <summary>
         /// Fill and clear requests that arrived before the page tree reference was captured are
-        /// carried out here, after a render has set the reference. Fill runs before clear, so when
-        /// both are pending the tree ends up empty.
+        /// carried out here, after a render has set the reference. Clear runs before fill, so when
+        /// both are pending (a project closed and another opened) the tree ends up filled.
         /// </summary>
         protected override async Task OnAfterRenderAsync(bool firstRender)
         {
             await base.OnAfterRenderAsync(firstRender);
 
-            await checkWantFill();
             await checkWantClear();
+            await checkWantFill();
         }
 
         /// <summary>
