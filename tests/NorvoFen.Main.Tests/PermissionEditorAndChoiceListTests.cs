@@ -1,8 +1,10 @@
 using System.Reflection;
 using System.Text.RegularExpressions;
+using Blazored.Modal;
 using Blazored.Modal.Services;
 using Microsoft.AspNetCore.Components;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Permissions;
 using NorvoFen.Main.Permissions.Editing;
 using NorvoFen.Main.Shop.Filling;
 using NorvoFen.Main.Shop.UI.ArticleAttributes;
@@ -75,6 +77,26 @@ public sealed partial class DialogRenderTests
         await renderer.DisposeAsync();
 
         Assert.Equal((false, true), (permission.CanRead, permission.CanEditPage));
+    }
+
+    [Fact]
+    public async Task ANewPermissionOnAProjectFolderHoldsForItsSubpages()
+    {
+        var folder = MainHost.Instance.Project.PageManager.RootProjectFolder!;
+        var components = new RecordingActivator();
+        var (renderer, root, shown) = await open(modal => modal.Show<PermissionsEditComponent>("Berechtigungen", new ModalParameters { { "PageId", (int?)folder.ID } }).Result, components);
+        await waitFor(renderer, root, shown, "dxbl-grid");
+
+        // The user presses "Neu" in the permissions list of the project folder.
+        var list = components.Created.OfType<PermissionsEditComponent>().Single();
+        _ = renderer.Dispatcher.InvokeAsync(() => (Task)list.GetType().GetMethod("OnNew", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(list, [null])!);
+        await waitFor(renderer, root, shown, "Darf lesen");
+
+        var editor = components.Created.OfType<PermissionEditComponent>().Single();
+        var information = (PermissionEditComponentInformation)editor.GetType().GetProperty("Information", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)!.GetValue(editor)!;
+        await renderer.DisposeAsync();
+
+        Assert.True(information.Permission.Entail);
     }
 
     [Fact]

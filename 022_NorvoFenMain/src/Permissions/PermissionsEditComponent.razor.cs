@@ -177,7 +177,8 @@ namespace NorvoFen.Main.Permissions
 			PermissionEditComponentInformation information = new ()
 			{
 				Page = this.page,
-				Permission = permission
+				Permission = permission,
+				ForceEntailOnNew = this.page is WebProjectFolder
 			};
 
 			ModalResult result = await PermissionEditComponentHelper.ShowPermissionEditComponent(this.Modal, information);

@@ -189,7 +189,8 @@ public sealed partial class PermissionsEditComponent : LanteDex
 		                                                                                      new PermissionEditComponentInformation
 		                                                                                      {
 		                                                                                      	      Page       = page,
-		                                                                                      	      Permission = permission
+		                                                                                      	      Permission = permission,
+		                                                                                      	      ForceEntailOnNew = page is WebProjectFolder, // project folders are always entailed
 		                                                                                      } );
 
 		if( result.Confirmed )
