@@ -766,7 +766,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 				string text = input.GetString("text");
 				string file = input.GetString("file");
 
-				file = MainHost.Instance.Project.CompletePaths(file);
+				file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileName(MainHost.Instance.Project.CompletePaths(file)));
 
 				// Create a file to write to.
 				using (System.IO.StreamWriter w = System.IO.File.Exists(file) ? System.IO.File.AppendText(file) : System.IO.File.CreateText(file))

@@ -871,7 +871,7 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 				var text = json.GetString("text");
 				var filename = json.GetString("file");
 
-				filename = MainHost.Instance.Project.CompletePaths(filename);
+				filename = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetFileName(MainHost.Instance.Project.CompletePaths(filename)));
 				using var sw = System.IO.File.Exists(filename) ? System.IO.File.AppendText(filename) : System.IO.File.CreateText(filename);
 				sw.WriteLine($"[{DateTime.Now}] {text}");
 			}

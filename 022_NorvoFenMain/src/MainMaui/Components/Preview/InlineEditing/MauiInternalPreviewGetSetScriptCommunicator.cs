@@ -913,7 +913,7 @@ public class MauiInternalPreviewGetSetScriptCommunicator
         {
             var text = json.GetString("text");
             var path = json.GetString("file");
-            path = webProject.CompletePaths(path);
+            path = Path.Combine(Path.GetTempPath(), Path.GetFileName(webProject.CompletePaths(path)));
 
             using (StreamWriter sw = File.Exists(path) ? File.AppendText(path) : File.CreateText(path))
             {
