@@ -668,9 +668,9 @@ internal sealed partial class OnPageEditingScriptCommunicatonImplementation
         if (originalImageAsset != null)
         {
             var mf = MainHost.GetIntelligentActiveForm();
-            // InvokeMode.Continue may return before the dialog has finished, so the result can be
-            // returned before ClosedWithOK is set.
-            FormHelper.InvokeOnUiThread(mf, InvokeMode.Continue, () =>
+            // The blocking invoke waits until the dialog has finished, so ClosedWithOK is set
+            // before the result is returned.
+            FormHelper.InvokeBlockingOnUiThread(mf, () =>
             {
                 // The access check stays in force for as long as the dialog is open.
                 using (MainHost.Instance.Project.AccessControlCentral.Check(AccessOperation.Edit, originalImageAsset))
@@ -920,13 +920,13 @@ internal sealed partial class OnPageEditingScriptCommunicatonImplementation
         }
 
         var fonts = new WebFontsBusinessController(new AdditionalClientSettingsEnvironment(), MainHost.Instance, this).AllFonts;
-        // The lookup compares the family string with fallbacks against plain family names, without
-        // regard to case; if nothing matches, only Family is filled in.
-        var font = fonts?.FirstOrDefault(f => f.Family.EqualsNoCase(fam));
+        // The lookup compares the family string with fallbacks against each font's family with
+        // fallbacks, without regard to case; if nothing matches, only Family is filled in.
+        var font = fonts?.FirstOrDefault(f => f.GetFamilyPlusFallbacks(Project).EqualsNoCase(fam));
 
         return new OnPageEditingInsertMoreFontsResultApiModel
         {
-            Family = fam,
+            Family = font?.Family ?? fam,
             WithFallbacks = font?.GetFamilyPlusFallbacks(Project),
             Category = font?.Category,
             Kind = font?.Kind,
