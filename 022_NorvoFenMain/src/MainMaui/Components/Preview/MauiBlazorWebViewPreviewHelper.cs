@@ -207,7 +207,7 @@ namespace NorvoFen.Main.MainMaui.Components.Preview
 			}
 			else
 			{
-				string anchorAppendedUrl = PreviewUrlGenerator.AppendAnchor(url, anchor);
+				string anchorAppendedUrl = PreviewUrlGenerator.AppendAnchor(CheckAddBaseUrl(url), anchor);
 				await coreOpenInnerIFrameContentUrl(anchorAppendedUrl);
 			}
 		}
