@@ -46,7 +46,8 @@ namespace NorvoFen.Main.WebTree.UI
         private async Task loadData()
         {
             // With no selection, or a page without a project, _isSuccess stays false and the panel
-            // shows the "could not be loaded" text instead of empty rows.
+            // shows the "could not be loaded" text instead of empty rows (or a previous project's).
+            _isSuccess = false;
             var ssi = Context.PagesAndPreview.TreeSelectionInformation;
 
             if (ssi != null)

@@ -35,6 +35,8 @@ public class ProjectFolderInfoPanel : MainComponentRootPanelsBase
 
     private async Task loadData()
     {
+        _isSuccess = false;
+
         if (Context.PagesAndPreview.TreeSelectionInformation != null)
         {
             // Without a selected page that has a web project, _isSuccess stays false and the
