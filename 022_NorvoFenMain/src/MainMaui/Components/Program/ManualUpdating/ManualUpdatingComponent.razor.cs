@@ -386,7 +386,28 @@ namespace NorvoFen.Main.MainMaui.Components.Program.ManualUpdating {
                 // Do NOT Notify For This Version anymore
                 Zeta.VoyagerLibrary.Core.Tools.Storage.PersistanceHelper.SaveValue( "updateNotifyIfGreaterThan", programUpdateCheckResult?.NewVersionNumber );
 
-                await startProcessingCumulatedUpdates();
+                try {
+                    await startProcessingCumulatedUpdates();
+                }
+                catch( OperationCanceledException ) {
+                    // user has cancelled pending operation => no error
+
+                    titleCaption = defaultTitleCaption;
+                    useSpinner = false;
+                    progressText = "Update-Prüfung abgebrochen.";
+                    await InvokeAsync( StateHasChanged );
+                    didOkOrCancel = true;
+                    await BlazoredModal!.CloseAsync( Blazored.Modal.Services.ModalResult.Ok( true ) );
+                }
+                catch( Exception ex ) {
+                    LogAndTraceHelper.LogError( ex, "Error during update check." );
+
+                    titleCaption = defaultTitleCaption;
+                    useSpinner = false;
+                    progressText = $"Fehler bei der Update-Prüfung: {ex.Message}";
+                    currentState = StateMachineState.ErrorOccurred;
+                    await InvokeAsync( StateHasChanged );
+                }
                 return;
                 }
 
