@@ -219,7 +219,7 @@ public sealed class RemoteSupportDownloadComponent : LanteDex, IAsyncDisposable
 		await InvokeAsync(StateHasChanged);
 
 		int maxWaitTimeMS = 5000;
-		while (_waitUntilCancelledHandle.WaitOne(0))
+		while (!_waitUntilCancelledHandle.WaitOne(0))
 		{
 			if (maxWaitTimeMS <= 0)
 			{
@@ -227,6 +227,11 @@ public sealed class RemoteSupportDownloadComponent : LanteDex, IAsyncDisposable
 			}
 			await Task.Delay(100);
 			maxWaitTimeMS -= 100;
+		}
+
+		if (didOkOrCancel)
+		{
+			return;
 		}
 
 		currentState = StateMachineState.UserCancelled;
