@@ -76,13 +76,13 @@ public sealed class ExtraMenuLinkSelectComponent : LanteDex
     protected override async Task OnParametersSetAsync()
     {
         await base.OnParametersSetAsync();
-        // The tooltip is worked out only once, from the first Result passed in; later parameter
-        // changes do not run it again.
+        // The tooltip is worked out on every parameter set; checkSetText only reloads it when the
+        // Result URL has changed.
         if (!_everSetText)
         {
             _everSetText = true;
-            checkSetText();
         }
+        checkSetText();
     }
 
     private void SelectUrl()
@@ -114,7 +114,11 @@ public sealed class ExtraMenuLinkSelectComponent : LanteDex
                 // finished; InvokeAsync brings it onto the renderer's dispatcher.
                 MainHost.Instance.IdleQueueProcessor.Add("UrlEnterComponent.SelectUrl.OK", () =>
                 {
-                    InvokeAsync(StateHasChanged);
+                    InvokeAsync(() =>
+                    {
+                        checkSetText();
+                        StateHasChanged();
+                    });
                 });
             }
         });

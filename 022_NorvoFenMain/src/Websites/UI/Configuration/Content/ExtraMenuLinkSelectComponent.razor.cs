@@ -66,13 +66,13 @@ public sealed partial class ExtraMenuLinkSelectComponent : LanteDex
 	{
 		await base.OnParametersSetAsync();
 
-		// The tooltip is derived from Result only on the first parameter set; later changes to
-		// Result from the parent do not refresh it here.
+		// The tooltip is derived from Result on every parameter set; checkSetText only reloads it
+		// when the Result URL has changed.
 		if (!_everSetText)
 		{
 			_everSetText = true;
-			checkSetText();
 		}
+		checkSetText();
 	}
 
 	[Inject]
@@ -177,6 +177,7 @@ public sealed partial class ExtraMenuLinkSelectComponent : LanteDex
 			SelectInsertUrlHyperLinkComponentResult res = result.GetData<SelectInsertUrlHyperLinkComponentResult>();
 			// A confirmed dialog with no result data sets Result to null, which clears the link.
 			Result = res?.Result;			
+			checkSetText();
 			await InvokeAsync(StateHasChanged);
 		}
 	}
