@@ -154,6 +154,8 @@ public sealed class RecyclerMainComponent : MainComponentRootPanelsBase
 			// The local list is edited in place and the grid reloaded, instead of a full refill
 			// from the project.
 			recyclerDeletedItems?.Remove(focusedRowDataItem);
+			focusedRowDataItem = null;
+			updateUi();
 			grid?.Reload();
 			Toast.ShowSuccess("Element wurde erfolgreich wiederhergestellt.");
 			await InvokeAsync(StateHasChanged);

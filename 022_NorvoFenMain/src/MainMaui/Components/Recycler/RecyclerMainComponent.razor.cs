@@ -63,7 +63,7 @@ public sealed class RecyclerMainComponent : MainComponentRootPanelsBase
 	/// </summary>
 	private DxGrid							grid;						// The recycler grid
 	/// <summary>
-	/// Still points at the removed item after a restore or delete until the grid raises
+	/// Still points at the removed item after a delete until the grid raises
 	/// FocusedRowChanged again. A second click in that window acts on the stale model.
 	/// </summary>
 	private RecyclerDeletedItemViewModel	focusedRowDataItem;			// The item that has the focus
@@ -202,6 +202,8 @@ public sealed class RecyclerMainComponent : MainComponentRootPanelsBase
 
 			// Remove from the parant and reload
 			recyclerDeletedItems?.Remove (focusedRowDataItem);
+			focusedRowDataItem = null;
+			updateUi ();
 			grid?.Reload ();
 
 			// Shows a happy toast
