@@ -83,7 +83,7 @@ public sealed class ConfigureWebProjectNameComponent : LanteDex
         // Parameters can be set more than once, and refilling would overwrite edits the user has
         // made in the model since the first fill, so the model is read from the project only once
         // per component instance.
-        if (_modelFilled)
+        if (_modelFilled || Model == null)
         {
             return;
         }

@@ -66,7 +66,7 @@ public sealed class ConfigureWebProjectNameComponent : LanteDex
 	{
 		// Filling runs once per component instance; later parameter sets would otherwise overwrite
 		// the user's unsaved edits with stored project values.
-		if (this._modelFilled)
+		if (this._modelFilled || this.Model == null)
 		{
 			return;
 		}
