@@ -9,6 +9,7 @@ using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ExportImport;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
@@ -85,6 +86,20 @@ public sealed class PageContentTests : IDisposable
         Assert.Equal(new[] { stays.ID, moved.ID }, _project.ParagraphColumnManager.GetParagraphColumnByID(stays.ParagraphColumnID)!.GetArticles().Select(a => a.ID));
         Assert.Null(_project.ParagraphColumnManager.GetParagraphColumnByID(moved.ParagraphColumnID));
         Assert.Null(_project.ParagraphManager.GetParagraphByID(moved.ParagraphID));
+    }
+
+    [Fact]
+    public async Task AGroupAddedByItsNameTakesTheTitleOfThePage()
+    {
+        var greeting = await add(("Context", "Area"), ("Field-title", "Willkommen auf {{page.title}}"));
+        ArticleGroupExporter.Export(new ArticleGroupExportInformation { Project = _project, PageID = _page.ID, ArticleIDs = new[] { greeting.ID }, Name = "Gruss" });
+
+        var request = new StringStringDictionary { ["AreaName"] = "content", ["ArticleGroup"] = "Gruss", ["Context"] = "Area", ["NoGui"] = "true" };
+        var result = await new ArticleAddController(null!).AddArticle(PreviewArticleAddController.Parse(_page, request));
+        Assert.True(ThreadPoolManager.Instance.WaitForIdle(TimeSpan.FromSeconds(10)));
+
+        var added = _project.ArticleManager.GetArticleByID(Assert.Single(result!.Articles!).ID)!;
+        Assert.Equal("Willkommen auf " + _page.TitleOrName, added.Values["title"]);
     }
 
     /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>

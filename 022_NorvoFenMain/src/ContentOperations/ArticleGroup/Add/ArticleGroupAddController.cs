@@ -143,13 +143,13 @@ internal static class ArticleGroupAddController
     }
 
     /// <summary>
-    /// Order matters: content is reloaded for the page, the context is lifted to container level,
-    /// the group is imported, and only then are the new containers placed.
+    /// Order matters: content is reloaded for the page with its placeholders filled, the context is
+    /// lifted to container level, the group is imported, and only then are the new containers placed.
     /// </summary>
     private static ArticleAddResult insertNewArticleGroupCore(ArticleAddInformation addInformation,
         RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.ArticleGroup articleGroupToInsert)
     {
-        articleGroupToInsert.ReloadContent(addInformation.Page);
+        articleGroupToInsert.ReplacePlaceholders(addInformation.Page);
 
         // Must come before sortImportedContainers, which accepts only the Container and Area
         // contexts and throws for any other. This call changes addInformation itself: Context and

@@ -183,8 +183,7 @@ namespace NorvoFen.Main.MainMaui.ContentOperations.Article.Add {
             if (articleGroup == null)
                     throw new ZpMainException("Artikelgruppe „" + addInformation.ArticleGroupName + "“ wurde nicht gefunden.");
                 ArticleGroupDownloadUIController.CheckDownloadArticleGroup(addInformation.WebProject, articleGroup);
-                articleGroup.ReplacePlaceholders(addInformation.Page);
-                var agns = ArticleGroupAddController.InsertNewArticleGroup(addInformation, articleGroup);
+                var agns = ArticleGroupAddController.InsertNewArticleGroup(addInformation, articleGroup.ReplacePlaceholders(addInformation.Page));
                 return agns;
             }
         }

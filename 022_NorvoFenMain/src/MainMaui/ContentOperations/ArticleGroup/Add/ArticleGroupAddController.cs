@@ -36,15 +36,15 @@ internal static class ArticleGroupAddController
             throw new ZpMainException($"Artikelgruppe „{addInformation.ArticleStyleName}“ wurde nicht gefunden.");
         }
 
-        // The group content must be downloaded and reloaded for this page before importing, or the
-        // import would read stale or missing content.
+        // The group content must be downloaded and reloaded for this page, with its placeholders
+        // filled, before importing, or the import would read stale or missing content.
         ArticleGroupDownloadUIController.CheckDownloadArticleGroup(
             addInformation.WebProject!,
             articleGroupToInsert,
             null,
             false
         );
-        articleGroupToInsert.ReloadContent(addInformation.Page!);
+        articleGroupToInsert.ReplacePlaceholders(addInformation.Page!);
 
         // Groups are imported as whole containers, so an article, column or paragraph context is
         // first mapped to its owning container.
