@@ -99,8 +99,8 @@ internal sealed class ArticleEditController
                 throw new MessageBoxException("Sie können das Element nicht bearbeiten, weil der Stil „" + cln.StyleName + "“ nicht gefunden wurde.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
-            // Defaults are filled on the original block, not on the clone the dialog edits.
-            WebArticleManager.FillDefaultValuesFromStyle(article, style);
+            // Defaults are filled on the clone the dialog edits, not on the original block.
+            WebArticleManager.FillDefaultValuesFromStyle(cln, style);
 
             using var form = ArticleEditDialogHelper.DecideForm(style!.EditorType, null);
 
