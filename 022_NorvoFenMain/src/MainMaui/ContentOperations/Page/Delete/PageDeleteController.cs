@@ -66,7 +66,7 @@ internal sealed class PageDeleteController
                     // The loading panel is shown before the worker starts and hidden in the
                     // worker's finally block, so it closes even when deletion throws.
                     await LoadingPanelShowHideGuard.Show("Lösche Seite…");
-                    _ = Task.Run(async () =>
+                    await Task.Run(async () =>
                     {
                         try
                         {
