@@ -118,13 +118,14 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ArticleOverview
       {
         if (_editForm == null)
         {
-          _editForm = new WebArticleOverviewForm();
+          var editForm = new WebArticleOverviewForm();
           // Initialization is awaited before values are applied, so they land on a set-up form.
-          await _editForm.Initialize(_fieldDef);
+          await editForm.Initialize(_fieldDef);
           if (_valuesToReadFrom != null)
           {
-            _editForm.SetValues(_valuesToReadFrom);
+            editForm.SetValues(_valuesToReadFrom);
           }
+          _editForm = editForm;
         }
         // Only OK raises the value-changed event. The live event is never raised here.
         if (_editForm.ShowDialog(FindForm()) == DialogResult.OK)
