@@ -127,7 +127,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ArticleOverview
             // 
             // myNormalTablePanel1
             // 
-            myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] { new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 5F), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F) });
+            myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] { new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.AutoSize, 133F), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F) });
             myNormalTablePanel1.Controls.Add(label9);
             myNormalTablePanel1.Controls.Add(sortArticlesByComboBox);
             myNormalTablePanel1.Controls.Add(sortDescendingRadioButton);
