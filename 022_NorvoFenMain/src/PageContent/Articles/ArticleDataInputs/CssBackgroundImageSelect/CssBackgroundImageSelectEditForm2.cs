@@ -368,7 +368,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImag
                 CmdOK.Visible = false;
                 
                 CmdCancel.Text = "Schließen";
-                CmdCancel.DialogResult = DialogResult.OK;
+                CmdCancel.DialogResult = DialogResult.Cancel;
             }
         }
 
