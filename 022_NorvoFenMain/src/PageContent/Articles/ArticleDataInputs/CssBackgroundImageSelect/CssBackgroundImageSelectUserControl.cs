@@ -230,7 +230,7 @@ public class CssBackgroundImageSelectUserControl : DevExpressXtraUserControlBase
         imageTextBox.BackgroundImage = SkinningConfiguration.ProducerSkinManager.Instance.CurrentSkin
             .ExternalResources.LogoImageDrawingResourcesHolder.Checkerboard;
         string text = ColorConvertingHelper.Instance.GetColorText(color);
-        imageTextBox.Text = text;
+        if (imageFileExists) imageTextBox.Text = text;
         imageTextBox.BackColor = color;
 
         var grayColor = ColorHelper.MakeGrayScale(color);
