@@ -153,7 +153,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImag
             this._style = articleStyle;
             this._valueChanged = valueChanged;
             // On the first call checkInitialize already fills the controls, the preview and the
-            // image name, so the second pass below runs only on later calls.
+            // image name, so the second pass below runs only on later calls or for a new item.
             var redraw2 = checkInitialize();
             if (!showOKButton)
             {
@@ -169,7 +169,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.CssBackgroundImag
                     this._style?.FieldDefinitions?.First(fd => fd.Name.EqualsNoCase(this._fieldName)).Defaults);
                 CssBackgroundImageSelectSimpleController.PutModel(this._values, this._fieldName, cssBackgroundImageSelectSimpleModel);
             }
-            if (!redraw2)
+            if (!redraw2 || isNew)
             {
                 this.FillItemToControls();
                 this.showHideMovePanels();
