@@ -375,20 +375,17 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FileSelect
         private void buttonImportNewFile_ItemClick(object sender, ItemClickEventArgs e)
         {
             // Only files matching AllowedFileTypes are offered. An empty or null import result
-            // clears the current selection.
+            // (a cancelled dialog) keeps the current selection.
             WebFileAsset wfa = AssetManagementFilesUIHelper.QuickImportFile(
                 new ImportFilesParameters()
                 {
                     AllowedFileTypes = AllowedFileTypes
                 }
             );
-            if (wfa == null || EmptyHelper.IsNullOrEmpty(wfa))
-            {
-                _fileObjectID = null;
-            }
-            else
+            if (wfa != null && !EmptyHelper.IsNullOrEmpty(wfa))
             {
                 _fileObjectID = wfa.ObjectID;
+                IsModified = true;
             }
 
             PerformUpdateUI();
@@ -400,6 +397,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FileSelect
         {
             // Stores the empty state directly rather than through FileObjectID.
             _fileObjectID = null;
+            IsModified = true;
             PerformUpdateUI();
             ButtonPressed?.Invoke(this, EventArgs.Empty);
             notifyEditControlValueChanged();
