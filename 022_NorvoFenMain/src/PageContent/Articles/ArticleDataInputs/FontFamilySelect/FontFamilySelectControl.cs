@@ -213,7 +213,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontFamilySelect
             // Picking the "more fonts" sentinel opens the font browser instead of becoming the
             // value; it is compared by text, so a real font family with the same text would also
             // open the browser.
-            if (this.fontFamilyComboBox.SelectedText == MoreFonts)
+            if (this.fontFamilyComboBox.SelectedItem as string == MoreFonts)
             {
                 // The index is cleared first so the sentinel text does not stay in the box if the
                 // dialog is cancelled, and so picking the sentinel again raises
