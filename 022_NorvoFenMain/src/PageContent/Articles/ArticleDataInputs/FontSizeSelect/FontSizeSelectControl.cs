@@ -101,7 +101,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontSizeSelect
                 Padding4.CssComboBoxUnitHelper.SetValue(valueControl, unitComboBox, value);
             }
 
-            ((IModifyAware)this).IsModified = true;
+            ((IModifyAware)this).IsModified = false;
             notifyEditControlValueChanged();
         }
 
@@ -115,11 +115,13 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontSizeSelect
         /// </summary>
         void valueControl_EditValueChanged(object sender, EventArgs e)
         {
+            ((IModifyAware)this).IsModified = true;
             notifyEditControlValueChanged();
         }
 
         void unitComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            ((IModifyAware)this).IsModified = true;
             notifyEditControlValueChanged();
         }
 
@@ -193,7 +195,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.FontSizeSelect
             ((ISupportInitialize)myNormalTablePanel1).BeginInit();
             myNormalTablePanel1.SuspendLayout();
             myNormalTablePanel1.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            myNormalTablePanel1.Columns.AddRange([new(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F), new(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 5F)]);
+            myNormalTablePanel1.Columns.AddRange([new(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F), new(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 70F)]);
             myNormalTablePanel1.Rows.AddRange([new(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 26F), new(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F)]);
             myNormalTablePanel1.Controls.Add(unitComboBox);
             myNormalTablePanel1.Controls.Add(valueControl);
