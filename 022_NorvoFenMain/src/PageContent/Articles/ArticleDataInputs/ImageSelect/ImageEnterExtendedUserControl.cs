@@ -364,9 +364,9 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ImageSelect
 
             this.AfterShowAdditionalDialog?.Invoke(this, EventArgs.Empty);
 
-            // The result is assigned even when it is null, so cancelling the import dialog may
-            // clear the current selection.
-            this.assignAsset(producerImageAsset);
+            // The result is assigned only when it is not null, so cancelling the import dialog
+            // keeps the current selection.
+            if (producerImageAsset != null) { this.assignAsset(producerImageAsset); }
             this.ButtonPressed?.Invoke(this, EventArgs.Empty);
         }
 
