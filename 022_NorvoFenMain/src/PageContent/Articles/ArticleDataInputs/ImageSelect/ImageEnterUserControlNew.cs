@@ -301,11 +301,15 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.ImageSelect
         {
             BeforeShowAdditionalDialog?.Invoke(this, EventArgs.Empty);
 
-            // A null result is passed on as is, so an import that yields nothing clears the
-            // current image.
+            // A null result means the import yielded nothing, so the current image is kept.
             var asset = AssetManagementImagesUIHelper.QuickImportImageNew(true);
 
             AfterShowAdditionalDialog?.Invoke(this, EventArgs.Empty);
+
+            if (asset == null)
+            {
+                return;
+            }
 
             assignAsset(asset);
         }
