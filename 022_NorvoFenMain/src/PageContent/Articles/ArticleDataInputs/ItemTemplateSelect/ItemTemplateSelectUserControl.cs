@@ -188,6 +188,7 @@ public class ItemTemplateSelectUserControl : DevExpressXtraUserControlBase, IGet
     /// </summary>
     private void extendedComboBox1_SelectedIndexChanged(object sender, EventArgs e)
     {
+        IsModified = true;
         OnValueChanged(EventArgs.Empty);
         base.PerformUpdateUI(null);
     }
