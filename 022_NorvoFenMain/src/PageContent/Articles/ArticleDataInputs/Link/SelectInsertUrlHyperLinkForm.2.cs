@@ -393,7 +393,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link
 			}
 			else
 			{
-				_assetObjectID = null;
+				return;
 			}
 			updateImageTabDisplay();
 			base.PerformUpdateUI();
@@ -412,7 +412,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link
 			}
 			else
 			{
-				_assetObjectID = null;
+				return;
 			}
 			updateFileTabDisplay();
 			base.PerformUpdateUI();
@@ -578,7 +578,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Link
 				_result.NewWindow = fileNewWindowCheckEdit.Checked;
 				_result.NoFollow = fileNoFollowCheckEdit.Checked;
 				// The display name is derived from the stored object ID. _assetObjectID is null
-				// when no asset was chosen or an import returned nothing.
+				// when no asset was chosen.
 				_result.VisualName = _assetObjectID.GetUserReadableObjectName(MainHost.Instance.Project);
 			}
 			else if (ReferenceEquals(tabControl.SelectedTabPage, imageTabPage))
