@@ -120,7 +120,7 @@ public class MultiplePageSelectionMainUserControl : DevExpressXtraUserControlBas
 		string[] array = ConvertHelper.ToString(valuesToReadFrom[text + "Pages"], string.Empty).Split(';');
 		string[] array2 = ConvertHelper.ToString(valuesToReadFrom[text + "EnhancedPages"], string.Empty).Split(';');
 		List<MyTuple<int, bool>> list = new List<MyTuple<int, bool>>();
-		if (array2.Length != 0)
+		if (array2.Any((string s) => !string.IsNullOrEmpty(s)))
 		{
 			string[] array3 = array2;
 			foreach (string text2 in array3)
