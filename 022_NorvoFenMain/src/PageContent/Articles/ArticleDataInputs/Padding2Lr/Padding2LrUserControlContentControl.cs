@@ -144,10 +144,13 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Lr
           _values, _fieldName, model);
       }
 
-      ((IModifyAware)this).IsModified = true;
+      ((IModifyAware)this).IsModified = isNew;
 
       this.FillItemToControls();
-      this.notifyEditControlValueChanged();
+      if (isNew)
+        this.notifyEditControlValueChanged();
+      else
+        EditControlValueChanged?.Invoke(this, new EditControlValueChangedEventArgs());
     }
 
     void ISimpleEditControl.SetItem(LayoutConfigurationItem item)
@@ -452,6 +455,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Lr
     private void handleChangeTimerFinished()
     {
       this.fillToModel();
+      ((IModifyAware)this).IsModified = true;
       this.notifyEditControlValueChanged();
     }
 

@@ -110,9 +110,12 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Tb
                 Padding2TbSelectController.PutModel(this._values, this._fieldName, model);
             }
 
-            ((IModifyAware)this).IsModified = true;
+            ((IModifyAware)this).IsModified = isNew;
             this.FillItemToControls();
-            this.notifyEditControlValueChanged();
+            if (isNew)
+                this.notifyEditControlValueChanged();
+            else
+                this.EditControlValueChanged?.Invoke(this, new EditControlValueChangedEventArgs());
         }
 
         void ISimpleEditControl.SetItem(LayoutConfigurationItem item)
@@ -361,6 +364,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding2Tb
         private void handleChangeTimerFinished()
         {
             this.fillToModel();
+            ((IModifyAware)this).IsModified = true;
             this.notifyEditControlValueChanged();
         }
 

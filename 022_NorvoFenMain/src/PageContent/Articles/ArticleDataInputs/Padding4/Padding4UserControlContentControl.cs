@@ -108,10 +108,13 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding4 {
                 Padding4SelectController.PutModel(this._values, this._fieldName, model);
             }
 
-            ((IModifyAware)this).IsModified = true;
+            ((IModifyAware)this).IsModified = isNew;
             FillItemToControls();
 
-            this.notifyEditControlValueChanged();
+            if (isNew)
+                this.notifyEditControlValueChanged();
+            else
+                this.EditControlValueChanged?.Invoke(this, new EditControlValueChangedEventArgs());
         }
 
         void ISimpleEditControl.SetItem(LayoutConfigurationItem item) { }
@@ -364,6 +367,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.Padding4 {
 
         private void handleChangeTimerFinished() {
             fillToModel();
+            ((IModifyAware)this).IsModified = true;
 
             this.notifyEditControlValueChanged();
         }
