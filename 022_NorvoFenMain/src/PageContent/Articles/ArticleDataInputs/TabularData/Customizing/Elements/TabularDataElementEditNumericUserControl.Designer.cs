@@ -176,7 +176,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Custo
             // myNormalTablePanel1
             // 
             myNormalTablePanel1.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] { new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 50F), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F) });
+            myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] { new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 100F), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F) });
             myNormalTablePanel1.Controls.Add(myLabelControl1);
             myNormalTablePanel1.Controls.Add(elementTypeComboBox);
             myNormalTablePanel1.Controls.Add(label1);
