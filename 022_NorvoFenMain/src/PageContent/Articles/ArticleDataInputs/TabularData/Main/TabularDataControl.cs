@@ -525,7 +525,7 @@ public class TabularDataControl : DevExpressXtraUserControlBase
             if (cols)
             {
                 GetInformation(_values!, _fieldName!);
-                SetInformation(_values!, _fieldName!, _article!);
+                buildGrid();
             }
             
             form.GetInformation(_values!, _fieldName!);
