@@ -102,6 +102,17 @@ public sealed class PageContentTests : IDisposable
         Assert.Equal("Willkommen auf " + _page.TitleOrName, added.Values["title"]);
     }
 
+    [Fact]
+    public void ATablePastedWithTwoEqualHeadersKeepsBothColumnsOfItsRows()
+    {
+        // As the table's paste reads the clipboard's HTML (the clipboard itself is Windows-only).
+        var build = typeof(NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Main.TabularDataFromClipboardFetcher)
+            .GetMethod("buildTableFromHtmlTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)!;
+        var table = (System.Data.DataTable)build.Invoke(null, ["<table><tr><th>Preis</th><th>Preis</th></tr><tr><td>1</td><td>2</td></tr></table>"])!;
+
+        Assert.Equal(new object[] { "1", "2" }, Assert.Single(table.Rows.Cast<System.Data.DataRow>()).ItemArray);
+    }
+
     /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>
     private async Task<WebArticle> add(params (string Key, string Value)[] parameters)
     {

@@ -125,19 +125,16 @@ internal static class TabularDataFromClipboardFetcher
 
                 // Get all the header cells
                 System.Text.RegularExpressions.MatchCollection rowMatches = Regex.Matches(tableMatch.Value,
-                "<th[^>]*>(.*?)</th>",
+                "<th(?:\\s[^>]*)?>(.*?)</th>",
                 RegexOptions.Multiline | RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
                 // Add a column for each header cell
                 foreach (System.Text.RegularExpressions.Match rowMatch in rowMatches)
                 {
-                    // Duplicate header texts give only one column, so later cells of such a row
-                    // shift onto the wrong columns. The check uses the raw text while the name
-                    // drops &nbsp;.
-                    if (!table.Columns.Contains(rowMatch.Groups[1].ToString()))
-                    {
-                        table.Columns.Add(rowMatch.Groups[1].ToString().Replace(@"&nbsp;", string.Empty));
-                    }
+                    // Every header cell gets a column; a duplicate header text (after dropping
+                    // &nbsp;) gets an automatically generated name instead.
+                    string columnName = rowMatch.Groups[1].ToString().Replace(@"&nbsp;", string.Empty);
+                    table.Columns.Add(table.Columns.Contains(columnName) ? string.Empty : columnName);
                 }
             }
             else
