@@ -95,7 +95,7 @@ public class GenericHtmlArticleEditForm : ArticleEditFormBase, IAdvancedArticleS
                 // Asks the page to push its editor state back into the article; exceptions are
                 // swallowed so a page that is not loaded or lacks this function does not stop the
                 // base save.
-                await webBrowser.ExecuteScriptAsync("fillControlsToItem");
+                await webBrowser.ExecuteScriptAsync("fillControlsToItem()");
             }
         }
         catch (Exception)
