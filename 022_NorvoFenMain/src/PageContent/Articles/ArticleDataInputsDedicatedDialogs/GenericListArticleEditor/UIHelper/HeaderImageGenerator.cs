@@ -71,11 +71,19 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.G
                             {
                                 var useColorManagement = img.WebProject?.SettingsImages.LoadImagesWithColorProfile ?? false;
  
-                                // The medium file version is loaded. If no path is returned, an
-                                // empty path is passed to the loader.
-                                using (var image = new ZetaImagingLoaderSaver().LoadImage(new FileInfo(img.GetFilePath(NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images.ImageFileVersion1.Medium) ?? string.Empty), useColorManagement))
+                                // The medium file version is loaded. If no path is returned, the
+                                // default thumbnail is drawn.
+                                var filePath = img.GetFilePath(NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images.ImageFileVersion1.Medium);
+                                if (string.IsNullOrEmpty(filePath))
                                 {
-                                    ImageDrawHelper.DrawImageProportionallyCoverAll(g, size, image, useColorManagement);
+                                    useDefault = true;
+                                }
+                                else
+                                {
+                                    using (var image = new ZetaImagingLoaderSaver().LoadImage(new FileInfo(filePath), useColorManagement))
+                                    {
+                                        ImageDrawHelper.DrawImageProportionallyCoverAll(g, size, image, useColorManagement);
+                                    }
                                 }
                             }
                         }
