@@ -181,7 +181,7 @@ public class FormElementEditFileUploadUserControl : DevExpressXtraUserControlBas
         // 
         // myNormalTablePanel1
         // 
-        myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] { new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 5F), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F) });
+        myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] { new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 80F), new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F) });
         myNormalTablePanel1.Controls.Add(inputRequiredCheckBox);
         myNormalTablePanel1.Controls.Add(nameTextBox);
         myNormalTablePanel1.Controls.Add(label1);
