@@ -221,7 +221,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.H
             _isDuringExpandOrCollapse = false;
         }
 
-        Task<DialogResult> IAdvancedArticleSettingsHolder.ShowMoreDialog()
+        async Task<DialogResult> IAdvancedArticleSettingsHolder.ShowMoreDialog()
         {
             // Captures the current global field template before the advanced dialog opens. On OK,
             // SetItemTemplateNew restores it after the dialog may have changed the article.
@@ -239,16 +239,16 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.H
                     // controls from the restored article.
                     if (form.WantRestore)
                     {
-                        doRestore();
+                        await doRestore();
                     }
 
-                    return Task.FromResult(DialogResult.OK);
+                    return DialogResult.OK;
                 }
-                return Task.FromResult(DialogResult.Cancel);
+                return DialogResult.Cancel;
             }
         }
 
-        private void doRestore()
+        private async Task doRestore()
         {
             var webArticle = Article;
             // A restore from auto-save is attempted only for an article that exists and has
@@ -258,7 +258,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.H
                 new WebArticleAutoSaveController(Article).Restore();
             }
 
-            coreFillItemToControls();
+            await coreFillItemToControls();
 
             // Focus moves to OK after the controls are refilled, so pressing Enter confirms the
             // dialog.
@@ -310,7 +310,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.H
             advancedArticleSettingsControl.FillItemToControls();
 
             localTempControl.FillItemToControls();
-            coreFillItemToControls();
+            await coreFillItemToControls();
 
             // A positive FormFieldID preselects that field. Zero or a negative value leaves the
             // selection unchanged.
@@ -322,9 +322,9 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.H
             PerformUpdateUI(null);
         }
 
-        private void coreFillItemToControls()
+        private Task coreFillItemToControls()
         {
-            globalTempControl.ExchangeControlsData(DataExchangeDirection.ToControlFromItem, false, true, this, null);
+            return globalTempControl.ExchangeControlsData(DataExchangeDirection.ToControlFromItem, false, true, this, null);
         }
 
         protected async override Task FillControlsToItem()
