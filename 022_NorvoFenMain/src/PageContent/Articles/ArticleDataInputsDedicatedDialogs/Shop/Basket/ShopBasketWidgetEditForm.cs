@@ -286,12 +286,12 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
 
             this.itemTemplateControl.ControlValue = this.Article?.ItemTemplateName;
 
-            this.coreFillItemToControls();
+            await this.coreFillItemToControls();
         }
 
-        private void coreFillItemToControls()
+        private Task coreFillItemToControls()
         {
-            this.globalTempControl.ExchangeControlsData(DataExchangeDirection.ToControlFromItem, false, true, this);
+            return this.globalTempControl.ExchangeControlsData(DataExchangeDirection.ToControlFromItem, false, true, this);
         }
 
         protected override async Task FillControlsToItem()
