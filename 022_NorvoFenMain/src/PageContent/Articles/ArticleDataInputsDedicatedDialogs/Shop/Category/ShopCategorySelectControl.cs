@@ -22,6 +22,7 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Import.ShopCategoryImport;
 using NorvoFen.Main.PageContent.Articles.Common.Layouting;
 using NorvoFen.Main.Shop;
+using NorvoFen.Main.Shop.Categories;
 using NorvoFen.Main.Tools;
 using NorvoFen.RuntimeBusinessLogic.Shop;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Presentation;
@@ -151,7 +152,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
                 ShopLegalEntityModel defaultEntity = shopLegalEntityController.GetDefaultEntity();
                 ShopCategoryModel model = shopCategoryController.GetCategoryById(_categoryIdToSelect);
 
-                // An unknown id, including 0 after a cancelled selection, disables the text box
+                // An unknown id, including 0, disables the text box
                 // and hides the edit entry so the menu offers only selection.
                 if (model == null)
                 {
@@ -225,10 +226,21 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
             var shopCategoryController = new ShopCategoryController(shopContext);
 
             ShopCategoryModel shopCategoryModel = shopCategoryController.GetCategoryById(_categoryIdToSelect);
-            ShopCategoryModel selectedCategory = EditShopController.ShowShopCategories(shopCategoryModel, true, false);
-            // A cancelled or empty dialog yields null, which is stored as 0 and then shown as "no
-            // category selected".
-            _categoryIdToSelect = selectedCategory?.Id ?? 0;
+            using var form = new ShopCategoriesForm();
+            form.Initialize(shopCategoryModel, true);
+            // A cancelled dialog keeps the current category; confirmed with none checked, 0 is
+            // stored and then shown as "no category selected".
+            if (form.ShowDialog(MainHost.GetIntelligentActiveForm()) != DialogResult.OK)
+            {
+                return;
+            }
+
+            int newCategoryId = form.GetSelectedCategory()?.Id ?? 0;
+            if (newCategoryId != _categoryIdToSelect)
+            {
+                IsModified = true;
+            }
+            _categoryIdToSelect = newCategoryId;
 
             this.PerformUpdateUI();
         }
