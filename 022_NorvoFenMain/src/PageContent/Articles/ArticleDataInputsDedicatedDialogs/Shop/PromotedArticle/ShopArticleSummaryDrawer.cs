@@ -173,9 +173,13 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
 			
 			// Normal and hover images each draw the "no article" text separately, as each border
 			// call produces its own image.
-			var normalImage = ImageDrawer.AddBorderWithExactImageDimensions(CenteredTextOnImageDrawer.DrawCenteredText("Kein Artikel ausgewählt", ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.DisabledTextColor, ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.TextBoxAppearanceInfos.TextEditBackgroundColor, new Size(size.Width - 2, size.Height - 2), null), size, 1, normalBorderColor, loadImagesWithColorProfile);
+			var normalTextImage = CenteredTextOnImageDrawer.DrawCenteredText("Kein Artikel ausgewählt", ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.DisabledTextColor, ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.TextBoxAppearanceInfos.TextEditBackgroundColor, new Size(size.Width - 2, size.Height - 2), null);
+			var normalImage = ImageDrawer.AddBorderWithExactImageDimensions(normalTextImage, size, 1, normalBorderColor, loadImagesWithColorProfile);
+			normalTextImage.SafeDispose();
 			
-			var hoverImage0 = ImageDrawer.AddBorderWithExactImageDimensions(CenteredTextOnImageDrawer.DrawCenteredText("Kein Artikel ausgewählt", ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.DisabledTextColor, ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.TextBoxAppearanceInfos.TextEditBackgroundColor, new Size(size.Width - 2, size.Height - 2), null), size, 1, hoverBorderColor, loadImagesWithColorProfile);
+			var hoverTextImage = CenteredTextOnImageDrawer.DrawCenteredText("Kein Artikel ausgewählt", ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.DisabledTextColor, ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos.TextBoxAppearanceInfos.TextEditBackgroundColor, new Size(size.Width - 2, size.Height - 2), null);
+			var hoverImage0 = ImageDrawer.AddBorderWithExactImageDimensions(hoverTextImage, size, 1, hoverBorderColor, loadImagesWithColorProfile);
+			hoverTextImage.SafeDispose();
 			
 			var hoverImage = LogoCanvasImageDrawingController.DrawLogoImageHover(hoverImage0, normalImage.Size,
 				Resources.ClickToChange, 1);
