@@ -356,12 +356,12 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
                 ConvertHelper.ToInt32(Article?.Values.GetValue("article", (object) null));
             itemTemplateControl.ControlValue = Article?.ItemTemplateName;
 
-            coreFillItemToControls();
+            await coreFillItemToControls();
         }
 
-        private void coreFillItemToControls()
+        private Task coreFillItemToControls()
         {
-            globalTempControl.ExchangeControlsData(DataExchangeDirection.ToControlFromItem, false, true, this);
+            return globalTempControl.ExchangeControlsData(DataExchangeDirection.ToControlFromItem, false, true, this);
         }
 
         protected override async Task FillControlsToItem()
