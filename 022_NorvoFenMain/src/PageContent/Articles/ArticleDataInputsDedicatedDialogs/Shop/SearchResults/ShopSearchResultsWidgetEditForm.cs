@@ -139,7 +139,6 @@ public partial class ShopSearchResultsWidgetEditForm : ShopArticleEditFormBase, 
         this._isDuringExpandOrCollapse = true;
 
         this.hideMoreControls();
-        this.Height += _collapsedItemsHeight;
         this.Height -= _collapsedItemsHeight;
 
         this._isDuringExpandOrCollapse = false;
