@@ -259,6 +259,9 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.S
 						// On OK the dialog's result replaces _result outright, including target
 						// and NoFollow.
 						_result = form.GetResult();
+						_information.Url = _result.Url;
+						_information.NoFollow = _result.NoFollow;
+						_information.Target = _result.Target;
 						PerformUpdateUI();
 					}
 
