@@ -58,10 +58,10 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Creation
             this.InfoTextAdditionalAlignTopYOffset = scr.InfoTextAdditionalAlignTopYOffset;
             this.ForceAlignLabelTop = scr.ForceAlignLabelTop;
             this.UseRealControlHeightInSmallLabelAboveMode = scr.UseRealControlHeightInSmallLabelAboveMode;
-            // With a table panel the control is always added and placed by the definition's row,
-            // column and spans; without one it goes onto the owning control only when the result
-            // carries a control.
-            if (tablePanelControl != null)
+            // With a table panel the control is added and placed by the definition's row,
+            // column and spans; without one it goes onto the owning control. Either way only when
+            // the result carries a control.
+            if (tablePanelControl != null && scr.Control != null)
             {
                 tablePanelControl.Controls.Add(this.Control);
                 tablePanelControl.SetColumn(this.Control, this.FieldDefinition!.ColumnIndex);
