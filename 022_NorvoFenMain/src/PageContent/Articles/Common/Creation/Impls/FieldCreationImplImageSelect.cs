@@ -60,9 +60,8 @@ public class FieldCreationImplImageSelect : FieldCreationImplBase
                 loc.EditControlLiveValueChanged
                     += (_, _) =>
                        {
-                           // Here the live event is sent without the live flag, so the owner
-                           // treats it like a committed change.
-                           allControlsCreationContext.Owner.NotifyControlValueChanged(def, loc, loc.ControlValue);
+                           // Here the live event is sent with the live flag set.
+                           allControlsCreationContext.Owner.NotifyControlValueChanged(def, loc, loc.ControlValue, live: true);
                        };
             }
             else
