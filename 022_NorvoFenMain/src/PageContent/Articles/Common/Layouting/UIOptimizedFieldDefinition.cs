@@ -137,8 +137,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Layouting
                     }
                     return _basicDimensions.OneLineHeight;
                 }
-                // Only the absolute case returns; a percentage height type reaches the default
-                // branch and throws.
+                // An absolute height is computed below; a percentage height fills the full 100%.
                 switch (HeightSizeType)
                 {
                     case SizeType.Absolute:
@@ -153,6 +152,8 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Layouting
                         // Height counts lines here, so 2 gives 60 px at 96 DPI. OneLineHeight is
                         // already scaled, so no further scaling is applied.
                         return (int)(FieldDefinition.Height * _basicDimensions.OneLineHeight); // is dpi aware
+                    case SizeType.Percentage:
+                        return 100;
                     default:
                         throw new ArgumentOutOfRangeException();
                 }
