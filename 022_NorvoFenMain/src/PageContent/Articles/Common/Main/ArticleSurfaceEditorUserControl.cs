@@ -500,9 +500,10 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Main
         /// </summary>
         private void doCreateControls(bool create)
         {
+            var oldControls = Controls.Cast<Control>().ToList();
             base.Controls.Clear();
 
-            Controls.Cast<Control>().ForEach(c =>
+            oldControls.ForEach(c =>
             {
                 c.Hide();
                 c.Dispose();
