@@ -150,7 +150,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Main
                     if (form.DialogResult != DialogResult.OK)
                     {
                         new ControlValueLiveChangingController().HandleWantReset(
-                            new LiveChangingContext { ContextID = _owner.ArticleToEdit.ID, ContextType = LiveChangingContextType.Article });
+                            new LiveChangingContext { ContextID = _owner?.ArticleToEdit?.ID ?? 0, ContextType = LiveChangingContextType.Article });
                     }
                 };
             }

@@ -205,7 +205,7 @@ public class SurfaceEditorGroupPopupControl : DevExpressXtraUserControlBase, IDy
         {
           new ControlValueLiveChangingController().HandleWantReset(new LiveChangingContext
           {
-            ContextID = _owner.ArticleToEdit.ID,
+            ContextID = _owner?.ArticleToEdit?.ID?? 0,
             ContextType = LiveChangingContextType.Article
           });
         }
