@@ -227,17 +227,19 @@ public partial class ArticleEditFormAdvanced : DevExpressXtraFormBase
 			}
 		}
 
-		// Once the view row and both CSS rows are hidden, the separator rows 3-5 are dropped as
-		// well, and rows 6-12 are shown directly because no expand button is left visible.
+		// Once the view row and both CSS rows are hidden, the first expand button is gone with
+		// them: the separator rows 3-5 are dropped as well and row 6 is shown directly; rows 7-12
+		// stay behind the second expand button in row 6.
 		if ( removeTableCount >= 2 )
 		{
+			showMoreControls1();
+			Height += _collapsedItems1Height;
+
 			int viewRowHeight = mainTablePanel.GetTablePanelApproxRealRowHeight(3) + mainTablePanel.GetTablePanelApproxRealRowHeight(4) + mainTablePanel.GetTablePanelApproxRealRowHeight(5);
 			mainTablePanel.Rows[ 3 ].Visible = false;
 			mainTablePanel.Rows[ 4 ].Visible = false;
 			mainTablePanel.Rows[ 5 ].Visible = false;
 			Height                           -= viewRowHeight;
-
-			showMoreControls1();
 		}
 	}
 
