@@ -82,7 +82,7 @@ namespace NorvoFen.Main.PageContent.Articles.Grouping
     {
       // Selected handles are grid row handles, so each is mapped back through GetRow; group rows
       // have no WebAttribute row. With nothing ticked the result is an empty array, never null.
-      infos.Attributes = ((IEnumerable<int>) this.attributeGridView.GetSelectedRows()).Select<int, WebAttribute>((Func<int, WebAttribute>) (i => (WebAttribute) this.attributeGridView.GetRow(i))).ToArray<WebAttribute>();
+      infos.Attributes = ((IEnumerable<int>) this.attributeGridView.GetSelectedRows()).Select<int, WebAttribute>((Func<int, WebAttribute>) (i => (WebAttribute) this.attributeGridView.GetRow(i))).Where<WebAttribute>((Func<WebAttribute, bool>) (a => a != null)).ToArray<WebAttribute>();
       infos.PageID = this._page.ID;
     }
 
