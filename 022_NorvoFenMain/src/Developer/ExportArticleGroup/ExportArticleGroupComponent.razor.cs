@@ -197,6 +197,7 @@ namespace NorvoFen.Main.Developer.ExportArticleGroup
 			articles.Sort(compareArticles);
 			List<int> distinctContainerIDs = new List<int>();
 			List<int> distinctParagraphIDs = new List<int>();
+			List<int> distinctColumnIDs = new List<int>();
 			int currentColumnCounter = 0;
 			List<ArticleGroupArticleViewModel> result = new List<ArticleGroupArticleViewModel>();
 			
@@ -232,14 +233,18 @@ namespace NorvoFen.Main.Developer.ExportArticleGroup
 				if(distinctParagraphIDs.Contains(currentArticle.ParagraphID))
 				{
 					paragraphRunningIndex = distinctParagraphIDs.IndexOf(currentArticle.ParagraphID);
-					// A paragraph that was already seen is taken as the next column of that
-					// paragraph.
-					++currentColumnCounter;
+					// In a paragraph already seen, each further column gets the next number;
+					// articles of one column share it.
+					if(!distinctColumnIDs.Contains(currentArticle.ParagraphColumnID))
+						distinctColumnIDs.Add(currentArticle.ParagraphColumnID);
+					currentColumnCounter = distinctColumnIDs.IndexOf(currentArticle.ParagraphColumnID);
 				}
 				else
 				{
 					distinctParagraphIDs.Add(currentArticle.ParagraphID);
 					paragraphRunningIndex = distinctParagraphIDs.Count - 1;
+					distinctColumnIDs.Clear();
+					distinctColumnIDs.Add(currentArticle.ParagraphColumnID);
 					currentColumnCounter = 0;	// First column in new paragraph
 				}
 				result.Add(new ArticleGroupArticleViewModel

@@ -177,10 +177,11 @@ namespace NorvoFen.Main.PageContent.Articles.Grouping
             });
             // Container indexes count across the whole area. Row indexes restart with each new
             // container. colIndex restarts with each new row and goes up by one for each further
-            // item in the same row. For example, a row with three items gives "Spalte 01", "Spalte
+            // column in the same row. For example, a row with three columns gives "Spalte 01", "Spalte
             // 02" and "Spalte 03".
             var containerIDs = new List<int>();
             var paragraphIDs = new List<int>();
+            var columnIDs = new List<int>();
             var colIndex = 0;
             foreach (var item in list)
             {
@@ -196,12 +197,16 @@ namespace NorvoFen.Main.PageContent.Articles.Grouping
                 if(paragraphIDs.Contains(item.Article.ParagraphID))
                 {
                     item.ParagraphRunningIndex = paragraphIDs.IndexOf(item.Article.ParagraphID);
-                    colIndex++;
+                    if (!columnIDs.Contains(item.Article.ParagraphColumnID))
+                        columnIDs.Add(item.Article.ParagraphColumnID);
+                    colIndex = columnIDs.IndexOf(item.Article.ParagraphColumnID);
                 }
                 else
                 {
                     paragraphIDs.Add(item.Article.ParagraphID);
                     item.ParagraphRunningIndex = paragraphIDs.Count - 1;
+                    columnIDs.Clear();
+                    columnIDs.Add(item.Article.ParagraphColumnID);
                     colIndex = 0;
                 }
                 item.ColumnRunningIndex = colIndex;
