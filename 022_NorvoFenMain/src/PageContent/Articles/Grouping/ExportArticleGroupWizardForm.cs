@@ -180,7 +180,10 @@ public partial class ExportArticleGroupWizardForm : DevExpressXtraFormBase
         // confirmed cancelling.
         waitUntilExportBackgroundWorkerFinished();
         autoClosingTimer.Stop();
-        DialogResult = DialogResult.Cancel;
+        if (DialogResult != DialogResult.OK)
+        {
+            DialogResult = DialogResult.Cancel;
+        }
     }
 
     private void waitUntilExportBackgroundWorkerFinished()
