@@ -76,8 +76,8 @@ public partial class InsertWidgetForm : DevExpressXtraFormBase
 
     private void doAdjustSize()
     {
-        int totalWidth = HighDpiFormCalculationHelper.CalculateDpiAwareSize(this, 200);
-        int styleWidth = totalWidth - styleListView.Width;
+        int totalWidth = Width;
+        int styleWidth = totalWidth - HighDpiFormCalculationHelper.CalculateDpiAwareSize(this, 200);
 
         rootCategoriesListView.Width = HighDpiFormCalculationHelper.CalculateDpiAwareSize(this, 200);
         rootCategoriesListView.MinimumSize = HighDpiFormCalculationHelper.CalculateDpiAwareSize(this, new Size(200, 0));
@@ -274,15 +274,22 @@ public partial class InsertWidgetForm : DevExpressXtraFormBase
 
     private void doApplyFilter(string filterText)
     {
-        // Search spans all styles and ignores the selected tab. It uses only the search term and
-        // the area name.
+        // Search spans all styles and ignores the selected tab. Results are limited to the allowed
+        // style names for this area and respect the inline-edit flag.
         IEnumerable<ArticleSelectElementInformation> styles =
             widgetStyleSelectionCacheManager.GetAllStylesBySearchTerm(
                 filterText,
                 _beautifiedAreaName,
                 CancellationToken.None);
 
-        BaseWidgetInfo[] widgets = styles.Select(style => new BaseWidgetInfo
+        BaseWidgetInfo[] widgets = styles.Where(
+            style => _validArticleStyleNames.Any(
+                         it =>
+                             (it == "*" || it == _allCategoryName
+                                        || style.Name == it)
+                             && style.IsAllowedForArea(_beautifiedAreaName))
+                     && !(_ignoreMarked && style.ArticleStyle?.IsExplicitInlineEditingStyle is true))
+            .Select(style => new BaseWidgetInfo
         {
             Text = style.UIName,
             BitmapImage = _imageHolders.Add(style.BitmapImage),
