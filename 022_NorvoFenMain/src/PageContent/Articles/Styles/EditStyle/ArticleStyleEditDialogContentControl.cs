@@ -429,7 +429,7 @@ namespace NorvoFen.Main.PageContent.Articles.Styles.EditStyle
             dialogWidthTypeComboBox.Properties.NullValuePrompt = null;
             dialogWidthTypeComboBox.Properties.ShowNullValuePrompt = DevExpress.XtraEditors.ShowNullValuePromptOptions.EmptyValue | DevExpress.XtraEditors.ShowNullValuePromptOptions.EditorFocused | DevExpress.XtraEditors.ShowNullValuePromptOptions.EditorReadOnly;
             dialogWidthTypeComboBox.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            myNormalTablePanel1.SetRow(dialogWidthTypeComboBox, 1);
+            myNormalTablePanel1.SetRow(dialogWidthTypeComboBox, 0);
             dialogWidthTypeComboBox.Size = new Size(184, 30);
             dialogWidthTypeComboBox.TabIndex = 15;
             // 
@@ -566,7 +566,7 @@ namespace NorvoFen.Main.PageContent.Articles.Styles.EditStyle
             dialogHeightTypeComboBox.Properties.NullValuePrompt = null;
             dialogHeightTypeComboBox.Properties.ShowNullValuePrompt = DevExpress.XtraEditors.ShowNullValuePromptOptions.EmptyValue | DevExpress.XtraEditors.ShowNullValuePromptOptions.EditorFocused | DevExpress.XtraEditors.ShowNullValuePromptOptions.EditorReadOnly;
             dialogHeightTypeComboBox.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
-            myNormalTablePanel1.SetRow(dialogHeightTypeComboBox, 0);
+            myNormalTablePanel1.SetRow(dialogHeightTypeComboBox, 1);
             dialogHeightTypeComboBox.Size = new Size(184, 30);
             dialogHeightTypeComboBox.TabIndex = 19;
             // 
