@@ -97,8 +97,10 @@ public partial class ArticleStyleEditWidgetContentControl : DevExpressXtraUserCo
         {
             setNameReadOnly(false);
         }
-
-        setNameReadOnly(false);
+        else
+        {
+            setNameReadOnly(true);
+        }
     }
 
     public override void FillItemToControls()
