@@ -143,7 +143,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Implementation
                 // Paste needs at most one selected item, which serves as the paste target. An
                 // empty selection pastes into the area itself.
                 isEnabled = (hasProject && (singleSelection || noSelection)
-                    && (ProducerClipboard.IsArticleOnClipboard || ProducerClipboard.IsPageOnClipboard
+                    && (ProducerClipboard.IsArticleOnClipboard
                     || ProducerClipboard.IsContainerOnClipboard || ProducerClipboard.IsParagraphOnClipboard
                         || ProducerClipboard.IsParagraphColumnOnClipboard));
                 if (isEnabled)
@@ -153,7 +153,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Implementation
             else if (command == AppCommandTypes.PasteLink)
             {
                 isEnabled = (hasProject && (singleSelection || noSelection)
-                    && (ProducerClipboard.IsArticleOnClipboard || ProducerClipboard.IsPageOnClipboard
+                    && (ProducerClipboard.IsArticleOnClipboard
                     || ProducerClipboard.IsContainerOnClipboard || ProducerClipboard.IsParagraphOnClipboard
                         || ProducerClipboard.IsParagraphColumnOnClipboard));
                 if (isEnabled)
@@ -586,7 +586,7 @@ namespace NorvoFen.Main.PageContent.ColumnView.Implementation
         private void doPaste(bool asSymlink)
         {
             // The clipboard is checked in this order, and the first match wins. A page on the
-            // clipboard enables Paste but reaches the throw.
+            // clipboard does not enable Paste here.
             if (ProducerClipboard.IsParagraphOnClipboard)
                 new AreaListPasteParagraphController(this, this._parentPage).PasteParagraphs(asSymlink);
             else if (ProducerClipboard.IsContainerOnClipboard)
