@@ -94,11 +94,11 @@ namespace NorvoFen.Main.PageContent.ColumnView.Implementation.CoreList
                     var startColor = par.DialogBackgroundColor;
                     var destinationColor = par.DialogInputElementBackgroundColor;
                     // Moves two thirds of the way from the dialog background toward the input
-                    // background. Because Abs is applied, it only ever moves upward; e.g. R from
-                    // 30 toward 60 gives 50, but from 60 toward 30 gives 80.
-                    var red = startColor.R + (int)System.Math.Abs((destinationColor.R - startColor.R) * (2D / 3D));
-                    var green = startColor.G + (int)System.Math.Abs((destinationColor.G - startColor.G) * (2D / 3D));
-                    var blue = startColor.B + (int)System.Math.Abs((destinationColor.B - startColor.B) * (2D / 3D));
+                    // background, in either direction; e.g. R from 30 toward 60 gives 50, and
+                    // from 60 toward 30 gives about 40.
+                    var red = startColor.R + (int)((destinationColor.R - startColor.R) * (2D / 3D));
+                    var green = startColor.G + (int)((destinationColor.G - startColor.G) * (2D / 3D));
+                    var blue = startColor.B + (int)((destinationColor.B - startColor.B) * (2D / 3D));
 
                     _evenBackgroundColor = Color.FromArgb(red, green, blue);
                 }
