@@ -454,7 +454,7 @@ public class SymlinkCopyToPagesUserControl : DevExpressXtraUserControlBase
 			else
 			{
 				NodeTagWrapper staticData = (NodeTagWrapper)info.Node.Tag;
-				bool isOriginalPage = _parent._information.OriginalPageID == staticData.ID;
+				bool isOriginalPage = staticData != null && _parent._information.OriginalPageID == staticData.ID;
 				treeListView.SetNodeBold(info.Node, isOriginalPage);
 				treeListView.SetNodeForeColor(info.Node, Color.Empty);
 				info.Node.CheckState = CheckState.Unchecked;
