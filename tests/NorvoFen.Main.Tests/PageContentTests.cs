@@ -2,6 +2,7 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ContentOperations.Article.Add;
 using NorvoFen.Main.ContentOperations.Article.MoveUpDown;
+using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleOverview.Configuration.Content;
 using NorvoFen.Main.PageContent.UI.ColumnView.Content;
 using NorvoFen.Main.PageContent.UI.ColumnView.Operations.Article;
 using NorvoFen.Main.Preview.UI.Operations.Article;
@@ -111,6 +112,50 @@ public sealed class PageContentTests : IDisposable
         var table = (System.Data.DataTable)build.Invoke(null, ["<table><tr><th>Preis</th><th>Preis</th></tr><tr><td>1</td><td>2</td></tr></table>"])!;
 
         Assert.Equal(new object[] { "1", "2" }, Assert.Single(table.Rows.Cast<System.Data.DataRow>()).ItemArray);
+    }
+
+    [Fact]
+    public async Task AColumnLeftEmptyIsRemovedAndNotListedInTheColumnView()
+    {
+        var article = await add(("Context", "Area"));
+        // The article goes, its column, row and section stay behind empty.
+        article.Delete();
+
+        var areaInfo = PageTemplateFileManager.GetPageTemplateInfo(_page)!.AreaInfos.Single(a => a.Name == "content");
+        var tree = OneColumnSingleTreeItemExtensions.BuildDataSource(_page.ID, areaInfo);
+
+        Assert.Null(_project.ParagraphColumnManager.GetParagraphColumnByID(article.ParagraphColumnID));
+        Assert.Empty(tree);
+    }
+
+    [Fact]
+    public void ReadingTheLayoutValuesWithPreviewValuesLeavesThePagesStoredValues()
+    {
+        _page.Values["background"] = "weiss";
+
+        // The layout panel asks for the page's values while it shows a value not yet stored.
+        var result = OnPageEditingLayoutScriptCommunicatonImplementation.CoreGetLayoutValuesResult(new InlineEditingSelectionInformation
+        {
+            Page = _page,
+            Scope = ScopeType.Page,
+            AdditionalValuesForSerialization = new StringObjectDictionary { ["background"] = "rot" },
+        });
+
+        Assert.Equal("rot", result.Page.ValuesUnexpanded["background"]);
+        Assert.Equal("weiss", _page.Values["background"]);
+    }
+
+    [Fact]
+    public void AnArticleOverviewKeepsItsPagesStoredWithoutSubpageFlags()
+    {
+        // An overview saved before the subpage flags holds its pages in "Pages" only.
+        var filter = new AoConfigurationFilterContentComponent();
+        filter.SetValues(new StringObjectDictionary { ["Pages"] = _page.ID.ToString() });
+
+        var values = new StringObjectDictionary();
+        filter.GetValues(values);
+        Assert.Equal(_page.ID.ToString(), values["Pages"]);
+        Assert.Equal($"{_page.ID}~0", values["EnhancedPages"]);
     }
 
     /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>

@@ -260,7 +260,7 @@ public sealed class AoConfigurationFilterContentComponent : LanteDex
 		var weSplit = ConvertHelper.ToString(valuesToReadFrom[fieldDefinitionName + "Pages"], string.Empty)?.Split(';') ?? Array.Empty<string>();
 		var enhancedSplit = ConvertHelper.ToString(valuesToReadFrom[fieldDefinitionName + "EnhancedPages"], string.Empty)?.Split(';') ?? Array.Empty<string>();
 		var pageIds = new List<MyTuple<int, bool>>();
-		if (enhancedSplit!.Length > 0)
+		if (enhancedSplit!.Any(sc => !string.IsNullOrEmpty(sc)))
 		{
 			foreach (var line in enhancedSplit)
 			{
