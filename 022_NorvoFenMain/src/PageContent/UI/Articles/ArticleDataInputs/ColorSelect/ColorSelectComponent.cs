@@ -57,7 +57,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ColorSelect
 				}
 				else
 				{
-					return this.Color;
+					return System.Net.WebUtility.HtmlEncode(this.Color);
 				}
 			}
 		}
@@ -258,7 +258,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ColorSelect
 			builder.AddEventStopPropagationAttribute(12, "onmousedown", true);
 			builder.AddAttribute(13, CssScope);
 			// The text goes in as raw markup so the nbsp entity renders. Any colour text entered
-			// is also inserted unescaped.
+			// is HTML-encoded first.
 			builder.AddContent(14, new MarkupString(this.ValueAsText));
 			builder.CloseElement();
 			builder.CloseElement();
