@@ -887,7 +887,9 @@ public sealed class BlazorColorSelectionComponent : LanteDex, IAsyncDisposable
 		// give hue 180 and saturation 75. Clamping keeps drags past the edge at the limits.
 		var hue = clamp(args.OffsetX / SurfaceWidth * HslHueScale, 0d, HslHueScale);
 		var saturation = clamp((SurfaceHeight - args.OffsetY) / SurfaceHeight * HslValueScale, 0d, HslValueScale);
-		var color = new HslColor(hue, saturation, 50d, 255).ToColor();
+		var hsl = HslColor.FromColor(_selectedColor);
+		var alpha = Information.AllowAlpha ? hsl.Alpha : 255;
+		var color = new HslColor(hue, saturation, 50d, alpha).ToColor();
 		applyColor(color, explicitColor: true, notifyLive: true);
 	}
 
