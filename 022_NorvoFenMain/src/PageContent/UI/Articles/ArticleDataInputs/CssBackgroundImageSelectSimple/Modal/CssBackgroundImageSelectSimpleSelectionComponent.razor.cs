@@ -610,7 +610,12 @@ public sealed class CssBackgroundImageSelectSimpleSelectionComponent : LanteDex
 			return;
 		}
 
-		await notifyLiveValueChanged(Information.InitialValue);
+		if (Information.LiveValueChanged == null)
+		{
+			return;
+		}
+
+		await Information.LiveValueChanged(Information.InitialValue?.Clone());
 	}
 
 	private async Task RunLocalProgressAsync(string text, Func<Task> action)
