@@ -133,9 +133,11 @@ public sealed class FileSelectComponent : LanteDex
 			});
 			MainHost.Instance.IdleQueueProcessor.Add("FileSelectComponent.ImportNew.OK", delegate
 			{
-				// A cancelled import or an empty asset clears the selection rather than keeping
-				// the old file.
-				FileObjectId = ((asset != null && !EmptyHelper.IsNullOrEmpty(asset)) ? asset.ObjectID : null);
+				// A cancelled import or an empty asset keeps the current selection.
+				if (asset != null && !EmptyHelper.IsNullOrEmpty(asset))
+				{
+					FileObjectId = asset.ObjectID;
+				}
 				updateUi();
 				StateHasChanged();
 			});
