@@ -64,7 +64,7 @@ public sealed class FontFamilySelectComponent : LanteDex
 			{
 				var historyController = new WebProjectWebFontsHistoryController(project.SettingsDynamic);
 				var webFonts = historyController.GetUsedFontFamilies();
-				presetFontNames.AddRange(webFonts);
+				presetFontNames.AddRange(webFonts.Select(w => w.EnsureQuotes()));
 			}
 
 			fontNames = presetFontNames;
