@@ -231,7 +231,8 @@ public sealed class HtmlWysiwygEditorNativeComponent : LanteDex, IAsyncDisposabl
 		}
 
 		string expanded = await normalizeMarkupForDisplayAsync(current);
-		if (string.Equals(expanded, current, StringComparison.Ordinal))
+		if (string.Equals(expanded, current, StringComparison.Ordinal) ||
+			!string.Equals(_markup, current, StringComparison.Ordinal))
 		{
 			return;
 		}
