@@ -94,7 +94,6 @@ public sealed partial class CheckedListBoxDataInputComponent : DataInputComponen
 		builder.OpenComponent<DxListBox<ItemDataModel, ItemDataModel>>(0);
 		builder.AddComponentParameter(1, "Data", dataItems);
 		builder.AddComponentParameter(2, "TextFieldName", "Name");
-		builder.AddComponentParameter(3, "ValueFieldName", "Value");
 		builder.AddComponentParameter(4, "CssClass", "");
 		builder.AddComponentParameter(5, "SelectionMode", ListBoxSelectionMode.Multiple);
 		builder.AddComponentParameter(6, "ShowCheckboxes", true);
