@@ -107,9 +107,9 @@ public sealed class SyntaxColoringEditorComponent : LanteDex, IAsyncDisposable
 	{
 		if (!EqualityComparer<string>.Default.Equals (Value, v))
 		{
-			// Assigning Value first makes the setter's equality check suppress an echo back to
-			// CodeMirror.
-			Value = v;
+			// Assigning the backing field first avoids a push back to CodeMirror, and makes the
+			// setter's equality check suppress an echo when the parent passes the value back.
+			_value = v;
 
 			await ValueChanged.InvokeAsync (v);
 
