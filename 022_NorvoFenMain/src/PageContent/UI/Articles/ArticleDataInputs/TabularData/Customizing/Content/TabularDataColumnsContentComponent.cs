@@ -229,6 +229,7 @@ public sealed class TabularDataColumnsContentComponent : LanteDex
         // dropped even if another row wraps an equal column.
         data?.RemoveAll(i => i.ArtificialId == focusedRowDataItem.ArtificialId);
         focusedRowDataItem = null;
+        contentComponent = null;
 
         grid?.Reload();
 
