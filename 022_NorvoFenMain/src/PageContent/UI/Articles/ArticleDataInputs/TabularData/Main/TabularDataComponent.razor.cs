@@ -238,6 +238,27 @@ public sealed class TabularDataComponent : LanteDex
 	}
 
 	/// <summary>
+	/// Builds rows whose cell at position i is taken from the old cell index sourceIndexes[i]. A
+	/// negative or missing source index gives an empty cell.
+	/// </summary>
+	private static TabularDataCompositeData? RemapRowCells(TabularDataCompositeData? source, int[] sourceIndexes)
+	{
+		if (source == null || sourceIndexes.Length == 0)
+		{
+			return source;
+		}
+
+		return new TabularDataCompositeData()
+		{
+			Rows = source.Rows.Select(r =>
+			{
+				var cells = r?.ToArray() ?? Array.Empty<TabularDataCellModel>();
+				return sourceIndexes.Select(s => s >= 0 && s < cells.Length ? cells[s] : new TabularDataCellModel()).ToArray();
+			}).ToList()
+		};
+	}
+
+	/// <summary>
 	/// Reading the clipboard can throw ExternalException. In that case the paste action counts as
 	/// unavailable instead of failing.
 	/// </summary>
@@ -548,8 +569,12 @@ public sealed class TabularDataComponent : LanteDex
 				// The indexes have to be renumbered before the new configuration is assigned,
 				// because the Configuration setter compares the value and raises
 				// ConfigurationChanged.
+				var oldIndexes = Configuration?.Columns?.Select(c => c.Index).ToHashSet() ?? new HashSet<int>();
+				var sourceIndexes = data.Configuration.Columns?.Select(c => oldIndexes.Remove(c.Index) ? c.Index : -1).ToArray() ?? Array.Empty<int>();
 				RenumberColumnIndexes(data.Configuration);
 				Configuration = data.Configuration;
+				// The row cells are moved to follow their columns to the renumbered positions.
+				Data = RemapRowCells(Data, sourceIndexes);
 				// The rows are rebuilt from the Data parameter and padded to fit the new columns.
 				// Local edits not yet pushed back through Data would be lost at this point.
 				await initiallyFill();

@@ -177,7 +177,10 @@ public sealed class TabularDataColumnsContentComponent : LanteDex
             Column = new TabularDataColumnModel
             {
                 Name = string.Empty,
-                Type = t.ToString()
+                Type = t.ToString(),
+                // A new column has no cells yet; -1 keeps it from taking the cells of the column
+                // with index 0 when the caller moves the cells to the renumbered columns.
+                Index = -1
             }
         };
 
