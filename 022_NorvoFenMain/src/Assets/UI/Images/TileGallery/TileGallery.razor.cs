@@ -66,7 +66,7 @@ public class TileGallery : TileGalleryBase
             (isDropTarget ? " is-drop-target" : "") + LineBreak +
             (AllowDragAndDrop ? " zp-can-drag" : " zp-no-drag"));
         builder.AddAttribute(9, "id", "tg-item-" + item.Id.ToString());
-        builder.AddAttribute(10, "draggable", AllowDragAndDrop);
+        builder.AddAttribute(10, "draggable", AllowDragAndDrop ? "true" : "false");
         // Cancelling the default dragover lets the browser fire drop on this tile; cancelling
         // contextmenu keeps the browser menu from appearing over the gallery's own.
         builder.AddEventPreventDefaultAttribute(11, "ondragover", true);

@@ -1296,7 +1296,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialog
 
                 builder.OpenElement(10, "div");
                 builder.AddAttribute(11, "class", GetItemDragZoneCss(index));
-                builder.AddAttribute(12, "draggable", CanDragItems);
+                builder.AddAttribute(12, "draggable", CanDragItems ? "true" : "false");
                 builder.AddAttribute(13, "ondragstart", EventCallback.Factory.Create<DragEventArgs>(this, args => StartItemDrag(index, args)));
                 builder.AddEventPreventDefaultAttribute(14, "ondragenter", true);
                 builder.AddEventPreventDefaultAttribute(15, "ondragover", true);
@@ -1308,7 +1308,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialog
                 builder.OpenElement(20, "button");
                 builder.AddAttribute(21, "type", "button");
                 builder.AddAttribute(22, "class", GetItemButtonCss(index));
-                builder.AddAttribute(23, "draggable", CanDragItems);
+                builder.AddAttribute(23, "draggable", CanDragItems ? "true" : "false");
                 builder.AddAttribute(24, "role", "tab");
                 builder.AddAttribute(25, "aria-selected", SelectedItemIndex == index);
                 builder.AddAttribute(26, "title", "Element per Drag & Drop verschieben oder per Rechtsklick weitere Aktionen öffnen");
