@@ -592,10 +592,9 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputsDedicatedDialogs.G
                 // Saves the currently selected entry before the new one is added.
                 await putControlsToItem(itemsSelectControl.GetSelectedHeaderItemIndex(), itemsSelectControl.GetSelectedHeaderItem(), true, false);
 
-                // The new entry takes the next free index, and its values are read from the
-                // article at that index.
+                // The new entry takes the next free index and always starts empty.
                 var count = itemsSelectControl.ItemCount;
-                var localValues = LocalValuesGenerator.FillFromArticleToLocal(Article, count);
+                var localValues = new StringObjectDictionary();
 
                 var item = new GenericListHeaderItemInfo
                 {

@@ -201,11 +201,8 @@ public sealed partial class GenericListArticleEditDedicatedContent : ArticleEdit
 	/// </summary>
 	public override void AddItem()
 	{
-		// A new entry reads whatever the article already holds at the next index, so values left
-		// from a previously saved longer list can reappear.
-		var localItemValues = Article is null
-			? new StringObjectDictionary()
-			: LocalValuesGenerator.FillFromArticleToLocal(Article, genericListItems.Count);
+		// A new entry always starts empty.
+		var localItemValues = new StringObjectDictionary();
 
 		genericListItems.Add(CreateGenericListItem(localItemValues));
 
