@@ -124,7 +124,7 @@ public sealed partial class PageHeaderArticleEditDedicatedContent : ArticleEditD
 			Target   = SelectedPageHeader.ImageClickTarget,
 			NoFollow = SelectedPageHeader.ImageClickNoFollow
 		};
-		// Unlike the other setters, this one does not call NotifyChanged.
+		// Like the other selected-slide setters, this one calls NotifyChanged.
 		set
 		{
 			if (SelectedPageHeader != null)
@@ -134,6 +134,7 @@ public sealed partial class PageHeaderArticleEditDedicatedContent : ArticleEditD
 				// Only an explicit true sets NoFollow. A null result clears the URL and target and
 				// sets NoFollow to false.
 				SelectedPageHeader.ImageClickNoFollow = value?.NoFollow == true;
+				NotifyChanged();
 			}
 		}
 	}
