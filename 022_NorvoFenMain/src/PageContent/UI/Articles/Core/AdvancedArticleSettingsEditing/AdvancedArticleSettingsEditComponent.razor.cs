@@ -230,7 +230,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.Core.AdvancedArticleSettingsEdit
 				page.OpenElement(40, "div");
 				page.OpenComponent<AdvancedSettingsGeneralComponent>(41);
 				page.AddAttribute(42, "Article", Article);
-				page.AddAttribute(43, "NameRaw", "NameRaw");
+				page.AddAttribute(43, "NameRaw", NameRaw);
 				page.AddAttribute(44, "Model", Model);
 				page.AddComponentReferenceCapture(45, component => generalComponent = (AdvancedSettingsGeneralComponent)component);
 				page.CloseComponent();
@@ -245,7 +245,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.Core.AdvancedArticleSettingsEdit
 				page.OpenElement(50, "div");
 				page.OpenComponent<AdvancedSettingsVisibilityComponent>(51);
 				page.AddAttribute(52, "Article", Article);
-				page.AddAttribute(53, "NameRaw", "NameRaw");
+				page.AddAttribute(53, "NameRaw", NameRaw);
 				page.AddAttribute(54, "Model", Model);
 				page.AddComponentReferenceCapture(55, component => visibilityComponent = (AdvancedSettingsVisibilityComponent)component);
 				page.CloseComponent();
@@ -260,7 +260,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.Core.AdvancedArticleSettingsEdit
 				page.OpenElement(60, "div");
 				page.OpenComponent<AdvancedSettingsMoreComponent>(61);
 				page.AddAttribute(62, "Article", Article);
-				page.AddAttribute(63, "NameRaw", "NameRaw");
+				page.AddAttribute(63, "NameRaw", NameRaw);
 				page.AddAttribute(64, "Model", Model);
 				page.AddComponentReferenceCapture(65, component => moreComponent = (AdvancedSettingsMoreComponent)component);
 				page.CloseComponent();
