@@ -47,7 +47,7 @@ public static class ColumnViewListItemTypedSelectionExtensions
 		// The last group is reached only when the other three found no symlink; a null Containers
 		// array yields true, so an empty selection counts as link-free.
 		return !sel.Containers?.Any(e => e.IsSymlinkIntelligent())
-		       ?? false;
+		       ?? true;
 	}
 
 	/// <summary>
@@ -79,7 +79,7 @@ public static class ColumnViewListItemTypedSelectionExtensions
 		// Same shape as above, but tests implicit symlinks; a selection with all four arrays null
 		// returns true.
 		return !sel.Containers?.Any(e => e.IsImplicitSymlink())
-		       ?? false;
+		       ?? true;
 	}
 
 
