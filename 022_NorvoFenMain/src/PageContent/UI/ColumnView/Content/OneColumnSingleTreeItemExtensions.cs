@@ -289,9 +289,10 @@ internal static class OneColumnSingleTreeItemExtensions
 				}
 			}
 		}
-		// Cleanup runs on the freshly built items before sorting; the returned list is not
-		// rebuilt, so nodes for structures deleted here stay in it.
-		checkDeleteEmptyContainersAndParagraphsAndColumns(result);
+		// Cleanup runs on the freshly built items before sorting; if it changed anything, the
+		// list is rebuilt so nodes for structures deleted here do not stay in it.
+		if (checkDeleteEmptyContainersAndParagraphsAndColumns(result))
+			return BuildDataSource(pageId, areaInfo);
 		result.SortIntelli();
 		return result;
 	}
@@ -379,7 +380,8 @@ internal static class OneColumnSingleTreeItemExtensions
 				{
 					anythingDeletedLocally = true;
 				}
-				if (ParagraphSanityController.EnsureHierachy(storeInformation, paragraph))
+				// A column whose row was deleted in an earlier pass has no row any more.
+				if (paragraph != null && ParagraphSanityController.EnsureHierachy(storeInformation, paragraph))
 				{
 					anythingDeletedLocally = true;
 				}
