@@ -136,7 +136,7 @@ partial class PageEditSeoContentControl
         this.myNormalTablePanel1.SetRow(this.folderNameComboBox, 3);
         this.folderNameComboBox.Size = new System.Drawing.Size(321, 30);
         this.folderNameComboBox.TabIndex = 22;
-        this.folderNameComboBox.SelectedIndexChanged += new System.EventHandler(this.fileTypeComboBox_SelectedIndexChanged);
+        this.folderNameComboBox.SelectedIndexChanged += new System.EventHandler(this.folderNameComboBox_SelectedIndexChanged);
         this.folderNameComboBox.QueryPopUp += new System.ComponentModel.CancelEventHandler(this.folderNameComboBox_QueryPopUp);
         this.folderNameComboBox.EditValueChanged += new System.EventHandler(this.folderNameComboBox_TextUpdate);
         // 
@@ -383,7 +383,7 @@ partial class PageEditSeoContentControl
         // myNormalTablePanel1
         // 
         this.myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] {
-        new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 5F),
+        new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.AutoSize, 5F),
         new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F),
         new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 50F),
         new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 50F)});
