@@ -118,9 +118,9 @@ namespace NorvoFen.Main.Pages.Permissions
                 buttonDelete.Enabled = selectedDataRowCount > 0;
                 // New is offered only while fewer rows are listed than user groups exist in the
                 // project, so with 5 groups and 5 listed rows it turns off. This compares against
-                // the row count of the grouped view, and _totalUserGroupCount stays 0 until the
+                // the data row count of the grouped view, and _totalUserGroupCount stays 0 until the
                 // control first becomes visible.
-                buttonNew.Enabled = !ElementToEdit.IsNullOrEmpty() && permissionGroupsGridView.RowCount < _totalUserGroupCount;
+                buttonNew.Enabled = !ElementToEdit.IsNullOrEmpty() && permissionGroupsGridView.DataRowCount < _totalUserGroupCount;
 
                 // Edit needs exactly one selected row and Delete at least one; Delete is then
                 // turned off again when every selected row is inherited, because only rights whose
@@ -312,7 +312,7 @@ namespace NorvoFen.Main.Pages.Permissions
 
         private void permissionGroupsListView_DoubleClick(object? sender, EventArgs e)
         {
-            if (permissionGroupsGridView.SelectedRowsCount > 0)
+            if (permissionGroupsGridView.SelectedRowsCount > 0 && permissionGroupsGridView.IsDataRow(permissionGroupsGridView.GetSelectedRows()[0]))
             {
                 buttonEdit.PerformClick();
             }
