@@ -504,7 +504,7 @@ namespace NorvoFen.Main.Pages.UI.SearchAndReplace
 					}, _processingCts.Token);
 
 				Model.Results = executionResult.Items;
-				Model.DidReplaceSomething = executionResult.ChangedItemCount > 0;
+				Model.DidReplaceSomething = Model.DidReplaceSomething || executionResult.ChangedItemCount > 0;
 				Model.TotalReplacedOccurrences = executionResult.TotalReplacedOccurrences;
 				// Only a replace that changed at least one item asks for a rebuild on close.
 				Model.WantBuildAfterClose = Mode == SearchAndReplaceComponentMode.Replace && Model.DidReplaceSomething;
