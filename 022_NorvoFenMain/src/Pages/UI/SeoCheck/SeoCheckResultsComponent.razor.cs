@@ -387,7 +387,7 @@ namespace NorvoFen.Main.Pages.UI.SeoCheck
 
 			var keywordResults = Results.KeywordsResults;
 			if(keywordResults != null &&
-				keywordResults.Any(m => m.HasAnyType(SeoCheckMessageType.Error, default(SeoCheckMessageType))))
+				keywordResults.Any(m => m.HasAnyType(SeoCheckMessageType.Error, SeoCheckMessageType.Warning)))
 			{
 				foreach(var keywordResult in keywordResults)
 				{
