@@ -61,7 +61,7 @@ internal static class PreviewPageOnDemandGenerator
                 // Reload before reading the state, since another caller may have built the page
                 // meanwhile.
                 page.Reload();
-                if (page.OutputBuildState == PageBuildState.Current)
+                if (page.OutputBuildState == PageBuildState.Dirty)
                 {
                     doBuildPage(page);
                 }
