@@ -334,7 +334,7 @@ namespace NorvoFen.Main.Preview.InternalWebServer
                 var extension = ZspPathHelper.GetExtension(filePath);
                 response.ContentType = AdjustExtensions(extension);
 
-                var phpResultingFile = PhpExecutionController.WantExecute(originalFilePath) ? PhpExecutionController.ExecutePhpScriptToTempFile(instanceName, originalFilePath, makeArgs(request)) : null;
+                var phpResultingFile = PhpExecutionController.WantExecute(filePath) ? PhpExecutionController.ExecutePhpScriptToTempFile(instanceName, filePath, makeArgs(request)) : null;
 
                 bool textEdit = allowTextEdit && response.ContentType.ContainsNoCase("text");
                 var phpResultingFilePath = phpResultingFile?.FullName;
