@@ -548,6 +548,9 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
 		{
 			JObject input = JObject.Parse(key);
 			string url = input.GetString("url");
+			if (!Uri.TryCreate(url, UriKind.Absolute, out var uri) ||
+				(uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
+				return;
 
 			MainHost.Instance?.ShellExecute(url);
 		}

@@ -184,10 +184,10 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 					return null;
 
 				case "getPseudoCookie":
+					return handleGetPseudoCookie((data as object)?.ToString());
+				case "setPseudoCookie":
 					handleSetPseudoCookie(json);
 					return null;
-				case "setPseudoCookie":
-					return handleGetPseudoCookie((data as object)?.ToString());
 
 				case "getPageNameForPage":
 					return handleGetPageNameForPage(json);
@@ -592,6 +592,9 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing
 		private void handleOpenExternalBrowser(JObject json)
 		{
 			var url = json.GetString("url");
+			if(!Uri.TryCreate(url, UriKind.Absolute, out var uri) ||
+				(uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
+				return;
 			MainHost.Instance.ShellExecute(url);
 		}
 

@@ -625,6 +625,9 @@ public class MauiInternalPreviewGetSetScriptCommunicator
     private void handleOpenExternalBrowser(JObject json)
     {
         var url = json.GetString("url");
+        if (!Uri.TryCreate(url, UriKind.Absolute, out var uri) ||
+            (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps))
+            return;
         MainHost.Instance.ShellExecute(url);
     }
 
