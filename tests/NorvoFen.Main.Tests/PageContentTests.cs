@@ -5,6 +5,8 @@ using NorvoFen.Main.ContentOperations.Article.MoveUpDown;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleOverview.Configuration.Content;
 using NorvoFen.Main.PageContent.UI.ColumnView.Content;
 using NorvoFen.Main.PageContent.UI.ColumnView.Operations.Article;
+using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing;
+using NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing;
 using NorvoFen.Main.Preview.UI.Operations.Article;
 using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Templates.Files;

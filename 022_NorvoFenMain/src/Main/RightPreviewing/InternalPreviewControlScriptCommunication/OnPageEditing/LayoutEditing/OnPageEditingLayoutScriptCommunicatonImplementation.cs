@@ -99,12 +99,11 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
             if (selectedObject.Container != null)
             {
                 var container = selectedObject.Container;
-                StringObjectDictionary values = container.Values;
+                StringObjectDictionary values = new StringObjectDictionary(container.Values);
                 if (selectedObject.Scope == ScopeType.Container)
                 {
-                    // The additional values are merged only into the part named by Scope. The
-                    // merge writes into the object's own Values dictionary, not into a copy made
-                    // here.
+                    // The additional values are merged only into the part named by Scope, into a
+                    // copy of its Values, so the stored values stay unchanged.
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
                 }
 
@@ -128,7 +127,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
             if (selectedObject.Paragraph != null)
             {
                 WebParagraph paragraph = selectedObject.Paragraph;
-                StringObjectDictionary values = paragraph.Values;
+                StringObjectDictionary values = new StringObjectDictionary(paragraph.Values);
                 if (selectedObject.Scope == ScopeType.Paragraph)
                 {
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);
@@ -150,7 +149,7 @@ namespace NorvoFen.Main.Main.RightPreviewing.InternalPreviewControlScriptCommuni
             if (selectedObject.Column != null)
             {
                 WebParagraphColumn column = selectedObject.Column;
-                StringObjectDictionary values = column.Values;
+                StringObjectDictionary values = new StringObjectDictionary(column.Values);
                 if (selectedObject.Scope == ScopeType.Column)
                 {
                     joinValues(values, selectedObject.AdditionalValuesForSerialization);

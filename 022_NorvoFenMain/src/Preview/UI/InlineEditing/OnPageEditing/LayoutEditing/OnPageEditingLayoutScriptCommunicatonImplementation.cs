@@ -83,7 +83,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
             if (selectedObject.Page is not null)
             {
                 WebPage webPage = selectedObject.Page;
-                var values = webPage.Values;
+                var values = new StringObjectDictionary();
+                joinValues(values, webPage.Values);
 
                 // The extra values are merged only into the level that matches the selected scope.
                 // The other levels report their stored values unchanged.
@@ -119,7 +120,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
             if (selectedObject.Container is not null)
             {
                 WebContainer webContainer = selectedObject.Container;
-                var values = webContainer.Values;
+                var values = new StringObjectDictionary();
+                joinValues(values, webContainer.Values);
 
                 if (selectedObject.Scope == ScopeType.Container) // den eingetragenen Vorgabewert mit einbeziehen
                 {
@@ -147,7 +149,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
             if (selectedObject.Paragraph is not null)
             {
                 WebParagraph webRow = selectedObject.Paragraph;
-                var values = webRow.Values;
+                var values = new StringObjectDictionary();
+                joinValues(values, webRow.Values);
 
                 if (selectedObject.Scope == ScopeType.Paragraph) // den eingetragenen Vorgabewert mit einbeziehen
                 {
@@ -175,7 +178,8 @@ namespace NorvoFen.Main.Preview.UI.InlineEditing.OnPageEditing.LayoutEditing
             if (selectedObject.Column is not null)
             {
                 WebParagraphColumn webColumn = selectedObject.Column;
-                var values = webColumn.Values;
+                var values = new StringObjectDictionary();
+                joinValues(values, webColumn.Values);
                 
                 if (selectedObject.Scope == ScopeType.Column) // den eingetragenen Vorgabewert mit einbeziehen
                 {
