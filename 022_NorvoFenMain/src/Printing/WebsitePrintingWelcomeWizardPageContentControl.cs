@@ -70,7 +70,7 @@ namespace NorvoFen.Main.Printing
 				this.titleTextBox.Text = project.SettingsGeneral.Title;
 				}
 
-			this.subTitleTextBox.Text = ConvertHelper.ToString(project.SettingsDynamic.RetrieveValue("printing.subTitleTextBox.Text"), project.AttributeManager.GetGlobalAttribute("web_name_slogan", "", true, true));
+			this.subTitleTextBox.Text = ConvertHelper.ToString(project.SettingsDynamic.RetrieveValue("printing.subtitleTextBox.Text"), project.AttributeManager.GetGlobalAttribute("web_name_slogan", "", true, true));
 			if (string.IsNullOrEmpty(this.titleTextBox.Text))
 				{
 				this.subTitleTextBox.Text = project.AttributeManager.GetGlobalAttribute("web_name_slogan", "", true, true);
