@@ -79,11 +79,9 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
                 Cancelable cancelable2 = new Cancelable((o) =>
                 {
                     cancellationToken.ThrowIfCancellationRequested();
-                    // Continues whenever the token is not cancelled, so the outer cancelable is
-                    // consulted only after cancellation was requested, and
-                    // ThrowIfCancellationRequested above throws first in that case. The outer
-                    // cancelable is therefore never invoked while this run is live.
-                    if (cancelable == null || cancellationToken.IsCancellationRequested == false)
+                    // Continues when no outer cancelable was given; otherwise the outer
+                    // cancelable decides.
+                    if (cancelable == null)
                     {
                         return CancelMode.Continue;
                     }
@@ -109,7 +107,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
                 Cancelable cancelable2 = new Cancelable((o) =>
                 {
                     cancellationToken.ThrowIfCancellationRequested();
-                    if (cancelable == null || cancellationToken.IsCancellationRequested == false)
+                    if (cancelable == null)
                     {
                         return CancelMode.Continue;
                     }
@@ -128,7 +126,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
                 Cancelable cancelable2 = new Cancelable((o) =>
                 {
                     cancellationToken.ThrowIfCancellationRequested();
-                    if (cancelable == null || cancellationToken.IsCancellationRequested == false)
+                    if (cancelable == null)
                     {
                         return CancelMode.Continue;
                     }
@@ -147,7 +145,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
                 Cancelable cancelable2 = new Cancelable((o) =>
                 {
                     cancellationToken.ThrowIfCancellationRequested();
-                    if (cancelable == null || cancellationToken.IsCancellationRequested == false)
+                    if (cancelable == null)
                     {
                         return CancelMode.Continue;
                     }
@@ -166,7 +164,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
                 Cancelable cancelable2 = new Cancelable((o) =>
                 {
                     cancellationToken.ThrowIfCancellationRequested();
-                    if (cancelable == null || cancellationToken.IsCancellationRequested == false)
+                    if (cancelable == null)
                     {
                         return CancelMode.Continue;
                     }
@@ -185,7 +183,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
                 Cancelable cancelable2 = new Cancelable((o) =>
                 {
                     cancellationToken.ThrowIfCancellationRequested();
-                    if (cancelable == null || cancellationToken.IsCancellationRequested == false)
+                    if (cancelable == null)
                     {
                         return CancelMode.Continue;
                     }
@@ -447,7 +445,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
                 IsVersionNumber = m.IsVersionNumber,
                 YourVersionIsUpToDate = m.YourVersionIsUpToDate,
                 NotAllowedToSelectLayout = m.NotAllowedToSelectLayout,
-                AdditionalInfos = m.AdditionalInfos.Select(n => new NorvoFen.RuntimeBusinessLogic.Layouts.Downloading.InfoValue() { Key = n.Key, Value = n.Value }).ToArray(),
+                AdditionalInfos = m.AdditionalInfos?.Select(n => new NorvoFen.RuntimeBusinessLogic.Layouts.Downloading.InfoValue() { Key = n.Key, Value = n.Value }).ToArray(),
             }).ToList();
 
             bool tempMustRebuild = false;
@@ -619,7 +617,7 @@ namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating
                 IsVersionNumber = m.IsVersionNumber,
                 YourVersionIsUpToDate = m.YourVersionIsUpToDate,
                 NotAllowedToSelectProjectTemplate = m.NotAllowedToSelectProjectTemplate,
-                AdditionalInfos = m.AdditionalInfos.Select(n => new NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core.InfoValue() { Key = n.Key, Value = n.Value }).ToArray()
+                AdditionalInfos = m.AdditionalInfos?.Select(n => new NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core.InfoValue() { Key = n.Key, Value = n.Value }).ToArray()
             }).ToList();
 
             bool tempMustRebuild = false;

@@ -38,11 +38,11 @@ namespace NorvoFen.Main.Updating.Cumulated
             var outerCancelable = cancelable;
             // The wrapper makes the token reach every CancelHelper check in this run. Each time
             // the wrapper is consulted, it throws OperationCanceledException once the token is
-            // cancelled, and otherwise returns Continue.
+            // cancelled; otherwise the outer cancelable decides, or Continue when there is none.
             cancelable = new Zeta.VoyagerLibrary.Core.Common.IO.Cancelable((object userState) =>
             {
                 cancellationToken.ThrowIfCancellationRequested();
-                if (outerCancelable == null || !cancellationToken.IsCancellationRequested)
+                if (outerCancelable == null)
                     return Zeta.VoyagerLibrary.Core.Common.IO.CancelMode.Continue;
                 return outerCancelable.Invoke(userState);
             });
@@ -406,7 +406,7 @@ namespace NorvoFen.Main.Updating.Cumulated
                     IsVersionNumber = m.IsVersionNumber,
                     YourVersionIsUpToDate = m.YourVersionIsUpToDate,
                     NotAllowedToSelectLayout = m.NotAllowedToSelectLayout,
-                    AdditionalInfos = m.AdditionalInfos.Select(n => new OnlineLayoutLibrary.InfoValue()
+                    AdditionalInfos = m.AdditionalInfos?.Select(n => new OnlineLayoutLibrary.InfoValue()
                     {
                         Key = n.Key,
                         Value = n.Value,
@@ -570,7 +570,7 @@ namespace NorvoFen.Main.Updating.Cumulated
                     IsVersionNumber = m.IsVersionNumber,
                     YourVersionIsUpToDate = m.YourVersionIsUpToDate,
                     NotAllowedToSelectProjectTemplate = m.NotAllowedToSelectProjectTemplate,
-                    AdditionalInfos = m.AdditionalInfos.Select(n => new OnlineProjectTemplateLibrary.InfoValue()
+                    AdditionalInfos = m.AdditionalInfos?.Select(n => new OnlineProjectTemplateLibrary.InfoValue()
                     {
                         Key = n.Key,
                         Value = n.Value,
