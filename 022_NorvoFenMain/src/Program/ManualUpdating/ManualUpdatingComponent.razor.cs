@@ -200,6 +200,8 @@ namespace NorvoFen.Main.Program.ManualUpdating
 			if (firstRender)
 			{
 				_objRef = DotNetObjectReference.Create(this);
+				await JSRuntime.InvokeVoidAsync("eval",
+					MessageBridgeScript.Replace("<script>", string.Empty).Replace("</script>", string.Empty));
 				await JSRuntime.InvokeVoidAsync("registerCallManualUpdatingMethod", _objRef);
 				await StartProcessing();
 			}
