@@ -166,9 +166,16 @@ namespace NorvoFen.Main.Program.ProgramOptions.Actions
 								_runLongProgressAsync ?? ((worker, text) =>
 									ShellLongProgressRunner.RunAsync(worker, text));
 
-							await longProgressRunner(
+							var progressResult = await longProgressRunner(
 								_ => action.ExecuteBackgroundActionAsync(),
 								action.ProgressText ?? "Verarbeitung läuft…");
+
+							if (progressResult?.WasCancelled == true)
+							{
+								onFinished(false);
+								didFinish = true;
+								return;
+							}
 						}
 
 						if (action.Context.WantCancel)
