@@ -33,6 +33,12 @@ namespace NorvoFen.Main.Program.ProgramOptions.Content
 			get; set;
 		}
 
+		private ProducerSkinType? SelectedSkinType
+		{
+			get => Value?.Value;
+			set => Value = data.FirstOrDefault(d => d.Value == value);
+		}
+
 		[Inject]
 		private MainFormContext Context { get; set; }
 
@@ -97,16 +103,16 @@ namespace NorvoFen.Main.Program.ProgramOptions.Content
 		{
 			builder.OpenElement(0, @"div");
 			builder.AddAttribute(1, @"class", @"pb-3");
-			builder.OpenComponent<DxComboBox<DesignModeModel, DesignModeModel>>(2);
+			builder.OpenComponent<DxComboBox<DesignModeModel, ProducerSkinType?>>(2);
 			builder.AddComponentParameter(3, @"Data", data);
 			builder.AddComponentParameter(4, @"TextFieldName", @"Name");
 			builder.AddComponentParameter(5, @"ValueFieldName", @"Value");
 			builder.AddComponentParameter(6, @"NullText", @"");
-			builder.AddComponentParameter(7, @"Value", Value);
+			builder.AddComponentParameter(7, @"Value", SelectedSkinType);
 			builder.AddComponentParameter(8, @"ValueChanged",
-				EventCallback.Factory.Create<DesignModeModel>(this, value => Value = value));
+				EventCallback.Factory.Create<ProducerSkinType?>(this, value => SelectedSkinType = value));
 			builder.AddComponentParameter(9, @"ValueExpression",
-				(Expression<Func<DesignModeModel>>)(() => Value));
+				(Expression<Func<ProducerSkinType?>>)(() => SelectedSkinType));
 			builder.CloseComponent();
 			builder.CloseElement();
 
