@@ -325,12 +325,11 @@ public sealed class SqlServerProjectMoveWizardComponent : LanteDex, IAsyncDispos
 			await updateUi();
 			await InvokeAsync(StateHasChanged);
 
-			// If no move has started there is nothing to wait for. Otherwise the wait is capped at
-			// five seconds, so the dialog still closes even if the mover never reaches its next
-			// progress callback and never observes the token.
+			// If no move has started there is nothing to wait for. Otherwise the wait lasts until
+			// the mover has stopped, so the project is never reopened while the move still runs.
 			var cancelWaitTask = _cancelledTcs == null
 				? Task.CompletedTask
-				: Task.WhenAny(_cancelledTcs.Task, Task.Delay(TimeSpan.FromSeconds(5)));
+				: _cancelledTcs.Task;
 
 			await cancelWaitTask;
 
@@ -478,8 +477,8 @@ public sealed class SqlServerProjectMoveWizardComponent : LanteDex, IAsyncDispos
 		_mover.Action = message =>
 			{
 			// Cancellation is only seen here, between progress messages. A long step inside Move
-			// that reports nothing cannot be interrupted, which is why WizardCancel's wait has a
-			// time limit.
+			// that reports nothing cannot be interrupted, so WizardCancel waits until the move
+			// has stopped.
 			cancellationToken.ThrowIfCancellationRequested();
 
 			if (!string.IsNullOrWhiteSpace(message))
