@@ -22,6 +22,7 @@ internal sealed class RemoteSupportToolDownloadProcessor
         if (string.IsNullOrEmpty(localFilePath) || File.Exists(localFilePath) == false)
         {
             MainHost.Instance.ExecuteOnlineCommand("RemoteSupport", null);
+            return;
         }
         MainHost.Instance.ShellExecute(localFilePath);
     }

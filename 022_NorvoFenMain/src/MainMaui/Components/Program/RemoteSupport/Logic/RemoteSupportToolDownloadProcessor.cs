@@ -25,6 +25,7 @@ internal sealed class RemoteSupportToolDownloadProcessor
 		if ((path == null) || !File.Exists(path))
 		{
 			MainHost.Instance.ExecuteOnlineCommand("RemoteSupport");
+			return;
 		}
 
 		MainHost.Instance.ShellExecute(path);
