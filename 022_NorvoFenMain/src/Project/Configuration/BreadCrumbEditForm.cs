@@ -135,8 +135,8 @@ namespace NorvoFen.Main.Project.Configuration
             else
             {
                 var folder = _page.ProjectFolder;
-                folder.SetAttribute("breadcrumb", beforeTextTextEdit.Text.Trim(), null);
-                folder.SetAttribute("breadcrumb_separator", separatorTextEdit.Text.Trim(), null);
+                folder?.SetAttribute("breadcrumb", beforeTextTextEdit.Text.Trim(), null);
+                folder?.SetAttribute("breadcrumb_separator", separatorTextEdit.Text.Trim(), null);
             }
         }
 
