@@ -221,7 +221,7 @@ public class ConfigureWebProjectOpenGraphContentControl : DevExpressXtraUserCont
         titleComboBox.Location = new System.Drawing.Point(88, 44);
         titleComboBox.Margin = new System.Windows.Forms.Padding(0, 0, 4, 6);
         titleComboBox.Name = "titleComboBox";
-        titleComboBox.Properties.AllowFocused = false;
+        titleComboBox.Properties.AllowFocused = true;
         titleComboBox.Properties.Appearance.Font = new System.Drawing.Font("Segoe UI", 10F);
         titleComboBox.Properties.Appearance.ForeColor = System.Drawing.Color.FromArgb(79, 79, 79);
         titleComboBox.Properties.Appearance.Options.UseFont = true;
