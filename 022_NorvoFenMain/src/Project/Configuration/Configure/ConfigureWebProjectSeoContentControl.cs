@@ -100,7 +100,8 @@ namespace NorvoFen.Main.Project.Configuration.Configure
             project.SettingsGeneral.WantGenerateRobotsTxt = wantRobotsTxtCheckEdit.Checked;
 
             RobotsTxtController rtc = new RobotsTxtController(project);
-            rtc.AdditionalLines = robotsTxtContentMemoEdit.Text.Trim();
+            if (wantRobotsTxtCheckEdit.Enabled)
+                rtc.AdditionalLines = robotsTxtContentMemoEdit.Text.Trim();
 
             // The delete request is issued only when robots.txt was on at load and is now off; a
             // file never generated is left alone. A fresh controller is used so it follows the
