@@ -168,7 +168,10 @@ public class MoveProjectFromToSqlServerSkinnedWizardForm :
         waitUntilMoveBackgroundworkerFinished();
 
         configureSqlServerConnectionControl.SaveSettings();
-        DialogResult = DialogResult.Cancel;
+        if (DialogResult != DialogResult.OK)
+        {
+            DialogResult = DialogResult.Cancel;
+        }
     }
 
     private void waitUntilMoveBackgroundworkerFinished()
