@@ -57,6 +57,7 @@ public class MoveProjectFromToSqlServerWelcomeWizardPageContentControl : DevExpr
         {
             case WebDatabaseType.MSSQLSERVER:
                 currentDatabaseTypeText = Resources.MoveProjectFromToSqlServerWizardForm_FillItemToControls_Microsoft_SQL_Server;
+                moveToSqlServerCheckEdit.Enabled = false;
                 moveToSqlCeCheckEdit.Checked = true;
                 break;
 
