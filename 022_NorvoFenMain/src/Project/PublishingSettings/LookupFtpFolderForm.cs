@@ -465,10 +465,10 @@ namespace NorvoFen.Main.Project.PublishingSettings
                 (_, __) => { },
                 (_, __) => { }, (_, e) =>
                 {
-                    ResultInfo resultInfo = (ResultInfo) e.Result;
+                    ResultInfo resultInfo = e.Error != null || e.Cancelled ? null : (ResultInfo) e.Result;
                     // A worker exception takes precedence over the error reported by the browse
                     // controller. Either one ends the operation.
-                    Exception effectiveError = e.Error ?? resultInfo.FailedError;
+                    Exception effectiveError = e.Error ?? resultInfo?.FailedError;
                     _effectiveError = effectiveError;
                     if (e.Cancelled || effectiveError.IsOperationCanceledException())
                     {
@@ -487,6 +487,9 @@ namespace NorvoFen.Main.Project.PublishingSettings
                                 break;
                             default:
                                 MainHost.Instance.NotifyAboutException(effectiveError);
+                                _effectiveError = null;
+                                adjustUI(UIMode.Success);
+                                PerformUpdateUI();
                                 break;
                         }
                     }
