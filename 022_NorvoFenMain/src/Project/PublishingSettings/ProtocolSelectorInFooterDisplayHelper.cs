@@ -61,13 +61,20 @@ namespace NorvoFen.Main.Project.PublishingSettings
             // Index 0 keeps the link above the footer, which shares the same parent.
             owner.Controls.SetChildIndex(x, 0);
 
-            // Repositions on every footer move; the handler is never detached, even by removal.
-            footerControl.LocationChanged += (sender, args) =>
+            // Repositions on every footer move; the handler detaches itself once the link is removed.
+            EventHandler onFooterMoved = null;
+            onFooterMoved = (sender, args) =>
             {
+                if (x.Parent != owner)
+                {
+                    footerControl.LocationChanged -= onFooterMoved;
+                    return;
+                }
                 x.Location = new System.Drawing.Point(footerControl.Right - x.Width - deltaX, footerControl.Top + deltaY);
                 x.BringToFront();
                 owner.Controls.SetChildIndex(x, 0);
             };
+            footerControl.LocationChanged += onFooterMoved;
         }
 
         private static bool hasProtocolSelectorInFooterDisplay(Control footerControl)
