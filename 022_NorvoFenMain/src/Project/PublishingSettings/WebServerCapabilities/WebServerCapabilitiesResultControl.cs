@@ -122,15 +122,17 @@ public class WebServerCapabilitiesResultControl : DevExpressXtraUserControlBase
         WebServerCapabilitiesResultControl.Deltas deltas = WebServerCapabilitiesResultControl.getDeltas();
         foreach (WebServerAvailableCapabilitiesResultUIFormatter.ResultDetailItem detailItem in item.DetailItems)
         {
+            if (detailItem == null)
+                continue;
             MySimpleSvgPictureControl picture = (MySimpleSvgPictureControl)detailItem?.Tag;
             picture.Left = currX;
             // Centres the icon vertically against the bold label's height.
             picture.Top = currY + (boldLabel.Height - picture.Height) / 2;
-            currX += picture.Width + deltas.B;
+            int noteX = currX + picture.Width + deltas.B;
             MyLabelControl detailLabel = (MyLabelControl)detailItem?.Tag2;
             if (detailLabel != null)
             {
-                detailLabel.Left = currX;
+                detailLabel.Left = noteX;
                 detailLabel.Top = currY;
             }
             // A detail without a note still takes one bold-label height, so the next icon does not
@@ -140,8 +142,8 @@ public class WebServerCapabilitiesResultControl : DevExpressXtraUserControlBase
     }
 
     /// <summary>
-    /// Sums only the note label heights. Gap C is added only between notes, so details without text
-    /// add nothing.
+    /// Sums the note label heights, counting one bold-label height for details without text, with
+    /// gap C between details.
     /// </summary>
     private int calcHeight(WebServerAvailableCapabilitiesResultUIFormatter.ResultItem item)
     {
@@ -151,10 +153,12 @@ public class WebServerCapabilitiesResultControl : DevExpressXtraUserControlBase
             WebServerCapabilitiesResultControl.Deltas deltas = WebServerCapabilitiesResultControl.getDeltas();
             foreach (WebServerAvailableCapabilitiesResultUIFormatter.ResultDetailItem detailItem in item.DetailItems)
             {
+                if (detailItem == null)
+                    continue;
                 MyLabelControl detailLabel = (MyLabelControl)detailItem?.Tag2;
-                if (height > 0 && detailLabel != null)
+                if (height > 0)
                     height += deltas.C;
-                height += detailLabel?.Height ?? 0;
+                height += detailLabel?.Height ?? ((MyLabelControl)item.Tag).Height;
             }
         }
         return height;
