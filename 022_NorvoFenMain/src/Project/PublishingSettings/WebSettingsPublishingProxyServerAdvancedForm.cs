@@ -62,7 +62,14 @@ public partial class WebSettingsPublishingProxyServerAdvancedForm : DevExpressXt
         await base.FillItemToControls();
 
         textBoxServerPort.Text = Convert.ToString(PublishingServer.ProxyPort);
-        comboBoxProxyServerType.SelectedItem = PublishingServer.ProxyType;
+        foreach (DescriptionEnabledEnumInComboBox item in comboBoxProxyServerType.Properties.Items)
+        {
+            if ((ProxyType)item.Value == PublishingServer.ProxyType)
+            {
+                comboBoxProxyServerType.SelectedItem = item;
+                break;
+            }
+        }
         checkEditUseProxyServer.Checked = PublishingServer.UseProxy;
         textBoxServerName.Text = PublishingServer.ProxyName;
         textBoxUserName.Text = PublishingServer.ProxyUserName;

@@ -187,8 +187,8 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                     }
 
                 checkEditUseProxyServer.Checked = _currentPublishingServer.UseProxy;
-                comboBoxProxyServerType.SelectedItem = _currentPublishingServer.ProxyType;
-                comboBoxDefaultHostKeyAlgorithm.SelectedItem = _currentPublishingServer.SftpSshSettings.DefaultHostKeyAlgorithm;
+                comboBoxProxyServerType.SelectedItem = new DescriptionEnabledEnumInComboBox(_currentPublishingServer.ProxyType);
+                comboBoxDefaultHostKeyAlgorithm.SelectedItem = new DescriptionEnabledEnumInComboBox(_currentPublishingServer.SftpSshSettings.DefaultHostKeyAlgorithm);
                 textEditProxyServerName.Text = _currentPublishingServer.ProxyName;
                 textEditProxyServerPort.Text = ConvertHelper.ToString(_currentPublishingServer.ProxyPort);
                 }
@@ -334,7 +334,7 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                 if (formThis.ShowDialog(this) == DialogResult.OK)
                     {
                     PerformUpdateUI(null);
-                    comboBoxProxyServerType.SelectedItem = _currentPublishingServer.ProxyType;
+                    comboBoxProxyServerType.SelectedItem = new DescriptionEnabledEnumInComboBox(_currentPublishingServer.ProxyType);
                     textEditProxyServerName.Text = _currentPublishingServer.ProxyName;
                     textEditProxyServerPort.Text = ConvertHelper.ToString(_currentPublishingServer.ProxyPort);
                     }
