@@ -61,6 +61,9 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
             // is brought back to the top. The offsets stay as computed at creation, even if the
             // DPI changes later.
             wizardFooterPanelControl.LocationChanged += (_, _) => {
+                if (!owner.Controls.Contains(editor)) {
+                    return;
+                }
                 editor.Location = new System.Drawing.Point(wizardFooterPanelControl.Left + deltaX, wizardFooterPanelControl.Bottom - editor.Height - deltaY);
                 editor.BringToFront();
                 owner.Controls.SetChildIndex(editor, 0);
