@@ -676,9 +676,13 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
             }
 
             // Search cache first
-            if (_dnsResultCache.TryGetValue(domain, out bool result))
+            bool result;
+            lock (_dnsResultCache)
             {
-                return result;
+                if (_dnsResultCache.TryGetValue(domain, out result))
+                {
+                    return result;
+                }
             }
 
             // Check if it's an IP address already
@@ -698,7 +702,7 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                 }
 
                 // Still valid? Do NOT call DNS check
-                _dnsResultCache[domain] = result;
+                lock (_dnsResultCache) _dnsResultCache[domain] = result;
                 return result;
             }
 
@@ -711,7 +715,7 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                 // reduces a hostname to the top level domain. This will lead to an infinite loop that defies some hosts.
                 if (string.IsNullOrEmpty(domain) || domain.Length > 126)
                 {
-                    _dnsResultCache[domain] = false;
+                    lock (_dnsResultCache) _dnsResultCache[domain] = false;
                     return false;
                 }
 
@@ -720,7 +724,7 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                 Dns.GetHostEntry(hostName);
 
                 // If no exception was thrown, the DNS lookup was OK
-                _dnsResultCache[domain] = true;
+                lock (_dnsResultCache) _dnsResultCache[domain] = true;
                 return true;
             }
             catch (Exception ex)
@@ -729,7 +733,7 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                 LogAndTraceHelper.LogInfo(ex, "Error while looking up DNS for domain „" + domain + "“.");
             }
 
-            _dnsResultCache[domain] = false;
+            lock (_dnsResultCache) _dnsResultCache[domain] = false;
             return false;
         }
 
