@@ -795,6 +795,10 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                         // Run check in background thread
                         dnsLookupFtpServerBackgroundWorker.RunWorkerAsync(_initialFtpServer);
                     }
+                    else if (dnsLookupFtpServerBackgroundWorker.IsBusy)
+                    {
+                        ftpTimer.Start();
+                    }
                 }
                 else
                 {
@@ -835,6 +839,10 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
 
                         // Run check in background thread
                         dnsLookupWwwServerBackgroundWorker.RunWorkerAsync(_initialWwwServer);
+                    }
+                    else if (dnsLookupWwwServerBackgroundWorker.IsBusy)
+                    {
+                        wwwTimer.Start();
                     }
                 }
                 else

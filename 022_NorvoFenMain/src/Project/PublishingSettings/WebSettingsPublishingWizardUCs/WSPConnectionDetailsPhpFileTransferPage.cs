@@ -406,13 +406,20 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                         // again there.
                         MainHost.Instance?.ApplyCulture();
 
-                        createdPackageDir = new SatelliteFileTransferPublishPackageCreator(publishingServer, wwwHolder,
-                            _apiKey1TextEdit.Trim(), _apiKey2TextEdit.Trim(),
-                            MainHost.Instance).Create();
+                        try
+                        {
+                            createdPackageDir = new SatelliteFileTransferPublishPackageCreator(publishingServer, wwwHolder,
+                                _apiKey1TextEdit.Trim(), _apiKey2TextEdit.Trim(),
+                                MainHost.Instance).Create();
 
-                        // Set from the worker. It is persisted as DidCreateServerPackage on the
-                        // next store.
-                        _didCreatePackage = true;
+                            // Set from the worker. It is persisted as DidCreateServerPackage on the
+                            // next store.
+                            _didCreatePackage = true;
+                        }
+                        catch (Exception ex)
+                        {
+                            doWorkException = ex;
+                        }
 
                         return Task.CompletedTask;
                     },
@@ -501,6 +508,10 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
                             // completed handler relies on this exact normalization.
                             dnsLookupWwwServerBackgroundWorker.RunWorkerAsync(_initialWwwServer);
                         }
+                    }
+                    else
+                    {
+                        wwwTimer.Start();
                     }
                 }
                 else
