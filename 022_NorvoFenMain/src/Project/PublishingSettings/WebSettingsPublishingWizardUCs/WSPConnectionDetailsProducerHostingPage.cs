@@ -245,6 +245,7 @@ public partial class WSPConnectionDetailsProducerHostingPage : DevExpressXtraUse
         {
             return;
         }
+        storeToPublishingServerObject(publishingServer);
         
         // testen
         using var f = new TestConnectionForm();
