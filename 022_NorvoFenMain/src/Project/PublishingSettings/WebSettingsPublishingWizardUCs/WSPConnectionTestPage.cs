@@ -105,6 +105,7 @@ namespace NorvoFen.Main.Project.PublishingSettings.WebSettingsPublishingWizardUC
         public void StartTest()
         {
             IsWorking = true;
+            WasCancelled = false;
             PerformUpdateUI();
 
             testingBackgroundWorker.RunWorkerAsync();
