@@ -2,6 +2,8 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.UI.Files.Other;
 using NorvoFen.Main.Assets.UI.Images.Other;
 using NorvoFen.Main.Html.Helper.ImageLinkAdjustment;
+using NorvoFen.Main.Project.UI.Deletion;
+using NorvoFen.Main.Properties;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Base;
@@ -101,5 +103,17 @@ public sealed class AssetsTests : IDisposable
         Assert.NotEqual(source.FullName, listed.SourceFilePath!.FullName);
         Assert.StartsWith(_fixture.ProjectFolder.FullName, listed.SourceFilePath.FullName);
         Assert.Equal("%PDF-1.4 Preisliste", File.ReadAllText(listed.SourceFilePath.FullName));
+    }
+
+    [Fact]
+    public void DeletingAFileNothingRefersToAsksTheDeleteQuestion()
+    {
+        var source = new FileInfo(Path.Combine(_fixture.Root.FullName, "Preisliste.pdf"));
+        File.WriteAllText(source.FullName, "%PDF-1.4 Preisliste");
+        var asset = AssetManagementFilesComponentUiHelper.ImportOneFile(source, _project.AssetManager.GetRootAssetCategories()[0]);
+
+        var result = new DeleteUsedElementComponentModelPreparer().Prepare(new DeleteUsedElementComponentModel { FilesToDelete = [asset] });
+
+        Assert.Equal(string.Format(Resources.Str_UIMain_ConfirmDeleteSingular, Resources.DeleteUsedElementForm_File), result!.ConfirmMessage);
     }
 }

@@ -32,6 +32,8 @@ internal sealed class DeleteUsedElementComponentModelPreparer
 	/// </summary>
 	public PrepareResult Prepare(DeleteUsedElementComponentModel model)
 	{
+		string callerConfirmDeleteMessage = model.ConfirmDeleteMessage;
+
 		// A given count replaces any collected IDs with placeholder IDs, so only the
 		// singular/plural choice below depends on it.
 		if (model.Count > 0)
@@ -92,11 +94,11 @@ internal sealed class DeleteUsedElementComponentModelPreparer
 		string text =
 			!string.IsNullOrEmpty(model.ConfirmDeleteMessageWithoutUsages)
 				? model.ConfirmDeleteMessageWithoutUsages
-				: string.IsNullOrEmpty(model.ConfirmDeleteMessage)
+				: string.IsNullOrEmpty(callerConfirmDeleteMessage)
 					? numberOfObjectsToDelete == 1
 						? string.Format(alternateTitleMessage, model.Singular)
 						: string.Format(alternateTitleMessagePlural, model.Plural)
-					: model.ConfirmDeleteMessage;
+					: callerConfirmDeleteMessage;
 
 		// Any count other than exactly one, zero included, takes the plural caption.
 		var deleteButtonCaption = numberOfObjectsToDelete == 1
