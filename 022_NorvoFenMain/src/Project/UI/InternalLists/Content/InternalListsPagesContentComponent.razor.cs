@@ -70,6 +70,7 @@ public sealed class InternalListsPagesContentComponent : LanteDex
             // The enabled flags are computed once after the first render. After that they change
             // only in the focus and remove handlers, which call updateUi themselves.
             this.updateUi();
+            this.StateHasChanged();
         }
     }
 
@@ -154,6 +155,7 @@ public sealed class InternalListsPagesContentComponent : LanteDex
         // reloading, because checkFillModel will not run again.
         MainHost.Instance.Project.DependencyManager.SetPagesBuilt([this.focusedRowDataItem.Page.ID], StoreInformation.All, "Benutzer hat explizit in Listen-Dialogfenster geklickt.");
         this.items?.Remove(this.focusedRowDataItem);
+        this.grid.Reload();
         this.focusedRowDataItem = null;
         this.updateUi();
         // Re-rendering rebuilds the toolbar template, which is how the new Enabled values reach
@@ -173,6 +175,7 @@ public sealed class InternalListsPagesContentComponent : LanteDex
         // that no listed page remains after this call.
         MainHost.Instance.Project.DependencyManager.SetAllPagesBuilt("Manuell durch Benutzer in Listen-Dialogfenster ausgelöst.");
         this.items.Clear();
+        this.grid.Reload();
         this.focusedRowDataItem = null;
         this.updateUi();
         await InvokeAsync(this.StateHasChanged);

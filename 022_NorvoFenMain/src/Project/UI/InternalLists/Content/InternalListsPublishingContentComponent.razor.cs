@@ -119,6 +119,7 @@ namespace NorvoFen.Main.Project.UI.InternalLists.Content
 			// the list never hides a job that still exists.
 			focusedRowDataItem.Job.Delete();
 			items?.Remove(focusedRowDataItem);
+			grid?.Reload();
 			focusedRowDataItem = null;
 
 			updateUi();
@@ -136,6 +137,7 @@ namespace NorvoFen.Main.Project.UI.InternalLists.Content
 			// search box.
 			PublishFileOperationManager.ClearCacheAll(MainHost.Instance.Project);
 			items.Clear();
+			grid?.Reload();
 			focusedRowDataItem = null;
 
 			updateUi();

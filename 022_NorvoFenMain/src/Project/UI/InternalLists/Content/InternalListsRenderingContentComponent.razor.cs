@@ -59,6 +59,7 @@ public sealed partial class InternalListsRenderingContentComponent : LanteDex
 		{
 			// Runs only on first render; later changes to focus or items call it directly.
 			updateUi();
+			StateHasChanged();
 		}
 	}
 
@@ -134,6 +135,7 @@ public sealed partial class InternalListsRenderingContentComponent : LanteDex
 		// reloaded from the manager.
 		focusedRowDataItem.Job.Delete();
 		items?.Remove(focusedRowDataItem);
+		grid?.Reload();
 		focusedRowDataItem = null;
 		updateUi();
 
@@ -152,6 +154,7 @@ public sealed partial class InternalListsRenderingContentComponent : LanteDex
 		RenderFileOperationManager.ClearCacheAll(MainHost.Instance.Project);
 
 		items.Clear();
+		grid?.Reload();
 		focusedRowDataItem = null;
 		updateUi();
 
