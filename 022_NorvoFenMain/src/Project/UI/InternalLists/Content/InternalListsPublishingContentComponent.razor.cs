@@ -59,6 +59,7 @@ namespace NorvoFen.Main.Project.UI.InternalLists.Content
 			{
 				// Toolbar buttons start disabled until the first render has settled the list.
 				updateUi();
+				StateHasChanged();
 			}
 		}
 
