@@ -72,7 +72,7 @@ public static class ProjectSendingController
 		}
 
 
-		if (info.UpgradePerformResult.TemporaryProjectOnErrorFolderPath != null)
+		if (info.UpgradePerformResult?.TemporaryProjectOnErrorFolderPath != null)
 		{
 			// A partly converted project folder from a failed upgrade is added under
 			// _PartiallyConverted so support can look at it.
@@ -82,20 +82,20 @@ public static class ProjectSendingController
 				archiveBasePath: "_PartiallyConverted");
 		}
 
-		if (info.UpgradePerformResult.AdditionalFilesToSendDuringProjectReporting != null)
+		if (info.UpgradePerformResult?.AdditionalFilesToSendDuringProjectReporting != null)
 		{
 			compressInfos.AddFiles(
 				info.UpgradePerformResult.AdditionalFilesToSendDuringProjectReporting,
 				archiveBasePath: "zpupgrader-logs");
 		}
 
-		var resultText = getResultText(info.UpgradePerformResult);
+		var resultText = info.UpgradePerformResult == null ? null : getResultText(info.UpgradePerformResult);
 		if (!string.IsNullOrEmpty(resultText))
 		{
 			compressInfos.AddString(resultText, archivePath: "upgrade-result.txt");
 		}
 
-		var endUserInfos = info.UpgradePerformResult.EndUserInfos;
+		var endUserInfos = info.UpgradePerformResult?.EndUserInfos;
 		if (!string.IsNullOrEmpty(endUserInfos))
 		{
 			compressInfos.AddString(endUserInfos, archivePath: "enduser-infos.txt");
@@ -108,7 +108,7 @@ public static class ProjectSendingController
 			info.SenderEMail, info.ReceiverEMail,
 			info.AdditionalRemarks,
 			info.IsFromManualAction,
-			ZspPathHelper.GetFileNameFromFilePath(info.UpgradePerformResult.ProjectBasePath ?? info.UpgradePerformResult.OriginalSourceProjectBasePath),
+			ZspPathHelper.GetFileNameFromFilePath(info.UpgradePerformResult?.ProjectBasePath ?? info.UpgradePerformResult?.OriginalSourceProjectBasePath),
 			info.GuiNotifyLog);
 		return;
 	}
