@@ -188,9 +188,10 @@ public sealed partial class ProjectUpgradeWizardComponent : LanteDex, IAsyncDisp
                 // longer report the request.
                 cancelRequested |= currentProgress?.CancellationRequested == true;
                 this.wantShowErrorTolerantUpgradingForManufacturer = wantShowErrorTolerantUpgradingForManufacturer;
-                // When Ctrl is released, the hidden option is also switched off. A checkbox the
-                // user can no longer see is therefore never applied or persisted.
-                if (wantShowErrorTolerantUpgradingForManufacturer == false)
+                // When Ctrl is released during confirmation, the hidden option is also switched off.
+                // A checkbox the user can no longer see is therefore never applied or persisted.
+                if (wantShowErrorTolerantUpgradingForManufacturer == false
+                    && currentState == ProjectUpgradeWizardComponentState.Confirmation)
                     errorTolerantUpgradingForManufacturer = false;
 
                 await InvokeAsync(StateHasChanged);
