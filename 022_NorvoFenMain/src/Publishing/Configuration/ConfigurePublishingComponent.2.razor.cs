@@ -325,7 +325,16 @@ public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDispo
 		// Loading is skipped while the popup is busy, so two loads never overlap.
 		if (treeItem.CanLoadChildren && !treeItem.ChildrenLoaded && !remoteFolderPopupBusy)
 		{
-			await LoadRemoteFolderChildrenAsync(treeItem);
+			try
+			{
+				await LoadRemoteFolderChildrenAsync(treeItem);
+			}
+			catch (Exception ex)
+			{
+				remoteFolderPopupErrorMessage = ex.Message.Trim();
+				remoteFolderPopupErrorDetails = ex.ToString();
+				await InvokeAsync(StateHasChanged);
+			}
 		}
 	}
 
