@@ -223,8 +223,10 @@ public sealed class RecyclerMainComponent : MainComponentRootPanelsBase
 		MessageBoxComponentResult messageBoxResult = await MessageBoxComponentHelper.ShowMessageBox(Modal, Swal, messageBoxInformation);
 		if (messageBoxResult.Result != DialogResult.Yes) return;
 		new RecyclerController(MainHost.Instance.Project).DeleteAllDeletedItem();
-		// Clearing in place keeps the grid's data reference; focusedRowDataItem is left as it was.
+		// Clearing in place keeps the grid's data reference; the focused row is cleared as well.
 		recyclerDeletedItems?.Clear();
+		focusedRowDataItem = null;
+		updateUi();
 		grid?.Reload();
 		Toast.ShowSuccess("Papierkorb wurde erfolgreich geleert.");
 		await InvokeAsync(StateHasChanged);

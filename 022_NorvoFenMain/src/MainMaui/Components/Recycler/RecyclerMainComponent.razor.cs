@@ -303,6 +303,8 @@ public sealed class RecyclerMainComponent : MainComponentRootPanelsBase
 		// Clears the list in place instead of refilling it, which keeps the grid bound to the same
 		// instance.
 		recyclerDeletedItems?.Clear ();
+		focusedRowDataItem = null;
+		updateUi ();
 
 		// Redraw grid
 		grid?.Reload ();
