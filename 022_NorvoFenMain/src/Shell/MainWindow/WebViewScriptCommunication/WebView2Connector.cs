@@ -249,7 +249,7 @@ namespace NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication
 				{
 					if( Thread.CurrentThread.IsBackground )
 					{
-						await WebView2Helper.ExecuteScriptFunctionAsync( mpBrowser, methodName, parameters );
+						await (Task)mpBrowser.Invoke( new Func<Task>( () => WebView2Helper.ExecuteScriptFunctionAsync( mpBrowser, methodName, parameters ) ) );
 					}
 					else
 					{
