@@ -546,6 +546,11 @@ namespace NorvoFen.Main.Shell.UI.PagesAndPreview
                     await displaySidebar.SetVisible(false);
                 }
 
+                if (wireframeSidebar != null)
+                {
+                    await wireframeSidebar.SetVisible(false);
+                }
+
                 // SetVisible re-renders by itself, so callStateHasChanged does not apply on this
                 // path.
                 return await SetVisible(visible); //mit callStateHasChanged
