@@ -259,7 +259,7 @@ partial class MainShopArticleOptionsControl
         nameGridColumn.MinWidth = 17;
         nameGridColumn.Name = "nameGridColumn";
         nameGridColumn.OptionsColumn.AllowMove = false;
-        nameGridColumn.OptionsColumn.AllowSort = DefaultBoolean.True;
+        nameGridColumn.OptionsColumn.AllowSort = DefaultBoolean.False;
         nameGridColumn.Visible = true;
         nameGridColumn.VisibleIndex = 0;
         nameGridColumn.Width = 87;
@@ -271,7 +271,7 @@ partial class MainShopArticleOptionsControl
         gridColumn1.MinWidth = 17;
         gridColumn1.Name = "gridColumn1";
         gridColumn1.OptionsColumn.AllowMove = false;
-        gridColumn1.OptionsColumn.AllowSort = DefaultBoolean.True;
+        gridColumn1.OptionsColumn.AllowSort = DefaultBoolean.False;
         gridColumn1.Visible = true;
         gridColumn1.VisibleIndex = 1;
         gridColumn1.Width = 175;
