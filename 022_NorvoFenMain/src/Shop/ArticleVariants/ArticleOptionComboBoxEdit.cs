@@ -35,6 +35,7 @@ public sealed class ArticleOptionComboBoxEdit : MyComboBoxEdit {
 		fProperties.Name = "fProperties";
 		fProperties.NullValuePrompt = null;
 		fProperties.ShowNullValuePrompt = ShowNullValuePromptOptions.EmptyValue | ShowNullValuePromptOptions.EditorFocused;
+		Properties.Assign(fProperties);
 		// 
 		// ArticleOptionComboBoxEdit
 		// 
