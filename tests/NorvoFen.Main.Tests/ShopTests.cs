@@ -84,6 +84,38 @@ public sealed class ShopTests : IDisposable
     }
 
     [Fact]
+    public void TheCategoryTreeMarksAnActiveCategoryAsActive()
+    {
+        var shop = MainHost.Instance.ShopContext;
+        var categories = new ShopCategoriesEditCoordinator(shop);
+        var category = categories.Create();
+        var edit = categories.CreateEditModel(category);
+        edit.SetSelectedName("Tee");
+        categories.ApplyEditModel(category, edit);
+        categories.Store(category);
+
+        // As the categories control binds its tree: one node per stored root category.
+        var nodes = new ShopCategoryInListController(shop).GetRootCategories().Select(m => new ShopCategoryViewViewModel(m)).ToList();
+        IVirtualTreeListData tree = new ShopCategoryViewViewModelCollection(nodes);
+        var cell = new VirtualTreeGetCellValueInfo(Assert.Single(nodes), new TreeListColumn { FieldName = "IsActive" }, false);
+        tree.VirtualTreeGetCellValue(cell);
+
+        Assert.Equal("✓", cell.CellData);
+    }
+
+    [Fact]
+    public void VatRatesBelowOnePercentKeepTheirLeadingZero()
+    {
+        // The editors' percentage labels (the payment method and shipment cost lists) and those of the older controls.
+        foreach (var round in new Func<decimal, string>[] { Shop.UI.Articles.RoundingHelper.Round, Shop.Articles.RoundingHelper.Round })
+        {
+            Assert.Equal("0.5", round(0.5m));
+            Assert.Equal("0", round(0.001m));
+            Assert.Equal("19", round(19m));
+        }
+    }
+
+    [Fact]
     public void AProductWithoutNumberIsRejectedAndLeftUnchanged()
     {
         var shop = MainHost.Instance.ShopContext;

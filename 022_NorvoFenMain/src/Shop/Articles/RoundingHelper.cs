@@ -7,8 +7,7 @@ namespace NorvoFen.Main.Shop.Articles
 	{
 		public static string Round(decimal value)
 		{
-			// Values within 0.00001 of zero print as "0", since the "#.##" format would give an
-			// empty string for them.
+			// Values within 0.00001 of zero print as "0".
 			if (Math.Abs(value - 0) < 0.00001M)
 			{
 				return ((int)value).ToString(CultureInfo.InvariantCulture);
@@ -16,9 +15,9 @@ namespace NorvoFen.Main.Shop.Articles
 
 			// At most two decimals, without trailing zeros or grouping, e.g. 3.456 gives "3.46"
 			// and 2.5 gives "2.5".
-			var result = value.ToString("#.##", CultureInfo.InvariantCulture);
+			var result = value.ToString("0.##", CultureInfo.InvariantCulture);
 			
-			if (result.EndsWith(".00"))
+			if (result.EndsWith(".00") || result == "-0")
 			{
 				return ((int)value).ToString(CultureInfo.InvariantCulture);
 			}
