@@ -83,6 +83,7 @@ namespace NorvoFen.Main.Shop.Categories
                 await DoUpdateUIAsync();
                 if (CmdOK.Enabled)
                 {
+                    await FillControlsToItem();
                     ShopStoreHelper.ProtectStore(
                         () =>
                         {
