@@ -1,12 +1,16 @@
 using System.Reflection;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Columns;
 using NorvoFen.LicensingV17;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Shop.Categories;
 using NorvoFen.Main.Shop.Filling;
 using NorvoFen.Main.Shop.UI.Articles;
 using NorvoFen.Main.Shop.UI.Categories;
 using NorvoFen.Main.Shop.UI.Settings;
 using NorvoFen.RuntimeApp.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
+using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Optimized;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 using NorvoFen.RuntimeBusinessLogic.Tests;

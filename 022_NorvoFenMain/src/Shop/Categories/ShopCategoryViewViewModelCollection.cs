@@ -52,7 +52,7 @@ namespace NorvoFen.Main.Shop.Categories
           "Name" => cmpnnt.IsFilterNode ?
             "Alle Artikel" :
             cmpnnt.Model.Name,
-          "IsActive" => cmpnnt.IsFilterNode ?
+          "IsActive" => cmpnnt.IsFilterNode || cmpnnt.Model.IsActive ?
             "✓" :
             "—",
           "FilterSearchString" => cmpnnt.IsFilterNode ?
