@@ -1316,9 +1316,9 @@ public class CoreArticlesControl : DevExpressXtraUserControlBase
     /// </summary>
     private void moveRow(int sourceRow, int targetRow, bool before)
     {
-        // Dropping a row onto itself, or onto the row just above it, would leave the order
+        // Dropping a row onto itself, or just after the row above it, would leave the order
         // unchanged, so nothing is stored.
-        if (sourceRow == targetRow || sourceRow == targetRow + 1)
+        if (sourceRow == targetRow || (!before && sourceRow == targetRow + 1))
         {
             return;
         }
