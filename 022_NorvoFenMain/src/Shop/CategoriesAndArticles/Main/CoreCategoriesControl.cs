@@ -241,6 +241,7 @@ namespace NorvoFen.Main.Shop.CategoriesAndArticles.Main
 		{
 			if ((categoryToSelect != null) && categoriesTreeList.Nodes.Any())
 			{
+				bool found = false;
 				categoriesTreeList.Traverse(
 					info =>
 					{
@@ -253,12 +254,13 @@ namespace NorvoFen.Main.Shop.CategoriesAndArticles.Main
 							if (mapItem.Model.Id == categoryToSelect.Id.GetValueOrDefault())
 							{
 								info.Node.Selected = true;
+								found = true;
 								info.TreeTraversalContinueType = ExtendedTreeTraversalContinueType.Stop;
 							}
 						}
 					});
 
-				if (selectFirstNodeIfNone)
+				if (selectFirstNodeIfNone && !found)
 				{
 					// Index 1 skips the "all articles" entry at index 0 and lands on the first
 					// real category.
