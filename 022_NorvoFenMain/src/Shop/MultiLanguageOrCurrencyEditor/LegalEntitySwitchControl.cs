@@ -319,8 +319,28 @@ namespace NorvoFen.Main.Shop.MultiLanguageOrCurrencyEditor
                 LogAndTraceHelper.LogWarn("Anstatt methode 'GetBindedText' sollte 'GetBindedTextAsync' async aufgerufen werden.");
             }
 
-            UpdateBindedText();
+            UpdateBindedTextSynchronously();
             return _usageBinders.Select(b => b.Info.BindedText);
+        }
+
+        private void UpdateBindedTextSynchronously()
+        {
+            if (!DesignModeHelper.IsDesignMode && _wasLoaded)
+            {
+                foreach (var ub in _usageBinders)
+                {
+                    var info = ub.Info;
+                    if (info != null && info.BindedControl != null && info.BindedText != null && SelectedLegalEntity != null)
+                    {
+                        if (wantIgnoreModifyCheck(ub) || (ub.ModifiedFlag[SelectedLegalEntity] != null && (bool)ub.ModifiedFlag[SelectedLegalEntity]!))
+                        {
+                            ub.Info.BindedText[ub.Info.Code(SelectedLegalEntity)].Text = ub.Binder.GetText();
+                        }
+
+                        ub.ModifiedFlag[SelectedLegalEntity] = false;
+                    }
+                }
+            }
         }
 
         private async Task<IEnumerable<MultiLanguageText>> GetBindedTextAsync()
