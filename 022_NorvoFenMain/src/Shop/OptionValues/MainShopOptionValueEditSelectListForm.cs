@@ -128,9 +128,8 @@ namespace NorvoFen.Main.Shop.OptionValues
         {
             using (new Zeta.VoyagerLibrary.Core.WinForms.Common.WaitCursor(this))
             {
-                // With a text editor that cannot be typed into, clearing the text leaves no
-                // selected item, so OK stores a null value.
-                comboBox.Text = string.Empty;
+                // Clearing the edit value leaves no selected item, so OK stores a null value.
+                comboBox.EditValue = null;
                 // Goes through the OK handler, so Reset saves the same way and closes the dialog.
                 CmdOK.PerformClick();
             }
