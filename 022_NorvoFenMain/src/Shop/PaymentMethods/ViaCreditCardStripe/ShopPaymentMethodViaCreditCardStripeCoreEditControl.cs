@@ -87,7 +87,7 @@ public partial class ShopPaymentMethodViaCreditCardStripeCoreEditControl : DevEx
 
         // Item order matters: index 0 is the fixed amount in the shop's currency and index 1 is
         // the percentage, which is how FillItemToControls and FillControlsToItem map AmountMode.
-        this.amountKindControl.Properties.Items.Add(new RuntimeBase.Collections.MyTuple<string, NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper.ShopAmountMode>(_model.LegalEntity.CurrencyCode, NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper.ShopAmountMode.Fix));
+        this.amountKindControl.Properties.Items.Add(new RuntimeBase.Collections.MyTuple<string, NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper.ShopAmountMode>(_model.LegalEntity?.CurrencyCode ?? string.Empty, NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper.ShopAmountMode.Fix));
         this.amountKindControl.Properties.Items.Add(new RuntimeBase.Collections.MyTuple<string, NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper.ShopAmountMode>("%", NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper.ShopAmountMode.Percentage));
 
         this.adjustVatFactorComboBox();

@@ -126,12 +126,10 @@ namespace NorvoFen.Main.Shop.PaymentMethods.ViaInvoice
         {
             base.InitiallyFillLists();
 
-            // _model.LegalEntity is read here without a null check, unlike in
-            // adjustVatFactorComboBox, so Initialize must have been called with a model that has a
-            // legal entity.
+            // Without a legal entity (as in adjustVatFactorComboBox) the currency label stays empty.
             amountKindControl.Properties.Items.Add(
                 new MyTuple<string, NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper.ShopAmountMode>(
-                    _model.LegalEntity.CurrencyCode,
+                    _model.LegalEntity?.CurrencyCode ?? string.Empty,
                     ShopAmountMode.Value));
 
             amountKindControl.Properties.Items.Add(

@@ -132,9 +132,9 @@ namespace NorvoFen.Main.Shop.PaymentMethods.ViaManual
         {
             base.InitiallyFillLists();
 
-            // The fixed-amount entry is labelled with the legal entity's currency code, so
-            // Initialize must have been called with a model that has a LegalEntity.
-            amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>(_model.LegalEntity.CurrencyCode, ShopAmountMode.FixedCurrency));
+            // The fixed-amount entry is labelled with the legal entity's currency code; without a
+            // legal entity the label stays empty.
+            amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>(_model.LegalEntity?.CurrencyCode ?? string.Empty, ShopAmountMode.FixedCurrency));
             amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>("%", ShopAmountMode.Percentual));
 
             adjustVatFactorComboBox();
