@@ -146,7 +146,7 @@ public class ShopPaymentMethodViaNachnahmeCoreEditControl : DevExpressXtraUserCo
 
       // The label of the absolute-amount entry is the legal entity's currency code, so the entry
       // reads as that currency. Only the tuple's second part, the mode, matters for the logic.
-      amountKindControl.Properties.Items.Add (new MyTuple<string, ShopAmountMode> (_model.LegalEntity.CurrencyCode, ShopAmountMode.Absolute));
+      amountKindControl.Properties.Items.Add (new MyTuple<string, ShopAmountMode> (_model.LegalEntity?.CurrencyCode ?? string.Empty, ShopAmountMode.Absolute));
       amountKindControl.Properties.Items.Add (new MyTuple<string, ShopAmountMode> ("%", ShopAmountMode.Percent));
 
       adjustVatFactorComboBox ();
