@@ -109,7 +109,7 @@ namespace NorvoFen.Main.Shop.PaymentMethods.ViaPayPal
             base.InitiallyFillLists();
 
             // fill adjust comboboxes
-            amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>(_model.LegalEntity.CurrencyCode, ShopAmountMode.Amount));
+            amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>(_model.LegalEntity != null ? _model.LegalEntity.CurrencyCode : string.Empty, ShopAmountMode.Amount));
             amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>("%", ShopAmountMode.Percentage));
 
             // fill vat factors
