@@ -89,7 +89,7 @@ namespace NorvoFen.Main.Shop.PaymentMethods.ViaVorkasse
 		{
 			base.InitiallyFillLists();
 
-			amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>(_model.LegalEntity.CurrencyCode, ShopAmountMode.Fixed));
+			amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>(_model.LegalEntity == null ? string.Empty : _model.LegalEntity.CurrencyCode, ShopAmountMode.Fixed));
 			amountKindControl.Properties.Items.Add(new MyTuple<string, ShopAmountMode>("%", ShopAmountMode.RelationalAmountToPrice));
 
 			adjustVatFactorComboBox();
