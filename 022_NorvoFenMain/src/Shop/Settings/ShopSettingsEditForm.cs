@@ -341,7 +341,7 @@ namespace NorvoFen.Main.Shop.Settings
                                  (this._legalEntityMoreControl?.CanStore ?? true) &&
                                  (this._paymentMethodsControl?.CanStore ?? true) &&
                                  (this._shipmentCostsControl?.CanStore ?? true) &&
-                                 this.mainSettingsControl.CanStore;
+                                 this.optionsControl.CanStore;
         }
 
         #endregion
