@@ -105,7 +105,7 @@ namespace NorvoFen.Main.Shop.ShipmentCosts
         // Delete works on any number of selected rows, but edit only works on one.
         buttonEdit.Enabled = shipmentCostSetsGridView.SelectedRowsCount == 1;
 
-        notifyNeedUpdateUI();
+        NotifyNeedUpdateUI();
       }
     }
 
