@@ -79,14 +79,29 @@ namespace NorvoFen.Main.Shop.ShipmentCosts
 
     public bool CanStore => true;
 
+    private bool _inNotifyNeedUpdateUI;
+
     /// <summary>
     /// Raises the need-update notification and then runs the update at once, so the enabled state
     /// of this control's buttons is passed on to the surrounding UI.
     /// </summary>
     private void notifyNeedUpdateUI()
     {
-      NotifyNeedUpdateUI();
-      PerformUpdateUI();
+      if (_inNotifyNeedUpdateUI)
+      {
+        return;
+      }
+
+      _inNotifyNeedUpdateUI = true;
+      try
+      {
+        NotifyNeedUpdateUI();
+        PerformUpdateUI();
+      }
+      finally
+      {
+        _inNotifyNeedUpdateUI = false;
+      }
     }
 
     private void MainShopShipmentCostsControl_Load(object? sender, EventArgs e)
