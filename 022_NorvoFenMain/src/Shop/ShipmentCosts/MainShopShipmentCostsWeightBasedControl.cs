@@ -118,8 +118,6 @@ namespace NorvoFen.Main.Shop.ShipmentCosts
             // Delete works on any number of selected rows; Edit needs exactly one.
             buttonDelete.Enabled = shipmentCostsGridView.SelectedRowsCount > 0;
             buttonEdit.Enabled = shipmentCostsGridView.SelectedRowsCount == 1;
-
-            notifyNeedUpdateUI();
         }
 
         public override void InitiallyFillLists()
