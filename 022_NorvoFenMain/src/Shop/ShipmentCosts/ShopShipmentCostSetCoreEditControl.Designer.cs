@@ -236,7 +236,7 @@ namespace NorvoFen.Main.Shop.ShipmentCosts
       this.myNormalTablePanel1.AutoSize = false;
       this.myNormalTablePanel1.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
       this.myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] {
-            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 5F),
+            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 74F),
             new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F)});
       this.myNormalTablePanel1.Controls.Add(this.shipmentCostsWeightBasedControl);
       this.myNormalTablePanel1.Controls.Add(this.shipmentCostsPriceBasedControl);
