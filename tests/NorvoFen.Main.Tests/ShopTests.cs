@@ -8,10 +8,12 @@ using NorvoFen.Main.Shop.Filling;
 using NorvoFen.Main.Shop.UI.Articles;
 using NorvoFen.Main.Shop.UI.Categories;
 using NorvoFen.Main.Shop.UI.Settings;
+using NorvoFen.Main.Shop.UI.ShipmentCosts;
 using NorvoFen.RuntimeApp.AppHost;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Optimized;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
+using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBase.App;
@@ -133,5 +135,22 @@ public sealed class ShopTests : IDisposable
 
         Assert.Contains("Artikelnummer", error.Message);
         Assert.Null(article.GetLanguage(edit.SelectedLanguageCode(), shop).Name);
+    }
+
+    [Fact]
+    public void AStoredShipmentCostSetWithAnActiveRangeIsSaved()
+    {
+        var shop = MainHost.Instance.ShopContext;
+        var sets = new ShopShipmentCostSetsEditCoordinator(shop);
+        var set = sets.Create(new ShopLegalEntityController(shop).GetDefaultEntity()!);
+        // The first range stores its new set first, as the set's editor does.
+        var range = sets.CreateShipmentCost(set, ShopShipmentCostKind.Price, MainHost.Instance.Project);
+        sets.ApplyShipmentCostEditModel(range, new ShopShipmentCostEditModel { Kind = ShopShipmentCostKind.Price, Name = "Standard", IsActive = true, Amount = 4.9m });
+        sets.StoreShipmentCost(set, range);
+
+        sets.ApplyEditModel(set, new ShopShipmentCostSetEditModel { Name = "Welt", IsActive = true, IsCatchAllCountries = true });
+        sets.Store(set);
+
+        Assert.Equal("Welt", new ShopShipmentCostSetController(shop).GetById(set.Id!.Value)!.Name);
     }
 }

@@ -167,12 +167,9 @@ namespace NorvoFen.Main.Shop.ShipmentCosts
         }
       }
 
-      ShopShipmentCostSetModel savedItem = new ShopShipmentCostSetController(
-        MainHost.Instance.ShopContext).GetById(_model.Id ?? 0) ?? _model;
-
-      // Active ranges are checked on the stored set fetched by Id, or on _model when nothing is
-      // found (an unsaved set asks for Id 0). A null ShipmentCosts list passes this check.
-      if (savedItem.ShipmentCosts?.Where(s => s.IsActive).None() ?? false)
+      // Active ranges are checked on the edited _model, not on the stored set. A null
+      // ShipmentCosts list passes this check.
+      if (_model.ShipmentCosts?.Where(s => s.IsActive).None() ?? false)
       {
         throw new ValidationException("Bitte definieren Sie mindestens einen aktiven Versandkosten-Bereich.", countriesSelectControl);
       }

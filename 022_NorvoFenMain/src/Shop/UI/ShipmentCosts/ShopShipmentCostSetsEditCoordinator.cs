@@ -96,13 +96,8 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
             }
         }
 
-        // Ranges are stored one by one through their own controller, so a stored set is reloaded
-        // to see its current ranges; if the lookup returns null, the in-memory model is used.
-        var storedModel = model.Id.GetValueOrDefault() > 0
-            ? new ShopShipmentCostSetController(shopContext: isf).GetById(model.Id.GetValueOrDefault()) ?? model
-            : model;
-
-        var shipmentCosts = storedModel.ShipmentCosts ?? new List<ShopShipmentCostModel>();
+        // The edited set's own ranges are checked (the stored row holds no ranges).
+        var shipmentCosts = model.ShipmentCosts ?? new List<ShopShipmentCostModel>();
 
         // At least one active range is required, so a new set with no ranges never passes this
         // check.
