@@ -265,6 +265,7 @@ namespace NorvoFen.Main.Shop.Texts
 
 			if (filterTextBox.Text.Trim().Length >= _minimumCharactersForSearch)
 			{
+				filterTextBox.Properties.Buttons[0].Visible = true;
 				// Typing restarts a single delayed search after the system mouse-hover time, so
 				// quick keystrokes cause one filter pass instead of one per character.
 				_timerController.RunDelayed(10, SystemInformation.MouseHoverTime, doSearch);
