@@ -465,7 +465,11 @@ namespace NorvoFen.Main.Shop.UI.ArticleAttributes
 				return;
 			}
 
-			int rowIndex = attributeSets.FindIndex(row => row.Key == selectedAttributeSet.Key);
+			int rowIndex = Enumerable.Range(0, grid.GetVisibleRowCount())
+				.Where(index => grid.GetDataItem(index) is ShopArticleAttributeSetsComponentRow row
+					&& row.Key == selectedAttributeSet.Key)
+				.DefaultIfEmpty(-1)
+				.First();
 
 			if (rowIndex >= 0)
 			{
