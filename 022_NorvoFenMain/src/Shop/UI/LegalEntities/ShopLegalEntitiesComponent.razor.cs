@@ -361,9 +361,9 @@ namespace NorvoFen.Main.Shop.UI.LegalEntities
 
 		private async Task EditSelectedAsync()
 			{
-			// SingleOrDefault returns null for an empty selection, but throws when more than one
-			// row is selected.
-			ShopLegalEntitiesComponentRow? row = selectedRows.SingleOrDefault();
+			// Yields null unless exactly one row is selected.
+			var currentRows = selectedRows;
+			ShopLegalEntitiesComponentRow? row = currentRows.Count == 1 ? currentRows[0] : null;
 			ShopLegalEntityModel? model = row?.ViewModel.Model;
 			if (model == null)
 				{
@@ -457,9 +457,18 @@ namespace NorvoFen.Main.Shop.UI.LegalEntities
 				{
 				return;
 				}
-			// Focus is set by position in legalEntities, which assumes the grid shows the rows in
-			// list order.
-			var index = this.legalEntities.FindIndex(row => row.Key == this.selectedLegalEntity.Key);
+			// Focus is set by the visible index the grid reports for the selected row, so search
+			// and sorting are taken into account.
+			var index = -1;
+			var visibleCount = this.grid.GetVisibleRowCount();
+			for (var i = 0; i < visibleCount; i++)
+				{
+				if (this.grid.GetDataItem(i) is ShopLegalEntitiesComponentRow visibleRow && visibleRow.Key == this.selectedLegalEntity.Key)
+					{
+					index = i;
+					break;
+					}
+				}
 			if (index >= 0)
 				{
 				this.grid.SetFocusedRowIndex(index);
