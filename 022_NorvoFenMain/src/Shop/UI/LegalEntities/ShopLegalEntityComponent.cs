@@ -371,6 +371,7 @@ namespace NorvoFen.Main.Shop.UI.LegalEntities
 				coordinator.ApplyGuaranteeEditModel(LegalEntity, guaranteeEditModel);
 
 				coordinator.Store(LegalEntity);
+				hasSavedChanges = true;
 				// Validation runs after Store, so a ValidationException means the data is already
 				// stored; the message box only warns, and the dialog then counts as having saved
 				// changes.
@@ -378,7 +379,6 @@ namespace NorvoFen.Main.Shop.UI.LegalEntities
 				// Clearing IsNewModel here keeps isNewUnsavedModel false from now on, so OK no
 				// longer forces another save of an unchanged model.
 				IsNewModel = false;
-				hasSavedChanges = true;
 				// Reloading after the store rebuilds the drafts and their original snapshots from
 				// the saved entity, so hasUnsavedDraftChanges becomes false and the subflow tabs
 				// unlock.
