@@ -7,6 +7,7 @@ using NorvoFen.Main.Shop.Categories;
 using NorvoFen.Main.Shop.Filling;
 using NorvoFen.Main.Shop.UI.Articles;
 using NorvoFen.Main.Shop.UI.Categories;
+using NorvoFen.Main.Shop.UI.PaymentMethods;
 using NorvoFen.Main.Shop.UI.Settings;
 using NorvoFen.Main.Shop.UI.ShipmentCosts;
 using NorvoFen.RuntimeApp.AppHost;
@@ -152,5 +153,22 @@ public sealed class ShopTests : IDisposable
         sets.Store(set);
 
         Assert.Equal("Welt", new ShopShipmentCostSetController(shop).GetById(set.Id!.Value)!.Name);
+    }
+
+    [Fact]
+    public void TwoActiveFreeFormPaymentMethodsPassTheLegalEntityCheck()
+    {
+        var shop = MainHost.Instance.ShopContext;
+        var methods = new ShopPaymentMethodsEditCoordinator(shop);
+        // A new legal entity, not stored yet: the check takes its payment methods as they are.
+        var entity = new RuntimeBusinessLogic.Shop.Models.Primary.ShopLegalEntityModel().Initialize(shop);
+        foreach (var name in new[] { "Barzahlung", "Scheck" })
+        {
+            var method = methods.Create(entity, ShopPaymentMethod.Anything);
+            methods.ApplyEditModel(method, methods.CreateEditModel(method) with { Name = name, IsActive = true });
+            entity.PaymentMethods.Add(method);
+        }
+
+        methods.Validate(entity);
     }
 }

@@ -256,9 +256,10 @@ public sealed partial class ProjectReadService
             return;
         }
 
-        // Duplicates are counted among active methods of one entity only. Each repeated type
-        // yields a single issue, however many copies exist.
+        // Duplicates are counted among active methods of one entity only; Anything may repeat.
+        // Each repeated type yields a single issue, however many copies exist.
         foreach (ShopPaymentMethod paymentMethod in activePaymentMethods
+            .Where(method => method.Type != ShopPaymentMethod.Anything)
             .GroupBy(method => method.Type)
             .Where(group => group.Count() > 1)
             .Select(group => group.Key))

@@ -136,10 +136,10 @@ namespace NorvoFen.Main.Shop.PaymentMethods
             }
 
             // Duplicates are counted per type among active methods only, so an inactive copy of a
-            // type never fails validation. Distinct() compares by the model's equality, so the
-            // same instance appearing twice counts once.
+            // type never fails validation; Manual may be added any number of times. Distinct()
+            // compares by the model's equality, so the same instance appearing twice counts once.
             var duplicateTypes = paymentMethods
-                .Where(p => p.IsActive)
+                .Where(p => p.IsActive && p.Type != ShopPaymentMethod.Manual)
                 .GroupBy(p => p.Type)
                 .Select(p => new { Type = p.Key, Count = p.Distinct().Count() })
                 .Where(p => p.Count > 1)

@@ -254,12 +254,12 @@ namespace NorvoFen.Main.Shop.Validation
             }
             else
             {
-                // A payment type counts as duplicated when two or more distinct active entries
-                // share it. Two active entries of type Stripe give Count = 2 and one finding; one
-                // active Stripe entry and one inactive one give Count = 1 and no finding. The text
-                // shown is the type's enum description, not the enum name.
+                // A payment type other than Anything counts as duplicated when two or more distinct
+                // active entries share it. Two active entries of type Stripe give Count = 2 and one
+                // finding; one active Stripe entry and one inactive one give Count = 1 and no
+                // finding. The text shown is the type's enum description, not the enum name.
                 var multipleTypes = paymentMethods
-                                    .Where(p => p.IsActive)
+                                    .Where(p => p.IsActive && p.Type != ShopPaymentMethod.Anything)
                                     .GroupBy(p => p.Type)
                                     .Select(p => new { Type = p.Key, Count = p.Distinct().Count() })
                                     .Where(p => p.Count > 1)

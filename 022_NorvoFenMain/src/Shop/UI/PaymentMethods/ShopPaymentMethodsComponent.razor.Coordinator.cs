@@ -60,10 +60,10 @@ internal sealed class ShopPaymentMethodsEditCoordinator
         }
 
         // Only active methods count towards duplicates, so an inactive PayPal beside an active
-        // PayPal passes; Anything entries are grouped too and are rejected when two active ones
-        // exist.
+        // PayPal passes; only types in the unique list are grouped, so several Anything entries
+        // are allowed.
         var usedTypes = paymentMethods
-            .Where(p => p.IsActive)
+            .Where(p => p.IsActive && uniquePaymentMethodTypes.Contains(p.Type))
             .GroupBy(p => p.Type)
             .Select(p => new
             {
