@@ -1122,9 +1122,10 @@ public sealed class ShopCategoriesAndArticlesComponent : LanteDex, IAsyncDisposa
 			return;
 		}
 
-		// The focused row is looked up by id in the current list. Nothing happens when the article
-		// is not in it, for example when a search filter applies.
-		int index = articles.FindIndex(row => row.ArticleId == selectedArticle.ArticleId);
+		// The focused row is looked up by id among the grid's visible rows. Nothing happens when the
+		// article is not among them, for example when a search filter hides it.
+		int index = Enumerable.Range(0, articleGrid.GetVisibleRowCount())
+			.FirstOrDefault(i => articleGrid.GetDataItem(i) is ShopArticleListRow row && row.ArticleId == selectedArticle.ArticleId, -1);
 
 		if (index >= 0)
 		{

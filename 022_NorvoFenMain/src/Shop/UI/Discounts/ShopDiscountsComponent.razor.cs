@@ -254,7 +254,8 @@ public sealed partial class ShopDiscountsComponent : LanteDex, IAsyncDisposable
 		if (grid == null || selectedDiscount == null)
 			return;
 
-		int index = discounts.FindIndex(row => row.Key == selectedDiscount.Key);
+		int index = Enumerable.Range(0, grid.GetVisibleRowCount())
+			.FirstOrDefault(i => grid.GetDataItem(i) is ShopDiscountsComponentRow row && row.Key == selectedDiscount.Key, -1);
 		if (index >= 0)
 			grid.SetFocusedRowIndex(index);
 	}

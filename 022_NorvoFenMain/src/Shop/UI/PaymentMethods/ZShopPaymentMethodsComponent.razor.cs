@@ -339,7 +339,16 @@ public sealed partial class ShopPaymentMethodsComponent : LanteDex, IAsyncDispos
 
 		// Searches by Key rather than by reference because fillPaymentMethods creates new row
 		// objects on every reload.
-		var index = paymentMethods.FindIndex(row => row.Key == selectedPaymentMethod.Key);
+		var index = -1;
+
+		for (var visibleIndex = 0; visibleIndex < grid.GetVisibleRowCount(); visibleIndex++)
+		{
+			if (grid.GetDataItem(visibleIndex) is ShopPaymentMethodsComponentRow row && row.Key == selectedPaymentMethod.Key)
+			{
+				index = visibleIndex;
+				break;
+			}
+		}
 
 		if (index >= 0)
 		{
