@@ -886,9 +886,16 @@ namespace NorvoFen.Main.Shop.UI.ShipmentCosts
 				return;
 			}
 
-			// The index is taken from the unsorted source list; it matches the grid's visible
-			// index only while the grid is neither sorted nor filtered.
-			int index = shipmentCostSets.FindIndex(row => row.Key == selectedShipmentCostSet.Key);
+			// The index is looked up among the grid's visible rows, so it stays correct while the
+			// grid is sorted or filtered.
+			int index = -1;
+
+			for (int visibleIndex = 0; visibleIndex < shipmentCostSetsGrid.GetVisibleRowCount(); visibleIndex++) {
+				if (shipmentCostSetsGrid.GetDataItem(visibleIndex) is ShopShipmentCostSetsComponentRow row && row.Key == selectedShipmentCostSet.Key) {
+					index = visibleIndex;
+					break;
+				}
+			}
 
 			if (index >= 0) {
 				shipmentCostSetsGrid.SetFocusedRowIndex(index);
