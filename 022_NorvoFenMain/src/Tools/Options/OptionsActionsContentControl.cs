@@ -53,7 +53,7 @@ namespace NorvoFen.Main.Tools.Options
 		private void actionsListView_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			this.PerformUpdateUI();
-			this.buttonPerformSelectedAction.Enabled = true;
+			this.buttonPerformSelectedAction.Enabled = (this.actionsListView.SelectedItems.Count == 1);
 			this.okPictureBox.Visible = false;
 		}
 
