@@ -99,7 +99,7 @@ namespace NorvoFen.Main.Tools.Options
             this.myNormalTablePanel1.AutoSize = false;
             this.myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] {
             new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F),
-            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 5F)});
+            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 16F)});
             this.myNormalTablePanel1.Controls.Add(this.useTaskBarBuddyCheckEdit);
             this.myNormalTablePanel1.Controls.Add(this.projectsToIncludeCheckedListBox);
             this.myNormalTablePanel1.Controls.Add(this.myInfoSmallPictureBox3);
