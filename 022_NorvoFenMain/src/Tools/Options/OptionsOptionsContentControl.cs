@@ -114,7 +114,7 @@ namespace NorvoFen.Main.Tools.Options
             base.FillControlsToItem();
 
             // "Projects to include"
-            if (projectsToIncludeCheckedListBox.Items.Any(clb => clb.CheckState != CheckState.Checked))
+            if (useTaskBarBuddyCheckEdit.Checked && projectsToIncludeCheckedListBox.Items.Any(clb => clb.CheckState != CheckState.Checked))
             {
                 TbbWebProjectHelper.AllProjectsToMonitor =
                     projectsToIncludeCheckedListBox.Items.Where(clb => clb.CheckState == CheckState.Checked)
@@ -145,8 +145,8 @@ namespace NorvoFen.Main.Tools.Options
         {
             PerformUpdateUI();
 
-            // Turning monitoring off unchecks every project. Saving then stores an empty list, and
-            // turning it back on does not restore the checks.
+            // Turning monitoring off unchecks every project, and turning it back on does not restore
+            // the checks. The project list is saved only while monitoring is on.
             if (!useTaskBarBuddyCheckEdit.Checked)
             {
                 projectsToIncludeCheckedListBox.Items.ForEach(item => { item.CheckState = CheckState.Unchecked; });
