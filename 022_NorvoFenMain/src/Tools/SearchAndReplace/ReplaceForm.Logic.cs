@@ -180,8 +180,7 @@ partial class ReplaceForm
 
         /// <summary>
         /// The pattern is always the escaped search text, so regex metacharacters match literally.
-        /// IgnoreCase is applied only when whole-words is set without case-sensitive; with neither
-        /// option set, RegexOptions.None is used, which is case-sensitive.
+        /// IgnoreCase is applied whenever case-sensitive is not set.
         /// </summary>
         public Regex GetReplaceRegex(string originalSearchFor)
         {
@@ -211,6 +210,7 @@ partial class ReplaceForm
             else
             {
                 pattern = originalSearchFor.EscapeRXPattern() ?? string.Empty;
+                options = RegexOptions.IgnoreCase | RegexOptions.Singleline;
             }
 
             var result = new Regex(pattern, options);
