@@ -399,13 +399,13 @@ public partial class ReplaceForm : DevExpressXtraFormBase
         searchAndReplaceInfo.SearchFor = searchAndReplaceInfo.SearchFor?.Replace(
             "'", "''");
 
-        // escaping, step 2
+        // escaping, step 2 (each LIKE gets ESCAPE '\' before the query runs)
         searchAndReplaceInfo.SearchFor = searchAndReplaceInfo.SearchFor?.Replace(
-            "%", "%%");
+            "\\", "\\\\").Replace("%", "\\%");
 
         // escaping, step 3
         searchAndReplaceInfo.SearchFor = searchAndReplaceInfo.SearchFor?.Replace(
-            "_", "__");
+            "_", "\\_");
 
         // The test uses the escaped text. Only when it is an integer is an ID equality clause
         // appended, so a numeric search also finds a page or element by its ID.
@@ -1116,6 +1116,8 @@ OR [Page].[FileType] LIKE '%{
         {
             throw new ZpMainException();
         }
+
+        sqlScript = Regex.Replace(sqlScript, @"(LIKE '(?:[^']|'')*')", @"$1 ESCAPE '\'");
 
         var dataTable =
             MainHost.Instance.Project.DataQuerier?.ExecuteTable(

@@ -533,13 +533,14 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
         {
             var originalSearchFor = searchInfo.SearchFor;
             // Doubling single quotes keeps the term inside the '%{0}%' literals, so "O'Brien" is
-            // sent as 'O''Brien'. This must run before the bracketing below, and the original text
+            // sent as 'O''Brien'. This must run before the escaping below, and the original text
             // is kept in originalSearchFor for the regex post-filter.
             searchInfo.SearchFor = searchInfo.SearchFor?.Replace("'", "''");
-            // Bracketing % and _ makes them match literally inside LIKE. For example "50%" becomes
-            // "50[%]", which matches the text "50%" and not any string that starts with "50".
-            searchInfo.SearchFor = searchInfo.SearchFor?.Replace("%", "[%]");
-            searchInfo.SearchFor = searchInfo.SearchFor?.Replace("_", "[_]");
+            // Escaping \, % and _ with \ (each LIKE gets ESCAPE '\' below) makes them match
+            // literally inside LIKE. For example "50%" becomes "50\%", which matches the text "50%"
+            // and not any string that starts with "50".
+            searchInfo.SearchFor = searchInfo.SearchFor?.Replace("\\", "\\\\").Replace("%", "\\%");
+            searchInfo.SearchFor = searchInfo.SearchFor?.Replace("_", "\\_");
             // This test runs on the escaped text. Only input that stays an integer after escaping
             // adds the [ID]= comparisons, and those comparisons splice SearchFor in without
             // quotes.
@@ -1068,10 +1069,10 @@ OR [Page].[FileType] LIKE '%{0}%'  ";
                 throw new ZpMainException();
             }
             // Every {0} placeholder is filled here in one pass, after the escaping at the top of
-            // this method, so single quotes are already doubled and % and _ bracketed. The value
+            // this method, so single quotes are already doubled and % and _ escaped. The value
             // goes straight into the SQL text; any new clause that uses {0} must sit inside a
             // quoted LIKE literal to get that treatment.
-            fullSql = fullSql.Replace("{0}", searchInfo.SearchFor ?? string.Empty);
+            fullSql = fullSql.Replace("%{0}%'", "%{0}%' ESCAPE '\\'").Replace("{0}", searchInfo.SearchFor ?? string.Empty);
             // If there is no DataQuerier, table is null. fillTableToResultList then adds nothing
             // and the search ends as Finished with an empty list.
             DataTable table = MainHost.Instance.Project.DataQuerier?.ExecuteTable(
