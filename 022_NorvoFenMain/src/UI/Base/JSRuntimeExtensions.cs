@@ -182,13 +182,19 @@ public static class JSRuntimeExtensions
 	/// </summary>
 	private static string? prepareMessage(string message)
 	{
-		if (string.IsNullOrEmpty(message) || !message.Contains('%'))
+		if (string.IsNullOrEmpty(message))
 		{
 			return message;
 		}
 
+		string escapedMessage = message.Replace("{", "{{").Replace("}", "}}");
+		if (!escapedMessage.Contains('%'))
+		{
+			return escapedMessage;
+		}
+
 		int counter = 0;
-		string preparedMessage = Regex.Replace(message, @"%[diouxXeEfFgGcs]", _ => $"{{{counter++}}}");
+		string preparedMessage = Regex.Replace(escapedMessage, @"%[diouxXeEfFgGcs]", _ => $"{{{counter++}}}");
 
 		return preparedMessage;
 	}

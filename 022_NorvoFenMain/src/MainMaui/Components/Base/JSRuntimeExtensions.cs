@@ -98,8 +98,8 @@ public static class JSRuntimeExtensions
 		else
 		{
 			// The browser receives the original printf-style message with args, while the log gets
-			// a .NET-formatted copy. A message containing literal braces or more placeholders than
-			// args makes string.Format throw.
+			// a .NET-formatted copy. A message with more placeholders than args makes string.Format
+			// throw.
 			string prepared = prepareMessage(message);
 			string line = string.Format(prepared ?? string.Empty, args);
 			LogAndTraceHelper.LogInfo("[console.log] " + line);
@@ -195,10 +195,12 @@ public static class JSRuntimeExtensions
 	/// </summary>
 	private static string prepareMessage(string message)
 	{
-		if (string.IsNullOrEmpty(message) || !message.Contains('%'))
+		if (string.IsNullOrEmpty(message))
 		{
 			return message;
 		}
+		// Literal braces are escaped, so string.Format keeps them as text.
+		message = message.Replace("{", "{{").Replace("}", "}}");
 		// The counter is captured by the lambda, so each match gets the next index.
 		int counter = 0;
 		string result = Regex.Replace(message, "%[diouxXeEfFgGcs]", _ => $"{{{counter++}}}");
