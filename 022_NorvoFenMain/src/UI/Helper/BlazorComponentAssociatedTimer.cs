@@ -114,7 +114,9 @@ public sealed class BlazorComponentAssociatedTimer : IDisposable
 			else if (this._syncContext != null)
 			{
 				// Fallback: execute on the captured synchronization context
-				this._syncContext.Send(async _ => await this._callback.InvokeAsync(), null);
+				Task? callbackTask = null;
+				this._syncContext.Send(_ => callbackTask = this._callback.InvokeAsync(), null);
+				await callbackTask!;
 			}
 			else
 			{

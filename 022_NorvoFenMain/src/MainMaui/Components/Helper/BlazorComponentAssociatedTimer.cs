@@ -114,9 +114,9 @@ public sealed class BlazorComponentAssociatedTimer
 			}
 			else if (_syncContext != null!)
 			{
-				// Send runs an async lambda, so it returns at the first await and the callback's
-				// remaining work is not awaited.
-				_syncContext.Send(async _ => { await _callback.InvokeAsync(); }, null);
+				Task callbackTask = null!;
+				_syncContext.Send(_ => { callbackTask = _callback.InvokeAsync(); }, null);
+				await callbackTask;
 			}
 			else
 			{
