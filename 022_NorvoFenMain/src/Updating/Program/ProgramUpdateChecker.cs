@@ -182,7 +182,7 @@ namespace NorvoFen.Main.Updating.Program
 
         private void coreCheckForUpdatesAsync(bool quietIfNoUpdatePresent, Form owner, Action notifyAfterProgramUpdateCheck)
         {
-            // When offline, nothing is queued at all.
+            // When offline, nothing is queued; only the completion callback runs.
             if (InternetConnectionChecker.IsConnectedToInternet(false))
             {
                 try
@@ -205,6 +205,8 @@ namespace NorvoFen.Main.Updating.Program
                             catch (Exception ex)
                             {
                                 LogAndTraceHelper.LogError(ex, "Silently eating Exception when async checking for NorvoFen updates.");
+                                MainHost.Instance.IdleQueueProcessor.Add(nameof(ProgramUpdateChecker) + "." + nameof(coreCheckForUpdatesAsync),
+                                    () => notifyAfterProgramUpdateCheck());
                             }
                         }
                     );
@@ -212,7 +214,12 @@ namespace NorvoFen.Main.Updating.Program
                 catch (Exception ex)
                 {
                     LogAndTraceHelper.LogError(ex, "Silently eating exception when async checking for NorvoFen updates.");
+                    notifyAfterProgramUpdateCheck();
                 }
+            }
+            else
+            {
+                notifyAfterProgramUpdateCheck();
             }
         }
 
@@ -378,10 +385,6 @@ namespace NorvoFen.Main.Updating.Program
                         if (actionOnSuccessAndNoUpdate != null)
                         {
                             actionOnSuccessAndNoUpdate();
-                        }
-                        if (actionOnSuccessAndNoUpdate == null)
-                        {
-                            notifyAfterProgramUpdateCheck();
                         }
                     }
                 }
