@@ -63,6 +63,32 @@ public sealed class OnlineLibraryTests : IDisposable
         Assert.Equal("<p>{{field:text}}</p>", File.ReadAllText(Path.Combine(_installed.FullName, "standard.html")));
     }
 
+    [Fact]
+    public void AnIncompleteWidgetFolderWithAVersionWithoutADotIsCompletedFromTheLibrary()
+    {
+        // A widget folder without its templates; its widget.json gives the version as a single number.
+        var name = "kachel-" + Guid.NewGuid().ToString("N");
+        var own = Directory.CreateDirectory(Path.Combine(_fixture.ProjectFolder.FullName, "article-styles", name));
+        File.WriteAllText(Path.Combine(own.FullName, "widget.json"), $$"""{ "name": "{{name}}", "settings": { "version": "2" } }""");
+        var data = Path.Combine(_fixture.Root.FullName, "backend");
+        var zip = Path.Combine(data, "widgets", name, "2.0.zip");
+        Directory.CreateDirectory(Path.GetDirectoryName(zip)!);
+        using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+        {
+            foreach (var (entry, text) in new[] { ("widget.json", $$"""{ "name": "{{name}}", "version": "2.0" }"""), ("standard.html", "<p>{{field:text}}</p>") })
+            {
+                using var writer = new StreamWriter(archive.CreateEntry(entry).Open());
+                writer.Write(text);
+            }
+        }
+        _installed = new DirectoryInfo(Path.Combine(MainHost.Instance.FolderStorageManager.WidgetsFolder.FullName, name));
+        using var backend = Backend.Start(data);
+
+        new WidgetDownloadUIController().CheckDownloadWidget(MainHost.Instance.Project, own, new Cancelable(CancellationToken.None));
+
+        Assert.Equal("<p>{{field:text}}</p>", File.ReadAllText(Path.Combine(_installed.FullName, "standard.html")));
+    }
+
     /// <summary>
     /// The backend stand-in (stubs/NorvoFenBackend) on a free loopback port, with the program's setting
     /// "alternativeBackendBaseUrl" pointing at it while it runs.

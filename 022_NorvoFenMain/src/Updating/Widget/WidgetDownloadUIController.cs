@@ -114,9 +114,9 @@ internal sealed class WidgetDownloadUIController : ISingleWidgetDownloadProcessI
             if (settings != null)
             {
                 string versionRaw = settings["version"].ValueLazy<string>(null);
-                // A version without a dot, such as "2", makes the Version constructor throw. An
+                // A version that cannot be parsed, such as "2", falls back to 1.0.0.0. An
                 // empty version becomes 0.0.
-                haveVersion = string.IsNullOrEmpty(versionRaw) ? new Version() : new Version(versionRaw);
+                haveVersion = string.IsNullOrEmpty(versionRaw) ? new Version() : (Version.TryParse(versionRaw, out Version parsedVersion) ? parsedVersion : null);
             }
 
             OnlineWidgetLibraryDownloadWidgetInformation checkInfo = new OnlineWidgetLibraryDownloadWidgetInformation
@@ -127,7 +127,7 @@ internal sealed class WidgetDownloadUIController : ISingleWidgetDownloadProcessI
                         {
                             HaveWidgetVersionNumber = (haveVersion ?? new Version(1, 0, 0, 0)).ToString(),
                             IsIncomplete = IncompleteArticleStyleHelper.IsArticleStyleIncomplete(articleStyleFolderPath),
-                            WidgetFolderName = widgetFile?.FullName,
+                            WidgetFolderName = ZspPathHelper.GetDirectoryNameOnlyFromFilePath(articleStyleFolderPath.FullName),
                             WidgetID = string.Empty
                         }
                     }
@@ -146,7 +146,7 @@ internal sealed class WidgetDownloadUIController : ISingleWidgetDownloadProcessI
                         {
                             HaveWidgetVersionNumber = new Version(1, 0, 0, 0).ToString(),
                             IsIncomplete = true,
-                            WidgetFolderName = widgetFile?.FullName,
+                            WidgetFolderName = ZspPathHelper.GetDirectoryNameOnlyFromFilePath(articleStyleFolderPath.FullName),
                             WidgetID = string.Empty
                         }
                     }
