@@ -97,4 +97,24 @@ public sealed class UserManagementTests : IDisposable
         Assert.True(user.IsEmpty);
         Assert.Null(MainHost.Instance.Project.UserManager.GetUserBySamName("bert"));
     }
+
+    [Fact]
+    public async Task RenamingAnADImportConfigurationWithoutReadingTheDirectoryKeepsItsSelection()
+    {
+        var configuration = MainHost.Instance.Project.SettingsGeneral.ActiveDirectoryImportConfigurations.FactoryNewConfiguration();
+        var group = Guid.NewGuid();
+        var user = Guid.NewGuid();
+        configuration.SelectedGroupIDs.Add(group);
+        configuration.SelectedUserIDs.Add(user);
+        var shown = _modal.ShowActiveDirectoryImportConfigurationEditComponent(configuration, "Active-Directory-Import-Konfiguration bearbeiten");
+        var dialog = openedDialog<ActiveDirectoryImportConfigurationEditComponent>();
+        type(dialog, "name", "Zentrale");
+
+        await clickOk(dialog);
+
+        Assert.True((await shown)?.SavedChanges);
+        Assert.Equal("Zentrale", configuration.Name);
+        Assert.Equal(new[] { group }, configuration.SelectedGroupIDs);
+        Assert.Equal(new[] { user }, configuration.SelectedUserIDs);
+    }
 }

@@ -238,18 +238,24 @@ public sealed partial class ActiveDirectoryImportConfigurationEditComponent : La
             Configuration.ConnectUsersWithGroups = connectUsersWithGroups;
 
             // The selection replaces the stored IDs entirely. If the lists were never loaded,
-            // selectedGroupItems is null and the stored group IDs are cleared.
-            Configuration.SelectedGroupIDs.Clear();
-            Configuration.SelectedGroupIDs.AddRange(selectedGroupItems?
-                                                           .OfType<AdGroupRow>()
-                                                           .Select(row => row.Group.Guid) ??
-                                                    Array.Empty<Guid>());
+            // selectedGroupItems is null and the stored group IDs are kept.
+            if (selectedGroupItems != null)
+            {
+                Configuration.SelectedGroupIDs.Clear();
+                Configuration.SelectedGroupIDs.AddRange(selectedGroupItems?
+                                                               .OfType<AdGroupRow>()
+                                                               .Select(row => row.Group.Guid) ??
+                                                        Array.Empty<Guid>());
+            }
 
-            Configuration.SelectedUserIDs.Clear();
-            Configuration.SelectedUserIDs.AddRange(selectedUserItems?
-                                                          .OfType<AdUserRow>()
-                                                          .Select(row => row.User.Guid) ??
-                                                   Array.Empty<Guid>());
+            if (selectedUserItems != null)
+            {
+                Configuration.SelectedUserIDs.Clear();
+                Configuration.SelectedUserIDs.AddRange(selectedUserItems?
+                                                              .OfType<AdUserRow>()
+                                                              .Select(row => row.User.Guid) ??
+                                                       Array.Empty<Guid>());
+            }
 
             // The flag is set before closing so that the popup's Closed event and DisposeAsync do
             // not also cancel the modal.
