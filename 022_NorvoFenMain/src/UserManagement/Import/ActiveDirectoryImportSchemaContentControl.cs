@@ -348,6 +348,7 @@ namespace NorvoFen.Main.UserManagement.Import
             this.ldapPasswordTextBox.Dock = DockStyle.Fill;
             this.ldapPasswordTextBox.Location = new Point(127, 111);
             this.ldapPasswordTextBox.Name = "ldapPasswordTextBox";
+            this.ldapPasswordTextBox.Properties.UseSystemPasswordChar = true;
             this.myNormalTablePanel1.SetRow(this.ldapPasswordTextBox, 3);
             this.ldapPasswordTextBox.Size = new Size(316, 30);
             this.ldapPasswordTextBox.TabIndex = 19;
