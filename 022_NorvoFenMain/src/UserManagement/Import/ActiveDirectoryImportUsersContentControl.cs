@@ -373,8 +373,8 @@ namespace NorvoFen.Main.UserManagement.Import
             this.myNormalTablePanel1.AutoSize = true;
             this.myNormalTablePanel1.Columns.AddRange(new DevExpress.Utils.Layout.TablePanelColumn[] {
             new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Relative, 100F),
-            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 5F),
-            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 50F)});
+            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 70F),
+            new DevExpress.Utils.Layout.TablePanelColumn(DevExpress.Utils.Layout.TablePanelEntityStyle.Absolute, 65F)});
             this.myNormalTablePanel1.Controls.Add(this.buttonCheckAllUsers);
             this.myNormalTablePanel1.Controls.Add(this.radioButtonExcludeUsers);
             this.myNormalTablePanel1.Controls.Add(this.radioButtonAllUsers);
