@@ -152,7 +152,7 @@ namespace NorvoFen.Main.UserManagement.Main
             List<UserWrapper> members = new List<UserWrapper>();
             // Members are shown only for exactly one selected group. With none or several
             // selected, the grid gets an empty array.
-            if (groupsGridView.SelectedRowsCount == 1)
+            if (groupsGridView.SelectedRowsCount == 1 && !groupsGridView.IsGroupRow(groupsGridView.GetSelectedRows()[0]))
             {
                 GroupWrapper listViewItem = (GroupWrapper)groupsGridView.GetRow(groupsGridView.GetSelectedRows()[0]);
                 WebUserGroup userGroup = listViewItem.Group;
