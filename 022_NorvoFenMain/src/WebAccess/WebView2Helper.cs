@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
@@ -114,12 +115,28 @@ namespace NorvoFen.Main.WebAccess
                 return _browserUserDataFolderNameDynamic;
             }
             string assemblyBaseName = Path.GetFileNameWithoutExtension(Environment.ProcessPath);
-            // The count includes this process, so the first instance gets "01" and the second
-            // "02". The D2 format pads to two digits.
+            // Each instance claims the lowest number not held by another running instance in this
+            // session, so the first instance gets "01" and the second "02". The D2 format pads to
+            // two digits.
             int count = CountInstancesByNameInMySession(assemblyBaseName);
             LogAndTraceHelper.LogInfo($"Zähle Instanzen von '{assemblyBaseName}' in meiner Session. Anzahl: {count}.");
-            _browserUserDataFolderNameDynamic = $"{count:D2}";
+            _browserUserDataFolderNameDynamic = $"{claimFreeInstanceNumber(assemblyBaseName):D2}";
             return _browserUserDataFolderNameDynamic;
+        }
+        private static Mutex _instanceNumberMutex;
+        private static int claimFreeInstanceNumber(string baseName)
+        {
+            // The mutex is held for the lifetime of the process, so the number stays taken.
+            for (int number = 1; ; number++)
+            {
+                var mutex = new Mutex(true, $"Local\\{baseName}.WebView2UserData.{number:D2}", out bool createdNew);
+                if (createdNew)
+                {
+                    _instanceNumberMutex = mutex;
+                    return number;
+                }
+                mutex.Dispose();
+            }
         }
         private static int CountInstancesByNameInMySession(string processNameWithoutExe)
         {
