@@ -135,7 +135,8 @@ public sealed partial class WebNotificationWebDialogComponent : LanteDex, IAsync
             return;
         }
 
-        if (Uri.TryCreate(FrameUrl, UriKind.Absolute, out var uri))
+        if (Uri.TryCreate(FrameUrl, UriKind.Absolute, out var uri) &&
+            (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
         {
             System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(uri.AbsoluteUri)
             {
