@@ -165,7 +165,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration
 			builder.OpenComponent<EditForm>(2);
 			builder.AddComponentParameter(3, "id", formId);
 			builder.AddComponentParameter(4, "class", formCssClass);
-			builder.AddComponentParameter(5, "Model", Model);
+			builder.AddComponentParameter(5, "EditContext", editContext);
 			builder.AddComponentParameter(6, "OnValidSubmit", EventCallback.Factory.Create<EditContext>(this, _ => HidePopupOK()));
 			builder.AddAttribute(7, "ChildContent", formContent);
 			builder.CloseComponent();
@@ -372,7 +372,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration
 				builder.AddAttribute(7, "class", "btn btn-outline-secondary");
 				builder.AddAttribute(8, "type", "button");
 				builder.AddAttribute(9, "disabled", serverBusy);
-				builder.AddAttribute(10, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, HidePopupOpenAdvancedSettings));
+				builder.AddAttribute(10, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => ValidateAndSubmitEditFormAsync(editContext, HidePopupOpenAdvancedSettings)));
 				builder.AddContent(11, "Layout-Eigenschaften");
 				builder.CloseElement();
 			}
@@ -494,6 +494,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration
 			{
 				MainHost.Instance.NotifyAboutException(ex);
 				messageStore?.Add(() => Model.ShowLogo, ex.Message);
+				editContext?.NotifyValidationStateChanged();
 				return;
 			}
 
@@ -519,6 +520,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration
 			{
 				MainHost.Instance.NotifyAboutException(ex);
 				messageStore?.Add(() => Model.ShowLogo, ex.Message);
+				editContext?.NotifyValidationStateChanged();
 				return;
 			}
 
