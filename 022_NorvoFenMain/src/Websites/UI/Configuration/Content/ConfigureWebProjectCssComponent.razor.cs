@@ -43,12 +43,11 @@ public sealed partial class ConfigureWebProjectCssComponent : LanteDex
     /// </summary>
     private void checkFillModel()
     {
-        if (_modelFilled)
+        if (_modelFilled || Model == null)
         {
             return;
         }
 
-        // The flag is set before the null check, so a Model that arrives later is never filled.
         _modelFilled = true;
 
         var project = MainHost.Instance.Project;

@@ -65,12 +65,12 @@ namespace NorvoFen.Main.Websites.UI.Configuration.Content
 
 		private void checkFillModel()
 		{
-			// Runs only once per component instance. OnParametersSetAsync fires again on every
+			// Fills only once per component instance, on the first call with a model. OnParametersSetAsync fires again on every
 			// parent re-render, and refilling would append the stored links to ExtraMenuLinks a
 			// second time and overwrite the user's edits.
 			if (_modelFilled)
 				return;
-			_modelFilled = true;
+			_modelFilled = Model != null;
 			var webProject = MainHost.Instance.Project;
 			var web = webProject.AttributeManager;
 			updateUi();

@@ -66,7 +66,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration.Content
         /// </summary>
         private void checkFillModel()
         {
-            if (_modelFilled)
+            if (_modelFilled || Model == null)
             {
                 return;
             }

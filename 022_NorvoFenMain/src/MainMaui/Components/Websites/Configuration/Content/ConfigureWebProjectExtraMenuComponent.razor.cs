@@ -67,7 +67,7 @@ public sealed partial class ConfigureWebProjectExtraMenuComponent : LanteDex
     {
 	    // Load only once; ExtraMenuLinks is appended to, so loading again would duplicate the
 	    // links.
-	    if (_modelFilled)
+	    if (_modelFilled || Model == null)
 	    {
 		    return;
 	    }
