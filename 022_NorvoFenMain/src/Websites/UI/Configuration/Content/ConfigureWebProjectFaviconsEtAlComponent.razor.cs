@@ -55,7 +55,7 @@ public sealed class ConfigureWebProjectFaviconsEtAlComponent : LanteDex
     {
         // OnParametersSetAsync runs again whenever the parent re-renders with parameters. Filling
         // only once keeps paths the user has picked from being overwritten by the stored ones.
-        if (_modelFilled)
+        if (_modelFilled || Model == null)
             return;
         _modelFilled = true;
 

@@ -64,7 +64,7 @@ public sealed class ConfigureWebProjectFaviconsEtAlComponent : LanteDex
 		// OnParametersSetAsync runs on every parameter update; this guard makes sure the model is
 		// filled from the project only the first time, so later re-renders don't overwrite paths
 		// the user has already picked.
-		if (_modelFilled)
+		if (_modelFilled || Model == null)
 		{
 			return;
 		}
