@@ -418,14 +418,16 @@ public sealed partial class WebsiteCreateWizardComponent : LanteDex, IAsyncDispo
 		}
 		catch (OperationCanceledException) when (_wantCancel.IsCancellationRequested)
 		{
-			// Wird vom anderen Pfad abgearbeitet.
+			// Wird vom anderen Pfad abgearbeitet, sofern dieser nicht mehr wartet.
+			await finishCancelledProcessingAsync();
 			return;
 		}
 
-		// Wenn abgebrochen wurde, setzt bereits coreClose den finalen Zustand. Sonst gelangen
+		// Wenn abgebrochen wurde, wird der finale Zustand beim Abbruch gesetzt. Sonst gelangen
 		// wir hier her bei OK. didOkOrCancel gibt Aufschluss darüber, ob es einen "OK"-Black geben soll.
 		if (_wantCancel.IsCancellationRequested || didOkOrCancel)
 		{
+			await finishCancelledProcessingAsync();
 			return;
 		}
 
@@ -443,6 +445,18 @@ public sealed partial class WebsiteCreateWizardComponent : LanteDex, IAsyncDispo
 		// The background task may resume off the renderer's context, so the state change is
 		// marshalled back through InvokeAsync.
 		await InvokeAsync(async () => { await changeStateMachineTo(targetState); });
+	}
+
+	/// <summary>
+	/// Setzt nach einem Abbruch den Endzustand, wenn kein Abbruchpfad mehr darauf wartet.
+	/// </summary>
+	private async Task finishCancelledProcessingAsync()
+	{
+		if (!didOkOrCancel && !_insideClosingHandler && _wantCancel.IsCancellationRequested
+			&& Model.CurrentState == WebsiteCreateWizardComponentStateMachineState.Processing)
+		{
+			await InvokeAsync(async () => { await changeStateMachineTo(WebsiteCreateWizardComponentStateMachineState.UserCancelled); });
+		}
 	}
 
 	/// <summary>
