@@ -122,6 +122,7 @@ public sealed class ExtendedWebSettingsComponent : LanteDex, IAsyncDisposable
 		{
 			MainHost.Instance.NotifyAboutException(exc);
 			messageStore?.Add(() => Model.UserCanChangeLayout, exc.Message);
+			editContext.NotifyValidationStateChanged();
 			return;
 		}
 
@@ -192,7 +193,7 @@ public sealed class ExtendedWebSettingsComponent : LanteDex, IAsyncDisposable
 			body.AddAttribute(21, "class", "h-100");
 			body.OpenComponent<EditForm>(22);
 			body.AddComponentParameter(23, "id", formId);
-			body.AddComponentParameter(24, "Model", Model);
+			body.AddComponentParameter(24, "EditContext", editContext);
 			// Submitting the form with valid input goes the same way as the OK button.
 			body.AddComponentParameter(25, "OnValidSubmit", EventCallback.Factory.Create<EditContext>(this, async _ => await HidePopupOK()));
 			body.AddAttribute(26, "ChildContent", (RenderFragment<EditContext>)(formContext => form =>
