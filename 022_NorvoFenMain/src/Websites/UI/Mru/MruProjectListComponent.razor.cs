@@ -39,6 +39,7 @@ public sealed class MruProjectListComponent
 	/// </summary>
 	private bool _fillStarted;
 	private bool _disposed;
+	private string? _requestedValue;
 
 	private ElementReference cardContainer;
 
@@ -260,6 +261,8 @@ public sealed class MruProjectListComponent
 			// Empty or whitespace values are ignored, so they never clear the current selection.
 			if (!string.IsNullOrWhiteSpace(value))
 			{
+				_requestedValue = value;
+
 				// Skips the work when the path is already selected, which stops an endless echo
 				// through the two-way binding.
 				if (!Equals(
@@ -303,9 +306,12 @@ public sealed class MruProjectListComponent
 
 			if (list.Any())
 			{
-				// The first card is always preselected, so the keyboard navigation has a starting
-				// point.
-				SelectCard(list.First());
+				// The bound value is preselected if it matches a card; otherwise the first card is,
+				// so the keyboard navigation has a starting point.
+				var requestedCard = _requestedValue is null
+					? null
+					: list.FirstOrDefault(l => l.ProjectInfo.ProjectPath.FullName.EqualsNoCase(_requestedValue));
+				SelectCard(requestedCard ?? list.First());
 			}
 
 			StateHasChanged();

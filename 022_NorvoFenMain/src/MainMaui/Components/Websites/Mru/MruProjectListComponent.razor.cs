@@ -22,6 +22,7 @@ public sealed class MruProjectListComponent : LanteDex
     public EventCallback<OpenMruProjectEventArgs> OpenMruProject { get; set; }
 
     CardModel[]? list;
+    string? _requestedValue;
 
     protected override async Task OnInitializedAsync()
     {
@@ -90,6 +91,7 @@ public sealed class MruProjectListComponent : LanteDex
             // ignoring case; if no card matches, every card is deselected.
             if (!string.IsNullOrWhiteSpace(value) && ValueModel?.ProjectPath.FullName != value)
             {
+                _requestedValue = value;
                 this.SelectCard(list?.FirstOrDefault(l => l.ProjectInfo.ProjectPath.FullName.EqualsNoCase(value)));
                 this.ValueChanged.InvokeAsync(value);
             }
@@ -125,11 +127,11 @@ public sealed class MruProjectListComponent : LanteDex
             ProjectInfo = ps.Value,
         }).ToArray() ?? Array.Empty<CardModel>();
 
-        // The first card is selected by default, so keyboard navigation always has a starting
-        // point once cards exist.
+        // The bound value's card is selected, else the first card, so keyboard navigation always
+        // has a starting point once cards exist.
         if (this.list?.Any() == true)
         {
-            this.SelectCard(this.list.First());
+            this.SelectCard(this.list.FirstOrDefault(l => l.ProjectInfo.ProjectPath.FullName.EqualsNoCase(_requestedValue)) ?? this.list.First());
         }
 
 		// Goes through InvokeAsync so the re-render runs on the renderer's dispatcher.
