@@ -166,7 +166,7 @@ namespace EldaFen
             var foundColor = CssColorConverting.LazyConvertColor(htmlColor);
 
             // The parser returns Color.Empty for text it cannot read as a colour.
-            if (foundColor.IsEmpty())
+            if (foundColor == Color.Empty)
             {
                 return null;
             }
