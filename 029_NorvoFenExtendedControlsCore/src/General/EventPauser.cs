@@ -39,6 +39,7 @@ namespace NorvoFen.ExtendedControls.Core.General
         void IDisposable.Dispose()
         {
             doDispose();
+            GC.SuppressFinalize(this);
         }
 
         private void doDispose()
