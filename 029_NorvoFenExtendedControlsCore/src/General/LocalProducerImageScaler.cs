@@ -28,16 +28,16 @@ namespace NorvoFen.ExtendedControls.Core.General
                 {
                     if (image.Width < width)
                     {
-                        // The factor here is below 1, so the image gets smaller, not larger; e.g.
-                        // 50 wide for 100 gives 0.5.
-                        float f1 = (float)image.Width / width;
+                        // The factor here is above 1, so the image gets larger; e.g.
+                        // 50 wide for 100 gives 2.
+                        float f1 = (float)width / image.Width;
                         newImage = new ZetaImagingScaler().ScaleImage(image,
                             Math.Min(width, (int)(image.Width * f1) + 1), (int)(image.Height * f1),
                             ZetaImagingFuncUsageInformation.Default, useColorManagement);
                     }
                     else
                     {
-                        float f1 = (float)image.Height / height;
+                        float f1 = (float)height / image.Height;
                         newImage = new ZetaImagingScaler().ScaleImage(image, (int)(image.Width * f1),
                             Math.Min(height, (int)(image.Height * f1) + 1),
                             ZetaImagingFuncUsageInformation.Default, useColorManagement);
