@@ -73,12 +73,6 @@ namespace NorvoFen.ExtendedControls.Core.General
             }
 
             rebind(_nextInitial);
-
-            if (_nextInitial)
-            {
-                RichTextBoxExtensions.SetInnerMargins(_textBox, 0, 0, _textBox.Width, _textBox.Height);
-                _rawInitialRectangle = null;
-            }
         }
 
         private void rebind(bool useInitial)
