@@ -127,14 +127,14 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomAdorner
         }
 
         /// <summary>
-        /// Matches the selected guide by its associated control; guides whose target is a
-        /// placeholder never equal an item's null control unless that item's control is null.
+        /// Matches the selected guide by the item stored in its tag, so guides whose target is a
+        /// placeholder still find their item.
         /// </summary>
         private void MyAdornerUIManager_QueryGuideFlyoutControl(object sender, QueryGuideFlyoutControlEventArgs e)
         {
             foreach (var item in _info.Items)
             {
-                if (e.SelectedElement.TargetElement == item.AssociatedControl)
+                if (ReferenceEquals(e.SelectedElement.Tag, item))
                 {
                     e.Control = item.FlyoutContentControl ??
                                 (item.FlyoutContentControl = item.FlyoutContentControlCreator());
