@@ -38,7 +38,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomForm
             // The stored padding is always one of the two presets, so the flag is read back from
             // which one is held.
             get => _padding == PaddingWithHigherControl;
-            set => _padding = value ? PaddingWithHigherControl : NormalPadding;
+            set => base.Padding = _padding = value ? PaddingWithHigherControl : NormalPadding;
         }
 
         protected override Padding DefaultPadding => _padding;
