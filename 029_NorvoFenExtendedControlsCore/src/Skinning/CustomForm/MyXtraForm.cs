@@ -114,7 +114,7 @@ public partial class MyXtraForm : XtraForm
         {
             Appearance.Font = SkinningConfiguration.ProducerSkinManager.Instance.Common.DialogNormalControlFont;
         }
-        MyDialogElementAppearanceInfos colorInfos = SkinningConfiguration.ProducerSkinManager.Instance.CurrentSkin.DialogElementAppearanceInfos;
+        MyDialogElementAppearanceInfos colorInfos = SkinningConfiguration.ProducerSkinManager.Instance.CurrentSkin?.DialogElementAppearanceInfos;
         if (colorInfos != null)
         {
             ForeColor = colorInfos.DialogElementTextColor;
