@@ -220,7 +220,7 @@ public partial class MyGridView : GridView
     [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.DesignerSerializationVisibility.Visible)]
     public string EmptyText { get; set; }
 
-    private bool _wantHotTrack = true;
+    private bool _wantHotTrack = false;
 
     [System.ComponentModel.DefaultValue(false)]
     public bool WantHotTrack { get { return _wantHotTrack; } set { _wantHotTrack = value; setWantNoSelectedOrFocusedRow(value); } }
@@ -391,10 +391,34 @@ public partial class MyGridView : GridView
 
                     FontStyle fc = appearance.Font.Bold ? FontStyle.Bold : FontStyle.Regular;
                     // Bold is kept and underline is added to it.
-                    appearance.Font = new Font(appearance.Font, FontStyle.Underline | fc);
+                    appearance.Font = getHotTrackFont(appearance.Font, FontStyle.Underline | fc);
                 }
         }
         return ret;
+    }
+
+    private readonly Dictionary<(string, float, GraphicsUnit, FontStyle), Font> _hotTrackFonts = new Dictionary<(string, float, GraphicsUnit, FontStyle), Font>();
+
+    private Font getHotTrackFont(Font baseFont, FontStyle style)
+    {
+        var key = (baseFont.Name, baseFont.Size, baseFont.Unit, style);
+        if (!_hotTrackFonts.TryGetValue(key, out Font font))
+        {
+            font = new Font(baseFont, style);
+            _hotTrackFonts[key] = font;
+        }
+        return font;
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            foreach (Font font in _hotTrackFonts.Values)
+                font.Dispose();
+            _hotTrackFonts.Clear();
+        }
+        base.Dispose(disposing);
     }
 
     public event EventHandler<RowCellCustomDrawEventArgs> CustomDrawnCell;
