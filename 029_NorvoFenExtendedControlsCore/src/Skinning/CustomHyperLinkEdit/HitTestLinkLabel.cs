@@ -62,7 +62,7 @@ public class HitTestTransparentLinkLabel: LinkLabel
 
         // Raised on every mouse move, including with a null link, so handlers can tell when the
         // pointer is off every link.
-        OnMouseMoveOverLink(new LinkLabelMouseMoveOverLinkEventArgs(HitTest(e.Location)));
+        OnMouseMoveOverLink(new LinkLabelMouseMoveOverLinkEventArgs(HitTest(PointToScreen(e.Location))));
     }
 
     protected virtual void OnMouseMoveOverLink(LinkLabelMouseMoveOverLinkEventArgs args)
