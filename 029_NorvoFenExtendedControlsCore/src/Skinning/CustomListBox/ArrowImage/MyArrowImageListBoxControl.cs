@@ -489,6 +489,7 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomListBox.ArrowImage
     {
       // Top and bottom insets of 19 and a left inset of 3 set the list back from the panel edges.
       var pad = new Padding(3, 19, 0, 19);
+      _originPadding = pad;
       base.Padding = pad;
       Padding = pad;
       base.BackColor = ProducerSkinManager.Instance.CurrentSkin.ArrowImageListBoxAppearanceInfos.BackgroundColor;
