@@ -76,7 +76,7 @@ public class MyListBoxControl : ListBoxControl, IMyBorderSkinInfoProvider
   [DefaultValue( false )]
   public bool WantFocusBorder { get; set; }
 
-  [DefaultValue( true )]
+  [DefaultValue( false )]
   public bool WantDisabledBorder { get; set; }
 
   protected override System.Windows.Forms.Padding DefaultMargin => MyTextEdit.DefMargin;
