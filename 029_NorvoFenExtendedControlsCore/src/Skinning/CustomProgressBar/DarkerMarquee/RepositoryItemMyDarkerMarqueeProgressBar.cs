@@ -33,7 +33,7 @@ public class RepositoryItemMyDarkerMarqueeProgressBar : RepositoryItemMarqueePro
     public static void Register()
     {
         EditorRegistrationInfo.Default.Editors.Add(new EditorClassInfo(EditorName,
-            typeof(MyMarqueeProgressBarControl), typeof(RepositoryItemMyDarkerMarqueeProgressBar),
+            typeof(MyDarkerMarqueeProgressBarControl), typeof(RepositoryItemMyDarkerMarqueeProgressBar),
             typeof(MarqueeProgressBarViewInfo), new MyDarkerMarqueeProgressBarPainter(), true));
     }
 
