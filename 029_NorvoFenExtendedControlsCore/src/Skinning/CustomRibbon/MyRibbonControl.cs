@@ -40,6 +40,8 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomRibbon
         if (barCheckItem != null)
           {
           var appInfos = SkinningConfiguration.ProducerSkinManager.Instance.CurrentSkin.MainFormRibbonAppearanceInfos;
+          if (appInfos == null)
+            return;
           // The color is written into the item's Normal appearance on each draw, so the value left
           // behind is whatever the last drawn state required.
           DevExpress.Utils.AppearanceObject defaultLookAndFeel = barCheckItem.ItemAppearance.Normal;
