@@ -1,3 +1,5 @@
+using System.Drawing;
+using NorvoFen.ExtendedControls.Core.Skinning.CustomSpinEdit;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
@@ -20,5 +22,16 @@ public class SkinTests
         Assert.Equal(ProducerSkinType.Dark, dark.SkinType);
         Assert.Equal(ProducerSkinType.Dark, manager.WhichSkinUnexpanded());
         Assert.NotEqual(light.DialogElementAppearanceInfos.DialogBackgroundColor, dark.DialogElementAppearanceInfos.DialogBackgroundColor);
+    }
+
+    [Fact]
+    public void A_spin_edit_item_without_an_owner_editor_lays_out_as_in_a_grid()
+    {
+        DesignModeHelper.TurnOffDesignMode();
+        var viewInfo = new RepositoryItemMySpinEdit().CreateViewInfo();
+
+        viewInfo.CalcViewInfo(null, new Rectangle(0, 0, 100, 20));
+
+        Assert.True(viewInfo.ContentRect.Width > 0);
     }
 }

@@ -190,8 +190,8 @@ public class RepositoryItemMySpinEdit : RepositoryItemSpinEdit
 public static class MySpinEditForCurrencyAndCoConfigurator
 {
     /// <summary>
-    /// A plain dollar sign is escaped because it is a special character in the mask; the same
-    /// pattern serves positive and negative values and the spin buttons are removed.
+    /// A plain dollar sign is escaped because it is a special character in the mask; negative
+    /// values use the same pattern with a leading minus sign and the spin buttons are removed.
     /// </summary>
     public static void ConfigureForCurrencyAndCo(this MySpinEdit spinEdit, string currencySymbolOrSimilar)
     {
@@ -201,7 +201,7 @@ public static class MySpinEditForCurrencyAndCoConfigurator
         }
 
         spinEdit.Properties.Mask.EditMask =
-            $@"#,###,##0.00 {currencySymbolOrSimilar};#,###,##0.00 {currencySymbolOrSimilar}";
+            $@"#,###,##0.00 {currencySymbolOrSimilar};-#,###,##0.00 {currencySymbolOrSimilar}";
         spinEdit.Properties.Mask.UseMaskAsDisplayFormat = true;
         spinEdit.Properties.Buttons.Clear();
     }
@@ -228,13 +228,12 @@ public class MySpinEditViewInfo : BaseSpinEditViewInfo
 
     /// <summary>
     /// Shrinks the text area by side and top indents that depend on whether buttons are shown.
-    /// Assumes the view info was built with a provider that is a spin editor; otherwise the cast
-    /// throws.
+    /// The buttons are read from the repository item, so no owner editor is needed.
     /// </summary>
     protected override void CalcContentRect(Rectangle bounds)
     {
-        MySpinEdit mySpinEdit = (MySpinEdit)_skinInfoProvider!;
-        bool hasNoButtons = mySpinEdit.Properties.Buttons.Count <= 0;
+        RepositoryItemButtonEdit buttonItem = (RepositoryItemButtonEdit)Item;
+        bool hasNoButtons = buttonItem.Buttons.Count <= 0;
 
         var topIndent = hasNoButtons ? MyTextSideIndentTopNoButtons : MyTextSideIndentTopHasButtons;
         var bottomIndent = hasNoButtons ? MyTextSideIndentNoButtons : MyTextSideIndentHasButtons;
