@@ -122,23 +122,25 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
 
 
         /// <summary>
-        /// Guarded so the state is restored only once, whether by Dispose or by the finalizer.
+        /// Guarded so the state is restored only once, and only by Dispose; the finalizer runs
+        /// off the UI thread and leaves the tree alone.
         /// </summary>
-        void doDispose()
+        void doDispose(bool disposing)
         {
             if (!_disposed)
             {
-                pop();
+                if (disposing)
+                    pop();
 
                 _disposed = true;
             }
         }
 
-        ~TreeListSelectionPreserver() => doDispose();
+        ~TreeListSelectionPreserver() => doDispose(false);
 
         void IDisposable.Dispose()
         {
-            doDispose();
+            doDispose(true);
 
             GC.SuppressFinalize(this);
         }
