@@ -138,7 +138,8 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomTreeList.Normal
             // Hit-tests the live cursor position at the moment of painting, not a position passed
             // in.
             Point mousePos = PointToClient(Control.MousePosition);
-            return CalcHitInfo(new Point(mousePos.X, mousePos.Y)).HitInfoType == HitInfoType.Cell;
+            var hitInfo = CalcHitInfo(new Point(mousePos.X, mousePos.Y));
+            return hitInfo.HitInfoType == HitInfoType.Cell && hitInfo.Node == rowHandle;
         }
 
 
