@@ -1,5 +1,6 @@
 using DevExpress.XtraTab;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomForm;
+using NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade;
 
 namespace NorvoFen.ExtendedControls.Core.Tests;
 
@@ -29,5 +30,22 @@ public class TabPageInitializingTests
         form.Tabs.SelectedTabPage = first;
 
         Assert.Equal(new[] { first, second }, initialized);
+    }
+
+    [Fact]
+    public void A_wizard_without_a_footer_panel_loads()
+    {
+        DesignModeHelper.TurnOffDesignMode();
+        using var form = new System.Windows.Forms.Form();
+        var wizard = new MyWizardTabControl();
+        wizard.TabPages.Add(new XtraTabPage { Text = "step" });
+        form.Controls.Add(wizard);
+        // Added after the wizard's own Load handler, so it runs only when that one did not throw.
+        var loaded = false;
+        form.Load += (_, _) => loaded = true;
+
+        form.Show();
+
+        Assert.True(loaded);
     }
 }

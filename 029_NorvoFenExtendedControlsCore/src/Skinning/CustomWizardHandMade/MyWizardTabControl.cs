@@ -131,9 +131,12 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade
                                            this._ignoreSelectionChange = false;
                                        }
 
-                                       // Runs even when no footer was found, and the button
+                                       // Runs only when a footer was found, because the button
                                        // properties read the footer directly.
-                                       this.ResetButtons();
+                                       if (this._footer is not null)
+                                       {
+                                           this.ResetButtons();
+                                       }
                                    };
             }
         }
