@@ -128,9 +128,9 @@ namespace NorvoFen.ExtendedControls.Core.Skinning.CustomWizardHandMade
 
         private int calcHeight()
         {
-            // The scaled header height is passed through the DPI helper again before use.
+            // The scaled header height is already DPI-aware and is used as is.
             int calculatedHeight = this.dimensionInfosScaled.HeaderHeight;
-            return HighDpiFormCalculationHelper.CalculateDpiAwareSize(this, calculatedHeight, 0f);
+            return calculatedHeight;
         }
     }
 }
