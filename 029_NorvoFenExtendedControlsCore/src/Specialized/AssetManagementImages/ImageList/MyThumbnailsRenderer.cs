@@ -352,11 +352,11 @@ public class MyThumbnailsRenderer : MyDetailsListRenderer
 
                 var uncheckedDescriptionSize = TextRenderer.MeasureText(desc, appInfo.DescriptionFont);
                 var descriptionSize = HighDpiTools.CheckAdjustForDpiError(uncheckedDescriptionSize, g, ImageListView);
-                // The description row starts TextHeight below the caption, even when ShowText is
-                // off.
+                // The description row starts TextHeight below the caption when ShowText is on,
+                // otherwise directly under the image gap.
                 Rectangle descRectangle = new Rectangle(
                     bounds.Left + padding.Width, 
-                    bounds.Top + padding.Height + ImageListView.ThumbnailSize.Height + DistanceImageToText + TextHeight,
+                    bounds.Top + padding.Height + ImageListView.ThumbnailSize.Height + DistanceImageToText + (ShowText ? TextHeight : 0),
                     ImageListView.ThumbnailSize.Width, descriptionSize.Height);
                 using var handle = HighDpiTools.CreateFontHighDpiFixerHolder(appInfo.DescriptionFont, g, ImageListView);
                 TextRenderer.DrawText(g, desc,
