@@ -201,6 +201,14 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.Custom
 				};
 				_pollTimer.Tick += (_, _) =>
 				{
+					// Once every attached control is gone there is nothing left to poll.
+					if (this._controls.All(c => c == null || c.IsDisposed))
+					{
+						_pollTimer.Stop();
+						_pollTimer.Dispose();
+						_pollTimer = null;
+						return;
+					}
 					foreach (Control control in this._controls)
 					{
 						checkChangeBorderColor(control);
