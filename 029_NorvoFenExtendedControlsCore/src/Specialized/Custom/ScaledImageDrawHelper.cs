@@ -22,6 +22,8 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.Custom
 			}
 			catch (ObjectDisposedException)
 			{ return true; }
+			catch (ArgumentException)
+			{ return true; }
 		}
 
 		public static Image ZoomImage(this Image image, float factor, InterpolationMode interpolationMode = InterpolationMode.NearestNeighbor)
