@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core;
+using NorvoFen.ExtendedControls.Core.Specialized.GeneralChildTabHeaderControl;
 using NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.CombinedLargeLayoutSelection.Configuration;
 using NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.CombinedLargeLayoutSelection.Frontend;
 
@@ -16,6 +17,18 @@ public class LayoutSelectionTests
         var infos = Enumerable.Range(1, count).Select(i => new BaseLayoutInfo { UniqueID = 100 + i, Text = $"L{i}" }).ToArray();
         control.AddLayouts(infos, false);
         return control;
+    }
+
+    [Fact]
+    public void An_item_added_to_an_empty_child_tab_header_is_kept()
+    {
+        DesignModeHelper.TurnOffDesignMode();
+        using var header = new MyGeneralChildTabHeaderControl();
+
+        header.AddItem(new BaseHeaderItemInfo { Title = "first" });
+
+        Assert.Equal(1, header.ItemCount);
+        Assert.Equal("first", header.GetHeaderItemAt(0)?.Title);
     }
 
     [Fact]

@@ -423,6 +423,10 @@ public class MyGeneralChildTabHeaderControl : Control
             wrapperInfos.Add(wrapperInfo);
             WrapperItems = wrapperInfos.ToArray();
         }
+        else
+        {
+            WrapperItems = new[] { wrapperInfo };
+        }
 
         CheckRepositionRedrawChildAfterCountChange();
     }
