@@ -76,8 +76,8 @@ internal static class OneHeaderItemPainter
             Font font = appearanceInfos.Font;
             Color foreColor = (isSelected)
                 ? (isHover
-                    ? appearanceInfos.TextColorHover
-                    : appearanceInfos.TextColorSelectedHover
+                    ? appearanceInfos.TextColorSelectedHover
+                    : appearanceInfos.TextColorSelected
                   )
                 : (isHover
                     ? appearanceInfos.TextColorHover
