@@ -210,8 +210,8 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.Gradient.GradientSelection.
 		{
 			if (this._currentDraggedStopMark?.UnderlyingStopMark != null)
 			{
-				// The position is not clamped; dragging past either end gives values below 0 or
-				// above 100.
+				// The stop mark's setter clamps the position to 0..100, so dragging past either end
+				// stops at that end.
 				this._currentDraggedStopMark.UnderlyingStopMark.PercentagePosition = percentagePosition;
 			}
 
