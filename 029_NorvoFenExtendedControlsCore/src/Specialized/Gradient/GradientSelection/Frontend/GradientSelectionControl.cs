@@ -192,9 +192,19 @@ public class GradientSelectionControl : Panel
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
         // That doesn't bubble up - so we have to work around by calling "OnKeyDown" manually
-        OnKeyDown(new KeyEventArgs(keyData)); 
+        Keys keyCode = keyData & Keys.KeyCode;
+        if (keyCode == Keys.Left || keyCode == Keys.Right)
+        {
+            KeyEventArgs args = new KeyEventArgs(keyData);
+            OnKeyDown(args);
 
-        // The key still goes on to the base handling after OnKeyDown has run.
+            // A handled arrow key stops here; any other key goes on to the base handling.
+            if (args.Handled)
+            {
+                return true;
+            }
+        }
+
         return base.ProcessCmdKey(ref msg, keyData);
     }
 
