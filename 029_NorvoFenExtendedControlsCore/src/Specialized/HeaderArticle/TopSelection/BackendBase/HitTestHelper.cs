@@ -18,6 +18,10 @@ internal static class HitTestHelper
   {
     var dimensionInfosScaled = DimensionInfos.GetScaled(owner);
     var result = new List<int>();
+    if (itemCount <= 0)
+    {
+      return result.ToArray();
+    }
 
     var indexOfLeft = limitRange(
       getCombinedItemIndexAtX(dimensionInfosScaled, rectangle.Left),
