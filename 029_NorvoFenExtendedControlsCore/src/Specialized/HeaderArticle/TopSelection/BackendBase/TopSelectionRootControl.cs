@@ -131,7 +131,13 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.
             // Every command key is also routed to OnKeyDown. Arrow, Home and End keys would
             // otherwise be taken for navigation before reaching the control. OnKeyDown may run a
             // second time through the normal path for the same key.
-            OnKeyDown(new KeyEventArgs(keyData));
+            var keyEventArgs = new KeyEventArgs(keyData);
+            OnKeyDown(keyEventArgs);
+            if (keyEventArgs.Handled)
+            {
+                return true;
+            }
+
             return base.ProcessCmdKey(ref msg, keyData);
         }
 

@@ -111,8 +111,14 @@ public class LayoutSelectRootControl : Control
     protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
     {
         // Arrow, Home and End keys are command keys; feeding them to OnKeyDown lets the
-        // navigation see them.
-        OnKeyDown(new KeyEventArgs(keyData));
+        // navigation see them. A handled key stops here.
+        var keyEventArgs = new KeyEventArgs(keyData);
+        OnKeyDown(keyEventArgs);
+        if (keyEventArgs.Handled)
+        {
+            return true;
+        }
+
         return base.ProcessCmdKey(ref msg, keyData);
     }
 

@@ -168,10 +168,11 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Command keys such as the arrows, Home and End would otherwise be used for focus
-            // navigation and never reach OnKeyDown. They are routed there first, and the base
-            // handling still runs afterwards.
-            OnKeyDown(new KeyEventArgs(keyData));
-            return base.ProcessCmdKey(ref msg, keyData);
+            // navigation and never reach OnKeyDown. They are routed there first; a handled key
+            // stops there, any other still gets the base handling.
+            var keyEventArgs = new KeyEventArgs(keyData);
+            OnKeyDown(keyEventArgs);
+            return keyEventArgs.Handled || base.ProcessCmdKey(ref msg, keyData);
         }
         #endregion
 
