@@ -105,7 +105,8 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.
                 string? insertCandidate = e.Data?.GetData(typeof(string)) as string;
 
                 if (string.IsNullOrEmpty(insertCandidate) == false &&
-                    insertCandidate != hitInfo.Layout.Unique)
+                    insertCandidate != hitInfo.Layout.Unique &&
+                    insertCandidate == _draggingItem?.Unique)
                 {
                     Rectangle hitRect = OneCombinedItemViewInfo.GetHitItemRect(_owner, hitInfo.Layout);
                     // Drag event coordinates are in screen space and have to be converted before

@@ -101,9 +101,10 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.ImageEditor.ImageSelectionN
             {
                 if (hitInfo.Layout != null)
                 {
-                    // Only a non-empty payload different from the target item triggers a reorder.
+                    // Only a non-empty payload that matches the tracked drag item and differs from
+                    // the target item triggers a reorder.
                     string data = e.Data?.GetData(typeof(string)) as string;
-                    if (!string.IsNullOrEmpty(data) && data != hitInfo.Layout.Unique)
+                    if (!string.IsNullOrEmpty(data) && data != hitInfo.Layout.Unique && _draggingItem != null && data == _draggingItem.Unique)
                     {
                         // Die aktuelle Position ausrechnen
                         var itemRect = OneCombinedItemViewInfo.GetHitItemRect(_owner, hitInfo.Layout);
@@ -122,7 +123,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.ImageEditor.ImageSelectionN
                         // one slot down, hence -1. Example: source 1, target 3, right half gives 3
                         // - 1 + 1 = 3.
                         int indexDelta = _draggingItem?.Index > hitInfo.Layout.Index ? 0 : -1;
-                        // With no tracked drag item, index 0 is moved.
+                        // The tracked drag item is the one moved.
                         var sourceItemInfo = newList?[_draggingItem?.Index ?? 0];
                         newList?.Remove(sourceItemInfo);
 
