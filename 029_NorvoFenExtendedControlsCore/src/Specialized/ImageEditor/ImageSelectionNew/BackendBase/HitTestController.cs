@@ -126,11 +126,11 @@ internal sealed class HitTestController(TopSelectionRootControl owner)
             if (!parentView.Contains(layoutDrawRectangle))
             {
                 int additionalScrollOffset = calcAdditionalScrollOffset();
-                // Scrolling left only steps back by the left padding and stops at zero; it does
-                // not jump to the item's left edge.
+                // Scrolling left jumps to the item's left edge minus the left padding and stops
+                // at zero.
                 if (layoutDrawRectangle.Left <= parentView.Left)
                 {
-                    owner.SetXScrollPosition(Math.Max(0, x - dimensionInfosScaled.InnerControlPaddingLeft), true);
+                    owner.SetXScrollPosition(Math.Max(0, layoutDrawRectangle.Left - dimensionInfosScaled.InnerControlPaddingLeft), true);
                 }
                 else
                 {
