@@ -24,10 +24,15 @@ internal static class HitTestHelper
     {
         List<int> ret = [];
 
+        if (itemCount <= 0)
+        {
+            return ret.ToArray();
+        }
+
         int iLeft1 = limitRange(getCombinedItemIndexAtX(owner, rectangle.Left), 0, itemCount - 1);
         int iLeft2 = limitRange(getCombinedItemIndexAtX(owner, rectangle.Right), 0, itemCount - 1);
-        // With itemCount zero both bounds clamp to -1 and 0 ends up as the start, so the loop can
-        // still yield an index.
+        // With itemCount zero the method has already returned an empty result, so both bounds lie
+        // within 0..itemCount-1 here.
         for (int i = iLeft1; i <= iLeft2; i++)
         {
             ret.Add(i);
