@@ -141,8 +141,17 @@ public class TopSelectionRootControl : Control
     {
         // Command keys are routed to OnKeyDown here because arrow, Home and End keys would
         // otherwise be consumed for focus navigation before reaching the control; base processing
-        // still runs afterwards.
-        OnKeyDown( new KeyEventArgs( keyData ) );
+        // still runs afterwards when the key was not handled.
+        var keyCode = keyData & Keys.KeyCode;
+
+        if( keyCode == Keys.Left || keyCode == Keys.Right || keyCode == Keys.Home || keyCode == Keys.End )
+        {
+            var args = new KeyEventArgs( keyData );
+            OnKeyDown( args );
+
+            if( args.Handled )
+                return true;
+        }
 
         return base.ProcessCmdKey( ref msg, keyData );
     }
@@ -454,7 +463,7 @@ public class TopSelectionRootControl : Control
 
         if( clipRectangle.Right >= showableRight + xScrollPosition )
         {
-            int exceed = clipRectangle.Right - showableRight + xScrollPosition;
+            int exceed = clipRectangle.Right - showableRight - xScrollPosition;
             clipRectangle.Width -= exceed;
         }
 
