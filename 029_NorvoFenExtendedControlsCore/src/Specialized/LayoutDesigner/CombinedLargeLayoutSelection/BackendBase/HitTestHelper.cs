@@ -11,8 +11,12 @@ internal static class HitTestHelper
     public static IEnumerable<int> GetCombinedItemIndexesInRect(DimensionInfosScaled dimensionInfosScaled, Rectangle rectangle, int itemCount)
     {
         var result = new List<int>();
-        // With itemCount 0 the upper bound is -1, so the start index clamps to -1 and the loop
-        // adds that single index.
+        // With itemCount 0 there is no slot, so no index is returned.
+        if (itemCount <= 0)
+        {
+            return result.ToArray();
+        }
+
         var startIndex = limitRange(getCombinedItemIndexAtX(dimensionInfosScaled, rectangle.Left), 0, itemCount - 1);
         var endIndex = limitRange(getCombinedItemIndexAtX(dimensionInfosScaled, rectangle.Right), 0, itemCount - 1);
         for (var index = startIndex; index <= endIndex; index++)
