@@ -256,8 +256,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.VariantSelec
 
     private RectangleF getPlusRect()
     {
-      SvgImage img = (SvgImage)SkinningConfiguration.ProducerSkinManager.Instance.CurrentSkin
-       .ExternalResources.LayoutDesignerResourcesHolder.AddVariantSvgImage;
+      using Image img = getPlusImageNormal();
       // The plus icon sits past the last slot: count times unit width, less the trailing gap, plus
       // the plus spacing. With 3 swatches of 40 px, an 8 px gap and a 12 px plus spacing, X = 48*3
       // - 8 + 12 = 148. This must match the X that OnPaint computes for the icon, or the hit area
