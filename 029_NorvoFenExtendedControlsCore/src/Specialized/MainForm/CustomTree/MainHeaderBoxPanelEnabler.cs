@@ -20,6 +20,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.MainForm.CustomTree
         private HeaderBoxPanel _panel;
         private Image _imageHover;
         private Image _imageNormal;
+        private bool _hoverMenuAttached;
 
         private bool allowHoverMenu { get; set; }
 
@@ -33,6 +34,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.MainForm.CustomTree
 
             // Handlers are wired before the icon is created, so the SizeChanged handler is in
             // place when the icon is positioned.
+            _hoverMenuAttached = false;
             attachForHoverMenu();
 
             allowHoverMenu = true;
@@ -65,8 +67,8 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.MainForm.CustomTree
             _imageHover = null;
             _imageNormal = null;
 
-            // The mouse and size handlers are subscribed again on every DPI change without
-            // removing the old ones, so each event fires once more per change.
+            // The mouse and size handlers stay subscribed from Attach, so they are not added
+            // again on a DPI change.
             attachForHoverMenu();
 
             allowHoverMenu = true;
@@ -111,8 +113,9 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.MainForm.CustomTree
 
         private void attachForHoverMenu()
         {
-            if (_panel != null)
+            if (_panel != null && !_hoverMenuAttached)
             {
+                _hoverMenuAttached = true;
                 _panel.MouseMove += panel_MouseMove;
                 _panel.MouseLeave += panel_MouseLeave;
 
