@@ -259,6 +259,11 @@ public sealed class MainPageTreeEnabler
 			// centred vertically in the row; a row with no visible bounds gives a top of 0.
 			_gearIconLocation = ((_treeView == null) ? new Point(0, 0) : new Point(_treeView.Width - _imageX44.Width - scrollbarWidth - 11, nodeBounds.Top + (nodeBounds.Height - _imageX44.Height) / 2));
 		}
+		else
+		{
+			_gearIconVisible = false;
+			_treeView?.Invalidate(getGearIconRect());
+		}
 		handleMouseOverOrNotInfoLabel();
 	}
 
