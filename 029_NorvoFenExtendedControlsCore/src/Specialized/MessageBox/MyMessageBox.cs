@@ -36,7 +36,7 @@ public static class MyMessageBoxExtensions
         var topMostForm = window.FindForm();
         if (topMostForm != null)
         {
-            var owner = topMostForm.Owner;
+            var owner = topMostForm;
             while (owner?.Owner != null)
             {
                 owner = owner.Owner;
