@@ -71,7 +71,7 @@ internal sealed class HitTestController
 
         // Hover flags are only touched when the previous hover result differs from the current
         // one, so repeated moves within one tile cause no repaint.
-        if (_previousHoverLayout != null && _previousHoverLayout.WasChanged(_currentHoverLayout))
+        if (_previousHoverLayout == null || _previousHoverLayout.WasChanged(_currentHoverLayout))
         {
             if (_previousHoverLayout?.Layout != null)
             {
