@@ -20,7 +20,7 @@ internal class KeyTwicePressPreventer
         DateTime dateNow = DateTime.Now;
         if (_currentKeyboardState == keys)
         {
-            return ((dateNow - _date).TotalMilliseconds < Math.Max(100, SystemInformation.KeyboardDelay));
+            return ((dateNow - _date).TotalMilliseconds < Math.Max(100, (SystemInformation.KeyboardDelay + 1) * 250));
         }
 
         return false;
