@@ -49,6 +49,7 @@ internal sealed class BackendLayoutWrapper
         // A BadgeKind other than None, Express or Business throws.
         return UnderlyingInfo?.BadgeKind switch
         {
+            null => null,
             BadgeKind.None => null,
             BadgeKind.Express => imagePositions.BadgeExpress,
             BadgeKind.Business => imagePositions.BadgeBusiness,
