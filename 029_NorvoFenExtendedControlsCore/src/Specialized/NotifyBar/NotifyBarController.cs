@@ -100,8 +100,22 @@ public sealed class NotifyBarController
     internal static void RebuildBar(GeneralNotifyBar bar)
     {
         clearBar(bar);
+        unShiftControlsBelow(bar, bar.LocationInformation);
         positionBar(bar, bar.LocationInformation);
         fillBar(bar, bar.ContentInformation);
+    }
+
+    private static void unShiftControlsBelow(GeneralNotifyBar bar, NotifyBarLocationInformation info)
+    {
+        if (info?.ControlsBelow == null) return;
+
+        var height = HighDpiFormCalculationHelper.CalculateDpiAwareSize(bar, DimensionInfos.FinalHeight);
+        foreach (Control c in info.ControlsBelow)
+            if (c.Dock != DockStyle.Top && c.Dock != DockStyle.Fill)
+            {
+                c.Top -= height;
+                if (info.ControlBelowBehaviour == ControlBelowBehaviour.Resize) c.Height += height;
+            }
     }
 
     private static void clearBar(GeneralNotifyBar bar)
