@@ -69,12 +69,16 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
             if (_draggingItem != null)
             {
                 // Change layout so it is shown that it is dragged
+                var draggedItem = _draggingItem;
                 _draggingItem.DragState = DragState.OverMyself;
 
                 var dataObject = new DataObject(DataFormats.Text, _draggingItem.Unique ?? string.Empty);
                 // DoDragDrop blocks until the drop or cancel, and the tab is carried only by its
                 // Unique text.
                 _owner.DoDragDrop(dataObject, DragDropEffects.Copy);
+
+                draggedItem.DragState = DragState.Normal;
+                _owner.Refresh();
             }
         }
 
@@ -101,7 +105,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
                 // the dragged Unique.
                 var draggedUnique = e.Data?.GetData(typeof(string)) as string;
 
-                if (!string.IsNullOrEmpty(draggedUnique) && (draggedUnique != hitInfo.Layout.Unique))
+                if (!string.IsNullOrEmpty(draggedUnique) && draggedUnique == _draggingItem?.Unique && (draggedUnique != hitInfo.Layout.Unique))
                 {
                     // Update the indicator information
                     var indexRectangle = OneCombinedItemViewInfo.GetHitItemRect(_owner, hitInfo.Layout);
