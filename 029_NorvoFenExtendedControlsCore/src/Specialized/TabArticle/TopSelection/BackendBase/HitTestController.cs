@@ -191,13 +191,12 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 		#region NotifyMouseLeave
 		public void NotifyMouseLeave()
 		{
-			// The current hover is set to null just before the check, so the check always fails
-			// and handleHoverChanged is never called from here.
+			// The current hover is set to null just before the check, so only a previously
+			// hovered item needs its Hover flag cleared and a repaint.
 			this._previousHoverLayout = this._currentHoverLayout;
 			this._currentHoverLayout = null;
 
-			if (this._currentHoverLayout != null && this._previousHoverLayout != null
-				&& !this._previousHoverLayout.IsEqualTo(this._currentHoverLayout))
+			if (this._previousHoverLayout != null)
 			{
 				this.handleHoverChanged();
 			}
