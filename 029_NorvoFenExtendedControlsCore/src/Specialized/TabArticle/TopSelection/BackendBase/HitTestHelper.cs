@@ -27,14 +27,15 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 				getCombinedItemIndexAtX(scaled, rectangle.Left),
 				0, itemCount - 1
 			);
-			// With itemCount 0 the upper bound is -1 and the clamp returns -1 for both ends, which
-			// gives an empty list.
+			// With itemCount 0 the upper bound is -1 and the clamp returns -1 for both ends, so the
+			// loop is skipped to give an empty list.
 			var endIndex = limitRange(
 				getCombinedItemIndexAtX(scaled, rectangle.Right),
 				0, itemCount - 1
 			);
-			for (var ii = startIndex; ii <= endIndex; ii++)
-				result.Add(ii);
+			if (itemCount > 0)
+				for (var ii = startIndex; ii <= endIndex; ii++)
+					result.Add(ii);
 
 			return result.ToArray();
 		}
