@@ -3,6 +3,8 @@ using NorvoFen.ExtendedControls.Core;
 using NorvoFen.ExtendedControls.Core.Specialized.GeneralChildTabHeaderControl;
 using NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.CombinedLargeLayoutSelection.Configuration;
 using NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.CombinedLargeLayoutSelection.Frontend;
+using NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Configuration;
+using NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Frontend;
 
 namespace NorvoFen.ExtendedControls.Core.Tests;
 
@@ -70,4 +72,18 @@ public class LayoutSelectionTests
         Assert.Equal(1, control.SelectedIndex);
         Assert.Equal(0, raised);
     }
+
+    [Fact]
+    public void The_first_tab_added_to_an_empty_strip_is_shown_and_selected()
+    {
+        using var form = new Form();
+        var strip = new CombinedTopSelectionSelectionControl();
+        form.Controls.Add(strip);
+
+        strip.AddItem(new BaseTabItemInfo { Title = "T1" });
+
+        Assert.Equal(1, strip.ItemCount);
+        Assert.Equal("T1", strip.GetSelectedHeaderItem()?.Title);
+    }
+
 }

@@ -367,8 +367,10 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
                 list.Add(l);
                 _infos = list.ToArray();
             }
+            else
+                _infos = new[] { l };
 
-            ((CombinedTopSelectionSelectionControl)Parent).CheckRepositionRedrawChildAfterCountChange();
+            ((CombinedTopSelectionSelectionControl)Parent)?.CheckRepositionRedrawChildAfterCountChange();
         }
 
         /// <summary>
@@ -507,7 +509,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 
             if (clipRectangle.Right >= visibleRight + autoScrollPositionX)
             {
-                var diff = clipRectangle.Right - visibleRight + autoScrollPositionX;
+                var diff = clipRectangle.Right - (visibleRight + autoScrollPositionX);
                 clipRectangle.Width -= diff;
             }
 
