@@ -20,7 +20,7 @@ internal static class HitTestHelper
 
         // If rowHeights is null, start becomes null and is treated as 0.
         var start = indexTop * rowHeights?.WidthResult.NumberOfWidgetsInX;
-        var startTruncated = limitRange(start ?? 0, 0, itemCount - 1);
+        var startTruncated = Math.Max(0, limitRange(start ?? 0, 0, itemCount - 1));
         var ende = indexBottom * (rowHeights?.WidthResult.NumberOfWidgetsInX ?? 0) + (rowHeights?.WidthResult.NumberOfWidgetsInX ?? 0);
         // With itemCount 0, the range is limited to 0..-1, so Math.Min yields -1 and the loop adds
         // nothing.
