@@ -5,6 +5,8 @@ using NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.CombinedLargeLay
 using NorvoFen.ExtendedControls.Core.Specialized.LayoutDesigner.CombinedLargeLayoutSelection.Frontend;
 using NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Configuration;
 using NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Frontend;
+using NorvoFen.ExtendedControls.Core.Specialized.WidgetSelection.BackendBase;
+using NorvoFen.ExtendedControls.Core.Specialized.WidgetSelection.Configuration;
 
 namespace NorvoFen.ExtendedControls.Core.Tests;
 
@@ -86,4 +88,19 @@ public class LayoutSelectionTests
         Assert.Equal("T1", strip.GetSelectedHeaderItem()?.Title);
     }
 
+    [Fact]
+    public void Enter_on_the_widget_tiles_clicks_once_and_is_consumed()
+    {
+        DesignModeHelper.TurnOffDesignMode();
+        using var form = new Form();
+        var tiles = new WidgetSelectRootControl();
+        form.Controls.Add(tiles);
+        tiles.AddWidgets([new BaseWidgetInfo { Text = "W1" }, new BaseWidgetInfo { Text = "W2" }]);
+        var clicks = 0;
+        tiles.WidgetClick += (_, _) => clicks++;
+
+        var msg = Message.Create(tiles.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Enter, IntPtr.Zero);
+        Assert.True(tiles.PreProcessMessage(ref msg));
+        Assert.Equal(1, clicks);
+    }
 }
