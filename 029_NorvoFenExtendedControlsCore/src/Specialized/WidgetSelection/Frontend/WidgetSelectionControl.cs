@@ -173,7 +173,7 @@ public class WidgetSelectionControl : MyScrollableControl
         {
             var control = new SearchBoxRootControl
                               {
-                                  TabIndex = TabIndex - 1,
+                                  TabIndex = Math.Max(0, TabIndex - 1),
                                   Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right,
                                   Left = Left,
                                   Top = Top,
