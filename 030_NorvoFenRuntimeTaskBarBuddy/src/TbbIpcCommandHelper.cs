@@ -32,9 +32,9 @@ namespace NorvoFen.RuntimeTaskBarBuddy
                     string[] parameterList = rawCommand.Substring(pos + 1).Split('&'); // Parts are separated with a '&' e.g. Param1=Value2&Param2=Value2&Param3=Value3
                     foreach (string pair in parameterList)
                     {
-                        string[] parts = pair.Split('=');
-                        // A bare name such as b maps to itself; a=b=c reads an existing entry and
-                        // throws if a is not yet present. Repeated names keep the last value.
+                        string[] parts = pair.Split(new[] { '=' }, 2);
+                        // A bare name such as b maps to itself; a=b=c gives a the value b=c.
+                        // Repeated names keep the last value.
                         result.Parameters[parts[0]] = parts.Length switch
                         {
                             1 => parts[0],

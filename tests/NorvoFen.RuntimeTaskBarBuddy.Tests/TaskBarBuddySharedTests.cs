@@ -93,6 +93,12 @@ public sealed class TaskBarBuddySharedTests : IDisposable
     }
 
     [Fact]
+    public void IpcParameterValueMayContainAnEqualsSign()
+    {
+        Assert.Equal("page.html?a=1", TbbIpcCommandHelper.ParseRawCommandAndParams("Preview?url=page.html?a=1").Parameters["url"]);
+    }
+
+    [Fact]
     public void RunningBuddyIsAskedToStopByATerminateFile()
     {
         // A process named like the buddy of this assembly's major version.
