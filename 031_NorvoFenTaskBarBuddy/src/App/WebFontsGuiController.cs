@@ -19,8 +19,8 @@ internal sealed class WebFontsGuiController
 
 #region Singleton
 
-    private static Lazy<WebFontsGuiController> LazyInstance
-        => new(() => new WebFontsGuiController());
+    private static readonly Lazy<WebFontsGuiController> LazyInstance
+        = new(() => new WebFontsGuiController());
 
     public static WebFontsGuiController Instance
         => LazyInstance.Value;
