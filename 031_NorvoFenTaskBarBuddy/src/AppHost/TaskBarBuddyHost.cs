@@ -534,8 +534,8 @@ public sealed class TaskBarBuddyHost
     {
         Application.ThreadException += applicationThreadException;
         // This must be called before the first form is created. In this mode, UI thread exceptions
-        // propagate out of Application.Run into the catch in process() instead of being swallowed.
-        Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
+        // are routed to applicationThreadException and the message loop keeps running.
+        Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
 
         AppDomain.CurrentDomain.UnhandledException += currentDomainUnhandledException;
 
