@@ -86,9 +86,9 @@ namespace NorvoFen.TaskBarBuddy.DesktopNotifications.Impl.OwnerDrawn {
             // time, so it must not be overwritten with a scaled width.
             m_InitialWidth = Width;
 
-            // A negative duration means the timer effectively never fires. Otherwise seconds
+            // A negative or zero duration means the timer effectively never fires. Otherwise seconds
             // become milliseconds, e.g. 5 gives 5000.
-            if (duration < 0) {
+            if (duration <= 0) {
                 duration = int.MaxValue;
             } else {
                 duration *= 1000;
