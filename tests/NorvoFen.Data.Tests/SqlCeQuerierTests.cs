@@ -73,6 +73,18 @@ public sealed class SqlCeQuerierTests : IDisposable
     }
 
     [Fact]
+    public void TableFromAStartIndexGivesTheRemainingRows()
+    {
+        Insert("Start", true);
+        Insert("Kontakt", false);
+        Insert("Impressum", true);
+
+        var table = _querier.ExecuteTable("SELECT [Name] FROM [Page] ORDER BY [ID]", 1);
+
+        Assert.Equal(new[] { "Kontakt", "Impressum" }, table.Rows.Cast<DataRow>().Select(r => (string)r["Name"]));
+    }
+
+    [Fact]
     public void UpdateThroughAdapterWritesTheChangedRow()
     {
         var id = Insert("Start", true);

@@ -1989,7 +1989,7 @@ public abstract class BaseQuerier<TCommand, TConnection, TDataAdapter, TParamete
                     }
                     else
                     {
-                        da.Fill(startIndex, maxCount, table);
+                        da.Fill(startIndex, maxCount == -1 ? 0 : maxCount, table);
                     }
 
                     // A SELECT can still raise DatabaseDataModified here, because the check looks
@@ -2081,7 +2081,7 @@ public abstract class BaseQuerier<TCommand, TConnection, TDataAdapter, TParamete
                     }
                     else
                     {
-                        da.Fill(startIndex, maxCount, table);
+                        da.Fill(startIndex, maxCount == -1 ? 0 : maxCount, table);
                     }
 
                     CheckNotifyModifyingQueryExecuted(cmd);
