@@ -68,9 +68,10 @@ namespace NorvoFen.Data.Caching
 			// listed more than once; its second TryRemove simply returns false.
 			if (relatedObjectNames != null)
 				foreach (var relatedObjectName in relatedObjectNames)
-					foreach (var key in _dataTableCache.Keys)
+					foreach (var entry in _dataTableCache)
 					{
-						var item = _dataTableCache[key];
+						var key = entry.Key;
+						var item = entry.Value;
 
 						if ((item.RelatedObjectNames != null) && item.RelatedObjectNames.Contains(relatedObjectName))
 						{
@@ -107,8 +108,8 @@ namespace NorvoFen.Data.Caching
 		public int CleanupOldEntries(Func<bool>? wantCancel)
 		{
 			// find entries which need to be cleaned
-			var tempList = _dataTableCache.Keys
-				.Select(key => new { key, info = _dataTableCache[key] })
+			var tempList = _dataTableCache
+				.Select(entry => new { key = entry.Key, info = entry.Value })
 				.Where(t => t.info.CheckIfRemove(Owner))
 				.Select(t => t.key).ToList();
 
