@@ -407,7 +407,10 @@ public class DataCacheManager : IDisposable
     /// </summary>
     private void doScavenge(object? state)
     {
-        checkThrowIsDisposed();
+        if (IsDisposed)
+        {
+            return;
+        }
 
         //Prüfe ob der Scavender bereits läuft...
         if (IsScavengeRunning)
@@ -428,6 +431,10 @@ public class DataCacheManager : IDisposable
             {
                 cleanupOldEntries();
             }
+        }
+        catch (Exception ex)
+        {
+            Trace.TraceWarning($"Error while scavenging DataCacheManager: {ex}");
         }
         finally
         {
