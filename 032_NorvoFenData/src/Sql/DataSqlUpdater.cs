@@ -66,9 +66,12 @@ namespace NorvoFen.Data.Sql
 
         private void Open(DataLockGuard guard, DbConnection connection, bool mustCloseConnection, string sql, IDataParameterCollection parameters)
         {
-            // The stored connection string follows the connection actually in use, not any earlier
-            // value.
-            this.ConnectionString = new SmartConnectionString(connection?.ConnectionString);
+            // The stored connection string follows an external connection in use; a connection
+            // opened here was built from the stored value, which is kept as it is.
+            if (!mustCloseConnection)
+            {
+                this.ConnectionString = new SmartConnectionString(connection?.ConnectionString);
+            }
 
             this.AssignNewConnection(guard, connection, mustCloseConnection);
             // Placeholders are replaced before the command type is detected, so detection sees the
