@@ -51,7 +51,7 @@ public class ScreenShotManagerTests
         try
         {
             using var image = new Bitmap(result.TemporaryImageFilePath);
-            Assert.Equal(new Size(639, 479), image.Size);
+            Assert.Equal(new Size(640, 480), image.Size);
             Assert.Equal(Color.FromArgb(0xf0, 0xc0, 0x00).ToArgb(), image.GetPixel(10, 10).ToArgb());
             Assert.Equal(Color.FromArgb(0x20, 0x50, 0xd0).ToArgb(), image.GetPixel(400, 300).ToArgb());
         }
@@ -82,7 +82,7 @@ public class ScreenShotManagerTests
         try
         {
             using var image = new Bitmap(result.TemporaryImageFilePath);
-            Assert.Equal(new Size(319, 239), image.Size);
+            Assert.Equal(new Size(320, 240), image.Size);
         }
         finally
         {

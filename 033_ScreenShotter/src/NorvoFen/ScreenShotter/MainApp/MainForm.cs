@@ -82,14 +82,14 @@ public class MainForm : Form
         try
         {
             CoreWebView2Environment environment = await CoreWebView2Environment.CreateAsync(ScreenShotInformation?.Information?.WebView2RuntimePath, null, null);
-            // Missing settings give 0, which makes the bounds below negative.
+            // Missing settings give 0, which makes the bounds below empty.
             int width = ScreenShotInformation?.Information?.Width ?? 0, height = ScreenShotInformation?.Information?.Height ?? 0;
             var browserController = await environment.CreateCoreWebView2ControllerAsync(HWND_MESSAGE);
             try
             {
                 browserController.BoundsMode = CoreWebView2BoundsMode.UseRawPixels;
-                // Width and height minus one, so a 1024x768 setting produces a 1023x767 rectangle.
-                browserController.Bounds = new Rectangle(0, 0, width - 1, height - 1);
+                // Width and height as configured, so a 1024x768 setting produces a 1024x768 rectangle.
+                browserController.Bounds = new Rectangle(0, 0, width, height);
                 // Handler runs on every completed navigation, including failed ones, so a capture
                 // is taken even when e.IsSuccess is false.
                 browserController.CoreWebView2.NavigationCompleted += async (sender, e) =>
