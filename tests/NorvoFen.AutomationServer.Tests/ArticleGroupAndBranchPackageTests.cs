@@ -3,7 +3,7 @@ using NorvoFen.AutomationServer.Mcp;
 
 namespace NorvoFen.AutomationServer.Tests;
 
-/// <summary>An article group's required licence, and the embedded media of a branch package (issue 45, items 2 and 5).</summary>
+/// <summary>An article group's required licence, and the embedded media of a branch package.</summary>
 public sealed class ArticleGroupAndBranchPackageTests : IClassFixture<TestProject>
 {
     private readonly TestProject _project;

@@ -4,7 +4,7 @@ using NorvoFen.AutomationServer.ProjectRead;
 
 namespace NorvoFen.AutomationServer.Tests;
 
-/// <summary>The output settings of a new project and the content quality audit's signals (issue 46).</summary>
+/// <summary>The output settings of a new project and the content quality audit's signals.</summary>
 public sealed class ProjectAuditTests : IClassFixture<TestProject>
 {
     /// <summary>The signals the audit's guidance names.</summary>

@@ -20,7 +20,7 @@ using NorvoFen.RuntimeApp.AppHost;
 
 namespace NorvoFen.Main.FirstStartIntroduction;
 
-public sealed partial class FirstStartIntroductionComponent : LanteDex, IAsyncDisposable
+public sealed partial class FirstStartIntroductionComponent : RalvenorComponentBase, IAsyncDisposable
 {
 #pragma warning disable ASP0006
 	[CascadingParameter]

@@ -25,7 +25,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.HyperLinkChecking;
 
-public sealed partial class CheckHyperLinksWizardComponent : LanteDex, ILinkCheckerEnvironment, IAsyncDisposable
+public sealed partial class CheckHyperLinksWizardComponent : RalvenorComponentBase, ILinkCheckerEnvironment, IAsyncDisposable
 {
 	private const string CancellingProgressText = "Wird abgebrochen…";
 

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.Permissions
 	/// <summary>
 	/// Berechtigungsbearbeitungs-Control
 	/// </summary>
-	public sealed class PermissionsEditComponent : LanteDex
+	public sealed class PermissionsEditComponent : RalvenorComponentBase
 	{
 		private DxGrid? grid;
 

@@ -11,7 +11,7 @@ using NorvoFen.Main.Shell.MainWindow.Context;
 
 namespace NorvoFen.Main.Program;
 
-public class About : LanteDex
+public class About : RalvenorComponentBase
 {
 	[Inject]
 	private MainFormContext Context { get; set; } = null!;

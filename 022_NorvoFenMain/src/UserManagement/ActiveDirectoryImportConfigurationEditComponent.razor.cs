@@ -17,7 +17,7 @@ using ActiveDirectory = NorvoFen.RuntimeBase.DirectoryServices.ActiveDirectory;
 
 namespace NorvoFen.Main.UserManagement;
 
-public sealed partial class ActiveDirectoryImportConfigurationEditComponent : LanteDex, IAsyncDisposable
+public sealed partial class ActiveDirectoryImportConfigurationEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private bool initialized;
     private bool didClose;

@@ -13,7 +13,7 @@ using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.UserManagement;
 
-public sealed partial class UserEditComponent : LanteDex, IAsyncDisposable {
+public sealed partial class UserEditComponent : RalvenorComponentBase, IAsyncDisposable {
 	private sealed class GroupSelectionRow {
 		public GroupSelectionRow(WebUserGroup group) {
 			Group = group;

@@ -4,11 +4,11 @@ using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.UserManagement;
 
-public sealed partial class UserEditComponent : LanteDex, IAsyncDisposable
+public sealed partial class UserEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
     protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
     {
-        __builder.OpenComponent<NorvoFen.Main.UI.Base.TordaNex>(0);
+        __builder.OpenComponent<NorvoFen.Main.UI.Base.RalvenorDxPopup>(0);
         __builder.AddAttribute(1, "AllowResize", true);
         __builder.AddAttribute(2, "Visible", true);
         __builder.AddAttribute(3, "ShowHeader", true);

@@ -21,7 +21,7 @@ using NorvoFen.RuntimeBase.Configuration;
 
 namespace NorvoFen.Main.UserManagement;
 
-public sealed class UserGroupEditComponent : LanteDex, IAsyncDisposable
+public sealed class UserGroupEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
     [CascadingParameter]
     private BlazoredModalInstance BlazoredModal { get; set; } = null!;
@@ -252,7 +252,7 @@ public sealed class UserGroupEditComponent : LanteDex, IAsyncDisposable
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", true);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

@@ -18,7 +18,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.UserManagement;
 
 namespace NorvoFen.Main.UserManagement
 {
-	public sealed partial class UserSelectionComponent : LanteDex, IAsyncDisposable
+	public sealed partial class UserSelectionComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		[CascadingParameter] private BlazoredModalInstance BlazoredModal { get; set; } = default!;
 		[Parameter] public IReadOnlyCollection<WebUserGroup> ExcludeMembersOfGroups { get; set; } = [];

@@ -33,7 +33,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Attributes.AttributeList;
 
-public sealed class AttributesEditComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed class AttributesEditComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
 	/// <summary>
 	/// Search text survives closing and reopening the panel because this map is static. There is

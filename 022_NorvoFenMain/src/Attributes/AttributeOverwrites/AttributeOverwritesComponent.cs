@@ -10,7 +10,7 @@ using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.Attributes.AttributeOverwrites
 {
-	public sealed partial class AttributeOverwritesComponent : LanteDex, IAsyncDisposable
+	public sealed partial class AttributeOverwritesComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		[Inject] private MainFormContext Context { get; set; } = null!;
 

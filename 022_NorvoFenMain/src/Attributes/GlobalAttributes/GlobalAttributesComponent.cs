@@ -13,7 +13,7 @@ using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.Attributes.GlobalAttributes
 {
-	public sealed partial class GlobalAttributesComponent : LanteDex, IAsyncDisposable
+	public sealed partial class GlobalAttributesComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		[Inject] private MainFormContext Context { get; set; } = null!;
 

@@ -22,7 +22,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.Attributes.SimpleEditing;
 
-public sealed class AttributeEditSimpleComponent : LanteDex, IAsyncDisposable
+public sealed class AttributeEditSimpleComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Parameter]
 	public AttributeEditSimpleComponentInformation Information { get; set; }
@@ -274,7 +274,7 @@ public sealed class AttributeEditSimpleComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -18,7 +18,7 @@ namespace NorvoFen.Main.Backup.Configure
     /// Modal dialog for the backup settings. Each tab component validates, saves and stores its own
     /// part of the shared Model, and this class coordinates those steps across all four tabs.
     /// </summary>
-    public sealed class BackupConfigurationComponent : LanteDex, IAsyncDisposable
+    public sealed class BackupConfigurationComponent : RalvenorComponentBase, IAsyncDisposable
     {
         #region Private + Public Members -----------------------------------------------------
 
@@ -85,7 +85,7 @@ namespace NorvoFen.Main.Backup.Configure
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.OpenComponent<TordaNex>(0);
+            builder.OpenComponent<RalvenorDxPopup>(0);
             builder.AddComponentParameter(1, "AllowResize", true);
             builder.AddComponentParameter(2, "Visible", true);
             builder.AddComponentParameter(3, "ShowHeader", true);

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.Backup.Create;
 /// FinishedError or UserCancelled. Each state renders one page and its own set of footer buttons.
 /// The modal result is Ok only after a successful backup.
 /// </summary>
-public sealed class BackupCreateWizardComponent: NorvoFen.Main.UI.Base.LanteDex, IAsyncDisposable
+public sealed class BackupCreateWizardComponent: NorvoFen.Main.UI.Base.RalvenorComponentBase, IAsyncDisposable
 {
 	private const string CancellingProgressText = "Wird abgebrochen…";
 
@@ -654,7 +654,7 @@ public sealed class BackupCreateWizardComponent: NorvoFen.Main.UI.Base.LanteDex,
 			}
 		};
 
-		builder.OpenComponent<NorvoFen.Main.UI.Base.TordaNex>(0);
+		builder.OpenComponent<NorvoFen.Main.UI.Base.RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -27,7 +27,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Backup.Restore
 {
-	public sealed partial class BackupRestoreWizardComponent : LanteDex, IAsyncDisposable
+	public sealed partial class BackupRestoreWizardComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		[Inject]
 		private MainFormContext Context { get; set; } = null!;

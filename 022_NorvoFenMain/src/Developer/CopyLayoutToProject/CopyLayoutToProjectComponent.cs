@@ -35,7 +35,7 @@ namespace NorvoFen.Main.Developer.CopyLayoutToProject;
 /// Modal that copies the project's layout into a local, editable copy and switches the project's
 /// layout setting to that copy.
 /// </summary>
-public sealed class CopyLayoutToProjectComponent : LanteDex, IAsyncDisposable
+public sealed class CopyLayoutToProjectComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// Set once the user has chosen OK or Cancel, so closing or disposing does not cancel the modal
@@ -241,7 +241,7 @@ public sealed class CopyLayoutToProjectComponent : LanteDex, IAsyncDisposable
 			footer.CloseElement();
 		};
 
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

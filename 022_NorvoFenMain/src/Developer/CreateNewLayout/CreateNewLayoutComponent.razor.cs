@@ -29,7 +29,7 @@ namespace NorvoFen.Main.Developer.CreateNewLayout;
 /// Modal dialog that creates a new layout from a name and a scope. The render tree is built by
 /// hand, so sequence numbers must stay fixed and unique per position.
 /// </summary>
-public sealed class CreateNewLayoutComponent : LanteDex, IAsyncDisposable
+public sealed class CreateNewLayoutComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// Each label falls back to a fixed German text when the enum has no description.
@@ -69,7 +69,7 @@ public sealed class CreateNewLayoutComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -36,7 +36,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Developer.ExportArticleGroup
 {
-	public sealed partial class ExportArticleGroupComponent : LanteDex, IAsyncDisposable
+	public sealed partial class ExportArticleGroupComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private const string CancellingProgressText = "Wird abgebrochen…";
 		private const string InitialDirectoryStorageKey = "PageItemStyleEditForm.InitialDirectory.False";

@@ -22,7 +22,7 @@ using System.Windows.Forms;
 
 namespace NorvoFen.Main.Developer.ExportBranch;
 
-public sealed partial class ExportBranchComponent : LanteDex, IAsyncDisposable
+public sealed partial class ExportBranchComponent : RalvenorComponentBase, IAsyncDisposable
 {
     /// <summary>
     /// Keys under which the dialog's last choices are stored, so reopening it starts from the

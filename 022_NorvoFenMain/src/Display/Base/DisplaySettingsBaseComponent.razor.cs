@@ -20,6 +20,6 @@ public static class DisplayEditorDictionaryExtensions
 /// <summary>
 /// Basis der Einstellungsseiten.
 /// </summary>
-public abstract class DisplaySettingsBaseComponent : LanteDex
+public abstract class DisplaySettingsBaseComponent : RalvenorComponentBase
 {
 }

@@ -16,7 +16,7 @@ using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.HyperLinkChecking.Content;
 
-public sealed partial class CheckHyperLinksExclusionsEditComponent : LanteDex, IAsyncDisposable
+public sealed partial class CheckHyperLinksExclusionsEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private const string memoId = "CheckHyperLinksExclusionsMemo";
 

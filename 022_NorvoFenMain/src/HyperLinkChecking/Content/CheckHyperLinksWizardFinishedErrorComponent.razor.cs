@@ -6,7 +6,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.HyperLinkChecking.Content;
 
-public sealed partial class CheckHyperLinksWizardFinishedErrorComponent : LanteDex
+public sealed partial class CheckHyperLinksWizardFinishedErrorComponent : RalvenorComponentBase
 {
     private bool _modelFilled = false;
     private bool _insideUpdateUi = false;

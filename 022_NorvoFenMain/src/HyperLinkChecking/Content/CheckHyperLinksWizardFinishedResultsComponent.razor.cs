@@ -12,7 +12,7 @@ using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.HyperLinkChecking.Content
 {
-	public sealed partial class CheckHyperLinksWizardFinishedResultsComponent : LanteDex
+	public sealed partial class CheckHyperLinksWizardFinishedResultsComponent : RalvenorComponentBase
 	{
 		private bool _modelFilled;
 		private bool _insideUpdateUi;

@@ -13,7 +13,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace NorvoFen.Main.HyperLinkChecking.Content
 {
-    public sealed partial class CheckHyperLinksWizardFinishedSuccessComponent : LanteDex
+    public sealed partial class CheckHyperLinksWizardFinishedSuccessComponent : RalvenorComponentBase
     {
         [Inject]
         MainFormContext Context { get; set; }

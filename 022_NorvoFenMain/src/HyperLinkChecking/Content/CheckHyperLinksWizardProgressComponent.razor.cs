@@ -6,7 +6,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace NorvoFen.Main.HyperLinkChecking.Content
 {
-    public sealed partial class CheckHyperLinksWizardProgressComponent : LanteDex
+    public sealed partial class CheckHyperLinksWizardProgressComponent : RalvenorComponentBase
     {
         [Inject]
         MainFormContext Context { get; set; }

@@ -7,7 +7,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace NorvoFen.Main.HyperLinkChecking.Content
 {
-    public sealed partial class CheckHyperLinksWizardWelcomeComponent : LanteDex
+    public sealed partial class CheckHyperLinksWizardWelcomeComponent : RalvenorComponentBase
     {
         [Inject]
         MainFormContext Context { get; set; }

@@ -41,7 +41,7 @@ namespace NorvoFen.Main.Logging.UI
     /// <summary>
     /// Modal popup that collects the log files and sends them to support.
     /// </summary>
-    public sealed class SendLogFilesComponent : LanteDex, System.IAsyncDisposable
+    public sealed class SendLogFilesComponent : RalvenorComponentBase, System.IAsyncDisposable
     {
         [global::Microsoft.AspNetCore.Components.ParameterAttribute()]
         public System.Exception Exception { get; set; }
@@ -379,7 +379,7 @@ namespace NorvoFen.Main.Logging.UI
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-            builder.OpenComponent<TordaNex>(0);
+            builder.OpenComponent<RalvenorDxPopup>(0);
             builder.AddComponentParameter(1, "AllowResize", true);
             builder.AddComponentParameter(2, "Visible", true);
             builder.AddComponentParameter(3, "ShowHeader", true);

@@ -19,7 +19,7 @@ using NorvoFen.Main.InternalWebServer;
 
 namespace NorvoFen.Main.PageContent.UI;
 
-public sealed class FaviconsEtAlImageEnterWithPhysicalFileComponent : LanteDex
+public sealed class FaviconsEtAlImageEnterWithPhysicalFileComponent : RalvenorComponentBase
 {
 	#region Fields
 

@@ -16,7 +16,7 @@ using ZetaShortPaths;
 namespace NorvoFen.Main.Permissions.Editing;
 
 public sealed class PermissionEditComponent
-	: LanteDex
+	: RalvenorComponentBase
 	, IAsyncDisposable
 {
 	// Switches to set whether the user group and the entailing option can be changed.
@@ -323,7 +323,7 @@ public sealed class PermissionEditComponent
 	protected override void BuildRenderTree( Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
 	{
 		__builder.AddMarkupContent(0, "<style>\r\n\t.edit-height {\r\n\t\theight: 160px;\r\n\t}\r\n</style>\r\n\r\n");
-		__builder.OpenComponent<TordaNex>(1);
+		__builder.OpenComponent<RalvenorDxPopup>(1);
 		__builder.AddComponentParameter(2, "AllowResize", true);
 		__builder.AddComponentParameter(3, "Visible", true);
 		__builder.AddComponentParameter(4, "ShowHeader", true);

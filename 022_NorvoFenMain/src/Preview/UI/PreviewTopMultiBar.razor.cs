@@ -18,7 +18,7 @@ namespace NorvoFen.Main.Preview.UI
     /// Multibar welche die Art der Anzeige in der Vorschau setzt. Und dann auch noch ein bissle SEO Check.
     /// </summary>
     public class PreviewTopMultiBar
-        : LanteDex
+        : RalvenorComponentBase
     {
         [Inject] private MainFormContext Context { get; set; } = null!;
 

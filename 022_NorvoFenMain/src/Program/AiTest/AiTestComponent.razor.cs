@@ -16,7 +16,7 @@ using static NorvoFen.Main.UI.Helper.BlazoredSweetAlertExtensions;
 using Console = System.Console;
 namespace NorvoFen.Main.Program.AiTest
 {
-    public sealed class AiTestComponent : LanteDex, IAsyncDisposable
+    public sealed class AiTestComponent : RalvenorComponentBase, IAsyncDisposable
     {
         #region Declarations
         private bool didOkOrCancel;
@@ -286,7 +286,7 @@ namespace NorvoFen.Main.Program.AiTest
         /// </summary>
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.OpenComponent<TordaNex>(0);
+            builder.OpenComponent<RalvenorDxPopup>(0);
             builder.AddComponentParameter(1, "AllowResize", true);
             builder.AddComponentParameter(2, "Visible", true);
             builder.AddComponentParameter(3, "ShowHeader", true);

@@ -16,7 +16,7 @@ using NorvoFen.CommonInterfaces;
 
 namespace NorvoFen.Main.Program.AutomaticBackgroundUpdating;
 
-public partial class AutomaticBackgroundUpdatingComponent : LanteDex, IAsyncDisposable
+public partial class AutomaticBackgroundUpdatingComponent : RalvenorComponentBase, IAsyncDisposable
 {
     [CascadingParameter]
     BlazoredModalInstance BlazoredModal { get; set; } = default!;

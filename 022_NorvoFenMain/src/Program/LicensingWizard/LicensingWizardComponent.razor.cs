@@ -28,7 +28,7 @@ namespace NorvoFen.Main.Program.LicensingWizard;
 /// A licence wizard shown as a Blazored modal. It drives a state machine over its pages, runs
 /// online activation in the background, and is called back by LicenseManager while activation runs.
 /// </summary>
-public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAsyncDisposable
+public sealed class LicensingWizardComponent : RalvenorComponentBase, ILicensingCallback, IAsyncDisposable
 {
     [Parameter]
     public bool ExitControlAtParent { get; set; }
@@ -104,7 +104,7 @@ public sealed class LicensingWizardComponent : LanteDex, ILicensingCallback, IAs
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", false);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

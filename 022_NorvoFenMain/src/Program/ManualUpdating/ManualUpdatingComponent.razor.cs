@@ -23,7 +23,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Program.ManualUpdating
 {
-	public class ManualUpdatingComponent : LanteDex, IAsyncDisposable
+	public class ManualUpdatingComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private const string CancellingProgressText = "Wird abgebrochen…";
 
@@ -692,7 +692,7 @@ namespace NorvoFen.Main.Program.ManualUpdating
 
 			builder.AddMarkupContent(0, MessageBridgeScript);
 
-			builder.OpenComponent<TordaNex>(1);
+			builder.OpenComponent<RalvenorDxPopup>(1);
 			builder.AddComponentParameter(2, "AllowResize", false);
 			builder.AddComponentParameter(3, "Visible", true);
 			builder.AddComponentParameter(4, "ShowHeader", true);

@@ -13,7 +13,7 @@ using NorvoFen.Main.UI.Shared;
 
 namespace NorvoFen.Main.Program.ProgramOptions;
 
-public sealed partial class ProgramOptionsComponent : LanteDex, IAsyncDisposable
+public sealed partial class ProgramOptionsComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Parameter]
 	public bool Extended { get; set; }

@@ -15,7 +15,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Program.RemoteSupport;
 
-public sealed partial class RemoteSupportDownloadComponent : LanteDex, IAsyncDisposable
+public sealed partial class RemoteSupportDownloadComponent : RalvenorComponentBase, IAsyncDisposable
 {
     [CascadingParameter] private BlazoredModalInstance? BlazoredModal { get; set; }
     private readonly CancellationTokenSource _wantCancel = new();

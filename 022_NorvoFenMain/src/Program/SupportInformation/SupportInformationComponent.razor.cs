@@ -21,7 +21,7 @@ namespace NorvoFen.Main.Program.SupportInformation;
 /// Modal dialog that shows the support report and lets the user copy it to the clipboard before
 /// closing.
 /// </summary>
-public class SupportInformationComponent : LanteDex, IAsyncDisposable
+public class SupportInformationComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private string supportInformationHtml;
     private string msg;
@@ -87,7 +87,7 @@ public class SupportInformationComponent : LanteDex, IAsyncDisposable
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", true);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

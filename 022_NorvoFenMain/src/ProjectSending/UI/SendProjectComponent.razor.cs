@@ -22,7 +22,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.ProjectSending.UI
 {
-	public sealed partial class SendProjectComponent : LanteDex, IAsyncDisposable
+	public sealed partial class SendProjectComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private enum SendProjectComponentState
 		{

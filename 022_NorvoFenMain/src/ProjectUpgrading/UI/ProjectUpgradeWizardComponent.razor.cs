@@ -18,7 +18,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Main.ProjectUpgrading.UI;
 
-public sealed partial class ProjectUpgradeWizardComponent : LanteDex, IAsyncDisposable
+public sealed partial class ProjectUpgradeWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private const string CancellingProgressText = "Wird abgebrochen…";
 	

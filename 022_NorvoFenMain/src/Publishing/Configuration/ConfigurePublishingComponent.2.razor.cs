@@ -35,7 +35,7 @@ namespace NorvoFen.Main.Publishing.Configuration;
 /// <summary>
 /// Configures where a web project should be published.
 /// </summary>
-public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDisposable
+public sealed partial class ConfigurePublishingComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// Stores the pending server-requirements check result only if it still matches the current

@@ -33,7 +33,7 @@ using SyvaZa.Runtime.Protocols.SftpProtocol;
 
 namespace NorvoFen.Main.Publishing.Configuration;
 
-public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDisposable
+public sealed partial class ConfigurePublishingComponent : RalvenorComponentBase, IAsyncDisposable
 {
     /// <summary>Liefert für einen Prüfstatus das passende Symbol.</summary>
     private string GetAddressStateIconCssClass(PublishAddressEvaluationState state)

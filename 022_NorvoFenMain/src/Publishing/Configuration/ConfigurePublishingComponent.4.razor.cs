@@ -20,7 +20,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Publishing.Configuration
 {
-    public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDisposable
+    public sealed partial class ConfigurePublishingComponent : RalvenorComponentBase, IAsyncDisposable
     {
         public ConfigurePublishingComponent() { }
 

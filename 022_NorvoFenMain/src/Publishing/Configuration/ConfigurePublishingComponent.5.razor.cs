@@ -5,7 +5,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Publishing.Configuration;
 
-public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDisposable
+public sealed partial class ConfigurePublishingComponent : RalvenorComponentBase, IAsyncDisposable
 {
     /// <summary>
     /// Holds either the listed folders or the exception that stopped the listing, so a failed

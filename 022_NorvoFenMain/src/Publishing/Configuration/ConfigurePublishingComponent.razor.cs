@@ -21,7 +21,7 @@ using System.Linq.Expressions;
 
 namespace NorvoFen.Main.Publishing.Configuration
 {
-    public sealed partial class ConfigurePublishingComponent : LanteDex, IAsyncDisposable
+    public sealed partial class ConfigurePublishingComponent : RalvenorComponentBase, IAsyncDisposable
     {
         private const string DidManuallyChooseProtocolKey = "didManuallyChoosePublishProtocol";
         private const string formId = "ConfigurePublishingComponentForm";

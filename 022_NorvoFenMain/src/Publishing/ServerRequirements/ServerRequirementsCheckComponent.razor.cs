@@ -21,7 +21,7 @@ namespace NorvoFen.Main.Publishing.ServerRequirements
 	/// shows the per-requirement results and stores the outcome in the publishing settings.
 	/// Disposing it without an explicit close or cancel cancels the modal.
 	/// </summary>
-	public sealed class ServerRequirementsCheckComponent : LanteDex, IAsyncDisposable
+	public sealed class ServerRequirementsCheckComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private enum StateMachineState
 		{
@@ -248,7 +248,7 @@ namespace NorvoFen.Main.Publishing.ServerRequirements
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);
@@ -272,12 +272,12 @@ namespace NorvoFen.Main.Publishing.ServerRequirements
 			builder.AddComponentParameter(19, "FooterContentTemplate", (RenderFragment<IPopupElementInfo>)(_ => RenderCheckFooter));
 			builder.CloseComponent();
 
-			// The details popup is a second, separate TordaNex that is added to the render tree
+			// The details popup is a second, separate RalvenorDxPopup that is added to the render tree
 			// only while it is open. Sequence numbers from 20 on keep it apart from the main
 			// popup's.
 			if (showDetailsPopup)
 			{
-				builder.OpenComponent<TordaNex>(20);
+				builder.OpenComponent<RalvenorDxPopup>(20);
 				builder.AddComponentParameter(21, "Visible", true);
 				builder.AddComponentParameter(22, "ShowHeader", true);
 				builder.AddComponentParameter(23, "ShowFooter", true);

@@ -19,7 +19,7 @@ namespace NorvoFen.Main.Tools.AI;
 /// accept or cancel ends the modal; didCloseOrCancel keeps the popup close event and disposal from
 /// cancelling a second time.
 /// </summary>
-public sealed class AiConsentComponent : LanteDex, IAsyncDisposable
+public sealed class AiConsentComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private bool pendingConsentAccepted;
 	private bool didCloseOrCancel;
@@ -90,7 +90,7 @@ public sealed class AiConsentComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -8,7 +8,7 @@ namespace NorvoFen.Main.UI.Base;
 /// <summary>
 /// Panel base whose CSS only shows it when Visible is set and a web project is loaded.
 /// </summary>
-public abstract class MainComponentChildPanelsBase : LanteDex
+public abstract class MainComponentChildPanelsBase : RalvenorComponentBase
 {
 	/// <summary>
 	/// Lets the component Render once the fist time, if 'Visible' equals 'false';

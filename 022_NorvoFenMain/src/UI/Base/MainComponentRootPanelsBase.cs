@@ -7,7 +7,7 @@ namespace NorvoFen.Main.UI.Base;
 /// <summary>
 /// Top-level panel base; unlike child panels its visibility ignores whether a project is loaded.
 /// </summary>
-public abstract class MainComponentRootPanelsBase : LanteDex
+public abstract class MainComponentRootPanelsBase : RalvenorComponentBase
 {
 	/// <summary>
 	/// Lets the component Render once the fist time, if 'Visible' equals 'false';

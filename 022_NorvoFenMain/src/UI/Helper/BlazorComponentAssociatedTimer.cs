@@ -21,7 +21,7 @@ public sealed class BlazorComponentAssociatedTimer : IDisposable
 	private bool _isRecurring;
 	private EventCallback _callback;
 	private string _description;
-	private LanteDex _component;
+	private RalvenorComponentBase _component;
 
 	public BlazorComponentAssociatedTimer()
 	{
@@ -31,7 +31,7 @@ public sealed class BlazorComponentAssociatedTimer : IDisposable
 		_cancellationTokenSource = new CancellationTokenSource();
 	}
 
-	public void CheckSetTimer(LanteDex component,
+	public void CheckSetTimer(RalvenorComponentBase component,
 		string description,
 		TimeSpan interval,
 		bool isRecurring,

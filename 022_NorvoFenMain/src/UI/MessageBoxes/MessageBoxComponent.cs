@@ -20,7 +20,7 @@ namespace NorvoFen.Main.UI.MessageBoxes
 	/// path: a button or countdown closes with a DialogResult; the header close button, Escape or
 	/// disposal cancel the modal.
 	/// </summary>
-	public sealed class MessageBoxComponent : LanteDex, IAsyncDisposable
+	public sealed class MessageBoxComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private string _caption;
 		private string _message;
@@ -535,7 +535,7 @@ namespace NorvoFen.Main.UI.MessageBoxes
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

@@ -8,7 +8,7 @@ namespace NorvoFen.Main.UI.Shared;
 /// <summary>
 /// Zeigt einen abschließenden Fehlerzustand für einen beendeten Wizard.
 /// </summary>
-public class WizardFinishedErrorState : LanteDex
+public class WizardFinishedErrorState : RalvenorComponentBase
 {
     /// <summary>
     /// Local UI state only; it resets whenever the component is created again.

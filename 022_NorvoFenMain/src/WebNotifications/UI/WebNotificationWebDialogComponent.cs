@@ -19,7 +19,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.WebNotifications.UI;
 
-public sealed partial class WebNotificationWebDialogComponent : LanteDex, IAsyncDisposable
+public sealed partial class WebNotificationWebDialogComponent : RalvenorComponentBase, IAsyncDisposable
 {
     [Parameter]
     public WebNotifyFormInformation Info { get; set; }

@@ -10,7 +10,7 @@ using MainHost = NorvoFen.Main.AppHost.MainHost;
 
 namespace NorvoFen.Main.Backup.Configure.Content;
 
-public sealed partial class BackupConfigurationElementsComponent : LanteDex, IDisposable
+public sealed partial class BackupConfigurationElementsComponent : RalvenorComponentBase, IDisposable
 {
 	[Parameter]
 	public BackupConfigurationComponentModel? Model { get; set; }

@@ -8,7 +8,7 @@ using MainHost = NorvoFen.Main.AppHost.MainHost;
 
 namespace NorvoFen.Main.Backup.Configure.Content;
 
-public sealed partial class BackupConfigurationGeneralComponent : LanteDex
+public sealed partial class BackupConfigurationGeneralComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public BackupConfigurationComponentModel? Model { get; set; }

@@ -37,7 +37,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Backup.Configure.Content
 {
-	public sealed class BackupConfigurationLocationComponent : LanteDex
+	public sealed class BackupConfigurationLocationComponent : RalvenorComponentBase
 	{
 		private bool _modelFilled = false;
 

@@ -7,7 +7,7 @@ using NorvoFen.Main.UI.Shared;
 namespace NorvoFen.Main.Backup.Create.Content;
 
 
-public sealed class BackupCreateWizardFinishedErrorComponent : LanteDex
+public sealed class BackupCreateWizardFinishedErrorComponent : RalvenorComponentBase
 {
 	private bool _modelFilled = false;
 	private bool _insideUpdateUi = false;

@@ -6,7 +6,7 @@ using NorvoFen.Main.UI.Base;
 namespace NorvoFen.Main.Backup.Create.Content;
 
 
-public sealed class BackupCreateWizardFinishedSuccessComponent : LanteDex
+public sealed class BackupCreateWizardFinishedSuccessComponent : RalvenorComponentBase
 {
 	private bool _modelFilled = false;
 	private bool _insideUpdateUi = false;

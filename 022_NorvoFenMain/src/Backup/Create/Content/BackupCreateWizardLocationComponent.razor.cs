@@ -25,7 +25,7 @@ namespace NorvoFen.Main.Backup.Create.Content;
 /// This is the wizard page for choosing backup destinations. It restores the remembered choices
 /// once and saves them once on disposal.
 /// </summary>
-public sealed class BackupCreateWizardLocationComponent : LanteDex, IDisposable
+public sealed class BackupCreateWizardLocationComponent : RalvenorComponentBase, IDisposable
 {
 	private bool _modelFilled = false;
 	private bool _insideUpdateUi = false;

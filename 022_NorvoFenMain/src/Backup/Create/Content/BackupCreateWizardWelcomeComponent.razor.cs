@@ -23,7 +23,7 @@ using Zeta.VoyagerLibrary.Core.Tools;
 
 namespace NorvoFen.Main.Backup.Create.Content;
 
-public sealed class BackupCreateWizardWelcomeComponent : LanteDex, IDisposable
+public sealed class BackupCreateWizardWelcomeComponent : RalvenorComponentBase, IDisposable
 {
     [Inject]
     private MainFormContext Context { get; set; } = default!;

@@ -12,7 +12,7 @@ namespace NorvoFen.Main.Backup.Restore.Content;
 /// <summary>
 /// First wizard step: enters the site name the backup is restored under.
 /// </summary>
-public sealed class BackupRestoreWizardDestinationComponent : LanteDex
+public sealed class BackupRestoreWizardDestinationComponent : RalvenorComponentBase
 {
     bool _modelFilled = false;
 

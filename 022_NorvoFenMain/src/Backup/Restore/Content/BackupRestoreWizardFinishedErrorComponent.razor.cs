@@ -10,7 +10,7 @@ namespace NorvoFen.Main.Backup.Restore.Content;
 /// <summary>
 /// Final step on failure: shows the title, message and exception details taken from the model.
 /// </summary>
-public sealed class BackupRestoreWizardFinishedErrorComponent : LanteDex
+public sealed class BackupRestoreWizardFinishedErrorComponent : RalvenorComponentBase
 {
     bool _modelFilled = false;
 

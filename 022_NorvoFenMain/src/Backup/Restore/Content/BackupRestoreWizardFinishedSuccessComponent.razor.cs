@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Backup.Restore.Content;
 /// <summary>
 /// Final step on success; offers a warnings link only when warnings exist.
 /// </summary>
-public sealed class BackupRestoreWizardFinishedSuccessComponent : LanteDex
+public sealed class BackupRestoreWizardFinishedSuccessComponent : RalvenorComponentBase
 {
     bool _modelFilled = false;
 

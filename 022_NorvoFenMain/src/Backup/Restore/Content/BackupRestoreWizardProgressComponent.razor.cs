@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Backup.Restore.Content;
 /// Step shown while the restore runs; the running code updates its text through
 /// SetProgressTextAsync.
 /// </summary>
-public sealed class BackupRestoreWizardProgressComponent : LanteDex
+public sealed class BackupRestoreWizardProgressComponent : RalvenorComponentBase
 {
     bool _modelFilled = false;
 

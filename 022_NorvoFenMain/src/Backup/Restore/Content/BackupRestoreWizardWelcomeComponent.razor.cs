@@ -25,7 +25,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Backup.Restore.Content
 {
-    public sealed class BackupRestoreWizardWelcomeComponent : LanteDex
+    public sealed class BackupRestoreWizardWelcomeComponent : RalvenorComponentBase
     {
         private bool _modelFilled;
         private bool _insideUpdateUi;

@@ -7,7 +7,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.BuildPublish.UI.StatusIndicator;
 
-public sealed partial class BuildPublishLogWindowComponent : LanteDex, IDisposable
+public sealed partial class BuildPublishLogWindowComponent : RalvenorComponentBase, IDisposable
 {
 	[Parameter]
 	public BuildPublishLogWindowModel Model { get; set; } = default!;

@@ -17,7 +17,7 @@ using Resources = NorvoFen.Main.Properties.Resources;
 
 namespace NorvoFen.Main.BuildPublish.UI.UserInformation;
 
-public sealed partial class BuildErrorComponent : LanteDex, IDisposable
+public sealed partial class BuildErrorComponent : RalvenorComponentBase, IDisposable
 {
 	[Parameter]
 	public BuildErrorMessageInfo ErrorMessageInfo { get; set; } = new();

@@ -15,7 +15,7 @@ using NorvoFen.Main.UI.Modals;
 
 namespace NorvoFen.Main.ErrorHandling.UI.TextView
 {
-	public sealed class TextViewComponent : LanteDex
+	public sealed class TextViewComponent : RalvenorComponentBase
 	{
 		private bool didClose;
 
@@ -73,7 +73,7 @@ namespace NorvoFen.Main.ErrorHandling.UI.TextView
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

@@ -11,7 +11,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace NorvoFen.Main.Html.UI.PageProperties
 {
-    public sealed partial class HtmlPagePropertiesComponent : LanteDex, IAsyncDisposable
+    public sealed partial class HtmlPagePropertiesComponent : RalvenorComponentBase, IAsyncDisposable
     {
         [Parameter]
         public string Url { get; set; }
@@ -69,7 +69,7 @@ namespace NorvoFen.Main.Html.UI.PageProperties
         protected override void BuildRenderTree(RenderTreeBuilder __builder)
         {
 #pragma warning disable 1998
-            __builder.OpenComponent<NorvoFen.Main.UI.Base.TordaNex>(0);
+            __builder.OpenComponent<NorvoFen.Main.UI.Base.RalvenorDxPopup>(0);
             __builder.AddComponentParameter(1, "AllowResize", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));
             __builder.AddComponentParameter(2, "Visible", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));
             __builder.AddComponentParameter(3, "ShowHeader", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));

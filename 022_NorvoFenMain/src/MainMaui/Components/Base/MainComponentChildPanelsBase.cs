@@ -7,7 +7,7 @@ namespace NorvoFen.Main.MainMaui.Components.Base;
 /// Same visibility logic as MainComponentRootPanelsBase, except that a child panel is also hidden
 /// while no project is loaded.
 /// </summary>
-public abstract class MainComponentChildPanelsBase : LanteDex
+public abstract class MainComponentChildPanelsBase : RalvenorComponentBase
 {
 	[Parameter]
 	public bool Visible

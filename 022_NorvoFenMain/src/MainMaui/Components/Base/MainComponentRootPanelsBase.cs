@@ -5,7 +5,7 @@ using NorvoFen.Main.AppHost;
 
 namespace NorvoFen.Main.MainMaui.Components.Base;
 
-public abstract class MainComponentRootPanelsBase : LanteDex
+public abstract class MainComponentRootPanelsBase : RalvenorComponentBase
 {
 	[Parameter]
 	public bool Visible

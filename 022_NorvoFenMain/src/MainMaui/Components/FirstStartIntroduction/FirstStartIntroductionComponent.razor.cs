@@ -16,7 +16,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.MainMaui.Components.FirstStartIntroduction
 {
-    public sealed class FirstStartIntroductionComponent : LanteDex, IAsyncDisposable
+    public sealed class FirstStartIntroductionComponent : RalvenorComponentBase, IAsyncDisposable
     {
         private const string ScriptMarkup =
             "<script>\n" +
@@ -71,7 +71,7 @@ namespace NorvoFen.Main.MainMaui.Components.FirstStartIntroduction
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             builder.AddMarkupContent(0, ScriptMarkup);
-            builder.OpenComponent<TordaNex>(1);
+            builder.OpenComponent<RalvenorDxPopup>(1);
             builder.AddComponentParameter(2, "AllowResize", false);
             builder.AddComponentParameter(3, "Visible", true);
             builder.AddComponentParameter(4, "ShowHeader", true);

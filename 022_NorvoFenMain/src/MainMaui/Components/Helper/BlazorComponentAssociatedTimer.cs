@@ -26,7 +26,7 @@ public sealed class BlazorComponentAssociatedTimer
 	private bool _isRecurring;
 	private EventCallback _callback;
 	private string _description;
-	private LanteDex _component;
+	private RalvenorComponentBase _component;
 
 	/// <summary>
 	///     Checks if the timer is already set, and if not, sets it.
@@ -36,7 +36,7 @@ public sealed class BlazorComponentAssociatedTimer
 	/// <param name="interval">The interval between the execution of the actions.</param>
 	/// <param name="isRecurring">Indicates whether the timer should recur or execute only once.</param>
 	/// <param name="callback"></param>
-	public void CheckSetTimer(LanteDex component, string description, TimeSpan interval, bool isRecurring,
+	public void CheckSetTimer(RalvenorComponentBase component, string description, TimeSpan interval, bool isRecurring,
 		EventCallback callback)
 	{
 		// Component and description are replaced on every call, even when an existing timer is

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.MainMaui.Components.HyperLinkChecking;
 /// <remarks>
 /// MAUI and Blazor based.
 /// </remarks>
-public sealed partial class CheckHyperLinksWizardComponent : LanteDex, ILinkCheckerEnvironment
+public sealed partial class CheckHyperLinksWizardComponent : RalvenorComponentBase, ILinkCheckerEnvironment
 {
     private bool didOkOrCancel;
 
@@ -629,7 +629,7 @@ public sealed partial class CheckHyperLinksWizardComponent : LanteDex, ILinkChec
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", true);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

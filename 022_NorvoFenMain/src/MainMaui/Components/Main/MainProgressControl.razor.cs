@@ -18,7 +18,7 @@ using NorvoFen.Main.MDI.Outside;
 
 namespace NorvoFen.Main.MainMaui.Components.Main;
 
-public partial class MainProgressControl : LanteDex, IBuildPublishProgressImplementation
+public partial class MainProgressControl : RalvenorComponentBase, IBuildPublishProgressImplementation
 {
 	private bool _isCancelButtonVisible;
 	private Action _cancelClicked;

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.MainMaui.Components.MessageBoxes;
 /// Modal message box shown through Blazored.Modal. It closes with the clicked DialogResult, or is
 /// cancelled when the popup is dismissed or disposed.
 /// </summary>
-public sealed class MessageBoxComponent : LanteDex, IAsyncDisposable
+public sealed class MessageBoxComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Parameter]
 	public MessageBoxComponentInformation Information { get; set; } = new();
@@ -194,7 +194,7 @@ public sealed class MessageBoxComponent : LanteDex, IAsyncDisposable
 	}
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder) {
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

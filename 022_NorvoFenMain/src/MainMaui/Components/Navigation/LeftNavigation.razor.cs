@@ -22,7 +22,7 @@ namespace NorvoFen.Main.MainMaui.Components.Navigation
 	/// Left navigation bar: renders the menu, raises a cancellable NavigationChanging before every
 	/// switch and NavigationChanged after it, and re-renders when a project is loaded or closed.
 	/// </summary>
-	public class LeftNavigation : LanteDex, IUICommandRoutingTarget, IDisposable, IAsyncDisposable
+	public class LeftNavigation : RalvenorComponentBase, IUICommandRoutingTarget, IDisposable, IAsyncDisposable
 	{
 		[Inject]
 		private MainFormContext Context { get; set; } = null!;

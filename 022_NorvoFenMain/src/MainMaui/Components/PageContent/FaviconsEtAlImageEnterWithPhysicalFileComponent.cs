@@ -22,7 +22,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent;
 /// Picks a local image file by path and shows it as a clickable preview box. A click with no path
 /// opens the picker. A click with a path opens the edit, replace or remove menu.
 /// </summary>
-public sealed class FaviconsEtAlImageEnterWithPhysicalFileComponent : LanteDex
+public sealed class FaviconsEtAlImageEnterWithPhysicalFileComponent : RalvenorComponentBase
 {
     [Parameter(CaptureUnmatchedValues = true)]
     public Dictionary<string, object> AdditionalAttributes { get; set; }

@@ -18,7 +18,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent;
 /// Picks an image asset from the project by its object ID and shows its large version as a
 /// clickable preview box.
 /// </summary>
-public sealed class ImageEnterComponent : LanteDex
+public sealed class ImageEnterComponent : RalvenorComponentBase
 {
     [Parameter(CaptureUnmatchedValues = true)]
     public Dictionary<string, object> AdditionalAttributes { get; set; }

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent;
 /// Blazor text box that opens a link-selection dialog on click and shows internal object links by
 /// their readable names; the chosen link is passed back through Result and ResultChanged.
 /// </summary>
-public sealed class UrlEnterComponent : LanteDex
+public sealed class UrlEnterComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public UrlEnterInformation? Information { get; set; }

@@ -13,7 +13,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.MainMaui.Components.Permissions;
 
-public sealed partial class PermissionsEditComponent : LanteDex
+public sealed partial class PermissionsEditComponent : RalvenorComponentBase
 {
 	private DevExpress.Blazor.DxGrid grid;
 

@@ -21,7 +21,7 @@ namespace NorvoFen.Main.MainMaui.Components.Preview
 	/// menu for SEO check, copy and build actions. Button visibility follows the loaded project and
 	/// the tree selection.
 	/// </summary>
-	public class PreviewTopMultiBar : LanteDex
+	public class PreviewTopMultiBar : RalvenorComponentBase
 	{
 		[Inject]
 		private MainFormContext Context { get; set; } = null!;

@@ -14,7 +14,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program;
 /// Shows the title, a three-part build version and the license edition, plus links that open online
 /// pages.
 /// </summary>
-public class About : LanteDex
+public class About : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; } = null!;

@@ -92,7 +92,7 @@ internal static class InfoTextHelper
 /// Popup showing one column per layout area of a page; on close it reports changes, a pending
 /// article insert and an optional goto target.
 /// </summary>
-public sealed class PageContentColumnViewComponent : LanteDex, IAsyncDisposable
+public sealed class PageContentColumnViewComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// Set once a close has been issued, so that the popup-closed event and disposal do not close
@@ -293,7 +293,7 @@ public sealed class PageContentColumnViewComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -25,7 +25,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.PageContent.UI.InsertWidget;
 
-public sealed class InsertWidgetComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed class InsertWidgetComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
 	private EditContext editContext;
 	private ValidationMessageStore messageStore;
@@ -441,7 +441,7 @@ public sealed class InsertWidgetComponent : LanteDex, IDisposable, IAsyncDisposa
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

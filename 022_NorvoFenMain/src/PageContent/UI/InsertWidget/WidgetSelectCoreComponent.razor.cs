@@ -20,7 +20,7 @@ namespace NorvoFen.Main.PageContent.UI.InsertWidget;
 
 using MoreLinq.Extensions;
 
-public sealed class WidgetSelectCoreComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed class WidgetSelectCoreComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
 	#region CardModel class -----------------------------------------------------------------
 

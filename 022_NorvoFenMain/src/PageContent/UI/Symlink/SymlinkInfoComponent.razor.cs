@@ -4,7 +4,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.PageContent.UI.Symlink;
 
-public sealed class SymlinkInfoComponent : LanteDex
+public sealed class SymlinkInfoComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public SymlinkInfoElementType AttachedType { get; set; } = SymlinkInfoElementType.Article;

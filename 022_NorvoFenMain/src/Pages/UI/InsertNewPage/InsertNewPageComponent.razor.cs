@@ -23,7 +23,7 @@ namespace NorvoFen.Main.Pages.UI.InsertNewPage
     /// <summary>
     /// Popup to insert a new page - dialog code and helpers.
     /// </summary>
-    public sealed partial class InsertNewPageComponent : LanteDex, IAsyncDisposable
+    public sealed partial class InsertNewPageComponent : RalvenorComponentBase, IAsyncDisposable
     {
         /// <summary>
         /// Starts as true so the popup cannot be closed until one of the selection lists reports

@@ -22,7 +22,7 @@ namespace NorvoFen.Main.Pages.UI.InsertNewPage;
 /// Auswahl einer bereits bestehenden Seite (WebPage) als Vorlage für eine neue Seite.
 /// Baut eine DxListBox mit vorausgewählter Seite sowie einer "Andere Seite auswählen"-Schaltfläche.
 /// </summary>
-public sealed class MruExistingPageSelectComponent : LanteDex
+public sealed class MruExistingPageSelectComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; }

@@ -8,7 +8,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.Pages.UI.InsertNewPage;
 
-public sealed partial class PageStructureSelectComponent : NorvoFen.Main.UI.Base.LanteDex
+public sealed partial class PageStructureSelectComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase
 {
 	private ReadPageStructureInformation? pageStructures;
 	private CardModel[]? list;

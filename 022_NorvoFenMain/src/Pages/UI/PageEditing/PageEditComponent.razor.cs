@@ -83,7 +83,7 @@ namespace NorvoFen.Main.Pages.UI.PageEditing
 					   { nameof(PageEditComponent.InitialAttributeSearchText), initialAttributeSearchText }
 				   };
 
-				   // The title is empty because TordaNex draws its own header under
+				   // The title is empty because RalvenorDxPopup draws its own header under
 				   // UseCustomLayout.
 				   var reference = modal.Show<PageEditComponent>(string.Empty, parameters, options);
 				   var result = await reference.Result;
@@ -96,7 +96,7 @@ namespace NorvoFen.Main.Pages.UI.PageEditing
 
 	}
 
-	public sealed class PageEditComponent : LanteDex, IAsyncDisposable
+	public sealed class PageEditComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private EditContext? editContext;
 		private ValidationMessageStore? messageStore;
@@ -313,7 +313,7 @@ namespace NorvoFen.Main.Pages.UI.PageEditing
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

@@ -20,7 +20,7 @@ using NorvoFen.LicensingV17;
 
 namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing
 {
-    public sealed class ProjectFolderEditComponent : LanteDex, IAsyncDisposable
+    public sealed class ProjectFolderEditComponent : RalvenorComponentBase, IAsyncDisposable
     {
         [Inject] private MainFormContext Context { get; set; } = null!;
 
@@ -262,7 +262,7 @@ namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.OpenComponent<TordaNex>(0);
+            builder.OpenComponent<RalvenorDxPopup>(0);
             builder.AddComponentParameter(1, "AllowResize", true);
             builder.AddComponentParameter(2, "Visible", true);
             builder.AddComponentParameter(3, "ShowHeader", true);

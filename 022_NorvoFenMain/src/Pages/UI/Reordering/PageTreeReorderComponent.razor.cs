@@ -14,7 +14,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.Pages.UI.Reordering;
 
-public sealed partial class PageTreeReorderComponent : LanteDex, IAsyncDisposable
+public sealed partial class PageTreeReorderComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private readonly List<PageTreeReorderNode> nodes = new();
 	private bool initialized;

@@ -22,7 +22,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.Pages.UI.SearchAndReplace
 {
-	public sealed partial class SearchAndReplaceComponent : LanteDex, IAsyncDisposable
+	public sealed partial class SearchAndReplaceComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private const string SearchTextStorageKey = "SearchAndReplaceComponent.SearchText";
 		private const string ReplaceTextStorageKey = "SearchAndReplaceComponent.ReplaceText";

@@ -40,7 +40,7 @@ public sealed class PageSelectComponentResult
 /// <summary>
 /// Blazor-Komponente für eine Seitenauswahl-Popup-Anzeige.
 /// </summary>
-public sealed class PageSelectComponent : LanteDex, IAsyncDisposable
+public sealed class PageSelectComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// Kept readonly so the EditContext built on it stays bound to the same instance across
@@ -180,7 +180,7 @@ public sealed class PageSelectComponent : LanteDex, IAsyncDisposable
 	//
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

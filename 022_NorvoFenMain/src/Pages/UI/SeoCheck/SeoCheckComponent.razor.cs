@@ -22,7 +22,7 @@ using NorvoFen.Main.UI.WinForm;
 
 namespace NorvoFen.Main.Pages.UI.SeoCheck;
 
-public sealed partial class SeoCheckComponent : LanteDex, ISeoCheckProcessorOwner
+public sealed partial class SeoCheckComponent : RalvenorComponentBase, ISeoCheckProcessorOwner
 {
     [CascadingParameter] private BlazoredModalInstance BlazoredModal { get; set; } = null!;
     [Inject] private MainFormContext Context { get; set; } = null!;

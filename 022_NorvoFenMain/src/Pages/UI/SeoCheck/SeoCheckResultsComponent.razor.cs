@@ -21,7 +21,7 @@ namespace NorvoFen.Main.Pages.UI.SeoCheck
 	/// <summary>
 	/// A component that renders the results of a SEO check.
 	/// </summary>
-	public sealed class SeoCheckResultsComponent : LanteDex
+	public sealed class SeoCheckResultsComponent : RalvenorComponentBase
 	{
 		private const string ErrorIcon = "<i class=\"bi bi-x-circle-fill text-danger\" title=\"Es gab Fehler\"></i>";
 		private const string WarningIcon = "<i class=\"bi bi-exclamation-triangle-fill text-warning\" title=\"Es gab Warnungen\"></i>";

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.Preview.UI.TimePlanning
 	/// Modal dialog that creates, changes or deletes the one reminder bound to ArticleId; it builds
 	/// its render tree by hand instead of from markup.
 	/// </summary>
-	public sealed class TimePlanningComponent : LanteDex, IAsyncDisposable
+	public sealed class TimePlanningComponent : RalvenorComponentBase, IAsyncDisposable
 	{
     [CascadingParameter]
     BlazoredModalInstance BlazoredModal { get; set; }
@@ -177,7 +177,7 @@ namespace NorvoFen.Main.Preview.UI.TimePlanning
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-      builder.OpenComponent<TordaNex>(0);
+      builder.OpenComponent<RalvenorDxPopup>(0);
       builder.AddComponentParameter(1, "AllowResize", false);
       builder.AddComponentParameter(2, "Visible", true);
       builder.AddComponentParameter(3, "ShowHeader", true);

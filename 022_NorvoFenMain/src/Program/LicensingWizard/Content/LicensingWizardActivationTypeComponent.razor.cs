@@ -9,7 +9,7 @@ using NorvoFen.Main.UI.Modals;
 
 namespace NorvoFen.Main.Program.LicensingWizard.Content
 {
-	public sealed partial class LicensingWizardActivationTypeComponent : LanteDex
+	public sealed partial class LicensingWizardActivationTypeComponent : RalvenorComponentBase
 	{
 		[Inject]
 		MainFormContext Context { get; set; }

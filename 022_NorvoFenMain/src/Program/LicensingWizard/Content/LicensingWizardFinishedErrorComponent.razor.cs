@@ -5,7 +5,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Program.LicensingWizard.Content
 {
-	public sealed partial class LicensingWizardFinishedErrorComponent : LanteDex
+	public sealed partial class LicensingWizardFinishedErrorComponent : RalvenorComponentBase
 	{
 		/// <summary>
 		/// Shows the error title, text and exception from the model; the fallback title comes from

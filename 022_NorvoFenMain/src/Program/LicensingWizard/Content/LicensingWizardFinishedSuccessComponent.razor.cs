@@ -5,7 +5,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Program.LicensingWizard.Content
 {
-	public sealed partial class LicensingWizardFinishedSuccessComponent : LanteDex
+	public sealed partial class LicensingWizardFinishedSuccessComponent : RalvenorComponentBase
 	{
 		/// <summary>
 		/// A static success page; the model and callback are accepted but not read in its markup.

@@ -11,7 +11,7 @@ using NorvoFen.RuntimeBase.Sys;
 
 namespace NorvoFen.Main.Program.LicensingWizard.Content
 {
-	public sealed partial class LicensingWizardManualActivationComponent : LanteDex
+	public sealed partial class LicensingWizardManualActivationComponent : RalvenorComponentBase
 	{
 		[Inject]
 		MainFormContext Context { get; set; }

@@ -6,7 +6,7 @@ using NorvoFen.RuntimeBase.Sys;
 
 namespace NorvoFen.Main.Program.LicensingWizard.Content
 {
-	public sealed partial class LicensingWizardProcessingActivatingComponent : LanteDex
+	public sealed partial class LicensingWizardProcessingActivatingComponent : RalvenorComponentBase
 	{
 		[Inject]
 		MainFormContext Context { get; set; }

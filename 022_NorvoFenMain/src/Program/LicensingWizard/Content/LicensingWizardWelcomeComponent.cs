@@ -11,7 +11,7 @@ using NorvoFen.RuntimeBase.Configuration;
 
 namespace NorvoFen.Main.Program.LicensingWizard.Content;
 
-public sealed partial class LicensingWizardWelcomeComponent : LanteDex
+public sealed partial class LicensingWizardWelcomeComponent : RalvenorComponentBase
 {
     [Parameter]
     public LicensingWizardComponentModel Model { get; set; } = null!;

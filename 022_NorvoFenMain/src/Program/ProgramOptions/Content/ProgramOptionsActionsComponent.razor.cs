@@ -21,7 +21,7 @@ namespace NorvoFen.Main.Program.ProgramOptions.Content
 	/// Dialog page that lists maintenance actions and runs one at a time, either via the execute
 	/// button or a double-click, reporting busy state to the host dialog.
 	/// </summary>
-	public sealed class ProgramOptionsActionsComponent : LanteDex, IProgramOptionsActionPerformer
+	public sealed class ProgramOptionsActionsComponent : RalvenorComponentBase, IProgramOptionsActionPerformer
 	{
 		private ProgramOptionsActionToPerform Value
 		{

@@ -19,7 +19,7 @@ namespace NorvoFen.Main.Program.ProgramOptions.Content
 	/// Page with buttons that clear caches and force a garbage collection while showing a wait
 	/// cursor on the main window.
 	/// </summary>
-	public sealed class ProgramOptionsCacheComponent : LanteDex
+	public sealed class ProgramOptionsCacheComponent : RalvenorComponentBase
 	{
 		[Inject]
 		private MainFormContext Context { get; set; }

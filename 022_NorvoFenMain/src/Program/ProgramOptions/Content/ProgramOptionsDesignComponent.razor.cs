@@ -19,7 +19,7 @@ namespace NorvoFen.Main.Program.ProgramOptions.Content
 	/// Page for choosing the program's visual theme; the change is applied only when the dialog
 	/// saves.
 	/// </summary>
-	public sealed class ProgramOptionsDesignComponent : LanteDex
+	public sealed class ProgramOptionsDesignComponent : RalvenorComponentBase
 	{
 		private sealed class DesignModeModel
 		{

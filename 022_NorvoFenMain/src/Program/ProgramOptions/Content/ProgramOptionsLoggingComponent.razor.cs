@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Program.ProgramOptions.Content
 	/// <summary>
 	/// Page that toggles diagnostic logging and offers sending, opening and deleting the log files.
 	/// </summary>
-	public sealed class ProgramOptionsLoggingComponent : LanteDex
+	public sealed class ProgramOptionsLoggingComponent : RalvenorComponentBase
 	{
 		private bool isLoggingActive;
 		private bool initialIsLoggingActive;

@@ -13,7 +13,7 @@ using MoreLinq;
 
 namespace NorvoFen.Main.Program.ProgramOptions.Content
 {
-	public sealed partial class ProgramOptionsMonitorComponent : LanteDex
+	public sealed partial class ProgramOptionsMonitorComponent : RalvenorComponentBase
 	{
 		/// <summary>
 		/// Working value bound to the switch; compared with initiallyIsMonitoringActive on save to

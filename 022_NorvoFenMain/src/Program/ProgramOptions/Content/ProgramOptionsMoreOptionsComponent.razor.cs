@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace NorvoFen.Main.Program.ProgramOptions.Content
 {
-	public sealed partial class ProgramOptionsMoreOptionsComponent : LanteDex
+	public sealed partial class ProgramOptionsMoreOptionsComponent : RalvenorComponentBase
 	{
 		[Inject] private MainFormContext Context { get; set; }
 

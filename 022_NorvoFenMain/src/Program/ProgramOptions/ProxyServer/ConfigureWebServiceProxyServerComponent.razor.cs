@@ -55,7 +55,7 @@ public sealed class ConfigureWebServiceProxyServerComponentModel
 /// <summary>
 /// Blazor-Dialog zum Einstellen eines HTTP-Proxy-Servers.
 /// </summary>
-public sealed class ConfigureWebServiceProxyServerComponent : LanteDex, IAsyncDisposable
+public sealed class ConfigureWebServiceProxyServerComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// Das bearbeitbare Formularmodell.
@@ -227,7 +227,7 @@ public sealed class ConfigureWebServiceProxyServerComponent : LanteDex, IAsyncDi
 	protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
 	{
 		#nullable disable
-		__builder.OpenComponent<NorvoFen.Main.UI.Base.TordaNex>(0);
+		__builder.OpenComponent<NorvoFen.Main.UI.Base.RalvenorDxPopup>(0);
 		__builder.AddComponentParameter(1, "AllowResize", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(false));
 		__builder.AddComponentParameter(2, "Visible", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));
 		__builder.AddComponentParameter(3, "ShowHeader", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(true));

@@ -26,7 +26,7 @@ using NorvoFen.RuntimeBase.Configuration;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using LicenseManager = NorvoFen.LicensingV17.LicenseManager;
 
-public sealed class SqlServerProjectMoveWizardComponent : LanteDex, IAsyncDisposable
+public sealed class SqlServerProjectMoveWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private SqlServerProjectMoveWizardComponentModel Model { get; } = new();
 	private readonly CancellationTokenSource _wantCancel = new();
@@ -740,7 +740,7 @@ public sealed class SqlServerProjectMoveWizardComponent : LanteDex, IAsyncDispos
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -59,7 +59,7 @@ namespace NorvoFen.Main.Project.UI.Deletion
         public int[] IgnoredRefererShopArticleIDs { get; set; }
     }
 
-    public sealed partial class DeleteUsedElementComponent : LanteDex, IAsyncDisposable
+    public sealed partial class DeleteUsedElementComponent : RalvenorComponentBase, IAsyncDisposable
     {
         [CascadingParameter]
         BlazoredModalInstance BlazoredModal { get; set; }

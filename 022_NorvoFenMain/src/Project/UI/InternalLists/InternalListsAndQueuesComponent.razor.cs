@@ -17,7 +17,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Tabular.ReportListParts;
 
 namespace NorvoFen.Main.Project.UI.InternalLists;
 
-public sealed partial class InternalListsAndQueuesComponent : LanteDex, IAsyncDisposable
+public sealed partial class InternalListsAndQueuesComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private InternalListsAndQueuesComponentModel Model { get; } = new();
     private InternalListsAndQueuesComponentResult results { get; } = new();

@@ -45,7 +45,7 @@ namespace NorvoFen.Main.Shell.UI.Main;
 /// actions, messages from JavaScript) through the <see cref="MainFormContext"/> and hands them to
 /// its handlers in Shell/UI/Main/BusinessLogic; the content operations reach the dialogs through it.
 /// </summary>
-public partial class MainIndex : LanteDex, IDisposable, IUpdateUI
+public partial class MainIndex : RalvenorComponentBase, IDisposable, IUpdateUI
 {
     [Inject] private MainFormContext Context { get; set; } = null!;
 

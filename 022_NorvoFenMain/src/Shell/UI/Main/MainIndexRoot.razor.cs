@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Shell.UI.Main
 	/// Hosts MainIndex inside a root error boundary so an unhandled render exception replaces the
 	/// page with an error panel instead of leaving the interface broken.
 	/// </summary>
-	public class MainIndexRoot : LanteDex
+	public class MainIndexRoot : RalvenorComponentBase
 	{
 		/// <summary>
 		/// Set by the reference capture in BuildRenderTree; null until the boundary has rendered

@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Shell.UI.Main
     /// Full-screen busy overlay driven by the build/publish pipeline; the interface methods may be
     /// called off the renderer thread, so every state change goes through InvokeAsync.
     /// </summary>
-    public class MainProgressControl : LanteDex, IBuildPublishProgressImplementation
+    public class MainProgressControl : RalvenorComponentBase, IBuildPublishProgressImplementation
     {
 		/// <summary>
 		/// The cancel link is rendered outside DxLoadingPanel; this script moves it into the

@@ -22,7 +22,7 @@ using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Shell.UI.Main
 {
-  public partial class MainUiTestBridge : LanteDex, IDisposable
+  public partial class MainUiTestBridge : RalvenorComponentBase, IDisposable
   {
     private DotNetObjectReference<MainUiTestBridge> dotNetObjectReference;
     [Microsoft.AspNetCore.Components.Inject]
@@ -171,7 +171,7 @@ namespace NorvoFen.Main.Shell.UI.Main
         var page = project.PageManager.GetAllProjectFolderPagesDeep(folder.ID, PageActiveMode.Active, PageDirtyMode.Clean, StoreInformation.All)
           .First(item => item.IsPage);
         bool tabs = action == "create-tabs", emptyImage = action == "create-empty";
-        var created = createIssue921Article(page, tabs ? "UI-Test #921 Tabs" : emptyImage ? "UI-Test #921 Header ohne Bild" : "UI-Test #921 Header", tabs ? "zptabs" : "singleheader", (candidate, _) =>
+        var created = createHeaderFixtureArticle(page, tabs ? "UI-Test #921 Tabs" : emptyImage ? "UI-Test #921 Header ohne Bild" : "UI-Test #921 Header", tabs ? "zptabs" : "singleheader", (candidate, _) =>
         {
           if (tabs)
           {
@@ -216,7 +216,7 @@ namespace NorvoFen.Main.Shell.UI.Main
     /// Builds the container, paragraph and column chain the article hangs on, storing each first so
     /// its ID exists before the next record refers to it.
     /// </summary>
-    private WebArticle createIssue921Article(WebPage page, string name, string styleName, Action<WebArticle, object> configure, string preferredArea)
+    private WebArticle createHeaderFixtureArticle(WebPage page, string name, string styleName, Action<WebArticle, object> configure, string preferredArea)
     {
       var project = NorvoFen.Main.AppHost.MainHost.Instance.Project;
       var style = project.StyleManager.GetArticleStyleByName(styleName) ?? throw new InvalidOperationException($"Teststil fehlt: {styleName}");

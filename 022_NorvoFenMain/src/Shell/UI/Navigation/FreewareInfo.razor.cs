@@ -14,7 +14,7 @@ using System.Runtime.CompilerServices;
 
 namespace NorvoFen.Main.Shell.UI.Navigation;
 
-public sealed partial class FreewareInfo : LanteDex, IDisposable, IAsyncDisposable
+public sealed partial class FreewareInfo : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
     #region fields
 

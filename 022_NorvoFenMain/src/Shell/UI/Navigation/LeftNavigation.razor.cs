@@ -18,7 +18,7 @@ namespace NorvoFen.Main.Shell.UI.Navigation
     /// Side navigation component that owns section switching, raising a cancellable changing
     /// callback and then a changed callback for both clicks and calls to Select.
     /// </summary>
-    public class LeftNavigation : LanteDex, IUICommandRoutingTarget, IDisposable, IAsyncDisposable
+    public class LeftNavigation : RalvenorComponentBase, IUICommandRoutingTarget, IDisposable, IAsyncDisposable
     {
         [Inject]
         private MainFormContext Context { get; set; }

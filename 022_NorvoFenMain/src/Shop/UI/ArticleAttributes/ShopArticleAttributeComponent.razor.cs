@@ -22,7 +22,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Main.Shop.UI.ArticleAttributes;
 
-public sealed class ShopArticleAttributeComponent : LanteDex, IAsyncDisposable
+public sealed class ShopArticleAttributeComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[CascadingParameter]
 	private BlazoredModalInstance BlazoredModal { get; set; }
@@ -187,7 +187,7 @@ public sealed class ShopArticleAttributeComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -20,7 +20,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
 
 namespace NorvoFen.Main.Shop.UI.ArticleAttributes;
 
-public sealed partial class ShopArticleAttributeSetComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopArticleAttributeSetComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private List<ShopArticleAttributeComponentRow> attributes = [];
 

@@ -26,7 +26,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
 
 namespace NorvoFen.Main.Shop.UI.ArticleAttributes
 {
-	public sealed class ShopArticleAttributeSetsComponent : LanteDex, IAsyncDisposable
+	public sealed class ShopArticleAttributeSetsComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private DxGrid grid = null!;
 		private Exception loadException = null!;
@@ -118,7 +118,7 @@ namespace NorvoFen.Main.Shop.UI.ArticleAttributes
 			RenderFragment<IPopupElementInfo> footerTemplate = context => footerBuilder =>
 				renderFooter(footerBuilder);
 
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddAttribute(1, "AllowResize", true);
 			builder.AddAttribute(2, "Visible", true);
 			builder.AddAttribute(3, "ShowHeader", true);

@@ -18,7 +18,7 @@ using Microsoft.AspNetCore.Components;
 
 namespace NorvoFen.Main.Shop.UI.ArticleImport;
 
-public sealed partial class ShopArticleImportComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopArticleImportComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// Set to true before the modal is closed or cancelled, so later close events and DisposeAsync

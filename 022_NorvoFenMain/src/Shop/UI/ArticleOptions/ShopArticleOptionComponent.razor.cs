@@ -18,7 +18,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
 
 namespace NorvoFen.Main.Shop.UI.ArticleOptions;
 
-public sealed partial class ShopArticleOptionComponent : LanteDex, IAsyncDisposable {
+public sealed partial class ShopArticleOptionComponent : RalvenorComponentBase, IAsyncDisposable {
 	private DxGrid? grid;
 	private Exception? loadException;
 	private bool didOkOrCancel;

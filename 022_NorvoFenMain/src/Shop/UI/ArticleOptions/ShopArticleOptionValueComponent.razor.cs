@@ -21,7 +21,7 @@ using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.Shop.UI.ArticleOptions;
 
-public sealed class ShopArticleOptionValueComponent : LanteDex, IAsyncDisposable
+public sealed class ShopArticleOptionValueComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[CascadingParameter]
 	private BlazoredModalInstance BlazoredModal { get; set; } = null!;
@@ -259,7 +259,7 @@ public sealed class ShopArticleOptionValueComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree( RenderTreeBuilder builder )
 	{
-		builder.OpenComponent<TordaNex>( 0 );
+		builder.OpenComponent<RalvenorDxPopup>( 0 );
 		builder.AddComponentParameter( 1, "AllowResize", true );
 		builder.AddComponentParameter( 2, "Visible", true );
 		builder.AddComponentParameter( 3, "ShowHeader", true );

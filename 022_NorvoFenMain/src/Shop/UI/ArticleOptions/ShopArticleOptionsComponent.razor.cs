@@ -22,7 +22,7 @@ using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.Shop.UI.ArticleOptions
 {
-	public sealed class ShopArticleOptionsComponent : LanteDex, IAsyncDisposable
+	public sealed class ShopArticleOptionsComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		/// <summary>
 		/// This value is added as a bare attribute to every element built here, so that the
@@ -417,7 +417,7 @@ namespace NorvoFen.Main.Shop.UI.ArticleOptions
 			RenderFragment<IPopupElementInfo> bodyTemplate = context => this.buildBody;
 			RenderFragment<IPopupElementInfo> footerTemplate = context => this.buildFooter;
 
-			builder.OpenComponent<TordaNex>( 0 );
+			builder.OpenComponent<RalvenorDxPopup>( 0 );
 			builder.AddComponentParameter( 1, "AllowResize", true );
 			builder.AddComponentParameter( 2, "Visible", true );
 			builder.AddComponentParameter( 3, "ShowHeader", true );

@@ -31,7 +31,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Shop.UI.ArticleVariants;
 
-public sealed partial class ShopArticleVariantComponent : NorvoFen.Main.UI.Base.LanteDex, IAsyncDisposable {
+public sealed partial class ShopArticleVariantComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase, IAsyncDisposable {
 	/// <summary>
 	/// Cascaded by the modal host; CloseAsync uses it to return Ok with SavedChanges or to cancel,
 	/// so this component must only be shown inside a Blazored modal.

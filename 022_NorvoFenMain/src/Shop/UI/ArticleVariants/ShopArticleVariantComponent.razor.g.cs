@@ -28,11 +28,11 @@ namespace NorvoFen.Main.Shop.UI.ArticleVariants
     using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
     using Zeta.VoyagerLibrary.Core.Logging;
 
-    public sealed partial class ShopArticleVariantComponent : NorvoFen.Main.UI.Base.LanteDex, global::System.IAsyncDisposable
+    public sealed partial class ShopArticleVariantComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase, global::System.IAsyncDisposable
     {
         protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
         {
-            __builder.OpenComponent<NorvoFen.Main.UI.Base.TordaNex>(0);
+            __builder.OpenComponent<NorvoFen.Main.UI.Base.RalvenorDxPopup>(0);
             __builder.AddComponentParameter(1, "AllowResize", (object)true);
             __builder.AddComponentParameter(2, "Visible", (object)true);
             __builder.AddComponentParameter(3, "ShowHeader", (object)true);

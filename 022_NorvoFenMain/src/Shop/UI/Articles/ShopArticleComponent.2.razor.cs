@@ -45,7 +45,7 @@ using NorvoFen.RuntimeBase.Configuration;
 
 namespace NorvoFen.Main.Shop.UI.Articles;
 
-public sealed partial class ShopArticleComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopArticleComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private void OnMasseinheitUnitChanged(string? value)
     {

@@ -6,7 +6,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 namespace NorvoFen.Main.Shop.UI.Articles;
 
-public sealed partial class ShopArticleComponent : LanteDex, IAsyncDisposable {
+public sealed partial class ShopArticleComponent : RalvenorComponentBase, IAsyncDisposable {
     /// <summary>
     /// Field-by-field change check; the category ids are compared as sorted sequences, so order
     /// does not count, but duplicates do: [1,1,2] differs from [1,2].

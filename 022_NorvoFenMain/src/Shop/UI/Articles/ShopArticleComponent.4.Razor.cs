@@ -28,11 +28,11 @@ using NorvoFen.CommonInterfaces;
 
 namespace NorvoFen.Main.Shop.UI.Articles;
 
-public sealed partial class ShopArticleComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopArticleComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

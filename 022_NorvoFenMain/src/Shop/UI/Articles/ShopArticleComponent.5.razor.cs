@@ -29,7 +29,7 @@ using Blazored.Modal;
 
 namespace NorvoFen.Main.Shop.UI.Articles
 {
-    public sealed partial class ShopArticleComponent : LanteDex, IAsyncDisposable
+    public sealed partial class ShopArticleComponent : RalvenorComponentBase, IAsyncDisposable
     {
         /// <summary>
         /// Edit rows for images and variants start empty rather than null, so the markup can

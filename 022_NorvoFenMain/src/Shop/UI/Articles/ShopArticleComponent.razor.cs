@@ -18,7 +18,7 @@ namespace NorvoFen.Main.Shop.UI.Articles
     /// <summary>
     /// Blazor-Editor für Shop-Artikel.
     /// </summary>
-    public sealed partial class ShopArticleComponent : NorvoFen.Main.UI.Base.LanteDex, IAsyncDisposable
+    public sealed partial class ShopArticleComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase, IAsyncDisposable
     {
         #region Dependencies / Controls
 

@@ -37,7 +37,7 @@ namespace NorvoFen.Main.Shop.UI.Categories;
 /// category's articles directly against the store. Article actions are persisted at once. Category
 /// fields are only written when OK is pressed.
 /// </summary>
-public sealed class ShopCategoryComponent : LanteDex, IAsyncDisposable
+public sealed class ShopCategoryComponent : RalvenorComponentBase, IAsyncDisposable
 {
     /// <summary>
     /// Scope attribute that the scoped stylesheet matches on. The markup is built by hand here, so
@@ -895,7 +895,7 @@ public sealed class ShopCategoryComponent : LanteDex, IAsyncDisposable
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", true);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

@@ -33,7 +33,7 @@ using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 
 namespace NorvoFen.Main.Shop.UI.CategoriesAndArticles;
 
-public sealed class ShopCategoriesAndArticlesComponent : LanteDex, IAsyncDisposable
+public sealed class ShopCategoriesAndArticlesComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// The menu label, sort key and direction are kept together so that the toolbar and the context
@@ -1211,7 +1211,7 @@ public sealed class ShopCategoriesAndArticlesComponent : LanteDex, IAsyncDisposa
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

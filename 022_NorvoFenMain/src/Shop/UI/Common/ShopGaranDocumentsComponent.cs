@@ -10,7 +10,7 @@ namespace NorvoFen.Main.Shop.UI.Common
     /// <summary>
     /// GARAN label and guarantee statement as two user supplied files.
     /// </summary>
-    public class ShopGaranDocumentsComponent : LanteDex
+    public class ShopGaranDocumentsComponent : RalvenorComponentBase
     {
         /// <summary>
         /// Builds the panel by hand. Sequence numbers 0–70 must stay fixed per call site, not per

@@ -13,7 +13,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 
 namespace NorvoFen.Main.Shop.UI.Common;
 
-public partial class ShopGuaranteeSettingsComponent : LanteDex
+public partial class ShopGuaranteeSettingsComponent : RalvenorComponentBase
 {
     [Parameter]
     [EditorRequired]

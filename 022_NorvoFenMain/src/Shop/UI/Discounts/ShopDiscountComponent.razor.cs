@@ -17,7 +17,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 
 namespace NorvoFen.Main.Shop.UI.Discounts;
 
-public sealed partial class ShopDiscountComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopDiscountComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private Exception? loadException;
 	private bool didOkOrCancel;

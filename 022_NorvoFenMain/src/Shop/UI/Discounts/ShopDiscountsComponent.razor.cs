@@ -20,7 +20,7 @@ using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.Shop.UI.Discounts;
 
-public sealed partial class ShopDiscountsComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopDiscountsComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private DxGrid grid;
 	private Exception loadException;

@@ -31,7 +31,7 @@ namespace NorvoFen.Main.Shop.UI.Filling;
 /// <summary>
 /// Blazor-Dialog zum Einrichten und Befüllen eines Shops.
 /// </summary>
-public sealed class ShopActivateAndFillWizardComponent : LanteDex, IAsyncDisposable
+public sealed class ShopActivateAndFillWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private const string CancellingProgressText = "Wird abgebrochen…";
 
@@ -616,7 +616,7 @@ public sealed class ShopActivateAndFillWizardComponent : LanteDex, IAsyncDisposa
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -27,7 +27,7 @@ namespace NorvoFen.Main.Shop.UI.LegalEntities
 	/// Popup listing the shop's legal entities with new, edit and delete actions; on close it
 	/// validates and reports through the modal result whether anything was saved.
 	/// </summary>
-	public sealed class ShopLegalEntitiesComponent : LanteDex, IAsyncDisposable
+	public sealed class ShopLegalEntitiesComponent : RalvenorComponentBase, IAsyncDisposable
 		{
 		private List<ShopLegalEntitiesComponentRow> legalEntities = new();
 		private DxGrid? grid;
@@ -149,7 +149,7 @@ namespace NorvoFen.Main.Shop.UI.LegalEntities
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 			{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

@@ -22,11 +22,11 @@ using NorvoFen.RuntimeBase.App;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
 using DxTabsRenderMode = DevExpress.Blazor.TabsRenderMode;
-using ShopTordaNex = NorvoFen.Main.UI.Base.TordaNex;
+using ShopRalvenorDxPopup = NorvoFen.Main.UI.Base.RalvenorDxPopup;
 
 namespace NorvoFen.Main.Shop.UI.LegalEntities
 {
-	public sealed class ShopLegalEntityComponent : LanteDex, IAsyncDisposable
+	public sealed class ShopLegalEntityComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 
 		[CascadingParameter]
@@ -541,7 +541,7 @@ namespace NorvoFen.Main.Shop.UI.LegalEntities
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<ShopTordaNex>(0);
+			builder.OpenComponent<ShopRalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

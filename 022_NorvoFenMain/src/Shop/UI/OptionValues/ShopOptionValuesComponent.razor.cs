@@ -20,7 +20,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Shop.UI.OptionValues;
 
-public sealed partial class ShopOptionValuesComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopOptionValuesComponent : RalvenorComponentBase, IAsyncDisposable
 {
     /// <summary>
     /// Rows are rebuilt on every load, sorted by category then name, so a row index here matches

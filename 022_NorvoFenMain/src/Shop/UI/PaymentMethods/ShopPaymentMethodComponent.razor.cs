@@ -20,7 +20,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.ModelsHelper;
 
 namespace NorvoFen.Main.Shop.UI.PaymentMethods;
 
-public sealed partial class ShopPaymentMethodComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopPaymentMethodComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[CascadingParameter]
 	BlazoredModalInstance BlazoredModal { get; set; } = null!;

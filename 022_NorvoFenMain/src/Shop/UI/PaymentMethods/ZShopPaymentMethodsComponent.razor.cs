@@ -25,7 +25,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.ViewModels;
 
 namespace NorvoFen.Main.Shop.UI.PaymentMethods;
 
-public sealed partial class ShopPaymentMethodsComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopPaymentMethodsComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private sealed record PaymentMethodTypeOption(string Name, ShopPaymentMethod Value);
 
@@ -614,7 +614,7 @@ public sealed partial class ShopPaymentMethodsComponent : LanteDex, IAsyncDispos
 			return;
 		}
 
-		builder.OpenComponent<TordaNex>(1);
+		builder.OpenComponent<RalvenorDxPopup>(1);
 		builder.AddComponentParameter(2, "AllowResize", true);
 		builder.AddComponentParameter(3, "Visible", true);
 		builder.AddComponentParameter(4, "ShowHeader", true);

@@ -31,7 +31,7 @@ using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Modal.Co
 
 namespace NorvoFen.Main.Shop.UI.Settings;
 
-public sealed class ShopSettingsComponent : LanteDex, IAsyncDisposable
+public sealed class ShopSettingsComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private Exception? loadException;
 
@@ -569,7 +569,7 @@ public sealed class ShopSettingsComponent : LanteDex, IAsyncDisposable
 	/// </summary>
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -16,7 +16,7 @@ using NorvoFen.Main.UI.Shared;
 
 namespace NorvoFen.Main.Shop.UI.ShipmentCosts
 {
-    public sealed partial class ShopShipmentCostComponent : LanteDex, IAsyncDisposable
+    public sealed partial class ShopShipmentCostComponent : RalvenorComponentBase, IAsyncDisposable
     {
         #region Methoden
 

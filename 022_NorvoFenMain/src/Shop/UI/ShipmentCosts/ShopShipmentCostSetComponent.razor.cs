@@ -28,7 +28,7 @@ namespace NorvoFen.Main.Shop.UI.ShipmentCosts;
 /// <summary>
 /// Editor für Versandkostengruppen im Shop-Kontext.
 /// </summary>
-public sealed partial class ShopShipmentCostSetComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopShipmentCostSetComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[CascadingParameter]
 	private BlazoredModalInstance BlazoredModal { get; set; } = null!;

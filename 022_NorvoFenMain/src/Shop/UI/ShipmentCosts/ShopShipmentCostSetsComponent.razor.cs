@@ -27,7 +27,7 @@ using WindowsForms = global::System.Windows.Forms;
 
 namespace NorvoFen.Main.Shop.UI.ShipmentCosts
 {
-	public sealed class ShopShipmentCostSetsComponent : LanteDex, IAsyncDisposable
+	public sealed class ShopShipmentCostSetsComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		/// <summary>
 		/// Unique per instance so that SweetAlert2 dialogs anchor inside this component's own root
@@ -979,7 +979,7 @@ namespace NorvoFen.Main.Shop.UI.ShipmentCosts
 				return;
 			}
 
-			builder.OpenComponent<TordaNex>(1);
+			builder.OpenComponent<RalvenorDxPopup>(1);
 			builder.AddAttribute(2, "AllowResize", true);
 			builder.AddAttribute(3, "Visible", true);
 			builder.AddAttribute(4, "ShowHeader", true);

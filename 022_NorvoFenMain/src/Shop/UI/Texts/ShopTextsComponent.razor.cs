@@ -35,7 +35,7 @@ using ZetaShortPaths;
 namespace NorvoFen.Main.Shop.UI.Texts;
 
 
-public sealed class ShopTextsComponent : LanteDex, IAsyncDisposable
+public sealed class ShopTextsComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private const string cssScope = "b-c87q9otr3f";
 
@@ -226,7 +226,7 @@ public sealed class ShopTextsComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -16,7 +16,7 @@ using NorvoFen.RuntimeBase.Configuration;
 
 namespace NorvoFen.Main.Shop.UI.Validation;
 
-public sealed partial class ShopValidateWizardComponent : LanteDex, IAsyncDisposable
+public sealed partial class ShopValidateWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private const string CancellingProgressText = "Wird abgebrochen…";
 

@@ -24,7 +24,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration
 	/// tabs. Otherwise it shows one section for a single page element. OK saves into the project
 	/// settings and hands back a ConfigureWebProjectComponentResult.
 	/// </summary>
-	public sealed class ConfigureWebProjectComponent : LanteDex, IAsyncDisposable
+	public sealed class ConfigureWebProjectComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private const string formId = "ConfigureWebProjectComponentForm";
 
@@ -130,7 +130,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration
 			RenderFragment<IPopupElementInfo> bodyTemplate = _ => renderBody;
 			RenderFragment<IPopupElementInfo> footerTemplate = _ => renderFooter;
 
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.Websites.UI.Creation;
 /// <summary>
 /// Assistent, mit dem eine neue Website erstellt wird.
 /// </summary>
-public sealed partial class WebsiteCreateWizardComponent : LanteDex, IAsyncDisposable
+public sealed partial class WebsiteCreateWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private const string CancellingProgressText = "Wird abgebrochen…";
 
@@ -857,7 +857,7 @@ public sealed partial class WebsiteCreateWizardComponent : LanteDex, IAsyncDispo
 		_insideClosingHandler = true;
 		try
 		{
-			// #161: BUG - KEIN Abbruch bei PopupCloseReason.Close & weiter Processing möglich
+			// BUG - KEIN Abbruch bei PopupCloseReason.Close & weiter Processing möglich
 			if (e.CloseReason != PopupCloseReason.None && Model.CurrentState == WebsiteCreateWizardComponentStateMachineState.Processing)
 			{
 				e.Cancel = true;

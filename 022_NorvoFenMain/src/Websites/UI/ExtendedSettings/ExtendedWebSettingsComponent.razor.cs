@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Websites.UI.ExtendedSettings;
 /// Modal dialog for the extended site settings; each tab checks and saves its own input, and OK
 /// returns the collected follow-up flags in the modal result.
 /// </summary>
-public sealed class ExtendedWebSettingsComponent : LanteDex, IAsyncDisposable
+public sealed class ExtendedWebSettingsComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[CascadingParameter]
 	private BlazoredModalInstance BlazoredModal { get; set; } = default!;
@@ -163,7 +163,7 @@ public sealed class ExtendedWebSettingsComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -16,7 +16,7 @@ using NorvoFen.Main.WebAccess.MiscCommunicationModels;
 using NorvoFen.RuntimeBase.App;
 namespace NorvoFen.Main.Websites.UI.Importing;
 
-public sealed partial class ReportImportComponent : LanteDex, IAsyncDisposable
+public sealed partial class ReportImportComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[CascadingParameter]
 	private BlazoredModalInstance BlazoredModal { get; set; } = null!;

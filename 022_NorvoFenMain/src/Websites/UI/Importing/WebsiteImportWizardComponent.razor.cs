@@ -20,7 +20,7 @@ using NorvoFen.Main.Websites.UI.Importing.Content;
 
 namespace NorvoFen.Main.Websites.UI.Importing
 {
-	public sealed partial class WebsiteImportWizardComponent : LanteDex, IAsyncDisposable
+	public sealed partial class WebsiteImportWizardComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		#region Parameters
 

@@ -30,7 +30,7 @@ namespace NorvoFen.Main.Websites.UI.Login
 	/// Modal login dialog. It returns the signed-in user's SAM name through the Blazored modal
 	/// result, or cancels.
 	/// </summary>
-	public sealed class WebProjectLoginComponent : LanteDex, IAsyncDisposable
+	public sealed class WebProjectLoginComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		[Parameter]
 		public WebProject Project { get; set; } = null!;
@@ -212,7 +212,7 @@ namespace NorvoFen.Main.Websites.UI.Login
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", false);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

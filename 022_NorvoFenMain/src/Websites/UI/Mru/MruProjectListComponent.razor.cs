@@ -18,7 +18,7 @@ namespace NorvoFen.Main.Websites.UI.Mru;
 /// preview images are filled in one by one after that.
 /// </summary>
 public sealed class MruProjectListComponent
-	: LanteDex,
+	: RalvenorComponentBase,
 		IDisposable
 {
 	#region constants

@@ -22,7 +22,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.TimePlanning.Reminders;
 
 namespace NorvoFen.Main.Websites.UI.TimePlanning;
 
-public sealed partial class TimePlanningOverviewComponent : LanteDex, IAsyncDisposable
+public sealed partial class TimePlanningOverviewComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Inject] private MainFormContext Context { get; set; }
 

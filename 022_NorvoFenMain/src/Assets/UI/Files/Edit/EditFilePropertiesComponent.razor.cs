@@ -24,7 +24,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Edit;
 /// Modal dialog that edits one file asset across four tabs; OK stores the asset and closes with its
 /// id, every other way out cancels.
 /// </summary>
-public sealed class EditFilePropertiesComponent : LanteDex, IAsyncDisposable
+public sealed class EditFilePropertiesComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private EditFilePropertiesComponentModel Model { get; } = new();
 	#region Parameters one-way
@@ -216,7 +216,7 @@ public sealed class EditFilePropertiesComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

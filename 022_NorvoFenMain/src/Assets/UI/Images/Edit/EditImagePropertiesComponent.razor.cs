@@ -39,7 +39,7 @@ public sealed class EditImagePropertiesComponentResult
 /// Modal dialog that edits a copy of an image asset and copies it back only on OK, so cancelling or
 /// closing leaves the stored asset untouched.
 /// </summary>
-public sealed class EditImagePropertiesComponent : LanteDex,
+public sealed class EditImagePropertiesComponent : RalvenorComponentBase,
 	IAsyncDisposable
 {
 	private EditContext? editContext;
@@ -253,7 +253,7 @@ public sealed class EditImagePropertiesComponent : LanteDex,
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -66,7 +66,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Main
 		public string? AttributeName { get; set; }
 	}
 
-	public sealed partial class AssetManagementImagesComponent : LanteDex, IAsyncDisposable
+	public sealed partial class AssetManagementImagesComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private readonly AssetManagementImagesComponentModel Model = new AssetManagementImagesComponentModel();
 

@@ -29,7 +29,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.UI.AssetSelection
 	using Zeta.VoyagerLibrary.Core.Tools.Text;
 	using ZetaShortPaths;
 
-	public sealed partial class LayoutAssetSelectionComponent : LanteDex, IAsyncDisposable
+	public sealed partial class LayoutAssetSelectionComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private bool initialized;
 		private bool didOkOrCancel;

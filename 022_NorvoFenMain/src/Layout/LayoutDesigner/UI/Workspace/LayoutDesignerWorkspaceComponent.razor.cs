@@ -25,7 +25,7 @@ using ZeZip = Zeta.VoyagerLibrary.Core.Common.ConvertHelper;
 
 namespace NorvoFen.Main.Layout.LayoutDesigner.UI.Workspace;
 
-public sealed class LayoutDesignerWorkspaceComponent : LanteDex, IAsyncDisposable
+public sealed class LayoutDesignerWorkspaceComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Parameter] public LayoutDesignerWorkspaceComponentParameters InputParameters { get; set; } = default!;
 	
@@ -1382,7 +1382,7 @@ public sealed class LayoutDesignerWorkspaceComponent : LanteDex, IAsyncDisposabl
 		// state, so running it again keeps the single registered listener.
 		builder.AddMarkupContent(0, BridgeScript);
 
-		builder.OpenComponent<TordaNex>(1);
+		builder.OpenComponent<RalvenorDxPopup>(1);
 		builder.AddComponentParameter(2, "AllowResize", true);
 		builder.AddComponentParameter(3, "Visible", true);
 		builder.AddComponentParameter(4, "ShowHeader", true);
@@ -1413,7 +1413,7 @@ public sealed class LayoutDesignerWorkspaceComponent : LanteDex, IAsyncDisposabl
 
 		if (VariantDialogVisible)
 		{
-			builder.OpenComponent<TordaNex>(25);
+			builder.OpenComponent<RalvenorDxPopup>(25);
 			builder.AddComponentParameter(26, "Visible", true);
 			builder.AddComponentParameter(27, "ShowHeader", true);
 			builder.AddComponentParameter(28, "ShowFooter", true);

@@ -28,7 +28,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.MainMaui.Components.Attributes.AttributeList;
 
-public sealed partial class AttributesEditComponent: LanteDex, IDisposable, IAsyncDisposable
+public sealed partial class AttributesEditComponent: RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
 	#region Fields
 

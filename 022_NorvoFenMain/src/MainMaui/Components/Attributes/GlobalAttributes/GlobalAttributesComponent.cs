@@ -23,7 +23,7 @@ namespace NorvoFen.Main.MainMaui.Components.Attributes.GlobalAttributes;
 /// the result payload.
 /// </summary>
 public sealed class GlobalAttributesComponent
-	: LanteDex, IAsyncDisposable {
+	: RalvenorComponentBase, IAsyncDisposable {
 	private readonly GlobalAttributesComponentResult modalResult = new();
 
 	[CascadingParameter]
@@ -77,7 +77,7 @@ public sealed class GlobalAttributesComponent
 
 
 	protected override void BuildRenderTree(RenderTreeBuilder __builder) {
-		__builder.OpenComponent<TordaNex>(0);
+		__builder.OpenComponent<RalvenorDxPopup>(0);
 		__builder.AddComponentParameter(1, "AllowResize", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck(true));
 		__builder.AddComponentParameter(2, "Visible", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck(true));
 		__builder.AddComponentParameter(3, "ShowHeader", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck(true));

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.MainMaui.Components.Attributes.SimpleEditing;
 /// or Cancel. Every way of closing ends in one of these two results, guarded by didOkOrCancel.
 /// </summary>
 public sealed class AttributeEditSimpleComponent
-	: LanteDex, IAsyncDisposable {
+	: RalvenorComponentBase, IAsyncDisposable {
 	/// <summary>
 	/// Returned as the payload of ModalResult.Ok; the shown code never changes it, so
 	/// HasFieldStyleChanged stays false.
@@ -159,7 +159,7 @@ public sealed class AttributeEditSimpleComponent
 
 
 	protected override void BuildRenderTree(RenderTreeBuilder __builder) {
-		__builder.OpenComponent<TordaNex>(0);
+		__builder.OpenComponent<RalvenorDxPopup>(0);
 		__builder.AddComponentParameter(1, "AllowResize", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck(true));
 		__builder.AddComponentParameter(2, "Visible", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck(true));
 		__builder.AddComponentParameter(3, "ShowHeader", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck(true));

@@ -19,7 +19,7 @@ namespace NorvoFen.Main.MainMaui.Components.Backup.Configure;
 /// Modal dialog for backup settings; four tab components edit one shared model, and the dialog
 /// closes exactly once, either with OK or as cancelled.
 /// </summary>
-public sealed class BackupConfigurationComponent : LanteDex, IAsyncDisposable
+public sealed class BackupConfigurationComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// The OK button lives in the popup footer, outside the form, so it submits the form through
@@ -173,7 +173,7 @@ public sealed class BackupConfigurationComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -29,7 +29,7 @@ namespace NorvoFen.Main.MainMaui.Components.Backup.Create;
 /// Wizard dialog that walks WelcomePage, Location, Processing, then FinishedSuccess or
 /// FinishedError, and closes its modal with Ok only after a successful run, otherwise with Cancel.
 /// </summary>
-public sealed class BackupCreateWizardComponent : LanteDex, IAsyncDisposable
+public sealed class BackupCreateWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	//---------------------------------------
 	#region members
@@ -178,7 +178,7 @@ public sealed class BackupCreateWizardComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

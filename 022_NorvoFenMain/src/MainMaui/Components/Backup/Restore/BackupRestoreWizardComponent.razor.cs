@@ -19,7 +19,7 @@ using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 using Zeta.VoyagerLibrary.Core.Logging;
 using ZetaShortPaths;
 
-public sealed class BackupRestoreWizardComponent : LanteDex, IAsyncDisposable
+public sealed class BackupRestoreWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Inject]
 	private MainFormContext Context
@@ -590,7 +590,7 @@ public sealed class BackupRestoreWizardComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -6,9 +6,9 @@ using NorvoFen.Main.MainMaui.Components.Base;
 namespace NorvoFen.Main.MainMaui.Components.Display.Base;
 
 /// <summary>
-/// Marker base for display-settings components; it adds nothing to LanteDex.
+/// Marker base for display-settings components; it adds nothing to RalvenorComponentBase.
 /// </summary>
-public abstract class DisplaySettingsBaseComponent : LanteDex
+public abstract class DisplaySettingsBaseComponent : RalvenorComponentBase
 {
 	protected DisplaySettingsBaseComponent()
 	{

@@ -17,7 +17,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 namespace NorvoFen.Main.MainMaui.Components.Files.Edit;
 
 #pragma warning disable S1200 // Classes should not be coupled to too many other classes
-public sealed partial class EditFilePropertiesComponent: LanteDex, IAsyncDisposable
+public sealed partial class EditFilePropertiesComponent: RalvenorComponentBase, IAsyncDisposable
 #pragma warning restore S1200 // Classes should not be coupled to too many other classes
 {
     /// <summary>

@@ -21,7 +21,7 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Main
 	/// Modal dialog for managing files, with a folder tree on the left and the file list of the
 	/// chosen folder on the right.
 	/// </summary>
-	public sealed class AssetManagementFilesComponent : LanteDex, IAsyncDisposable
+	public sealed class AssetManagementFilesComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private readonly AssetManagementFilesComponentModel Model = new AssetManagementFilesComponentModel();
 
@@ -143,7 +143,7 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Main
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

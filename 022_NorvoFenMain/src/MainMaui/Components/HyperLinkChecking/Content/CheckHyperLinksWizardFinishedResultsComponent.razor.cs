@@ -12,7 +12,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.HyperLinkChecking.Content
 {
-	public sealed class CheckHyperLinksWizardFinishedResultsComponent : LanteDex
+	public sealed class CheckHyperLinksWizardFinishedResultsComponent : RalvenorComponentBase
 	{
 		private bool _modelFilled = false;
 		private bool _insideUpdateUi = false;

@@ -8,7 +8,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.HyperLinkChecking.Content
 {
-	public sealed class CheckHyperLinksWizardFinishedSuccessComponent : LanteDex
+	public sealed class CheckHyperLinksWizardFinishedSuccessComponent : RalvenorComponentBase
 	{
 		private bool _modelFilled = false;
 		private bool _insideUpdateUi = false;

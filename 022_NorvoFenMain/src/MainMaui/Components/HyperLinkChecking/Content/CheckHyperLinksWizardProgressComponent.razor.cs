@@ -9,7 +9,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.HyperLinkChecking.Content
 {
-	public sealed class CheckHyperLinksWizardProgressComponent : LanteDex
+	public sealed class CheckHyperLinksWizardProgressComponent : RalvenorComponentBase
 	{
 		private bool _modelFilled = false;
 		private bool _insideUpdateUi = false;

@@ -4,7 +4,7 @@ using NorvoFen.Main.MainMaui.Components.Base;
 namespace NorvoFen.Main.MainMaui.Components.HyperLinkChecking.Content;
 
 public sealed partial class CheckHyperLinksWizardWelcomeComponent
-	: LanteDex
+	: RalvenorComponentBase
 {
 	[Parameter]
 	public CheckHyperLinksWizardComponentModel? Model { get; set; }

@@ -21,7 +21,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget;
 
-public sealed class InsertWidgetComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed class InsertWidgetComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
     [Inject]
     private MainFormContext Context { get; set; } = null!;
@@ -410,7 +410,7 @@ public sealed class InsertWidgetComponent : LanteDex, IDisposable, IAsyncDisposa
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", true);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

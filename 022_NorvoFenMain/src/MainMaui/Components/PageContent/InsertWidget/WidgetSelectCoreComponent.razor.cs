@@ -27,7 +27,7 @@ namespace NorvoFen.Main.MainMaui.Components.PageContent.InsertWidget
     /// list or a search, and then passes the area rules of Model. A null list means loading and
     /// renders a spinner; an empty list renders a message instead of cards.
     /// </summary>
-    public sealed class WidgetSelectCoreComponent : LanteDex, IDisposable, IAsyncDisposable
+    public sealed class WidgetSelectCoreComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
     {
         private InsertWidgetRootCategoryInfoModel _previousCategory;
         private string _previousSearchText;

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.InsertNewPage;
 /// Modal dialog that creates a page below a project folder or a page, either from a page template
 /// or as a copy of an existing page, and closes with the new page's id.
 /// </summary>
-public sealed class InsertNewPageComponent : LanteDex, IAsyncDisposable
+public sealed class InsertNewPageComponent : RalvenorComponentBase, IAsyncDisposable
 {
     [Inject] private MainFormContext Context { get; set; }
 
@@ -237,7 +237,7 @@ public sealed class InsertNewPageComponent : LanteDex, IAsyncDisposable
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", false);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

@@ -17,7 +17,7 @@ using System.Linq.Expressions;
 
 namespace NorvoFen.Main.MainMaui.Components.Pages.InsertNewPage {
 
-    public sealed class MruExistingPageSelectComponent : LanteDex {
+    public sealed class MruExistingPageSelectComponent : RalvenorComponentBase {
 
         private List<WebPageToSelectModel>? list;
 

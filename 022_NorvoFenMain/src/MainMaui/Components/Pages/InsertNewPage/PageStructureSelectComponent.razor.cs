@@ -19,7 +19,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.InsertNewPage;
 /// Card picker for the article page templates of the loaded project. The first card is selected
 /// after loading, and Value carries the selected template's name.
 /// </summary>
-public sealed class PageStructureSelectComponent: LanteDex
+public sealed class PageStructureSelectComponent: RalvenorComponentBase
 {
 	private ReadPageStructureInformation pageStructures;
 	private CardModel[] list;

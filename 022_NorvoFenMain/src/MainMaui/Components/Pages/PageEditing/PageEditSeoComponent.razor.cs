@@ -19,7 +19,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing
 {
 	namespace Content
 	{
-		public sealed partial class PageEditSeoComponent : LanteDex, IDisposable, IAsyncDisposable
+		public sealed partial class PageEditSeoComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 		{
 			private BlazorComponentAssociatedTimer SearchEnginePreviewUpdateTimer;
 			private string _initialFileName;
@@ -283,7 +283,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing
 			}
 		}
 
-		public sealed partial class SearchEngineResultItemPreviewComponent : LanteDex
+		public sealed partial class SearchEngineResultItemPreviewComponent : RalvenorComponentBase
 		{
 			protected override async Task OnInitializedAsync()
 			{

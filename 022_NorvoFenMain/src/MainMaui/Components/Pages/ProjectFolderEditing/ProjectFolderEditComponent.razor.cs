@@ -21,7 +21,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ExtraMenu;
 
 namespace NorvoFen.Main.MainMaui.Components.Pages.ProjectFolderEditing;
 
-public sealed class ProjectFolderEditComponent : LanteDex, IAsyncDisposable
+public sealed class ProjectFolderEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
     [Parameter]
     public int ProjectFolderId { get; set; }
@@ -239,7 +239,7 @@ public sealed class ProjectFolderEditComponent : LanteDex, IAsyncDisposable
 	    RenderFragment<IPopupElementInfo> bodyTemplate = _ => buildBody;
 	    RenderFragment<IPopupElementInfo> footerTemplate = _ => buildFooter;
 
-	    builder.OpenComponent<TordaNex>(0);
+	    builder.OpenComponent<RalvenorDxPopup>(0);
 	    builder.AddComponentParameter(1, "AllowResize", true);
 	    builder.AddComponentParameter(2, "Visible", true);
 	    builder.AddComponentParameter(3, "ShowHeader", true);

@@ -18,7 +18,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.SeoCheck;
 /// Modal popup that runs one SEO check for PageId as soon as it first renders. It shows progress,
 /// offers cancel or close, and after a finished run it shows results with a re-run action.
 /// </summary>
-public sealed class SeoCheckComponent : LanteDex, ISeoCheckProcessorOwner
+public sealed class SeoCheckComponent : RalvenorComponentBase, ISeoCheckProcessorOwner
 {
     private enum StateMachineState
     {
@@ -252,7 +252,7 @@ public sealed class SeoCheckComponent : LanteDex, ISeoCheckProcessorOwner
             footer.CloseElement();
         };
 
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", true);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

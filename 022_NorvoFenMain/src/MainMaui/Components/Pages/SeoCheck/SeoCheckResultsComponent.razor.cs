@@ -21,7 +21,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.SeoCheck;
 /// Shows the SEO check results for one page as a hand-built render tree. The buttons queue fix-it
 /// actions, and a successful edit asks the parent to run the check again through MustReRunSeoCheck.
 /// </summary>
-public sealed class SeoCheckResultsComponent : LanteDex
+public sealed class SeoCheckResultsComponent : RalvenorComponentBase
 {
 	#region Parameters
 

@@ -16,7 +16,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.MainMaui.Components.Permissions.Editing;
 
-public sealed partial class PermissionEditComponent : LanteDex, IAsyncDisposable
+public sealed partial class PermissionEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
     #nullable enable
     [Parameter]

@@ -19,7 +19,7 @@ namespace NorvoFen.Main.MainMaui.Components.Preview.TimePlanning;
 /// Modal popup that creates, changes or deletes the dated reminder for one article. It closes
 /// through the cascaded BlazoredModalInstance.
 /// </summary>
-public sealed class TimePlanningComponent : LanteDex, IAsyncDisposable
+public sealed class TimePlanningComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private sealed class TimePlanningModel
 	{
@@ -172,7 +172,7 @@ public sealed class TimePlanningComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);
@@ -328,7 +328,7 @@ public static class TimePlanningComponentHelper
 		// Instanzzählung korrigieren (wichtig!)
 		return await ModalRefCountGuard.GuardCallAsync(async () =>
 		{
-			// UseCustomLayout makes Blazored.Modal leave out its own frame, so the TordaNex
+			// UseCustomLayout makes Blazored.Modal leave out its own frame, so the RalvenorDxPopup
 			// supplies the header, body and footer.
 			ModalOptions options = new() { UseCustomLayout = true };
 			ModalParameters parameters = new();

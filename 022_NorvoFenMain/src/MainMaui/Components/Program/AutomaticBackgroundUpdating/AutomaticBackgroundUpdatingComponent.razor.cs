@@ -29,7 +29,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.AutomaticBackgroundUpdating;
 /// Modal that offers a program update, downloads and starts the setup, or records a skipped
 /// version; it closes itself through the cascading Blazored modal.
 /// </summary>
-public class AutomaticBackgroundUpdatingComponent : LanteDex, IAsyncDisposable
+public class AutomaticBackgroundUpdatingComponent : RalvenorComponentBase, IAsyncDisposable
 {
     public sealed class UpdatePresentCheckResultWrapper
     {
@@ -269,7 +269,7 @@ public class AutomaticBackgroundUpdatingComponent : LanteDex, IAsyncDisposable
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", false);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

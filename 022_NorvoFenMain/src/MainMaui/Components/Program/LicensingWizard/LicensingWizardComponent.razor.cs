@@ -27,7 +27,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard;
 /// Ok only after a clean success. It also acts as the activation callback, which supplies backend
 /// URL, proxy and progress.
 /// </summary>
-public sealed class LicensingWizardComponent : LanteDex, IAsyncDisposable, ILicensingCallback
+public sealed class LicensingWizardComponent : RalvenorComponentBase, IAsyncDisposable, ILicensingCallback
 {
     [Parameter]
     public bool ExitControlAtParent { get; set; }
@@ -947,7 +947,7 @@ public sealed class LicensingWizardComponent : LanteDex, IAsyncDisposable, ILice
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", false);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

@@ -25,7 +25,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.ManualUpdating {
 
             var result = await MainMaui.Components.Modals.ModalRefCountGuard.GuardCallAsync< Blazored.Modal.Services.ModalResult >( async () => {
               // With a custom layout, Blazored.Modal draws no frame of its own; the component
-              // renders its own TordaNex with header and footer.
+              // renders its own RalvenorDxPopup with header and footer.
               var options = new Blazored.Modal.ModalOptions() {
                 UseCustomLayout = true
               };
@@ -42,7 +42,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.ManualUpdating {
 
     }
 
-    public class ManualUpdatingComponent : LanteDex, IAsyncDisposable {
+    public class ManualUpdatingComponent : RalvenorComponentBase, IAsyncDisposable {
 
         private enum StateMachineState {
             CheckingForProgramUpdates,
@@ -100,7 +100,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.ManualUpdating {
         /// keep distinct numbers; reusing or computing them would break Blazor's diffing.
         /// </summary>
         protected override void BuildRenderTree( RenderTreeBuilder builder ) {
-            builder.OpenComponent< TordaNex >( 0 );
+            builder.OpenComponent< RalvenorDxPopup >( 0 );
             builder.AddComponentParameter( 1, "AllowResize", false );
             builder.AddComponentParameter( 2, "Visible", true );
             builder.AddComponentParameter( 3, "ShowHeader", true );

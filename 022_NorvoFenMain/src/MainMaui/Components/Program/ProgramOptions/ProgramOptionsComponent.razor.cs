@@ -23,7 +23,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.ProgramOptions;
 /// closes with a ProgramOptionsComponentResult, while any save failure keeps the dialog open and
 /// shows the message in the form.
 /// </summary>
-public sealed class ProgramOptionsComponent : LanteDex, IAsyncDisposable
+public sealed class ProgramOptionsComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Inject]
 	private MainFormContext Context { get; set; } = null!;
@@ -180,7 +180,7 @@ public sealed class ProgramOptionsComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -19,7 +19,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.RemoteSupport;
 /// <summary>
 /// RemoteSupportDownloadComponent component.
 /// </summary>
-public sealed class RemoteSupportDownloadComponent : LanteDex, IAsyncDisposable
+public sealed class RemoteSupportDownloadComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	#region Fields And Properties
 
@@ -81,7 +81,7 @@ public sealed class RemoteSupportDownloadComponent : LanteDex, IAsyncDisposable
 	/// <inheritdoc/>
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -16,7 +16,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.SupportInformation;
 /// Support dialog shown inside a Blazored modal; it closes that modal exactly once, whether through
 /// a footer button, the popup's own close, or disposal.
 /// </summary>
-public class SupportInformationComponent : LanteDex, IAsyncDisposable
+public class SupportInformationComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[CascadingParameter]
 	private BlazoredModalInstance BlazoredModal { get; set; } = default!;
@@ -89,7 +89,7 @@ public class SupportInformationComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

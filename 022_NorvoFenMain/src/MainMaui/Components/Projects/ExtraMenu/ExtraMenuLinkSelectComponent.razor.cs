@@ -17,7 +17,7 @@ namespace NorvoFen.Main.MainMaui.Components.Projects.ExtraMenu;
 /// Text box for a link's display name, with a button that opens the URL picker dialog. The chosen
 /// link goes to Result, and the box's tooltip shows a readable form of that URL.
 /// </summary>
-public sealed class ExtraMenuLinkSelectComponent : LanteDex
+public sealed class ExtraMenuLinkSelectComponent : RalvenorComponentBase
 {
     private string tooltipText;
     private string _lastEditUrl;

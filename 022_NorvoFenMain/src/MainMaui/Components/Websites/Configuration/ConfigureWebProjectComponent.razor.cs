@@ -17,7 +17,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.MainMaui.Components.Websites.Configuration;
 
-public sealed partial class ConfigureWebProjectComponent : LanteDex, IAsyncDisposable
+public sealed partial class ConfigureWebProjectComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Inject] private MainFormContext Context { get; set; } = default!;
 

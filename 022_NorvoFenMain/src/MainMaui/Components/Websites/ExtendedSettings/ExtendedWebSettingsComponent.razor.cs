@@ -91,7 +91,7 @@ public static class ExtendedWebSettingsComponentHelper
 			ModalOptions options = new() { UseCustomLayout = true };
 
 			ModalParameters modalParams = new();
-			// UseCustomLayout lets TordaNex supply the frame, so the title passed to Show is
+			// UseCustomLayout lets RalvenorDxPopup supply the frame, so the title passed to Show is
 			// empty.
 			IModalReference msgBox = modal.Show<ExtendedWebSettingsComponent>(string.Empty, modalParams, options);
 
@@ -104,7 +104,7 @@ public static class ExtendedWebSettingsComponentHelper
 	}
 }
 
-public sealed partial class ExtendedWebSettingsComponent : LanteDex,
+public sealed partial class ExtendedWebSettingsComponent : RalvenorComponentBase,
 	IAsyncDisposable
 {
 	#region Injected

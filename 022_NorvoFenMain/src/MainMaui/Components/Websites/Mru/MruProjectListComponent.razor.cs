@@ -16,7 +16,7 @@ namespace NorvoFen.Main.MainMaui.Components.Websites.Mru;
 /// Lists up to six recent projects whose path still exists, selects the first one, and reports
 /// selection and open requests to the host through its callbacks.
 /// </summary>
-public sealed class MruProjectListComponent : LanteDex
+public sealed class MruProjectListComponent : RalvenorComponentBase
 {
     [Parameter]
     public EventCallback<OpenMruProjectEventArgs> OpenMruProject { get; set; }

@@ -27,7 +27,7 @@ namespace NorvoFen.Main.MainMaui.Components.Websites.TimePlanning
 	/// Tabellarische Übersicht der Erinnerungen, wird als Popup mit dem View-Menüeintrag "Erinnerungen" aufgerufen.
 	/// Auf eine Erinnerung kann direkt gesprungen werden ("Gehe zu").
 	/// </summary>
-	public sealed partial class TimePlanningOverviewComponent : LanteDex, IAsyncDisposable
+	public sealed partial class TimePlanningOverviewComponent : RalvenorComponentBase, IAsyncDisposable
 	{
         // Spezialvariable im Razor
         [CascadingParameter]
@@ -104,7 +104,7 @@ namespace NorvoFen.Main.MainMaui.Components.Websites.TimePlanning
 			modalResult.GoTo = focusedRowDataItem;
 
 			// Sowohl das BlazorPopup als auch das
-			// dazugehörige Hüllenpopup TordaNex schließen
+			// dazugehörige Hüllenpopup RalvenorDxPopup schließen
 			await HidePopupCancel();
 		}
 

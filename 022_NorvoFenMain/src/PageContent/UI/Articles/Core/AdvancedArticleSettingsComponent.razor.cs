@@ -29,7 +29,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.Core
 	/// Strip beside an article with the news-feed switch and a "Mehr" link; the switch is shown,
 	/// locked or labelled according to project, area and page feed rules.
 	/// </summary>
-	public sealed class AdvancedArticleSettingsComponent : LanteDex
+	public sealed class AdvancedArticleSettingsComponent : RalvenorComponentBase
 	{
 		private bool? currentValue;
 		private bool _didInitiallyFill;

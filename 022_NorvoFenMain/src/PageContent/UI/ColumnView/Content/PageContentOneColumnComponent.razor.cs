@@ -49,7 +49,7 @@ using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace NorvoFen.Main.PageContent.UI.ColumnView.Content
 {
-    public sealed class PageContentOneColumnComponent : LanteDex
+    public sealed class PageContentOneColumnComponent : RalvenorComponentBase
     {
         [Parameter] public PageContentOneColumnComponentModel? ColumnInfo { get; set; }
 

@@ -23,7 +23,7 @@ using NorvoFen.Main.PageContent.Articles.Common.LiveChanging;
 /// <summary>
 /// Component for editing containers
 /// </summary>
-public sealed partial class ContainerEditComponent : LanteDex, IAsyncDisposable
+public sealed partial class ContainerEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
     /// <summary>
     /// Required; OnParametersSetAsync throws if it is null.

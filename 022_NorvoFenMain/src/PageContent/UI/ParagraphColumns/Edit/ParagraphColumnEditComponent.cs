@@ -20,7 +20,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 namespace NorvoFen.Main.PageContent.UI.ParagraphColumns.Edit;
 
 public sealed partial class ParagraphColumnEditComponent
-	: LanteDex, IAsyncDisposable
+	: RalvenorComponentBase, IAsyncDisposable
 {
 	private readonly ParagraphColumnEditComponentModel model = new();
 

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.PageContent.UI.Paragraphs.Edit;
 /// Modal dialog for editing a row's CSS class and inline CSS; Cancel and any close without OK reset
 /// live changes.
 /// </summary>
-public sealed class ParagraphEditComponent : LanteDex, IAsyncDisposable
+public sealed class ParagraphEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private readonly ParagraphEditComponentModel model = new();
 
@@ -198,7 +198,7 @@ public sealed class ParagraphEditComponent : LanteDex, IAsyncDisposable
 		RenderFragment<IPopupElementInfo> bodyTemplate = _ => buildPopupBody;
 		RenderFragment<IPopupElementInfo> footerTemplate = _ => buildPopupFooter;
 
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.PageContent.UI.Symlink.CopyToPages;
 /// <summary>
 /// Spring-Baum zum Kopieren/ Entkoppeln von Symlinks auf/ von weiteren Seiten.
 /// </summary>
-public sealed partial class SymlinkCopyToPagesComponent : LanteDex, IAsyncDisposable
+public sealed partial class SymlinkCopyToPagesComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private const string PersistenceKey = "locationComboBoxEdit.SelectedIndex";
 	private const int MaxInitiallyCheckedRowsToReveal = 20;

@@ -12,7 +12,7 @@ namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 /// Page editor panel that shows the attribute editor for one page; the panel itself keeps no state
 /// and writes nothing on save.
 /// </summary>
-public sealed class PageEditAttributesComponent : LanteDex
+public sealed class PageEditAttributesComponent : RalvenorComponentBase
 {
     #region Public
 

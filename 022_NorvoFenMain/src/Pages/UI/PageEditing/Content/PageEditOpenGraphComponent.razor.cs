@@ -19,7 +19,7 @@ namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 /// Page editor panel for the social media title, description and image; it loads values once and
 /// reports through DidChangeSomething whether saving altered anything.
 /// </summary>
-public sealed class PageEditOpenGraphComponent : LanteDex
+public sealed class PageEditOpenGraphComponent : RalvenorComponentBase
 {
     #region Private fields
 

@@ -12,7 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 
-public sealed partial class PageEditPageComponent : LanteDex
+public sealed partial class PageEditPageComponent : RalvenorComponentBase
 {
     private enum PublishKind
     {

@@ -5,7 +5,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 
-public sealed partial class PageEditPermissionsComponent : LanteDex
+public sealed partial class PageEditPermissionsComponent : RalvenorComponentBase
 {
     [Parameter]
     public int PageId { get; set; }

@@ -18,7 +18,7 @@ using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 
-public sealed partial class PageEditSeoComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed partial class PageEditSeoComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
     [Parameter] public int PageId { get; set; }
     [Parameter] public PageEditComponentModel Model { get; set; }

@@ -5,7 +5,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 
-public sealed partial class SearchEngineResultItemPreviewComponent : LanteDex
+public sealed partial class SearchEngineResultItemPreviewComponent : RalvenorComponentBase
 {
     protected override async Task OnInitializedAsync()
     {

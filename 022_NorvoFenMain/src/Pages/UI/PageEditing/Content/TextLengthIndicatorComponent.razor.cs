@@ -7,7 +7,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Pages.UI.PageEditing.Content;
 
-public sealed partial class TextLengthIndicatorComponent : LanteDex
+public sealed partial class TextLengthIndicatorComponent : RalvenorComponentBase
 {
     /// <summary>
     /// Recomputes on every parameter set, because CountingType can change without TextToMonitor

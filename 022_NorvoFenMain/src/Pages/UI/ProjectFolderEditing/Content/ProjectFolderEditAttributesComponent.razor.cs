@@ -8,7 +8,7 @@ using NorvoFen.Main.UI.Base;
 namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing.Content;
 
 //#####################################################################################
-public sealed partial class ProjectFolderEditAttributesComponent : LanteDex
+public sealed partial class ProjectFolderEditAttributesComponent : RalvenorComponentBase
 {
 	//#####################################################################################
 	[Inject]

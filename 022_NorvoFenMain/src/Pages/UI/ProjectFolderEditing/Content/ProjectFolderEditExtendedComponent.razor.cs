@@ -13,7 +13,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing.Content;
 
 //#####################################################################################
-public sealed partial class ProjectFolderEditExtendedComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed partial class ProjectFolderEditExtendedComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
 	//#####################################################################################
 	private const int ObjectIdPrefixMaxLength = 255;

@@ -14,7 +14,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ExtraMenu;
 namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing.Content;
 
 //#####################################################################################
-public sealed partial class ProjectFolderEditExtraMenuComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed partial class ProjectFolderEditExtraMenuComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
 	//#####################################################################################
 	[Inject]

@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing.Content
 	using NorvoFen.Main.UI.Helper;
 	using NorvoFen.RuntimeBase.Sys;
 
-	public sealed partial class ProjectFolderEditFileComponent : LanteDex, IDisposable, IAsyncDisposable
+	public sealed partial class ProjectFolderEditFileComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 	{
 		const int FolderNameMaxLength = 255;
 

@@ -11,7 +11,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing.Content;
 
-public sealed partial class ProjectFolderEditOpenGraphComponent : LanteDex
+public sealed partial class ProjectFolderEditOpenGraphComponent : RalvenorComponentBase
 {
     /// <summary>
     /// Each setter recomputes the reset-button visibility only when the value actually changes, so

@@ -8,7 +8,7 @@ using NorvoFen.RuntimeBase.Sys;
 
 namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing.Content;
 
-public sealed partial class ProjectFolderEditPageComponent : LanteDex
+public sealed partial class ProjectFolderEditPageComponent : RalvenorComponentBase
 {
     private const int ProjectFolderNameMaxLength = 255;
 

@@ -7,7 +7,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Pages.UI.ProjectFolderEditing.Content;
 
-public sealed partial class ProjectFolderEditPermissionsComponent : LanteDex
+public sealed partial class ProjectFolderEditPermissionsComponent : RalvenorComponentBase
 {
     /// <summary>
     /// The folder id is passed on as PageId to the permissions editor in the markup; this class

@@ -14,7 +14,7 @@ namespace NorvoFen.Main.Pages.UI.Select.Content;
 /// <summary>
 /// Eine Seitenauswahl.
 /// </summary>
-public sealed class PageSelectContentComponent : LanteDex
+public sealed class PageSelectContentComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Shared instance from the parent; it is not copied.

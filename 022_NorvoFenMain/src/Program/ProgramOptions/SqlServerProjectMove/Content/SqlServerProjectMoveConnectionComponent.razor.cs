@@ -9,7 +9,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Program.ProgramOptions.SqlServerProjectMove.Content;
 
-public sealed partial class SqlServerProjectMoveConnectionComponent : LanteDex
+public sealed partial class SqlServerProjectMoveConnectionComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Display text and enum value pairs for the authentication combo box, which binds Value

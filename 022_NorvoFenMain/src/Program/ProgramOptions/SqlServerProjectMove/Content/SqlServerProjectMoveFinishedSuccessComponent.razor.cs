@@ -4,7 +4,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Program.ProgramOptions.SqlServerProjectMove.Content;
 
-public sealed partial class SqlServerProjectMoveFinishedSuccessComponent : LanteDex
+public sealed partial class SqlServerProjectMoveFinishedSuccessComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Model is accepted for a uniform page signature, but the markup does not read it.

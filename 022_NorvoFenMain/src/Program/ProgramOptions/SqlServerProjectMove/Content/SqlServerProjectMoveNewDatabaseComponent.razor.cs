@@ -4,7 +4,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Program.ProgramOptions.SqlServerProjectMove.Content;
 
-public sealed partial class SqlServerProjectMoveNewDatabaseComponent : LanteDex
+public sealed partial class SqlServerProjectMoveNewDatabaseComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public SqlServerProjectMoveWizardComponentModel? Model { get; set; }

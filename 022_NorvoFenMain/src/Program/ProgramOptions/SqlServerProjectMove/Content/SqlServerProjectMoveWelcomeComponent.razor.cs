@@ -7,7 +7,7 @@ namespace NorvoFen.Main.Program.ProgramOptions.SqlServerProjectMove.Content;
 /// <summary>
 /// Zeigt den Startschritt der Wizard-Komponente mit der Zielauswahl.
 /// </summary>
-public sealed class SqlServerProjectMoveWelcomeComponent : LanteDex
+public sealed class SqlServerProjectMoveWelcomeComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Das gemeinsame Modell des Projektumzugs.

@@ -7,7 +7,7 @@ namespace NorvoFen.Main.Program.ProgramOptions.SqlServerProjectMove.Content;
 /// <summary>
 /// Zeigt den laufenden Projektumzug mit Ladeanzeige und Statusmeldung an.
 /// </summary>
-public sealed class SqlServerProjectMoveProgressComponent : LanteDex
+public sealed class SqlServerProjectMoveProgressComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Das gemeinsame Modell des Projektumzugs.

@@ -14,7 +14,7 @@ namespace NorvoFen.Main.Project.UI.InternalLists.Content;
 /// Lists the project's pages whose preview or output build state is BuildAndActive, and lets the
 /// user mark one page or all pages as built.
 /// </summary>
-public sealed class InternalListsPagesContentComponent : LanteDex
+public sealed class InternalListsPagesContentComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// One grid row. Page is kept so Remove can send its ID back; the string columns are computed

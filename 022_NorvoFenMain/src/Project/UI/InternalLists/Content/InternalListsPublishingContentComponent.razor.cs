@@ -9,7 +9,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 
 namespace NorvoFen.Main.Project.UI.InternalLists.Content
 {
-	public sealed partial class InternalListsPublishingContentComponent : LanteDex
+	public sealed partial class InternalListsPublishingContentComponent : RalvenorComponentBase
 	{
 		private bool _modelFilled;
 

@@ -12,7 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 
 namespace NorvoFen.Main.Project.UI.InternalLists.Content;
 
-public sealed partial class InternalListsRenderingContentComponent : LanteDex
+public sealed partial class InternalListsRenderingContentComponent : RalvenorComponentBase
 {
 	private bool _modelFilled;
 

@@ -17,7 +17,7 @@ using System.Threading.Tasks;
 
 namespace NorvoFen.Main.Shop.UI.Categories.Reordering
 {
-	public sealed partial class ShopCategoryReorderComponent : LanteDex, IAsyncDisposable
+	public sealed partial class ShopCategoryReorderComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private readonly List<ShopCategoryReorderNode> nodes = new();
 		private enum DropKind

@@ -6,7 +6,7 @@ namespace NorvoFen.Main.Shop.UI.Filling.Content
 	/// <summary>
 	/// Shows the processing error page.
 	/// </summary>
-	public sealed class ShopActivateAndFillWizardErrorComponent : NorvoFen.Main.UI.Base.LanteDex
+	public sealed class ShopActivateAndFillWizardErrorComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase
 	{
 		/// <summary>
 		/// Controller reference.

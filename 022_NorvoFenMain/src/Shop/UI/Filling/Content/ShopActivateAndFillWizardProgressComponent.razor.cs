@@ -6,7 +6,7 @@ namespace NorvoFen.Main.Shop.UI.Filling.Content
 	/// <summary>
 	/// Shows progress while the blocking shop filling step is running.
 	/// </summary>
-	public sealed class ShopActivateAndFillWizardProgressComponent : NorvoFen.Main.UI.Base.LanteDex
+	public sealed class ShopActivateAndFillWizardProgressComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase
 	{
 		/// <summary>
 		/// Guards against re-entry while the host callback is still running, so a render triggered

@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Shop.UI.Filling.Content
 	/// <summary>
 	/// Shows the success page.
 	/// </summary>
-	public sealed class ShopActivateAndFillWizardSuccessComponent : NorvoFen.Main.UI.Base.LanteDex
+	public sealed class ShopActivateAndFillWizardSuccessComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase
 	{
 		/// <summary>
 		/// Controller reference.

@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Shop.UI.Filling.Content
 	/// <summary>
 	/// Welcome page for the shop activate and fill wizard.
 	/// </summary>
-	public sealed class ShopActivateAndFillWizardWelcomeComponent : NorvoFen.Main.UI.Base.LanteDex
+	public sealed class ShopActivateAndFillWizardWelcomeComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase
 	{
 		private bool _insideUpdateUi;
 		private DevExpress.Blazor.DxTextBox

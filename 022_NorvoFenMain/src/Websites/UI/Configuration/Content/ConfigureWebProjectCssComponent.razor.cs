@@ -8,7 +8,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 
 namespace NorvoFen.Main.Websites.UI.Configuration.Content;
 
-public sealed partial class ConfigureWebProjectCssComponent : LanteDex
+public sealed partial class ConfigureWebProjectCssComponent : RalvenorComponentBase
 {
     [Parameter]
     public ConfigureWebProjectComponentModel Model { get; set; }

@@ -16,7 +16,7 @@ using static MoreLinq.Extensions.IndexExtension;
 
 namespace NorvoFen.Main.Websites.UI.Configuration.Content
 {
-	public sealed class ConfigureWebProjectExtraMenuComponent : LanteDex
+	public sealed class ConfigureWebProjectExtraMenuComponent : RalvenorComponentBase
 	{
 		[Inject] MainFormContext Context { get; set; }
 

@@ -12,7 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.Websites.UI.Configuration.Content;
 
-public sealed class ConfigureWebProjectFaviconsEtAlComponent : LanteDex
+public sealed class ConfigureWebProjectFaviconsEtAlComponent : RalvenorComponentBase
 {
     private bool extendedSettingsVisible = false;
 

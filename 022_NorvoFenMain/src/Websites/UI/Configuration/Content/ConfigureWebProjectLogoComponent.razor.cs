@@ -29,7 +29,7 @@ using System.Linq;
 
 namespace NorvoFen.Main.Websites.UI.Configuration.Content
 {
-    public sealed partial class ConfigureWebProjectLogoComponent: LanteDex
+    public sealed partial class ConfigureWebProjectLogoComponent: RalvenorComponentBase
     {
         private const string HeaderImageUniqueId = "header-image";
         private const int LogoHeightStep = 10;

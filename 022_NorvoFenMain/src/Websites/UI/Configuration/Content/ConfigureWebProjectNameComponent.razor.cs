@@ -18,7 +18,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace NorvoFen.Main.Websites.UI.Configuration.Content;
 
-public sealed class ConfigureWebProjectNameComponent : LanteDex
+public sealed class ConfigureWebProjectNameComponent : RalvenorComponentBase
 {
 	[Inject]
 	private MainFormContext Context { get; set; } = null!;

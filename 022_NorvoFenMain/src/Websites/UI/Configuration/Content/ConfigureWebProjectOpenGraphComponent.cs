@@ -19,7 +19,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration.Content
     /// Settings panel for the site's social media appearance: title, description and image. Values
     /// are read from the project once and written back only when StoreModel is called.
     /// </summary>
-    public sealed class ConfigureWebProjectOpenGraphComponent : LanteDex
+    public sealed class ConfigureWebProjectOpenGraphComponent : RalvenorComponentBase
     {
         [Parameter]
         public ConfigureWebProjectComponentModel Model { get; set; }

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.Websites.UI.Configuration.Content
     /// robots.txt option. Changes are flagged on ModalResults so the caller knows a rebuild is
     /// needed.
     /// </summary>
-    public sealed class ConfigureWebProjectSeoComponent : LanteDex
+    public sealed class ConfigureWebProjectSeoComponent : RalvenorComponentBase
     {
         [Parameter]
         public ConfigureWebProjectComponentModel Model { get; set; }

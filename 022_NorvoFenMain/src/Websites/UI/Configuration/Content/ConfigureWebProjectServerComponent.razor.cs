@@ -35,7 +35,7 @@ using NorvoFen.RuntimeBase.Eventing;
 
 namespace NorvoFen.Main.Websites.UI.Configuration.Content;
 
-public sealed partial class ConfigureWebProjectServerComponent : LanteDex
+public sealed partial class ConfigureWebProjectServerComponent : RalvenorComponentBase
 {
 
 	#region Properties

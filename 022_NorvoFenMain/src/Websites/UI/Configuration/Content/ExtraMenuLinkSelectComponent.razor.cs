@@ -23,7 +23,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
 
 namespace NorvoFen.Main.Websites.UI.Configuration.Content;
 
-public sealed partial class ExtraMenuLinkSelectComponent : LanteDex
+public sealed partial class ExtraMenuLinkSelectComponent : RalvenorComponentBase
 {
 
 	#region Life Cycle Public Methods

@@ -10,7 +10,7 @@ namespace NorvoFen.Main.Websites.UI.Creation.Content;
 /// Error step of the wizard; shows the processing error title, text and exception details from the
 /// model.
 /// </summary>
-public sealed class WebsiteCreateWizardFinishedErrorComponent : LanteDex
+public sealed class WebsiteCreateWizardFinishedErrorComponent : RalvenorComponentBase
 {
     [Parameter]
 	public WebsiteCreateWizardComponentModel Model { get; set; }

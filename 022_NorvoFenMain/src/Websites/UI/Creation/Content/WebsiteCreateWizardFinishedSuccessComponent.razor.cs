@@ -8,7 +8,7 @@ namespace NorvoFen.Main.Websites.UI.Creation.Content;
 /// <summary>
 /// Success step of the wizard; it renders nothing at all while hidden.
 /// </summary>
-public sealed class WebsiteCreateWizardFinishedSuccessComponent : LanteDex
+public sealed class WebsiteCreateWizardFinishedSuccessComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public WebsiteCreateWizardComponentModel Model { get; set; }

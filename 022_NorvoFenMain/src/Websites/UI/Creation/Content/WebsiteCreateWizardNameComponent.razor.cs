@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Websites.UI.Creation.Content;
 /// <summary>
 /// Name step of the wizard; the entered name is stored trimmed in the model.
 /// </summary>
-public sealed class WebsiteCreateWizardNameComponent : LanteDex
+public sealed class WebsiteCreateWizardNameComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Stops updateUi from re-entering when the parent's callback sets the name again during the

@@ -10,7 +10,7 @@ namespace NorvoFen.Main.Websites.UI.Creation.Content;
 /// Processing step; shows a spinner with progress text and an optional footer, both set from
 /// outside.
 /// </summary>
-public sealed class WebsiteCreateWizardProcessingComponent : LanteDex
+public sealed class WebsiteCreateWizardProcessingComponent : RalvenorComponentBase
 {
     private string progressText = "Ihre neue Website wird für Sie vorbereitet…";
     private string footerText = string.Empty;

@@ -18,7 +18,7 @@ namespace NorvoFen.Main.Websites.UI.Creation.Content;
 /// Template choice step; wraps the selection component and writes the chosen template into the
 /// model.
 /// </summary>
-public sealed class WebsiteCreateWizardWelcomeComponent : LanteDex
+public sealed class WebsiteCreateWizardWelcomeComponent : RalvenorComponentBase
 {
     private bool _insideUpdateUi;
 

@@ -8,7 +8,7 @@ using NorvoFen.RuntimeBusinessLogic.ProjectTemplates.Core;
 
 namespace NorvoFen.Main.Websites.UI.Creation.TemplateSelection;
 
-public sealed partial class TemplateSelectionComponent: LanteDex
+public sealed partial class TemplateSelectionComponent: RalvenorComponentBase
 {
     [Inject] private MainFormContext Context { get; set; } = null!;
 

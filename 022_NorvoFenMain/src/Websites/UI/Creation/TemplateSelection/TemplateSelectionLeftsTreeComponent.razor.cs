@@ -7,7 +7,7 @@ using NorvoFen.Main.Websites.UI.Creation.TemplateSelection.BusinessLogic;
 
 namespace NorvoFen.Main.Websites.UI.Creation.TemplateSelection;
 
-public sealed partial class TemplateSelectionLeftTreeComponent : LanteDex
+public sealed partial class TemplateSelectionLeftTreeComponent : RalvenorComponentBase
 {
     [Inject] private MainFormContext Context { get; set; } = null!;
 

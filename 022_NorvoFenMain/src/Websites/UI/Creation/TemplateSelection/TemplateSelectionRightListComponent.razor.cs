@@ -18,7 +18,7 @@ namespace NorvoFen.Main.Websites.UI.Creation.TemplateSelection
 
 	#endregion
 
-	public sealed partial class TemplateSelectionRightListComponent: LanteDex
+	public sealed partial class TemplateSelectionRightListComponent: RalvenorComponentBase
 	{
 		#region Model
 

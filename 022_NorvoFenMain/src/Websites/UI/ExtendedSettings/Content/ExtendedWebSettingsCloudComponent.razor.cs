@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Websites.UI.ExtendedSettings.Content;
 /// <summary>
 /// Cloudverwaltung in den Erweiterten Einstellungen.
 /// </summary>
-public sealed class ExtendedWebSettingsCloudComponent : LanteDex
+public sealed class ExtendedWebSettingsCloudComponent : RalvenorComponentBase
 {
 	[Inject]
 	private MainFormContext Context { get; set; } = null!;

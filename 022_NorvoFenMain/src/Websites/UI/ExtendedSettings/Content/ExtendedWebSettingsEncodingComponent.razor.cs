@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Websites.UI.ExtendedSettings.Content;
 /// Settings panel for text encoding, BOM and HTML/CSS/JavaScript compression; StoreModel flags a
 /// rebuild on the modal result when any of these values changes.
 /// </summary>
-public sealed class ExtendedWebSettingsEncodingComponent : LanteDex
+public sealed class ExtendedWebSettingsEncodingComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Holds distinct encoding WebNames, filled once on init. UTF-8 comes first, then UTF-16,

@@ -14,7 +14,7 @@ namespace NorvoFen.Main.Websites.UI.ExtendedSettings.Content;
 /// Settings panel for the maximum import width of images and the default compression for new
 /// images.
 /// </summary>
-public sealed class ExtendedWebSettingsImagesComponent : LanteDex
+public sealed class ExtendedWebSettingsImagesComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Combo box item pairing a display name with an ImageCompressionType. The combo box uses Value

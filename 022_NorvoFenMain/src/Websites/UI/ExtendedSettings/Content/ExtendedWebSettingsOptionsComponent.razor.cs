@@ -19,7 +19,7 @@ using DevExpress.Blazor;
 
 namespace NorvoFen.Main.Websites.UI.ExtendedSettings.Content;
 
-public sealed class ExtendedWebSettingsOptionsComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed class ExtendedWebSettingsOptionsComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
 	[Parameter]
 	public ExtendedWebSettingsComponentModel? Model { get; set; }

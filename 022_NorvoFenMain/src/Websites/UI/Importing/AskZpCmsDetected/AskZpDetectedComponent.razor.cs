@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Websites.UI.Importing.AskZpCmsDetected
     /// <summary>
     /// Modal dialog for the NorvoFen-CMS-detected prompt.
     /// </summary>
-    public sealed class AskZpDetectedComponent : LanteDex, IAsyncDisposable
+    public sealed class AskZpDetectedComponent : RalvenorComponentBase, IAsyncDisposable
     {
 
         [Inject] private MainFormContext Context { get; set; }
@@ -83,7 +83,7 @@ namespace NorvoFen.Main.Websites.UI.Importing.AskZpCmsDetected
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.OpenComponent<TordaNex>(0);
+            builder.OpenComponent<RalvenorDxPopup>(0);
             builder.AddComponentParameter(1, "AllowResize", false);
             builder.AddComponentParameter(2, "Visible", true);
             builder.AddComponentParameter(3, "ShowHeader", true);

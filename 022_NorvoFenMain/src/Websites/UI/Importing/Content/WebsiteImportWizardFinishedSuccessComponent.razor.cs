@@ -5,7 +5,7 @@ using NorvoFen.Main.UI.Shared;
 
 namespace NorvoFen.Main.Websites.UI.Importing.Content;
 
-public sealed partial class WebsiteImportWizardFinishedSuccessComponent : LanteDex
+public sealed partial class WebsiteImportWizardFinishedSuccessComponent : RalvenorComponentBase
 {
 	[Parameter] public WebsiteImportWizardComponentModel Model { get; set; } = null!;
 	[Parameter] public EventCallback NeedUpdateUi { get; set; }

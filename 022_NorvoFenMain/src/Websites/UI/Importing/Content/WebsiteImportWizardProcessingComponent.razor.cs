@@ -6,7 +6,7 @@ using NorvoFen.Main.UI.Shared;
 
 namespace NorvoFen.Main.Websites.UI.Importing.Content;
 
-public sealed partial class WebsiteImportWizardProcessingComponent : LanteDex
+public sealed partial class WebsiteImportWizardProcessingComponent : RalvenorComponentBase
 {
 	[Parameter] public WebsiteImportWizardComponentModel Model { get; set; } = null!;
 	[Parameter] public EventCallback NeedUpdateUi { get; set; }

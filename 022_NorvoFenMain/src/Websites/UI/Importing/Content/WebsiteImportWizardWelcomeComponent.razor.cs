@@ -11,7 +11,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.Websites.UI.Importing.Content;
 
-public sealed partial class WebsiteImportWizardWelcomeComponent : LanteDex
+public sealed partial class WebsiteImportWizardWelcomeComponent : RalvenorComponentBase
 {
 	private bool _insideUpdateUi;
 	private DxTextBox? urlTextBox;

@@ -15,7 +15,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Edit.Content
 	/// Dialog section for category, object ID and delete protection; each field reads and writes
 	/// the model's file asset directly, so edits take effect without a separate save step.
 	/// </summary>
-	public sealed class EditFilePropertiesAdvancedComponent : LanteDex
+	public sealed class EditFilePropertiesAdvancedComponent : RalvenorComponentBase
 	{
 		private bool _initiallyFilled;
 

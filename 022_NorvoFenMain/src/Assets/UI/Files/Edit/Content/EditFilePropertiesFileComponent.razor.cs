@@ -10,7 +10,7 @@ using Microsoft.AspNetCore.Components.Web;
 
 namespace NorvoFen.Main.Assets.UI.Files.Edit.Content
 {
-	public sealed class EditFilePropertiesFileComponent : LanteDex
+	public sealed class EditFilePropertiesFileComponent : RalvenorComponentBase
 	{
 		protected override async Task OnParametersSetAsync()
 		{

@@ -12,7 +12,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Edit.Content
 	/// Dialog section for the file's name and description; both bind straight to the model's file
 	/// asset.
 	/// </summary>
-	public sealed class EditFilePropertiesNameComponent : LanteDex
+	public sealed class EditFilePropertiesNameComponent : RalvenorComponentBase
 	{
 		protected override async Task OnParametersSetAsync()
 		{

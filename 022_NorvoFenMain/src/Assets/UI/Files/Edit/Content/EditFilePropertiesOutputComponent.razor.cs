@@ -12,7 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.FolderStorages;
 
 namespace NorvoFen.Main.Assets.UI.Files.Edit.Content;
 
-public sealed partial class EditFilePropertiesOutputComponent : LanteDex
+public sealed partial class EditFilePropertiesOutputComponent : RalvenorComponentBase
 {
 	#region Fields
 	/// <summary>

@@ -26,7 +26,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Assets.UI.Files.Main.Content;
 
-public sealed class FileAssetCategoriesComponent : NorvoFen.Main.UI.Base.LanteDex
+public sealed class FileAssetCategoriesComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase
 {
     [Parameter] public AssetManagementFilesComponentModel Model { get; set; }
 

@@ -37,7 +37,7 @@ using MouseEventArgs = Microsoft.AspNetCore.Components.Web.MouseEventArgs;
 
 namespace NorvoFen.Main.Assets.UI.Files.Main.Content
 {
-	public sealed class FileAssetFilesComponent : LanteDex
+	public sealed class FileAssetFilesComponent : RalvenorComponentBase
 	{
 		#region Injections
 

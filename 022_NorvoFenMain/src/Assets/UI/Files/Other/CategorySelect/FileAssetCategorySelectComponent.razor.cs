@@ -86,7 +86,7 @@ public sealed class FileAssetCategorySelectComponentResult
     #endregion
 }
 
-public sealed partial class FileAssetCategorySelectComponent : LanteDex, IAsyncDisposable
+public sealed partial class FileAssetCategorySelectComponent : RalvenorComponentBase, IAsyncDisposable
 {
     #region Fields
 

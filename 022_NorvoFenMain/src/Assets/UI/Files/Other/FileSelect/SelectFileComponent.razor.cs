@@ -28,7 +28,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Other.FileSelect;
 /// Modal dialog for picking files from the project's file library by category; closes with a
 /// SelectFileComponentResult on OK or "no file", or cancels otherwise.
 /// </summary>
-public sealed class SelectFileComponent : LanteDex, IAsyncDisposable
+public sealed class SelectFileComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Inject]
 	private MainFormContext Context { get; set; } = null!;
@@ -269,7 +269,7 @@ public sealed class SelectFileComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -22,7 +22,7 @@ using Zeta.VoyagerLibrary.Core.Logging;
 namespace NorvoFen.Main.Assets.UI.Files.Usage.CheckOrphaned;
 
 public sealed partial class CheckOrphanedFileAssetsWizardComponent :
-    LanteDex,
+    RalvenorComponentBase,
     IAsyncDisposable
 {
     private const string CancellingProgressText = "Wird abgebrochen…";

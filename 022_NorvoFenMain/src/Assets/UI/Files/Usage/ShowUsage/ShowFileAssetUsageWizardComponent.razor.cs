@@ -16,7 +16,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files.Usages;
 
 namespace NorvoFen.Main.Assets.UI.Files.Usage.ShowUsage;
 
-public sealed class ShowFileAssetUsageWizardComponent : LanteDex, IAsyncDisposable
+public sealed class ShowFileAssetUsageWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
     #region Felder
 
@@ -704,7 +704,7 @@ public sealed class ShowFileAssetUsageWizardComponent : LanteDex, IAsyncDisposab
             }
         };
 
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", true);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

@@ -26,7 +26,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.Assets.UI.Images.Edit.AI
 {
-	public sealed class AiImageAltTextBatchComponent : LanteDex, IAsyncDisposable
+	public sealed class AiImageAltTextBatchComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private const string CancellingProgressText = "Wird abgebrochen…";
 		private const string ScopeAttribute = "b-o0jni1k9rf";
@@ -1107,7 +1107,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Edit.AI
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Edit.AI;
 /// <summary>
 /// Blazor-Modal zur Erzeugung einer accessibility-orientierten Bildbeschreibung per KI.
 /// </summary>
-public sealed class AiImageAltTextComponent : LanteDex, IAsyncDisposable
+public sealed class AiImageAltTextComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private const string CancellingProgressText = "Wird abgebrochen…";
 
@@ -546,7 +546,7 @@ public sealed class AiImageAltTextComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

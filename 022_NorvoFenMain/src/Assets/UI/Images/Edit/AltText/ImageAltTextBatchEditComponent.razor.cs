@@ -50,7 +50,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Edit.AltText;
 
 #pragma warning disable CS4014
 
-public sealed partial class ImageAltTextBatchEditComponent : LanteDex, IAsyncDisposable
+public sealed partial class ImageAltTextBatchEditComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private static readonly StringComparer LanguageComparer = StringComparer.OrdinalIgnoreCase;
 	[CascadingParameter] private Blazored.Modal.BlazoredModalInstance BlazoredModal { get; set; }

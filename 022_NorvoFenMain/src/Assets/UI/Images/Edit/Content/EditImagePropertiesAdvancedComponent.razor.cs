@@ -20,7 +20,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Edit.Content
 	/// Edits the advanced properties of one image asset: category, object ID, compression and
 	/// delete protection. Every edit is written straight into Model.ImageAsset.
 	/// </summary>
-	public sealed class EditImagePropertiesAdvancedComponent : LanteDex
+	public sealed class EditImagePropertiesAdvancedComponent : RalvenorComponentBase
 	{
 		[Parameter]
 		public int ImageAssetId { get; set; }

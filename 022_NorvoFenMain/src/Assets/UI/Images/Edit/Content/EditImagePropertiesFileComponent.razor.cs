@@ -30,7 +30,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Edit.Content
 	/// open-file and open-folder buttons per path.
 	/// </summary>
 	public sealed class
-		EditImagePropertiesFileComponent : LanteDex
+		EditImagePropertiesFileComponent : RalvenorComponentBase
 	{
 
 		#region Parameter

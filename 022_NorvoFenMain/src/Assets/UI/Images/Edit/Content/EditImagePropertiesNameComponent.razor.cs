@@ -23,7 +23,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.Assets.UI.Images.Edit.Content
 {
-	public sealed class EditImagePropertiesNameComponent : LanteDex
+	public sealed class EditImagePropertiesNameComponent : RalvenorComponentBase
 	{
 		private const string DynamicAltTextKeyPrefix = "AltText-";
 		private const string DynamicDescriptionKeyPrefix = "Description-";

@@ -27,7 +27,7 @@ namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromComputer
     /// the Windows open-file dialog or by drag and drop onto the drop zone; both paths end in
     /// WantCloseWithOk with the chosen files.
     /// </summary>
-    public sealed class ImageSelectionFromComputerComponent : LanteDex, IAsyncDisposable
+    public sealed class ImageSelectionFromComputerComponent : RalvenorComponentBase, IAsyncDisposable
     {
         private const string DropZoneElementId = "zp-image-selection-computer-drop-zone";
         /// <summary>

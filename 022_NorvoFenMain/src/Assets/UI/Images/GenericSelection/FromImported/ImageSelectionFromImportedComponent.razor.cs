@@ -17,7 +17,7 @@ using NorvoFen.Main.AppHost;
 
 namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromImported
 {
-    public sealed partial class ImageSelectionFromImportedComponent : LanteDex
+    public sealed partial class ImageSelectionFromImportedComponent : RalvenorComponentBase
     {
         [Parameter] public GenericSelectionComponentModel? Model { get; set; }
 

@@ -21,7 +21,7 @@ using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromOnline;
 
-public sealed class ImageSelectionFromOnlineComponent : LanteDex
+public sealed class ImageSelectionFromOnlineComponent : RalvenorComponentBase
 {
 	private const string OnlineLoadingTestId = "zp-image-selection-online-loading";
 	private const string OnlineContentTestId = "zp-image-selection-online-content";

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromUnsplash;
 
 
 
-public sealed class ImageSelectionFromUnsplashComponent : LanteDex
+public sealed class ImageSelectionFromUnsplashComponent : RalvenorComponentBase
 {
 	private const int UnsplashPageSize = 30;
 	private const string UnsplashLoadingTestId = "zp-image-selection-unsplash-loading";

@@ -41,7 +41,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.Main
 {
-	public sealed class GenericSelectionComponent : LanteDex, IAsyncDisposable
+	public sealed class GenericSelectionComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		//--Constants--
 		private const int TabIndexComputer = 0;
@@ -412,7 +412,7 @@ namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.Main
 			RenderFragment<IPopupElementInfo> bodyTemplate = context => this.buildBody;
 			RenderFragment<IPopupElementInfo> footerTemplate = context => this.buildFooter;
 
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

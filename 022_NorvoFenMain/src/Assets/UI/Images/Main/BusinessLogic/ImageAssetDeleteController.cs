@@ -41,7 +41,7 @@ public static class ImageAssetDeleteController
     /// only Success means files were deleted.
     /// </summary>
     public static async Task<DeleteResultInformation> Delete(
-        LanteDex owner,
+        RalvenorComponentBase owner,
         MainFormContext Context,
         WebImageAssetCollection imageAssetsToDelete,
         int[]? ignoredRefererArticleIDs = null,

@@ -33,7 +33,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Main.Content;
 /// Bilder" entry (Id -1) always first. It offers create, rename, delete, import, sort-by-name,
 /// unused-image search and bulk deletion of empty albums.
 /// </summary>
-public sealed class ImageAssetCategoriesComponent : LanteDex
+public sealed class ImageAssetCategoriesComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Scoped-CSS attribute. It is added by hand to every element built in BuildRenderTree so that

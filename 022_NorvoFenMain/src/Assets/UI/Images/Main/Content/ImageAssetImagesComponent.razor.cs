@@ -47,7 +47,7 @@ using CategorySelectComponentHelper = NorvoFen.Main.Assets.UI.Images.Other.Categ
 
 namespace NorvoFen.Main.Assets.UI.Images.Main.Content;
 
-public sealed partial class ImageAssetImagesComponent : LanteDex
+public sealed partial class ImageAssetImagesComponent : RalvenorComponentBase
 {
 	private int? _selectedCategoryId;
 	private int? _previouslySelectedCategoryId;

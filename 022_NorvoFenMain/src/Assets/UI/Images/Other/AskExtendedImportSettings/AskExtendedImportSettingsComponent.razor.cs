@@ -22,7 +22,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.Assets.UI.Images.Other.AskExtendedImportSettings;
 
-public sealed partial class AskExtendedImportSettingsComponent : LanteDex, IAsyncDisposable
+public sealed partial class AskExtendedImportSettingsComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Parameter] public List<FileInfo>? FilesToImport { get; set; }
 

@@ -16,7 +16,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.Assets.UI.Images.Other.CategorySelect
 {
-	public sealed partial class ImageAssetCategorySelectComponent : LanteDex, IAsyncDisposable
+	public sealed partial class ImageAssetCategorySelectComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		#region UI
 

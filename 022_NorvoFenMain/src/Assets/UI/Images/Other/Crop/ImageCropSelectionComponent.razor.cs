@@ -14,7 +14,7 @@ using Microsoft.JSInterop;
 namespace NorvoFen.Main.Assets.UI.Images.Other.Crop
 {
 
-    public sealed partial class ImageCropSelectionComponent : LanteDex, IAsyncDisposable
+    public sealed partial class ImageCropSelectionComponent : RalvenorComponentBase, IAsyncDisposable
     {
         private const string JsModulePath = "./js/zp-image-crop-selection.js";
         private const int DefaultPopupWidth = 900;

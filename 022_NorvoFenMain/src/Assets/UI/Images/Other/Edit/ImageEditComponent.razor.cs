@@ -28,7 +28,7 @@ using System.Drawing.Imaging;
 
 namespace NorvoFen.Main.Assets.UI.Images.Other.Edit {
 
-	public sealed partial class ImageEditComponent : LanteDex, IAsyncDisposable {
+	public sealed partial class ImageEditComponent : RalvenorComponentBase, IAsyncDisposable {
 
 		private enum ImageEditOperation {
 			Home = 0,

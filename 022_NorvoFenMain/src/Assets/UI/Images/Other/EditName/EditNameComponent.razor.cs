@@ -29,7 +29,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.EditName {
 	/// Modal popup that asks for an album name, either for a new album or to rename one, and closes
 	/// with the chosen name.
 	/// </summary>
-	public sealed class EditNameComponent : LanteDex, IAsyncDisposable {
+	public sealed class EditNameComponent : RalvenorComponentBase, IAsyncDisposable {
 		private const string formId = "AssetManagementImagesEditNameComponentForm";
 
 		private EditContext     editContext;
@@ -210,7 +210,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.EditName {
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

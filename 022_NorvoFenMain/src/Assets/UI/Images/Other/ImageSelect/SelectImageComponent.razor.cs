@@ -28,7 +28,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.ImageSelect;
 /// Modal picker for one or several images from the project's albums. It reports OK with images, OK
 /// with "no image", or cancel to the Blazored modal, and it reports exactly one of them.
 /// </summary>
-public sealed class SelectImageComponent : LanteDex, IAsyncDisposable
+public sealed class SelectImageComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private bool canOK;
 	/// <summary>
@@ -73,7 +73,7 @@ public sealed class SelectImageComponent : LanteDex, IAsyncDisposable
 	/// </summary>
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);
@@ -380,7 +380,7 @@ public sealed class SelectImageComponent : LanteDex, IAsyncDisposable
 		// OnPopupClose() is called when DevExpress detects ESC, hide popups
 		// or any other close => prevent OnPopupClosed() from acting and post something
 		// this can't be used for the Blazored.Modal, because closing the
-		// TordaNex (see below) has nothing to do with closing the Blazored modal
+		// RalvenorDxPopup (see below) has nothing to do with closing the Blazored modal
 
 		didOkOrCancel = true;
 
@@ -395,7 +395,7 @@ public sealed class SelectImageComponent : LanteDex, IAsyncDisposable
 		// OnPopupClose() is called when DevExpress detects ESC, hide popups
 		// or any other close => treat this as a "cancel", and post something
 		// this can't be used for the Blazored.Modal, because closing the
-		// TordaNex (see below) has nothing to do with closing the Blazored modal
+		// RalvenorDxPopup (see below) has nothing to do with closing the Blazored modal
 
 		if (didOkOrCancel)
 		{

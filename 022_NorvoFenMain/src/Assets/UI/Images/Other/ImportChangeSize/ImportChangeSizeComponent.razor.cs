@@ -18,7 +18,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.ImportChangeSize;
 
 [SuppressMessage("Build", "BL0007:Component parameter should be public")]
 [SuppressMessage("ReSharper", "PublicConstructorInAbstractClass")]
-public sealed partial class ImportChangeSizeComponent : LanteDex, IAsyncDisposable
+public sealed partial class ImportChangeSizeComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private ImportChangeSizeComponentModel Model { get; } = new ImportChangeSizeComponentModel();
 	private readonly ImportChangeSizeComponentResult results = new ImportChangeSizeComponentResult();

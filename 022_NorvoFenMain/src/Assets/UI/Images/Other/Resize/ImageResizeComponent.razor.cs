@@ -23,7 +23,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.Resize;
 /// Modal dialog that sets a new pixel size, keeping the aspect ratio of the image after all
 /// non-resize edits have been replayed.
 /// </summary>
-public sealed class ImageResizeComponent : LanteDex, IAsyncDisposable
+public sealed class ImageResizeComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Parameter]
 	public ScaleImageParameters? Parameters { get; set; }
@@ -257,7 +257,7 @@ public sealed class ImageResizeComponent : LanteDex, IAsyncDisposable
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -29,7 +29,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.CheckOrphaned;
 /// and is stopped through _wantCancel; _waitUntilCancelledHandle tells the closing code that the
 /// worker has really finished.
 /// </summary>
-public sealed class CheckOrphanedImageAssetsWizardComponent : LanteDex, IAsyncDisposable
+public sealed class CheckOrphanedImageAssetsWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
     /// <summary>
     /// Used both as the progress text and as the caption of the disabled cancel button, so both
@@ -86,7 +86,7 @@ public sealed class CheckOrphanedImageAssetsWizardComponent : LanteDex, IAsyncDi
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<TordaNex>(0);
+        builder.OpenComponent<RalvenorDxPopup>(0);
         builder.AddComponentParameter(1, "AllowResize", true);
         builder.AddComponentParameter(2, "Visible", true);
         builder.AddComponentParameter(3, "ShowHeader", true);

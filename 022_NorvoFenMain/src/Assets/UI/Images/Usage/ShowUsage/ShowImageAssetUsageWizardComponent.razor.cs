@@ -28,7 +28,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.ShowUsage;
 /// Processing, then FinishedResults, FinishedSuccess or FinishedError; UserCancelled closes the
 /// popup.
 /// </summary>
-public sealed class ShowImageAssetUsageWizardComponent : LanteDex, IAsyncDisposable
+public sealed class ShowImageAssetUsageWizardComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private const string CancellingProgressText = "Wird abgebrochen…";
 
@@ -706,7 +706,7 @@ public sealed class ShowImageAssetUsageWizardComponent : LanteDex, IAsyncDisposa
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

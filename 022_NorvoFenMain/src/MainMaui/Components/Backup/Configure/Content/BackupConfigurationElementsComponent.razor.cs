@@ -13,7 +13,7 @@ namespace NorvoFen.Main.MainMaui.Components.Backup.Configure.Content {
 	using NorvoFen.RuntimeBase.Files;
 	using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
 
-	public sealed partial class BackupConfigurationElementsComponent : LanteDex, IDisposable {
+	public sealed partial class BackupConfigurationElementsComponent : RalvenorComponentBase, IDisposable {
 		[Parameter]
 		public BackupConfigurationComponentModel? Model { get; set; }
 

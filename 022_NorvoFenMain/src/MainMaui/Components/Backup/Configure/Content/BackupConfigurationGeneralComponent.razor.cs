@@ -13,7 +13,7 @@ namespace NorvoFen.Main.MainMaui.Components.Backup.Configure.Content {
 	using NorvoFen.RuntimeBusinessLogic.Webbing.PublishingSettings;
 	using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
-	public sealed partial class BackupConfigurationGeneralComponent : LanteDex {
+	public sealed partial class BackupConfigurationGeneralComponent : RalvenorComponentBase {
 		[Inject]
 		private MainFormContext Context { get; set; } = default!;
 

@@ -11,7 +11,7 @@ namespace NorvoFen.Main.MainMaui.Components.Backup.Configure.Content {
 	using NorvoFen.Main.MainMaui.MainWindow.Context;
 	using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
 
-	public sealed partial class BackupConfigurationIntervalComponent : LanteDex {
+	public sealed partial class BackupConfigurationIntervalComponent : RalvenorComponentBase {
 		[Parameter]
 		public BackupConfigurationComponentModel? Model { get; set; }
 

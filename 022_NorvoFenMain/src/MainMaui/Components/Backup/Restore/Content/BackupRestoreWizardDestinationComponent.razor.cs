@@ -4,7 +4,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Backup.Restore.Content;
 
-public sealed partial class BackupRestoreWizardDestinationComponent : LanteDex
+public sealed partial class BackupRestoreWizardDestinationComponent : RalvenorComponentBase
 {
     private bool _modelFilled;
     private bool _insideUpdateUi;

@@ -4,7 +4,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Backup.Restore.Content;
 
-public sealed partial class BackupRestoreWizardFinishedErrorComponent : LanteDex
+public sealed partial class BackupRestoreWizardFinishedErrorComponent : RalvenorComponentBase
 {
     [Inject] private MainMaui.MainWindow.Context.MainFormContext Context { get; set; }
 

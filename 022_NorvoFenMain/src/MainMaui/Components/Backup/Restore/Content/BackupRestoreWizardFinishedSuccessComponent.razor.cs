@@ -5,7 +5,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Backup.Restore.Content;
 
-public sealed partial class BackupRestoreWizardFinishedSuccessComponent : LanteDex
+public sealed partial class BackupRestoreWizardFinishedSuccessComponent : RalvenorComponentBase
 {
     [Inject] private MainMaui.MainWindow.Context.MainFormContext Context { get; set; }
 

@@ -5,7 +5,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Backup.Restore.Content;
 
-public sealed partial class BackupRestoreWizardProgressComponent : LanteDex
+public sealed partial class BackupRestoreWizardProgressComponent : RalvenorComponentBase
 {
     private string progressText = "Wiederherstellen…";
     private bool _modelFilled;

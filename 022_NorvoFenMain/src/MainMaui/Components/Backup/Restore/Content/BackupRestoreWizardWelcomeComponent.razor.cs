@@ -27,7 +27,7 @@ namespace NorvoFen.Main.MainMaui.Components.Backup.Restore.Content
 {
 
 
-	public sealed partial class BackupRestoreWizardWelcomeComponent : LanteDex
+	public sealed partial class BackupRestoreWizardWelcomeComponent : RalvenorComponentBase
 	{
 
 		/// <summary>

@@ -4,7 +4,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Files.Edit.Content;
 
-public sealed partial class EditFilePropertiesFileComponent : LanteDex
+public sealed partial class EditFilePropertiesFileComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Supplied by the parent dialog for the asset being edited.

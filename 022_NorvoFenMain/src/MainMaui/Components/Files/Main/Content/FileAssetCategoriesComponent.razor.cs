@@ -14,7 +14,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Files.Main.Content;
 
-public sealed class FileAssetCategoriesComponent : LanteDex
+public sealed class FileAssetCategoriesComponent : RalvenorComponentBase
 {
 	[Inject]
 	private MainFormContext Context { get; set; }

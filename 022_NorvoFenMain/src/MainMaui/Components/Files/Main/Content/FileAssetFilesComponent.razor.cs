@@ -6,7 +6,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Files.Main.Content;
 
-public sealed partial class FileAssetFilesComponent : LanteDex
+public sealed partial class FileAssetFilesComponent : RalvenorComponentBase
 {
     private DevExpress.Blazor.DxGrid grid;
 

@@ -19,7 +19,7 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Other.EditName
 	/// <summary>
 	/// Modal dialog for creating a folder or renaming one; the header text depends on IsNew.
 	/// </summary>
-	public sealed class EditNameComponent : LanteDex, IAsyncDisposable
+	public sealed class EditNameComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		/// <summary>
 		/// Bound to the EditContext below, so the form validates this instance.
@@ -150,7 +150,7 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Other.EditName
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", true);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

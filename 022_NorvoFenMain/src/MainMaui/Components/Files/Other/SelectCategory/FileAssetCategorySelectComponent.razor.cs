@@ -9,7 +9,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Files.Other.SelectCategory;
 
-public sealed partial class FileAssetCategorySelectComponent : LanteDex, IAsyncDisposable
+public sealed partial class FileAssetCategorySelectComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	#region Bind
 

@@ -16,7 +16,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 
 namespace NorvoFen.Main.MainMaui.Components.Files.Other.SelectFile
 {
-	public sealed partial class SelectFileComponent: LanteDex, IAsyncDisposable
+	public sealed partial class SelectFileComponent: RalvenorComponentBase, IAsyncDisposable
 	{
 		[Inject]
 		private MainFormContext Context { get; set; }

@@ -11,7 +11,7 @@ public static class CheckOrphanedFileAssetsComponentHelper {
 	/// </summary>
 	public static async Task<ModalResult> ShowCheckOrphanedFileAssetsComponent(this IModalService modal) {
 		return await ModalRefCountGuard.GuardCallAsync(async () => {
-			// A custom layout, because the component draws its own TordaNex.
+			// A custom layout, because the component draws its own RalvenorDxPopup.
 			ModalOptions options = new() {
 				UseCustomLayout = true,
 			};

@@ -14,7 +14,7 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Usage.CheckOrphaned;
 /// <summary>
 /// Modal dialog that starts the search for unused file assets; its OK result has no members yet.
 /// </summary>
-public sealed class CheckOrphanedFileAssetsComponent : LanteDex, IAsyncDisposable {
+public sealed class CheckOrphanedFileAssetsComponent : RalvenorComponentBase, IAsyncDisposable {
 	[CascadingParameter] BlazoredModalInstance BlazoredModal { get; set; } = null!;
 
 	[Inject] MainFormContext Context { get; set; } = null!;
@@ -109,7 +109,7 @@ public sealed class CheckOrphanedFileAssetsComponent : LanteDex, IAsyncDisposabl
 	/// reliably.
 	/// </summary>
 	protected override void BuildRenderTree(RenderTreeBuilder builder) {
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -11,7 +11,7 @@ public static class ShowFileAssetUsageComponentHelper {
 	/// </summary>
 	public static async Task<ModalResult> ShowShowFileAssetUsageComponent(this IModalService modal, int fileAssetId) {
 		return await ModalRefCountGuard.GuardCallAsync(async () => {
-			// UseCustomLayout lets the component draw its own TordaNex in place of the Blazored
+			// UseCustomLayout lets the component draw its own RalvenorDxPopup in place of the Blazored
 			// default frame.
 			ModalOptions options = new() {
 				UseCustomLayout = true,

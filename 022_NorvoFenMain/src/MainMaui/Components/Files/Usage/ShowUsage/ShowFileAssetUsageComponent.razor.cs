@@ -15,7 +15,7 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Usage.ShowUsage;
 /// Modal dialog that asks where a file asset is used; when closed with OK it hands back a
 /// ShowFileAssetUsageComponentResult, otherwise the modal is cancelled.
 /// </summary>
-public sealed class ShowFileAssetUsageComponent : LanteDex, IAsyncDisposable {
+public sealed class ShowFileAssetUsageComponent : RalvenorComponentBase, IAsyncDisposable {
 	[Parameter] public int FileAssetId { get; set; }
 
 	[CascadingParameter] BlazoredModalInstance BlazoredModal { get; set; } = null!;
@@ -113,7 +113,7 @@ public sealed class ShowFileAssetUsageComponent : LanteDex, IAsyncDisposable {
 	/// renders; they must stay unique and must not be computed.
 	/// </summary>
 	protected override void BuildRenderTree(RenderTreeBuilder builder) {
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

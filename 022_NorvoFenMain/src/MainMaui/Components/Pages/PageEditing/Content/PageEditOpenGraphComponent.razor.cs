@@ -10,7 +10,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing.Content;
 
 [SuppressMessage("Assertion", "BL0005:Component parameter should not be set outside of its component.")]
-public sealed partial class PageEditOpenGraphComponent : LanteDex
+public sealed partial class PageEditOpenGraphComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public int PageId { get; set; }

@@ -22,7 +22,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing.Content;
 /// and redirect. Only SaveChanges writes the fields backed by local state onto Model.Page; name and
 /// visibility are written on every edit.
 /// </summary>
-public sealed class PageEditPageComponent : LanteDex {
+public sealed class PageEditPageComponent : RalvenorComponentBase {
 	[Parameter]
 	public int PageId { get; set; }
 

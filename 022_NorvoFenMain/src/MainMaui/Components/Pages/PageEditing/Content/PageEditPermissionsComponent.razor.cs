@@ -16,7 +16,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing.Content;
 /// <summary>
 /// Hosts PermissionsEditComponent for the page given by PageId.
 /// </summary>
-public sealed class PageEditPermissionsComponent : LanteDex {
+public sealed class PageEditPermissionsComponent : RalvenorComponentBase {
 	[Parameter]
 	public int PageId { get; set; }
 

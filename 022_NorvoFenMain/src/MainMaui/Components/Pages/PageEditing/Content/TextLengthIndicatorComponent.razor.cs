@@ -13,7 +13,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.PageEditing.Content
     /// Shows a coloured dot whose colour and tooltip tell whether the trimmed text length lies in
     /// the recommended range for the chosen counting type.
     /// </summary>
-    public sealed class TextLengthIndicatorComponent : LanteDex
+    public sealed class TextLengthIndicatorComponent : RalvenorComponentBase
     {
         [Parameter]
         public string TextToMonitor

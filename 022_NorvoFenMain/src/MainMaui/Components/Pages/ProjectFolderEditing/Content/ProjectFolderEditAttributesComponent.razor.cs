@@ -7,7 +7,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Pages.ProjectFolderEditing.Content;
 
-public sealed partial class ProjectFolderEditAttributesComponent : LanteDex {
+public sealed partial class ProjectFolderEditAttributesComponent : RalvenorComponentBase {
 	[Parameter] public int ProjectFolderId { get; set; }
 	[Parameter] public ProjectFolderEditComponentModel Model { get; set; }
 

@@ -12,7 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 
 namespace NorvoFen.Main.MainMaui.Components.Pages.ProjectFolderEditing.Content;
 
-public sealed partial class ProjectFolderEditExtendedComponent : LanteDex, IDisposable, IAsyncDisposable {
+public sealed partial class ProjectFolderEditExtendedComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable {
 	private UrlEnterComponent urlEnter;
 	private UrlEnterInformation information;
 	private UrlEnterResult result;

@@ -13,7 +13,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects.ExtraMenu;
 
 namespace NorvoFen.Main.MainMaui.Components.Pages.ProjectFolderEditing.Content;
 
-public sealed partial class ProjectFolderEditExtraMenuComponent : LanteDex, IDisposable, IAsyncDisposable {
+public sealed partial class ProjectFolderEditExtraMenuComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable {
 	private bool _didInitiallyFill;
 
 	[Parameter] public int ProjectFolderId { get; set; }

@@ -25,7 +25,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.ProjectFolderEditing.Content;
 /// Model.CompleteFolderPath in step with the folder name through a one-second timer and through the
 /// name setter.
 /// </summary>
-public sealed class ProjectFolderEditFileComponent : LanteDex, IDisposable, IAsyncDisposable
+public sealed class ProjectFolderEditFileComponent : RalvenorComponentBase, IDisposable, IAsyncDisposable
 {
     #region fields
 

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.ProjectFolderEditing.Content;
 /// Edits the folder's social-media (Open Graph) title, description and image. The values are only
 /// written back when SaveChanges runs.
 /// </summary>
-public sealed class ProjectFolderEditOpenGraphComponent : LanteDex
+public sealed class ProjectFolderEditOpenGraphComponent : RalvenorComponentBase
 {
 
     #region Parameters

@@ -22,7 +22,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.ProjectFolderEditing.Content;
 /// Edits a project folder's name, description and language directly on Model.ProjectFolder; nothing
 /// is copied, so edits apply to the shared model as the user types.
 /// </summary>
-public sealed class ProjectFolderEditPageComponent : LanteDex
+public sealed class ProjectFolderEditPageComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; } = default!;

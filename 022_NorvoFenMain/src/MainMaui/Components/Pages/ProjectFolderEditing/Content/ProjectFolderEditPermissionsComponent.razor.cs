@@ -14,7 +14,7 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.ProjectFolderEditing.Content;
 /// Shows the permission editor for the folder identified by ProjectFolderId; Model is taken as a
 /// parameter but not read here.
 /// </summary>
-public sealed class ProjectFolderEditPermissionsComponent : LanteDex
+public sealed class ProjectFolderEditPermissionsComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; } = default!;

@@ -10,7 +10,7 @@ using NorvoFen.Main.WebAccess;
 
 namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard.Content;
 
-public sealed class LicensingWizardActivationTypeComponent : LanteDex
+public sealed class LicensingWizardActivationTypeComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public LicensingWizardComponentModel Model { get; set; } = null!;

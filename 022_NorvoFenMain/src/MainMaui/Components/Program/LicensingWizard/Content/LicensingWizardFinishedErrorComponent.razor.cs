@@ -5,7 +5,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard.Content;
 
-public sealed class LicensingWizardFinishedErrorComponent : LanteDex
+public sealed class LicensingWizardFinishedErrorComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public LicensingWizardComponentModel Model { get; set; } = null!;

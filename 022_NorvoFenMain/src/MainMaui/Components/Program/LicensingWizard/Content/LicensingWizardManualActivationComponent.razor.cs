@@ -14,7 +14,7 @@ using NorvoFen.RuntimeBase.Sys;
 
 namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard.Content;
 
-public sealed class LicensingWizardManualActivationComponent : LanteDex
+public sealed class LicensingWizardManualActivationComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public LicensingWizardComponentModel Model { get; set; } = null!;

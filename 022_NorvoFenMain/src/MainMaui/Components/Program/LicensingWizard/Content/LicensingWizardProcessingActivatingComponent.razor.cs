@@ -6,7 +6,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard.Content;
 
-public sealed class LicensingWizardProcessingActivatingComponent : LanteDex
+public sealed class LicensingWizardProcessingActivatingComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public LicensingWizardComponentModel Model { get; set; } = null!;

@@ -26,7 +26,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.LicensingWizard.Content;
 /// Wizard page for entering a licence key; it reports validity through the model and asks the
 /// parent to refresh via NeedUpdateUi.
 /// </summary>
-public sealed class LicensingWizardWelcomeComponent : LanteDex
+public sealed class LicensingWizardWelcomeComponent : RalvenorComponentBase
 {
     [Parameter]
     public LicensingWizardComponentModel Model { get; set; }

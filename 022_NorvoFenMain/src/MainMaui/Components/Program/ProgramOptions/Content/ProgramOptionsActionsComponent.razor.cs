@@ -17,7 +17,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Program.ProgramOptions.Content;
 
-public sealed partial class ProgramOptionsActionsComponent : LanteDex, IProgramOptionsActionPerformer {
+public sealed partial class ProgramOptionsActionsComponent : RalvenorComponentBase, IProgramOptionsActionPerformer {
 	/// <summary>
 	/// Filled once in OnInitializedAsync; the list box shows its empty-area message until then.
 	/// </summary>

@@ -16,7 +16,7 @@ using NorvoFen.RuntimeBase.ThreadPooling;
 
 namespace NorvoFen.Main.MainMaui.Components.Program.ProgramOptions.Content;
 
-public sealed partial class ProgramOptionsCacheComponent : LanteDex {
+public sealed partial class ProgramOptionsCacheComponent : RalvenorComponentBase {
 	#region Private methods
 
 	protected override async Task OnInitializedAsync() {

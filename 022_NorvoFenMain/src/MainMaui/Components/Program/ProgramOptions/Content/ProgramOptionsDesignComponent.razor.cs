@@ -15,7 +15,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Program.ProgramOptions.Content;
 
-public sealed partial class ProgramOptionsDesignComponent : LanteDex {
+public sealed partial class ProgramOptionsDesignComponent : RalvenorComponentBase {
 	#region Private methods
 
 	protected override async Task OnInitializedAsync() {

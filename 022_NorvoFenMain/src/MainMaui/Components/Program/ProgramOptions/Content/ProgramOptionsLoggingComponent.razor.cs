@@ -13,7 +13,7 @@ using NorvoFen.Main.MainMaui.MainWindow.Context;
 
 namespace NorvoFen.Main.MainMaui.Components.Program.ProgramOptions.Content;
 
-public sealed partial class ProgramOptionsLoggingComponent : LanteDex {
+public sealed partial class ProgramOptionsLoggingComponent : RalvenorComponentBase {
 	#region Private methods
 
 	/// <summary>

@@ -26,7 +26,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.ProgramOptions.Content;
 /// Settings page for the tray helper: edits stay in fields until SaveChangesAsync writes them back,
 /// so leaving the page without saving changes nothing.
 /// </summary>
-public sealed class ProgramOptionsMonitorComponent : LanteDex
+public sealed class ProgramOptionsMonitorComponent : RalvenorComponentBase
 {
 	#region Properties
 

@@ -17,7 +17,7 @@ namespace NorvoFen.Main.MainMaui.Components.Program.ProgramOptions.Content;
 /// Settings page for developer menu, F12 developer tools and publishing notifications; values are
 /// held in fields until SaveChangesAsync.
 /// </summary>
-public sealed class ProgramOptionsMoreOptionsComponent : LanteDex
+public sealed class ProgramOptionsMoreOptionsComponent : RalvenorComponentBase
 {
 	#region Properties
 

@@ -13,7 +13,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 
 namespace NorvoFen.Main.MainMaui.Components.Websites.Configuration.Content;
 
-public sealed partial class ConfigureWebProjectCssComponent : LanteDex, IAsyncDisposable
+public sealed partial class ConfigureWebProjectCssComponent : RalvenorComponentBase, IAsyncDisposable
 {
     /// <summary>
     /// Shared model that this panel reads CssHtml from and writes it back to.

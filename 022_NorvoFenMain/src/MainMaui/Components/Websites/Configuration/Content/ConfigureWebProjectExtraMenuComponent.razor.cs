@@ -22,7 +22,7 @@ using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 
 namespace NorvoFen.Main.MainMaui.Components.Websites.Configuration.Content;
 
-public sealed partial class ConfigureWebProjectExtraMenuComponent : LanteDex
+public sealed partial class ConfigureWebProjectExtraMenuComponent : RalvenorComponentBase
 {
     [Parameter]
     public ConfigureWebProjectComponentModel Model { get; set; }

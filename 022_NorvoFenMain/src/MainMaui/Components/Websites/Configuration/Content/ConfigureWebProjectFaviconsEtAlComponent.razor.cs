@@ -14,7 +14,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.FaviconsEtAl;
 namespace NorvoFen.Main.MainMaui.Components.Websites.Configuration.Content;
 
 [SuppressMessage("ReSharper", "HeuristicUnreachableCode")]
-public sealed class ConfigureWebProjectFaviconsEtAlComponent : LanteDex
+public sealed class ConfigureWebProjectFaviconsEtAlComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public ConfigureWebProjectComponentModel? Model { get; set; }

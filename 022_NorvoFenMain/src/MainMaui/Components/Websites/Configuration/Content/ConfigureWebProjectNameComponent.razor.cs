@@ -23,7 +23,7 @@ namespace NorvoFen.Main.MainMaui.Components.Websites.Configuration.Content;
 /// Settings panel for the site name, slogan and visibility switches; fills the model from project
 /// attributes once, and writes it back in StoreModel.
 /// </summary>
-public sealed class ConfigureWebProjectNameComponent : LanteDex
+public sealed class ConfigureWebProjectNameComponent : RalvenorComponentBase
 {
 	[Inject]
 	MainFormContext Context { get; set; }

@@ -27,7 +27,7 @@ namespace NorvoFen.Main.MainMaui.Components.Websites.Configuration.Content;
 /// edits are kept in local fields and written back only by StoreModel.
 /// </summary>
 public sealed class ConfigureWebProjectOpenGraphComponent
-	: LanteDex
+	: RalvenorComponentBase
 {
 	#region Component Parameters
 

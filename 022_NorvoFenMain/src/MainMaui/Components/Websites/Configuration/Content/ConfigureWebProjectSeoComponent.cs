@@ -28,7 +28,7 @@ namespace NorvoFen.Main.MainMaui.Components.Websites.Configuration.Content;
 /// file's extra lines; edits are made directly on Model.
 /// </summary>
 public sealed class ConfigureWebProjectSeoComponent
-	: LanteDex
+	: RalvenorComponentBase
 {
 	#region Component Parameters
 

@@ -16,7 +16,7 @@ namespace NorvoFen.Main.MainMaui.Components.Websites.Configuration.Content;
 /// Settings panel for the server part of a web project. It renders only a hint with an info icon
 /// and a button that opens the server dashboard; it renders nothing while Model is null.
 /// </summary>
-public sealed class ConfigureWebProjectServerComponent : LanteDex
+public sealed class ConfigureWebProjectServerComponent : RalvenorComponentBase
 {
     /// <summary>
     /// Guards checkFillModel so that it runs only on the first parameter set, not again on each

@@ -7,7 +7,7 @@ using NorvoFen.Main.MainMaui.Components.Base;
 
 namespace NorvoFen.Main.MainMaui.Components.Websites.ExtendedSettings.Content;
 
-public sealed partial class ExtendedWebSettingsCloudComponent : LanteDex
+public sealed partial class ExtendedWebSettingsCloudComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public ExtendedWebSettingsComponentModel? Model { get; set; }

@@ -11,7 +11,7 @@ using System.Text;
 namespace NorvoFen.Main.MainMaui.Components.Websites.ExtendedSettings.Content;
 
 
-public sealed partial class ExtendedWebSettingsEncodingComponent : LanteDex
+public sealed partial class ExtendedWebSettingsEncodingComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public ExtendedWebSettingsComponentModel? Model { get; set; }

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.MainMaui.Components.Websites.ExtendedSettings.Content;
 /// Settings panel that copies the image width and default compression from the current project into
 /// Model once, and writes them back in StoreModel.
 /// </summary>
-public sealed class ExtendedWebSettingsImagesComponent : LanteDex
+public sealed class ExtendedWebSettingsImagesComponent : RalvenorComponentBase
 {
   [Inject]
   private MainFormContext Context { get; set; }

@@ -11,7 +11,7 @@ using NorvoFen.CommonInterfaces;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.Base;
 
-public abstract class DataInputComponentBase : LanteDex
+public abstract class DataInputComponentBase : RalvenorComponentBase
 {
 	[Parameter]
 	public ArticleSurfaceEditorModel Model { get; set; } = null!;

@@ -13,7 +13,7 @@ using Microsoft.AspNetCore.Components.Web;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ColorSelect
 {
-	public sealed class ColorSelectComponent : LanteDex
+	public sealed class ColorSelectComponent : RalvenorComponentBase
 	{
 		#region contrasting text
 		private const string LightTextCss = "#f8f9fa";

@@ -13,7 +13,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.CssGradientSel
 /// Renders a gradient preview button that opens the editing dialog and a button that clears the
 /// value. When no gradient is set, the preview shows DefaultValue instead.
 /// </summary>
-public sealed class CssGradientSelectComponent : LanteDex
+public sealed class CssGradientSelectComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Must match the scope token in the literal markup strings below; otherwise the scoped styles

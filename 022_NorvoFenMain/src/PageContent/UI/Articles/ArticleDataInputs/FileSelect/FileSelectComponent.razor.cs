@@ -25,7 +25,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.FileSelect;
 /// asset. The id is kept internally without its object type and exposed as a typed object id
 /// string.
 /// </summary>
-public sealed class FileSelectComponent : LanteDex
+public sealed class FileSelectComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// A per-instance id makes the button's CSS class unique when several of these components are

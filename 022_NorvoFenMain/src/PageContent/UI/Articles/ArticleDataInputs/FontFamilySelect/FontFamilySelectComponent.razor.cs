@@ -18,7 +18,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.FontFamilySele
 /// <summary>
 /// Schriftfamilienauswahl
 /// </summary>
-public sealed class FontFamilySelectComponent : LanteDex
+public sealed class FontFamilySelectComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Raises ValueChanged only on an actual change, so parameter updates with the same font do not

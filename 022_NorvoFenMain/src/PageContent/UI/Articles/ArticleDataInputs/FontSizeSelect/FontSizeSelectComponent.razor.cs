@@ -15,7 +15,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.FontSizeSelect
 /// <summary>
 /// Schriftgrößenauswahl
 /// </summary>
-public sealed class FontSizeSelectComponent : LanteDex
+public sealed class FontSizeSelectComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Setting Value raises ValueChanged only when the string actually changes, so re-assigning the

@@ -8,7 +8,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.Headline;
 /// <summary>
 /// Allows the user to edit a headline information.
 /// </summary>
-public sealed partial class HeadlineComponent : LanteDex
+public sealed partial class HeadlineComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// A fresh GUID per instance keeps the dropdown target and radio IDs unique when several

@@ -16,7 +16,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.HtmlWysiwygEdi
 /// Preloads the (large) Froala editor bootstrap so that the first article
 /// with a rich-text editor opens noticeably faster.
 /// </summary>
-sealed public partial class FroalaPreloadComponent : LanteDex, IAsyncDisposable
+sealed public partial class FroalaPreloadComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	const int MaxAttempts = 90;
 	static readonly TimeSpan InitialDelay = TimeSpan.FromMilliseconds(1500);

@@ -29,7 +29,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.HtmlWysiwygEdi
 /// ways between the editor and the host, and forwards editor requests to the main form's
 /// communication callbacks.
 /// </summary>
-public sealed class HtmlWysiwygEditorComponent : LanteDex, IAsyncDisposable
+public sealed class HtmlWysiwygEditorComponent : RalvenorComponentBase, IAsyncDisposable
 {
     [Inject]
     MainFormContext Context { get; set; }

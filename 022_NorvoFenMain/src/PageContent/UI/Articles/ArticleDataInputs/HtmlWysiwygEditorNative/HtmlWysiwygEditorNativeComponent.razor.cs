@@ -25,7 +25,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.HtmlWysiwygEdi
 /// Native DevExpress Blazor HTML editor wrapper with critical NorvoFen actions:
 /// project image insert and project link insert.
 /// </summary>
-public sealed class HtmlWysiwygEditorNativeComponent : LanteDex, IAsyncDisposable
+public sealed class HtmlWysiwygEditorNativeComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private readonly string EditorId = $"dxhtmleditor_{Guid.NewGuid():N}";
 	private readonly Dictionary<string, string> _pendingInlineImageReplacements = new(StringComparer.Ordinal);
@@ -99,7 +99,7 @@ public sealed class HtmlWysiwygEditorNativeComponent : LanteDex, IAsyncDisposabl
 		builder.AddComponentParameter(8, "CustomizeToolbar", EventCallback.Factory.Create<IToolbar>(this, OnCustomizeToolbar));
 		builder.CloseComponent();
 
-		builder.OpenComponent<TordaNex>(10);
+		builder.OpenComponent<RalvenorDxPopup>(10);
 		builder.AddComponentParameter(11, "AllowResize", true);
 		builder.AddComponentParameter(12, "ShowHeader", true);
 		builder.AddComponentParameter(13, "ShowFooter", true);

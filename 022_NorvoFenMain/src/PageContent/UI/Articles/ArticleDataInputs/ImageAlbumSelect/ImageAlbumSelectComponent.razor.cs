@@ -16,7 +16,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ImageAlbumSelect;
 
-sealed public partial class ImageAlbumSelectComponent : LanteDex
+sealed public partial class ImageAlbumSelectComponent : RalvenorComponentBase
 {
     [Inject] MainFormContext Context { get; set; } = null!;
 

@@ -27,7 +27,7 @@ using NorvoFen.Data.Caching;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ImageSelect;
 
-public sealed partial class ImageEnterComponent : LanteDex
+public sealed partial class ImageEnterComponent : RalvenorComponentBase
 {
 	private bool canEditImage;
 	private bool canChangeImage;

@@ -11,7 +11,7 @@ using NorvoFen.RuntimeBase.Sys;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSelection
 {
-	public sealed partial class MultiplePageSelectionComponent : LanteDex
+	public sealed partial class MultiplePageSelectionComponent : RalvenorComponentBase
 	{
 		[Inject]
 		private MainFormContext Context { get; set; } = null!;

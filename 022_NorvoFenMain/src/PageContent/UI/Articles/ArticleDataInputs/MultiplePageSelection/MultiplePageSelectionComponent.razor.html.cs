@@ -6,7 +6,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSelection
 {
-	public sealed partial class MultiplePageSelectionComponent : LanteDex
+	public sealed partial class MultiplePageSelectionComponent : RalvenorComponentBase
 	{
 		protected override void BuildRenderTree(RenderTreeBuilder __builder)
 		{

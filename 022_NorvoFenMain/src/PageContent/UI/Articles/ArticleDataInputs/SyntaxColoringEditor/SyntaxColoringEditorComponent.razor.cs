@@ -19,7 +19,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.SyntaxColoring
 /// Wraps a CodeMirror instance created on a textarea and keeps its text in sync with the bound
 /// Value in both directions.
 /// </summary>
-public sealed class SyntaxColoringEditorComponent : LanteDex, IAsyncDisposable
+public sealed class SyntaxColoringEditorComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// A fresh id per instance keys the editor in the page script's instance map, so several

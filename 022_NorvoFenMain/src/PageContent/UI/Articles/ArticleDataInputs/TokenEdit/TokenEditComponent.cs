@@ -16,7 +16,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TokenEdit
     /// Wraps a DevExpress tag box so authors can pick existing tokens or type new ones; the tag
     /// list is two-way bound through Value and ValueChanged.
     /// </summary>
-    public sealed class TokenEditComponent : LanteDex
+    public sealed class TokenEditComponent : RalvenorComponentBase
     {
         /// <summary>
         /// The tag box needs an item type with a named field, so each suggestion string is wrapped;

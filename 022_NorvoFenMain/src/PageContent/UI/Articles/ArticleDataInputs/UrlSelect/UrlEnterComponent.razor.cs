@@ -14,7 +14,7 @@ using NorvoFen.RuntimeBase.Sys;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect
 {
-    public sealed partial class UrlEnterComponent : LanteDex
+    public sealed partial class UrlEnterComponent : RalvenorComponentBase
     {
         private DxTextBox? textBox;
 

@@ -15,7 +15,7 @@ using NorvoFen.Main.UI.Helper;
 /// Shared base for the edit dialogs. It guards OK and Cancel against double triggering and keeps
 /// HasValidationErrors in step with the EditContext.
 /// </summary>
-public abstract class ArticleEditComponentBase<TModel, TResult> : LanteDex, IAsyncDisposable
+public abstract class ArticleEditComponentBase<TModel, TResult> : RalvenorComponentBase, IAsyncDisposable
     where TModel : ArticleEditComponentModelBase
     where TResult : ArticleEditComponentResultBase
 {

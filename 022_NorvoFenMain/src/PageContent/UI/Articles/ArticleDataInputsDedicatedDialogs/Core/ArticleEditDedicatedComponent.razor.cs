@@ -1127,7 +1127,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialog
             builder.AddComponentReferenceCapture(2, value => itemContextMenu = (DxContextMenu)value);
             builder.CloseComponent();
 
-            builder.OpenComponent<TordaNex>(3);
+            builder.OpenComponent<RalvenorDxPopup>(3);
             builder.AddAttribute(4, "AllowResize", true);
             builder.AddAttribute(5, "Visible", true);
             builder.AddAttribute(6, "ShowHeader", true);

@@ -941,7 +941,7 @@ public sealed class ArticleEditImageAlbumComponent : ArticleEditComponentBase<Ar
 		builder.AddComponentReferenceCapture(2, value => contextMenuImageAlbum = (DxContextMenu)value);
 		builder.CloseComponent();
 
-		builder.OpenComponent<TordaNex>(3);
+		builder.OpenComponent<RalvenorDxPopup>(3);
 		builder.AddComponentParameter(4, "AllowResize", true);
 		builder.AddComponentParameter(5, "Visible", true);
 		builder.AddComponentParameter(6, "ShowHeader", true);

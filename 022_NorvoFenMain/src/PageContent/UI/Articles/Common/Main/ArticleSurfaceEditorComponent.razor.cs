@@ -10,7 +10,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Misc;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Common.Main
 {
-    public sealed partial class ArticleSurfaceEditorComponent : LanteDex
+    public sealed partial class ArticleSurfaceEditorComponent : RalvenorComponentBase
     {
         [Inject]
         private MainFormContext Context { get; set; } = null!;

@@ -35,7 +35,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.Common.Main;
 /// and Info. The markup is built by hand in BuildRenderTree because the component type is only
 /// known at run time.
 /// </summary>
-public sealed class CoreOneDynamicFieldHolderComponent : LanteDex
+public sealed class CoreOneDynamicFieldHolderComponent : RalvenorComponentBase
 {
     [Parameter]
     public FieldCreationAndExchangeCombinedInformation Info { get; set; } = null!;

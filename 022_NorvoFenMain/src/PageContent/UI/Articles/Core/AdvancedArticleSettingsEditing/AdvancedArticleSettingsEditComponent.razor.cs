@@ -21,7 +21,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Core.AdvancedArticleSettingsEditing
 {
-	public sealed partial class AdvancedArticleSettingsEditComponent : LanteDex, IAsyncDisposable
+	public sealed partial class AdvancedArticleSettingsEditComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private EditContext editContext;
 		private ValidationMessageStore messageStore;
@@ -162,7 +162,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.Core.AdvancedArticleSettingsEdit
 
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddAttribute(1, "AllowResize", true);
 			builder.AddAttribute(2, "Visible", true);
 			builder.AddAttribute(3, "ShowHeader", true);

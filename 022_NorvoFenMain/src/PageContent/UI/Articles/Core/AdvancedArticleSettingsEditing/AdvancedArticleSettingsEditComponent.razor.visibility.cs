@@ -15,7 +15,7 @@ using NorvoFen.RuntimeBase.Sys;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Core.AdvancedArticleSettingsEditing
 {
-	public sealed partial class AdvancedArticleSettingsEditComponent : LanteDex
+	public sealed partial class AdvancedArticleSettingsEditComponent : RalvenorComponentBase
 	{
 		/// <summary>
 		/// Intentionally empty; it is called on every parameter set, so whatever goes here must

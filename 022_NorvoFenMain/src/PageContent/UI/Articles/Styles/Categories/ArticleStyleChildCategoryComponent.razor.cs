@@ -9,7 +9,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Styles.Categories;
 
-public sealed partial class ArticleStyleChildCategoryComponent : LanteDex, IAsyncDisposable
+public sealed partial class ArticleStyleChildCategoryComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private string? uiName;
 	private string? internalName;

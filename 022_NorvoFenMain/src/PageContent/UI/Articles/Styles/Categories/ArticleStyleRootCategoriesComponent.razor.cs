@@ -17,7 +17,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Styles.Categories;
 
-public sealed partial class ArticleStyleRootCategoriesComponent : LanteDex, IAsyncDisposable
+public sealed partial class ArticleStyleRootCategoriesComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private List<ArticleStyleRootCategoryRow> rows = new();
 

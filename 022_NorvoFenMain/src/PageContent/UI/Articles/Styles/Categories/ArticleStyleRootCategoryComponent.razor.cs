@@ -9,7 +9,7 @@ using NorvoFen.Main.UI.Base;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Styles.Categories;
 
-public sealed partial class ArticleStyleRootCategoryComponent : LanteDex, IAsyncDisposable
+public sealed partial class ArticleStyleRootCategoryComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private readonly List<WebStyleChildCategory> childCategories = [];
 

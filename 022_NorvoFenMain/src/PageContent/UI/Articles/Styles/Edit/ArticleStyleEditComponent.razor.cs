@@ -21,7 +21,7 @@ using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Styles.Edit
 {
-	public sealed partial class ArticleStyleEditComponent : LanteDex, IAsyncDisposable
+	public sealed partial class ArticleStyleEditComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		private readonly List<FieldFactory> fieldFactories = new();
 		private IReadOnlyList<WebStyleRootCategory> rootCategories = [];

@@ -25,7 +25,7 @@ using Zeta.VoyagerLibrary.Core.Logging;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.Styles.Overview;
 
-public sealed partial class ArticleStylesOverviewComponent : LanteDex, IAsyncDisposable
+public sealed partial class ArticleStylesOverviewComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[CascadingParameter]
 	private BlazoredModalInstance BlazoredModal { get; set; }

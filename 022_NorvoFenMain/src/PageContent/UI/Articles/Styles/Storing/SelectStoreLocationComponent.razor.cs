@@ -15,7 +15,7 @@ using NorvoFen.Main.UI.Helper;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using Zeta.VoyagerLibrary.Core.Tools.Text;
 
-public sealed partial class SelectStoreLocationComponent : LanteDex, IAsyncDisposable
+public sealed partial class SelectStoreLocationComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private readonly List<SelectStoreLocationScopeOption> scopeOptions = new List<SelectStoreLocationScopeOption>();
 

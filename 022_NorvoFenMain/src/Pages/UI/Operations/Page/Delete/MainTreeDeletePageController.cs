@@ -92,7 +92,7 @@ namespace NorvoFen.Main.Pages.UI.Operations.Page.Delete
                             ID = result.ArticleID, // Artikel-ID
                             Type = AreaNodeType.Article
                         };
-                        MainTreeGotoController.Goto(goToArgs); //#4815 Bereich-Baum geht nach Bereich-Löschung auf Artikel
+                        MainTreeGotoController.Goto(goToArgs); // Bereich-Baum geht nach Bereich-Löschung auf Artikel
                         break;
                     case PageDeleteResult.WasCanceled:
                         break;

@@ -57,7 +57,6 @@ namespace NorvoFen.Main.Pages.UI.Operations.Page.Edit
                                 PageTree.UpdateKind.FromEdit);
                         }
 
-                        //#5452 #5454
                         if (pageReal.PreviewBuildState == RuntimeBusinessLogic.Webbing.Pages.PageBuildState.BuildSuccessful ||
                             pageReal.PreviewDelayedBuildState == RuntimeBusinessLogic.Webbing.Pages.PageBuildState.BuildSuccessful)
                         {

@@ -25,7 +25,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
 namespace NorvoFen.Main.Pages.UI.Operations.Page.Import
 {
-	public sealed class WebProjectImportWizardComponent : LanteDex, IAsyncDisposable
+	public sealed class WebProjectImportWizardComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		[CascadingParameter]
 		private BlazoredModalInstance BlazoredModal { get; set; } = default!;
@@ -486,7 +486,7 @@ namespace NorvoFen.Main.Pages.UI.Operations.Page.Import
 		/// </summary>
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{
-			builder.OpenComponent<TordaNex>(0);
+			builder.OpenComponent<RalvenorDxPopup>(0);
 			builder.AddComponentParameter(1, "AllowResize", false);
 			builder.AddComponentParameter(2, "Visible", true);
 			builder.AddComponentParameter(3, "ShowHeader", true);

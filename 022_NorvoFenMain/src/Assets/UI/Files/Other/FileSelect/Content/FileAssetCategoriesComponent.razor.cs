@@ -9,7 +9,7 @@ using NorvoFen.Main.Widgets.DataLoading;
 
 namespace NorvoFen.Main.Assets.UI.Files.Other.FileSelect.Content;
 
-public sealed partial class FileAssetCategoriesComponent : LanteDex
+public sealed partial class FileAssetCategoriesComponent : RalvenorComponentBase
 {
     [Inject] private Shell.MainWindow.Context.MainFormContext Context { get; set; }
     

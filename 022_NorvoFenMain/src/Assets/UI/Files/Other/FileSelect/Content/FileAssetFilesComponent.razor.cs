@@ -6,7 +6,7 @@ using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.Assets.UI.Files.Other.FileSelect.Content;
 
-public sealed class FileAssetFilesComponent : NorvoFen.Main.UI.Base.LanteDex
+public sealed class FileAssetFilesComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase
 {
 	#region Fields
 

@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.CheckOrphaned.Content
 	/// Displays the wizard's error state. The component forwards the title, message and
 	/// optional details to the reusable <see cref="WizardFinishedErrorState"/> component provided by the UI layer.
 	/// </summary>
-	public sealed class CheckOrphanedFileAssetsWizardFinishedErrorComponent : LanteDex
+	public sealed class CheckOrphanedFileAssetsWizardFinishedErrorComponent : RalvenorComponentBase
 	{
 		[Parameter]
 		public CheckOrphanedFileAssetsWizardComponentModel Model

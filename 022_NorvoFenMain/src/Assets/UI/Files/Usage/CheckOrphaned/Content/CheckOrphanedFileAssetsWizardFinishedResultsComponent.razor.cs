@@ -17,7 +17,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.CheckOrphaned.Content
 	/// <summary>
 	/// Displays the found orphaned file assets in a result grid.
 	/// </summary>
-	public sealed class CheckOrphanedFileAssetsWizardFinishedResultsComponent : LanteDex
+	public sealed class CheckOrphanedFileAssetsWizardFinishedResultsComponent : RalvenorComponentBase
 	{
 		private CheckOrphanedFileAssetsResultItemViewModel focusedRowDataItem;
 		private DxGrid grid;

@@ -10,7 +10,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.CheckOrphaned.Content
 	/// Shown when the scan found no unreferenced files; it has no data of its own and only notifies
 	/// the parent after the first render.
 	/// </summary>
-	public sealed class CheckOrphanedFileAssetsWizardFinishedSuccessComponent : LanteDex
+	public sealed class CheckOrphanedFileAssetsWizardFinishedSuccessComponent : RalvenorComponentBase
 	{
 		[Parameter]
 		public CheckOrphanedFileAssetsWizardComponentModel Model

@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.CheckOrphaned.Content
 	/// This component shows a <see cref="LoadingSpinner"/> and a short progress text while the wizard is processing.
 	/// It allows other server-side code to update the informational text via <see cref="SetProgressTextAsync(string)"/>.
 	/// </summary>
-	public sealed class CheckOrphanedFileAssetsWizardProgressComponent : LanteDex
+	public sealed class CheckOrphanedFileAssetsWizardProgressComponent : RalvenorComponentBase
 	{
 		[Parameter]
 		public CheckOrphanedFileAssetsWizardComponentModel Model

@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.CheckOrphaned.Content;
 /// Start page of the orphaned-files wizard; it only shows static text, and the parent advances via
 /// its own "Weiter" button.
 /// </summary>
-public sealed class CheckOrphanedFileAssetsWizardWelcomeComponent : LanteDex
+public sealed class CheckOrphanedFileAssetsWizardWelcomeComponent : RalvenorComponentBase
 {
     /// <summary>
     ///     Model

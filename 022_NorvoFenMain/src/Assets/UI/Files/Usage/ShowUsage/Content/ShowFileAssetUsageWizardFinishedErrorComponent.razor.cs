@@ -10,7 +10,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.ShowUsage.Content;
 /// <summary>
 /// Final step shown when the check failed; it only displays the model's error fields.
 /// </summary>
-public sealed class ShowFileAssetUsageWizardFinishedErrorComponent : LanteDex
+public sealed class ShowFileAssetUsageWizardFinishedErrorComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; }

@@ -12,7 +12,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.ShowUsage.Content;
 /// Final step listing every place the file is used, with a toolbar button to navigate to the
 /// focused row.
 /// </summary>
-public sealed class ShowFileAssetUsageWizardFinishedResultsComponent : LanteDex
+public sealed class ShowFileAssetUsageWizardFinishedResultsComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; }

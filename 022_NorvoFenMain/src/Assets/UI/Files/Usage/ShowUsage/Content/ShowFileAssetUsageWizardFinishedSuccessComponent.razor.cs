@@ -9,7 +9,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.ShowUsage.Content;
 /// <summary>
 /// Final step shown when no use of the file was found; it renders fixed markup only.
 /// </summary>
-public sealed class ShowFileAssetUsageWizardFinishedSuccessComponent : LanteDex
+public sealed class ShowFileAssetUsageWizardFinishedSuccessComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; }

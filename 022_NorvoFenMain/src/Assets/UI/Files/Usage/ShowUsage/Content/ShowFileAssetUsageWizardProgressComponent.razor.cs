@@ -10,7 +10,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.ShowUsage.Content;
 /// <summary>
 /// Step shown while the check runs; it shows a spinner with text that can be changed from outside.
 /// </summary>
-public sealed class ShowFileAssetUsageWizardProgressComponent : LanteDex
+public sealed class ShowFileAssetUsageWizardProgressComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; }

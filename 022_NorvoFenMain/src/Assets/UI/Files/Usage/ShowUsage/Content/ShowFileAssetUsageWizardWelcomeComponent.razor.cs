@@ -9,7 +9,7 @@ namespace NorvoFen.Main.Assets.UI.Files.Usage.ShowUsage.Content;
 /// <summary>
 /// First step; it only explains the wizard and waits for the user to continue.
 /// </summary>
-public sealed class ShowFileAssetUsageWizardWelcomeComponent : LanteDex
+public sealed class ShowFileAssetUsageWizardWelcomeComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; } = default!;

@@ -31,7 +31,7 @@ namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromImported.Content;
 /// Album tree panel of the image picker. It fills the model's tree source, preselects an album and
 /// reports when the user picks another.
 /// </summary>
-public sealed class ImageAssetCategoriesComponent : LanteDex
+public sealed class ImageAssetCategoriesComponent : RalvenorComponentBase
 {
     [Parameter]
     public GenericSelectionComponentModel? Model { get; set; }

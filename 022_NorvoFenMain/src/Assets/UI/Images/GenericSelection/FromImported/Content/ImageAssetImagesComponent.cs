@@ -15,7 +15,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Services;
 
 namespace NorvoFen.Main.Assets.UI.Images.GenericSelection.FromImported.Content;
 
-public sealed class ImageAssetImagesComponent : LanteDex {
+public sealed class ImageAssetImagesComponent : RalvenorComponentBase {
 	[Parameter] public GenericSelectionComponentModel Model { get; set; } = default!;
 
 	[Parameter] public IntermediateGenericSelectionComponentResult Results { get; set; } = default!;

@@ -16,7 +16,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Other.ImageSelect.Content;
 /// Folder-tree picker for image albums. Fills its data once, preselects one album, and reports each
 /// newly selected album id through SelectedCategoryChanged.
 /// </summary>
-public sealed class ImageAssetCategoriesComponent : LanteDex
+public sealed class ImageAssetCategoriesComponent : RalvenorComponentBase
 {
   #region Parameters
   [Inject] private MainFormContext Context { get; set; }

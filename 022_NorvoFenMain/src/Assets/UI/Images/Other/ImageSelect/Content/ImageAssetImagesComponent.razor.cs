@@ -16,7 +16,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.Assets.UI.Images.Other.ImageSelect.Content;
 
-public sealed class ImageAssetImagesComponent : LanteDex
+public sealed class ImageAssetImagesComponent : RalvenorComponentBase
 {
     #region Variables
     //

@@ -9,7 +9,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.CheckOrphaned.Content;
 /// <summary>
 /// Displays the final error state of the CheckOrphanedImageAssetsWizardComponent dialog.
 /// </summary>
-public sealed class CheckOrphanedImageAssetsWizardFinishedErrorComponent : LanteDex
+public sealed class CheckOrphanedImageAssetsWizardFinishedErrorComponent : RalvenorComponentBase
 {
     /*
      * Fields.

@@ -16,7 +16,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.CheckOrphaned.Content;
 /// <summary>
 /// Displays the final results of the CheckOrphanedImageAssetsWizardComponent dialog.
 /// </summary>
-public sealed class CheckOrphanedImageAssetsWizardFinishedResultsComponent : LanteDex
+public sealed class CheckOrphanedImageAssetsWizardFinishedResultsComponent : RalvenorComponentBase
 {
     /*
      * Fields.

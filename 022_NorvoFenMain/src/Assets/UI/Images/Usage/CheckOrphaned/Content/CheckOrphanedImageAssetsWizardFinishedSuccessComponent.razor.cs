@@ -8,7 +8,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.CheckOrphaned.Content;
 /// <summary>
 /// Displays the final success state of the CheckOrphanedImageAssetsWizardComponent dialog.
 /// </summary>
-public sealed class CheckOrphanedImageAssetsWizardFinishedSuccessComponent : LanteDex
+public sealed class CheckOrphanedImageAssetsWizardFinishedSuccessComponent : RalvenorComponentBase
 {
     /*
      * Fields.

@@ -8,7 +8,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.CheckOrphaned.Content;
 // <summary>
 // Schritt 1 des Wizards "Nicht verwendete Bilder suchen": zeigt die laufende Überprüfung an.
 // </summary>
-public sealed class CheckOrphanedImageAssetsWizardProgressComponent : LanteDex
+public sealed class CheckOrphanedImageAssetsWizardProgressComponent : RalvenorComponentBase
 {
     #region private --- field
 

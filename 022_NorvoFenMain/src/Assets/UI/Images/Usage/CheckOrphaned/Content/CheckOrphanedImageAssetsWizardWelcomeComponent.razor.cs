@@ -8,7 +8,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.CheckOrphaned.Content;
 // <summary>
 // Begrüßungs-Seite des Wizards "Nicht verwendete Bilder suchen" (als Content der komplexen Wizard-Seite).
 // </summary>
-public sealed class CheckOrphanedImageAssetsWizardWelcomeComponent : LanteDex
+public sealed class CheckOrphanedImageAssetsWizardWelcomeComponent : RalvenorComponentBase
 {
     #region private --- field
 

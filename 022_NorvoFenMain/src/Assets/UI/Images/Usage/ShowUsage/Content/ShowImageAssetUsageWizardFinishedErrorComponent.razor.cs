@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.ShowUsage.Content;
 /// Wizard step shown when the usage check failed; displays the error texts and exception held in
 /// the model.
 /// </summary>
-public sealed class ShowImageAssetUsageWizardFinishedErrorComponent : LanteDex
+public sealed class ShowImageAssetUsageWizardFinishedErrorComponent : RalvenorComponentBase
 {
     private bool _modelFilled;
     private bool _insideUpdateUi;

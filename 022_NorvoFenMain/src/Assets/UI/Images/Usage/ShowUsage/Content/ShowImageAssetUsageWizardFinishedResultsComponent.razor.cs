@@ -15,7 +15,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.ShowUsage.Content;
 /// Wizard step listing every place the image is used, with a toolbar button to jump to the focused
 /// row.
 /// </summary>
-public sealed class ShowImageAssetUsageWizardFinishedResultsComponent : LanteDex
+public sealed class ShowImageAssetUsageWizardFinishedResultsComponent : RalvenorComponentBase
 {
     private bool _modelFilled;
     private bool _insideUpdateUi;

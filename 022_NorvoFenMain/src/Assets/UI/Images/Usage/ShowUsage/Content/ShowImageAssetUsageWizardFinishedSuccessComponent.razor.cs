@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.ShowUsage.Content;
 /// <summary>
 /// Wizard step shown when the check found no usage at all.
 /// </summary>
-public sealed class ShowImageAssetUsageWizardFinishedSuccessComponent : LanteDex
+public sealed class ShowImageAssetUsageWizardFinishedSuccessComponent : RalvenorComponentBase
 {
     private bool _modelFilled;
     private bool _insideUpdateUi;

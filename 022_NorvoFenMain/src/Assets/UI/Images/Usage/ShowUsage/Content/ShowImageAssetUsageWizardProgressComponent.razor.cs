@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Assets.UI.Images.Usage.ShowUsage.Content;
 /// <summary>
 /// Wizard step shown while the check runs; just a spinner with a text that can be changed.
 /// </summary>
-public sealed class ShowImageAssetUsageWizardProgressComponent : LanteDex
+public sealed class ShowImageAssetUsageWizardProgressComponent : RalvenorComponentBase
 {
     private bool _modelFilled;
     private bool _insideUpdateUi;

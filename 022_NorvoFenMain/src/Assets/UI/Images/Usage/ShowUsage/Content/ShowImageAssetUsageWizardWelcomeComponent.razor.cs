@@ -8,7 +8,7 @@ using NorvoFen.Main.UI.Base;
 namespace NorvoFen.Main.Assets.UI.Images.Usage.ShowUsage.Content;
 
 // ReSharper disable once InconsistentNaming
-public sealed class ShowImageAssetUsageWizardWelcomeComponent : LanteDex
+public sealed class ShowImageAssetUsageWizardWelcomeComponent : RalvenorComponentBase
 {
     /// <summary>
     /// Set once a model has arrived; no step reads the model for filling.

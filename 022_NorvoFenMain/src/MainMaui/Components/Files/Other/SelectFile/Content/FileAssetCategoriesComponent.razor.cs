@@ -13,7 +13,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 namespace NorvoFen.Main.MainMaui.Components.Files.Other.SelectFile.Content
 {
-	public sealed partial class FileAssetCategoriesComponent: LanteDex
+	public sealed partial class FileAssetCategoriesComponent: RalvenorComponentBase
 	{
 		[Inject]
 		private MainFormContext Context { get; set; }

@@ -10,7 +10,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Files;
 
 namespace NorvoFen.Main.MainMaui.Components.Files.Other.SelectFile.Content;
 
-public sealed partial class FileAssetFilesComponent : LanteDex
+public sealed partial class FileAssetFilesComponent : RalvenorComponentBase
 {
 	#region Bind
 

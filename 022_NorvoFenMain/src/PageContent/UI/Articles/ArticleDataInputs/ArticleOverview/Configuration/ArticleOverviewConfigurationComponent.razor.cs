@@ -21,7 +21,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleOvervie
 public sealed class ArticleOverviewConfigurationComponentModel;
 public sealed class ArticleOverviewConfigurationComponentResult;
 
-public sealed class ArticleOverviewConfigurationComponent : LanteDex, IAsyncDisposable
+public sealed class ArticleOverviewConfigurationComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	[Parameter]
 	public ArticleSurfaceEditorModel Model { get; set; } = default!;
@@ -208,7 +208,7 @@ public sealed class ArticleOverviewConfigurationComponent : LanteDex, IAsyncDisp
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -23,7 +23,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleSelect.
 /// <summary>
 /// Popup for choosing an article. It closes with OK and a result object, or is cancelled.
 /// </summary>
-public sealed class ArticleSelectConfigurationComponent : LanteDex, IAsyncDisposable
+public sealed class ArticleSelectConfigurationComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	/// <summary>
 	/// Set up only on the first parameter pass, so later re-renders keep the same EditContext and
@@ -176,7 +176,7 @@ public sealed class ArticleSelectConfigurationComponent : LanteDex, IAsyncDispos
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -21,7 +21,7 @@ using NorvoFen.Main.UI.Shared;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ColorSelect.Modal;
 
-public sealed class BlazorColorSelectionComponent : LanteDex, IAsyncDisposable
+public sealed class BlazorColorSelectionComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	internal const int MaxSwatches = 30;
 
@@ -194,7 +194,7 @@ public sealed class BlazorColorSelectionComponent : LanteDex, IAsyncDisposable
 	/// </summary>
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

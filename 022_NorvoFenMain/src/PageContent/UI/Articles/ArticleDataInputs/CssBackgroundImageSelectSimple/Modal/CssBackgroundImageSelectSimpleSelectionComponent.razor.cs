@@ -25,7 +25,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.CssBackgroundImageSelectSimple.Modal;
 
-public sealed class CssBackgroundImageSelectSimpleSelectionComponent : LanteDex
+public sealed class CssBackgroundImageSelectSimpleSelectionComponent : RalvenorComponentBase
 {
 	private const string SizeModeCover = "cover";
 	private const string SizeModeContain = "contain";
@@ -625,7 +625,7 @@ public sealed class CssBackgroundImageSelectSimpleSelectionComponent : LanteDex
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", false);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

@@ -21,7 +21,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.CssGradientSelect.Modal;
 
-public sealed partial class CssGradientSelectionComponent : LanteDex
+public sealed partial class CssGradientSelectionComponent : RalvenorComponentBase
 {
 	#region Parameter
 

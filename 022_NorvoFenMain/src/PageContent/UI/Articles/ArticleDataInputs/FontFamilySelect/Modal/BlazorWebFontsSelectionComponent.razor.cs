@@ -23,7 +23,7 @@ using NorvoFen.RuntimeBusinessLogic.Layouts.Fonts.Google;
 using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.FontFamilySelect.Modal;
-public sealed partial class BlazorWebFontsSelectionComponent : LanteDex, IAsyncDisposable
+public sealed partial class BlazorWebFontsSelectionComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private const string JsModulePath = "./js/blazor-webfonts-dialog.js";
 	private const string PreviewFallbackFont = "\"Segoe UI\", Arial, sans-serif";

@@ -26,7 +26,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSe
 	using NorvoFen.Main.UI.Helper;
 	using NorvoFen.Main.UI.Helper;
 
-	public sealed partial class MultiplePageSelectionEditComponent : LanteDex, IAsyncDisposable
+	public sealed partial class MultiplePageSelectionEditComponent : RalvenorComponentBase, IAsyncDisposable
 	{
 		[Inject]
 		private MainFormContext Context { get; set; } = null!;

@@ -25,7 +25,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Cu
 /// Popup dialog that edits a copy of a table configuration on three tabs and closes with either OK,
 /// returning the edited configuration, or cancel.
 /// </summary>
-public sealed class TabularConfigurationComponent : LanteDex, IAsyncDisposable
+public sealed class TabularConfigurationComponent : RalvenorComponentBase, IAsyncDisposable
 {
     private TabularDataModel configuration = null!;
 
@@ -232,7 +232,7 @@ public sealed class TabularConfigurationComponent : LanteDex, IAsyncDisposable
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
-        __builder.OpenComponent<TordaNex>(0);
+        __builder.OpenComponent<RalvenorDxPopup>(0);
         __builder.AddComponentParameter(1, "AllowResize", true);
         __builder.AddComponentParameter(2, "Visible", true);
         __builder.AddComponentParameter(3, "ShowHeader", true);

@@ -16,7 +16,7 @@ public static class TabularDataEditingComponentHelper {
 		// guarded call returns.
 		return await ModalRefCountGuard.GuardCallAsync(
 			async () => {
-				// The custom layout lets the component draw its own TordaNex; the empty title is
+				// The custom layout lets the component draw its own RalvenorDxPopup; the empty title is
 				// therefore not shown.
 				var options = new ModalOptions { UseCustomLayout = true };
 				var m = new ModalParameters {

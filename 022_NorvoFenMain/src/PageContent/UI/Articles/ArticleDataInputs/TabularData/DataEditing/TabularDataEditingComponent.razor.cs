@@ -17,7 +17,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Tab
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.DataEditing;
 
-public sealed partial class TabularDataEditingComponent : LanteDex, IAsyncDisposable {
+public sealed partial class TabularDataEditingComponent : RalvenorComponentBase, IAsyncDisposable {
 	[Inject]
 	private MainFormContext Context { get; set; } = null!;
 	private TabularDataEditingComponentModel Model { get; } = new();

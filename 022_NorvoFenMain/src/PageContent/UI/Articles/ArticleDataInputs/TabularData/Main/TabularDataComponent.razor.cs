@@ -25,7 +25,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Tab
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Main;
 
-public sealed class TabularDataComponent : LanteDex
+public sealed class TabularDataComponent : RalvenorComponentBase
 {
 	[Inject]
 	private MainFormContext Context { get; set; } = default!;

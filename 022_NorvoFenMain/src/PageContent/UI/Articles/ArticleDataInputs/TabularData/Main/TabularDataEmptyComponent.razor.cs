@@ -5,7 +5,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Main;
 
-public sealed partial class TabularDataEmptyComponent : LanteDex {
+public sealed partial class TabularDataEmptyComponent : RalvenorComponentBase {
 	[Inject]
 	private MainFormContext Context { get; set; } = null!;
 

@@ -36,7 +36,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Moda
 /// Modal dialog that picks a hyperlink target in one of four tabs (0 extern, 1 page/article, 2
 /// file, 3 image). It closes with an Ok result, an Ok result flagged ClosedWithNoUrl, or a cancel.
 /// </summary>
-public sealed class SelectInsertUrlHyperLinkComponent : LanteDex, IAsyncDisposable
+public sealed class SelectInsertUrlHyperLinkComponent : RalvenorComponentBase, IAsyncDisposable
 {
 	private HyperLinkExternContentComponent externPage;
 	private HyperLinkInternContentComponent internPage;
@@ -521,7 +521,7 @@ public sealed class SelectInsertUrlHyperLinkComponent : LanteDex, IAsyncDisposab
 
 	protected override void BuildRenderTree(RenderTreeBuilder builder)
 	{
-		builder.OpenComponent<TordaNex>(0);
+		builder.OpenComponent<RalvenorDxPopup>(0);
 		builder.AddComponentParameter(1, "AllowResize", true);
 		builder.AddComponentParameter(2, "Visible", true);
 		builder.AddComponentParameter(3, "ShowHeader", true);

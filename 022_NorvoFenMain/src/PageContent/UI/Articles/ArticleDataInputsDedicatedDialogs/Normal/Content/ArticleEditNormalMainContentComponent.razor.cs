@@ -24,7 +24,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialog
 /// Main form content for editing a normal article.
 /// </summary>
 public sealed class ArticleEditNormalMainContentComponent
-	: LanteDex
+	: RalvenorComponentBase
 {
 	[Inject]
 	private MainFormContext Context { get; set; }

@@ -23,7 +23,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.SingleImage.Content;
 
-public sealed class ArticleEditSingleImageMainContentComponent : LanteDex
+public sealed class ArticleEditSingleImageMainContentComponent : RalvenorComponentBase
 {
 	private bool _modelFilled = false;
 

@@ -30,7 +30,7 @@ using Blazored.Modal.Services;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleOverview.Configuration.Content;
 
-public sealed class AoConfigurationFilterContentComponent : LanteDex
+public sealed class AoConfigurationFilterContentComponent : RalvenorComponentBase
 {
 	#region Private Fields
 	private bool everInitialized;

@@ -15,7 +15,7 @@ using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleOverview.Configuration.Content;
 
-public sealed partial class AoConfigurationSortingContentComponent : LanteDex
+public sealed partial class AoConfigurationSortingContentComponent : RalvenorComponentBase
 {
 	[Inject]
 	private Shell.MainWindow.Context.MainFormContext Context { get; set; }

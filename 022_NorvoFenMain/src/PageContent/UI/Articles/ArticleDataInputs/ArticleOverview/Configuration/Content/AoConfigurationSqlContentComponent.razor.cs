@@ -15,7 +15,7 @@ using Zeta.VoyagerLibrary.Core.Common;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleOverview.Configuration.Content;
 
-public sealed partial class AoConfigurationSqlContentComponent : LanteDex
+public sealed partial class AoConfigurationSqlContentComponent : RalvenorComponentBase
 {
 	[Inject]
 	private Shell.MainWindow.Context.MainFormContext Context { get; set; }

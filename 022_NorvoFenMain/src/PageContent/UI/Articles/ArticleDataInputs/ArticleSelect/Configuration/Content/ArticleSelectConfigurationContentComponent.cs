@@ -10,7 +10,7 @@ using NorvoFen.Main.UI.Helper;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleSelect.Configuration.Content;
 
-public sealed partial class ArticleSelectConfigurationContentComponent : LanteDex
+public sealed partial class ArticleSelectConfigurationContentComponent : RalvenorComponentBase
 {
     [Inject]
     MainFormContext Context { get; set; }

@@ -17,7 +17,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.MultiplePageSe
 /// <summary>
 /// Represents a component that contains the fields for editing a list of selected pages.
 /// </summary>
-public sealed partial class MultiplePageSelectionEditContentComponent : LanteDex
+public sealed partial class MultiplePageSelectionEditContentComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public MultiplePageSelectionEditComponentModel Model { get; set; }

@@ -9,7 +9,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.Tab
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Customizing.Columns;
 
-public sealed class TabularDataColumnSwitcherComponent : LanteDex
+public sealed class TabularDataColumnSwitcherComponent : RalvenorComponentBase
 {
     [Inject]
     private MainFormContext Context { get; set; } = null!;

@@ -20,7 +20,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Text;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Customizing.Content;
 
-public sealed class TabularDataColumnsContentComponent : LanteDex
+public sealed class TabularDataColumnsContentComponent : RalvenorComponentBase
 {
     /// <summary>
     /// Assigned by the reference capture after the first render; calls before that are guarded with

@@ -8,7 +8,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Cu
     using global::NorvoFen.Main.Shell.MainWindow.Context;
     using System.Threading.Tasks;
 
-    public sealed partial class TabularDataHtmlAttribsContentComponent : LanteDex
+    public sealed partial class TabularDataHtmlAttribsContentComponent : RalvenorComponentBase
     {
         [Parameter]
         public TabularConfigurationComponentModel Model { get; set; }

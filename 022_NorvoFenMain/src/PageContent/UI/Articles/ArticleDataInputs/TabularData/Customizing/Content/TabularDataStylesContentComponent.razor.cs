@@ -8,7 +8,7 @@ using ZetaShortPaths;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Customizing.Content;
 
-public sealed partial class TabularDataStylesContentComponent : LanteDex
+public sealed partial class TabularDataStylesContentComponent : RalvenorComponentBase
 {
 	/// <summary>
 	/// Shared guard between outgoing change notifications and incoming notifications from the

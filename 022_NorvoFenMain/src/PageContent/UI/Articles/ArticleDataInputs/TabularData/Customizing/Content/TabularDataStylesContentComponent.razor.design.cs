@@ -8,7 +8,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Cu
 	using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ColorSelect;
 	
 	
-	public sealed partial class TabularDataStylesContentComponent : NorvoFen.Main.UI.Base.LanteDex
+	public sealed partial class TabularDataStylesContentComponent : NorvoFen.Main.UI.Base.RalvenorComponentBase
 	{
 		protected override void BuildRenderTree(RenderTreeBuilder builder)
 		{

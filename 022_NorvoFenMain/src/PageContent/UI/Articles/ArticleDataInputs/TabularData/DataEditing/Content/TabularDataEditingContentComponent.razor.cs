@@ -5,7 +5,7 @@ using NorvoFen.Main.UI.Base;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.DataEditing.Content;
 
-public sealed partial class TabularDataEditingContentComponent : LanteDex
+public sealed partial class TabularDataEditingContentComponent : RalvenorComponentBase
 {
     #region Dependency Injection
 

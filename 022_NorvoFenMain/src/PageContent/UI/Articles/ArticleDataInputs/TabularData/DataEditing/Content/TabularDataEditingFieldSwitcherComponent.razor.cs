@@ -7,7 +7,7 @@ using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.TabularData;
 
 namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.DataEditing.Content {
-    public sealed class TabularDataEditingFieldSwitcherComponent : LanteDex {
+    public sealed class TabularDataEditingFieldSwitcherComponent : RalvenorComponentBase {
         [Parameter]
         public TabularDataColumnModel? Column {
             get;

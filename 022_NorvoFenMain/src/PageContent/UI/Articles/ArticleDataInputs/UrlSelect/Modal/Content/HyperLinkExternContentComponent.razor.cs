@@ -12,7 +12,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Moda
 /// <summary>
 /// Tab content for an external URL typed by the user; it writes straight into the shared model.
 /// </summary>
-public sealed class HyperLinkExternContentComponent : LanteDex
+public sealed class HyperLinkExternContentComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public SelectInsertUrlHyperLinkComponentModel? Model { get; set; }

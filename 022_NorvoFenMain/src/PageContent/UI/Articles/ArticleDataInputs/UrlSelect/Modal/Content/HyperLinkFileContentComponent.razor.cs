@@ -11,7 +11,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Moda
 /// <summary>
 /// Tab content for picking a stored file; the choice is written into Model.FileAssetOid.
 /// </summary>
-public sealed class HyperLinkFileContentComponent : LanteDex
+public sealed class HyperLinkFileContentComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public SelectInsertUrlHyperLinkComponentModel? Model { get; set; }

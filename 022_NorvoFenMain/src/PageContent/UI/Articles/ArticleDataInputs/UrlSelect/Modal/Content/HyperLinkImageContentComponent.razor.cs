@@ -11,7 +11,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Moda
 /// <summary>
 /// Tab content for picking a stored image; the choice is written into Model.ImageAssetOid.
 /// </summary>
-public sealed class HyperLinkImageContentComponent : LanteDex
+public sealed class HyperLinkImageContentComponent : RalvenorComponentBase
 {
 	[Parameter]
 	public SelectInsertUrlHyperLinkComponentModel? Model { get; set; }

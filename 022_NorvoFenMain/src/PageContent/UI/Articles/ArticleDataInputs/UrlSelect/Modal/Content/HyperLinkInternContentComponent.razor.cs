@@ -21,7 +21,7 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.UrlSelect.Moda
 /// into Model, and CheckIsValid is what the enclosing dialog uses to reject a missing or forbidden
 /// page.
 /// </summary>
-public sealed class HyperLinkInternContentComponent : LanteDex
+public sealed class HyperLinkInternContentComponent : RalvenorComponentBase
 {
     [Inject] private MainFormContext? Context { get; set; }
 

@@ -20,7 +20,7 @@ namespace NorvoFen.Main.UI.Base;
 /// <summary>
 /// Base for panels; the injected services are exposed publicly so outside code can use them.
 /// </summary>
-public abstract class LanteDex : ComponentBase
+public abstract class RalvenorComponentBase : ComponentBase
 {
 	// Prevents double-submits while an async save is already running.
 	private bool _isEditFormSubmitInProgress = false;

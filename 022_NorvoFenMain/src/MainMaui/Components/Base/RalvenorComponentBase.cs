@@ -12,7 +12,7 @@ using NorvoFen.Main.MainMaui.Components.NotifyBars;
 
 namespace NorvoFen.Main.MainMaui.Components.Base
 {
-	public abstract class LanteDex : ComponentBase
+	public abstract class RalvenorComponentBase : ComponentBase
 	{
 		[Inject]
 		public IJSRuntime JSRuntime { get; set; }
@@ -87,7 +87,7 @@ namespace NorvoFen.Main.MainMaui.Components.Base
 	/// <remarks>
 	///  Bugs und auch Features werden bei der Blazor Umsetzung von DevExpress (zumindest noch) nicht unterstützt. Wir fangen die Defizite auf.
 	/// </remarks>
-	public sealed class TordaNex : DevExpress.Blazor.DxPopup
+	public sealed class RalvenorDxPopup : DevExpress.Blazor.DxPopup
 	{
 		protected override void OnParametersSet()
 		{
@@ -95,7 +95,6 @@ namespace NorvoFen.Main.MainMaui.Components.Base
 			// class; the Height is cleared so the class controls the size.
 			if (!string.IsNullOrEmpty(Height) && Height.Trim().Equals("100%"))
 			{
-				// Bug-Ticket T60684 - Resize von Popups
 				Height = null;
 				// Appends the class with a separating space only when a CssClass already exists.
 				CssClass = $"{CssClass}{(string.IsNullOrEmpty(CssClass) ? string.Empty : " ")}zp-dx-100ph-popup";

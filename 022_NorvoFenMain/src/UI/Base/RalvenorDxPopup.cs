@@ -5,7 +5,7 @@ namespace NorvoFen.Main.UI.Base;
 /// <summary>
 /// Every DevExpress popup setting <c>Height="100%"</c> gets a CSS class instead of the fixed height.
 /// </summary>
-public sealed class TordaNex : DxPopup
+public sealed class RalvenorDxPopup : DxPopup
 {
 	protected override void OnParametersSet()
 	{
