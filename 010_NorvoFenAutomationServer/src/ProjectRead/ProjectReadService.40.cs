@@ -153,7 +153,7 @@ public sealed partial class ProjectReadService
         @"<[^>]+>",
         RegexOptions.Singleline | RegexOptions.CultureInvariant);
 
-    // Built once: the copy in ProjectReadService.14.cs stands beside its reader.
+    // Built once: the copy in ProjectReadService.SnapshotsProjectInfoAndLayouts.cs stands beside its reader.
 #if AUTOMATION_SERVER_DUPLICATES
     /// <summary>
     /// Relative paths use backslash separators, so they combine as expected on Windows paths.

@@ -4,7 +4,7 @@ namespace NorvoFen.AutomationServer.ProjectRead;
 
 /// <summary>
 /// The shorter forms in which the tool methods open a project; all of them hand on to the full
-/// OpenProject (ProjectReadService.6.cs). Without fullLoad the project is quick-loaded, as the
+/// OpenProject (ProjectReadService.ProjectOpeningAndExtraMenu.cs). Without fullLoad the project is quick-loaded, as the
 /// callers that need the full load pass true.
 /// </summary>
 public sealed partial class ProjectReadService
