@@ -1,5 +1,0 @@
-namespace NorvoFen.AutomationServer.ProjectRead;
-
-public sealed partial class ProjectReadService
-{
-}
