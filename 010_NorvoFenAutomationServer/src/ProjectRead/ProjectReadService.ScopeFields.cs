@@ -3,7 +3,7 @@ using ModelContextProtocol;
 namespace NorvoFen.AutomationServer.ProjectRead;
 
 /// <summary>
-/// The values that the scope classes of the long-running tool methods (ProjectReadService.45/.46)
+/// The values that the scope classes of the long-running tool methods (ProjectReadService.LongRunningOperationScopes/.KindConstantsAndEnums)
 /// carry from the call into their steps: the requested configuration, the progress sink and the
 /// request's token, and the folder environment of a linked upgrade.
 /// </summary>
