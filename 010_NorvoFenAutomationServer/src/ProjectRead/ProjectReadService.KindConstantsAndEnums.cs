@@ -16,13 +16,13 @@ public sealed partial class ProjectReadService
         public IProgress<ProgressNotificationValue>? progress;
         public CancellationToken cancellationToken;
     }
-    private sealed partial class po
+    private sealed partial class LinkedProjectUpgradeScope
     {
         internal WebProjectUpgradePerformResult PerformUpgrade(NorvoFen.RuntimeBusinessLogic.Webbing.Projects.Create.UpgradeWithLinkedDllInformation information)
         {
             // The stored progress sink and token are forwarded so the linked upgrade can report
             // progress and stop on cancellation.
-            return ProjectReadService.PerformLinkedProjectUpgrade(information, environment, hmu.progress, hmu.cancellationToken);
+            return ProjectReadService.PerformLinkedProjectUpgrade(information, environment, progressContext.progress, progressContext.cancellationToken);
         }
     }
     /// <summary>

@@ -16,9 +16,9 @@ public sealed partial class ProjectReadService
         public CancellationToken cancellationToken;
     }
 
-    private sealed partial class po
+    private sealed partial class LinkedProjectUpgradeScope
     {
         public AutomationFolderEnvironment environment = null!;
-        public ProgressContext hmu;
+        public ProgressContext progressContext;
     }
 }
