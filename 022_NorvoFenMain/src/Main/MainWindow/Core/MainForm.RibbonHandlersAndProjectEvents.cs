@@ -241,7 +241,6 @@ using NorvoFen.Main.Layout.StateManagement.Pooling;
 
 namespace NorvoFen.Main.Main.MainWindow.Core
 {
-    // MainForm.cs
     public partial class MainForm : DevExpressXtraFormBase, IUICommandRoutingTarget, IIdleQueueProcessor
     {
         private void showWebsiteNewOrLoadDialog(bool directlyOpen)
