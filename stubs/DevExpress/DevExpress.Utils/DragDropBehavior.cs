@@ -1,4 +1,4 @@
-// Stand-in for the parts of DevExpress.Utils that 022 (the main program) uses beyond the earlier batches:
+// Stand-in for the parts of DevExpress.Utils that 022 (the main program) uses:
 // XtraLayoutPanelBase (the base of TablePanel), the named SVG images' keys and size, and the drag-and-drop
 // behaviour of DevExpress.Utils.DragDrop (a view or control hands its rows to it; the behaviour runs the
 // WinForms drag and drop and raises BeginDragDrop, DragOver and DragDrop).

@@ -1,4 +1,4 @@
-// Stand-in for the parts of DevExpress.XtraBars that 022 (the main program) uses beyond the earlier batches:
+// Stand-in for the parts of DevExpress.XtraBars that 022 (the main program) uses:
 // the bar manager closing its open menus (and serving as an editor's menu manager), a container item's
 // GetItemData before its links show, the item's shortcut display and HTML text switches, a popup menu
 // tied to a ribbon, the ribbon's repository items and its toolbar's customize item.

@@ -1,4 +1,4 @@
-// Stand-in for the parts of DevExpress.XtraEditors that 022 (the main program) uses beyond the earlier batches:
+// Stand-in for the parts of DevExpress.XtraEditors that 022 (the main program) uses:
 // the popup container form (DevExpress.XtraEditors.Popup) that shows a PopupContainerControl, the popup
 // events QueryPopUp / QueryCloseUp, repository-item settings (action button, mouse wheel, context image,
 // token edit, time part of the date edit, check edit width), the display format's culture, mask settings

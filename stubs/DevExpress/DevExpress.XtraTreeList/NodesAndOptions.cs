@@ -1,5 +1,5 @@
-// Stand-in for the parts of DevExpress.XtraTreeList that 022 (the main program) uses beyond the earlier
-// batches: a node scrolled into view, the node at a point, and option switches of the tree's behaviour,
+// Stand-in for the parts of DevExpress.XtraTreeList that 022 (the main program) uses:
+// a node scrolled into view, the node at a point, and option switches of the tree's behaviour,
 // find panel, selection and columns.
 using System.Drawing;
 using DevExpress.XtraTreeList.Nodes;
