@@ -1,4 +1,4 @@
-// Example of NorvoFen.RuntimeBusinessLogic (part 1): creates a website project in the given folder
+// Example of NorvoFen.RuntimeBusinessLogic: creates a website project in the given folder
 // (or opens it when it is one already), adds a page, a protected area with a user, prints the page
 // tree and closes the project.
 using NorvoFen.RuntimeBase.ThreadPooling;

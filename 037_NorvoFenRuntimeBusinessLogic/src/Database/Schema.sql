@@ -223,7 +223,7 @@ CREATE TABLE [Asset] (
     CONSTRAINT [PK_Asset] PRIMARY KEY ([ID])
 )
 GO
--- Shop (037 part 5): one table per kind of shop object; [ParentID] is the object it belongs to
+-- Shop: one table per kind of shop object; [ParentID] is the object it belongs to
 -- (0 for none), [Data] its values as JSON, written and read by Shop.Infrastructure.ShopStorage.
 -- the shop's own settings (one row)
 CREATE TABLE [ShopSettings] (

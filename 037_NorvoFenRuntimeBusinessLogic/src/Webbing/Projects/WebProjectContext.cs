@@ -8,8 +8,8 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 
 /// <summary>
 /// What a program's host hands to each website project it opens: its caches, global folders,
-/// persistence and environment. (Part 1 of the core holds the environments it uses and the preview
-/// addresses; the layout, font and widget environments join with their areas.)
+/// persistence and environment. (This file holds the environments it uses and the preview addresses;
+/// the layout, font and widget environments are in WebProjectContext.Layouts.cs.)
 /// </summary>
 public sealed partial class WebProjectContext
 {
