@@ -405,8 +405,7 @@ namespace Rebex.Net
             }
 
             SplitRemote(path, out var folder, out var name);
-            var item = (await listAsync(folder, cancellationToken).ConfigureAwait(false)).Find(i => i.Name == name);
-            return item;
+            return (await listAsync(folder, cancellationToken).ConfigureAwait(false)).Find(i => i.Name == name);
         }
 
         internal override async Task PutCoreAsync(Stream source, string remotePath, CancellationToken cancellationToken)

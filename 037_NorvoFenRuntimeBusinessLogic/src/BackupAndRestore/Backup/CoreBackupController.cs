@@ -115,8 +115,7 @@ public sealed class CoreBackupController
             File.Copy(filePath, Path.Combine(cloudFolder.FullName, Path.GetFileName(filePath)), true);
         }
 
-        var result = new CoreBackupResult { ResultingFileOrFolderPath = filePath };
-        return result;
+        return new CoreBackupResult { ResultingFileOrFolderPath = filePath };
     }
 
     /// <summary>
