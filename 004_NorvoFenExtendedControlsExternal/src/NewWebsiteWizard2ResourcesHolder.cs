@@ -36,24 +36,24 @@ namespace NorvoFen.ExtendedControls.ExternalResourcesLight.ResourcesHolders
         /// One Image per property, shared by all callers for the life of the holder.
         /// </summary>
         [AllowNull, MaybeNull]
-        private Image _tsag0;
-        public override Image ShadowAroundScreenshot => _tsag0 ??= NewWebsiteWizard2Resources.layout_browser;
+        private Image _shadowAroundScreenshot;
+        public override Image ShadowAroundScreenshot => _shadowAroundScreenshot ??= NewWebsiteWizard2Resources.layout_browser;
 
         [AllowNull, MaybeNull]
-        private Image _tsag1;
-        public override Image SelectionFrame => _tsag1 ??= NewWebsiteWizard2Resources.layout_selected;
+        private Image _selectionFrame;
+        public override Image SelectionFrame => _selectionFrame ??= NewWebsiteWizard2Resources.layout_selected;
 
         [AllowNull, MaybeNull]
-        private Image _tsag2;
-        public override Image BadgeExpress => _tsag2 ??= NewWebsiteWizard2Resources.layout_badge_express;
+        private Image _badgeExpress;
+        public override Image BadgeExpress => _badgeExpress ??= NewWebsiteWizard2Resources.layout_badge_express;
 
         [AllowNull, MaybeNull]
-        private Image _tsag3;
-        public override Image BadgeBusiness => _tsag3 ??= NewWebsiteWizard2Resources.layout_badge;
+        private Image _badgeBusiness;
+        public override Image BadgeBusiness => _badgeBusiness ??= NewWebsiteWizard2Resources.layout_badge;
 
         [AllowNull, MaybeNull]
-        private Image _tsag4;
-        public override Image LayoutOverlay => _tsag4 ??= NewWebsiteWizard2Resources.layout_overlay;
+        private Image _layoutOverlay;
+        public override Image LayoutOverlay => _layoutOverlay ??= NewWebsiteWizard2Resources.layout_overlay;
 
         /// <summary>
         /// Uses _s3. Each backing field must stay tied to exactly one resource, or two properties
@@ -62,8 +62,8 @@ namespace NorvoFen.ExtendedControls.ExternalResourcesLight.ResourcesHolders
         public override SvgImage ButtonEye => (SvgImage)(_s3 ??= NewWebsiteWizard2Resources.svg_eye);
 
         [AllowNull, MaybeNull]
-        private Image _tsag5;
-        public override Image GenericButton => _tsag5 ??= NewWebsiteWizard2Resources.generic_button;
+        private Image _genericButton;
+        public override Image GenericButton => _genericButton ??= NewWebsiteWizard2Resources.generic_button;
 
         public override SvgImage FilterGlass => (SvgImage)(_s5 ??= NewWebsiteWizard2Resources.svg_filterglass);
     }
