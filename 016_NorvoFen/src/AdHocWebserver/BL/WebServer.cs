@@ -88,12 +88,12 @@ namespace NorvoFen.AdHocWebserver.BL
         }
         sealed class MyHttpModule : HttpModule
         {
-            private WebServer ae;
+            private WebServer _owner;
             delegate string NeedModifyHtmlBeforeSending(string html, string contentType);
 
             public MyHttpModule(WebServer owner)
             {
-                ae = owner;
+                _owner = owner;
             }
             
             private void CheckSendFilePath(IHttpRequest request, IHttpResponse response, string filePath, Dictionary<string, string> additionalHeaders = null)
@@ -145,7 +145,7 @@ namespace NorvoFen.AdHocWebserver.BL
                 // rewriting.
                 string localBaseAddress = request.Uri.GetLeftPart(UriPartial.Authority);
                 string localAdditionalUriPart = request.Uri.PathAndQuery;
-                string coreBaseFullAbsoluteUrl = ae._processor.ApacheWebServer.CoreBaseFullAbsoluteUrl;
+                string coreBaseFullAbsoluteUrl = _owner._processor.ApacheWebServer.CoreBaseFullAbsoluteUrl;
                 // The helper URL is the helper's base plus this request's path and query. For
                 // example, a base of ".../core/" and "/a.php?x=1" give ".../core/a.php?x=1".
                 string sUrl = ZetaShortPaths.ZspPathHelper.CombineVirtual(coreBaseFullAbsoluteUrl, localAdditionalUriPart);
@@ -162,7 +162,7 @@ namespace NorvoFen.AdHocWebserver.BL
                         {
                             // The helper is checked before the request is made, so the request
                             // does not go to a stopped process.
-                            ae._processor.ApacheWebServer.CheckRunning();
+                            _owner._processor.ApacheWebServer.CheckRunning();
                             // The client address header is forwarded under three names, so the
                             // helper sees it whichever one it reads.
                             var hostHeaderName = request.Headers.AllKeys.FirstOrDefault(key => key != null && key.EqualsNoCase("REMOTE_ADDR"));
@@ -353,7 +353,7 @@ namespace NorvoFen.AdHocWebserver.BL
                 // stretched to 500 ms, which gives about the configured rate. For example, 100000
                 // bytes/s gives 50000-byte chunks, two per second. With throttling off, 8192-byte
                 // chunks are sent with no pause.
-                var (bufferSize, timeout) = ae._throttlingBytesPerSecond > 0 ? (ae._throttlingBytesPerSecond / 2, 500) : (8192, 0);
+                var (bufferSize, timeout) = _owner._throttlingBytesPerSecond > 0 ? (_owner._throttlingBytesPerSecond / 2, 500) : (8192, 0);
                 byte[] buffer = new byte[bufferSize];
                 var bytesRead = stream.Read(buffer, 0, bufferSize);
                 while (bytesRead > 0)
@@ -364,7 +364,7 @@ namespace NorvoFen.AdHocWebserver.BL
                     bytesRead = stream.Read(buffer, 0, bufferSize);
                     sw.Stop();
 
-                    if (ae._throttlingBytesPerSecond > 0)
+                    if (_owner._throttlingBytesPerSecond > 0)
                     {
                         var nMilliseconds = sw.ElapsedMilliseconds;
                         // The sleep only fills the rest of the 500 ms slot. The measured time
@@ -393,7 +393,7 @@ namespace NorvoFen.AdHocWebserver.BL
             {
                 var uri = request.Uri;
                 var baseAbsolutePath = uri.AbsolutePath;
-                string filePath = ResolveUri(ae._baseFolderPath, CleanUriEnd(baseAbsolutePath));
+                string filePath = ResolveUri(_owner._baseFolderPath, CleanUriEnd(baseAbsolutePath));
                 if (filePath == null)
                 {
                     Send404(response, CleanUriEnd(baseAbsolutePath));

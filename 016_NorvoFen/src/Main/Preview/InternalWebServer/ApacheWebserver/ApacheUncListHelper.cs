@@ -101,18 +101,18 @@ internal static class ApacheUncListHelper
         }
         
         // Drops "Z:" and any leading separators, so "Z:\Output" leaves "Output".
-        var dirKremndependent = withoutLongPathPrefix
+        var pathBelowDrive = withoutLongPathPrefix
             .Substring(2)
             .TrimStart('\\', '/');
         
-        if (dirKremndependent.Length == 0)
+        if (pathBelowDrive.Length == 0)
         {
             return driveRoot;
         }
         
         // With Z: mapped to "\\srv\share", "Z:\Output" gives "\\srv\share\Output". TrimEnd
         // prevents a doubled separator.
-        return driveRoot.TrimEnd('\\', '/') + "\\" + dirKremndependent;
+        return driveRoot.TrimEnd('\\', '/') + "\\" + pathBelowDrive;
     }
     
     private static bool IsDriveLetterPath(string path)
