@@ -15,7 +15,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 	internal sealed class HitTestController
 	{
 		#region Objects
-		private TopSelectionRootControl fp;
+		private TopSelectionRootControl _owner;
 		#endregion
 		
 		#region Variables
@@ -34,7 +34,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 		#region Contructor
 		public HitTestController(TopSelectionRootControl owner)
 		{
-			this.fp = owner;
+			this._owner = owner;
 		}
 		#endregion
 
@@ -44,7 +44,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 		/// access recomputes them.
 		/// </summary>
 		private DimensionInfosScaled dimensionInfosScaled =>
-			this._dimensionInfosScaled ?? (this._dimensionInfosScaled = DimensionInfos.GetScaled(this.fp));
+			this._dimensionInfosScaled ?? (this._dimensionInfosScaled = DimensionInfos.GetScaled(this._owner));
 		#endregion
 
 		#region RemoveSelection
@@ -62,7 +62,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 		#region handle result changes
 		private void handlePlusChanged()
 		{
-			this.fp.Refresh();
+			this._owner.Refresh();
 		}
 
 		/// <summary>
@@ -77,7 +77,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 			if (this._currentHoverLayout != null)
 				this._currentHoverLayout.State = this._currentHoverLayout.State | ItemState.Hover;
 
-			this.fp.Refresh();
+			this._owner.Refresh();
 		}
 
 		private void handleSelectedChanged(bool force)
@@ -105,8 +105,8 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 			// previous and no current selection does nothing.
 			if (changed)
 			{
-				this.fp.NotifyNeedUpdateUI();
-				this.fp.Refresh();
+				this._owner.NotifyNeedUpdateUI();
+				this._owner.Refresh();
 				this.ensureLayoutVisible(this._currentSelectedLayout);
 			}
 		}
@@ -120,10 +120,10 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 				// The visible window begins at the current scroll offset and is as wide and high
 				// as the parent's client area, or empty when there is no parent.
 				var controlRect = new Rectangle(
-					this.fp.GetXScrollPosition(),
+					this._owner.GetXScrollPosition(),
 					0,
-					this.fp.Parent?.ClientRectangle.Width ?? 0,
-					this.fp.Parent?.ClientRectangle.Height ?? 0
+					this._owner.Parent?.ClientRectangle.Width ?? 0,
+					this._owner.Parent?.ClientRectangle.Height ?? 0
 				);
 				if (!controlRect.Contains(layoutBounds))
 				{
@@ -132,7 +132,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 					// inside the left padding.
 					if (layoutBounds.Left <= controlRect.Left)
 					{
-						this.fp.SetXScrollPosition(
+						this._owner.SetXScrollPosition(
 							layoutBounds.Left - this.dimensionInfosScaled.InnerControlPaddingLeft,
 							animate: true
 						);
@@ -144,8 +144,8 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 						var offsetLeft =
 							layoutBounds.Right - controlRect.Right
 							+ this.dimensionInfosScaled.InnerControlPaddingRight;
-						this.fp.SetXScrollPosition(
-							this.fp.GetXScrollPosition() + offsetLeft + addOffset,
+						this._owner.SetXScrollPosition(
+							this._owner.GetXScrollPosition() + offsetLeft + addOffset,
 							animate: true
 						);
 					}
@@ -159,7 +159,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 		/// </summary>
 		private int calcAdditionalScrollOffset()
 		{
-			var parentWidth = this.fp.Parent?.ClientRectangle.Width ?? 0;
+			var parentWidth = this._owner.Parent?.ClientRectangle.Width ?? 0;
 			var blockWidth =
 				this.dimensionInfosScaled.OneLayoutBlockWidth
 				+ this.dimensionInfosScaled.OneLayoutBlockDistanceX;
@@ -169,7 +169,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 
 		private Rectangle calcDrawRectangle(BackendTabItemWrapper layout)
 		{
-			return OneTabItemViewInfo.CalcDrawRectangle(layout, this.fp);
+			return OneTabItemViewInfo.CalcDrawRectangle(layout, this._owner);
 		}
 
 		#region NotifyMouseMove
@@ -254,7 +254,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 					// force bypasses the WasChanged check, because equality was already decided
 					// just above.
 					this.handleSelectedChanged(force: true);
-					this.fp.Refresh();
+					this._owner.Refresh();
 				}
 
 				if (buttons == MouseButtons.Right)
@@ -263,7 +263,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.TabArticle.TopSelection.Bac
 						hitInfo.Layout?.Index ?? -1,
 						hitInfo.Layout?.UnderlyingInfo,
 						buttons,
-						this.fp.PointToScreen(pos ?? Point.Empty)
+						this._owner.PointToScreen(pos ?? Point.Empty)
 					);
 					this.handleRightClick(args);
 				}
