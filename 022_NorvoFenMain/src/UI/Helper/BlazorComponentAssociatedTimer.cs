@@ -3,8 +3,6 @@ using Microsoft.AspNetCore.Components;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.UI.Base;
 
-using CTZ3 = Zeta.VoyagerLibrary.Core.Common;
-
 namespace NorvoFen.Main.UI.Helper;
 
 /// <summary>

@@ -9,8 +9,6 @@ using NorvoFen.Main.UI.Base.Interfaces;
 using NorvoFen.Main.UI.Helper;
 using NorvoFen.Main.UI.Modals;
 
-using CTZ3 = Zeta.VoyagerLibrary.Core.Common;
-
 namespace NorvoFen.Main.UI.MessageBoxes;
 
 /// <summary>

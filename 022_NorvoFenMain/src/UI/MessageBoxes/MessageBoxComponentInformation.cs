@@ -1,7 +1,5 @@
 using System.Windows.Forms;
 
-using CTZ3 = Zeta.VoyagerLibrary.Core.Common;
-
 namespace NorvoFen.Main.UI.MessageBoxes;
 
 /// <summary>

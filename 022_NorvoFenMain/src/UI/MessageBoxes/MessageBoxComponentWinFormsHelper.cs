@@ -6,8 +6,6 @@ using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Shell.MainWindow.WebViewScriptCommunication.Models;
 using NorvoFen.Main.Shell.UI.Main;
 
-using CTZ3 = Zeta.VoyagerLibrary.Core.Common;
-
 namespace NorvoFen.Main.UI.MessageBoxes;
 
 public static class MessageBoxComponentWinFormsHelper

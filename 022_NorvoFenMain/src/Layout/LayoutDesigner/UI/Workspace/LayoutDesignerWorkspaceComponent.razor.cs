@@ -21,7 +21,7 @@ using NorvoFen.Main.UI.Shared;
 using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 using ZetaShortPaths;
 using WebMouseEventArgs = Microsoft.AspNetCore.Components.Web.MouseEventArgs;
-using ZeZip = Zeta.VoyagerLibrary.Core.Common.ConvertHelper;
+using ConvertHelper = Zeta.VoyagerLibrary.Core.Common.ConvertHelper;
 
 namespace NorvoFen.Main.Layout.LayoutDesigner.UI.Workspace;
 
@@ -400,7 +400,7 @@ public sealed class LayoutDesignerWorkspaceComponent : RalvenorComponentBase, IA
 	private async Task SetFilter(ChangeEventArgs args)
 	{
 		errorText = null;
-		filterText = ZeZip.ToString(args.Value);
+		filterText = ConvertHelper.ToString(args.Value);
 		if (session != null)
 		{
 			session.Filter = filterText;
@@ -432,7 +432,7 @@ public sealed class LayoutDesignerWorkspaceComponent : RalvenorComponentBase, IA
 	/// </summary>
 	private async Task SetTextValue(LayoutDesignerFieldViewModel field, ChangeEventArgs args)
 	{
-		await ExecuteAsync(async () => await session!.SetValueAsync(field, ZeZip.ToString(args.Value)));
+		await ExecuteAsync(async () => await session!.SetValueAsync(field, ConvertHelper.ToString(args.Value)));
 	}
 
 	private string GetPendingNumberValue(LayoutDesignerFieldViewModel field)
@@ -506,7 +506,7 @@ public sealed class LayoutDesignerWorkspaceComponent : RalvenorComponentBase, IA
 		var value = args.Value switch
 		{
 			bool b => b,
-			_ => ZeZip.ToBoolean(ZeZip.ToString(args.Value), CultureInfo.InvariantCulture)
+			_ => ConvertHelper.ToBoolean(ConvertHelper.ToString(args.Value), CultureInfo.InvariantCulture)
 		};
 
 		await ExecuteAsync(async () => await session!.SetValueAsync(field, value ? "true" : "false"));
@@ -2202,7 +2202,7 @@ public sealed class LayoutDesignerWorkspaceComponent : RalvenorComponentBase, IA
 		builder.AddAttribute(5, "class", "form-control");
 		builder.AddAttribute(6, "value", variantDialogName);
 		builder.AddAttribute(7, "disabled", isVariantDialogConfirming);
-		builder.AddAttribute(8, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, args => { variantDialogName = ZeZip.ToString(args.Value); }));
+		builder.AddAttribute(8, "onchange", EventCallback.Factory.Create<ChangeEventArgs>(this, args => { variantDialogName = ConvertHelper.ToString(args.Value); }));
 		builder.AddAttribute(9, CssScope);
 		builder.CloseElement();
 		builder.CloseElement();

@@ -12,7 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using Zeta.VoyagerLibrary.Core.WinForms.Common;
 using QRCoder;
 
-using CBAS = System.Windows.Forms.Clipboard;
+using WinFormsClipboard = System.Windows.Forms.Clipboard;
 
 namespace NorvoFen.Main.Pages.UI.Operations.Page.Copy
 {
@@ -59,7 +59,7 @@ namespace NorvoFen.Main.Pages.UI.Operations.Page.Copy
                 // method name.
                 var url = WebHelper.BuildObjectIDString(page);
                 // A null id string is copied as empty text.
-                CBAS.SetText(url ?? string.Empty);
+                WinFormsClipboard.SetText(url ?? string.Empty);
             }
         }
 
@@ -82,7 +82,7 @@ namespace NorvoFen.Main.Pages.UI.Operations.Page.Copy
             using var qrCode = new QRCode(qrCodeData);
             // Each QR module is 20 pixels wide, so the image grows with the length of the address.
             using var qrCodeImage = qrCode.GetGraphic(20);
-            CBAS.SetImage(qrCodeImage);
+            WinFormsClipboard.SetImage(qrCodeImage);
         }
     }
 }
