@@ -41,7 +41,7 @@ public sealed partial class FirstStartIntroductionComponent : RalvenorComponentB
 
 	private string? url;
 
-	private sealed class Sizy
+	private sealed class WindowSize
 	{
 		public string? Width { get; set; }
 		public string? Height { get; set; }
@@ -92,17 +92,17 @@ public sealed partial class FirstStartIntroductionComponent : RalvenorComponentB
 		}
 		else if (message.EqualsNoCase("ResizeWindow"))
 		{
-			var sizy = JsonConvert.DeserializeObject<Sizy>(data ?? string.Empty);
-			if (sizy is not null)
+			var windowSize = JsonConvert.DeserializeObject<WindowSize>(data ?? string.Empty);
+			if (windowSize is not null)
 			{
-				if (!string.IsNullOrWhiteSpace(sizy.Width))
+				if (!string.IsNullOrWhiteSpace(windowSize.Width))
 				{
-					width = sizy.Width;
+					width = windowSize.Width;
 				}
 
-				if (!string.IsNullOrWhiteSpace(sizy.Height))
+				if (!string.IsNullOrWhiteSpace(windowSize.Height))
 				{
-					height = sizy.Height;
+					height = windowSize.Height;
 				}
 
 				_ = InvokeAsync(StateHasChanged);

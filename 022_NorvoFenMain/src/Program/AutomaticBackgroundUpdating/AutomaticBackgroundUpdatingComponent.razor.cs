@@ -82,16 +82,16 @@ public partial class AutomaticBackgroundUpdatingComponent : RalvenorComponentBas
         }
         else if (message.EqualsNoCase("ResizeWindow"))
         {
-            var sizy = JsonConvert.DeserializeObject<Sizy?>(data ?? string.Empty);
-            if (sizy is not null)
+            var windowSize = JsonConvert.DeserializeObject<WindowSize?>(data ?? string.Empty);
+            if (windowSize is not null)
             {
-                if (!string.IsNullOrWhiteSpace(sizy.Width))
+                if (!string.IsNullOrWhiteSpace(windowSize.Width))
                 {
-                    width = sizy.Width;
+                    width = windowSize.Width;
                 }
-                if (!string.IsNullOrWhiteSpace(sizy.Height))
+                if (!string.IsNullOrWhiteSpace(windowSize.Height))
                 {
-                    height = sizy.Height;
+                    height = windowSize.Height;
                 }
                 InvokeAsync(StateHasChanged);
             }
@@ -346,7 +346,7 @@ public partial class AutomaticBackgroundUpdatingComponent : RalvenorComponentBas
         internal UpdatePresentCheckResult Result { get; set; } = null!;
     }
 
-    private sealed class Sizy
+    private sealed class WindowSize
     {
         public string? Width { get; set; }
         public string? Height { get; set; }

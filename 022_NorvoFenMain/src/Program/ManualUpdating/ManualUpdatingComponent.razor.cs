@@ -178,7 +178,7 @@ namespace NorvoFen.Main.Program.ManualUpdating
 
 			if (message.EqualsNoCase("ResizeWindow"))
 			{
-				var sizeData = JsonConvert.DeserializeObject<Sizy>(data ?? string.Empty);
+				var sizeData = JsonConvert.DeserializeObject<WindowSize>(data ?? string.Empty);
 				if (sizeData is not null)
 				{
 					if (!string.IsNullOrWhiteSpace(sizeData.Width))
@@ -532,7 +532,7 @@ namespace NorvoFen.Main.Program.ManualUpdating
 			return result;
 		}
 
-		private sealed class Sizy
+		private sealed class WindowSize
 		{
 			public String? Width { get; set; }
 			public String? Height { get; set; }

@@ -98,7 +98,7 @@ namespace NorvoFen.Main.MainMaui.Components.FirstStartIntroduction
             builder.CloseComponent();
         }
 
-        private sealed class Sizy
+        private sealed class WindowSize
         {
             public string Width { get; set; }
             public string Height { get; set; }
@@ -127,7 +127,7 @@ namespace NorvoFen.Main.MainMaui.Components.FirstStartIntroduction
             }
             else if (message.EqualsNoCase("ResizeWindow"))
             {
-                var x = JsonConvert.DeserializeObject<Sizy>(data);
+                var x = JsonConvert.DeserializeObject<WindowSize>(data);
                 if (x != null)
                 {
                     width = x.Width;
