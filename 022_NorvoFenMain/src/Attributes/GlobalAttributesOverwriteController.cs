@@ -16,7 +16,7 @@ namespace NorvoFen.Main.Attributes
 	{
 		public GlobalAttributesOverwriteController(WebProject project)
 		{
-			dcl = project;
+			_project = project;
 		}
 
 		public DataTable Calculate(Cancelable? cancelable = null)
@@ -27,7 +27,7 @@ namespace NorvoFen.Main.Attributes
 
 			List<Cell>? fixedRowsLine = null;
 
-			var allPageAttributes = dcl.AttributeManager.GetAllPageAttributes();
+			var allPageAttributes = _project.AttributeManager.GetAllPageAttributes();
 
 			string uniqueTestString = string.Empty;
 
@@ -160,7 +160,7 @@ namespace NorvoFen.Main.Attributes
 
 		#region fields
 
-		private WebProject dcl;
+		private WebProject _project;
 
 		#endregion
 	}

@@ -20,11 +20,11 @@ namespace NorvoFen.Main.Program.SupportInformation;
 /// </summary>
 internal class SupportInformationCollector
 {
-    private MainHost kis;
+    private MainHost _host;
 
     public SupportInformationCollector(MainHost host)
     {
-        this.kis = host;
+        this._host = host;
     }
 
     /// <summary>
@@ -48,7 +48,7 @@ internal class SupportInformationCollector
         appendPair(sb, "Lizenz", LicenseManager.Instance.CurrentKey);
 
         // Localization
-        appendPair(sb, "Sprache", kis.UsedUILanguage2);
+        appendPair(sb, "Sprache", _host.UsedUILanguage2);
         appendPair(sb, "Kultur", CultureInfo.CurrentCulture.Name);
         appendPair(sb, "UI-Kultur", CultureInfo.CurrentUICulture.Name);
 
@@ -59,28 +59,28 @@ internal class SupportInformationCollector
 
         // Everything below reads project settings and statistics, so it only runs for a loaded
         // project; otherwise a single "(keines)" line stands in for the whole block.
-        if (kis.Project.IsLoaded)
+        if (_host.Project.IsLoaded)
         {
-            appendPair(sb, "Web-Projekt", kis.Project.BaseFolderPath?.FullName);
+            appendPair(sb, "Web-Projekt", _host.Project.BaseFolderPath?.FullName);
             // Optional project info
-            var templateName = kis.Project.SettingsDynamic["CreatedWithProjectTemplate"]?.ToString();
+            var templateName = _host.Project.SettingsDynamic["CreatedWithProjectTemplate"]?.ToString();
             appendPair(sb, "Projektvorlage", string.IsNullOrEmpty(templateName) ? "—" : templateName);
 
-            appendPair(sb, "Datenbank-Typ", kis.Project.DatabaseInformation?.DatabaseType.ToString() ?? "—");
-            appendPair(sb, "Web-Adresse", kis.Project.SettingsGeneral.WwwAddressWithProtocol);
+            appendPair(sb, "Datenbank-Typ", _host.Project.DatabaseInformation?.DatabaseType.ToString() ?? "—");
+            appendPair(sb, "Web-Adresse", _host.Project.SettingsGeneral.WwwAddressWithProtocol);
 
             // Layout
-            appendPair(sb, "Layout", kis.Project.SettingsLayout.LayoutFolderName);
-            appendPair(sb, "Layout vorhanden", makeBool(kis.Project.GetLayout(false) != null));
+            appendPair(sb, "Layout", _host.Project.SettingsLayout.LayoutFolderName);
+            appendPair(sb, "Layout vorhanden", makeBool(_host.Project.GetLayout(false) != null));
 
             // Page Variant
-            appendPair(sb, "Variante", kis.Project.SettingsLayout.VariantFolderName);
-            appendPair(sb, "Variante vorhanden", makeBool(kis.Project.GetVariant(true) != null));
+            appendPair(sb, "Variante", _host.Project.SettingsLayout.VariantFolderName);
+            appendPair(sb, "Variante vorhanden", makeBool(_host.Project.GetVariant(true) != null));
 
 
             // Page, asset and date figures are formatted with the invariant culture so counts read
             // the same on every machine.
-            var statistics = new WebProjectStatistics(kis.Project, false);
+            var statistics = new WebProjectStatistics(_host.Project, false);
 
             appendPair(sb, "Gesamtanzahl Seiten", statistics.TotalPagesCount.ToString(CultureInfo.InvariantCulture));
             appendPair(sb, "Anzahl inaktiver Seiten", statistics.InactivePagesCount.ToString(CultureInfo.InvariantCulture));

@@ -236,7 +236,7 @@ internal sealed class ArticleActivateController
     /// <summary>
     /// May be null; the final UI refresh is then skipped.
     /// </summary>
-    private readonly IUpdateUI mux;
+    private readonly IUpdateUI _owner;
 
     #endregion
 
@@ -245,7 +245,7 @@ internal sealed class ArticleActivateController
     /// <summary>
     /// The owner is kept only to call PerformUpdateUI after a toggle.
     /// </summary>
-    public ArticleActivateController(IUpdateUI owner) => mux = owner;
+    public ArticleActivateController(IUpdateUI owner) => _owner = owner;
 
     #endregion
 
@@ -333,7 +333,7 @@ internal sealed class ArticleActivateController
             UICommandRoutingEngine.Current.ExecuteCommandIfEnabled(AppCommandTypes.BuildWebsiteCurrentPage);
 
             // Comes last, after the stores and the rebuild request.
-            mux?.PerformUpdateUI();
+            _owner?.PerformUpdateUI();
         }
     }
 

@@ -38,14 +38,14 @@ internal sealed class ArticleAddController : ArticleAddDiscreteBaseController
     /// <summary>
     /// The main window.
     /// </summary>
-    private MainIndex muw;
+    private MainIndex _owner;
     #endregion
 
     #region Constructors
 
     public ArticleAddController(MainIndex owner)
     {
-        muw = owner;
+        _owner = owner;
     }
 
     #endregion
@@ -129,55 +129,55 @@ internal sealed class ArticleAddController : ArticleAddDiscreteBaseController
         switch (articleStyleToInsert.EditorType)
         {
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.Normal:
-                clsmr = await ArticleEditNormalComponentHelper.ShowArticleEditNormalComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditNormalComponentHelper.ShowArticleEditNormalComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.SingleImage:
-                clsmr = await ArticleEditSingleImageComponentHelper.ShowArticleEditSingleImageComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditSingleImageComponentHelper.ShowArticleEditSingleImageComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.ImageAlbum:
-                clsmr = await ArticleEditImageAlbumComponentHelper.ShowArticleEditImageAlbumComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditImageAlbumComponentHelper.ShowArticleEditImageAlbumComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.LandingPageCarousel:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.CustomSourceCodeDialog:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.SingleImageWithOverlayAndLink:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.MultiImageWithOverlayAndLinkV3:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.MultiImageWithOverlayAndButtonV3:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.ScrollTextArticleV3:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.PresentationV1:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.FullWidthArticleHeaderV1:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.PresentationV2:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             case RuntimeBusinessLogic.Webbing.PageContent.Articles.Common.ArticleEditorType.HeroArticleV1:
-                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(muw.Modal, article, contextInformation: context);
+                clsmr = await ArticleEditDedicatedComponentHelper.ShowArticleEditDedicatedComponent(_owner.Modal, article, contextInformation: context);
                 break;
 
             default:
@@ -262,7 +262,7 @@ internal sealed class ArticleAddController : ArticleAddDiscreteBaseController
         if (string.IsNullOrEmpty(addInformation.ArticleStyleName) && string.IsNullOrEmpty(addInformation.ArticleGroupName))
         {
             // No style is explicitly indicated, so use the picker.
-            var modalmr = await InsertWidgetComponentHelper.ShowInsertWidgetComponent(muw.Modal, addInformation.Page,
+            var modalmr = await InsertWidgetComponentHelper.ShowInsertWidgetComponent(_owner.Modal, addInformation.Page,
                 addInformation.AreaName, addInformation.IgnoreMarked);
 
             if (modalmr.Cancelled)

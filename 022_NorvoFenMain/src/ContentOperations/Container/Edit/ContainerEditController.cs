@@ -10,11 +10,11 @@ namespace NorvoFen.Main.ContentOperations.Container.Edit;
 
 internal sealed class ContainerEditController
 {
-    private MainIndex mup;
+    private MainIndex _owner;
 
     public ContainerEditController(MainIndex owner)
     {
-        mup = owner;
+        _owner = owner;
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ internal sealed class ContainerEditController
         // dialog is shown.
         using (MainHost.Instance.Project.AccessControlCentral.Check(AccessOperation.Edit, container?.Page))
         {
-            var result = await ContainerEditComponentHelper.ShowContainerEditComponent(mup.Modal, container);
+            var result = await ContainerEditComponentHelper.ShowContainerEditComponent(_owner.Modal, container);
             return result.Cancelled ? DialogResult.Cancel : DialogResult.OK;
         }
     }

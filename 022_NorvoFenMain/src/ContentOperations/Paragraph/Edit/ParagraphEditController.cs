@@ -19,11 +19,11 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Edit
     /// </summary>
     internal sealed class ParagraphEditController
     {
-        private readonly MainIndex mui;
+        private readonly MainIndex _owner;
 
         public ParagraphEditController(MainIndex owner)
         {
-            this.mui = owner;
+            this._owner = owner;
         }
         
         /// <summary>
@@ -72,7 +72,7 @@ namespace NorvoFen.Main.ContentOperations.Paragraph.Edit
                 using (NorvoFen.Main.AppHost.MainHost.Instance.Project.AccessControlCentral.Check(AccessOperation.Edit,
                      paragraph.Page))
                 {
-                    var resultDialog = await ParagraphEditComponentHelper.ShowParagraphEditComponent(mui.Modal, paragraph);
+                    var resultDialog = await ParagraphEditComponentHelper.ShowParagraphEditComponent(_owner.Modal, paragraph);
                     // Any non-cancelled close counts as OK.
                     var dr = resultDialog.Cancelled ? DialogResult.Cancel : DialogResult.OK;
                     return dr;

@@ -70,7 +70,7 @@ public sealed class InsertWidgetComponent : RalvenorComponentBase, IDisposable, 
 		}
 	}
 
-	private int lgk = -1;
+	private int _activeTabIndex = -1;
 
 	/// <summary>
 	/// Changing the tab always drops the selected widget, so a selection from one tab can never be
@@ -78,11 +78,11 @@ public sealed class InsertWidgetComponent : RalvenorComponentBase, IDisposable, 
 	/// </summary>
 	private int activeTabIndex
 	{
-		get => lgk; set
+		get => _activeTabIndex; set
 		{
-			if (lgk != value)
+			if (_activeTabIndex != value)
 			{
-				lgk = value;
+				_activeTabIndex = value;
 				_selectedWidget = null;
 
 				NotifyActiveTabChanged();

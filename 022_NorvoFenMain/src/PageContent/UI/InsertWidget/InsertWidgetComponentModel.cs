@@ -13,14 +13,14 @@ namespace NorvoFen.Main.PageContent.UI.InsertWidget
         public bool IgnoreMarked { get; set; }
 
 		[AllowNull, MaybeNull]
-        private string lhc = null;
+        private string _beautifiedAreaName = null;
         public string BeautifiedAreaName
         {
             get
             {
                 // Computed once and cached; an empty string is stored when beautifying yields
                 // null, so later reads skip the call even though AreaName may change.
-                var r = (lhc ??= WebArticle.BeautifyAreaName(this.AreaName) ?? string.Empty);
+                var r = (_beautifiedAreaName ??= WebArticle.BeautifyAreaName(this.AreaName) ?? string.Empty);
 
                 return r;
             }

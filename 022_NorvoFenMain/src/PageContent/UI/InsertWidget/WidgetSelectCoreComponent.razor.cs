@@ -154,17 +154,17 @@ public sealed class WidgetSelectCoreComponent : RalvenorComponentBase, IDisposab
 	private WidgetSelectCoreComponent.CardModel[] list;
 	private bool _finishedBw;
 
-	private InsertWidgetRootCategoryInfoModel lhd;
+	private InsertWidgetRootCategoryInfoModel _category;
 
 	[Parameter]
 	public InsertWidgetRootCategoryInfoModel Category
 	{
-		get => lhd;
+		get => _category;
 		set
 		{
-			if (lhd != value)
+			if (_category != value)
 			{
-				lhd = value;
+				_category = value;
 				CategoryChanged.InvokeAsync(value);
 
 				// nicht blockieren

@@ -13,21 +13,21 @@ namespace NorvoFen.Main.Shop.UI.Categories;
 
 internal sealed class ShopCategoriesEditCoordinator
 {
-    private ShopContext jef;
+    private ShopContext _shopContext;
 
     public ShopCategoriesEditCoordinator(ShopContext shopContext)
     {
-        jef = shopContext;
+        _shopContext = shopContext;
     }
 
     public ShopCategoryModel Create(int parentId = 0)
     {
-        return new ShopCategoryModel().Initialize(jef, parentId);
+        return new ShopCategoryModel().Initialize(_shopContext, parentId);
     }
 
     public ShopCategoryEditModel CreateEditModel(ShopCategoryModel model)
     {
-        var shopLegalEntityController = new ShopLegalEntityController(jef);
+        var shopLegalEntityController = new ShopLegalEntityController(_shopContext);
         // Sorted by name, then language code, to give the selection list a stable order.
         var legalEntities = shopLegalEntityController.GetAll()
             .OrderBy(entity => entity.Name)
@@ -72,22 +72,22 @@ internal sealed class ShopCategoriesEditCoordinator
         {
             // Names and search names are trimmed, while descriptions are stored exactly as
             // entered.
-            model.GetLanguage(entry.Key, jef).Name = entry.Value?.Trim();
+            model.GetLanguage(entry.Key, _shopContext).Name = entry.Value?.Trim();
         }
 
         foreach(var entry in editModel.DescriptionByLanguageCode)
         {
-            model.GetLanguage(entry.Key, jef).Description = entry.Value;
+            model.GetLanguage(entry.Key, _shopContext).Description = entry.Value;
         }
 
         foreach(var entry in editModel.SeoNameByLanguageCode)
         {
-            model.GetLanguage(entry.Key, jef).SeoName = entry.Value?.Trim();
+            model.GetLanguage(entry.Key, _shopContext).SeoName = entry.Value?.Trim();
         }
 
         foreach(var entry in editModel.SeoDescriptionByLanguageCode)
         {
-            model.GetLanguage(entry.Key, jef).SeoDescription = entry.Value;
+            model.GetLanguage(entry.Key, _shopContext).SeoDescription = entry.Value;
         }
     }
 
@@ -103,7 +103,7 @@ internal sealed class ShopCategoriesEditCoordinator
     {
         ShopStoreHelper.ProtectStore(() =>
         {
-            var controller = new ShopCategoryController(jef);
+            var controller = new ShopCategoryController(_shopContext);
             controller.Store(model);
         });
     }
@@ -118,7 +118,7 @@ internal sealed class ShopCategoriesEditCoordinator
         // ToDictionary throw, so that step must stay in the caller.
         return languageCodes.ToDictionary(
             code => code,
-            code => valueSelector(model.GetLanguage(code, jef)) ?? string.Empty,
+            code => valueSelector(model.GetLanguage(code, _shopContext)) ?? string.Empty,
             StringComparer.OrdinalIgnoreCase
         );
     }
@@ -143,7 +143,7 @@ internal sealed class ShopCategoriesEditCoordinator
         {
             case ObjectType.ImageAsset:
             case ObjectType.LegacyImageAsset:
-                var image = jef.Project.AssetManager.GetImageAssetByObjectIDLazy(oid);
+                var image = _shopContext.Project.AssetManager.GetImageAssetByObjectIDLazy(oid);
                 var result = image != null
                     ? WebHelper.BuildObjectIDString(image)
                     : null;

@@ -13,17 +13,17 @@ namespace NorvoFen.Main.Shop.UI.ShipmentCosts;
 
 internal sealed class ShopShipmentCostSetsEditCoordinator
 {
-    private readonly ShopContext isf;
+    private readonly ShopContext _shopContext;
 
     public ShopShipmentCostSetsEditCoordinator(ShopContext shopContext)
     {
-        isf = shopContext;
+        _shopContext = shopContext;
     }
 
     public List<ShopShipmentCostSetViewModel> Load(ShopLegalEntityModel legalEntity)
     {
         return legalEntity.ShipmentCostSets
-            ?.Select(model => model.ToViewModel(isf))
+            ?.Select(model => model.ToViewModel(_shopContext))
             .ToList()
             ?? new List<ShopShipmentCostSetViewModel>();
     }
@@ -46,7 +46,7 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
     public ShopShipmentCostSetModel Create(ShopLegalEntityModel legalEntity)
     {
         return new ShopShipmentCostSetModel()
-            .Initialize(legalEntity, isf);
+            .Initialize(legalEntity, _shopContext);
     }
 
     public ShopShipmentCostSetEditModel CreateEditModel(ShopShipmentCostSetModel model)
@@ -113,7 +113,7 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
     {
         ShopStoreHelper.ProtectStore(() =>
         {
-            new ShopShipmentCostSetController(shopContext: isf)
+            new ShopShipmentCostSetController(shopContext: _shopContext)
                 .Store(model);
         });
     }
@@ -124,7 +124,7 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
     /// </summary>
     public void Delete(ShopLegalEntityModel legalEntity, IEnumerable<ShopShipmentCostSetViewModel> shipmentCostSets)
     {
-        var controller = new ShopShipmentCostSetController(shopContext: isf);
+        var controller = new ShopShipmentCostSetController(shopContext: _shopContext);
 
         foreach (var viewModel in shipmentCostSets)
         {
@@ -139,7 +139,7 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
     /// </summary>
     public void ToggleActive(IEnumerable<ShopShipmentCostSetViewModel> shipmentCostSets)
     {
-        var controller = new ShopShipmentCostSetController(shopContext: isf);
+        var controller = new ShopShipmentCostSetController(shopContext: _shopContext);
 
         ShopStoreHelper.ProtectStore(() =>
         {
@@ -157,7 +157,7 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
     {
         // Country codes used by the entity's other sets are collected; the set being edited is
         // excluded by Id, and 0 stands for none.
-        var usedCountryCodes = new ShopShipmentCostSetController(shopContext: isf)
+        var usedCountryCodes = new ShopShipmentCostSetController(shopContext: _shopContext)
             .GetAllUsedCountryCodes(
                 legalEntity,
                 ignoreShipmentCostSet?.Id ?? 0)?
@@ -244,7 +244,7 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
     {
         ShopStoreHelper.ProtectStore(() =>
         {
-            new ShopShipmentCostController(shopContext: isf)
+            new ShopShipmentCostController(shopContext: _shopContext)
                 .Store(model);
         });
 
@@ -260,7 +260,7 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
 
     public void DeleteShipmentCosts(ShopShipmentCostSetModel shipmentCostSet, IEnumerable<ShopShipmentCostViewModel> shipmentCosts)
     {
-        var controller = new ShopShipmentCostController(shopContext: isf);
+        var controller = new ShopShipmentCostController(shopContext: _shopContext);
 
         foreach (var viewModel in shipmentCosts)
         {
@@ -274,7 +274,7 @@ internal sealed class ShopShipmentCostSetsEditCoordinator
     /// </summary>
     public void ToggleShipmentCosts(IEnumerable<ShopShipmentCostViewModel> shipmentCosts)
     {
-        var controller = new ShopShipmentCostController(shopContext: isf);
+        var controller = new ShopShipmentCostController(shopContext: _shopContext);
 
         ShopStoreHelper.ProtectStore(() =>
         {

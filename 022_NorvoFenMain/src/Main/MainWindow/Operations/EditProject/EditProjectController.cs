@@ -30,7 +30,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
         /// <summary>
         /// The actual editor user interface to be updated on UI subjects.
         /// </summary>
-        private readonly IUpdateUI cxi;
+        private readonly IUpdateUI _owner;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="EditProjectController"/> class.
@@ -38,7 +38,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
         /// <param name="owner">The actual editor user interface to be updated on UI subjects.</param>
         public EditProjectController(IUpdateUI owner)
         {
-            cxi = owner;
+            _owner = owner;
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
                         "Web-Projekt-Titel wurde geändert.",
                         PageSetDirtyMode.AllMustDoSmartRebuild);
                     UICommandRoutingEngine.Current.ExecuteCommand(AppCommandTypes.BuildWebsiteCurrentPage);
-                    cxi.PerformUpdateUI(); // @ zum Beispiel Baum neu zeichnen, falls Projektname darin enthalten wäre
+                    _owner.PerformUpdateUI(); // @ zum Beispiel Baum neu zeichnen, falls Projektname darin enthalten wäre
                 }
                 // Checked separately from AnythingChanged, so the title settings open even when
                 // the title itself was left unchanged.
@@ -89,7 +89,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
             MainHost.Instance.Project.DependencyManager.SetAllPagesDirty(
                 $"Inline-Editing-Sichtbarkeit wurde geändert (Modus: „{ih.Mode}“).", PageSetDirtyMode.AllMayDoDiminishedSmartRebuild);
             UICommandRoutingEngine.Current.ExecuteCommand(AppCommandTypes.BuildWebsiteCurrentPage);
-            cxi.PerformUpdateUI();
+            _owner.PerformUpdateUI();
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
                     {
                         ZetaAsync.AsyncHelper.RunSync(() => EditShopController.DeactivateShopAsync(true));
                     }
-                    cxi.PerformUpdateUI(); // reloads web project settings and eventually renders root page new (as change of web title could occur)
+                    _owner.PerformUpdateUI(); // reloads web project settings and eventually renders root page new (as change of web title could occur)
                     // Jetzt muss neu gebaut werden
                     if (dlg.NeedsRebuild)
                     {
@@ -248,7 +248,7 @@ namespace NorvoFen.Main.Main.MainWindow.Operations.EditProject
             {
                 if (dlg.ShowDialog(MainHost.GetIntelligentActiveForm()) == DialogResult.OK)
                 {
-                    cxi.PerformUpdateUI();
+                    _owner.PerformUpdateUI();
                 }
             }
         }

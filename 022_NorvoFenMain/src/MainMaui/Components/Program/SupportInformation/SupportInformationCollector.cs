@@ -23,14 +23,14 @@ internal class SupportInformationCollector
 	/// <summary>
 	/// Das Host-Objekt
 	/// </summary>
-	private MainHost ezv;
+	private MainHost _host;
 
 	/// <summary>
 	/// Ctor
 	/// </summary>
 	public SupportInformationCollector(MainHost host)
 	{
-		this.ezv = host;
+		this._host = host;
 	}
 
 	/// <summary>
@@ -85,7 +85,7 @@ internal class SupportInformationCollector
 		appendPair(sb, "Bitness", Environment.Is64BitProcess ? "64-Bit" : "32-Bit");
 		appendPair(sb, "Datum", makeDateAndAgo(ProducerAssemblyInformation.ApplicationBuildDate));
 		appendPair(sb, "Lizenz", LicenseManager.Instance.CurrentKey);
-		appendPair(sb, "Sprache", this.ezv.UsedUILanguage2);
+		appendPair(sb, "Sprache", this._host.UsedUILanguage2);
 		appendPair(sb, "Kultur", CultureInfo.CurrentCulture.Name);
 		appendPair(sb, "UI-Kultur", CultureInfo.CurrentUICulture.Name);
 		appendPair(sb, "Letztes Content-Update", makeDateAndAgo(SeoReleatedStatistics.Instance.DateLastInstalledContentUpdate));
@@ -93,21 +93,21 @@ internal class SupportInformationCollector
 		// example "1,2500" under German settings.
 		appendPair(sb, "DPI-Skalierungsfaktor", HighDpiFormCalculationHelper.DpiScaleFactor(Form.ActiveForm).ToString(CultureInfo.CurrentCulture));
 		//----
-		if (this.ezv.Project.IsLoaded)
+		if (this._host.Project.IsLoaded)
 		{
-			appendPair(sb, "Web-Projekt", this.ezv.Project.BaseFolderPath?.FullName);
+			appendPair(sb, "Web-Projekt", this._host.Project.BaseFolderPath?.FullName);
 			// A missing or empty template setting shows as "—", so the line never appears blank.
-			var projectTemplateName = this.ezv.Project.SettingsDynamic["CreatedWithProjectTemplate"]?.ToString();
+			var projectTemplateName = this._host.Project.SettingsDynamic["CreatedWithProjectTemplate"]?.ToString();
 			appendPair(sb, "Projektvorlage", string.IsNullOrEmpty(projectTemplateName) ? "—" : projectTemplateName);
-			appendPair(sb, "Datenbank-Typ", this.ezv.Project.DatabaseInformation?.DatabaseType.ToString() ?? "—");
-			appendPair(sb, "Web-Adresse", this.ezv.Project.SettingsGeneral.WwwAddressWithProtocol);
-			appendPair(sb, "Layout", this.ezv.Project.SettingsLayout.LayoutFolderName);
+			appendPair(sb, "Datenbank-Typ", this._host.Project.DatabaseInformation?.DatabaseType.ToString() ?? "—");
+			appendPair(sb, "Web-Adresse", this._host.Project.SettingsGeneral.WwwAddressWithProtocol);
+			appendPair(sb, "Layout", this._host.Project.SettingsLayout.LayoutFolderName);
 			// Layout and variant presence are checked separately from their folder names, so a
 			// configured but missing folder shows up as "Nein".
-			appendPair(sb, "Layout vorhanden", makeBool(this.ezv.Project.GetLayout(false) != null));
-			appendPair(sb, "Variante", this.ezv.Project.SettingsLayout.VariantFolderName);
-			appendPair(sb, "Variante vorhanden", makeBool(this.ezv.Project.GetVariant(true) != null));
-			var st = new WebProjectStatistics(this.ezv.Project);
+			appendPair(sb, "Layout vorhanden", makeBool(this._host.Project.GetLayout(false) != null));
+			appendPair(sb, "Variante", this._host.Project.SettingsLayout.VariantFolderName);
+			appendPair(sb, "Variante vorhanden", makeBool(this._host.Project.GetVariant(true) != null));
+			var st = new WebProjectStatistics(this._host.Project);
 			appendPair(sb, "Gesamtanzahl Seiten", st.TotalPagesCount.ToString(CultureInfo.InvariantCulture));
 			appendPair(sb, "Anzahl inaktiver Seiten", st.InactivePagesCount.ToString(CultureInfo.InvariantCulture));
 			appendPair(sb, "Anzahl aktiver Seiten", st.ActivePagesCount.ToString(CultureInfo.InvariantCulture));

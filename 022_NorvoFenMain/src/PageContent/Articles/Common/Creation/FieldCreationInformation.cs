@@ -20,12 +20,12 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Creation
     /// </summary>
     public class FieldCreationInformation
     {
-        private Control ekc;
+        private Control _owningControl;
 
         public FieldCreationInformation(WebStyleFieldDefinitionBase fieldDefinition, Control owningControl, MyToolTipController toolTipController,
             IControlsCreationHost creationHost)
         {
-            this.ekc = owningControl;
+            this._owningControl = owningControl;
             this.FieldDefinition = fieldDefinition;
             this.ToolTipController = toolTipController;
             this.CreationHost = creationHost;
@@ -71,7 +71,7 @@ namespace NorvoFen.Main.PageContent.Articles.Common.Creation
             }
             else if (scr.Control != null)
             {
-                this.ekc.Controls.Add(this.Control);
+                this._owningControl.Controls.Add(this.Control);
             }
             // A result may carry a non-visual page item instead of, or besides, a control; it is
             // handed to the creation host, which must then be set.

@@ -32,18 +32,18 @@ namespace NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TokenEdit
         [Parameter] public string[] Tokens { get; set; } = null!;
         [Parameter] public string PlaceholderText { get; set; } = null!;
 
-        private IEnumerable<string> lse = [ ];
+        private IEnumerable<string> _value = [ ];
 
         [Parameter] public IEnumerable<string> Value
         {
-            get { return lse; }
+            get { return _value; }
             set 
             {
                 // The JSON comparison stops a re-render that passes an equal list from raising
                 // ValueChanged again, which would otherwise bounce between parent and child.
-                if (!NorvoFenJsonHelper.EqualsAsJson(lse, value))
+                if (!NorvoFenJsonHelper.EqualsAsJson(_value, value))
                 {
-                    lse = value ;
+                    _value = value ;
                     ValueChanged.InvokeAsync(value);
                 }
             }
