@@ -169,10 +169,10 @@ namespace NorvoFen.Main.BuildPublish.Extended
 			if (JobDirtyManager?.AllNonRelatedDirtyJobIDs is { } nonRelatedDirtyJobIDs)
 				foreach (var nonRelatedDirtyJob in nonRelatedDirtyJobIDs)
 				{
-					var wfoji = JobDirtyManager?.GetJobByID(nonRelatedDirtyJob);
-					if (wfoji != null)
+					var dirtyJob = JobDirtyManager?.GetJobByID(nonRelatedDirtyJob);
+					if (dirtyJob != null)
 					{
-						var job = addJobToListView(wfoji);
+						var job = addJobToListView(dirtyJob);
 						job.WantInitialSelected = true;
 						objects.Add(job);
 					}
@@ -237,10 +237,10 @@ namespace NorvoFen.Main.BuildPublish.Extended
 			var old_objs = new List<ListItemObject>((ListItemObject[]) assetsGridControl.DataSource);
 			foreach (var nonRelatedJob in nonRelatedIDs_old ?? new List<long>())
 			{
-				var wfoji = JobDirtyManager?.GetJobByID(nonRelatedJob);
-				if (wfoji != null)
+				var dirtyJob = JobDirtyManager?.GetJobByID(nonRelatedJob);
+				if (dirtyJob != null)
 				{
-					var job = addJobToListView(wfoji);
+					var job = addJobToListView(dirtyJob);
 					// Only the newly added job rows start checked; selectAllInitialItems clears
 					// the flag once a row has been checked.
 					job.WantInitialSelected = true;
@@ -269,10 +269,10 @@ namespace NorvoFen.Main.BuildPublish.Extended
 			var old_objs = new List<ListItemObject>((ListItemObject[]) assetsGridControl.DataSource);
 			foreach (var nonRelatedJob in nonRelatedIDs_old ?? new List<long>())
 			{
-				var wfoji = JobDirtyManager?.GetJobByID(nonRelatedJob);
-				if (wfoji != null)
+				var dirtyJob = JobDirtyManager?.GetJobByID(nonRelatedJob);
+				if (dirtyJob != null)
 				{
-					var job = addJobToListView(wfoji);
+					var job = addJobToListView(dirtyJob);
 					job.WantInitialSelected = true;
 					old_objs.Add(job);
 				}

@@ -491,16 +491,16 @@ namespace NorvoFen.Main.Project.Import
 			{
 				checkThrowCancel();
 
-				WebParagraph desagraph = new WebParagraph(destinationContainer.WebProject);
-				desagraph.OrderPosition = sourceParagraph.OrderPosition;
-				desagraph.AreaName = sourceParagraph.AreaName;
-				desagraph.PageID = destinationContainer.PageID;
-				desagraph.ContainerID = destinationContainer.ID;
-				desagraph.Values.Assign(sourceParagraph.Values);
+				WebParagraph destinationParagraph = new WebParagraph(destinationContainer.WebProject);
+				destinationParagraph.OrderPosition = sourceParagraph.OrderPosition;
+				destinationParagraph.AreaName = sourceParagraph.AreaName;
+				destinationParagraph.PageID = destinationContainer.PageID;
+				destinationParagraph.ContainerID = destinationContainer.ID;
+				destinationParagraph.Values.Assign(sourceParagraph.Values);
 
-				desagraph.Store();
+				destinationParagraph.Store();
 
-				importColumns(sourceParagraph, desagraph, objectIDPrefix);
+				importColumns(sourceParagraph, destinationParagraph, objectIDPrefix);
 			}
 		}
 

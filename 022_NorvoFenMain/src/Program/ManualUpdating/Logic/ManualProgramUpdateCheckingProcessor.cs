@@ -111,13 +111,13 @@ internal sealed class ManualProgramUpdateCheckingProcessor
     {
         // The version sent is this assembly's version; it is null if the assembly carries none.
         Version? versionNew = GetUpdateCheckVersion();
-        SafeApplicationEnvironmentInformation infoEnvificator = GetUpdateCheckInfo();
+        SafeApplicationEnvironmentInformation environmentInformation = GetUpdateCheckInfo();
         UpdatePresentCheckInformation updatePresentCheckInformation = new UpdatePresentCheckInformation
         {
             CheckMode = automatic ? "automatic" : "manual",
             ProtocolVersion = 2,
             CurrentVersionStringToCheckAgainst = versionNew?.ToString(),
-            EnvironmentInfo = infoEnvificator,
+            EnvironmentInfo = environmentInformation,
             CustomValues =
             [
                 new InfoValue { Key = "quiet-check", Value = automatic.ToString() },
@@ -155,7 +155,7 @@ internal sealed class ManualProgramUpdateCheckingProcessor
     [System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "InconsistentNaming")]
     private static SafeApplicationEnvironmentInformation GetUpdateCheckInfo()
     {
-        SafeApplicationEnvironmentInformation infoEnvificator = new()
+        SafeApplicationEnvironmentInformation environmentInformation = new()
         {
             LicenseKey = LicenseManager.Instance.CurrentKey,
             NetVersion = Environment.Version.ToString(),
@@ -168,7 +168,7 @@ internal sealed class ManualProgramUpdateCheckingProcessor
             Is64BitOperatingSystem = Environment.Is64BitOperatingSystem,
             Is64BitProcess = Environment.Is64BitProcess
         };
-        return infoEnvificator;
+        return environmentInformation;
     }
     #endregion Checking
 }

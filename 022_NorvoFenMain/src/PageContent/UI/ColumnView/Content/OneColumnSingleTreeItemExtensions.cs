@@ -333,7 +333,7 @@ internal static class OneColumnSingleTreeItemExtensions
 			return false;
 		// A clone is used so the sanity checks cannot alter the shared All instance.
 		StoreInformation storeInformation = StoreInformation.All.Clone();
-		bool processOtherSchmarallTimes = false;
+		bool anythingDeleted = false;
 		List<WebArticle> articles = new List<WebArticle>();
 		List<WebParagraph> paragraphs = new List<WebParagraph>();
 		List<WebParagraphColumn> columns = new List<WebParagraphColumn>();
@@ -410,9 +410,9 @@ internal static class OneColumnSingleTreeItemExtensions
 			});
 			if (!anythingDeletedLocally)
 				break;
-			processOtherSchmarallTimes = true;
+			anythingDeleted = true;
 		}
-		return processOtherSchmarallTimes;
+		return anythingDeleted;
 	}
 
 	/// <summary>

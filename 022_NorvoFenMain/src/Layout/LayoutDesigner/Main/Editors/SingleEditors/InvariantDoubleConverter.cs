@@ -11,7 +11,7 @@ namespace NorvoFen.Main.Layout.LayoutDesigner.Main.Editors.SingleEditors
 	/// </summary>
 	public class InvariantDoubleConverter : ProducerBaseNumberConverter
 	{
-		#region Abstenancy
+		#region Overrides
 
 		internal override bool AllowHex
 		{

@@ -68,30 +68,30 @@ namespace NorvoFen.Main.PageContent.Articles.Common.DataExchange.Impls
 		{
 			ExchangeResult result = new ();
 
-			ISurfaceEditorGroupControl stualt = (ISurfaceEditorGroupControl)control;
+			ISurfaceEditorGroupControl groupControl = (ISurfaceEditorGroupControl)control;
 
 			// A hard cast cannot yield null for a non-null control, so this catches only a null
 			// control.
-			if (stualt == null)
+			if (groupControl == null)
 			{
 				throw new Exception("c == null");
 			}
 
 			// The exchange context and options are not passed on. The nested surface runs with
 			// null options.
-			await stualt.SurfaceControl.ExchangeControlsData(exchangeDirection, onlyArticleStyle, wantValidate, liveOtherValues, null);
+			await groupControl.SurfaceControl.ExchangeControlsData(exchangeDirection, onlyArticleStyle, wantValidate, liveOtherValues, null);
 			// The title is refreshed after the exchange so it reflects the values just loaded or
 			// saved.
-			stualt.UpdateTitle();
+			groupControl.UpdateTitle();
 
 			return result;
 		}
 
 		public override bool ReadControlData(string key, out string value, Control control, bool onlyArticleStyle, ExchangeContext exchangeContext, bool wantValidate, AdditionalExchangeOptions options)
 		{
-			ISurfaceEditorGroupControl stualt = (ISurfaceEditorGroupControl)control;
+			ISurfaceEditorGroupControl groupControl = (ISurfaceEditorGroupControl)control;
 			// Unlike the other exchangers, a group answers key reads by asking its nested surface.
-			return stualt.SurfaceControl.ReadControlData(key, out value, onlyArticleStyle, wantValidate, options);
+			return groupControl.SurfaceControl.ReadControlData(key, out value, onlyArticleStyle, wantValidate, options);
 		}
 	}
 }
