@@ -8,6 +8,7 @@ using Zeta.VoyagerLibrary.Core.Tools.Storage;
 namespace NorvoFen.AutomationServer.Tests;
 
 /// <summary>Tools that failed on the core (writing, deleting, enum names, the logo, article order) and the programs 010 starts.</summary>
+[Collection(BackendCollection.Name)]
 public sealed class ToolRepairTests : IClassFixture<TestProject>
 {
     private readonly TestProject _project;

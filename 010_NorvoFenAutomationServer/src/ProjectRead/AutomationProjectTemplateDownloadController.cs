@@ -76,15 +76,14 @@ internal static class AutomationProjectTemplateDownloadController {
                             "Der Zielordner für Projektvorlage „" + result.ContentFolderName + "“ konnte nicht ermittelt werden.");
                     }
 
-                    targetFolder.SafeDeleteContents();
-                    targetFolder.CheckCreate();
-
                     var content = ResolveContentBytes(result);
                     if (content == null || content.Length == 0) {
                         throw new InvalidOperationException(
                             "Der Backend-Server lieferte keine Inhalte für Projektvorlage „" + result.ContentFolderName + "“.");
                     }
 
+                    targetFolder.SafeDeleteContents();
+                    targetFolder.CheckCreate();
                     DecompressionHelper.DecompressFiles(content, targetFolder.FullName);
                     downloaded = true;
                 }
