@@ -85,6 +85,37 @@ public sealed class DownloadAndReApplyTests : IClassFixture<TestProject>
             folder.Delete(true);
         }
     }
+
+    [Fact]
+    public void WidgetUpdateThatAsksForARebuildMarksAllPages()
+    {
+        var environment = new AutomationFolderEnvironment();
+        var name = "widget-" + Guid.NewGuid().ToString("N");
+        var package = new MemoryStream();
+        using (var zip = new ZipArchive(package, ZipArchiveMode.Create, true))
+        using (var writer = new StreamWriter(zip.CreateEntry("widget.json").Open()))
+        {
+            writer.Write($"{{\"name\":\"{name}\",\"version\":\"2.0\",\"itemTemplates\":[]}}");
+        }
+
+        using var project = new WebProject(new WebProjectContext { GlobalFolderEnvironment = environment, CachingEnvironment = environment }, ReadOnlyMode.Off);
+        project.Load(new ZspFileOrDirectoryInfo(P));
+        project.DependencyManager.SetPagesBuilt(project.PageManager.GetAllPageIDs(PageActiveMode.All, PageDirtyMode.All, StoreInformation.All), StoreInformation.All, "Test");
+        try
+        {
+            using (backendAnswering($"{{\"AdditionalInfos\":[{{\"Key\":\"__mustRebuildWebsite\",\"Value\":\"true\"}}],\"WidgetResults\":[{{\"ContentFolderName\":\"{name}\",\"YourVersionIsUpToDate\":false,\"ContentBytes\":\"{Convert.ToBase64String(package.ToArray())}\"}}]}}"))
+            {
+                Assert.True(AutomationWidgetDownloadController.CheckDownloadWidgets(project));
+            }
+
+            Assert.NotEmpty(project.PageManager.GetAllPageIDs(PageActiveMode.All, PageDirtyMode.OnlyDirty, StoreInformation.All));
+        }
+        finally
+        {
+            var widget = environment.FolderStorageManager.WidgetsFolder.CombineDirectory(name);
+            if (widget.Exists) widget.Delete(true);
+        }
+    }
 }
 
 /// <summary>The tests that point the backend address (an application setting of the test process) at a stand-in run one after the other.</summary>

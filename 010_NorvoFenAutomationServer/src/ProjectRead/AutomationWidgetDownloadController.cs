@@ -40,6 +40,13 @@ internal sealed class AutomationWidgetDownloadController : NorvoFen.RuntimeBusin
         }
 
         ProcessResults(webProject, webProject.Context?.GlobalFolderEnvironment, downloadResult.AdditionalInfos, downloadResult.WidgetResults, out var someForbidden, out var any, out var mustRebuild);
+        // The server asked for the whole website to be built again: every page is marked, also
+        // when some widget is refused below.
+        if (mustRebuild)
+        {
+            webProject.DependencyManager.SetAllPagesDirty("Widgets wurden vom Server aktualisiert; die Website muss neu erzeugt werden.", NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies.PageSetDirtyMode.DirtyWidgets);
+        }
+
         if (someForbidden)
         {
             throw new InvalidOperationException("Sie können einige Widgets nicht downloaden.");
@@ -96,8 +103,8 @@ internal sealed class AutomationWidgetDownloadController : NorvoFen.RuntimeBusin
                 var cachingEnvironment = webProject.Context?.CachingEnvironment;
                 cachingEnvironment?.MemCacheManager?.InvalidateData(null);
                 mustRebuild = mustRebuild || GetBool(additionalInfos, "__mustRebuildWebsite");
-                // Once a full rebuild is flagged, later widgets skip per-page dirty marking.
-                // Widgets installed before the flag was set have already been marked.
+                // Once a full rebuild is flagged, later widgets skip per-page dirty marking:
+                // CheckDownloadWidgets then marks all pages.
                 if (!mustRebuild)
                 {
                     MarkWidgetPagesDirty(webProject, targetFolder);
