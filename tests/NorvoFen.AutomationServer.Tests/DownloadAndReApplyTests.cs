@@ -116,6 +116,29 @@ public sealed class DownloadAndReApplyTests : IClassFixture<TestProject>
             if (widget.Exists) widget.Delete(true);
         }
     }
+
+    [Fact]
+    public async Task ReApplyKeepsTheAssetsItIsAskedToKeep()
+    {
+        var destination = Directory.CreateTempSubdirectory("norvofen-branch-reapply-");
+        try
+        {
+            var export = NorvoFenProjectTools.CreateBranchContentExport(_project.Service, P, destination.FullName, "Paket");
+            var picture = Path.Combine(destination.FullName, "bild.png");
+            using (var bitmap = new Bitmap(20, 10)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+            NorvoFenProjectTools.ImportImageAsset(_project.Service, P, picture);
+
+            var result = await NorvoFenProjectTools.ReApplyBranchContentPackage(_project.Service, P, export.Export.FilePath!, confirmReApplyBranch: true,
+                confirmNoBackup: true, clearImageAssetsBefore: false, clearFileAssetsBefore: false, importLogo: false);
+
+            var summary = result.Summary!;
+            Assert.Equal((false, 1, 1), (summary.ClearedAssetsBefore, summary.ImageCountBefore, summary.ImageCountAfter));
+        }
+        finally
+        {
+            destination.Delete(true);
+        }
+    }
 }
 
 /// <summary>The tests that point the backend address (an application setting of the test process) at a stand-in run one after the other.</summary>

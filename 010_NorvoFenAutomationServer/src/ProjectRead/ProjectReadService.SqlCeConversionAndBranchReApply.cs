@@ -12,6 +12,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Shop.Infrastructure;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Helper;
 using NorvoFen.RuntimeBusinessLogic.Shop.Models.Primary;
+using NorvoFen.RuntimeBusinessLogic.Webbing.Dependencies;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Publishing;
@@ -224,6 +225,10 @@ public sealed partial class ProjectReadService
                 {
                     ProjectPath = project.ProjectInformation.ProjectPath,
                     SourcePath = sourcePath,
+                    // The package's import clears images and files together, so they are cleared
+                    // only when both are asked for.
+                    ClearAllBefore = clearImageAssetsBefore && clearFileAssetsBefore,
+                    ImportLogo = importLogo,
                 };
                 var action = new NativeBranchContentReApplyAction(sourceApp, sourceProject);
                 action.Handle(jobInformation);
@@ -237,6 +242,11 @@ public sealed partial class ProjectReadService
                         ? "Branch-Content Re-Apply wurde abgebrochen oder ist fehlgeschlagen."
                         : action.FailureText;
                     throw new InvalidOperationException(failureMessage);
+                }
+
+                if (markAllPagesDirty)
+                {
+                    project.DependencyManager.SetAllPagesDirty("Branchen-Paket wurde per AutomationServer erneut angewendet.", PageSetDirtyMode.All);
                 }
 
                 // Assets are counted between the action and the flushes so the summary can show
@@ -260,7 +270,7 @@ public sealed partial class ProjectReadService
                     sourcePath,
                     project.ProjectInformation.ProjectPath,
                     importLogo,
-                    clearImageAssetsBefore || clearFileAssetsBefore,
+                    clearImageAssetsBefore && clearFileAssetsBefore,
                     markAllPagesDirty,
                     false,
                     pageCountBefore,

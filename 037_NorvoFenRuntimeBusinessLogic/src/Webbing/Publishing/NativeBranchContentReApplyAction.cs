@@ -9,9 +9,10 @@ namespace NorvoFen.RuntimeBusinessLogic.Webbing.Publishing;
 /// <summary>
 /// Applies a branch content package to a project again, as the scheduler's "re-apply-branch" does:
 /// the package's content replaces the project's (<see cref="BranchContentImportController.Import"/>
-/// with ClearAllBefore), then its logo is imported. The project given to the constructor is used
-/// when it is the one the job names and is loaded; else the job's project is opened for the time
-/// of the job. A failure is kept in <see cref="CanceledOrFailed"/> and <see cref="FailureText"/>.
+/// with the job's ClearAllBefore), then its logo is imported unless the job says otherwise. The
+/// project given to the constructor is used when it is the one the job names and is loaded; else
+/// the job's project is opened for the time of the job. A failure is kept in
+/// <see cref="CanceledOrFailed"/> and <see cref="FailureText"/>.
 /// </summary>
 public sealed class NativeBranchContentReApplyAction
 {
@@ -48,13 +49,13 @@ public sealed class NativeBranchContentReApplyAction
             if (_webProject?.BaseFolderPath is { } loaded && folder != null &&
                 loaded.FullName.TrimEnd(Path.DirectorySeparatorChar).Equals(folder.TrimEnd(Path.DirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
             {
-                apply(_webProject, source);
+                apply(_webProject, source, information);
             }
             else
             {
                 using var project = new WebProject(_webProject?.Context ?? new WebProjectContext(), ReadOnlyMode.Off);
                 project.Load(new ZspFileOrDirectoryInfo(information.ProjectPath));
-                apply(project, source);
+                apply(project, source, information);
             }
 
             CanceledOrFailed = false;
@@ -68,15 +69,16 @@ public sealed class NativeBranchContentReApplyAction
         }
     }
 
-    private static void apply(WebProject project, ZspFileOrDirectoryInfo source)
+    private static void apply(WebProject project, ZspFileOrDirectoryInfo source, NativeJobInformation information)
     {
         BranchContentImportController.Import(new BranchContentImportInformation
         {
             SourcePath = source,
             WebProject = project,
-            ClearAllBefore = true,
+            ClearAllBefore = information.ClearAllBefore,
             HeaderArticleImageScalingInformation = new HeaderArticleImageScalingInformation(),
         });
+        if (!information.ImportLogo) return;
         BranchContentImportController.ImportLogoOnly(new BranchContentImportInformation
         {
             SourcePath = source,

@@ -8,4 +8,10 @@ public sealed class NativeJobInformation
 
     /// <summary>The branch content package (its folder or XML file).</summary>
     public string? SourcePath { get; set; }
+
+    /// <summary>Removes the project's global attributes, images, files and their categories before the import.</summary>
+    public bool ClearAllBefore { get; set; } = true;
+
+    /// <summary>Imports the package's logo after its content.</summary>
+    public bool ImportLogo { get; set; } = true;
 }
