@@ -77,6 +77,32 @@ public class FaviconTests : IDisposable
         Assert.Equal(48, Assert.Single(readIconEntries(result.DestinationFilePath)).Width);
     }
 
+    [Theory]
+    [InlineData(8)]
+    [InlineData(4)]
+    [InlineData(1)]
+    public void FaviconBelow24BitsHoldsThePaletteAndColoursItsEntryCounts(int bits)
+    {
+        var result = new FaviconConvertManager().Convert(new FaviconConvertInformation
+        {
+            SourceFilePath = makePng("logo.png", 16, 16),
+            DestinationFolderPath = _folder,
+            Sizes = [16],
+            BitsPerPixel = [bits],
+        });
+
+        var bytes = File.ReadAllBytes(result.DestinationFilePath);
+        int bytesInRes = BitConverter.ToInt32(bytes, 14), offset = BitConverter.ToInt32(bytes, 18);
+        // Bitmap header, palette, 16 colour rows padded to 4 bytes, 16 mask rows of 4 bytes.
+        Assert.Equal(40 + (4 << bits) + 16 * ((16 * bits + 31) / 32 * 4) + 16 * 4, bytesInRes);
+        Assert.Equal(bytes.Length, offset + bytesInRes);
+        using var icon = new Bitmap(result.DestinationFilePath);
+        // The corner is masked; the green middle stays green, or turns black at 1 bit.
+        Assert.Equal(0, icon.GetPixel(0, 0).A);
+        var middle = icon.GetPixel(8, 8);
+        Assert.Equal((255, bits != 1, false, false), (middle.A, middle.G >= 128, middle.R >= 128, middle.B >= 128));
+    }
+
     [Fact]
     public void FaviconRejectsSizesOutsideTheAllowedList()
     {

@@ -181,7 +181,34 @@ public class IconFileReader : IImageFileReader
                 else if (ico.BitsPerPixel >= 24)
                     dataXor = xor;
                 else
-                    dataXor = null;
+                {
+                    // A fixed palette: 1 bit is black and white; 4 and 8 bits split the index over
+                    // red, green and blue as 1-2-1 and 3-3-2 bits. Masked pixels keep index 0,
+                    // which is black in both.
+                    var rBits = (bPerPixel + 1) / 3;
+                    var gBits = (bPerPixel + 2) / 3;
+                    var bBits = bPerPixel / 3;
+                    palette = new byte[paletteSize];
+                    for (var i = 0; i < paletteSize / 4; i++)
+                    {
+                        palette[i * 4] = (byte)(bPerPixel == 1 ? i * 255 : (i & (1 << bBits) - 1) * 255 / ((1 << bBits) - 1));
+                        palette[i * 4 + 1] = (byte)(bPerPixel == 1 ? i * 255 : (i >> bBits & (1 << gBits) - 1) * 255 / ((1 << gBits) - 1));
+                        palette[i * 4 + 2] = (byte)(bPerPixel == 1 ? i * 255 : (i >> bBits + gBits) * 255 / ((1 << rBits) - 1));
+                    }
+
+                    dataXor = new byte[destSizeAndCorrect];
+                    for (var y = 0; y < iHeight; y++)
+                    for (var x = 0; x < iWidth; x++)
+                    {
+                        var p = y * strideXor + x * 4;
+                        if (xor[p + 3] <= 0) continue;
+                        var index = bPerPixel == 1
+                            ? (xor[p] + xor[p + 1] + xor[p + 2]) / 3 >> 7
+                            : xor[p + 2] >> 8 - rBits << bBits + gBits | xor[p + 1] >> 8 - gBits << bBits | xor[p] >> 8 - bBits;
+                        // The leftmost pixel takes the most significant bits of its byte.
+                        dataXor[y * strideAnd + x * bPerPixel / 8] |= (byte)(index << 8 - bPerPixel - x * bPerPixel % 8);
+                    }
+                }
 
                 if (palette != null)
                     imageDataBinary.Write(palette);
