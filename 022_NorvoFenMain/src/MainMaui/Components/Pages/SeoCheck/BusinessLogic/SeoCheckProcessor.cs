@@ -613,42 +613,42 @@ namespace NorvoFen.Main.MainMaui.Components.Pages.SeoCheck.BusinessLogic
                         Message = "Keyword ist nicht in der Seiten-Beschreibung vorhanden.",
                         FixAction = SeoCheckFixItAction.OpenPageSeoProperties,
                     });
+                }
 
-                    var wasKeywordInOgTitleFound = ogTitle?.Contains(keyword, StringComparison.OrdinalIgnoreCase) == true;
+                var wasKeywordInOgTitleFound = ogTitle?.Contains(keyword, StringComparison.OrdinalIgnoreCase) == true;
 
-                    if (wasKeywordInOgTitleFound == false)
+                if (wasKeywordInOgTitleFound == false)
+                {
+                    keywordResults.Add(new SeoCheckDetailsResultModel
                     {
-                        keywordResults.Add(new SeoCheckDetailsResultModel
-                        {
-                            Message = "Keyword ist nicht im Social-Media-Titel vorhanden.",
-                            FixAction = SeoCheckFixItAction.OpenPageOpenGraphProperties,
-                        });
-                    }
+                        Message = "Keyword ist nicht im Social-Media-Titel vorhanden.",
+                        FixAction = SeoCheckFixItAction.OpenPageOpenGraphProperties,
+                    });
+                }
 
-                    var wasKeywordInOgDescriptionFound =
-                        ogDescription?.Contains(keyword, StringComparison.OrdinalIgnoreCase) == true;
+                var wasKeywordInOgDescriptionFound =
+                    ogDescription?.Contains(keyword, StringComparison.OrdinalIgnoreCase) == true;
 
-                    if (wasKeywordInOgDescriptionFound == false)
+                if (wasKeywordInOgDescriptionFound == false)
+                {
+                    keywordResults.Add(new SeoCheckDetailsResultModel
                     {
-                        keywordResults.Add(new SeoCheckDetailsResultModel
-                        {
-                            Message = "Keyword ist nicht in der Social-Media-Beschreibung vorhanden.",
-                            FixAction = SeoCheckFixItAction.OpenPageOpenGraphProperties,
-                        });
-                    }
+                        Message = "Keyword ist nicht in der Social-Media-Beschreibung vorhanden.",
+                        FixAction = SeoCheckFixItAction.OpenPageOpenGraphProperties,
+                    });
+                }
 
 
 
-                    //https://www.tinyseotool.com/blog/google-rebuts-that-keyword-within-url-important-for-rankings
-                    if (file != null && file.EqualsNoCase("index") == false &&
-                        url.Contains(keyword, StringComparison.OrdinalIgnoreCase) == false)
+                //https://www.tinyseotool.com/blog/google-rebuts-that-keyword-within-url-important-for-rankings
+                if (file != null && file.EqualsNoCase("index") == false &&
+                    url.Contains(keyword, StringComparison.OrdinalIgnoreCase) == false)
+                {
+                    keywordResults.Add(new SeoCheckDetailsResultModel
                     {
-                        keywordResults.Add(new SeoCheckDetailsResultModel
-                        {
-                            Message = "Keyword ist nicht im Dateinamen bzw. Pfad enthalten.",
-                            FixAction = SeoCheckFixItAction.OpenPageSeoProperties,
-                        });
-                    }
+                        Message = "Keyword ist nicht im Dateinamen bzw. Pfad enthalten.",
+                        FixAction = SeoCheckFixItAction.OpenPageSeoProperties,
+                    });
                 }
 
                 if (keywordResults.Any())
