@@ -120,8 +120,8 @@ public class BrowserBasedHtmlEditor : HtmlEditorHolderPanel, IModifyAware
     }
 
     /// <summary>
-    /// A replay sends text first and then Language2. Both setters reset _initialText, so whichever
-    /// is applied last becomes the baseline for IsModified.
+    /// A replay sends text first and then Language2. Only the text sets _initialText, the baseline
+    /// for IsModified.
     /// </summary>
     private void checkHandlePreInitText()
     {
@@ -231,9 +231,6 @@ public class BrowserBasedHtmlEditor : HtmlEditorHolderPanel, IModifyAware
         {
             if (BrowserInfo is not null && _isInitialized && BrowserInfo.IsBrowserInitialized && _editorInitialized)
             {
-                // This overwrites the text baseline with the second-language value. After that,
-                // HandleTextChanged compares editor text against it.
-                _initialText = value;
                 _isModified = false;
 
                 new HtmlEditorGetSetScriptCommunicator(this).CallScriptProcedure("setLanguage2", JsonConvert.SerializeObject(new { text = value ?? string.Empty, }));
