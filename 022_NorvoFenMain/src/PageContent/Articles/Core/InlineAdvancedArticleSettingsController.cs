@@ -106,12 +106,13 @@ internal sealed class InlineAdvancedArticleSettingsController
     {
         if (_articleSettingsHolder?.RssCheckEdit == null)
             return;
-        // A new, empty article takes its default from the inherited page attribute; an existing
-        // one keeps its stored flag.
+        // A new, empty article takes its default from the inherited page attribute, unless RSS is
+        // disabled for it; an existing one keeps its stored flag.
         if (_articleSettingsHolder.Article is { IsEmpty: true })
         {
             string s = _articleSettingsHolder.Article.Page?.GetInheritedAttributeValue("rss_article_default_checked");
-            _articleSettingsHolder.RssCheckEdit.Checked = Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(s);
+            _articleSettingsHolder.RssCheckEdit.Checked = _articleSettingsHolder.RssCheckEdit.Enabled &&
+                                                          Zeta.VoyagerLibrary.Core.Common.ConvertHelper.ToBoolean(s);
         }
         else
         {
