@@ -693,8 +693,8 @@ namespace NorvoFen.Main.Pages.UI
 
 			if (needFollowLinksIntoTree is not null)
 			{
-				// Any non-null value, true or false, switches link following on.
-				Context.PagesAndPreview.NeedFollowLinksIntoTree = true;
+				// A non-null value switches link following on or off.
+				Context.PagesAndPreview.NeedFollowLinksIntoTree = needFollowLinksIntoTree.Value;
 			}
 			return result;
 		}
