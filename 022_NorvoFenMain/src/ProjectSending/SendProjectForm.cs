@@ -180,10 +180,11 @@ namespace NorvoFen.Main.ProjectSending
 			// The receiver control must be added before any call to receiverEMail or includeAssets
 			// can return its values.
 			var control = new SendProjectChangeReceiverControl();
+			// The popup takes the control's size before the control is docked in, so the drop-down
+			// opens at full size.
+			previewImagesDropDownContainer.Size = control.Size;
 			previewImagesDropDownContainer.Controls.Add(control);
 			control.Dock = DockStyle.Fill;
-			// The popup takes the control's size so the drop-down opens at full size.
-			previewImagesDropDownContainer.Size = control.Size;
 
 			InitiallyFillLists();
 			PerformUpdateUI();
