@@ -102,6 +102,20 @@ public sealed class PagesTests : IDisposable
         Assert.Equal(page.ID, lookup.GetPageIDForUrl("http://localhost:8080/preview/Info/kontakt.html"));
     }
 
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ThePreviewsSyncTurnsFollowingLinksIntoTheTreeOnOrOffAsAsked(bool follow)
+    {
+        // The page tree as the sidebar holds it; the address is not the preview's, so no page is selected.
+        var tree = new PageTree();
+        typeof(PageTree).GetProperty("Context", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(tree, _context);
+        _context.PagesAndPreview.NeedFollowLinksIntoTree = !follow;
+
+        Assert.False(tree.CheckSync("http://example.com/kontakt.html", null, follow));
+        Assert.Equal(follow, _context.PagesAndPreview.NeedFollowLinksIntoTree);
+    }
+
     /// <summary>
     /// The host's idle queue runs on the window's message loop (Application.Idle and a WinForms timer), which needs
     /// the native WinForms code: here the queue is marked connected without them, so the tree refreshes the
