@@ -159,6 +159,7 @@ namespace NorvoFen.Scheduler.Updating
 
                     if (mustRebuild)
                     {
+                        webProject.DependencyManager.SetAllPagesDirty("Widgets wurden vom Server aktualisiert; die Website muss neu erzeugt werden.", PageSetDirtyMode.DirtyWidgets);
                         LogAndTraceHelper.LogInfo("[Widget download] Alle Seiten wurden Server-gesteuert als dirty markiert.");
                     }
 
