@@ -1,5 +1,6 @@
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.Assets.UI.Files.Other;
+using NorvoFen.Main.Assets.UI.Images.Edit.AI;
 using NorvoFen.Main.Assets.UI.Images.Other;
 using NorvoFen.Main.Html.Helper.ImageLinkAdjustment;
 using NorvoFen.Main.Project.UI.Deletion;
@@ -87,6 +88,15 @@ public sealed class AssetsTests : IDisposable
         var asset = await AssetManagementImagesUIHelper.ImportImageFromBase64FromHtmlEditorAsync("data:image/png;base64," + Convert.ToBase64String(png.ToArray()));
 
         Assert.Equal(60, asset!.Height);
+    }
+
+    [Fact]
+    public async Task TheAltTextDialogLeftWithoutClosingItselfIsDisposedWithoutError()
+    {
+        // The page behind the dialog is left while the dialog is open and idle.
+        var dialog = new AiImageAltTextComponent();
+
+        await dialog.DisposeAsync();
     }
 
     [Fact]

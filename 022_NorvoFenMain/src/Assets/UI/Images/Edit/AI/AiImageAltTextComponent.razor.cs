@@ -518,12 +518,13 @@ public sealed class AiImageAltTextComponent : RalvenorComponentBase, IAsyncDispo
 		// The token is cancelled before disposal so pending calls end with
 		// OperationCanceledException, which the catch blocks swallow.
 		cts.Cancel();
-		cts.Dispose();
 
 		if (!didCloseOrCancel)
 		{
 			await HidePopupCancel();
 		}
+
+		cts.Dispose();
 	}
 
 	private string NormalizeInitialLanguage()
