@@ -7,6 +7,7 @@ using NorvoFen.Main.Backup.Create.Content;
 using NorvoFen.Main.Backup.Restore;
 using NorvoFen.Main.Backup.Restore.Content;
 using NorvoFen.Main.Shell.MainWindow.Context;
+using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Backup;
 using NorvoFen.RuntimeBusinessLogic.BackupAndRestore.Restore;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
@@ -177,6 +178,23 @@ public sealed class BackupTests : IDisposable
             .Invoke(new BackupConfigurationGeneralComponent(), [configuration]);
 
         Assert.True(configuration.StoreOnMyWebserver);
+    }
+
+    [Fact]
+    public void SavedBackupSettingsOtherThanTheRecommendedOnesAreNotShownAsRecommended()
+    {
+        new ProjectBackupSettings(MainHost.Instance.Project, MainHost.Instance).WantScheduledBackup = false;
+        // The dialog's model, otherwise as the recommended settings fill it.
+        var configuration = new BackupConfigurationComponentModel();
+        var general = new BackupConfigurationGeneralComponent { Model = configuration };
+        typeof(BackupConfigurationGeneralComponent).GetMethod("doSetModelToDefaults", BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(general, [configuration]);
+
+        // As the dialog's first page opens and loads the saved settings.
+        typeof(BackupConfigurationGeneralComponent).GetMethod("checkFillModel", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(general, null);
+
+        Assert.False(configuration.WantBackups);
+        Assert.False((bool)typeof(BackupConfigurationGeneralComponent).GetField("isRecommendedSettings", BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(general)!);
     }
 
     [Fact]

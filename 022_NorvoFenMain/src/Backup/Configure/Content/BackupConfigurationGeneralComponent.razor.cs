@@ -54,12 +54,13 @@ public sealed partial class BackupConfigurationGeneralComponent : RalvenorCompon
 		_modelFilled = true;
 		var project = MainHost.Instance.Project;
 		var settings = new ProjectBackupSettings(project, MainHost.Instance);
-		updateUi();
 
 		if (Model is not null)
 		{
 			Model.WantBackups = settings.WantScheduledBackup;
 		}
+
+		updateUi();
 	}
 
 	public void StoreModel()

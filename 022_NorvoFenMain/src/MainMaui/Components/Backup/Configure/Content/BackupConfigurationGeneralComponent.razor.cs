@@ -68,11 +68,11 @@ namespace NorvoFen.Main.MainMaui.Components.Backup.Configure.Content {
 			var project = MainHost.Instance.Project;
 			var projSettings = new ProjectBackupSettings (project, MainHost.Instance);
 
-			this.updateUi ();
-
 			if (this.Model is not null) {
 				this.Model.WantBackups = projSettings.WantScheduledBackup;
 			}
+
+			this.updateUi ();
 		}
 
 		#endregion
