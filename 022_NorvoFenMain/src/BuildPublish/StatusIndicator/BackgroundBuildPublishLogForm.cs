@@ -96,22 +96,22 @@ namespace NorvoFen.Main.BuildPublish.StatusIndicator
         {
             switch(e.CloseReason)
             {                
-                case CloseReason.WindowsShutDown:
-                case CloseReason.FormOwnerClosing:
-                case CloseReason.ApplicationExitCall:
-                    // Closes not started by the user are cancelled and the form is only hidden, so
-                    // the log and its contents survive; TopMost is cleared so the hidden form does
-                    // not come back above other windows.
+                case CloseReason.UserClosing:
+                    // A close by the user is cancelled and the form is only hidden, so the log and
+                    // its contents survive; TopMost is cleared so the hidden form does not come
+                    // back above other windows.
                     e.Cancel = true;
                     Hide();
                     TopMost = false;
                     break;
                 case CloseReason.None:
                 case CloseReason.MdiFormClosing:
-                case CloseReason.UserClosing:
+                case CloseReason.WindowsShutDown:
+                case CloseReason.FormOwnerClosing:
+                case CloseReason.ApplicationExitCall:
                 case CloseReason.TaskManagerClosing:
-                    // Size and position are saved only on these paths; the cancelled paths above
-                    // never reach this, so their layout is not stored.
+                    // Size and position are saved only on these paths, where the form really
+                    // closes; the cancelled user close above never reaches this.
                     WinFormsPersistanceHelper.SaveState(MainHost.Instance.ApplicationLifetimeStorage, this, null);
                     break;
             }
