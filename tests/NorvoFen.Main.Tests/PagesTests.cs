@@ -87,6 +87,19 @@ public sealed class PagesTests : IDisposable
     }
 
     [Fact]
+    public async Task APageDeletedWithoutConfirmationIsDeletedWithoutAsking()
+    {
+        var page = WebPageManager.FactorNewPage(_project.PageManager.RootProjectFolder!);
+        page.Name = "Weg";
+        page.Store();
+        select(page);
+
+        await new MainTreeDeletePageController(_context, null, new NoModal(), new Answer(false)).DeletePage(null, new PageDeleteInformation { WantConfirm = false });
+
+        Assert.Null(_project.PageManager.GetPageByID(page.ID));
+    }
+
+    [Fact]
     public void APageIsFoundByTheAddressOfItsPreview()
     {
         var page = WebPageManager.FactorNewPage(_project.PageManager.RootProjectFolder!);

@@ -58,7 +58,8 @@ internal sealed class PageDeleteController
 
         var pageHasChildren = page.HasChildren();
         // The prompt text depends on children because deleting the page also removes its subpages.
-        DeleteUsedElementComponentResult? result = await DeleteUsedElementComponentHelper.ShowDeleteUsedElementComponentIntelli(
+        // A caller that wants no confirmation gets no prompt.
+        DeleteUsedElementComponentResult? result = !info.WantConfirm ? new DeleteUsedElementComponentResult() : await DeleteUsedElementComponentHelper.ShowDeleteUsedElementComponentIntelli(
             modalService,
             sweetAlertService,
             null,

@@ -47,7 +47,7 @@ internal sealed class PageDeleteController
 		using var checker = MainHost.Instance.Project.AccessControlCentral.Check(AccessOperation.Delete, page);
 
 		form.SetElement(page);
-		var dlgRes = form.ShowDialog((IWin32Window)_owner);
+		var dlgRes = info.WantConfirm ? form.ShowDialog((IWin32Window)_owner) : DialogResult.OK;
 
 		switch (dlgRes)
 		{

@@ -51,8 +51,8 @@ internal sealed class PageDeleteController
         // page.
         form.SetElement(page, hasChildren ? "Möchten Sie die Seite und alle untergeordneten Seiten wirklich löschen?" : "Möchten Sie die Seite wirklich löschen?");
         // OK means delete, Retry means jump to the element shown in the form, and Cancel aborts.
-        // Any other result is rejected below.
-        var r = form.ShowDialog(this._context.MainForm);
+        // Any other result is rejected below. Without a wanted confirmation the form is not shown.
+        var r = info.WantConfirm ? form.ShowDialog(this._context.MainForm) : DialogResult.OK;
         switch (r)
         {
             case DialogResult.OK:
