@@ -2,7 +2,9 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Cors;
 using Microsoft.AspNetCore.Mvc;
 using MimeMapping;
+using NorvoFen.Main.AppHost;
 using NorvoFen.Main.InternalWebServer.Controllers.Base;
+using NorvoFen.RuntimeBusinessLogic.Layouts.Scopes;
 
 namespace NorvoFen.Main.InternalWebServer.Controllers
 {
@@ -21,6 +23,15 @@ namespace NorvoFen.Main.InternalWebServer.Controllers
             if (string.IsNullOrWhiteSpace(filePath))
             {
                return BadRequest("File path is empty.");
+            }
+
+            // Only files in the project template folders are served (the template selection shows their
+            // preview images from there).
+            var fullPath = System.IO.Path.GetFullPath(filePath);
+            if (!MainHost.Instance.FolderScopeSearchHelper.GetFolders(FolderKind.ProjectTemplate)
+                   .Any(folder => fullPath.StartsWith(System.IO.Path.TrimEndingDirectorySeparator(folder.FolderPath.FullName) + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)))
+            {
+               return NotFound($"File not found: {filePath}");
             }
 
             if (!System.IO.File.Exists(filePath))
