@@ -1,5 +1,8 @@
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Http.Features;
 using Microsoft.AspNetCore.Mvc;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.InternalWebServer;
 using NorvoFen.Main.InternalWebServer.Controllers;
 
 namespace NorvoFen.Main.Tests;
@@ -27,6 +30,37 @@ public sealed class LocalServerAndBridgeTests
         {
             template.Delete(true);
             other.Delete(true);
+        }
+    }
+
+    [Fact]
+    public async Task The_local_web_server_lets_only_the_programs_own_pages_read_its_answers()
+    {
+        Assert.Null(await allowedOrigin("https://example.org"));
+        Assert.Equal("https://0.0.0.1", await allowedOrigin("https://0.0.0.1"));
+    }
+
+    private static async Task<string?> allowedOrigin(string origin)
+    {
+        var response = new StartingResponseFeature();
+        var context = new DefaultHttpContext();
+        context.Features.Set<IHttpResponseFeature>(response);
+        context.Request.Headers.Origin = origin;
+        await new CustomCorsMiddleware(_ => Task.CompletedTask).InvokeAsync(context);
+        await response.Start();
+        return context.Response.Headers.AccessControlAllowOrigin.FirstOrDefault();
+    }
+
+    /// <summary>Runs the callbacks the server runs just before it sends the headers.</summary>
+    private sealed class StartingResponseFeature : HttpResponseFeature
+    {
+        private readonly List<Func<Task>> _starting = new();
+
+        public override void OnStarting(Func<object, Task> callback, object state) => _starting.Add(() => callback(state));
+
+        public async Task Start()
+        {
+            foreach (var callback in _starting) await callback();
         }
     }
 }

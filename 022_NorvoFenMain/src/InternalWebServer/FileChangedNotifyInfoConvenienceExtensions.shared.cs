@@ -11,7 +11,8 @@ namespace NorvoFen.Main.InternalWebServer;
 #nullable enable
 
 /// <summary>
-/// Allows access to every domain without CORS restrictions.
+/// Allows access from the app's own pages (see <see cref="InternalWebServerHost.IsAppOrigin"/>) without
+/// further CORS restrictions.
 /// </summary>
 public sealed class CustomCorsMiddleware
 {
@@ -30,7 +31,8 @@ public sealed class CustomCorsMiddleware
         // pipeline take precedence.
         context.Response.OnStarting(() =>
         {
-            checkAppendHeader(context.Response.Headers, "Access-Control-Allow-Origin", "*");
+            string origin = context.Request.Headers.Origin.ToString();
+            if (InternalWebServerHost.IsAppOrigin(origin)) checkAppendHeader(context.Response.Headers, "Access-Control-Allow-Origin", origin);
             checkAppendHeader(context.Response.Headers, "Access-Control-Allow-Methods", "GET, POST, PUT, DELETE, OPTIONS");
             checkAppendHeader(context.Response.Headers, "Access-Control-Allow-Headers", "Content-Type");
             return Task.CompletedTask;

@@ -39,6 +39,9 @@ namespace NorvoFen.Main.InternalWebServer
 
       private const string LocalWebServerHost = "127.0.0.1";
 
+      /// <summary>The origin of the pages in the main window's web view.</summary>
+      private const string BlazorWebViewOrigin = "https://0.0.0.1";
+
       #endregion
 
 
@@ -51,6 +54,14 @@ namespace NorvoFen.Main.InternalWebServer
       #endregion
 
       #region Public methods
+
+      /// <summary>
+      /// Whether a page of this origin may call the server and read its answers: only the app's own pages,
+      /// i.e. those of the main window's web view and those of the preview web server.
+      /// </summary>
+      public static bool IsAppOrigin(string origin) =>
+         string.Equals(origin, BlazorWebViewOrigin, StringComparison.OrdinalIgnoreCase) ||
+         string.Equals(origin, MainHost.Instance.PreviewWebServer.CoreBaseFullAbsoluteUrl?.TrimEnd('/'), StringComparison.OrdinalIgnoreCase);
 
       public static void StartApplication()
       {
@@ -133,7 +144,7 @@ namespace NorvoFen.Main.InternalWebServer
                {
                   options.AddPolicy(CorsAllowAll, policy =>
                   {
-                     policy.AllowAnyOrigin()
+                     policy.SetIsOriginAllowed(IsAppOrigin)
                            .AllowAnyHeader()
                            .AllowAnyMethod();
                   });

@@ -29,7 +29,9 @@ public sealed class CustomCorsMiddleware
 		// Setze die Header schon während der Antwortvorbereitung
 		context.Response.OnStarting(() =>
 									{
-										checkAppendHeader(context.Response.Headers, "Access-Control-Allow-Origin", "*");
+										var origin = context.Request.Headers.Origin.ToString();
+										if (global::NorvoFen.Main.InternalWebServer.InternalWebServerHost.IsAppOrigin(origin))
+											checkAppendHeader(context.Response.Headers, "Access-Control-Allow-Origin", origin);
 										checkAppendHeader(context.Response.Headers, "Access-Control-Allow-Methods", "GET, POST, PUT, DELETE, OPTIONS");
 										checkAppendHeader(context.Response.Headers, "Access-Control-Allow-Headers", "Content-Type");
 										return Task.CompletedTask;

@@ -115,7 +115,7 @@ public static class MauiProgramAdditions
 																								  options.AddPolicy(CorsAllowAll,
 																													  policy =>
 																													  {
-																														  _ = policy.AllowAnyOrigin()
+																														  _ = policy.SetIsOriginAllowed(global::NorvoFen.Main.InternalWebServer.InternalWebServerHost.IsAppOrigin)
 																														   .AllowAnyHeader()
 																														   .AllowAnyMethod();
 																													  });
