@@ -51,10 +51,12 @@ internal sealed partial class LayoutFileChangesNotificationController {
 				w.Watcher.EnableRaisingEvents = false;
 			}
 		});
-		while (_watchers.Count > 0) {
-			FileSystemWatcherInfo lastWatcher = _watchers[0];
-			_watchers.RemoveAt(0);
-			lastWatcher.Watcher?.Dispose();
+		lock (_watchers) {
+			while (_watchers.Count > 0) {
+				FileSystemWatcherInfo lastWatcher = _watchers[0];
+				_watchers.RemoveAt(0);
+				lastWatcher.Watcher?.Dispose();
+			}
 		}
 	}
 
@@ -90,7 +92,11 @@ internal sealed partial class LayoutFileChangesNotificationController {
 			watcher.Dispose();
 			return;
 		}
-		_watchers.Add(new FileSystemWatcherInfo { Watcher = watcher, FolderScope = fs, FolderKind = fk });
+		// Events of earlier watchers may still read the list on pool threads, so it changes only
+		// under its lock.
+		lock (_watchers) {
+			_watchers.Add(new FileSystemWatcherInfo { Watcher = watcher, FolderScope = fs, FolderKind = fk });
+		}
 	}
 
 	private FileSystemWatcher createWatcher(DirectoryInfo folderPath) {
@@ -129,9 +135,15 @@ internal sealed partial class LayoutFileChangesNotificationController {
 			return;
 		}
 
-		// First throws if the raising watcher was already removed from the list, for example by a
-		// StopWatching running at the same time.
-		var w = _watchers.First(w2 => source == w2.Watcher);
+		// The raising watcher is missing when it was already removed from the list, for example by
+		// a StopWatching running at the same time; the change is then dropped.
+		FileSystemWatcherInfo w;
+		lock (_watchers) {
+			w = _watchers.FirstOrDefault(w2 => source == w2.Watcher);
+		}
+		if (w == null) {
+			return;
+		}
 		notifyChanged(new FileChangedNotifyInfo { FullPath = e.FullPath, FolderScope = w.FolderScope, FolderKind = w.FolderKind, Name = e.Name, ChangeType = e.ChangeType });
 	}
 
@@ -150,7 +162,13 @@ internal sealed partial class LayoutFileChangesNotificationController {
 			return;
 		}
 
-		var w = _watchers.First(w2 => source == w2.Watcher);
+		FileSystemWatcherInfo w;
+		lock (_watchers) {
+			w = _watchers.FirstOrDefault(w2 => source == w2.Watcher);
+		}
+		if (w == null) {
+			return;
+		}
 		notifyChanged(new FileChangedNotifyInfo { FullPath = e.FullPath, FolderScope = w.FolderScope, FolderKind = w.FolderKind, Name = e.Name, ChangeType = e.ChangeType });
 	}
 
