@@ -1,4 +1,7 @@
+using System.Reflection;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.Layout.DeveloperMode;
+using NorvoFen.Main.Layout.LayoutDesigner.Main.FormControllers;
 using NorvoFen.Main.Layout.LayoutDesigner.UI.Workspace;
 using NorvoFen.Main.PageContent.Articles.Styles;
 using NorvoFen.Main.PageContent.Articles.Styles.EditStyle;
@@ -94,6 +97,28 @@ public sealed class LayoutAndStyleTests : IDisposable
         // The close takes effect once the operation is done: a later save does nothing.
         Assert.False((await session.SaveAsync()).WasSaved);
     }
+
+    [Fact]
+    public void AFileChangeArrivingAfterItsWatcherWasStoppedIsDropped()
+    {
+        // A file of the layout changes while developer mode or the layout designer stops watching: the event,
+        // already on its way, comes from a watcher no longer in the list.
+        File.WriteAllText(Path.Combine(_fixture.Root.FullName, "style.css"), "p {}");
+        using var stopped = new FileSystemWatcher(_fixture.Root.FullName);
+        var change = new FileSystemEventArgs(WatcherChangeTypes.Changed, _fixture.Root.FullName, "style.css");
+        var designer = new LayoutFileChangesNotificationController();
+        designer.Initialize(new LayoutEditorInformation());
+        var notified = false;
+        designer.LayoutFileWasChanged += (_, _) => notified = true;
+
+        onChanged(designer, stopped, change);
+        onChanged(new DeveloperModeFileChangeWatcher(DeveloperModeMainManager.Instance, _project), stopped, change);
+
+        Assert.False(notified);
+    }
+
+    private static void onChanged(object watcherOwner, FileSystemWatcher source, FileSystemEventArgs e) =>
+        watcherOwner.GetType().GetMethod("OnChanged", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(watcherOwner, [source, e]);
 
     /// <summary>
     /// What the "copy layout into the project" dialog does once the user confirmed and named the copy (its question and

@@ -125,12 +125,17 @@ namespace NorvoFen.Main.Layout.DeveloperMode
                 return;
             }
 
-            _watchers.Add(new FileSystemWatcherInfo
+            // Events of earlier watchers may still read the list on pool threads, so it changes
+            // only under its lock.
+            lock (_watchers)
             {
-                Watcher = watcher,
-                FolderScope = fs,
-                FolderKind = fk
-            });
+                _watchers.Add(new FileSystemWatcherInfo
+                {
+                    Watcher = watcher,
+                    FolderScope = fs,
+                    FolderKind = fk
+                });
+            }
         }
 
         private FileSystemWatcher? createWatcher(string folderPath)
@@ -171,11 +176,14 @@ namespace NorvoFen.Main.Layout.DeveloperMode
                     return;
                 watcher.EnableRaisingEvents = false;
             });
-            while (_watchers.Count > 0)
+            lock (_watchers)
             {
-                var w = _watchers[0];
-                _watchers.RemoveAt(0);
-                w.Watcher?.Dispose();
+                while (_watchers.Count > 0)
+                {
+                    var w = _watchers[0];
+                    _watchers.RemoveAt(0);
+                    w.Watcher?.Dispose();
+                }
             }
         }
 
@@ -192,9 +200,13 @@ namespace NorvoFen.Main.Layout.DeveloperMode
             // them.
             if (!e.FullPath.IsFileLocked())
             {
-                // First throws if the watcher was already removed by Shutdown while the event was
-                // in flight.
-                var watcherInfo = _watchers.First(w => source == w.Watcher);
+                // The watcher is missing when Shutdown removed it while the event was in flight;
+                // the change is then dropped.
+                FileSystemWatcherInfo? watcherInfo;
+                lock (_watchers)
+                    watcherInfo = _watchers.FirstOrDefault(w => source == w.Watcher);
+                if (watcherInfo == null)
+                    return;
 
                 _owner.NotifyChanged(new FileChangedNotifyInfo
                 {
@@ -215,7 +227,11 @@ namespace NorvoFen.Main.Layout.DeveloperMode
             LogAndTraceHelper.LogInfo(@$"File „{e.Name}“ was {e.ChangeType}.");
             if (!e.FullPath.IsFileLocked())
             {
-                var watcherInfo = _watchers.First(w => source == w.Watcher);
+                FileSystemWatcherInfo? watcherInfo;
+                lock (_watchers)
+                    watcherInfo = _watchers.FirstOrDefault(w => source == w.Watcher);
+                if (watcherInfo == null)
+                    return;
 
                 _owner.NotifyChanged(new FileChangedNotifyInfo
                 {
