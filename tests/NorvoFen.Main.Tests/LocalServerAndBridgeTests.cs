@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Mvc;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.InternalWebServer;
 using NorvoFen.Main.InternalWebServer.Controllers;
+using NorvoFen.Main.WebNotifications;
 
 namespace NorvoFen.Main.Tests;
 
@@ -61,6 +62,27 @@ public sealed class LocalServerAndBridgeTests
         public async Task Start()
         {
             foreach (var callback in _starting) await callback();
+        }
+    }
+
+    [Fact]
+    public async Task The_notification_page_opens_no_local_program()
+    {
+        var folder = Directory.CreateTempSubdirectory();
+        try
+        {
+            var program = Path.Combine(folder.FullName, "program.sh");
+            File.WriteAllText(program, "#!/bin/sh\ntouch \"$0.ran\"\n");
+            File.SetUnixFileMode(program, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+
+            new WebNotificationWebBrowserForm.ScriptTarget(null!).OpenUrl(program);
+
+            for (var i = 0; i < 20 && !File.Exists(program + ".ran"); i++) await Task.Delay(100);
+            Assert.False(File.Exists(program + ".ran"));
+        }
+        finally
+        {
+            folder.Delete(true);
         }
     }
 }
