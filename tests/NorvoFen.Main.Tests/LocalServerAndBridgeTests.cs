@@ -13,7 +13,7 @@ namespace NorvoFen.Main.Tests;
 public sealed class LocalServerAndBridgeTests
 {
     [Fact]
-    public async Task The_local_web_server_serves_the_preview_images_of_the_project_templates_and_no_other_file()
+    public async Task TheLocalWebServerServesThePreviewImagesOfTheProjectTemplatesAndNoOtherFile()
     {
         var template = MainHost.Instance.FolderStorageManager.GlobalProjectTemplatesFolder.CreateSubdirectory(Guid.NewGuid().ToString("N"));
         var other = Directory.CreateTempSubdirectory();
@@ -35,7 +35,7 @@ public sealed class LocalServerAndBridgeTests
     }
 
     [Fact]
-    public async Task The_local_web_server_lets_only_the_programs_own_pages_read_its_answers()
+    public async Task TheLocalWebServerLetsOnlyTheProgramsOwnPagesReadItsAnswers()
     {
         Assert.Null(await allowedOrigin("https://example.org"));
         Assert.Equal("https://0.0.0.1", await allowedOrigin("https://0.0.0.1"));
@@ -66,7 +66,7 @@ public sealed class LocalServerAndBridgeTests
     }
 
     [Fact]
-    public async Task The_notification_page_opens_no_local_program()
+    public async Task TheNotificationPageOpensNoLocalProgram()
     {
         var folder = Directory.CreateTempSubdirectory();
         try
