@@ -124,6 +124,26 @@ public class EditingTests
     }
 
     [Fact]
+    public void ZoomPanCanvasSavesAnImageThatWasSetDirectlyAsAFileInTheFolder()
+    {
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+        using var source = new Bitmap(400, 300);
+        source.SetResolution(96, 96);
+        using var canvas = new ZoomPanCanvas { InMemoryContentImage = source, InMemoryCropSize = new Size(100, 100), InMemoryImageZoomFactor = 1f };
+        try
+        {
+            string saved = canvas.SaveCroppedImage(folder, null, false);
+
+            Assert.True(File.Exists(saved));
+            Assert.Equal(folder, Path.GetDirectoryName(saved));
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
     public void ZoomPanCanvas_KeepsPanAndZoomInsideTheirLimits()
     {
         using var source = new Bitmap(400, 300);

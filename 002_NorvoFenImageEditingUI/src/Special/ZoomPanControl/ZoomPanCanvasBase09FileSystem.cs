@@ -72,9 +72,9 @@ namespace NorvoFen.ImageEditing.UI.Special.ZoomPanControl
                                                 try
                                                 {
                                                     // If no file was ever loaded, for example when the
-                                                    // image was set directly, the file name is empty and
-                                                    // only the extension step shapes it.
-                                                    string fileName = Path.GetFileName(_imageLoadedFromFilePath) ?? string.Empty;
+                                                    // image was set directly, the file is named "image"
+                                                    // and only the extension step shapes it.
+                                                    string fileName = Path.GetFileName(_imageLoadedFromFilePath) ?? "image";
 
                                                     if (wantPng)
                                                     {
