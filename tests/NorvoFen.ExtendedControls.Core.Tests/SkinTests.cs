@@ -1,5 +1,7 @@
 using System.Drawing;
+using System.Windows.Forms;
 using NorvoFen.ExtendedControls.Core.Skinning.CustomSpinEdit;
+using NorvoFen.ExtendedControls.Core.Specialized.NotifyBar;
 using NorvoFen.ExtendedControls.Core.SkinningConfiguration;
 using Zeta.VoyagerLibrary.Core.Tools.Storage;
 
@@ -33,5 +35,18 @@ public class SkinTests
         viewInfo.CalcViewInfo(null, new Rectangle(0, 0, 100, 20));
 
         Assert.True(viewInfo.ContentRect.Width > 0);
+    }
+
+    [Fact]
+    public void ANotifyBarReadsBackTheCaptionItWasGiven()
+    {
+        using var form = new Form { Size = new Size(800, 200) };
+        var bar = NotifyBarController.ShowNotificationBar(
+            new NotifyBarLocationInformation { ParentControl = form, DockTop = true },
+            new NotifyBarContentInformation { Text = "Gespeichert." });
+
+        bar.Caption = "Veröffentlicht.";
+
+        Assert.Equal("Veröffentlicht.", bar.Caption);
     }
 }

@@ -56,7 +56,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.NotifyBar
       }
 
       // Ignored until ContentInformation is set or when no tagged label exists. The value is
-      // trimmed, and null becomes empty.
+      // trimmed, and null becomes empty; ContentInformation keeps it too, so a rebuild shows it.
       set
       {
         if(this.ContentInformation != null)
@@ -64,7 +64,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.NotifyBar
           var ctrl = this.Controls.OfType<MyLabelControl>().FirstOrDefault(l => (l.Tag?.ToString() ?? string.Empty) == TextTagValue);
           if(ctrl != null)
           {
-            ctrl.Text = (value ?? string.Empty).Trim();
+            ctrl.Text = this.ContentInformation.Text = (value ?? string.Empty).Trim();
           }
         }
       }
