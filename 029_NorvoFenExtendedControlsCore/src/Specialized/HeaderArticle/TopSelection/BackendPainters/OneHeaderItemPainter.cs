@@ -31,7 +31,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.HeaderArticle.TopSelection.
             var isSelected = state.HasFlag(ItemState.Selected);
             var isHover = state.HasFlag(ItemState.Hover);
 
-            Image layoutRahmen = isSelected ?
+            using Image layoutRahmen = isSelected ?
                 ImageInfos.LayoutRahmenSelektiert(owner) :
                 isHover ?
                     ImageInfos.LayoutRahmenHover(owner) :

@@ -25,7 +25,7 @@ namespace NorvoFen.ExtendedControls.Core.Specialized.ImageEditor.ImageSelectionN
             var isHover = state.HasFlag(ItemState.Hover);
             // Selected wins over hover, so a selected item keeps its selected frame while the
             // mouse is over it.
-            var frame = isSelected ? ImageInfos.LayoutRahmenSelektiert(owner) : isHover ? ImageInfos.LayoutRahmenHover(owner) : ImageInfos.LayoutRahmen(owner);
+            using var frame = isSelected ? ImageInfos.LayoutRahmenSelektiert(owner) : isHover ? ImageInfos.LayoutRahmenHover(owner) : ImageInfos.LayoutRahmen(owner);
 
             graphics.DrawImage(frame,
                 new Rectangle(location, frame.Size), new Rectangle(0, 0, ImageInfos.LayoutRahmenWidth(owner), ImageInfos.LayoutRahmenHeight(owner)), GraphicsUnit.Pixel);

@@ -29,7 +29,7 @@ internal static class OneHeaderItemPainter
         var selected          = state.HasFlag(ItemState.Selected);
         var hover             = state.HasFlag(ItemState.Hover);
         // There are four frame images, one for each combination of selected and hover.
-        var image = selected
+        using var image = selected
             ? hover ? ImageInfos.LayoutRahmenSelektiertHover(owner) : ImageInfos.LayoutRahmenSelektiert(owner)
             : hover
                 ? ImageInfos.LayoutRahmenHover(owner)
