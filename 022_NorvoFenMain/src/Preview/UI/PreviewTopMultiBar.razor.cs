@@ -191,7 +191,7 @@ namespace NorvoFen.Main.Preview.UI
                 () =>
                 {
                     new MainTreeCopyPageController(Context).CopyPageUrl();
-                    Toast.ShowSuccess("URL der Seite wurde in die Zwischenablage kopiert.");
+                    Toast.ShowSuccess("Objekt-ID der Seite wurde in die Zwischenablage kopiert.");
                 });
             await Task.CompletedTask;
         }
@@ -282,7 +282,7 @@ namespace NorvoFen.Main.Preview.UI
             __builder.OpenElement(42, "li");
             __builder.OpenElement(43, "a");
             __builder.AddAttribute(44, "class", "dropdown-item");
-            // This item calls OnCopyPageUrl although its label reads Objekt-ID kopieren.
+            // OnCopyPageUrl copies the page's object ID (see MainTreeCopyPageController.CopyPageUrl).
             __builder.AddAttribute(45, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, OnCopyPageUrl));
             __builder.AddMarkupContent(46, "<i class=\"bi bi-copy\"></i>Objekt-ID kopieren");
             __builder.CloseElement();

@@ -177,7 +177,7 @@ namespace NorvoFen.Main.MainMaui.Components.Preview
 				() =>
 				{
 					new MainMauiTreeCopyPageController(Context).CopyPageUrl();
-					Toast.ShowSuccess("URL der Seite wurde in die Zwischenablage kopiert.");
+					Toast.ShowSuccess("Objekt-ID der Seite wurde in die Zwischenablage kopiert.");
 				});
 			await Task.CompletedTask;
 		}
