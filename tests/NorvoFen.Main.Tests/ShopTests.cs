@@ -111,6 +111,17 @@ public sealed class ShopTests : IDisposable
     }
 
     [Fact]
+    public void TheAllArticlesFilterNodeLoadsNoChildren()
+    {
+        // The categories control's "Alle Artikel" node has no category behind it.
+        var filterNode = new ShopCategoryViewViewModel(null!);
+
+        filterNode.EnsureChildrenPresent();
+
+        Assert.Null(filterNode.Children);
+    }
+
+    [Fact]
     public void VatRatesBelowOnePercentKeepTheirLeadingZero()
     {
         // The editors' percentage labels (the payment method and shipment cost lists) and those of the older controls.

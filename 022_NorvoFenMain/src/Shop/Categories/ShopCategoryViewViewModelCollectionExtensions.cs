@@ -56,8 +56,8 @@ namespace NorvoFen.Main.Shop.Categories
     public static void EnsureChildrenPresent(this ShopCategoryViewViewModel node)
     {
       // A non-null Children is never reloaded, so children added to the store later stay hidden
-      // until the node is rebuilt. Calling this on a filter node throws, because Model is null.
-      if (node.Children == null)
+      // until the node is rebuilt. A filter node (Model null) has no children to load.
+      if (node.Children == null && node.Model != null)
       {
         var fc = AppHost.MainHost.Instance.ShopContext;
         node.Children = // Für optimierte Ansicht hier mit ShopCategoryInListController arbeiten
