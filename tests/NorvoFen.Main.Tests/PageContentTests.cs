@@ -2,6 +2,7 @@ using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ContentOperations.Article.Add;
 using NorvoFen.Main.ContentOperations.Article.MoveUpDown;
+using NorvoFen.Main.ContentOperations.ParagraphColumn.Move;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.ArticleOverview.Configuration.Content;
 using NorvoFen.Main.PageContent.UI.ColumnView.Content;
 using NorvoFen.Main.PageContent.UI.ColumnView.Operations.Article;
@@ -158,6 +159,21 @@ public sealed class PageContentTests : IDisposable
         filter.GetValues(values);
         Assert.Equal(_page.ID.ToString(), values["Pages"]);
         Assert.Equal($"{_page.ID}~0", values["EnhancedPages"]);
+    }
+
+    [Fact]
+    public async Task AColumnMovedIntoARowOfAnotherAreaTakesItsArticlesIntoThatAreasContainer()
+    {
+        var moved = await add(("Context", "Area"));
+        var target = await add(("Context", "Area"), ("AreaName", "sidebar"));
+        Assert.NotEqual(moved.ContainerID, target.ContainerID);
+
+        var column = _project.ParagraphColumnManager.GetParagraphColumnByID(moved.ParagraphColumnID)!;
+        ParagraphColumnMoveController.SetAndStoreNewParent(column, _project.ParagraphManager.GetParagraphByID(target.ParagraphID)!);
+
+        Assert.Equal(target.ContainerID, _project.ParagraphColumnManager.GetParagraphColumnByID(column.ID)!.ContainerID);
+        var article = _project.ArticleManager.GetArticleByID(moved.ID)!;
+        Assert.Equal((target.ContainerID, "sidebar"), (article.ContainerID, article.AreaName));
     }
 
     /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>

@@ -15,9 +15,10 @@ namespace NorvoFen.Main.ContentOperations.ParagraphColumn.Move
         /// </summary>
         public static void SetAndStoreNewParent(WebParagraphColumn item, WebParagraph newParent)
             {
-            // The paragraph, area and page are taken together from the new parent so the column
-            // stays consistent with it.
+            // The paragraph, container, area and page are taken together from the new parent so the
+            // column stays consistent with it.
             item.ParagraphID = newParent.ID;
+            item.ContainerID = newParent.ContainerID;
             item.AreaName = newParent.AreaName;
             item.PageID = newParent.PageID;
             item.Store();
@@ -26,6 +27,8 @@ namespace NorvoFen.Main.ContentOperations.ParagraphColumn.Move
             item.GetArticles(ArticleActiveMode.IgnoreArchived).ForEach(article =>
                 {
                 article.ParagraphID = newParent.ID;
+                article.ContainerID = newParent.ContainerID;
+                article.AreaName = newParent.AreaName;
                 // Set again because each article's column ID must match this column after the
                 // move.
                 article.ParagraphColumnID = item.ID;

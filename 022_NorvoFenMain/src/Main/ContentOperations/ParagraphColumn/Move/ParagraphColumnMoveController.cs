@@ -12,6 +12,7 @@ namespace NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Move
         public static void SetAndStoreNewParent(WebParagraphColumn item, WebParagraph newParent)
         {
             item.ParagraphID = newParent.ID;
+            item.ContainerID = newParent.ContainerID;
             item.AreaName = newParent.AreaName;
             item.PageID = newParent.PageID;
             // The column is stored before its articles, which are then updated one by one to match
@@ -21,6 +22,8 @@ namespace NorvoFen.Main.Main.ContentOperations.ParagraphColumn.Move
                 .ForEach(article =>
                 {
                     article.ParagraphID = newParent.ID;
+                    article.ContainerID = newParent.ContainerID;
+                    article.AreaName = newParent.AreaName;
                     article.ParagraphColumnID = item.ID;
                     article.PageID = newParent.PageID;
                     article.Store();

@@ -9,12 +9,13 @@ namespace NorvoFen.Main.MainMaui.ContentOperations.ParagraphColumn.Move;
 internal static class ParagraphColumnMoveController
 {
     /// <summary>
-    /// Moves a column under another paragraph and stores it, then copies the new paragraph and page
-    /// IDs onto its articles so they stay consistent with the column.
+    /// Moves a column under another paragraph and stores it, then copies the new paragraph, container,
+    /// area and page onto its articles so they stay consistent with the column.
     /// </summary>
     public static void SetAndStoreNewParent([NotNull] WebParagraphColumn item, [NotNull] WebParagraph newParent)
     {
         item.ParagraphID = newParent.ID;
+        item.ContainerID = newParent.ContainerID;
         item.AreaName = newParent.AreaName;
         item.PageID = newParent.PageID;
         item.Store();
@@ -24,6 +25,8 @@ internal static class ParagraphColumnMoveController
         item.GetArticles(ArticleActiveMode.ActiveAndSelfDeactivated).ForEach(article =>
             {
                 article.ParagraphID = newParent.ID;
+                article.ContainerID = newParent.ContainerID;
+                article.AreaName = newParent.AreaName;
                 article.ParagraphColumnID = item.ID;
                 article.PageID = newParent.PageID;
                 article.Store();
