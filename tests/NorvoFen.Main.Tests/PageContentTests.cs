@@ -17,6 +17,8 @@ using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Grouping.Export
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Projects;
 using ZetaShortPaths;
+using FormCss = NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Customizing.Css.CssHelper;
+using UiCss = NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputs.TabularData.Customizing.Css.CssHelper;
 
 namespace NorvoFen.Main.Tests;
 
@@ -174,6 +176,15 @@ public sealed class PageContentTests : IDisposable
         Assert.Equal(target.ContainerID, _project.ParagraphColumnManager.GetParagraphColumnByID(column.ID)!.ContainerID);
         var article = _project.ArticleManager.GetArticleByID(moved.ID)!;
         Assert.Equal((target.ContainerID, "sidebar"), (article.ContainerID, article.AreaName));
+    }
+
+    [Fact]
+    public void AColourSetOnTableRowsKeepsAQuotedFontFamilyOfTheirStyle()
+    {
+        const string attributes = "style='font-family: \"Open Sans\"'";
+
+        Assert.Equal("\"Open Sans\"", UiCss.GetCssProp(UiCss.SetCssProp(attributes, "color", "#ff0000"), "font-family"));
+        Assert.Equal("\"Open Sans\"", FormCss.GetCssProp(FormCss.SetCssProp(attributes, "color", "#ff0000"), "font-family"));
     }
 
     /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>

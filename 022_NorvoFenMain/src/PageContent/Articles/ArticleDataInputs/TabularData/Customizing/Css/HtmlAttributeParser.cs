@@ -13,7 +13,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Custo
 
         /// <summary>
         /// The name is lowercased before storing; the value is written as given, with no escaping,
-        /// so a double quote inside it ends the attribute early when combined.
+        /// in single quotes when it holds a double quote.
         /// </summary>
         public void SetValue(string name, string value)
         {
@@ -35,8 +35,9 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Custo
         }
 
         /// <summary>
-        /// Output keeps dictionary enumeration order and always wraps values in double quotes, e.g.
-        /// a="1" b="2", even if the input used single or no quotes.
+        /// Output keeps dictionary enumeration order and wraps values in double quotes, e.g.
+        /// a="1" b="2", even if the input used single or no quotes; a value holding a double quote
+        /// goes in single quotes.
         /// </summary>
         private static string combine(System.Collections.Generic.ICollection<System.Collections.Generic.KeyValuePair<string, string>> dic)
         {
@@ -54,7 +55,7 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Custo
                 {
                     attributes.Append(" ");
                 }
-                attributes.AppendFormat("{0}=\"{1}\"", pair.Key, pair.Value);
+                attributes.AppendFormat(pair.Value.Contains('"') ? "{0}='{1}'" : "{0}=\"{1}\"", pair.Key, pair.Value);
             }
 
             return attributes.ToString();

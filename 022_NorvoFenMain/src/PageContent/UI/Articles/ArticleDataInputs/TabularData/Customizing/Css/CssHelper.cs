@@ -44,8 +44,8 @@ static class CssHelper
         var inlineStyleParser = new InlineCssParser(inlineStyleValue);
         inlineStyleParser.SetValue(cssPropertyName, cssPropertyValue);
 
-        // Other attributes are rewritten too: they come back double-quoted and lowercase-named, in
-        // dictionary order.
+        // Other attributes are rewritten too: they come back double-quoted (single-quoted when the
+        // value holds a double quote) and lowercase-named, in dictionary order.
         var ret = SetAttributeValue(attributes, "style", inlineStyleParser.InlineCss.Trim());
         return ret;
     }

@@ -22,9 +22,9 @@ public sealed class HtmlAttributeParser(string attributes)
             // A single space is put between pairs; there is no leading or trailing space.
             if (sb.Length > 0) sb.Append(" ");
 
-            // Values are written inside double quotes without escaping, so a value holding a
-            // double quote yields broken output.
-            sb.AppendFormat(@"{0}=""{1}""", kvp.Key, kvp.Value);
+            // Values are written inside double quotes without escaping; a value holding a double
+            // quote goes in single quotes.
+            sb.AppendFormat(kvp.Value.Contains('"') ? "{0}='{1}'" : @"{0}=""{1}""", kvp.Key, kvp.Value);
         }
 
         return sb.ToString();
