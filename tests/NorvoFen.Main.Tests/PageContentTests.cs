@@ -187,6 +187,12 @@ public sealed class PageContentTests : IDisposable
         Assert.Equal("\"Open Sans\"", FormCss.GetCssProp(FormCss.SetCssProp(attributes, "color", "#ff0000"), "font-family"));
     }
 
+    [Fact]
+    public void AColourSetOnTableRowsKeepsTheirStyleWrittenWithACapital()
+    {
+        Assert.Equal("bold", FormCss.GetCssProp(FormCss.SetCssProp("Style=\"font-weight: bold\"", "color", "#ff0000"), "font-weight"));
+    }
+
     /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>
     private async Task<WebArticle> add(params (string Key, string Value)[] parameters)
     {

@@ -62,12 +62,12 @@ namespace NorvoFen.Main.PageContent.Articles.ArticleDataInputs.TabularData.Custo
         }
 
         /// <summary>
-        /// Keys are stored exactly as matched, not lowercased, while lookups lowercase the name; an
-        /// upper-case key in the input is never found by GetValue or Remove.
+        /// Keys are stored exactly as matched, not lowercased, and compared without case, so the
+        /// lowercased lookups find an upper-case key in the input too.
         /// </summary>
         private static System.Collections.Generic.Dictionary<string, string> parse(string raw)
         {
-            var output = new System.Collections.Generic.Dictionary<string, string>();
+            var output = new System.Collections.Generic.Dictionary<string, string>(System.StringComparer.OrdinalIgnoreCase);
 
             if (!string.IsNullOrWhiteSpace(raw))
             {
