@@ -19,6 +19,7 @@ using NorvoFen.Main.Assets.UI.Images.Main.BusinessLogic;
 using NorvoFen.Main.Assets.UI.Images.Other;
 using NorvoFen.Main.Assets.UI.Images.Other.Resize;
 using NorvoFen.Main.ContentOperations.Article.Add;
+using NorvoFen.Main.Display.Editors;
 using NorvoFen.Main.PageContent.UI.Articles.ArticleDataInputsDedicatedDialogs.Normal;
 using NorvoFen.Main.PageContent.UI.ColumnView;
 using NorvoFen.Main.PageContent.UI.ColumnView.Content;
@@ -39,6 +40,7 @@ using NorvoFen.RuntimeBusinessLogic.Shop.Controllers.Primary;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Assets.Images;
 using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Core;
+using NorvoFen.RuntimeBusinessLogic.Webbing.PageContent.Articles.Specialized.CssBackgroundImageSimple;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using ZetaShortPaths;
 
@@ -185,6 +187,18 @@ public sealed partial class DialogRenderTests : IDisposable
         await renderer.DisposeAsync();
         await shown.WaitAsync(TimeSpan.FromSeconds(10));
         Assert.False(MainHost.Instance.ForcedApplicationExit);
+    }
+
+    [Fact]
+    public async Task TheDisplaySettingsBackgroundImageFieldRendersWithTheValueItIsGiven()
+    {
+        await using var renderer = new HtmlRenderer(servicesOf(null), NullLoggerFactory.Instance);
+        var value = new Dictionary<string, object?> { ["Value"] = new CssBackgroundImageSelectSimpleModel { Repeat = "no-repeat" } };
+
+        var html = await renderer.Dispatcher.InvokeAsync(async () =>
+            (await renderer.RenderComponentAsync<DisplayEditorCssBackgroundImageSelectSimple>(ParameterView.FromDictionary(value))).ToHtmlString());
+
+        Assert.Contains("zp-display-background-image-editor__value", html);
     }
 
     /// <summary>The preview's "add article" request (style "text" into the area "content", without the editor dialog).</summary>

@@ -36,7 +36,7 @@ namespace NorvoFen.Main.Display.Editors
 				// Skips the write and the ValueChanged notification when the incoming model equals
 				// the current one, so echoing a value back from the parent does not start another
 				// round of change events.
-				if (!currentValue.IsEqualTo(value))
+				if (!(currentValue?.IsEqualTo(value) ?? value == null))
 				{
 					this.currentValue = value;
 					this.ValueChanged.InvokeAsync(value);

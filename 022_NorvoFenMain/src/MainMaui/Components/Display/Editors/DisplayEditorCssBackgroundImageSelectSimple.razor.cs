@@ -59,7 +59,7 @@ namespace NorvoFen.Main.MainMaui.Components.Display.Editors
 			{
 				// Assigning an equal value raises no ValueChanged, so a parent that passes the
 				// value back does not start an endless loop of updates.
-				if ((currentValue.IsEqualTo(value)) != true)
+				if ((currentValue?.IsEqualTo(value) ?? value == null) != true)
 				{
 					currentValue = value;
 					ValueChanged.InvokeAsync(value);
