@@ -1,5 +1,9 @@
+using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
+using NorvoFen.Main.ContentOperations.Article.Add;
+using NorvoFen.Main.Preview.UI.Operations.Article;
 using NorvoFen.Main.Tools.SearchAndReplace;
+using NorvoFen.RuntimeBase.ThreadPooling;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Tests;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
@@ -37,16 +41,27 @@ public sealed class SearchAndReplaceTests : IDisposable
         return page;
     }
 
+    /// <summary>Adds a text article with the given title to the page, as the preview's "add article" request does.</summary>
+    private static async Task<int> addArticle(WebPage page, string title)
+    {
+        var request = new StringStringDictionary
+            { ["AreaName"] = "content", ["ArticleStyle"] = "text", ["NoGui"] = "true", ["Context"] = "Area", ["Field-title"] = title };
+        var result = await new ArticleAddController(null!).AddArticle(PreviewArticleAddController.Parse(page, request));
+        Assert.True(ThreadPoolManager.Instance.WaitForIdle(TimeSpan.FromSeconds(10)));
+        return Assert.Single(result!.Articles!).ID;
+    }
+
     private static SearchAndReplaceExecutionResult run(bool replace, string search, string replacement = "",
-        SearchAndReplaceScope scope = SearchAndReplaceScope.Globally, WebPage? selected = null)
+        SearchAndReplaceScope scope = SearchAndReplaceScope.Globally, WebPage? selected = null,
+        SearchAndReplaceTarget target = SearchAndReplaceTarget.Pages, SearchAndReplaceMatchMode mode = SearchAndReplaceMatchMode.Substring)
     {
         var request = new SearchAndReplaceExecutionRequest
         {
             SearchText = search,
             ReplaceText = replacement,
             SearchIn = scope,
-            SearchWhat = SearchAndReplaceTarget.Pages,
-            MatchMode = SearchAndReplaceMatchMode.Substring,
+            SearchWhat = target,
+            MatchMode = mode,
         };
         var context = new SearchAndReplaceExecutionContext { SelectedPage = selected };
         return replace
@@ -91,5 +106,18 @@ public sealed class SearchAndReplaceTests : IDisposable
 
         Assert.Equal(page.ID, Assert.Single(run(false, "bild_01").Items).PageId);
         Assert.Equal("Rabatt 50% Euro", Assert.Single(run(false, "50%").Items).DisplayTextPage);
+    }
+
+    [Fact]
+    public async Task ReplacingInArticlesAndPagesChangesAPageOnceHoweverManyArticlesItHolds()
+    {
+        var page = addPage("Sommerfest");
+        await addArticle(page, "Sommerfest Programm");
+        await addArticle(page, "Anfahrt");
+
+        var result = run(true, "Sommerfest", "Sommerfest am See", target: SearchAndReplaceTarget.ArticlesAndPages);
+
+        Assert.Equal("Sommerfest am See", MainHost.Instance.Project.PageManager.GetPageByID(page.ID)!.Name);
+        Assert.Equal(2, result.TotalReplacedOccurrences);
     }
 }

@@ -1559,6 +1559,7 @@ WHERE
 
         var searchForRegexCompiled =
             new Regex(searchForRegex, searchForRegexOptions);
+        var processedPageIDs = new HashSet<int>();
 
         if (table != null)
         {
@@ -1646,10 +1647,10 @@ WHERE
                     }
 
                     // This step changes data. Every accepted row is rewritten and saved, not only
-                    // listed. A page that appears in several joined rows is processed once per
-                    // row.
+                    // listed. A page that appears in several joined rows is processed only in the
+                    // first of them.
                     postProcessResultItem(resultItem, bw, originalSearchFor,
-                        searchAndReplaceInfo);
+                        searchAndReplaceInfo, processedPageIDs);
 
                     // Fills the path cache while still on the worker thread, so the grid does not
                     // have to build it when it first draws the row.
@@ -1665,11 +1666,12 @@ WHERE
 
     private static void postProcessResultItem(
         ReplaceResultItem resultItem, BackgroundWorker? bw,
-        string originalSearchFor, SearchAndReplaceInfo searchAndReplaceInfo)
+        string originalSearchFor, SearchAndReplaceInfo searchAndReplaceInfo,
+        HashSet<int> processedPageIDs)
     {
         CancelHelper.CheckThrowCancel(bw);
 
-        if (resultItem.PageID > 0)
+        if (resultItem.PageID > 0 && processedPageIDs.Add(resultItem.PageID))
         {
             postProcessResultItemPage(resultItem, originalSearchFor,
                 searchAndReplaceInfo);

@@ -61,6 +61,7 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 			var result = new SearchAndReplaceExecutionResult();
 			var matchRegex = createMatchRegex(request);
 			var replacementRegex = wantReplace ? createReplacementRegex(request) : null;
+			var replacedPageIds = new HashSet<int>();
 
 			if (table == null)
 			{
@@ -83,7 +84,7 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 
 				if (wantReplace && replacementRegex != null)
 				{
-					applyReplacement(item, request, replacementRegex);
+					applyReplacement(item, request, replacementRegex, replacedPageIds);
 
 					if (item.NumberOfReplacedOccurrences > 0)
 					{
@@ -532,11 +533,12 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 		private static void applyReplacement(
 			SearchAndReplaceResultItem item,
 			SearchAndReplaceExecutionRequest request,
-			Regex replacementRegex)
+			Regex replacementRegex,
+			HashSet<int> replacedPageIds)
 		{
 			// Page and article replacements add to the same counter on the item. With articles
-			// joined in, one page can appear in several rows and is processed once per row.
-			if (item.PageId > 0)
+			// joined in, one page can appear in several rows; it is processed only in the first.
+			if (item.PageId > 0 && replacedPageIds.Add(item.PageId))
 			{
 				applyReplacementToPage(item, request, replacementRegex);
 			}
