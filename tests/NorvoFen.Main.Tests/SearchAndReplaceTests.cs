@@ -120,4 +120,17 @@ public sealed class SearchAndReplaceTests : IDisposable
         Assert.Equal("Sommerfest am See", MainHost.Instance.Project.PageManager.GetPageByID(page.ID)!.Name);
         Assert.Equal(2, result.TotalReplacedOccurrences);
     }
+
+    [Fact]
+    public async Task ReplacingInArticlesOnlyLeavesThePagesNameAndTitleAlone()
+    {
+        var page = addPage("Sommerfest", "Sommerfest 2026");
+        var article = await addArticle(page, "Sommerfest Programm");
+
+        run(true, "Sommerfest", "Winterfest", target: SearchAndReplaceTarget.Articles);
+
+        var stored = MainHost.Instance.Project.PageManager.GetPageByID(page.ID)!;
+        Assert.Equal(("Sommerfest", "Sommerfest 2026"), (stored.Name, stored.Title));
+        Assert.Equal("Winterfest Programm", MainHost.Instance.Project.ArticleManager.GetArticleByID(article)!.Values["title"]);
+    }
 }

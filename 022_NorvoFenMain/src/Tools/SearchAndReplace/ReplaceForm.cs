@@ -1698,14 +1698,18 @@ WHERE
 
         if (page is not null)
         {
-            page.Name = doReplace(page.Name, resultItem, originalSearchFor,
-                searchAndReplaceInfo);
+            // Articles only: the page's name, description and title are not searched, so they stay.
+            if (searchAndReplaceInfo.SearchWhat != SearchWhatType.Articles)
+            {
+                page.Name = doReplace(page.Name, resultItem, originalSearchFor,
+                    searchAndReplaceInfo);
 
-            page.Description = doReplace(page.Description, resultItem,
-                originalSearchFor, searchAndReplaceInfo);
+                page.Description = doReplace(page.Description, resultItem,
+                    originalSearchFor, searchAndReplaceInfo);
 
-            page.Title = doReplace(page.Title, resultItem, originalSearchFor,
-                searchAndReplaceInfo);
+                page.Title = doReplace(page.Title, resultItem, originalSearchFor,
+                    searchAndReplaceInfo);
+            }
 
             if (searchAndReplaceInfo.SearchMoreFields)
             {

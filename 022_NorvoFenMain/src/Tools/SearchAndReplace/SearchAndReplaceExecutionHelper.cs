@@ -560,9 +560,13 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 				return;
 			}
 
-			page.Name = doReplace(page.Name, request.ReplaceText, replacementRegex, item);
-			page.Description = doReplace(page.Description, request.ReplaceText, replacementRegex, item);
-			page.Title = doReplace(page.Title, request.ReplaceText, replacementRegex, item);
+			// Articles only: the page's name, description and title are not searched, so they stay.
+			if (request.SearchWhat != SearchAndReplaceTarget.Articles)
+			{
+				page.Name = doReplace(page.Name, request.ReplaceText, replacementRegex, item);
+				page.Description = doReplace(page.Description, request.ReplaceText, replacementRegex, item);
+				page.Title = doReplace(page.Title, request.ReplaceText, replacementRegex, item);
+			}
 
 			if (request.SearchMoreFields)
 			{
