@@ -1,3 +1,6 @@
+using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using NorvoFen.CommonInterfaces;
 using NorvoFen.Main.AppHost;
 using NorvoFen.Main.ContentOperations.Article.Add;
@@ -132,5 +135,41 @@ public sealed class SearchAndReplaceTests : IDisposable
         var stored = MainHost.Instance.Project.PageManager.GetPageByID(page.ID)!;
         Assert.Equal(("Sommerfest", "Sommerfest 2026"), (stored.Name, stored.Title));
         Assert.Equal("Winterfest Programm", MainHost.Instance.Project.ArticleManager.GetArticleByID(article)!.Values["title"]);
+    }
+
+    [Fact]
+    public void ARegularExpressionAlsoFindsPagesBeyondTheFiftiethRow()
+    {
+        for (var i = 0; i < 50; i++) addPage($"Seite {i}");
+        var page = addPage("Preis 12 Euro");
+
+        Assert.Equal(page.ID, Assert.Single(run(false, @"\d+ Euro", mode: SearchAndReplaceMatchMode.RegEx).Items).PageId);
+    }
+
+    /// <summary>Runs a dialog's regular-expression search on its worker step, as the dialog does, and returns the rows it lists.</summary>
+    private static List<object> dialogSearch<TForm>(string method, string infoClass, params (string Name, object Value)[] settings)
+    {
+        var info = Activator.CreateInstance(typeof(TForm).GetNestedType(infoClass, BindingFlags.NonPublic)!)!;
+        var with = typeof(TForm).GetNestedType("SearchWithType", BindingFlags.NonPublic)!;
+        info.GetType().GetProperty("SearchWith")!.SetValue(info, Enum.Parse(with, "RegEx"));
+        foreach (var (name, value) in settings) info.GetType().GetProperty(name)!.SetValue(info, value);
+        var listed = new List<object>();
+        var worker = new BackgroundWorker { WorkerReportsProgress = true };
+        worker.ProgressChanged += (_, e) => listed.Add(e.UserState!);
+        typeof(TForm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)!
+            .Invoke(RuntimeHelpers.GetUninitializedObject(typeof(TForm)), [worker, info]);
+        return listed;
+    }
+
+    [Fact]
+    public void TheReplaceDialogReplacesOnlyRegularExpressionMatchesAlsoBeyondTheFiftiethRow()
+    {
+        for (var i = 0; i < 50; i++) addPage($"Seite {i}");
+        var page = addPage("Preis 12 Euro");
+
+        Assert.Single(dialogSearch<ReplaceForm>("doSearchAndReplaceRegEx", "SearchAndReplaceInfo",
+            ("SearchFor", @"\d+ Euro"), ("ReplaceWith", "auf Anfrage")));
+
+        Assert.Equal("Preis auf Anfrage", MainHost.Instance.Project.PageManager.GetPageByID(page.ID)!.Name);
     }
 }

@@ -179,23 +179,27 @@ partial class ReplaceForm
         public bool SearchMoreFields { get; set; }
 
         /// <summary>
-        /// The pattern is always the escaped search text, so regex metacharacters match literally.
-        /// IgnoreCase is applied whenever case-sensitive is not set.
+        /// In RegEx mode the pattern is the search text as entered; otherwise it is the escaped
+        /// search text, so regex metacharacters match literally. IgnoreCase is applied whenever
+        /// case-sensitive is not set.
         /// </summary>
         public Regex GetReplaceRegex(string originalSearchFor)
         {
             var pattern = string.Empty;
             var options = RegexOptions.None;
+            var searchForPattern = SearchWith == SearchWithType.RegEx
+                ? originalSearchFor
+                : originalSearchFor.EscapeRXPattern();
 
             if (SearchCaseSensitive || SearchWholeWords)
             {
                 if (SearchWholeWords)
                 {
-                    pattern = @"\b" + originalSearchFor.EscapeRXPattern() + @"\b";
+                    pattern = @"\b(?:" + searchForPattern + @")\b";
                 }
                 else
                 {
-                    pattern = originalSearchFor.EscapeRXPattern() ?? string.Empty;
+                    pattern = searchForPattern ?? string.Empty;
                 }
 
                 if (SearchCaseSensitive)
@@ -209,7 +213,7 @@ partial class ReplaceForm
             }
             else
             {
-                pattern = originalSearchFor.EscapeRXPattern() ?? string.Empty;
+                pattern = searchForPattern ?? string.Empty;
                 options = RegexOptions.IgnoreCase | RegexOptions.Singleline;
             }
 

@@ -1128,8 +1128,8 @@ OR [Page].[FileType] LIKE '%{
     }
 
     /// <summary>
-    /// Regex mode filters only by scope in SQL, with no text condition. Every row within the scope,
-    /// up to 50, is passed on to be matched and replaced in memory.
+    /// Regex mode filters only by scope in SQL, with no text condition and no row limit. Every row
+    /// within the scope is passed on to be matched and replaced in memory.
     /// </summary>
     private void doSearchAndReplaceRegEx(BackgroundWorker bw,
         SearchAndReplaceInfo searchAndReplaceInfo)
@@ -1145,7 +1145,7 @@ OR [Page].[FileType] LIKE '%{
                     case SearchInType.Globally:
                         // This string is verbatim but not interpolated, so single braces already
                         // give the literal token.
-                        sqlScript = @"SELECT TOP 50 
+                        sqlScript = @"SELECT 
 
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1173,7 +1173,7 @@ FROM [Page]
                         break;
 
                     case SearchInType.CurrentProjectFolder:
-                        sqlScript = $@"SELECT TOP 50 
+                        sqlScript = $@"SELECT 
 
    [Page].[ID] AS PageID_, 
    [Page].[Name] AS PageName_, 
@@ -1205,7 +1205,7 @@ WHERE
                     case SearchInType.CurrentPageAndChilds:
                         // The ID list is joined in by concatenation because the string is not
                         // interpolated.
-                        sqlScript = @"SELECT TOP 50 
+                        sqlScript = @"SELECT 
 
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1235,7 +1235,7 @@ WHERE
 
                         break;
                     case SearchInType.CurrentPage:
-                        sqlScript = $@"SELECT TOP 50 
+                        sqlScript = $@"SELECT 
                  
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1274,7 +1274,7 @@ WHERE
                 switch (searchAndReplaceInfo.SearchIn)
                 {
                     case SearchInType.Globally:
-                        sqlScript = $@"SELECT TOP 50 
+                        sqlScript = $@"SELECT 
                          
    [Page].[ID] AS PageID_, 
    [Page].[Name] AS PageName_, 
@@ -1295,7 +1295,7 @@ FROM [Page] ";
 
                         break;
                     case SearchInType.CurrentProjectFolder:
-                        sqlScript = $@"SELECT TOP 50 
+                        sqlScript = $@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1320,7 +1320,7 @@ WHERE
                         break;
 
                     case SearchInType.CurrentPageAndChilds:
-                        sqlScript = $@"SELECT TOP 50 
+                        sqlScript = $@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1345,7 +1345,7 @@ WHERE
                         break;
 
                     case SearchInType.CurrentPage:
-                        sqlScript = $@"SELECT TOP 50 
+                        sqlScript = $@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1377,7 +1377,7 @@ WHERE
             case SearchWhatType.Articles:
                 if (searchAndReplaceInfo.SearchIn == SearchInType.Globally)
                 {
-                    sqlScript = $@"SELECT TOP 50 
+                    sqlScript = $@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1401,7 +1401,7 @@ FROM [Page]
                 else if (searchAndReplaceInfo.SearchIn ==
                          SearchInType.CurrentProjectFolder)
                 {
-                    sqlScript = $@"SELECT TOP 50 
+                    sqlScript = $@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1428,7 +1428,7 @@ WHERE
                 else if (searchAndReplaceInfo.SearchIn ==
                          SearchInType.CurrentPageAndChilds)
                 {
-                    sqlScript = $@"SELECT TOP 50 
+                    sqlScript = $@"SELECT 
    
    [Page].[ID] AS PageID_, 
    [Page].[Name] AS PageName_, 
@@ -1454,7 +1454,7 @@ WHERE
                 }
                 else if (searchAndReplaceInfo.SearchIn == SearchInType.CurrentPage)
                 {
-                    sqlScript = $@"SELECT TOP 50 
+                    sqlScript = $@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1526,23 +1526,28 @@ WHERE
         DataTable? table, string originalSearchFor,
         SearchAndReplaceInfo searchAndReplaceInfo)
     {
-        // The SQL LIKE match ignores case and word boundaries. So when either option is set, this
-        // regex re-checks each row against the raw search text. When neither is set, the pattern
-        // stays empty, no row is re-checked, and every row the query returns is accepted.
+        // The SQL LIKE match ignores case and word boundaries, and regex mode has no text
+        // condition at all. So when either option is set, or in regex mode, this regex re-checks
+        // each row against the search text (in regex mode the pattern as entered). Otherwise the
+        // pattern stays empty, no row is re-checked, and every row the query returns is accepted.
         var searchForRegex = string.Empty;
         var searchForRegexOptions = RegexOptions.None;
+        var isRegEx = searchAndReplaceInfo.SearchWith == SearchWithType.RegEx;
         if (searchAndReplaceInfo.SearchCaseSensitive ||
-            searchAndReplaceInfo.SearchWholeWords)
+            searchAndReplaceInfo.SearchWholeWords || isRegEx)
         {
+            var searchForPattern = isRegEx
+                ? originalSearchFor
+                : StringHelper.EscapeRXPattern(originalSearchFor);
             if (searchAndReplaceInfo.SearchWholeWords)
             {
-                searchForRegex = @"\b" +
-                                 StringHelper.EscapeRXPattern(originalSearchFor) +
-                                 @"\b";
+                searchForRegex = @"\b(?:" +
+                                 searchForPattern +
+                                 @")\b";
             }
             else
             {
-                searchForRegex = StringHelper.EscapeRXPattern(originalSearchFor) ??
+                searchForRegex = searchForPattern ??
                                  string.Empty;
             }
 
@@ -1569,7 +1574,7 @@ WHERE
 
                 var isOk = true;
                 if (searchAndReplaceInfo.SearchCaseSensitive ||
-                    searchAndReplaceInfo.SearchWholeWords)
+                    searchAndReplaceInfo.SearchWholeWords || isRegEx)
                 {
                     var concatSearchInFields = string.Empty;
                     // SearchIn01_ up to SearchIn11_ are the searchable columns each query selects.
@@ -1807,8 +1812,8 @@ WHERE
             return text;
         }
 
-        // The regex is rebuilt on every call from the same settings. Because the pattern is
-        // escaped, even RegEx mode replaces the literal text.
+        // The regex is rebuilt on every call from the same settings. In RegEx mode the pattern is
+        // the search text as entered; otherwise it is escaped, so the literal text is replaced.
         var replaceRegex = searchAndReplaceInfo.GetReplaceRegex(originalSearchFor);
         var replacementString = searchAndReplaceInfo.GetReplacementString();
         var replacedText = replaceRegex.Replace(text, replacementString);

@@ -13,9 +13,10 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 	internal static class SearchAndReplaceExecutionHelper
 	{
 		/// <summary>
-		/// Caps each query at 50 rows. Regex and case-sensitive or whole-word filtering happen
+		/// Caps each substring query at 50 rows. Case-sensitive or whole-word filtering happens
 		/// after the cap, so fewer than 50 items can come back even when more rows would match.
-		/// Rows beyond the cap are neither listed nor replaced.
+		/// Rows beyond the cap are neither listed nor replaced. Regex mode has no text condition in
+		/// SQL, so its query is not capped and every row in scope is matched in memory.
 		/// </summary>
 		private const int SqlTopCount = 50;
 
@@ -242,7 +243,7 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 
 		/// <summary>
 		/// Conditions are joined with AND. Without any condition the query selects the first capped
-		/// rows of the FROM clause.
+		/// rows of the FROM clause (in regex mode all of them).
 		/// </summary>
 		private static string createSql(
 			SearchAndReplaceExecutionContext context,
@@ -250,7 +251,9 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 			SearchSqlDefinition definition)
 		{
 			var sql = new StringBuilder();
-			sql.AppendLine(definition.SelectClause);
+			sql.AppendLine(request.MatchMode == SearchAndReplaceMatchMode.Substring
+				? definition.SelectClause
+				: definition.SelectClause.Replace($"TOP {SqlTopCount}", string.Empty));
 			sql.AppendLine(definition.FromClause);
 
 			var conditions = new List<string>();
@@ -262,7 +265,7 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 			}
 
 			// Only substring mode filters text in SQL. Regex mode sends only the scope condition
-			// and does all matching in memory on the capped rows.
+			// and does all matching in memory on the uncapped rows.
 			if (request.MatchMode == SearchAndReplaceMatchMode.Substring)
 			{
 				var searchCondition = createSubstringCondition(request, definition);
