@@ -162,6 +162,17 @@ public sealed class SearchAndReplaceTests : IDisposable
     }
 
     [Fact]
+    public void TheFindDialogListsOnlyRegularExpressionMatchesAlsoBeyondTheFiftiethRow()
+    {
+        for (var i = 0; i < 50; i++) addPage($"Seite {i}");
+        var page = addPage("Preis 12 Euro");
+
+        var found = Assert.Single(dialogSearch<SearchFindForm>("doSearchRegEx", "SearchInfo", ("SearchFor", @"\d+ Euro")));
+
+        Assert.Equal(page.ID, found.GetType().GetProperty("PageID")!.GetValue(found));
+    }
+
+    [Fact]
     public void TheReplaceDialogReplacesOnlyRegularExpressionMatchesAlsoBeyondTheFiftiethRow()
     {
         for (var i = 0; i < 50; i++) addPage($"Seite {i}");

@@ -1082,10 +1082,8 @@ OR [Page].[FileType] LIKE '%{0}%'  ";
         }
 
         /// <summary>
-        /// In regex mode the SQL restricts only the scope, and TOP 50 is applied before any text
-        /// filter. Without case-sensitive or whole-words set, the first 50 rows in scope are listed
-        /// whatever the term is. With those options set, matches beyond the first 50 rows are never
-        /// seen.
+        /// In regex mode the SQL restricts only the scope, with no row limit. Every row in scope is
+        /// matched against the regular expression in memory.
         /// </summary>
         private void doSearchRegEx(BackgroundWorker bw, SearchInfo searchInfo)
         {
@@ -1099,7 +1097,7 @@ OR [Page].[FileType] LIKE '%{0}%'  ";
                     if (searchInfo.SearchIn == SearchInType.Globally)
                     {
                         sql =
-@"SELECT TOP 50 
+@"SELECT 
 
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1128,7 +1126,7 @@ FROM [Page]
                     else if (searchInfo.SearchIn == SearchInType.CurrentProjectFolder)
                     {
                         sql =
-@"SELECT TOP 50 
+@"SELECT 
 
      [Page].[ID] AS PageID_, 
      [Page].[Name] AS PageName_, 
@@ -1159,7 +1157,7 @@ WHERE
                     else if (searchInfo.SearchIn == SearchInType.CurrentPageAndChilds)
                     {
                         sql =
-@"SELECT TOP 50 
+@"SELECT 
      
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1190,7 +1188,7 @@ WHERE
                     else if (searchInfo.SearchIn == SearchInType.CurrentPage)
                     {
                         sql =
-@"SELECT TOP 50 
+@"SELECT 
     
      [Page].[ID] AS PageID_, 
      [Page].[Name] AS PageName_, 
@@ -1228,7 +1226,7 @@ WHERE
                     if (searchInfo.SearchIn == SearchInType.Globally)
                     {
                         sql =
-@"SELECT TOP 50 
+@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1250,7 +1248,7 @@ WHERE
                     else if (searchInfo.SearchIn == SearchInType.CurrentProjectFolder)
                     {
                         sql =
-@"SELECT TOP 50 
+@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1275,7 +1273,7 @@ WHERE
                     else if (searchInfo.SearchIn == SearchInType.CurrentPageAndChilds)
                     {
                         sql =
-@"SELECT TOP 50 
+@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1300,7 +1298,7 @@ WHERE
                     else if (searchInfo.SearchIn == SearchInType.CurrentPage)
                     {
                         sql =
-@"SELECT TOP 50 
+@"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1332,7 +1330,7 @@ WHERE
                     if (searchInfo.SearchIn == SearchInType.Globally)
                     {
                         sql =
-                            @"SELECT TOP 50 
+                            @"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1356,7 +1354,7 @@ WHERE
                     else if (searchInfo.SearchIn == SearchInType.CurrentProjectFolder)
                     {
                         sql =
-                            @"SELECT TOP 50 
+                            @"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1383,7 +1381,7 @@ WHERE
                     else if (searchInfo.SearchIn == SearchInType.CurrentPageAndChilds)
                     {
                         sql =
-                            @"SELECT TOP 50 
+                            @"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1410,7 +1408,7 @@ WHERE
                     else if (searchInfo.SearchIn == SearchInType.CurrentPage)
                     {
                         sql =
-                            @"SELECT TOP 50 
+                            @"SELECT 
     
     [Page].[ID] AS PageID_, 
     [Page].[Name] AS PageName_, 
@@ -1470,21 +1468,24 @@ WHERE
             string reSearchFor = string.Empty;
             RegexOptions reRegexOptions = RegexOptions.None;
             // The SQL side is a plain LIKE (substring mode) or has no filter at all (regex mode).
-            // Case sensitivity and whole words are enforced here instead, against the concatenated
-            // SearchInNN_ columns. If neither option is set, every returned row is accepted
-            // unchanged.
-            if (searchInfo.SearchCaseSensitive || searchInfo.SearchWholeWords)
+            // Case sensitivity, whole words and the regular expression are enforced here instead,
+            // against the concatenated SearchInNN_ columns. In substring mode with neither option
+            // set, every returned row is accepted unchanged.
+            bool isRegEx = searchInfo.SearchWith == SearchWithType.RegEx;
+            if (searchInfo.SearchCaseSensitive || searchInfo.SearchWholeWords || isRegEx)
             {
+                // In regex mode the pattern is the search text as entered, otherwise it is escaped.
+                string searchForPattern = isRegEx ? originalSearchFor : StringHelper.EscapeRXPattern(originalSearchFor);
                 if (searchInfo.SearchWholeWords)
                 {
                     // The original, unescaped search text is used here, so SQL quoting never
-                    // reaches the regex. For example, with whole words on, "cat" becomes \bcat\b
+                    // reaches the regex. For example, with whole words on, "cat" becomes \b(?:cat)\b
                     // and matches "the cat sat" but not "concatenate".
-                    reSearchFor = @"\b" + StringHelper.EscapeRXPattern(originalSearchFor) + @"\b";
+                    reSearchFor = @"\b(?:" + searchForPattern + @")\b";
                 }
                 else
                 {
-                    reSearchFor = StringHelper.EscapeRXPattern(originalSearchFor);
+                    reSearchFor = searchForPattern;
                 }
                 if (searchInfo.SearchCaseSensitive)
                 {
@@ -1495,8 +1496,8 @@ WHERE
                     reRegexOptions = RegexOptions.IgnoreCase | RegexOptions.Singleline;
                 }
             }
-            // When neither option is set, reSearchFor stays empty and the regex is never evaluated
-            // below. Constructing it anyway only spares the loop from a null check.
+            // In substring mode with neither option set, reSearchFor stays empty and the regex is
+            // never evaluated below. Constructing it anyway only spares the loop from a null check.
             var re = new Regex(reSearchFor ?? string.Empty, reRegexOptions);
 
             if (table != null)
@@ -1507,7 +1508,7 @@ WHERE
                     // marks the run as cancelled, so rows already reported stay in the list.
                     CancelHelper.CheckThrowCancel(bw);
                     bool ok = true;
-                    if (searchInfo.SearchCaseSensitive || searchInfo.SearchWholeWords)
+                    if (searchInfo.SearchCaseSensitive || searchInfo.SearchWholeWords || isRegEx)
                     {
                         string sResults = string.Empty;
                         // The loop reads SearchIn01_ up to SearchIn11_ and stops at the first
