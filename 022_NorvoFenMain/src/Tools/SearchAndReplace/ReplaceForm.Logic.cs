@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Text.RegularExpressions;
@@ -24,8 +25,8 @@ partial class ReplaceForm
     /// These are static, so caches and results outlive the form and are shared by every instance.
     /// Cached names are never invalidated.
     /// </summary>
-    private static readonly Dictionary<int, string> _projectFolderIDToNameMap = [];
-    private static readonly Dictionary<int, string> _pageIDToPathMap = [];
+    private static readonly ConcurrentDictionary<int, string> _projectFolderIDToNameMap = new();
+    private static readonly ConcurrentDictionary<int, string> _pageIDToPathMap = new();
     /// <summary>
     /// Static, so the previous run's hits reappear when the form is reopened, until the next search
     /// clears them.

@@ -16,6 +16,7 @@ using NorvoFen.RuntimeBase.Sys;
 using NorvoFen.RuntimeBusinessLogic.Rendering.Flavoring;
 using NorvoFen.RuntimeBusinessLogic.Webbing.Pages;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -168,11 +169,11 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
         /// kept across dialog instances, so renamed folders or moved pages show stale text until
         /// the entries are replaced.
         /// </summary>
-        private static readonly Dictionary<int, string> _projectFolderIDToNameMap =
-            new Dictionary<int, string>();
+        private static readonly ConcurrentDictionary<int, string> _projectFolderIDToNameMap =
+            new ConcurrentDictionary<int, string>();
 
-        private static readonly Dictionary<int, string> _pageIDToPathMap =
-            new Dictionary<int, string>();
+        private static readonly ConcurrentDictionary<int, string> _pageIDToPathMap =
+            new ConcurrentDictionary<int, string>();
 
         /// <summary>
         /// This list is static too, so the last results are still shown when the dialog opens
