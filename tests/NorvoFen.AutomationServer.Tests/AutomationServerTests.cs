@@ -82,6 +82,14 @@ public sealed class AutomationServerTests : IClassFixture<TestProject>
     }
 
     [Fact]
+    public void UpdateWithAnUnknownGroupStoresNothing()
+    {
+        var created = NorvoFenProjectTools.CreateUserManagementUser(_project.Service, P, "carla", password: "geheim", name: "Carla");
+        Assert.Throws<ArgumentException>(() => NorvoFenProjectTools.UpdateUserManagementUser(_project.Service, P, created.User.Id, name: "Carola", groupIds: [987654]));
+        Assert.Equal("Carla", NorvoFenProjectTools.ListUserManagementUsers(_project.Service, P).Users.Single(u => u.SamName == "carla").Name);
+    }
+
+    [Fact]
     public void ProjectLayoutIsListed()
     {
         Assert.Contains(NorvoFenProjectTools.ListProjectLayouts(_project.Service, P).Layouts, layout => layout.IsCurrent);

@@ -112,6 +112,10 @@ namespace NorvoFen.AutomationServer.ProjectRead
                 var user = GetUserManagementUser(project, userId);
                 var mutatedProperties = new List<string>();
 
+                // Groups are resolved before anything is stored, so an unknown group ID leaves the
+                // user unchanged.
+                var requestedGroups = ResolveUserGroups(project, groupIds);
+
                 if (samName is not null)
                 {
                     var normalizedSamName = NormalizeRequiredUserName(samName);
@@ -199,7 +203,6 @@ namespace NorvoFen.AutomationServer.ProjectRead
                         .OrderBy(static id => id)
                         .ToArray();
 
-                    var requestedGroups = ResolveUserGroups(project, groupIds);
                     UpdateUserGroupMemberships(user, requestedGroups);
 
                     var currentGroupIds = user.Groups
