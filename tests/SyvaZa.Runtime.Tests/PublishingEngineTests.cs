@@ -220,6 +220,46 @@ public sealed class PublishingEngineTests : IDisposable
         }
     }
 
+    private sealed class ProgressCounter : IPublishingEventSink
+    {
+        public int Progress;
+        public void OnLog(object sender, PublishingEventSinkLogArgs args) { }
+        public void OnStartUpload(object sender, EventArgs args) { }
+        public void OnUploadProgress(object sender, EventArgs args) => Progress++;
+        public void OnEndUpload(object sender, PublishingEventSinkEndUploadArgs args) { }
+        public void OnBatchUploadProgress(object sender, EventArgs args) { }
+    }
+
+    private sealed class QuietSftpEngine : SftpEngine
+    {
+        public QuietSftpEngine(IPublishingEventSink sink) : base(sink) => LoggingEnabled = false;
+    }
+
+    private sealed class QuietFtpEngine : FtpEngine
+    {
+        public QuietFtpEngine(IPublishingEventSink sink) : base(sink) => LoggingEnabled = false;
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task UploadProgressReachesTheSinkWhileLoggingIsOff(bool sftp)
+    {
+        var sink = new ProgressCounter();
+        BasePublishingEngine engine = sftp ? new QuietSftpEngine(sink) : new QuietFtpEngine(sink);
+        engine.Configure(sftp ? sftpConfiguration(ServerPassword) : ftpConfiguration(ServerPassword));
+        await engine.OpenAsync(new OpenInformation());
+        try
+        {
+            await engine.SendFolderAsync(siteTo(_serverFolder));
+            Assert.True(sink.Progress > 0);
+        }
+        finally
+        {
+            await engine.CloseAsync(new CloseInformation());
+        }
+    }
+
     private ProducerHostingEngine hostingEngine(HostingServiceStandIn service, string password)
     {
         var engine = new ProducerHostingEngine(null);

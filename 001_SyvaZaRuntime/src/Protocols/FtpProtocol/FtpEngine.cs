@@ -113,9 +113,7 @@ namespace SyvaZa.Runtime.Protocols.FtpProtocol {
         }
 
         private void ftpTransferProgress(object sender, FtpTransferProgressChangedEventArgs e) {
-            if (!LoggingEnabled) return;
-
-            Trace.WriteLine($"[FTP] [Transfer progress] - transfered '{e.BytesTransferred}', since last event '{e.BytesSinceLastEvent}'.");
+            if (LoggingEnabled) Trace.WriteLine($"[FTP] [Transfer progress] - transfered '{e.BytesTransferred}', since last event '{e.BytesSinceLastEvent}'.");
 
             Sink?.OnUploadProgress(this, EventArgs.Empty);
         }

@@ -74,12 +74,10 @@ namespace SyvaZa.Runtime.Protocols.SftpProtocol
 
 		private void sftpTransferProgress(object sender, SftpTransferProgressChangedEventArgs e)
 		{
-			if (!LoggingEnabled)
+			if (LoggingEnabled)
 			{
-				return;
+				Trace.WriteLine($"[SFTP] [Transfer progress] - transfered '{e.BytesTransferred}', since last event '{e.BytesSinceLastEvent}', progress percentage '{e.ProgressPercentage}', state '{e.TransferState}'.");
 			}
-
-			Trace.WriteLine($"[SFTP] [Transfer progress] - transfered '{e.BytesTransferred}', since last event '{e.BytesSinceLastEvent}', progress percentage '{e.ProgressPercentage}', state '{e.TransferState}'.");
 
 			Sink?.OnUploadProgress(this, EventArgs.Empty);
 		}
