@@ -111,4 +111,17 @@ public sealed class SqlCeQuerierTests : IDisposable
         Assert.Equal("Alt", _querier.ExecuteValue(sql));
         Assert.Equal(new DateTime(2024, 3, 6, 12, 0, 0), _querier.ExecuteValue("SELECT [Modified] FROM [Page] WHERE [Name] = 'neu'"));
     }
+
+    [Fact]
+    public void ReadOnlyConnectionStringReadsButRefusesWrites()
+    {
+        Insert("Start", true);
+        var connectionString = DataSqlCeQuerier.GetSqlCeFilePathConnectionString(Path.Combine(_folder, "content.sdf"), isReadOnly: true);
+        var readOnly = new ConnectionStringInfo(connectionString).CreateQuerierInstance();
+        readOnly.Initialize(null, connectionString);
+
+        Assert.Equal("Start", readOnly.ExecuteValue("SELECT [Name] FROM [Page]"));
+        Assert.Throws<SqlCeException>(() => readOnly.ExecuteNonQuery("DELETE FROM [Page]"));
+        Assert.Equal("Start", _querier.ExecuteValue("SELECT [Name] FROM [Page]"));
+    }
 }

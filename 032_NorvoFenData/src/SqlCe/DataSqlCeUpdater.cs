@@ -197,7 +197,7 @@ namespace NorvoFen.Data.SqlCe
 			SqlCeConnectionStringBuilder csb = new SqlCeConnectionStringBuilder
 			{
 				DataSource = databaseFilePath,
-				FileMode = "read write",
+				FileMode = isReadOnly ? "read only" : "read write",
 				FlushInterval = tflushInterval,
 				MaxDatabaseSize = 4091
 			};
