@@ -101,6 +101,16 @@ public sealed class SearchAndReplaceTests : IDisposable
     }
 
     [Fact]
+    public void ACurrentPageOrFolderScopeWithNothingSelectedFindsAndReplacesNothing()
+    {
+        addPage("Preisliste Sommer");
+
+        Assert.Empty(run(false, "Preisliste", scope: SearchAndReplaceScope.CurrentPage).Items);
+        Assert.Equal(0, run(true, "Preisliste", "Preise", scope: SearchAndReplaceScope.CurrentProjectFolder).ChangedItemCount);
+        Assert.Single(run(false, "Preisliste").Items);
+    }
+
+    [Fact]
     public void UnderscoresAndPercentSignsAreSearchedAsWrittenAndNotAsWildcards()
     {
         var page = addPage("bild_01");

@@ -311,9 +311,9 @@ namespace NorvoFen.Main.Tools.SearchAndReplace
 					break;
 			}
 
-			// A folder or page that cannot be resolved falls through to an empty condition, which
-			// adds no scope restriction, so the search runs globally.
-			return string.Empty;
+			// A folder or page that cannot be resolved must yield no rows, as in
+			// createCurrentPageAndChildsCondition; an empty condition would search the whole project.
+			return "[Page].[ID]=-1";
 		}
 
 		private static string createCurrentPageAndChildsCondition(SearchAndReplaceExecutionContext context)
