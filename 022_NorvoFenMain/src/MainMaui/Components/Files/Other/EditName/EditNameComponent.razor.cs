@@ -117,6 +117,7 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Other.EditName
 		const string formId = "AssetManagementEditNameComponentForm";
 		private async Task HidePopupOK()
 		{
+			results.Name = Model.Name;
 			didOkOrCancel = true;
 			await BlazoredModal.CloseAsync(ModalResult.Ok(results));
 		}
@@ -190,6 +191,12 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Other.EditName
 					form.AddMarkupContent(28, "\n\t\t\t\t");
 					form.OpenComponent<ValidationSummary>(29);
 					form.CloseComponent();
+					form.OpenComponent<DxTextBox>(40);
+					form.AddComponentParameter(41, "CssClass", "w-100");
+					form.AddComponentParameter(42, "Text", Model.Name);
+					form.AddComponentParameter(43, "TextChanged", EventCallback.Factory.Create<string>(this, value => Model.Name = value));
+					form.CloseComponent();
+					form.AddMarkupContent(44, "<label>Name</label>");
 				}));
 				body.CloseComponent();
 				body.CloseElement();

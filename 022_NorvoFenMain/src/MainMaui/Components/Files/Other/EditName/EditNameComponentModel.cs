@@ -7,5 +7,6 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Other.EditName
 	/// </summary>
 	public sealed class EditNameComponentModel
 	{
+		public string? Name { get; set; }
 	}
 }

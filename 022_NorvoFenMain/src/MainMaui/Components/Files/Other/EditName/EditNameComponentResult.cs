@@ -8,5 +8,6 @@ namespace NorvoFen.Main.MainMaui.Components.Files.Other.EditName
 	/// </summary>
 	public sealed class EditNameComponentResult
 	{
+		public string? Name { get; set; }
 	}
 }
